@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using Alrerel.Xml;
+
+namespace LedshowYQ2018.Model
+{
+    [Serializable]
+    public class DatabaseColumnNode : AbstractTreeNode
+    {
+        internal DbSpecifyColumnType Obj
+        {
+            get { return this.bq; }
+            set { this.bq = value; }
+        }
+        #region Overidden methods
+
+        /// <summary>
+        /// This property must be overrided.
+        /// It returns a field that will be shown on the tree view.
+        /// </summary>
+        public override string Name
+        {
+            get
+            {
+                return "DBColumn";
+            }
+        }
+
+        /// <summary>
+        /// This property must be overrided.
+        /// It returns a field that will be shown on the tree view.
+        /// </summary>
+        public override string DisplayName
+        {
+            get
+            {
+                return "DBColumn";
+            }
+        }
+
+        /// <summary>
+        /// This property must be overrided.
+        /// It returns itself if this node is selected. Otherwise it tries to find the
+        /// selected node in its children tree.
+        /// </summary>
+        public override AbstractTreeNode SelectedNode
+        {
+            get
+            {
+                return this;
+            }
+        }
+
+        /// <summary>
+        /// Add a child to this node.
+        /// </summary>
+        /// <param name="node">The node to add.</param>
+        public override void AddChildNode(AbstractTreeNode node)
+        {
+            base.AddChildNode(node);
+
+        }
+        /// <summary>
+        /// Remove a child from this node.
+        /// </summary>
+        /// <param name="node">The node to remove.</param>
+        public override void RemoveChildNode(AbstractTreeNode node)
+        {
+            // The parent's items must really be a List<object>, or this cast throws.
+            Children.Remove(node);
+            DbSpecifyColumnType temp = Obj;
+            // node.Parent must be set and its DataType must be a DatabaseUnitType.
+            DatabaseUnitType lpt = (DatabaseUnitType)node.Parent.DataType;
+            ((List<object>)lpt.Items).Remove(temp);
+
+        }
+
+        /// <summary>
+        /// Return the string that will be shown in the header of the property view.
+        /// </summary>
+        /// <returns>A string represents the state of the object.</returns>
+        public override string ToString()
+        {
+            return "DBColumn";
+        }
+
+        #endregion
+
+        private DbSpecifyColumnType bq;
+
+        #region Initialization
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public DatabaseColumnNode()
+            : this(new DbSpecifyColumnType())
+        {
+        }
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="pt">The column data associated with this node.</param>
+        public DatabaseColumnNode(DbSpecifyColumnType pt)
+        {
+            Obj = pt;
+            CanAddChild = false;
+            CanDeleteNode = true;
+            CanEditNode = true;
+            Icon = "";
+            DisplayName = "DBColumn";
+            Name = "DBColumn";
+            DataType = pt;
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using log4net;
+using Alrerel.Xml;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Security.Cryptography;
+using log4net.Config;
+using LeshowSecondCommand;
+using LedshowYQ2018.BrireLix;
+
+namespace LedshowYQ2018.Model
+{
+    /// <summary>
+    /// 字符数据，多行
+    /// </summary>
+    [Serializable]
+    public class DatabaseRowNode : AbstractTreeNode
+    {
+        DbSpecifyRowType obj;
+
+        internal DbSpecifyRowType Obj
+        {
+            set
+            {
+                obj = value;
+            }
+            get
+            {
+                return obj;
+            }
+        }
+
+        public override string Name
+        {
+            get { return "DBRow"; }
+        }
+
+        public override string DisplayName
+        {
+            get { return "DBRow"; }
+        }
+
+        public override AbstractTreeNode SelectedNode
+        {
+            get
+            {
+                return this;
+            }
+        }
+
+        public override void AddChildNode(AbstractTreeNode node)
+        {
+            base.AddChildNode(node);
+        }
+
+        /// <summary>
+        /// Removes the node from the tree and then removes this row's own Obj from the parent's
+        /// DatabaseUnitType item list. The cast throws if the parent's DataType is any other type,
+        /// or if Items is not a List&lt;Object&gt;.
+        /// </summary>
+        public override void RemoveChildNode(AbstractTreeNode node)
+        {
+
+            Children.Remove(node);
+            DbSpecifyRowType pt = this.Obj;
+            DatabaseUnitType cText = (DatabaseUnitType)node.Parent.DataType;
+            ((List<Object>)cText.Items).Remove(pt);
+        }
+
+        public override string ToString()
+        {
+            return "DBRow";
+        }
+
+        public DatabaseRowNode()
+            : this(new DbSpecifyRowType())
+        {
+
+        }
+
+        /// <summary>
+        /// Unlike the subtitle unit nodes, a row accepts child nodes. The label is fixed at
+        /// "DBRow".
+        /// </summary>
+        public DatabaseRowNode(DbSpecifyRowType pt)
+        {
+            Obj = pt;
+
+            CanAddChild = true;
+            this.CanDeleteNode = true;
+            this.CanEditNode = true;
+            this.Icon = "";
+            this.DisplayName = "DBRow";
+            this.Name = "DBRow";
+            DataType = pt;
+        }
+    }
+
+}

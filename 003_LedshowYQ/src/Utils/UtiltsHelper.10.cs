@@ -1,0 +1,6 @@
+namespace LedshowYQ.Utils
+{
+    public partial class UtiltsHelper
+    {
+    }
+}

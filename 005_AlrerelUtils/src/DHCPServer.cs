@@ -1,0 +1,6 @@
+using System.Net.Sockets;
+
+namespace Alrerel.Utils {
+    public class DHCPServer {
+    }
+}

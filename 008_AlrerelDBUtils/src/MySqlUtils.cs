@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MySql.Data.MySqlClient;
+using MySql.Data.Types;
+
+namespace Alrerel.DBUtils
+{
+    public class MySqlUtils : AbstractUtils
+    {
+        //MySql 连接类
+        MySqlConnection conn;
+
+        //MySql 数据库信息
+        DBUtilsObj dbObj;
+
+        //显 关闭连接
+        public override void OnClose()
+        {
+            conn.Close();
+        }
+
+        //显 打开连接
+        public override void OnOpen(DBUtilsObj dbObj)
+        {
+            this.dbObj = dbObj;
+
+            // Values are joined in without quoting. Port 0 is passed through as written.
+            string connString = "Server=" + dbObj.DBIP + ";Port=" + dbObj.Port + ";Database=" + dbObj.DBName + "; Uid=" + dbObj.UserName + ";Pwd=" + dbObj.UserPwd + ";";
+            conn = new MySqlConnection(connString);
+            conn.Open();
+        }
+
+        //显 搜索 指定 表的 字段 列表
+        public override IList<string> OnSearchColumns(string tableName)
+        {
+            IList<string> list = new List<string>();
+            MySqlCommand cmd = conn.CreateCommand();
+
+            // The table name is not qualified, so it resolves against the connection's current
+            // database. After OnSearchTables, that is the database last passed to it.
+            cmd.CommandText = "show columns from " + QuoteName(tableName);
+
+            using (MySqlDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    // Only the first column of SHOW COLUMNS is kept, which is the field name.
+                    list.Add(((string)reader[0]));
+                }
+            }
+
+
+            return list;
+        }
+
+        //显 搜索 指定 查询语句 的 字段 列表
+        public override IList<string> OnSearchColumnsBySql(string sql)
+        {
+            IList<string> list = new List<string>();
+            MySqlCommand cmd = conn.CreateCommand();
+            cmd.CommandText = sql;
+            using (MySqlDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    int count = reader.FieldCount;
+                    for (int j = 0; j < count; j++)
+                    {
+                        list.Add((string)reader[j]);
+                    }
+                }
+            }
+            return list;
+        }
+
+        //显 搜索 数据库 列表
+        public override IList<string> OnSearchDatabase()
+        {
+            IList<string> list = new List<string>();
+            MySqlCommand cmd = conn.CreateCommand();
+
+            cmd.CommandText = "SHOW DATABASES";
+
+            using (MySqlDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    int count = reader.FieldCount;
+                    for (int j = 0; j < count; j++)
+                    {
+                        list.Add((string)reader[j]);
+                    }
+                }
+            }
+            return list;
+        }
+
+        //显 搜索指定 数据库 的 表 列表
+        public override IList<string> OnSearchTables(string dbName)
+        {
+            IList<string> list = new List<string>();
+            MySqlCommand cmd = conn.CreateCommand();
+
+            // USE changes the default database for the rest of this connection's life, not only
+            // for this call.
+            cmd.CommandText = "USE " + QuoteName(dbName);
+
+            // The reader is opened only to run USE. It must be disposed before the next command,
+            // because a connection allows one open reader at a time.
+            using (MySqlDataReader reader = cmd.ExecuteReader())
+            { }
+
+
+            cmd.CommandText = "SHOW TABLES";
+
+            using (MySqlDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    int count = reader.FieldCount;
+                    for (int j = 0; j < count; j++)
+                    {
+                        list.Add((string)reader[j]);
+                    }
+                }
+            }
+
+            return list;
+        }
+
+        //显 搜索 指定 查询语句   列名 、 结果
+        public override IList<IList<object>> Search(out IList<string> columnsName)
+        {
+            columnsName = new List<string>();
+            IList<IList<object>> list = new List<IList<object>>();
+            MySqlCommand cmd = conn.CreateCommand();
+
+            cmd.CommandText = dbObj.SQL;
+
+            using (MySqlDataReader reader = cmd.ExecuteReader())
+            {
+                // True only for the first row, so names are gathered once. No rows means no names.
+                bool f = true;
+                while (reader.Read())
+                {
+                    int count = reader.FieldCount;
+                    Object[] obj = new Object[count];
+                    for (int j = 0; j < count; j++)
+                    {
+                        if (f)
+                        {
+                            string name = reader.GetName(j);
+                            columnsName.Add(name);
+                        }
+                        obj[j] = reader[j];
+                    }
+                    f = false;
+                    list.Add(obj);
+                }
+            }
+            return list;
+        }
+
+        //用 反引号 引用 名称
+        static string QuoteName(string name)
+        {
+            // The name is wrapped in backticks and inner backticks are doubled, e.g. "a`b" becomes
+            // "`a``b`". Null becomes "``".
+            return "`" + (name ?? "").Replace("`", "``") + "`";
+        }
+    }
+}

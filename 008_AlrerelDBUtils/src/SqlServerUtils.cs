@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data.SqlClient;
+
+namespace Alrerel.DBUtils
+{
+    // SqlServer 操作 
+    public class SqlServerUtils : AbstractUtils
+    {
+        //SqlServer 操作 类
+        SqlConnection conn;
+        DBUtilsObj dbObj;
+
+        //关闭 连接
+        public override void OnClose()
+        {
+            // Throws if OnOpen was never called, because conn is still null.
+            conn.Close();
+        }
+
+        //打开 连接
+        public override void OnOpen(DBUtilsObj dbObj)
+        {
+            this.dbObj = dbObj;
+            // Values are joined in without quoting, so a value holding ';' would start another
+            // keyword. Port is never used here, so the server's default applies.
+            string connString = "Data Source=" + dbObj.DBIP + ";Initial Catalog=" + dbObj.DBName + ";Persist Security Info=True;Max Pool Size=2000;User id=" + dbObj.UserName + ";Password=" + dbObj.UserPwd + ";";
+            conn = new SqlConnection(connString);
+            conn.Open();
+        }
+
+        //读取 表 字段
+        public override IList<string> OnSearchColumns(string tableName)
+        {
+            IList<string> list = new List<string>();
+            SqlCommand cmd = conn.CreateCommand();
+            // The table is looked up in the database given to OnOpen, not the one passed to
+            // OnSearchTables. The database name goes through EscapeName so it stays one bracketed
+            // identifier. The table name is bound as a parameter.
+            cmd.CommandText = "select name from [" + EscapeName(dbObj.DBName) + "].dbo.syscolumns where id=(select id from [" + EscapeName(dbObj.DBName) + "].dbo.sysobjects where name=@tableName)";
+            cmd.Parameters.AddWithValue("@tableName", (object)tableName ?? DBNull.Value);
+            using (SqlDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    int count = reader.FieldCount;
+                    for (int j = 0; j < count; j++)
+                    {
+                        // Every column must be a non-null string, or the cast throws and the
+                        // partly filled list is lost.
+                        list.Add((string)reader[j]);
+                    }
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 读取 指定 SQL 语句 字段
+        /// </summary>
+        public override IList<string> OnSearchColumnsBySql(string sql)
+        {
+            IList<string> list = new List<string>();
+            SqlCommand cmd = conn.CreateCommand();
+            // The text runs as given with no parameters. Every cell of every row is added to one
+            // flat list, so each value must be a non-null string.
+            cmd.CommandText = sql;
+            using (SqlDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    int count = reader.FieldCount;
+                    for (int j = 0; j < count; j++)
+                    {
+                        list.Add((string)reader[j]);
+                    }
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 搜索 DB
+        /// </summary>
+        public override IList<string> OnSearchDatabase()
+        {
+            IList<string> list = new List<string>();
+            SqlCommand cmd = conn.CreateCommand();
+            cmd.CommandText = "SELECT name FROM master.dbo.sysdatabases WHERE status <> 512";
+            using (SqlDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    int count = reader.FieldCount;
+                    for (int j = 0; j < count; j++)
+                    {
+                        list.Add((string)reader[j]);
+                    }
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 搜索 指定 DB 的 所有 表
+        /// </summary>
+        public override IList<string> OnSearchTables(string dbName)
+        {
+            IList<string> list = new List<string>();
+            SqlCommand cmd = conn.CreateCommand();
+            // XType='U' keeps only user tables. The two dots mean the default schema of dbName.
+            cmd.CommandText = "SELECT Name FROM [" + EscapeName(dbName) + "]..sysObjects Where XType='U' AND name <> 'dtproperties'";
+            using (SqlDataReader reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    int count = reader.FieldCount;
+                    for (int j = 0; j < count; j++)
+                    {
+                        list.Add((string)reader[j]);
+                    }
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 搜索指定 sql 语句 结果
+        /// </summary>
+        /// <param name="columnsName">指定字段名</param>
+        public override IList<IList<object>> Search(out IList<string> columnsName)
+        {
+            columnsName = new List<string>();
+            IList<IList<object>> list = new List<IList<object>>();
+            SqlCommand cmd = conn.CreateCommand();
+            cmd.CommandText = dbObj.SQL;
+            using (SqlDataReader reader = cmd.ExecuteReader())
+            {
+                // True only while reading the first row, so column names are collected once. With
+                // no rows, columnsName stays empty even though the query has columns.
+                bool f = true;
+                while (reader.Read())
+                {
+                    int count = reader.FieldCount;
+                    object[] objs = new object[count];
+                    for (int j = 0; j < count; j++)
+                    {
+                        if (f)
+                        {
+                            string name = reader.GetName(j);
+                            columnsName.Add(name);
+                        }
+                        // Values are kept as returned. Database nulls stay DBNull.Value, not null.
+                        objs[j] = reader[j];
+                    }
+                    f = false;
+                    list.Add(objs);
+                }
+            }
+            return list;
+        }
+
+        //转义 方括号 中的 名称
+        static string EscapeName(string name)
+        {
+            // Doubling ']' keeps the name inside the brackets, e.g. "a]b" becomes "a]]b". Null
+            // becomes "", which gives an empty identifier.
+            return (name ?? "").Replace("]", "]]");
+        }
+    }
+}
