@@ -56,12 +56,12 @@ namespace Dratarex.Utils
         }
 
 
-        public static String ToHexString(this Byte[] data)
+        public static String ToHexString(this Byte[] data, char split = ',')
         {
             String hexstring = "";
             foreach (Byte b in data)
             {
-               hexstring = hexstring + b.ToString("X2")+",";
+               hexstring = hexstring + b.ToString("X2")+split;
             }
             return data.Length>0?hexstring.Substring(0,hexstring.Length-1):hexstring;
         }

@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Builds the solution and runs the xunit tests under Mono (xvfb-run gives the forms a display).
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build LedshowYQ.sln -nologo -v q
+export MONO_IOMAP=all
+xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/bin/Debug/LedshowYQ.Tests.dll -parallel none "$@"
