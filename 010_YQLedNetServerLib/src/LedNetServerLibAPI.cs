@@ -1,6 +1,7 @@
 using System;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
+using LedshowCommand;
 
 namespace YQLedNetServerLib
 {
