@@ -1,0 +1,75 @@
+/* Shared by the native stand-ins (the .c files in stubs/native): each call is written as one line
+ * "<library> <function> <arguments>" to the log file named by LEDSHOW_NATIVE_LOG
+ * (default: $TMPDIR/ledshow-native.log, else /tmp/ledshow-native.log), so a test or a person
+ * can read what the managed code handed over. */
+#ifndef STANDIN_H
+#define STANDIN_H
+
+#include <stdarg.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+
+static inline void standin_vlog(const char *lib, const char *fmt, va_list ap)
+{
+    char path[1024];
+    const char *env = getenv("LEDSHOW_NATIVE_LOG");
+    if (env && *env) {
+        snprintf(path, sizeof path, "%s", env);
+    } else {
+        const char *tmp = getenv("TMPDIR");
+        snprintf(path, sizeof path, "%s/ledshow-native.log", tmp && *tmp ? tmp : "/tmp");
+    }
+    FILE *f = fopen(path, "a");
+    if (!f) return;
+    fprintf(f, "%s ", lib);
+    vfprintf(f, fmt, ap);
+    fputc('\n', f);
+    fclose(f);
+}
+
+static inline void standin_log(const char *lib, const char *fmt, ...)
+{
+    va_list ap;
+    va_start(ap, fmt);
+    standin_vlog(lib, fmt, ap);
+    va_end(ap);
+}
+
+/* A UTF-16 string (CharSet.Unicode, Marshal.StringToHGlobalUni) as UTF-8, cut at the first NUL
+ * or control character, in one of four rotating buffers so that several fit in one log line. */
+static inline const char *u16(const uint16_t *s)
+{
+    static __thread char buf[4][1024];
+    static __thread int next;
+    char *out = buf[next++ & 3], *o = out, *end = out + sizeof buf[0] - 4;
+    if (!s) return "(null)";
+    for (; *s >= 0x20 && o < end; s++) {
+        uint32_t c = *s;
+        if (c >= 0xD800 && c < 0xDC00 && s[1] >= 0xDC00 && s[1] < 0xE000) c = 0x10000 + ((c - 0xD800) << 10) + (*++s - 0xDC00);
+        if (c < 0x80) *o++ = (char)c;
+        else if (c < 0x800) { *o++ = (char)(0xC0 | c >> 6); *o++ = (char)(0x80 | (c & 0x3F)); }
+        else if (c < 0x10000) { *o++ = (char)(0xE0 | c >> 12); *o++ = (char)(0x80 | (c >> 6 & 0x3F)); *o++ = (char)(0x80 | (c & 0x3F)); }
+        else { *o++ = (char)(0xF0 | c >> 18); *o++ = (char)(0x80 | (c >> 12 & 0x3F)); *o++ = (char)(0x80 | (c >> 6 & 0x3F)); *o++ = (char)(0x80 | (c & 0x3F)); }
+    }
+    *o = 0;
+    return out;
+}
+
+/* A byte buffer (byte[] arguments) as text, cut at len or at the first NUL or control byte:
+ * the callers often hand over Encoding.GetBytes(...) without a terminating NUL. */
+static inline const char *bytes(const uint8_t *b, int len)
+{
+    static __thread char buf[4][1024];
+    static __thread int next;
+    char *out = buf[next++ & 3];
+    int n = 0;
+    if (!b) return "(null)";
+    if (len < 0 || len > (int)sizeof buf[0] - 1) len = sizeof buf[0] - 1;
+    while (n < len && b[n] >= 0x20) { out[n] = (char)b[n]; n++; }
+    out[n] = 0;
+    return out;
+}
+
+#endif
