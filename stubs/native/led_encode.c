@@ -29,21 +29,6 @@ int setpro_lefttime(CallBack f) { on_lefttime = f; return 1; }
 int UpdateProcess(void) { return progress; }
 int stopMediaFile(void) { standin_log(LIB, "stopMediaFile"); return 1; }
 
-static long copy_file(const char *from, const char *to)
-{
-    char buf[65536];
-    size_t n;
-    long total = 0;
-    FILE *in = fopen(from, "rb"), *out;
-    if (!in) return -1;
-    out = fopen(to, "wb");
-    if (!out) { fclose(in); return -1; }
-    while ((n = fread(buf, 1, sizeof buf, in)) > 0) total += (long)fwrite(buf, 1, n, out);
-    fclose(in);
-    fclose(out);
-    return total;
-}
-
 int EncodeMediaFile(const EncodeInfo *e)
 {
     char src[1024], dst[1024];

@@ -72,4 +72,20 @@ static inline const char *bytes(const uint8_t *b, int len)
     return out;
 }
 
+/* Copies a file as it stands (the stand-in encoders' output); the bytes copied, or -1. */
+static inline long copy_file(const char *from, const char *to)
+{
+    char buf[65536];
+    size_t n;
+    long total = 0;
+    FILE *in = fopen(from, "rb"), *out;
+    if (!in) return -1;
+    out = fopen(to, "wb");
+    if (!out) { fclose(in); return -1; }
+    while ((n = fread(buf, 1, sizeof buf, in)) > 0) total += (long)fwrite(buf, 1, n, out);
+    fclose(in);
+    fclose(out);
+    return total;
+}
+
 #endif
