@@ -1,4 +1,3 @@
-using Alrerel.Entity;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

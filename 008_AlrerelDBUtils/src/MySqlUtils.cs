@@ -37,9 +37,8 @@ namespace Alrerel.DBUtils
             IList<string> list = new List<string>();
             MySqlCommand cmd = conn.CreateCommand();
 
-            // The table name is not qualified, so it resolves against the connection's current
-            // database. After OnSearchTables, that is the database last passed to it.
-            cmd.CommandText = "show columns from " + QuoteName(tableName);
+            // The caller hands the name already quoted and qualified, as `db`.`table`.
+            cmd.CommandText = "show columns from " + tableName;
 
             using (MySqlDataReader reader = cmd.ExecuteReader())
             {

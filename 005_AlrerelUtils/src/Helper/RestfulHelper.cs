@@ -21,7 +21,7 @@ namespace Alrerel.Utils.Helper
         public Object GetWeather(string locationID, string lang = "zh-Hans")
         {
             var client = new RestClient();
-            client.EndPoint = "http://weather.example:8080/weather-service/api/v1/weather/";
+            client.EndPoint = (Environment.GetEnvironmentVariable("LEDSHOW_WEATHER_HOST") ?? "http://weather.example:8080") + "/weather-service/api/v1/weather/";
             client.ContentType = "application/json";
             client.Method = HttpVerb.GET;
             // PostData is still set on this GET request. Whether it is sent depends on RestClient.
@@ -34,7 +34,7 @@ namespace Alrerel.Utils.Helper
         public string GetAir(string locationID, string lang = "zh-Hans")
         {
             var client = new RestClient();
-            client.EndPoint = "http://weather.example:8080/weather-service/api/v1/air/";
+            client.EndPoint = (Environment.GetEnvironmentVariable("LEDSHOW_WEATHER_HOST") ?? "http://weather.example:8080") + "/weather-service/api/v1/air/";
             client.ContentType = "application/json";
             client.Method = HttpVerb.GET;
             client.PostData = "{postData: value}";
