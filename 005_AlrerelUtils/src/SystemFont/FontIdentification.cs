@@ -373,8 +373,9 @@ namespace Alrerel.Utils.SystemFont
                 return "";
             }
 
-            // Only the first family in the collection is reported.
-            return myFonts.Families[0].Name;
+            // Only the first family in the collection is reported. Mono does not throw for a file
+            // that it can't load, it leaves the collection empty.
+            return myFonts.Families.Length == 0 ? "" : myFonts.Families[0].Name;
         }
         #region 反射，根据结构体得到文件信息
         /// <summary>

@@ -83,7 +83,8 @@ namespace Alrerel.Utils.SystemFont
         {
             if (string.IsNullOrEmpty(fontFolder))
             {
-                fontFolder = System.Environment.GetEnvironmentVariable("windir") + @"\Fonts";
+                // without %windir% (Linux) the system fonts are under /usr/share/fonts
+                fontFolder = System.Environment.GetEnvironmentVariable("windir") == null ? "/usr/share/fonts" : System.Environment.GetEnvironmentVariable("windir") + @"\Fonts";
             }
             // Folder errors are outside the try below and propagate to the caller.
             var fileList = GetAllFiles(fontFolder);
