@@ -22,7 +22,7 @@ namespace Alrerel.Utils
         /// <param name="vendorID">厂家</param>
         /// <param name="count">加密锁数量</param>
         /// <returns></returns>
-        public bool OnFindRokey(string vendorID, out int count)
+        public bool OnFindRokey(string vendorID, ref int count)
         {
             // The count is zeroed first so a failed lookup reports 0 unless the native call wrote
             // a value. Only a status of 0 from RY3_Find counts as a key found.
