@@ -1,4 +1,4 @@
-namespace JaltaVik
+namespace LedshowYQ
 {
 	using System;
 	using System.Reflection;
@@ -7,17 +7,17 @@ namespace JaltaVik
 	using GNU.Gettext;
 
 	/// <summary>
-	/// Thai message set for the JaltaVik catalog. GettextResourceSet looks up an English msgid in
+	/// Thai message set for the LedshowYQ catalog. GettextResourceSet looks up an English msgid in
 	/// this table and returns the text stored with it. Every value here is an empty string except
 	/// the one on "Playing File:".
 	/// </summary>
-	public  class JaltaVik_th : GettextResourceSet
+	public  class LedshowYQ_th : GettextResourceSet
 	{
 		/// <summary>
 		/// Takes no arguments. The table is built lazily in ReadResources, not here, so creating an
 		/// instance does no table work.
 		/// </summary>
-		public JaltaVik_th () : base()
+		public LedshowYQ_th () : base()
 		{
 		}
 
