@@ -14,7 +14,6 @@ using LedshowYQ;
 using LedshowYQ.Utils;
 using LedshowYQ.Model;
 using System.Drawing;
-using GNU.Gettext.VsExt;
 using Alrerel.Utils.Helper;
 using XPTable.Models;
 using LedshowYQ.SendCard;

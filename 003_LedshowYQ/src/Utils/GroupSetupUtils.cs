@@ -10,7 +10,6 @@ using System.Collections;
 using UIA.Utils;
 using Ledshow.DynamicallyPreview;
 using LedshowYQ.ftp;
-using GNU.Gettext.Helpers;
 using System.Windows.Forms;
 using Alrerel.Xml;
 using System.Xml;
