@@ -34,8 +34,6 @@ namespace LedshowYQ.PopView
     /// </summary>
     public partial class PictureView1 : UserControl
     {
-        private IContainer components = null;
-
         private ObjectPropertiesStore store = new ObjectPropertiesStore();
 
         bool refreshExcel = false;

@@ -27,39 +27,8 @@ namespace LedshowYQ.PopView
     /// Editor panel for one picture window: adds image, rich text, Office and new text items to the
     /// window's program data and mirrors each one in the live screen preview.
     /// </summary>
-    public class PictureView1 : UserControl
+    public partial class PictureView1 : UserControl
     {
-        private NumericUpDown numUpDownStayTime;
-        private CheckBox checkBoxBackground;
-        private Panel pictruePanel;        
-        private SkinComboBox numUpDownDisplaySpeed;
-        private SkinComboBox cmbDisplayEffects;
-        private ListBox picListBox;
-        private ToolStripButton colorToolStripButton;
-        /// <summary>
-        /// 节目预览区域控件-节目节点对象
-        /// </summary>
-        private PictureNode pictureNode;
-        private Alrerel.Xml.PictureType pictureType;
-        private ScreenNode screenInfo;
-        /// <summary>
-        /// 节目预览区域控件-当前节目编辑ID
-        /// </summary>
-        private ProgramInfoNode pin;
-       
-        /// <summary>
-        /// 正在修改
-        /// </summary>
-        private bool updating;
-        /// <summary>
-        /// 选择的BOX索引
-        /// </summary>
-        private int selectedIndex;
-        //Office对象--ppt
-        private Microsoft.Office.Interop.PowerPoint.Application pptApp;
-        private Microsoft.Office.Interop.PowerPoint.Presentation ppt;
-        //Office对象--excel
-        private Microsoft.Office.Interop.Excel.Workbook excel;
         /// <summary>
         /// 日志对象
         /// </summary>
