@@ -63,7 +63,6 @@ namespace LedshowYQ
 {
     public partial class LedshowYQMain : System.Windows.Forms.Form, IMessageFilter
     {
-        internal LedshowYQ.Model.ScreenNode ScreenNode { get ; set ; } 
         #region 设置无线AP
         private void OnSetAPProperty(object sender, EventArgs e)
         {

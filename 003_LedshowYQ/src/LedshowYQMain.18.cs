@@ -105,19 +105,6 @@ namespace LedshowYQ
 		}
 		#endregion
 
-		#region 设置系统消息截获
-
-        public bool PreFilterMessage(ref Message m)
-        {
-            //WM_MOUSEWHEEL
-            if (m.Msg == 522)
-            {
-                return true;
-            }
-            return false;
-        }
-		#endregion
-
 		#region 传感器控制卡维护
 
         /// <summary>

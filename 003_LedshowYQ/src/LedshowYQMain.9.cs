@@ -61,11 +61,6 @@ namespace LedshowYQ
     public partial class LedshowYQMain
     {
         #region 屏幕参数设置
-        /// <summary>
-        /// Screen currently selected in the tree. Every send path reads it, and each one returns
-        /// early when it is null.
-        /// </summary>
-        internal LedshowYQ.Model.ScreenNode ScreenNode { get; set; }
 
         #endregion
         #region 发送临时节目

@@ -580,12 +580,17 @@ namespace LedshowYQ
 
 
         /// <summary>
-        /// Message filter that suppresses the maximize command sent when the user double-clicks the title bar.
+        /// Message filter that swallows mouse-wheel messages and suppresses the maximize command sent when the user double-clicks the title bar.
         /// </summary>
         /// <param name="pMessage">Message to filter</param>
         /// <returns>True if filtered, false otherwise</returns>
         public Boolean PreFilterMessage(ref Message pMessage)
         {
+            //WM_MOUSEWHEEL
+            if (pMessage.Msg == 522)
+            {
+                return true;
+            }
 
             //Filter the double-click on the title bar 
             if (pMessage.Msg == WM_SYSCOMMAND)

@@ -25,12 +25,6 @@ namespace LedshowYQ
 {
     public partial class LedshowYQMain : Form, IMessageFilter
     {
-        internal LeftDockView LeftView;
-        internal ProgramInfoNode ProgramInfoNode { get; set; }
-        internal ScreenNode ScreenNode { get; set; }
-        public bool programSaved = false;
-        private static readonly ILog logger =
-        LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         #region 添加 湿度控件
 
