@@ -23,7 +23,7 @@ namespace LedshowYQ.Utils
     /// <summary>
     /// 工具方法集合
     /// </summary>
-    public class UtiltsHelper
+    public partial class UtiltsHelper
     {
         /// <summary>
         /// 根据控制器类型和语言获取对应的项目图片

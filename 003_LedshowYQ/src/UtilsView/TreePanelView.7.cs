@@ -10,7 +10,6 @@ using Alrerel.DynamicallyPre;
 
 namespace LedshowYQ.UtilsView
 {
-    [Serializable]
     public partial class TreePanelView : UserControl
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(TreePanelView));
