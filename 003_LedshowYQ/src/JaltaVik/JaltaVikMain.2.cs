@@ -33,12 +33,12 @@ using FontStyle = System.Drawing.FontStyle;
 using FontFamily = System.Drawing.FontFamily;
 using MessageBox = System.Windows.Forms.MessageBox;
 
-namespace JaltaVik
+namespace LedshowYQ
 {
     /// <summary>
     /// 主界面
     /// </summary>
-    public partial class JaltaVikMain : Form, IMessageFilter
+    public partial class LedshowYQMain : Form, IMessageFilter
     {
         #region Function
 

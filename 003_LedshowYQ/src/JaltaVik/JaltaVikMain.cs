@@ -32,12 +32,12 @@ using JaltaVik.Model.Enums;
 using JaltaVik.Model.PublicMethod;
 
 
-namespace JaltaVik
+namespace LedshowYQ
 {
     /// <summary>
     /// 主界面类
     /// </summary>
-    public partial class JaltaVikMain : Form, IMessageFilter
+    public partial class LedshowYQMain : Form, IMessageFilter
     {
         /// <summary>
         /// 界面初始化消息

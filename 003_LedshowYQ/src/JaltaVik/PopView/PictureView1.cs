@@ -7,12 +7,10 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     public partial class PictureView1 : UserControl
     {
-        static readonly log4net.ILog logger = log4net.LogManager.GetLogger(typeof(PictureView1));
-
         /// <summary>
         /// Rebuilds the display effect list from GobalData.DisplayEffects for the given device
         /// type; isAll false restricts it to a small fixed set of effect keys. updating stays true

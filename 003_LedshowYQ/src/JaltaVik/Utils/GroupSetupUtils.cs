@@ -15,7 +15,7 @@ using System.Threading;
 using LedshowScreenTask;
 using Ledshow.CRC;
 
-namespace JaltaVik.Utils
+namespace LedshowYQ.Utils
 {
     public partial class GroupSetupUtils : ITask
     {

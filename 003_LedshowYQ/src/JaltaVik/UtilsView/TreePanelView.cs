@@ -22,12 +22,11 @@ using DALLANO.SerialComm.YB;
 using Alrerel.Xml.Utils.Controller;
 using Ledshow.Communcation.LedSDK;
 
-namespace JaltaVik.UtilsView
+namespace LedshowYQ.UtilsView
 {
     /// <summary>
     /// 树形界面视图
     /// </summary>
-    [Serializable]
     public partial class TreePanelView : UserControl
     {
         public const int USER = 0x400;

@@ -17,7 +17,7 @@ using Alrerel.Xml;
 using JaltaVik.Model;
 using Alrerel.DBUtils;
 
-namespace JaltaVik.ftp
+namespace LedshowYQ.ftp
 {
     public partial class ProgramUploads2 : ITask
     {
