@@ -1,11 +1,11 @@
 using CSkin;
 using LedshowCommand;
-using JaltaVik.DataServices;
-using JaltaVik.GlobalView;
-using JaltaVik.Model;
-using JaltaVik.Protocol.Profile.Entity;
-using JaltaVik.Utils;
-using JaltaVik.BrireLix;
+using LedshowYQ.DataServices;
+using LedshowYQ.GlobalView;
+using LedshowYQ.Model;
+using LedshowYQ.Protocol.Profile.Entity;
+using LedshowYQ.Utils;
+using LedshowYQ.BrireLix;
 using Alrerel.DynamicallyPre;
 using Alrerel.Xml;
 using System;
@@ -719,7 +719,7 @@ namespace LedshowYQ
 
                     Console.WriteLine(sPlayFileName1);
 
-                    JaltaVik.Utils.DeviceRemoter devcieCom = new JaltaVik.Utils.DeviceRemoter("COM6");
+                    LedshowYQ.Utils.DeviceRemoter devcieCom = new LedshowYQ.Utils.DeviceRemoter("COM6");
                     // The port is closed on both the error path and the normal path.
                     devcieCom.Open();
                     try
@@ -776,7 +776,7 @@ namespace LedshowYQ
                 // The communication password is cleared first so that a value from an earlier
                 // session cannot be reused by the group IP commands.
                 GobalData.communicationPwd = "";
-                JaltaVik.GlobalView.PasswordForm passwordform = new JaltaVik.GlobalView.PasswordForm();
+                LedshowYQ.GlobalView.PasswordForm passwordform = new LedshowYQ.GlobalView.PasswordForm();
                 passwordform.Icon = this.Icon;
                 passwordform.Config("");
                 passwordform.ShowDialog();

@@ -1,7 +1,7 @@
 using CSkin;
 using GNU.Gettext.WinForms;
 using LedshowCommand;
-using JaltaVik.TimingPlay;
+using LedshowYQ.TimingPlay;
 using Log4NetExtend;
 using QinFenTian.WinApp.Resource;
 using System;
@@ -18,18 +18,18 @@ using Ledshow.Model;
 using Alrerel.TextEdit;
 using Alrerel.Utils;
 using Alrerel.Xml;
-using JaltaVik.Devices;
-using JaltaVik.DialogView;
-using JaltaVik.Model;
-using JaltaVik.PopView;
-using JaltaVik.Utils;
-using JaltaVik.View;
-using JaltaVik.Utility;
+using LedshowYQ.Devices;
+using LedshowYQ.DialogView;
+using LedshowYQ.Model;
+using LedshowYQ.PopView;
+using LedshowYQ.Utils;
+using LedshowYQ.View;
+using LedshowYQ.Utility;
 using DateTime = System.DateTime;
 using Desktop_WebServer_Console;
 using Newtonsoft.Json;
-using JaltaVik.Model.Enums;
-using JaltaVik.Model.PublicMethod;
+using LedshowYQ.Model.Enums;
+using LedshowYQ.Model.PublicMethod;
 
 
 namespace LedshowYQ

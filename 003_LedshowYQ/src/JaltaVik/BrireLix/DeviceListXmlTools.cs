@@ -4,7 +4,7 @@ using System.Xml;
 using System.IO;
 using log4net;
 
-namespace JaltaVik.BrireLix
+namespace LedshowYQ.BrireLix
 {
     /// <summary>
     /// Helpers that read and search the device-list XML. On bad input most of them return null, ""

@@ -3,7 +3,7 @@ using System.IO;
 using log4net;
 
 
-namespace JaltaVik.BrireLix
+namespace LedshowYQ.BrireLix
 {
 	internal class ReceiveCardListXmlTools
 	{    

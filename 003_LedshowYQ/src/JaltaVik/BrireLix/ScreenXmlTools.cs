@@ -1,7 +1,7 @@
 using System.Xml;
 using System.IO;
 
-namespace JaltaVik.BrireLix
+namespace LedshowYQ.BrireLix
 {
    /// <summary>
    /// 屏幕类

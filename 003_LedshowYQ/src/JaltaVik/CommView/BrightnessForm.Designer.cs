@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using XPTable.Models;
 
 
-namespace JaltaVik.CommView
+namespace LedshowYQ.CommView
 {
     public partial class BrightnessForm : Form
     {

@@ -1,17 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using JaltaVik.BrireLix;
-using JaltaVik.Model;
-using JaltaVik.Utils;
+using LedshowYQ.BrireLix;
+using LedshowYQ.Model;
+using LedshowYQ.Utils;
 using System.ComponentModel;
 using XSer.XSer_YQ;
 using System.Collections.ObjectModel;
-using JaltaVik.Utility;
-using JaltaVik.GlobalView;
+using LedshowYQ.Utility;
+using LedshowYQ.GlobalView;
 using System.Globalization;
 
-namespace JaltaVik.CommView
+namespace LedshowYQ.CommView
 {
     public partial class BrightnessForm : Form
     {

@@ -3,7 +3,7 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.Windows.Forms;
 
-namespace JaltaVik.CommView
+namespace LedshowYQ.CommView
 {
     partial class JtcForm
     {
@@ -45,7 +45,7 @@ namespace JaltaVik.CommView
             this.jtc1ClientRadioButton = new System.Windows.Forms.RadioButton();
             this.jtc1PortNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.label2 = new System.Windows.Forms.Label();
-            this.jtc1IPAddressTextBox = new JaltaVik.UtilsView.IPAddressTextBox();
+            this.jtc1IPAddressTextBox = new LedshowYQ.UtilsView.IPAddressTextBox();
             this.label3 = new System.Windows.Forms.Label();
             this.jtcNAddrTextBox = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
@@ -54,7 +54,7 @@ namespace JaltaVik.CommView
             this.jtcNClientRadioButton = new System.Windows.Forms.RadioButton();
             this.netPortTxt = new System.Windows.Forms.NumericUpDown();
             this.label12 = new System.Windows.Forms.Label();
-            this.staticIPAddressTextBox = new JaltaVik.UtilsView.IPAddressTextBox();
+            this.staticIPAddressTextBox = new LedshowYQ.UtilsView.IPAddressTextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.JTCNGroupBox = new System.Windows.Forms.GroupBox();
             this.jtcNRadioButton = new System.Windows.Forms.RadioButton();
@@ -66,7 +66,7 @@ namespace JaltaVik.CommView
             this.jtc2ServerRadioButton = new System.Windows.Forms.RadioButton();
             this.jtc2ClientRadioButton = new System.Windows.Forms.RadioButton();
             this.label6 = new System.Windows.Forms.Label();
-            this.jtc2IPAddressTextBox = new JaltaVik.UtilsView.IPAddressTextBox();
+            this.jtc2IPAddressTextBox = new LedshowYQ.UtilsView.IPAddressTextBox();
             this.jtc2PortNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.label7 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
@@ -77,7 +77,7 @@ namespace JaltaVik.CommView
             this.jtc3ServerRadioButton = new System.Windows.Forms.RadioButton();
             this.jtc3ClientRadioButton = new System.Windows.Forms.RadioButton();
             this.label9 = new System.Windows.Forms.Label();
-            this.jtc3IPAddressTextBox = new JaltaVik.UtilsView.IPAddressTextBox();
+            this.jtc3IPAddressTextBox = new LedshowYQ.UtilsView.IPAddressTextBox();
             this.jtc3PortNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.label10 = new System.Windows.Forms.Label();
             this.label11 = new System.Windows.Forms.Label();
@@ -804,7 +804,7 @@ namespace JaltaVik.CommView
         private System.Windows.Forms.Button closeBtn;
         private System.Windows.Forms.Button settingBtn;
         private System.Windows.Forms.Label label1;
-        private JaltaVik.UtilsView.IPAddressTextBox staticIPAddressTextBox;
+        private LedshowYQ.UtilsView.IPAddressTextBox staticIPAddressTextBox;
         private System.Windows.Forms.NumericUpDown netPortTxt;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.GroupBox modeGroupBox;
@@ -818,7 +818,7 @@ namespace JaltaVik.CommView
         private System.Windows.Forms.RadioButton jtc1ClientRadioButton;
         private System.Windows.Forms.NumericUpDown jtc1PortNumericUpDown;
         private System.Windows.Forms.Label label2;
-        private JaltaVik.UtilsView.IPAddressTextBox jtc1IPAddressTextBox;
+        private LedshowYQ.UtilsView.IPAddressTextBox jtc1IPAddressTextBox;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox jtc1AddrTextBox;
         private System.Windows.Forms.Label label5;
@@ -835,7 +835,7 @@ namespace JaltaVik.CommView
         private System.Windows.Forms.RadioButton jtc2ServerRadioButton;
         private System.Windows.Forms.RadioButton jtc2ClientRadioButton;
         private System.Windows.Forms.Label label6;
-        private JaltaVik.UtilsView.IPAddressTextBox jtc2IPAddressTextBox;
+        private LedshowYQ.UtilsView.IPAddressTextBox jtc2IPAddressTextBox;
         private System.Windows.Forms.NumericUpDown jtc2PortNumericUpDown;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label label8;
@@ -846,7 +846,7 @@ namespace JaltaVik.CommView
         private System.Windows.Forms.RadioButton jtc3ServerRadioButton;
         private System.Windows.Forms.RadioButton jtc3ClientRadioButton;
         private System.Windows.Forms.Label label9;
-        private JaltaVik.UtilsView.IPAddressTextBox jtc3IPAddressTextBox;
+        private LedshowYQ.UtilsView.IPAddressTextBox jtc3IPAddressTextBox;
         private System.Windows.Forms.NumericUpDown jtc3PortNumericUpDown;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Label label11;

@@ -4,7 +4,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 
-namespace JaltaVik.CommView
+namespace LedshowYQ.CommView
 {
     /// <summary>
     /// Jtc command设置
@@ -32,7 +32,7 @@ namespace JaltaVik.CommView
 
             //实例化设置工具类
             setupUtils = new Utils.GroupSetupUtils();
-            setupUtils.CommShowNoticeMessage += new JaltaVik.Utils.GroupSetupUtils.CommShowNoticeMessageHandler(OnCommShowNoticeMessage);
+            setupUtils.CommShowNoticeMessage += new LedshowYQ.Utils.GroupSetupUtils.CommShowNoticeMessageHandler(OnCommShowNoticeMessage);
 
             //后台发送线程
             this.bgWorker = new System.ComponentModel.BackgroundWorker();
@@ -51,7 +51,7 @@ namespace JaltaVik.CommView
             bxUartRadioButton.Text = GobalData.allcatalog.GetString(GobalData.LoadPCPrefix) + "-uart";
         }
 
-        JaltaVik.Utils.GroupSetupUtils setupUtils = null;
+        LedshowYQ.Utils.GroupSetupUtils setupUtils = null;
         System.ComponentModel.BackgroundWorker bgWorker = null;
         private Model.ScreenNode screen = null;
         /// <summary>
@@ -270,7 +270,7 @@ namespace JaltaVik.CommView
 
                 if(setupUtils == null)
                 {
-                    setupUtils = new JaltaVik.Utils.GroupSetupUtils();
+                    setupUtils = new LedshowYQ.Utils.GroupSetupUtils();
                 }
                 // The whole form is disabled before the worker starts. RunWorkerAsync throws if
                 // the worker is already busy, so a second click must not reach it.

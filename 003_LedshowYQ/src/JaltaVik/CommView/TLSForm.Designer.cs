@@ -1,4 +1,4 @@
-namespace JaltaVik.CommView
+namespace LedshowYQ.CommView
 {
     partial class TLSForm
     {
@@ -39,21 +39,21 @@ namespace JaltaVik.CommView
             this.localCertTabPage = new System.Windows.Forms.TabPage();
             this.okBtn = new System.Windows.Forms.Button();
             this.setTabPage = new System.Windows.Forms.TabPage();
-            this.localFileCheckGroupBox = new JaltaVik.UtilsView.CheckGroupBox();
+            this.localFileCheckGroupBox = new LedshowYQ.UtilsView.CheckGroupBox();
             this.localPwdPictureBox = new System.Windows.Forms.PictureBox();
             this.label7 = new System.Windows.Forms.Label();
             this.localFileTextBox = new System.Windows.Forms.TextBox();
             this.localFileBtn = new System.Windows.Forms.Button();
             this.localFilePwdTextBox = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.localCommCheckGroupBox = new JaltaVik.UtilsView.CheckGroupBox();
+            this.localCommCheckGroupBox = new LedshowYQ.UtilsView.CheckGroupBox();
             this.localCommPwdPictureBox = new System.Windows.Forms.PictureBox();
             this.label8 = new System.Windows.Forms.Label();
             this.localCommFileTextBox = new System.Windows.Forms.TextBox();
             this.localCommBtn = new System.Windows.Forms.Button();
             this.localCommPwdTextBox = new System.Windows.Forms.TextBox();
             this.label6 = new System.Windows.Forms.Label();
-            this.materialCertificateCheckGroupBox = new JaltaVik.UtilsView.CheckGroupBox();
+            this.materialCertificateCheckGroupBox = new LedshowYQ.UtilsView.CheckGroupBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.label4 = new System.Windows.Forms.Label();
             this.openMeterialVerifyCheckBox = new System.Windows.Forms.CheckBox();
@@ -61,7 +61,7 @@ namespace JaltaVik.CommView
             this.openFile = new System.Windows.Forms.Button();
             this.pwdTextBox = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.commCertificateCheckGroupBox = new JaltaVik.UtilsView.CheckGroupBox();
+            this.commCertificateCheckGroupBox = new LedshowYQ.UtilsView.CheckGroupBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.label5 = new System.Windows.Forms.Label();
             this.commCerificateTextBox = new System.Windows.Forms.TextBox();

@@ -1,9 +1,9 @@
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
-using JaltaVik.Model;
-using JaltaVik.SystemView;
-using JaltaVik.UtilsView;
-using JaltaVik.BrireLix;
+using LedshowYQ.Model;
+using LedshowYQ.SystemView;
+using LedshowYQ.UtilsView;
+using LedshowYQ.BrireLix;
 using log4net;
 using PinTo;
 using System;
@@ -18,7 +18,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace JaltaVik.CommView
+namespace LedshowYQ.CommView
 {
     public partial class TLSForm : Form
     {

@@ -1,4 +1,4 @@
-namespace JaltaVik.GlobalView
+namespace LedshowYQ.GlobalView
 {
     partial class PasswordCommunicationForm
     {

@@ -7,7 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace JaltaVik.GlobalView
+namespace LedshowYQ.GlobalView
 {
     public partial class PasswordCommunicationForm : Form
     {

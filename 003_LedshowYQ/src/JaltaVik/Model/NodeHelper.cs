@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 
 using Alrerel.Xml;
 
-namespace JaltaVik.Model
+namespace LedshowYQ.Model
 {
     public class NodeHelper
     {

@@ -11,9 +11,9 @@ using System.Windows.Forms;
 using GNU.Gettext.WinForms;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using JaltaVik.Model;
-using JaltaVik.Utils;
-using JaltaVik.UtilsView;
+using LedshowYQ.Model;
+using LedshowYQ.Utils;
+using LedshowYQ.UtilsView;
 using log4net;
 
 using ComboBox = System.Windows.Forms.ComboBox;
@@ -26,11 +26,11 @@ using NumericUpDown = System.Windows.Forms.NumericUpDown;
 using ResResourceManager = System.Resources.ResourceManager;
 using TextBox = System.Windows.Forms.TextBox;
 using TrackBarBase = CCWin.SkinControl.TrackBarBase;
-using JaltaVik.Preview.ColorComBox;
+using LedshowYQ.Preview.ColorComBox;
 
 #endregion
 
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     #region
 

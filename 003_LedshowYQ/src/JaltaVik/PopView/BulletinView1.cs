@@ -4,10 +4,10 @@ using Alrerel.DynamicallyPre;
 using Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using JaltaVik.Model;
-using JaltaVik.PopView.PopuWindow;
-using JaltaVik.Utils;
-using JaltaVik.Utils.FormColor;
+using LedshowYQ.Model;
+using LedshowYQ.PopView.PopuWindow;
+using LedshowYQ.Utils;
+using LedshowYQ.Utils.FormColor;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -15,7 +15,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     /// <summary>
     /// 公告属性视图
@@ -37,7 +37,7 @@ namespace JaltaVik.PopView
         #endregion
         private System.ComponentModel.IContainer components = null;
         private ToolTip                               toolTip1;
-        private JaltaVik.UtilsView.CheckGroupBox               bulletinCheckGroupBox;
+        private LedshowYQ.UtilsView.CheckGroupBox               bulletinCheckGroupBox;
         private DateTimePicker                        dtPik_program_PlayPeriod_End;
         private DateTimePicker                        dtPik_program_PlayPeriod_Start;
         private CheckBox                              chkBox_program_PlayPeriod;
@@ -57,7 +57,7 @@ namespace JaltaVik.PopView
         private Label                                 labelW;
         private Label                                 labelX;
         private Label                                 labelY;
-        private JaltaVik.UtilsView.CheckGroupBox               ttsCheckGroupBox;
+        private LedshowYQ.UtilsView.CheckGroupBox               ttsCheckGroupBox;
         private SkinComboBox                          oneSkinComboBox;
         private Label                                 label8;
         private NumericUpDown                         ttsIntervalNumericUpDown;
@@ -69,8 +69,8 @@ namespace JaltaVik.PopView
         private Label                                 ttsVolumeLabel;
         private RichTextBox                           richTextBox;
         private Panel                                 panel1;
-        private JaltaVik.Preview.ColorComBox.ColorCombox colorComboBoxBG;
-        private JaltaVik.Preview.ColorComBox.ColorCombox colorComboBoxFont;
+        private LedshowYQ.Preview.ColorComBox.ColorCombox colorComboBoxBG;
+        private LedshowYQ.Preview.ColorComBox.ColorCombox colorComboBoxFont;
         private NumericUpDown                         numUpDownFontSize;
         private ComboBox                              cmbFontName;
         private CheckBox                              checkBoxBackground;
@@ -1259,12 +1259,12 @@ namespace JaltaVik.PopView
             this.labelY = new System.Windows.Forms.Label();
             this.richTextBox = new System.Windows.Forms.RichTextBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.colorComboBoxBG = new JaltaVik.Preview.ColorComBox.ColorCombox();
-            this.colorComboBoxFont = new JaltaVik.Preview.ColorComBox.ColorCombox();
+            this.colorComboBoxBG = new LedshowYQ.Preview.ColorComBox.ColorCombox();
+            this.colorComboBoxFont = new LedshowYQ.Preview.ColorComBox.ColorCombox();
             this.numUpDownFontSize = new System.Windows.Forms.NumericUpDown();
             this.checkBoxBackground = new System.Windows.Forms.CheckBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.ttsCheckGroupBox = new JaltaVik.UtilsView.CheckGroupBox();
+            this.ttsCheckGroupBox = new LedshowYQ.UtilsView.CheckGroupBox();
             this.label3 = new System.Windows.Forms.Label();
             this.ttsVolumeLabel = new System.Windows.Forms.Label();
             this.oneSkinComboBox = new CCWin.SkinControl.SkinComboBox();
@@ -1274,7 +1274,7 @@ namespace JaltaVik.PopView
             this.skinPictureBox1 = new CCWin.SkinControl.SkinPictureBox();
             this.ttsVolumeTrackBar = new CCWin.SkinControl.SkinTrackBar();
             this.ttsTypeSkinComboBox = new CCWin.SkinControl.SkinComboBox();
-            this.bulletinCheckGroupBox = new JaltaVik.UtilsView.CheckGroupBox();
+            this.bulletinCheckGroupBox = new LedshowYQ.UtilsView.CheckGroupBox();
             this.numUpDownDisplaySpeed = new System.Windows.Forms.ComboBox();
             this.numUpDownStayTime = new System.Windows.Forms.NumericUpDown();
             this.labelStayTime = new System.Windows.Forms.Label();

@@ -4,18 +4,18 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Alrerel.DynamicallyPre;
-using JaltaVik.Model;
-using JaltaVik.Utils;
+using LedshowYQ.Model;
+using LedshowYQ.Utils;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using Alrerel.Utils;
-using JaltaVik;
-using JaltaVik.UtilsView;
-using JaltaVik.Preview.BasePanel;
+using LedshowYQ;
+using LedshowYQ.UtilsView;
+using LedshowYQ.Preview.BasePanel;
 using Alrerel.DBUtils;
 using System.Drawing;
 
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     public class JsonView : UserControl
     {
@@ -116,8 +116,8 @@ namespace JaltaVik.PopView
             this.labelStayTime = new System.Windows.Forms.Label();
             this.labelDisplaySpeed = new System.Windows.Forms.Label();
             this.labelDisplayEffects = new System.Windows.Forms.Label();
-            this.colorBoxJson = new JaltaVik.Preview.ColorComBox.ColorCombox();
-            this.colorBoxCustomText = new JaltaVik.Preview.ColorComBox.ColorCombox();
+            this.colorBoxJson = new LedshowYQ.Preview.ColorComBox.ColorCombox();
+            this.colorBoxCustomText = new LedshowYQ.Preview.ColorComBox.ColorCombox();
             this.groupBox3.SuspendLayout();
             this.fontToolStrip.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownUpdateTime)).BeginInit();
@@ -752,8 +752,8 @@ namespace JaltaVik.PopView
         private System.Windows.Forms.Label volumnLabel;
         private System.Windows.Forms.Button enterBtn;
         private System.Windows.Forms.Label label5;
-        private JaltaVik.Preview.ColorComBox.ColorCombox colorBoxCustomText;
-        private JaltaVik.Preview.ColorComBox.ColorCombox colorBoxJson;
+        private LedshowYQ.Preview.ColorComBox.ColorCombox colorBoxCustomText;
+        private LedshowYQ.Preview.ColorComBox.ColorCombox colorBoxJson;
         private System.Windows.Forms.LinkLabel usehelperLinkLabel;
         private System.Windows.Forms.ToolStrip fontToolStrip;
         private System.Windows.Forms.ToolStripButton blodToolStripButton;

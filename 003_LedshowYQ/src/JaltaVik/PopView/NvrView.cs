@@ -9,16 +9,16 @@ using System.Drawing;
 using System.Threading;
 using System.Linq;
 using System.IO;
-using JaltaVik.Model;
+using LedshowYQ.Model;
 using Alrerel.DynamicallyPre;
 using Alrerel.Xml;
-using JaltaVik.UtilsView;
+using LedshowYQ.UtilsView;
 using Alrerel.Utils;
-using JaltaVik.Utils;
+using LedshowYQ.Utils;
 using log4net;
 using CCWin.SkinControl;
 
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     public class NvrView : UserControl
     {

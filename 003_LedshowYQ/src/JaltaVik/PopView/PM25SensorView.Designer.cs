@@ -1,4 +1,4 @@
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     partial class PM25SensorView
     {
@@ -30,8 +30,8 @@ namespace JaltaVik.PopView
             this.labelY = new System.Windows.Forms.Label();
             this.labelX = new System.Windows.Forms.Label();
             this.labelName = new System.Windows.Forms.Label();
-            this.colorComboBoxNormal = new JaltaVik.Preview.ColorComBox.ColorCombox();
-            this.colorComboBoxThreshold = new JaltaVik.Preview.ColorComBox.ColorCombox();
+            this.colorComboBoxNormal = new LedshowYQ.Preview.ColorComBox.ColorCombox();
+            this.colorComboBoxThreshold = new LedshowYQ.Preview.ColorComBox.ColorCombox();
             this.numUpDownLimitValue = new System.Windows.Forms.NumericUpDown();
             this.labAlarm = new System.Windows.Forms.Label();
             this.labNormal = new System.Windows.Forms.Label();
@@ -731,8 +731,8 @@ namespace JaltaVik.PopView
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.ComboBox borderStyleCmb;
         private System.Windows.Forms.ImageList imageList;
-        private JaltaVik.Preview.ColorComBox.ColorCombox colorComboBoxNormal;
-        private JaltaVik.Preview.ColorComBox.ColorCombox colorComboBoxThreshold;
+        private LedshowYQ.Preview.ColorComBox.ColorCombox colorComboBoxNormal;
+        private LedshowYQ.Preview.ColorComBox.ColorCombox colorComboBoxThreshold;
         private System.Windows.Forms.GroupBox borderGroupBox;
         private System.Windows.Forms.CheckBox borderCheckBox;
         private System.Windows.Forms.ImageList imageList1;

@@ -4,9 +4,9 @@ using Alrerel.DynamicallyPre;
 using Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using JaltaVik.Model;
-using JaltaVik.Utils;
-using JaltaVik.UtilsView;
+using LedshowYQ.Model;
+using LedshowYQ.Utils;
+using LedshowYQ.UtilsView;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,7 +16,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     public partial class PM25SensorView : UserControl
     {
@@ -925,7 +925,7 @@ namespace JaltaVik.PopView
             if (string.IsNullOrEmpty(txtBoxName.Text))
                 return;
             sensorType.name = txtBoxName.Text;
-            JaltaVik.GobalData.MainForm.LeftView.treePanelView.programTreeView.SelectedNode.Text = sensorType.name;
+            LedshowYQ.GobalData.MainForm.LeftView.treePanelView.programTreeView.SelectedNode.Text = sensorType.name;
         }
         /// <summary>
         /// Turns the border on or off on the display and in broder_enable. It then reads back the

@@ -2,8 +2,8 @@ using GNU.Gettext;
 using GNU.Gettext.WinForms;
 using Ledshow;
 using LedshowCommand;
-using JaltaVik.Model;
-using JaltaVik.BrireLix;
+using LedshowYQ.Model;
+using LedshowYQ.BrireLix;
 using LeshowSecondCommand;
 using log4net;
 using System;
@@ -18,7 +18,7 @@ using System.Data;
 using Microsoft.Office.Core;
 using System.Globalization;
 
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     /// <summary>
     /// Dialog that opens a slide presentation, shows one slide at a time and pushes each shown

@@ -1,5 +1,5 @@
 using Alrerel.Xml;
-using JaltaVik.Utils;
+using LedshowYQ.Utils;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;

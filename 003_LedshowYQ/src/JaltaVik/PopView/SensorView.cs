@@ -12,14 +12,14 @@ using GNU.Gettext.WinForms;
 using Alrerel.DynamicallyPre;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using JaltaVik.Preview.ColorComBox;
-using JaltaVik.UtilsView;
-using JaltaVik.Utils;
-using JaltaVik.Model;
+using LedshowYQ.Preview.ColorComBox;
+using LedshowYQ.UtilsView;
+using LedshowYQ.Utils;
+using LedshowYQ.Model;
 
 #endregion
 
-namespace JaltaVik.PopView {
+namespace LedshowYQ.PopView {
     /// <summary>
     /// Property panel for one sensor item on the LED screen. Control changes are written into the
     /// SensorNode's object and pushed to the live preview through LedScreen.

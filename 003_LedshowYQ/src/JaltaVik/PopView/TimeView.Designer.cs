@@ -1,4 +1,4 @@
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     public partial class TimeView
     {
@@ -46,9 +46,9 @@ namespace JaltaVik.PopView
 			this.labelY = new System.Windows.Forms.Label();
 			this.labelX = new System.Windows.Forms.Label();
 			this.labelName = new System.Windows.Forms.Label();
-			this.colorComboBoxDate = new JaltaVik.Preview.ColorComBox.ColorCombox();
-			this.colorComboBoxWeek = new JaltaVik.Preview.ColorComBox.ColorCombox();
-			this.colorComboBoxTime = new JaltaVik.Preview.ColorComBox.ColorCombox();
+			this.colorComboBoxDate = new LedshowYQ.Preview.ColorComBox.ColorCombox();
+			this.colorComboBoxWeek = new LedshowYQ.Preview.ColorComBox.ColorCombox();
+			this.colorComboBoxTime = new LedshowYQ.Preview.ColorComBox.ColorCombox();
 			this.chkBoxTime = new System.Windows.Forms.CheckBox();
 			this.chkBoxWeek = new System.Windows.Forms.CheckBox();
 			this.chkBoxDate = new System.Windows.Forms.CheckBox();
@@ -59,7 +59,7 @@ namespace JaltaVik.PopView
 			this.comboBoxTime = new CCWin.SkinControl.SkinComboBox();
 			this.comboBoxWeek = new CCWin.SkinControl.SkinComboBox();
 			this.volumnLabel = new System.Windows.Forms.Label();
-			this.colorComboBoxCustomerText = new JaltaVik.Preview.ColorComBox.ColorCombox();
+			this.colorComboBoxCustomerText = new LedshowYQ.Preview.ColorComBox.ColorCombox();
 			this.txtBoxCustomText = new System.Windows.Forms.TextBox();
 			this.chkBoxCustomText = new System.Windows.Forms.CheckBox();
 			this.numUpDownTimeDiffMinute = new System.Windows.Forms.NumericUpDown();
@@ -821,13 +821,13 @@ namespace JaltaVik.PopView
         #endregion
 
         #region 控件
-        public JaltaVik.UtilsView.TreePanelView treePanelView;
+        public LedshowYQ.UtilsView.TreePanelView treePanelView;
         
-        private JaltaVik.Model.TimeNode timeNode = null;
+        private LedshowYQ.Model.TimeNode timeNode = null;
         private Alrerel.Xml.TimeType timeType = null;
-        private JaltaVik.Model.ScreenNode screenInfo = null;
-        private JaltaVik.Model.ProgramInfoNode pin = null;
-        private JaltaVik.Model.BroderNode broderNode = null;
+        private LedshowYQ.Model.ScreenNode screenInfo = null;
+        private LedshowYQ.Model.ProgramInfoNode pin = null;
+        private LedshowYQ.Model.BroderNode broderNode = null;
         private Alrerel.Xml.BroderUnitType selectBroderUnit = null;
         private System.Windows.Forms.RadioButton radioBtnMultiline;
         private System.Windows.Forms.RadioButton radioBtnSingle;

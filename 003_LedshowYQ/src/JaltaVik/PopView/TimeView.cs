@@ -8,12 +8,12 @@ using log4net;
 using Alrerel.DynamicallyPre;
 using Alrerel.Xml;
 using Alrerel.DynamicallyPre.LedAreaInfo;
-using JaltaVik.Utils;
-using JaltaVik.UtilsView;
-using JaltaVik.Model;
+using LedshowYQ.Utils;
+using LedshowYQ.UtilsView;
+using LedshowYQ.Model;
 using Alrerel.Utils.Helper;
 
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     public partial class TimeView : UserControl
     {

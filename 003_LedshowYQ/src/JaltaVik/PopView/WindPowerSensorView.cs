@@ -1,4 +1,4 @@
-namespace JaltaVik.PopView
+namespace LedshowYQ.PopView
 {
     using CCWin.SkinControl;
     using GNU.Gettext.WinForms;
@@ -6,10 +6,10 @@ namespace JaltaVik.PopView
     using Alrerel.DynamicallyPre.LedAreaInfo;
     using Alrerel.Utils.Helper;
     using Alrerel.Xml;
-    using JaltaVik.Model;
-    using JaltaVik.Preview.ColorComBox;
-    using JaltaVik.UtilsView;
-    using JaltaVik.Utils;
+    using LedshowYQ.Model;
+    using LedshowYQ.Preview.ColorComBox;
+    using LedshowYQ.UtilsView;
+    using LedshowYQ.Utils;
     using log4net;
     using System;
     using System.Collections.Generic;
@@ -1329,8 +1329,8 @@ namespace JaltaVik.PopView
             this.labelY = new System.Windows.Forms.Label();
             this.labelX = new System.Windows.Forms.Label();
             this.labelName = new System.Windows.Forms.Label();
-            this.colorComboBoxNormal = new JaltaVik.Preview.ColorComBox.ColorCombox();
-            this.colorComboBoxThreshold = new JaltaVik.Preview.ColorComBox.ColorCombox();
+            this.colorComboBoxNormal = new LedshowYQ.Preview.ColorComBox.ColorCombox();
+            this.colorComboBoxThreshold = new LedshowYQ.Preview.ColorComBox.ColorCombox();
             this.numUpDownLimitValue = new System.Windows.Forms.NumericUpDown();
             this.labAlarm = new System.Windows.Forms.Label();
             this.labNormal = new System.Windows.Forms.Label();

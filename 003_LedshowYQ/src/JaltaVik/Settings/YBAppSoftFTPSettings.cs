@@ -1,6 +1,6 @@
 using LedshowCommand;
 
-namespace JaltaVik.Settings
+namespace LedshowYQ.Settings
 {
     /// <summary>
     /// 控制系统通信设置类

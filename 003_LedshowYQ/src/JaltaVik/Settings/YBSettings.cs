@@ -1,8 +1,8 @@
-using JaltaVik.Settings;
+using LedshowYQ.Settings;
 using System;
 using System.Drawing;
 
-namespace JaltaVik.Settings
+namespace LedshowYQ.Settings
 {
     /// <summary>
     /// 预览区场景默认参数

@@ -1,4 +1,4 @@
-namespace JaltaVik.Settings
+namespace LedshowYQ.Settings
 {
     using System.Xml.Serialization;
 

@@ -1,4 +1,4 @@
-namespace JaltaVik.Utils
+namespace LedshowYQ.Utils
 {
     using log4net;
     using System.Collections.Generic;
@@ -6,11 +6,11 @@ namespace JaltaVik.Utils
     using System;
     using System.Xml;
     using YBObjectPreview;
-    using JaltaVik.Settings;
+    using LedshowYQ.Settings;
     using System.Windows.Forms;
     using System.IO;
     using Alrerel.Xml;
-    using JaltaVik.BrireLix;
+    using LedshowYQ.BrireLix;
     using System.Runtime.InteropServices;
     using System.Linq;
     using System.Resources;

@@ -1,15 +1,15 @@
 using Alrerel.Utils;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using JaltaVik.Model;
-using JaltaVik.Utils;
+using LedshowYQ.Model;
+using LedshowYQ.Utils;
 using System;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace JaltaVik.UtilsView
+namespace LedshowYQ.UtilsView
 {
     public class PreviewTableUserControl : UserControl
     {

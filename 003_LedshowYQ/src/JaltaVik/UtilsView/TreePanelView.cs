@@ -10,13 +10,13 @@ using UIA.Utils;
 using log4net;
 using GNU.Gettext.WinForms;
 using Alrerel.Xml;
-using JaltaVik.Model;
-using JaltaVik.PopView;
+using LedshowYQ.Model;
+using LedshowYQ.PopView;
 using XPTable.Models;
-using JaltaVik.LedSDK;
+using LedshowYQ.LedSDK;
 using System.Globalization;
 using Alrerel.Utils.Helper;
-using JaltaVik.Utils;
+using LedshowYQ.Utils;
 using Alrerel.DBUtils;
 using DALLANO.SerialComm.YB;
 using Alrerel.Xml.Utils.Controller;
@@ -548,7 +548,7 @@ namespace LedshowYQ.UtilsView
         {
             try
             {
-                JaltaVik.Model.PictureNode picNode = (JaltaVik.Model.PictureNode)node;
+                LedshowYQ.Model.PictureNode picNode = (LedshowYQ.Model.PictureNode)node;
                 if (string.IsNullOrEmpty(picNode.Obj.unique_identifier) || copyFile)
                 {
                     string old_uuid = picNode.Obj.unique_identifier;
@@ -631,7 +631,7 @@ namespace LedshowYQ.UtilsView
         {
             try
             {
-                JaltaVik.Model.WeatherNode weatherNode = (JaltaVik.Model.WeatherNode)node;
+                LedshowYQ.Model.WeatherNode weatherNode = (LedshowYQ.Model.WeatherNode)node;
                 if (string.IsNullOrEmpty(weatherNode.Obj.unique_identifier) || copyFile)
                 {
                     string oldUuid = weatherNode.Obj.unique_identifier;
@@ -662,7 +662,7 @@ namespace LedshowYQ.UtilsView
         private static void PrintVideo(AbstractTreeNode node, ProgramInfoNode pin, bool isCheckFileExist, TreeNode spnTN,
             bool copyFile)
         {
-            JaltaVik.Model.VideoNode videoNode = (JaltaVik.Model.VideoNode)node;
+            LedshowYQ.Model.VideoNode videoNode = (LedshowYQ.Model.VideoNode)node;
             //修正本地视频连贯屏
             if (videoNode.Obj.clone_mode != CloneConnectType.Clone_Mode_False)
             {
@@ -723,7 +723,7 @@ namespace LedshowYQ.UtilsView
         private static void PrintTime(AbstractTreeNode node, ProgramInfoNode pin, bool isCheckFileExist, TreeNode spnTN,
             bool copyFile)
         {
-            JaltaVik.Model.TimeNode timeNode = (JaltaVik.Model.TimeNode)node;
+            LedshowYQ.Model.TimeNode timeNode = (LedshowYQ.Model.TimeNode)node;
             if (string.IsNullOrEmpty(timeNode.Obj.unique_identifier) || copyFile)
             {
                 string old_uuid = timeNode.Obj.unique_identifier;
@@ -756,7 +756,7 @@ namespace LedshowYQ.UtilsView
         private static void PrintClock(AbstractTreeNode node, ProgramInfoNode pin, bool isCheckFileExist, TreeNode spnTN,
             bool copyFile)
         {
-            JaltaVik.Model.ClockNode clockNode = (JaltaVik.Model.ClockNode)node;
+            LedshowYQ.Model.ClockNode clockNode = (LedshowYQ.Model.ClockNode)node;
             if (string.IsNullOrEmpty(clockNode.Obj.unique_identifier) || copyFile)
             {
                 string old_uuid = clockNode.Obj.unique_identifier;
@@ -791,7 +791,7 @@ namespace LedshowYQ.UtilsView
         private static void PrintCountDown(AbstractTreeNode node, ProgramInfoNode pin, bool isCheckFileExist,
             TreeNode spnTN, bool copyFile)
         {
-            JaltaVik.Model.CountDownNode CountDownNode = (JaltaVik.Model.CountDownNode)node;
+            LedshowYQ.Model.CountDownNode CountDownNode = (LedshowYQ.Model.CountDownNode)node;
             if (string.IsNullOrEmpty(CountDownNode.Obj.unique_identifier) || copyFile)
             {
                 string old_uuid = CountDownNode.Obj.unique_identifier;
@@ -816,7 +816,7 @@ namespace LedshowYQ.UtilsView
         private static void PrintSensor(AbstractTreeNode node, ProgramInfoNode pin, bool isCheckFileExist, TreeNode spnTN,
             bool copyFile)
         {
-            JaltaVik.Model.SensorNode snNode = (JaltaVik.Model.SensorNode)node;
+            LedshowYQ.Model.SensorNode snNode = (LedshowYQ.Model.SensorNode)node;
             // Unknown sensor types fall back to image 20.
             int findex = 20;
             if (string.IsNullOrEmpty(snNode.Obj.unique_identifier) || copyFile)
@@ -910,7 +910,7 @@ namespace LedshowYQ.UtilsView
         private static void PrintDB(AbstractTreeNode node, ProgramInfoNode pin, bool isCheckFileExist,
             TreeNode spnTN, bool copyFile)
         {
-            JaltaVik.Model.DatabaseNode db = (JaltaVik.Model.DatabaseNode)node;
+            LedshowYQ.Model.DatabaseNode db = (LedshowYQ.Model.DatabaseNode)node;
             if (string.IsNullOrEmpty(db.Obj.unique_identifier) || copyFile)
             {
                 string old_uuid = db.Obj.unique_identifier;
@@ -935,7 +935,7 @@ namespace LedshowYQ.UtilsView
         private static void PrintAnimation(AbstractTreeNode node, ProgramInfoNode pin, bool isCheckFileExist,
             TreeNode spnTN, bool copyFile)
         {
-            JaltaVik.Model.AnimationNode an = (JaltaVik.Model.AnimationNode)node;
+            LedshowYQ.Model.AnimationNode an = (LedshowYQ.Model.AnimationNode)node;
             if (string.IsNullOrEmpty(an.Obj.unique_identifier) || copyFile)
             {
                 string old_uuid = an.Obj.unique_identifier;
@@ -1000,7 +1000,7 @@ namespace LedshowYQ.UtilsView
         private static void PrintDynamic(AbstractTreeNode node, ProgramInfoNode pin, bool isCheckFileExist, TreeNode spnTN,
             bool copyFile)
         {
-            JaltaVik.Model.DynamicNode dnode = (JaltaVik.Model.DynamicNode)node;
+            LedshowYQ.Model.DynamicNode dnode = (LedshowYQ.Model.DynamicNode)node;
             // Dynamic areas get a new identifier without repointing borders, so a border linked to
             // the old identifier keeps it.
             if (string.IsNullOrEmpty(dnode.Obj.unique_identifier) || copyFile)

@@ -7,14 +7,14 @@ using System.Runtime.InteropServices;
 using System.IO;
 using Alrerel.Utils.Helper;
 
-using JaltaVik.Language;
-using JaltaVik.Utils;
+using LedshowYQ.Language;
+using LedshowYQ.Utils;
 using Alrerel.DynamicallyPre;
 using LeshowSecondCommand;
 
 using Alrerel.TextEdit;
 using Alrerel.Xml;
-using JaltaVik.Model;
+using LedshowYQ.Model;
 using Alrerel.DBUtils;
 
 namespace LedshowYQ.ftp
