@@ -342,12 +342,12 @@ namespace LedshowYQ
                 BrireLix.ScreenSendInfo screenSendInfor = new BrireLix.ScreenSendInfo();
                 screenSendInfor.ScreenInfo = ScreenNode;
 
-                int permission_num;
-                int recv_len;
+                int permission_num = 0;
+                int recv_len = 0;
 
                 // Sends the restart over UDP using the screen's barcode and seq_id; permission_num
                 // and recv_len are returned but not used.
-                NetCommSecondGeneration.restart_app_udp(screenSendInfor.ScreenInfo.Obj.barcode, screenSendInfor.ScreenInfo.Obj.seq_id, out permission_num, out recv_len);
+                NetCommSecondGeneration.restart_app_udp(screenSendInfor.ScreenInfo.Obj.barcode, screenSendInfor.ScreenInfo.Obj.seq_id, ref permission_num, ref recv_len);
 
             }
             catch (System.Exception ex)

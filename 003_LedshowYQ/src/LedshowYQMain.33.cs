@@ -19,7 +19,6 @@ using Alrerel.DynamicallyPre;
 using Alrerel.TextEdit;
 using Ledshow.CRC;
 using Alrerel.DBUtils.PlayMode;
-using LeshowSecondCommand.Utils.Comm;
 using LeshowSecondCommand;
 using System.Linq;
 using LedshowYQ.Utils.Databases;

@@ -31,8 +31,6 @@ using static Alrerel.Xml.DataIOHelper;
 using static LeshowSecondCommand.NetCommSecondGeneration;
 using static LedshowYQ.ScreenDeviceBone;
 using static DALLANO.SerialComm.CommSerialPort;
-using static LeshowSecondCommand.CommonConst;
-using static LeshowSecondCommand.SecondNetCommonConst;
 using static LedshowYQ.FormPublicMethod;
 
 namespace LedshowYQ.Utils
