@@ -39,7 +39,6 @@ using WebService;
 
 using System.Net.Mail;
 using LedshowYQXmlConfig;
-using Alrerel.Xml.RegisterType;
 using System.ServiceModel.Channels;
 using LedshowYQ.VANClient;
 using LedshowYQXmlConfig.MqttServerConfig;

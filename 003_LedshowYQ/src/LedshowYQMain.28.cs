@@ -10,7 +10,6 @@ using Alrerel.DBUtils;
 
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using Alrerel.Xml.Configuration;
 using Alrerel.DynamicallyPre;
 using System.Runtime.InteropServices;
 

@@ -12,13 +12,7 @@ using System.Xml;
 using Alrerel.Xml;
 using Alrerel.DynamicallyPre;
 using Alrerel.Utils.Helper;
-using Alrerel.Xml.Program;
-using Alrerel.Xml.Program.Media;
 using Alrerel.Utils;
-using Alrerel.Xml.Program.CustomPanel;
-using Alrerel.Xml.Base;
-using Alrerel.Xml.Program.ReceivingTerminal;
-using Alrerel.Xml.DeviceParameter;
 
 namespace LedshowYQ
 {

@@ -31,8 +31,6 @@ using LedshowYQ.Util;
 using LedshowYQ.Utils;
 using GNU.Gettext;
 using Alrerel.Utils;
-using Alrerel.Xml.Unit;
-using Alrerel.Xml.Ver2012;
 using LedshowCommand;
 
 namespace LedshowYQ

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using YBObjectPreview.TimeObject;
 using Alrerel.Xml;
-using Alrerel.Xml.TimePanel;
 
 namespace YBUIDesignControl_v2
 {

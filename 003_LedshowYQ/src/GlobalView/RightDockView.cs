@@ -22,8 +22,6 @@ using LedshowYQ.Utils;
 using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
-using ImageRow = Alrerel.Xml.ImageRow;
-using TextableRow = Alrerel.Xml.TextableRow;
 using UIA.Utils;
 
 namespace LedshowYQ.GlobalView

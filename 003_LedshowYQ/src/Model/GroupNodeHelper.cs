@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using LedshowYQ;
-using Alrerel.Xml.ExtensionMethod;
 
 
 namespace LedshowYQ.Model

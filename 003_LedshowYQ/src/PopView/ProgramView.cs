@@ -25,7 +25,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Xml;
 using System.Xml.Serialization;
-using Alrerel.Xml.Serialize;
 using Alrerel.Utils;
 using LedshowYQ.Audio;
 using CCWin;

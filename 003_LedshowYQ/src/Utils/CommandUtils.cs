@@ -1971,8 +1971,8 @@ namespace LedshowYQ.Utils
                 {
                     return;
                 }
-                string seqId = Alrerel.Xml.UtiltsHelper.ToHexString(bc.PID);
-                string stripSeqId = Alrerel.Xml.UtiltsHelper.OnSimplifiedPID(bc.PID);
+                string seqId = UtiltsHelper.ToHexString(bc.PID);
+                string stripSeqId = UtiltsHelper.OnSimplifiedPID(bc.PID);
                 string barCode = Encoding.Default.GetString(bc.BarcodeID);
                 barCode = barCode.Replace("\0", "");
                 barCode = barCode.Replace("&#x0;", "");

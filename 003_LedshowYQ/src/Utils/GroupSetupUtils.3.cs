@@ -9,7 +9,6 @@ using UIA.Utils;
 using log4net;
 using System.Threading;
 using System.Runtime.InteropServices;
-using Alrerel.Xml.group.card_config;
 using System.Net.Sockets;
 using LedshowYQ.BrireLix;
 using GNU.Gettext;

@@ -2,7 +2,6 @@ using Alrerel.DynamicallyPre;
 using Alrerel.TextEdit;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using Alrerel.Xml.XmlSerialization;
 using LedshowYQ.Language;
 using LSEDIT.Properties;
 using System;

@@ -13,7 +13,6 @@ using CommandHelper;
 using Ledshow.Mix;
 using System.Security.Cryptography;
 using Ledshow.Rich;
-using Alrerel.Xml.Version000;
 using YBObjectPreview;
 using DorteVex.Data.Old;
 using Ledshow.WinControls;

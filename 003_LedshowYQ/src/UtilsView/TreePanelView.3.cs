@@ -14,7 +14,6 @@ using Ledshow.Pdf;
 using System.Resources;
 using LedshowYQ.Language;
 using System.Timers;
-using Alrerel.Xml.Model;
 using Log4NetDemo;
 using log4net.Repository.Hierarchy;
 using log4net.Layout;

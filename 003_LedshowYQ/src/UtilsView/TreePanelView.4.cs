@@ -537,7 +537,7 @@ namespace LedshowYQ.UtilsView
                 item.font_bold = jsonNode.Obj.font_bold;
                 item.font_italic = jsonNode.Obj.font_italic;
                 item.font_underline = jsonNode.Obj.font_underline;
-                item.bg_transparency = 1f;
+                item.bg_transparency = 1;
                 item.font_color = jsonNode.Obj.font_color;
                 item.bg_color = jsonNode.Obj.bg_color;
                 item.font = jsonNode.Obj.font;

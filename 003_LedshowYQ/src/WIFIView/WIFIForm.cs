@@ -21,7 +21,6 @@ using LedshowYQ.BrireLix;
 using Alrerel.Xml;
 using LedshowYQ.Entity;
 using Newtonsoft.Json;
-using Alrerel.Xml.Model.Common;
 using System.Reflection;
 using LeshowSecondCommand;
 

@@ -19,7 +19,6 @@ using Alrerel.Utils.Helper;
 using JaltaVik.Utils;
 using Alrerel.DBUtils;
 using DALLANO.SerialComm.YB;
-using Alrerel.Xml.Utils.Controller;
 using Ledshow.Communcation.LedSDK;
 
 namespace JaltaVik.UtilsView

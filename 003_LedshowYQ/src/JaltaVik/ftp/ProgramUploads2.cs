@@ -1516,7 +1516,7 @@ namespace JaltaVik.ftp
 
 
 
-                            NetCommSecondGeneration.add_audio_unit(pAudio, oneVi.volume,
+                            NetCommSecondGeneration.add_audio_unit(pAudio, oneVi.unit_vol,
                             filePath);
 
                         }
