@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using YBObjectPreview.TimeObject;
 using Alrerel.Xml;
 
 namespace YBUIDesignControl_v2
@@ -155,6 +154,45 @@ namespace YBUIDesignControl_v2
                 return fontname;
             }
         }
+
+        /// <summary>
+        /// Renders the time panel's date, week and time parts through the preview library, as the
+        /// lunar panel does; size is the panel size the library computed for them.
+        /// </summary>
+        private Bitmap PreviewTimePanel(TimeType timeType, int firstAdd, out Size size)
+        {
+            YBObjectPreview.YBPTimeInfo timeInfo = new YBObjectPreview.YBPTimeInfo();
+            timeInfo.w = timeType.w;
+            timeInfo.h = timeType.h;
+            timeInfo.bg_color = YB_Convert_HexString_To_Color("0xff000000").ToArgb();
+            timeInfo.font_name = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(GetFontName(timeType.font));
+            timeInfo.font_size = timeType.font_size;
+            timeInfo.font_bold = timeType.font_bold;
+            timeInfo.font_italic = timeType.font_italic;
+            timeInfo.font_underline = timeType.font_underline;
+            timeInfo.timediff_flag = timeType.timediff_flag;
+            timeInfo.timediff_hour = timeType.timediff_hour;
+            timeInfo.timediff_min = timeType.timediff_min;
+            timeInfo.singleshow = timeType.display_style;
+            timeInfo.alignshow = timeType.font_alignment;
+            timeInfo.usetxt = timeType.dispaly_fixed_text;
+            timeInfo.inputtxt = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(timeType.fixed_text);
+            timeInfo.inputtxtcolor = YB_Convert_HexString_To_Color(timeType.fixed_text_color).ToArgb();
+            timeInfo.useymd = timeType.ymd_enable;
+            timeInfo.ymdstyle = string.IsNullOrEmpty(timeType.ymd_format) ? 0 : int.Parse(timeType.ymd_format);
+            timeInfo.ymdcolor = YB_Convert_HexString_To_Color(timeType.ymd_color).ToArgb();
+            timeInfo.useweek = timeType.week_enable;
+            timeInfo.weekstyle = string.IsNullOrEmpty(timeType.week_format) ? 0 : int.Parse(timeType.week_format);
+            timeInfo.weekcolor = YB_Convert_HexString_To_Color(timeType.week_color).ToArgb();
+            timeInfo.usehns = timeType.time_enable;
+            timeInfo.hnsstyle = string.IsNullOrEmpty(timeType.time_format) ? 0 : int.Parse(timeType.time_format);
+            timeInfo.hnscolor = YB_Convert_HexString_To_Color(timeType.time_color).ToArgb();
+            Bitmap bmp;
+            YBObjectPreview.YBPTimeUnit[] timeUnits;
+            YBObjectPreview.YBObjPreview.YB_Led_Preview_TimePanel(timeInfo, out bmp, firstAdd, out timeUnits, out size);
+            return bmp;
+        }
+
         /// <summary>
         /// 刷新时间显示内容
         /// </summary>
