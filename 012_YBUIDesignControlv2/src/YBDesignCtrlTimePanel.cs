@@ -202,7 +202,7 @@ namespace YBUIDesignControl_v2
             //根据时间类型和添加次序刷新时间预览图
             Size temSize = new Size(0, 0);
             Bitmap temMap = PreviewTimePanel(timeType, firstAdd, out temSize);
-            string path = "d:/" + 1.ToString() + ".bmp";
+            string path = System.IO.Path.GetTempPath() + 1.ToString() + ".bmp";
 
             temMap.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
             // The cast truncates. A 64x32 preview at zoom 1.3 becomes 83x41.
