@@ -114,7 +114,7 @@ namespace LedshowYQ
                     else if (obj is Model.VideoNode)            //判断当前是否为视频类型
                     {
                         Model.VideoNode vn = (Model.VideoNode)obj;
-                        if (vn.Obj.video_type == (int)VideoType.VIDEO_DAT || vn.Obj.video_type == (int)VideoType.VIDEO_MOVIE)
+                        if (vn.Obj.video_type == (int)VideoTypeEnum.VIDEO_DAT || vn.Obj.video_type == (int)VideoTypeEnum.VIDEO_MOVIE)
                         {
                             if (vn.Obj.video_unit == null || vn.Obj.video_unit.Count == 0)
                             {
