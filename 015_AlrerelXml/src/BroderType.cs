@@ -24,6 +24,9 @@ namespace Alrerel.Xml {
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         private int transparencyField;
         
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        private int z_orderField;
+        
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string association_panel {
             get {
@@ -61,6 +64,16 @@ namespace Alrerel.Xml {
             }
             set {
                 this.transparencyField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int z_order {
+            get {
+                return this.z_orderField;
+            }
+            set {
+                this.z_orderField = value;
             }
         }
         

@@ -48,6 +48,9 @@ namespace Alrerel.Xml {
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         private int z_orderField;
         
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        private string broder_keyField;
+        
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public int bg_transparency {
             get {
@@ -165,6 +168,16 @@ namespace Alrerel.Xml {
             }
             set {
                 this.z_orderField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string broder_key {
+            get {
+                return this.broder_keyField;
+            }
+            set {
+                this.broder_keyField = value;
             }
         }
         

@@ -48,6 +48,9 @@ namespace Alrerel.Xml {
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         private int z_orderField;
         
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        private string pathField;
+        
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public int h {
             get {
@@ -165,6 +168,16 @@ namespace Alrerel.Xml {
             }
             set {
                 this.z_orderField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string path {
+            get {
+                return this.pathField;
+            }
+            set {
+                this.pathField = value;
             }
         }
         
