@@ -31,8 +31,6 @@ using LedshowYQ.Util;
 using LedshowYQ.Utils;
 using GNU.Gettext;
 using Alrerel.Utils;
-using Alrerel.Xml.Unit;
-using Alrerel.Xml.Ver2012;
 using LedshowCommand;
 
 namespace LedshowYQ
@@ -580,12 +578,17 @@ namespace LedshowYQ
 
 
         /// <summary>
-        /// Message filter that suppresses the maximize command sent when the user double-clicks the title bar.
+        /// Message filter that swallows mouse-wheel messages and suppresses the maximize command sent when the user double-clicks the title bar.
         /// </summary>
         /// <param name="pMessage">Message to filter</param>
         /// <returns>True if filtered, false otherwise</returns>
         public Boolean PreFilterMessage(ref Message pMessage)
         {
+            //WM_MOUSEWHEEL
+            if (pMessage.Msg == 522)
+            {
+                return true;
+            }
 
             //Filter the double-click on the title bar 
             if (pMessage.Msg == WM_SYSCOMMAND)

@@ -13,7 +13,6 @@ using CommandHelper;
 using Ledshow.Mix;
 using System.Security.Cryptography;
 using Ledshow.Rich;
-using Alrerel.Xml.Version000;
 using YBObjectPreview;
 using DorteVex.Data.Old;
 using Ledshow.WinControls;
@@ -23,7 +22,7 @@ namespace LedshowYQ.Utils
     /// <summary>
     /// 工具方法集合
     /// </summary>
-    public class UtiltsHelper
+    public partial class UtiltsHelper
     {
         /// <summary>
         /// 根据控制器类型和语言获取对应的项目图片

@@ -7,17 +7,17 @@ using System.Runtime.InteropServices;
 using System.IO;
 using Alrerel.Utils.Helper;
 
-using JaltaVik.Language;
-using JaltaVik.Utils;
+using LedshowYQ.Language;
+using LedshowYQ.Utils;
 using Alrerel.DynamicallyPre;
 using LeshowSecondCommand;
 
 using Alrerel.TextEdit;
 using Alrerel.Xml;
-using JaltaVik.Model;
+using LedshowYQ.Model;
 using Alrerel.DBUtils;
 
-namespace JaltaVik.ftp
+namespace LedshowYQ.ftp
 {
     public partial class ProgramUploads2 : ITask
     {
@@ -1516,7 +1516,7 @@ namespace JaltaVik.ftp
 
 
 
-                            NetCommSecondGeneration.add_audio_unit(pAudio, oneVi.volume,
+                            NetCommSecondGeneration.add_audio_unit(pAudio, oneVi.unit_vol,
                             filePath);
 
                         }
