@@ -48,7 +48,7 @@ namespace LedshowYQ.Tests
             Assert.Equal("#FFFF0000", readClock.hourhand_color);
         }
 
-        [Fact(Skip = "needs a led_Content stand-in whose OpenTimefile returns a preview bitmap of the area it is handed")]
+        [Fact]
         public void TimePanelShowsThePreviewOfItsTimeType()
         {
             TimeType time = new TimeType { w = 64, h = 16, font = "Arial", font_size = 12, ymd_enable = 1, ymd_format = "0", ymd_color = "0xFFFF0000", time_enable = 1, time_format = "0", time_color = "0xFF00FF00" };

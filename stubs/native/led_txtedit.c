@@ -1,9 +1,12 @@
 /* Stand-in for led_txtedit.dll, the text renderer that lays text files out into LED pages for
  * YBObjectPreview.YBLedContentData (a renderer that can't be had here). It logs the file, the
- * area and the layout settings it is handed and renders nothing: no bitmap, no pages. */
+ * area and the layout settings it is handed and draws nothing: a preview is a blank bitmap of the
+ * area, and no pages are written. */
 #include "standin.h"
 
 #define LIB "led_txtedit"
+
+static int last_w, last_h;
 
 typedef struct {
     int w, h, cardstyle, filestyle, picstyle, showstunt, blanknum, pagecount, lastpagew;
@@ -13,7 +16,7 @@ typedef struct {
 int inittxteditfile(void) { standin_log(LIB, "inittxteditfile"); return 1; }
 int freetxteditfile(void) { standin_log(LIB, "freetxteditfile"); return 1; }
 
-void *refreshtxtimage(int showstyle) { standin_log(LIB, "refreshtxtimage style=%d", showstyle); return NULL; }
+void *refreshtxtimage(int showstyle) { standin_log(LIB, "refreshtxtimage style=%d", showstyle); return blank_bitmap(last_w, last_h); }
 int showtxtform(int showstyle, int modestyle, int languageid, const uint16_t *file, int x, int y, int w, int h, void *parent)
 {
     standin_log(LIB, "showtxtform file=%s style=%d mode=%d language=%d rect=%d,%d,%dx%d", u16(file), showstyle, modestyle, languageid, x, y, w, h);
@@ -22,7 +25,9 @@ int showtxtform(int showstyle, int modestyle, int languageid, const uint16_t *fi
 void *opentxtfile(int showstyle, const uint16_t *file, int w, int h)
 {
     standin_log(LIB, "opentxtfile file=%s style=%d area=%dx%d", u16(file), showstyle, w, h);
-    return NULL;
+    last_w = w;
+    last_h = h;
+    return blank_bitmap(w, h);
 }
 
 /* Both return the number of pages written. */

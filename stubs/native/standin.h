@@ -5,6 +5,7 @@
 #ifndef STANDIN_H
 #define STANDIN_H
 
+#include <dlfcn.h>
 #include <stdarg.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -86,6 +87,26 @@ static inline long copy_file(const char *from, const char *to)
     fclose(in);
     fclose(out);
     return total;
+}
+
+/* A blank (transparent) w x h bitmap, the preview a stand-in renderer hands back. Under Mono an
+ * HBITMAP is a libgdiplus GpBitmap, which Bitmap.FromHbitmap copies and DeleteObject (mapped to
+ * GdipDisposeImage in the assembly's .config) frees; NULL when libgdiplus is missing. */
+static inline void *blank_bitmap(int w, int h)
+{
+    typedef int (*create_fn)(int, int, int, int, void *, void **);
+    typedef int (*startup_fn)(uintptr_t *, const void *, void *);
+    struct { uint32_t version; void *callback; int noThread, noCodecs; } input = { 1, NULL, 0, 0 };
+    uintptr_t token;
+    void *bmp = NULL, *lib = dlopen("libgdiplus.so.0", RTLD_NOW);
+    create_fn create = lib ? (create_fn)dlsym(lib, "GdipCreateBitmapFromScan0") : NULL;
+    if (!create || w <= 0 || h <= 0) return NULL;
+    int status = create(w, h, 0, 0x26200A /* PixelFormat32bppARGB */, NULL, &bmp);
+    if (status == 18 /* GdiplusNotInitialized */) {
+        ((startup_fn)dlsym(lib, "GdiplusStartup"))(&token, &input, NULL);
+        status = create(w, h, 0, 0x26200A, NULL, &bmp);
+    }
+    return status == 0 ? bmp : NULL;
 }
 
 #endif
