@@ -31,7 +31,6 @@ using LedshowYQ.VanCloud;
 using LedshowYQ.VanCloud.Model;
 using LedshowYQ.BrireLix;
 
-using CSkin;
 
 using WMPLib;
 

@@ -7,7 +7,6 @@ using System.Resources;
 using System.Text;
 using System.Timers;
 using System.Windows.Forms;
-using CSkin;
 using LedshowYQ.BaseUtils;
 using LedshowYQ.Components;
 using LedshowYQ.DynamicallyPreview;

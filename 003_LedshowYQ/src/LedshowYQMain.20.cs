@@ -1,4 +1,3 @@
-using CSkin;
 using GNU.Gettext;
 using Ledshow.CRC;
 using Alrerel.DBUtils;

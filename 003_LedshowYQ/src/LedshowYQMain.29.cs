@@ -28,7 +28,6 @@ using System.Runtime.InteropServices;
 using System.Drawing.Text;
 using XPTable.Events;
 using XPTable.Models;
-using CSkin;
 using System.Drawing.Printing;
 using Alrerel.Xml.Ext;
 using LeshowSecondCommand;

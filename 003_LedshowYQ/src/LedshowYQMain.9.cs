@@ -35,7 +35,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Security.Principal;
 using LedshowYQ.CommView.Keys;
-using CSkin;
 using LedshowYQ.PopView.RPops;
 using LedshowYQ.TemplateModule;
 using LedshowYQ.EffectView;

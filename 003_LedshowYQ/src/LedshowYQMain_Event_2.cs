@@ -1,4 +1,3 @@
-using CSkin;
 using Ledshow;
 using Alrerel.DBUtils;
 using Alrerel.DynamicallyPre;

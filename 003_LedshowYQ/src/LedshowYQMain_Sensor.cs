@@ -1,4 +1,3 @@
-using CSkin;
 using GNU.Gettext;
 using Alrerel.DynamicallyPre;
 using Alrerel.DynamicallyPre.LedAreaInfo;

@@ -9,7 +9,6 @@ using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using System.Resources;
 using LedshowYQ.BrireLix;
-using XPTable.Win32;
 
 namespace LedshowYQ.CommView
 {

@@ -19,7 +19,6 @@ using Alrerel.Xml;
 using LedshowYQ.CommView;
 using LedshowYQ.GroupManageView;
 using LedshowYQ.Utils;
-using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
 using ImageRow = Alrerel.Xml.ImageRow;

@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using GNU.Gettext.WinForms;
-using XPTable.Editors;
 using XPTable.Events;
 using XPTable.Models;
 

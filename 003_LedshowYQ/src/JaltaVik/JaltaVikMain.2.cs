@@ -1,4 +1,3 @@
-using CSkin;
 using LedshowCommand;
 using JaltaVik.DataServices;
 using JaltaVik.GlobalView;

@@ -1,4 +1,3 @@
-using CSkin;
 using GNU.Gettext.WinForms;
 using LedshowCommand;
 using JaltaVik.TimingPlay;
@@ -11,7 +10,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using XPTable.EventArgs;
 using Alrerel.DynamicallyPre;
 using Alrerel.DynamicallyPre.LedAreaCommon;
 using Ledshow.Model;

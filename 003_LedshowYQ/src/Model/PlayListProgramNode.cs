@@ -5,7 +5,6 @@ namespace LedshowYQ.Model
     using System.Collections.Generic;
     using System.Xml;
     using System.Xml.Serialization;
-    using CSkin;
     using LedshowYQ.PopView;
     using log4net;
 

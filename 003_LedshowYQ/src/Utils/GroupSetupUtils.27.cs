@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Alrerel.Xml;
 using System.Xml.Serialization;
 using LedshowYQ.Model;
-using CSkin;
 using Ledshow.CaseConvertByte;
 using log4net;
 using Alrerel.DBUtils;

@@ -1,4 +1,3 @@
-using CSkin;
 using Ledshow.CRC.Utils;
 using Alrerel.DBUtils;
 using Alrerel.DynamicallyPre;

@@ -25,7 +25,6 @@ using SkinTrackBar = CCWin.SkinControl.SkinTrackBar;
 using NumericUpDown = System.Windows.Forms.NumericUpDown;
 using ResResourceManager = System.Resources.ResourceManager;
 using TextBox = System.Windows.Forms.TextBox;
-using TrackBarBase = CCWin.SkinControl.TrackBarBase;
 using JaltaVik.Preview.ColorComBox;
 
 #endregion
