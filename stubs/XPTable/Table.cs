@@ -111,6 +111,7 @@ namespace XPTable.Models
                         : column is ButtonColumn ? new DataGridViewButtonColumn()
                         : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                     gridColumn.HeaderText = column.Text;
+                    gridColumn.MinimumWidth = 2;
                     gridColumn.Width = System.Math.Max(column.Width, 2);
                     gridColumn.Visible = column.Visible;
                     gridColumn.ReadOnly = !column.Editable;
