@@ -310,7 +310,7 @@ namespace LedshowYQ.Language
             //UserDefaultUILanguage和UserDefaultLangID两种方式有点不一样
             //SystemDefaultLangID获取的是系统的
 
-            int uDefaultValue = UserDefaultLangID;
+            int uDefaultValue = Environment.OSVersion.Platform == PlatformID.Win32NT ? UserDefaultLangID : System.Globalization.CultureInfo.CurrentUICulture.LCID;
             // Matches the full LANGID, so each language maps only from the one sublanguage listed
             // here. Any other sublanguage, such as en-GB (0x0809), falls to English.
             switch (uDefaultValue)

@@ -10,6 +10,18 @@ namespace LedshowYQ.Model
     [Serializable]
     public class SensorNode : AbstractTreeNode
     {
+        /// <summary>
+        /// SensorType.physicalType of the weather sensors.
+        /// </summary>
+        public enum SensorPhysical
+        {
+            WindSpeed = 7,
+            WindDirection = 8,
+            AtmosphericPressure = 9,
+            PM2_5 = 10,
+            PM10 = 11
+        }
+
         private SensorType sensorType;
         internal SensorType Obj
         {

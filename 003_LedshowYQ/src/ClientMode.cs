@@ -1,0 +1,10 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// BroadCast.ClientMode (ClientModeInfo.ClientModeIntToString).
+    /// </summary>
+    public enum ClientMode
+    {
+        AP = 0
+    }
+}

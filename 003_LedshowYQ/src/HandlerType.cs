@@ -1,0 +1,10 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// What a WM_INPUTDATA message carries.
+    /// </summary>
+    public enum HandlerType
+    {
+        SCREENINFO_TYPE = 1
+    }
+}

@@ -1,0 +1,11 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// Timeout kinds of LedNetServerLibAPI.SetDevParam.
+    /// </summary>
+    public enum STP_TIMEOUT_TYPE
+    {
+        STT_TYPE_QUERY = 0,
+        STT_TYPE_SELFDEF_SINGLE = 1
+    }
+}

@@ -1,0 +1,12 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// Device codes: the controllers from 0x2058 to 0xA610 log in with a per-card password (see LedshowYQMain.7).
+    /// </summary>
+    public enum ScreenModelEnum
+    {
+        LSD6X6 = 0x2058,
+        P35 = 0x2658,
+        LCD060 = 0xA610
+    }
+}

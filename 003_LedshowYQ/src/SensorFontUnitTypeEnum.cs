@@ -1,0 +1,13 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// Unit a sensor area shows.
+    /// </summary>
+    public enum SensorFontUnitTypeEnum
+    {
+        NONE,
+        CELSIUS,
+        FAHRENHEIT,
+        HUMIDITY
+    }
+}

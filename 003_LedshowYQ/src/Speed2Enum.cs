@@ -1,0 +1,10 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// Speed grades.
+    /// </summary>
+    public enum Speed2Enum
+    {
+        SPEED_2_1 = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// link / source of video, audio and other units.
+    /// </summary>
+    public enum VideoFileType
+    {
+        VIDEO_FILE_TYPE_LOCALHOST = 0,
+        VIDEO_FILE_TYPE_TIANQI = 1
+    }
+}

@@ -1,0 +1,11 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// VideoType.video_type of a play list.
+    /// </summary>
+    public enum VideoPlayType
+    {
+        PLAY_TYPE_VIDEO = 1,
+        PLAY_TYPE_MUTJ = 5
+    }
+}

@@ -1,0 +1,11 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// VideoUnitType.source.
+    /// </summary>
+    public enum VideoSourceType
+    {
+        MEDIA_FILE = 0,
+        MEDIA_TV = 2
+    }
+}

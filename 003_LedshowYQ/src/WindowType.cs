@@ -1,0 +1,15 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// Area window types and the screen node's image index.
+    /// </summary>
+    public enum WindowType
+    {
+        DRAW_CHIP = 0,
+        ScreenIcon = 1,
+        BMP = 1,
+        StoreScolleText = 3,
+        LIST_WINDOW = 7,
+        VideoPicture = 8
+    }
+}

@@ -1,0 +1,10 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// ClockType.clock_style.
+    /// </summary>
+    public enum YQClockType
+    {
+        General = 0
+    }
+}

@@ -1,0 +1,10 @@
+namespace LedshowYQ
+{
+    /// <summary>
+    /// TimeType.window_type of a new time panel.
+    /// </summary>
+    public enum YQWindowType
+    {
+        XpWindow = 0
+    }
+}
