@@ -16,7 +16,7 @@ namespace LedshowYQ.PopView
 
 	using Alrerel.DBUtils;
 	using Alrerel.DynamicallyPre;
-	using Alrerel.DynamicallyPre.LedAreaInfo;
+	using static Alrerel.DynamicallyPre.LedAreaInfo;
 	using Alrerel.TextEdit;
 	using Alrerel.Utils.Helper;
 	using Alrerel.Xml;

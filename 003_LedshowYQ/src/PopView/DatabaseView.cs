@@ -10,7 +10,7 @@ namespace LedshowYQ.PopView
 
 	using Alrerel.DBUtils;
 	using Alrerel.DynamicallyPre;
-	using Alrerel.DynamicallyPre.LedAreaInfo;
+	using static Alrerel.DynamicallyPre.LedAreaInfo;
 	using Alrerel.Utils.Helper;
 	using Alrerel.Xml;
 

@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Alrerel.DynamicallyPre;
 using LedshowYQ.Model;
-using LedshowYQ.Properties;
 using LedshowYQ.UtilsView;
 using LedshowYQ.BrireLix;
 using Alrerel.Xml;
@@ -2901,7 +2900,7 @@ namespace LedshowYQ.PopView
             this.styleSizeCmb = new CCWin.SkinControl.SkinComboBox();
             this.borderCheckBox = new System.Windows.Forms.CheckBox();
             this.shareProgramLabel = new System.Windows.Forms.Label();
-            this.dataGridViewProgressColumn1 = new DataGridViewProgress.DataGridViewProgressColumn();
+            this.dataGridViewProgressColumn1 = new System.Windows.Forms.DataGridViewProgressColumn();
             this.dataGridViewProgressColumn2 = new System.Windows.Forms.DataGridViewProgressColumn();
             this.dataGridViewProgressColumn3 = new System.Windows.Forms.DataGridViewProgressColumn();
             this.groupBox_video_attr.SuspendLayout();
@@ -3568,7 +3567,7 @@ namespace LedshowYQ.PopView
 
         private GroupBox groupBox_Video_DisplayEffects;
 
-        private DataGridViewProgress.DataGridViewProgressColumn dataGridViewProgressColumn1;
+        private System.Windows.Forms.DataGridViewProgressColumn dataGridViewProgressColumn1;
         private DataGridViewProgressColumn dataGridViewProgressColumn2;
         private DataGridViewProgressColumn dataGridViewProgressColumn3;
         private ToolStripButton toolStpBtnOpen;

@@ -856,8 +856,8 @@ namespace LedshowYQ.PopView
                 // therefore selects index 15, the last of the 16 default entries.
                 numUpDownDisplaySpeed.SelectedIndex = this.bt.display_speed - 1;
                 numUpDownStayTime.Value = this.bt.stay_time;
-                colorComboBoxFont.SelectColor = bt.font_color.OnConvertStringToColor();  
-                colorComboBoxBG.SelectColor = bt.bg_color.OnConvertStringToColor();
+                colorComboBoxFont.SelectColor = GlobalHelper.OnConvertStringToColor(bt.font_color);  
+                colorComboBoxBG.SelectColor = GlobalHelper.OnConvertStringToColor(bt.bg_color);
                 cmbLayoutMode.SelectedIndex = bt.layout_mode;
                 cmbDisplayEffects.SelectedIndex = bt.display_effects;
                 numUpDownStayTime.Value = bt.stay_time;
@@ -1053,8 +1053,8 @@ namespace LedshowYQ.PopView
                 bt.stay_time = (int)numUpDownStayTime.Value;
                 bt.play_aging = FormPublicMethod.OnConvertBoolToString(chkBox_program_PlayAging.Checked);
                 bt.play_peroid = FormPublicMethod.OnConvertBoolToString(chkBox_program_PlayPeriod.Checked);
-                bt.font_color = colorComboBoxFont.SelectColor.OnConvertColorToString();
-                bt.bg_color = colorComboBoxBG.SelectColor.OnConvertColorToString();
+                bt.font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFont.SelectColor);
+                bt.bg_color = GlobalHelper.OnConvertColorToString(colorComboBoxBG.SelectColor);
                 bt.font = cmbFontName.SelectedItem.ToString();
                 bt.font_size = (int)numUpDownFontSize.Value;
                 bt.content = richTextBox.Text;
@@ -1269,7 +1269,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
-                bt.font_color = colorComboBoxFont.SelectColor.OnConvertColorToString();
+                bt.font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFont.SelectColor);
 
                 // With a transparent background the preview is black, so black text would be
                 // unreadable. The preview background switches to white for black text.
@@ -1300,7 +1300,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
-                bt.bg_color = colorComboBoxBG.SelectColor.OnConvertColorToString();
+                bt.bg_color = GlobalHelper.OnConvertColorToString(colorComboBoxBG.SelectColor);
                 richTextBox.BackColor = colorComboBoxBG.SelectColor;
             }
             catch (Exception ex)

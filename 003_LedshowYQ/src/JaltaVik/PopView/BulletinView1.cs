@@ -1,13 +1,11 @@
 using CCWin.SkinControl;
 using GNU.Gettext.WinForms;
 using Alrerel.DynamicallyPre;
-using Alrerel.DynamicallyPre.LedAreaInfo;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using LedshowYQ.Model;
-using LedshowYQ.PopView.PopuWindow;
 using LedshowYQ.Utils;
-using LedshowYQ.Utils.FormColor;
 using log4net;
 using System;
 using System.Collections.Generic;

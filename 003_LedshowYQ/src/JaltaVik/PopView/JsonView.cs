@@ -11,7 +11,6 @@ using Alrerel.Xml;
 using Alrerel.Utils;
 using LedshowYQ;
 using LedshowYQ.UtilsView;
-using LedshowYQ.Preview.BasePanel;
 using Alrerel.DBUtils;
 using System.Drawing;
 
@@ -1537,7 +1536,7 @@ namespace LedshowYQ.PopView
                     return;
                 }
                 string err = "";
-                String value = GobalData.RestfulUtils.ReadJsonForField(result.ToString(), fieldTextBox.Text, ref err).ToString();
+                String value = GobalData.RestfulUtils.ReadJsonForField(result.ToString(), fieldTextBox.Text, out err).ToString();
                 // An empty value or any error text from the field lookup counts as a failure.
                 // Nothing is applied in that case.
                 if (String.IsNullOrEmpty(value) || !String.IsNullOrEmpty(err))

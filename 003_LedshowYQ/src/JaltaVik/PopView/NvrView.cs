@@ -79,7 +79,7 @@ namespace LedshowYQ.PopView
             this.csguidDataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.fileNameDataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.shareProgramLabel = new System.Windows.Forms.Label();
-            this.dataGridViewProgressColumn1 = new DataGridViewProgress.DataGridViewProgressColumn();
+            this.dataGridViewProgressColumn1 = new System.Windows.Forms.DataGridViewProgressColumn();
             this.dataGridViewProgressColumn2 = new System.Windows.Forms.DataGridViewProgressColumn();
             this.dataGridViewProgressColumn3 = new System.Windows.Forms.DataGridViewProgressColumn();
             this.groupBox_video_attr.SuspendLayout();
@@ -416,7 +416,7 @@ namespace LedshowYQ.PopView
         private System.Windows.Forms.DataGridViewTextBoxColumn progressDataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn csguidDataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn fileNameDataGridViewTextBoxColumn1;
-        private DataGridViewProgress.DataGridViewProgressColumn dataGridViewProgressColumn1;
+        private System.Windows.Forms.DataGridViewProgressColumn dataGridViewProgressColumn1;
         public static IntPtr g_FormHand;
 
         public TreePanelView treePanelView;

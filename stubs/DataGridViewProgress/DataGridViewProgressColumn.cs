@@ -1,0 +1,12 @@
+// Stand-in for the progress-bar column of DataGridViewProgress.dll, which no registry serves. The
+// views declare it under System.Windows.Forms; it keeps the bar colour they set and shows a cell's
+// value as the text column it derives from does.
+using System.Drawing;
+
+namespace System.Windows.Forms
+{
+    public class DataGridViewProgressColumn : DataGridViewTextBoxColumn
+    {
+        public Color ProgressColor { get; set; }
+    }
+}
