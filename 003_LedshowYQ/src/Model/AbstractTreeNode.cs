@@ -1,4 +1,3 @@
-using LedshowYQ.Properties;
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;

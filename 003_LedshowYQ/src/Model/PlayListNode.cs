@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Alrerel.Xml;
 using LedshowYQ.Model;
-using Dratarex.Utils._40;
 
 namespace LedshowYQ.Model
 {
