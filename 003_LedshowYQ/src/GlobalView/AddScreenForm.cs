@@ -768,7 +768,7 @@ namespace LedshowYQ.GlobalView
                                      bc.SubNetMask[3];
                         mac = bc.Mac[0] + ":" + bc.Mac[1] + ":" + bc.Mac[2] + ":" + bc.Mac[3] + ":" + bc.Mac[4] + ":" +
                               bc.Mac[5];
-                        seqNo = bc.PID.ToHexString();
+                        seqNo = UtiltsHelper.ToHexString(bc.PID);
                         netName = Encoding.Default.GetString(bc.NetWork);
                         netName = netName.Replace("\0", "");
                         netName = netName.Replace("&#x0;", "");
@@ -1854,7 +1854,7 @@ namespace LedshowYQ.GlobalView
                                      bc.SubNetMask[3];
                         Mac = bc.Mac[0] + ":" + bc.Mac[1] + ":" + bc.Mac[2] + ":" + bc.Mac[3] + ":" + bc.Mac[4] + ":" +
                               bc.Mac[5];
-                        seqNo = bc.PID.ToHexString();
+                        seqNo = UtiltsHelper.ToHexString(bc.PID);
                         netName = Encoding.Default.GetString(bc.NetWork);
                         netName = netName.Replace("\0", "");
                         netName = netName.Replace("&#x0;", "");

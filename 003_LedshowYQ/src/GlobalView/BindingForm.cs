@@ -1,4 +1,3 @@
-using NorriDex;
 using Alrerel.Xml;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;

@@ -1,4 +1,3 @@
-using LedshowYQ.DBUtils.Base;
 using LedshowYQ.Model;
 using System;
 using System.Collections.Generic;

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using LedshowYQ.Resources.Strings;
 using System.Threading;
-using LedshowYQ.Util;
 using Alrerel.DynamicallyPre;
 using LedshowYQ.Model;
 

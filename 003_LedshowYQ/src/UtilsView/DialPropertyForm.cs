@@ -8,7 +8,7 @@ using Alrerel.DynamicallyPre;
 using Alrerel.Utils.Helper;
 using System.Globalization;
 using log4net;
-using Alrerel.DynamicallyPre.LedAreaInfo;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
 

@@ -11,13 +11,10 @@ using XSer;
 using LedshowYQ;
 using LedshowYQ.PopView;
 using LedshowYQ.UtilsView;
-using LedshowYQ.WebService;
 using LedshowYQ.Model;
 using LedshowYQ.BrireLix;
 using Alrerel.Xml;
 using Alrerel.DynamicallyPre;
-using LanguageHelper;
-using ControllerHelper;
 
 namespace LedshowYQ.UtilsView
 {

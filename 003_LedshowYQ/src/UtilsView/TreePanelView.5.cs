@@ -2,7 +2,6 @@ using log4net;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LedshowYQ.Tools;
 using LedshowYQ.Language;
 using LedshowYQ.Model;
 using Alrerel.DynamicallyPre;

@@ -4,19 +4,14 @@ using System.Data;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
-using LedshowYQ.Control;
 using Alrerel.Xml;
 using log4net;
 using System.Xml.Linq;
 using System.ServiceModel;
 using LedshowCommand;
-using ledshow;
-using UIA.Utils.IE;
 
 using Alrerel.Utils;
 using LedshowYQ.Model;
-using LedshowYQ.Control.PrintControl;
-using LedshowYQ.UtilsView.PanelView;
 using LedshowYQ.Language;
 
 

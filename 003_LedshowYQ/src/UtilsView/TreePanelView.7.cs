@@ -15,6 +15,37 @@ namespace LedshowYQ.UtilsView
         private static readonly ILog logger = LogManager.GetLogger(typeof(TreePanelView));
         delegate void LoadArea(Model.AbstractTreeNode node, Model.ProgramInfoNode pin, Model.ScreenNode screenSN);
         delegate void LoadPrintArea(Model.AbstractTreeNode node, Model.ProgramInfoNode pin, bool isCheckFileExist, TreeNode spnTN, bool copyFile);
+
+        /// <summary>
+        /// 传感器分区 physicalType 的取值
+        /// </summary>
+        enum SensorType
+        {
+            Temperature = 0,
+            Humidity = 1,
+            Noise = 2,
+            Water = 5,
+            Liquid = 6,
+            WindSpeed = 7,
+            WindDirection = 8,
+            AtmosphericPressure = 9,
+            PM25 = 10,
+            PM10 = 11,
+            Illumination = 12,
+            NegativeOxygenIons = 13,
+            TSP = 14,
+            Rainfall = 15,
+            WindPower = 16,
+            CarbonDioxide = 17
+        }
+
+        /// <summary>
+        /// 双击树节点：发送当前屏的节目
+        /// </summary>
+        private void OnTreeDouble(object sender, EventArgs e)
+        {
+            GobalData.MainForm.OnUploadDoubleClick(sender, e);
+        }
         
         private void OnTreeViewDragDrop(object sender, DragEventArgs e)
         {

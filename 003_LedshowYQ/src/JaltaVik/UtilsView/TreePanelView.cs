@@ -13,13 +13,10 @@ using Alrerel.Xml;
 using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using XPTable.Models;
-using LedshowYQ.LedSDK;
 using System.Globalization;
 using Alrerel.Utils.Helper;
 using LedshowYQ.Utils;
 using Alrerel.DBUtils;
-using DALLANO.SerialComm.YB;
-using Ledshow.Communcation.LedSDK;
 
 namespace LedshowYQ.UtilsView
 {
