@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Concurrent;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Alrerel.Xml;
+using LedshowYQ.GlobalView;
+using LedshowYQ.Model;
+using LedshowYQ.UtilsView;
+using Xunit;
+
+namespace LedshowYQ.Tests
+{
+    /// <summary>
+    /// 003's main window parts: the tree panel the main form's left dock view holds, the add-screen
+    /// dialog, and the preview tiles that post their clicks to the view owning them.
+    /// </summary>
+    public class MainPartsTests
+    {
+        /// <summary>
+        /// Starts GobalData as Startup.Start does and builds the main form, whose LeftView holds the
+        /// tree panel; then loads a new default project (one group, one screen, one program) into it.
+        /// </summary>
+        private static TreePanelView OnStartMainForm()
+        {
+            if (GobalData.MainForm == null)
+            {
+                GobalData.YB_FmMain_Set_Settings_Folder_Path();
+                GobalData.OnInitConfigSettingsXmlDoc();
+                GobalData.OnInitalAppConfig();
+                GobalData.InitProjectFolderPath();
+                GobalData.MainForm = new LedshowYQMain();
+            }
+            GobalData.xmlHelper.OnCreateScreenXml("mainparts_screen.xml");
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "mainparts_screen.xml", true, false, false, out string error);
+            Assert.Equal(1, tree.programTreeView.Nodes.Count);
+            return tree;
+        }
+
+        [Fact]
+        public void TreePanelAddsScreenAndProgram()
+        {
+            TreePanelView tree = OnStartMainForm();
+            TreeNode groupTN = tree.programTreeView.Nodes[0];
+            GroupNode group = (GroupNode)groupTN.Tag;
+            ScreenNode first = (ScreenNode)groupTN.Nodes[0].Tag;
+            Assert.Same(group, GobalData.ScreenNodes[0].Children[0]);
+
+            // A screen goes into the selected group the way the add-screen dialog puts it there.
+            tree.programTreeView.SelectedNode = groupTN;
+            AbstractTreeNode selected = group;
+            ScreenNode current = first;
+            GobalData.xmlHelper.OnAddScreenNode(ref tree.programTreeView, ref selected, ref current, null);
+            Assert.Equal(2, groupTN.Nodes.Count);
+            TreeNode screenTN = groupTN.Nodes[1];
+            ScreenNode screen = (ScreenNode)screenTN.Tag;
+            Assert.Same(screen, GobalData.ScreenNodes[0].Children[0].Children[1]);
+            Assert.NotEqual(first.Obj.name, screen.Obj.name);
+
+            // A program is loaded under that screen through the tree panel, as copying a program does.
+            ScreenProgramType programType = GobalData.xmlHelper.OnCreateProgram(screen.Obj, screenTN.Nodes.Count);
+            ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, programType);
+            screen.Obj.Items.Add(programType);
+            tree.OnLoadPatserProgramTreeNode(screenTN, program, false);
+            Assert.Same(program, screenTN.Nodes[screenTN.Nodes.Count - 1].Tag);
+            Assert.Contains(program, GobalData.ScreenNodes[0].Children[0].Children[1].Children);
+            Assert.Same(screenTN.Nodes[screenTN.Nodes.Count - 1], tree.OnGetTreeNodeByCsguid(program.Obj.unique_identifier, ""));
+        }
+
+        /// <summary>
+        /// The dialog checks the IP address first; with none typed it shows one message and adds no
+        /// screen. An empty screen name is not refused: OnCreateScreen then picks the next free name.
+        /// </summary>
+        [Fact]
+        public void AddScreenFormRefusesAnEmptyAddress()
+        {
+            TreePanelView tree = OnStartMainForm();
+            int screens = tree.programTreeView.Nodes[0].Nodes.Count;
+            using (AddScreenForm form = new AddScreenForm(false))
+            {
+                form.Config(tree.programTreeView, IntPtr.Zero, new ConcurrentDictionary<string, object>());
+                ((TextBox)typeof(AddScreenForm).GetField("customerInputStaticIPAddressTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "";
+                int shown = 0;
+                Timer closer = new Timer { Interval = 100 };
+                closer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open.GetType().Name == "MessageBoxForm")
+                        {
+                            shown++;
+                            open.Close();
+                            break;
+                        }
+                    }
+                };
+                closer.Start();
+                typeof(AddScreenForm).GetMethod("OnAddClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                closer.Stop();
+                Assert.Equal(1, shown);
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                Assert.Equal(screens, tree.programTreeView.Nodes[0].Nodes.Count);
+            }
+        }
+
+        private class MessageReceiver : Control
+        {
+            internal Message Received;
+
+            protected override void DefWndProc(ref Message m)
+            {
+                if (m.Msg == 0x400 + 7)
+                {
+                    Received = m;
+                }
+                base.DefWndProc(ref m);
+            }
+        }
+
+        /// <summary>
+        /// A clicked tile posts its message to the view that owns it, with its order and the unit's
+        /// identifier; the view gets it from its message loop, not during the click.
+        /// </summary>
+        [Fact]
+        public void VideoTileClickReachesItsView()
+        {
+            using (MessageReceiver view = new MessageReceiver())
+            using (PreviewVideoTableUserControl tile = new PreviewVideoTableUserControl())
+            {
+                view.CreateControl();
+                tile.SendMegHandle = view.Handle;
+                tile.SendMeg = 0x400 + 7;
+                tile.TableOrder = 3;
+                tile.Tag = new VideoUnitType { unique_identifier = "unit-3" };
+                typeof(PreviewVideoTableUserControl).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(object), typeof(EventArgs) }, null)
+                    .Invoke(tile, new object[] { null, EventArgs.Empty });
+                Assert.Equal(0, view.Received.Msg);
+                for (int i = 0; i < 50 && view.Received.Msg == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.Equal(3, view.Received.WParam.ToInt32());
+                Assert.Equal("unit-3", Marshal.PtrToStringAnsi(view.Received.LParam));
+            }
+        }
+    }
+}
