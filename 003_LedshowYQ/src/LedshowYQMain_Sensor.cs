@@ -1,14 +1,9 @@
-using CSkin;
 using GNU.Gettext;
 using Alrerel.DynamicallyPre;
-using Alrerel.DynamicallyPre.LedAreaInfo;
-using Ledshow.Skin;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using Ledshow.YB.PageControl.TabControl;
-using LedshowYQ.DefaultValue;
-using LedshowYQ.GlobalDictionary;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Language;
 using LedshowYQ.Model;

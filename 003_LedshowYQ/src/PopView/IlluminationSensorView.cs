@@ -3,7 +3,7 @@ namespace LedshowYQ.PopView
     using CCWin.SkinControl;
     using GNU.Gettext.WinForms;
     using Alrerel.DynamicallyPre;
-    using Alrerel.DynamicallyPre.LedAreaInfo;
+    using static Alrerel.DynamicallyPre.LedAreaInfo;
     using Alrerel.Utils.Helper;
     using Alrerel.Xml;
     using LedshowYQ.Model;
@@ -160,7 +160,7 @@ namespace LedshowYQ.PopView
             this.numUpDownLimitValue.BeginInit();
             this.numUpDownFontSize.BeginInit();
             this.gbox_temperature_sensor.SuspendLayout();
-            this.helperPicBox.BeginInit();
+            ((ISupportInitialize)this.helperPicBox).BeginInit();
             this.numUpDownDecimalPlaces.BeginInit();
             this.numUpDownCorrection.BeginInit();
             this.borderGroupBox.SuspendLayout();
@@ -608,7 +608,7 @@ namespace LedshowYQ.PopView
             this.numUpDownFontSize.EndInit();
             this.gbox_temperature_sensor.ResumeLayout(false);
             this.gbox_temperature_sensor.PerformLayout();
-            this.helperPicBox.EndInit();
+            ((ISupportInitialize)this.helperPicBox).EndInit();
             this.numUpDownDecimalPlaces.EndInit();
             this.numUpDownCorrection.EndInit();
             this.borderGroupBox.ResumeLayout(false);

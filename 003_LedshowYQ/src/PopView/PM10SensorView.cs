@@ -12,7 +12,7 @@ using System.Resources;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using Alrerel.DynamicallyPre;
-using Alrerel.DynamicallyPre.LedAreaInfo;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 
 using log4net;
 

@@ -9,7 +9,7 @@ using System.Threading;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using Alrerel.Xml;
-using Alrerel.DynamicallyPre.LedAreaInfo;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using System.Security.Cryptography;
 using log4net;
@@ -674,7 +674,7 @@ namespace LedshowYQ.PopView
                 }
                 // The preview takes corner coordinates, not a size. For example, x=10 and w=20
                 // give left 10 and right 30.
-                int result = Alrerel.DynamicallyPre.LedScreen.MoveObj(screenInfo.DisplayKey,
+                Alrerel.DynamicallyPre.LedScreen.MoveObj(screenInfo.DisplayKey,
                     sensorType.x, sensorType.y,
                     sensorType.x + sensorType.w,
                     sensorType.y + sensorType.h);
@@ -805,7 +805,7 @@ namespace LedshowYQ.PopView
                 sensorType.transparency = alpha;
                 // Transparency is kept as a percentage and passed on as a fraction: 75 becomes
                 // 0.75.
-                int result = Alrerel.DynamicallyPre.LedScreen.ChangeAlpha(screenInfo.DisplayKey, (float)(sensorType.transparency / 100.0));
+                Alrerel.DynamicallyPre.LedScreen.ChangeAlpha(screenInfo.DisplayKey, (float)(sensorType.transparency / 100.0));
                 GobalData.MainForm.programSaved = false;
             }
             catch (Exception ex)

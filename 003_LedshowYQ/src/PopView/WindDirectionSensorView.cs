@@ -7,10 +7,8 @@ using log4net;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Ledshow.Command;
 using System.IO;
 using Alrerel.Utils.Helper;
-using Alrerel.Utils.Port;
 using Alrerel.Xml;
 using LedshowYQ.Preview.ColorComBox;
 using UtiltsHelper = LedshowYQ.Utils.UtiltsHelper;
@@ -215,9 +213,9 @@ namespace LedshowYQ.PopView
 
                 numUpDownFontSize.Value = sensorType.font_size;
 
-                fontBold = Alrerel.Utils.Helper.FormPublicMethod.OnConvertInt32ToBool(sensorType.font_bold);
-                fontItalic = Alrerel.Utils.Helper.FormPublicMethod.OnConvertInt32ToBool(sensorType.font_italic);
-                fontUnderLine = Alrerel.Utils.Helper.FormPublicMethod.OnConvertInt32ToBool(sensorType.font_underline);
+                fontBold = FormPublicMethod.OnConvertInt32ToBool(sensorType.font_bold);
+                fontItalic = FormPublicMethod.OnConvertInt32ToBool(sensorType.font_italic);
+                fontUnderLine = FormPublicMethod.OnConvertInt32ToBool(sensorType.font_underline);
 
                 comboBoxSensorType.SelectedIndex = sensorType.sensor_type;
 

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using log4net;
 using Alrerel.DynamicallyPre;
-using Alrerel.DynamicallyPre.LedAreaInfo;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using Alrerel.Utils;

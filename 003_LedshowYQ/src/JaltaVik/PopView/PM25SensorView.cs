@@ -1,7 +1,7 @@
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
 using Alrerel.DynamicallyPre;
-using Alrerel.DynamicallyPre.LedAreaInfo;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using LedshowYQ.Model;

@@ -3,7 +3,7 @@ namespace LedshowYQ.PopView
     using CCWin.SkinControl;
     using GNU.Gettext.WinForms;
     using Alrerel.DynamicallyPre;
-    using Alrerel.DynamicallyPre.LedAreaInfo;
+    using static Alrerel.DynamicallyPre.LedAreaInfo;
     using Alrerel.Utils.Helper;
     using Alrerel.Xml;
     using LedshowYQ.Model;
