@@ -1,4 +1,3 @@
-using CSkin;
 using LedshowCommand;
 using LedshowYQ.DataServices;
 using LedshowYQ.GlobalView;
