@@ -1,4 +1,3 @@
-using Ledshow;
 using Alrerel.DynamicallyPre;
 using Alrerel.Xml;
 using LedshowYQ.Model;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
 
-using Ledshow;
 using LedshowYQ.Model;
 using LedshowYQ.UtilsView;
 using LedshowYQ.Utils;
