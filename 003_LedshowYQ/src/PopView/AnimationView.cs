@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using CCWin;
 using CCWin.SkinControl;
 using Alrerel.DynamicallyPre;
-using Alrerel.DynamicallyPre.particle;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using LedshowYQ.UtilsView;

@@ -1,13 +1,11 @@
 using System;
 using System.IO;
 using CCWin;
-using Alrerel.Utils.Logger;
 using System.Windows.Forms;
 using Alrerel.DynamicallyPre;
 using Alrerel.TextEdit;
 using Alrerel.Xml;
 using Alrerel.Utils;
-using Alrerel.Utils.Xml;
 using log4net;
 using System.Resources;
 using LedshowYQ;
@@ -16,7 +14,6 @@ using LedshowYQ.Model;
 using System.Drawing;
 using Alrerel.Utils.Helper;
 using XPTable.Models;
-using LedshowYQ.SendCard;
 using System.Runtime.InteropServices;
 using LedshowYQ.UtilsView;
 

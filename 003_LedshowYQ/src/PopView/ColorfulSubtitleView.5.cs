@@ -14,7 +14,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using GNU.Gettext;
 using Alrerel.Utils;
-using LedscreenBll;
 
 namespace LedshowYQ.PopView
 {

@@ -2,7 +2,6 @@ using CCWin;
 using Alrerel.DynamicallyPre;
 using Alrerel.Utils;
 using LedshowYQ.Preview;
-using LedshowYQ.UnitPanel;
 using LedshowYQ.Utils;
 using log4net;
 using System;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Alrerel.Xml;
 using LedshowYQ.Model;
-using LedshowYQ.PopView.ProDisplayModel;
-using LedshowYQ.Properties;
 using LedshowYQ.UtilsView;
 
 namespace LedshowYQ.PopView

@@ -19,7 +19,6 @@ using LedshowYQ.UtilsView;
 using LedshowYQ.Utils;
 using Alrerel.TextEdit;
 using Alrerel.Utils;
-using Ledshow.Excel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using WMPLib;

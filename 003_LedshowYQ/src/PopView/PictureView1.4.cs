@@ -3,11 +3,7 @@ namespace LedshowYQ.PopView
     using CCWin;
     using CCWin.SkinControl;
     using GNU.Gettext.WinForms;
-    using LedshowYQ.Dowork;
-    using LedshowYQ.Enums;
-    using LedshowYQ.Lan;
     using LedshowYQ.Model;
-    using LedshowYQ.PopView.EditAdvViews;
     using LedshowYQ.UtilsView;
     using LedshowYQ.Utils;
     using Alrerel.Utils.Helper;

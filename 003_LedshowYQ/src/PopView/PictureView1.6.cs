@@ -9,7 +9,6 @@ using Alrerel.DynamicallyPre;
 using Alrerel.DBUtils;
 using Alrerel.TextEdit;
 using LedshowYQ.Utils;
-using LedshowYQ.DataProject;
 using LedshowYQ.UtilsView;
 using System.Runtime.InteropServices;
 using LedshowYQ.Model;

@@ -11,7 +11,6 @@ using LedshowYQ.Preview;
 using LedshowYQ.Preview.ColorComBox;
 using LedshowYQ.Utils;
 using log4net;
-using Ow.CHN.UI.UControls.PopupSlider;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -26,7 +25,6 @@ using System.Drawing.Imaging;
 using System.Xml;
 using System.Xml.Serialization;
 using Alrerel.Utils;
-using LedshowYQ.Audio;
 using CCWin;
 
 #endregion

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using log4net;
 using Alrerel.DynamicallyPre;
 using Alrerel.Xml;
-using Alrerel.DynamicallyPre.LedAreaInfo;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 using LedshowYQ.Utils;
 using LedshowYQ.UtilsView;
 using LedshowYQ.Model;
