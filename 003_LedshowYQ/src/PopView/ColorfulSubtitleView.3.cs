@@ -879,7 +879,7 @@ namespace LedshowYQ.PopView
 
                         PictureColorfulStyleUnitType colorfulstyleUnit = new PictureColorfulStyleUnitType
                         {
-                            unique_identifier = Helper.GlobalHelper.OnCreateGuid(),
+                            unique_identifier = Alrerel.Utils.Helper.GlobalHelper.OnCreateGuid(),
                             file = filesName[i],
                             file_type = 0,
                             order = colorfulCount,

@@ -505,7 +505,7 @@ namespace LedshowYQ.PopView
                     // style name plus width. It is only generated when the file is missing.
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory+ "image\\border\\convert\\" + "M" + filename1))
                     {
-                        var borderBmp = FormPublicMethod.OnConvertPicture(flName, new Size(64, this.selectBroderUnit.border_w));
+                        var borderBmp = FormPublicMethod.OnConvertPicture(flName, new Size(64, this.selectBroderUnit.border_w), 0);
                         borderBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + filename1);
                         borderBmp.Dispose();
                         borderBmp = null;
@@ -595,7 +595,7 @@ namespace LedshowYQ.PopView
                         filename = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + flName1;
                         if(!File.Exists(filename))
                         {
-                            var borderBmp = FormPublicMethod.OnConvertPicture(flName, new Size(64, this.selectBroderUnit.border_w));
+                            var borderBmp = FormPublicMethod.OnConvertPicture(flName, new Size(64, this.selectBroderUnit.border_w), 0);
                            
                             borderBmp.Save(filename);
                             borderBmp.Dispose();

@@ -57,7 +57,7 @@ namespace LedshowYQ.PopView
                 item.stay_time = (int)this.numUpDownStayTime.Value;
                 // These are the first values read from the controls. The speed read here is
                 // overwritten below once the speed list has been rebuilt.
-                item.display_effects = (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0);
+                item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);
                 item.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                 PictureUnitNode n1 = new PictureUnitNode(item);
                 n1.Parent = pictureNode;
@@ -186,7 +186,7 @@ namespace LedshowYQ.PopView
                 Win32API.PostMessage(GobalData.MainForm.formhand, 1273, 0, infoPtr);
 
                 //确定
-                item.display_effects = (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0);//为了下面将滚动方式值设置回去准备工作
+                item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);//为了下面将滚动方式值设置回去准备工作
 
                 this.rtxtToolStripButton.Enabled = true;
                 updating = false;
@@ -226,7 +226,7 @@ namespace LedshowYQ.PopView
                     item.file = "/share/" + item.unique_identifier + extName;
                     item.file_path = pathName;
                     item.stay_time = (int)this.numUpDownStayTime.Value;
-                    item.display_effects = (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0);
+                    item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);
                     item.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                     item.file_type = 101;
                     item.bg_transparency = 1; //0为透明,1为不透明  //更改小屏问题所在
@@ -254,7 +254,7 @@ namespace LedshowYQ.PopView
                            pin.Obj.unique_identifier,
                            this.pictureNode.Obj.unique_identifier,
                           GobalData.ProjectPath + pathName,
-                         this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0),
+                         UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0),
                         (15 + this.numUpDownDisplaySpeed.SelectedIndex + 1),
                       (int)this.numUpDownStayTime.Value, 1, item.bg_transparency); //居中,显示的是透明度
                     }
@@ -295,7 +295,7 @@ namespace LedshowYQ.PopView
                        pin.Obj.unique_identifier,
                        this.pictureNode.Obj.unique_identifier,
                       GobalData.ProjectPath + pathName,
-                     this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0),
+                     UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0),
                      speed,
                      (int)this.numUpDownStayTime.Value, 1, item.bg_transparency); //居中,显示的是透明度
                     }
@@ -314,7 +314,7 @@ namespace LedshowYQ.PopView
                     // without ColorSize.
                     Win32API.PostMessage(GobalData.MainForm.formhand, 1271, 0, infoPtr);
                     //确定
-                    item.display_effects = (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0);//为了下面将滚动方式值设置回去准备工作
+                    item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);//为了下面将滚动方式值设置回去准备工作
 
                     this.rtxtToolStripButton.Enabled = true;
                 }
@@ -347,7 +347,7 @@ namespace LedshowYQ.PopView
                 item.file = "/share/" + item.unique_identifier + extName;
                 item.file_path = pathName;
                 item.stay_time = (int)this.numUpDownStayTime.Value;
-                item.display_effects = (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0);
+                item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);
                 item.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                 item.file_type = 101;
                 item.bg_transparency = 1; //0为透明,1为不透明  //更改小屏问题所在
@@ -371,7 +371,7 @@ namespace LedshowYQ.PopView
                        pin.Obj.unique_identifier,
                        this.pictureNode.Obj.unique_identifier,
                       GobalData.ProjectPath + pathName,
-                     (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0),
+                     (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0),
                     (15 + this.numUpDownDisplaySpeed.SelectedIndex + 1),
                   (int)this.numUpDownStayTime.Value, 1, item.bg_transparency); //居中,显示的是透明度
                 }
@@ -409,7 +409,7 @@ namespace LedshowYQ.PopView
                    pin.Obj.unique_identifier,
                    this.pictureNode.Obj.unique_identifier,
                   GobalData.ProjectPath + pathName,
-                 (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0),
+                 (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0),
                  speed,
                  (int)this.numUpDownStayTime.Value, 1, item.bg_transparency); //居中,显示的是透明度
                 }
@@ -429,7 +429,7 @@ namespace LedshowYQ.PopView
                 Win32API.PostMessage(GobalData.MainForm.formhand, 1271, 0, infoPtr);
                 
                 //确定
-                item.display_effects = (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0);//为了下面将滚动方式值设置回去准备工作
+                item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);//为了下面将滚动方式值设置回去准备工作
 
                 this.rtxtToolStripButton.Enabled = true;
             }
@@ -474,7 +474,7 @@ namespace LedshowYQ.PopView
                     checkBoxBackground.Checked = (item.bg_transparency == 1);
                     this.InitDisplayEffects(!checkBoxBackground.Checked, screenInfo.Obj.device_type);
 
-                    item.display_effects = (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0);
+                    item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);
                 updating = true;
 
                 if (screenInfo.Obj.potocol_version == 2)
@@ -569,7 +569,7 @@ namespace LedshowYQ.PopView
                     GobalData.AppSoftConfigInfo.SubtitleShowEditFormY, pictureType.w, pictureType.h, GobalData.MainForm);
 
                 //确定
-                item.display_effects = (int)this.cmbDisplayEffects.SelectedItem.ToString().OnDisplayEffectNameGetEffectIndex(0);
+                item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);
 
                 // Forces the live preview to redraw after the new table item has been added.
                 LedScreen.RefreshItem(this.screenInfo.DisplayKey);
@@ -797,7 +797,7 @@ namespace LedshowYQ.PopView
 
                 updating = true;
                 colorToolStripButton.Visible = false;
-                this.cmbDisplayEffects.SelectedItem = item.display_effects.OnDisplayEffectIndexGetEffectName(0);
+                this.cmbDisplayEffects.SelectedItem = UtiltsHelper.OnDisplayEffectIndexGetEffectName(item.display_effects, 0);
                 var suffix = Path.GetExtension(item.file_path);
                 // The extension check is case-sensitive here, while the Excel check below uses
                 // ToLower.

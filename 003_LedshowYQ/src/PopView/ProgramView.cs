@@ -359,7 +359,7 @@ namespace LedshowYQ.PopView
                         var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                         if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
                         {
-                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w));
+                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
                             bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul);
                             bitmap.Dispose();
                             bitmap = null;
@@ -455,7 +455,7 @@ namespace LedshowYQ.PopView
                         path = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul;
                         if (!File.Exists(path))
                         {
-                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(path1, new Size(64, selectBroderUnit.border_w));
+                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(path1, new Size(64, selectBroderUnit.border_w), 0);
                             bitmap.Save(path);
                             bitmap.Dispose();
                             bitmap = null;
@@ -1601,7 +1601,7 @@ namespace LedshowYQ.PopView
                 var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
                 {
-                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w));
+                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
                     bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul);
                     bitmap.Dispose();
                     bitmap = null;
@@ -1638,7 +1638,7 @@ namespace LedshowYQ.PopView
                 var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
                 {
-                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w));
+                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
                     bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul);
                     bitmap.Dispose();
                     bitmap = null;

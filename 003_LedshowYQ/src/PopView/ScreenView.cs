@@ -49,7 +49,7 @@ namespace LedshowYQ.PopView
             GobalData.MainForm.MiddleView.OnIsShowPictrue(false, null);
             GobalData.MainForm.MiddleView.OnIsShowVideo(false, null);
 
-            XmlElement device_name_element_xml = DeviceListXmlTools.Get_device_list_device_from_device_type(GobalData.DeviceListXml, st.device_type, out device_index, out device_name_index);
+            XmlElement device_name_element_xml = DeviceListXmlTools.Get_device_list_device_from_device_type(GobalData.DeviceListXml, st.device_type, ref device_index, ref device_name_index);
             if (device_name_element_xml != null)
             {
                 lab_screen_ControllerType.Text = GobalData.allcatalog.GetString("Controller Type:") + " " + device_name_element_xml.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;

@@ -333,7 +333,7 @@ namespace LedshowYQ.PopView
                     string convertFilePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath))
                     {
-                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath2, new Size(64, selectBroderUnit.border_w));//0: 上
+                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath2, new Size(64, selectBroderUnit.border_w), 0);//0: 上
                         convertImage.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath);
                         convertImage.Dispose();
                         convertImage = null;
@@ -407,7 +407,7 @@ namespace LedshowYQ.PopView
                     String FilePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath;
                     if (!File.Exists(FilePath2))
                     {
-                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(FilePath, new Size(64, selectBroderUnit.border_w));//0: 上
+                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(FilePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
                         convertImage.Save(FilePath2);
                         convertImage.Dispose();
                         convertImage = null;
@@ -696,7 +696,7 @@ namespace LedshowYQ.PopView
                     String FilePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath;
                     if (!File.Exists(FilePath2))
                     {
-                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(FilePath, new Size(64, selectBroderUnit.border_w));//0: 上
+                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(FilePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
                         convertImage.Save(FilePath2);
                         convertImage.Dispose();
                         convertImage = null;
@@ -735,7 +735,7 @@ namespace LedshowYQ.PopView
                 String convertFilePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath;
                     if (!File.Exists(convertFilePath2))
                     {
-                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w));//0: 上
+                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
                         convertImage.Save(convertFilePath2);
                         convertImage.Dispose();
                         convertImage = null;
@@ -971,7 +971,7 @@ namespace LedshowYQ.PopView
             SaveToTimeType();
         }
         //颜色
-        private void colorComboBoxCustomerText_ColorChanged(object sender, Preview.YBColorComBox.ColorChangeArgs e) 
+        private void colorComboBoxCustomerText_ColorChanged(object sender, YBUIDesignControl_v2.YBColorComBox.ColorChangeArgs e) 
         {
             if (updating)
                 return;
@@ -1070,7 +1070,7 @@ namespace LedshowYQ.PopView
                 borderEffectsCmb.Items.Clear();
                 int i = 0;
                 String effectStr = "";
-                Dictionary<int, String> dic = GobalData.BorderDisplayEffects;
+                IDictionary<int, String> dic = GobalData.BorderDisplayEffects;
                 foreach (KeyValuePair<int, String> kvp in dic)
                 {
                     i = kvp.Key;
