@@ -8,7 +8,11 @@ namespace Aspose.Words
 {
     public enum SaveFormat
     {
-        Png
+        Unknown,
+        Png,
+        Jpeg,
+        Tiff,
+        Bmp
     }
 
     public class Document
@@ -47,5 +51,7 @@ namespace Aspose.Words.Saving
         public float HorizontalResolution { get; set; }
         public float VerticalResolution { get; set; }
         public int PageIndex { get; set; }
+        public float Resolution { get; set; }
+        public bool PrettyFormat { get; set; }
     }
 }

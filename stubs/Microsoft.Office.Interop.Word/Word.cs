@@ -41,6 +41,8 @@ namespace Microsoft.Office.Interop.Word
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) { }
     }
 
+    // a COM interface, as in the real library: callers may leave out the ref of its optional arguments
+    [ComImport, Guid("0002096C-0000-0000-C000-000000000046")]
     public interface Documents
     {
         Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
