@@ -1361,7 +1361,6 @@ namespace LedshowYQ.PopView
 
 					DatabaseUnitNode dun = new DatabaseUnitNode(dut);
 					this.dbNode.AddChildNode(dun);
-					this.dbType.db_unit.Add(dut);
 					this.dbListBox.Items.Add(dun);
 					this.dbListBox.SelectedIndex = this.dbListBox.Items.Count - 1;
 					this.firstEdit = true;
