@@ -2,11 +2,7 @@ namespace LedshowYQ.PopView
 {
 	using System;
 	using System.Drawing;
-	using System.Globalization;
-	using System.Threading;
 	using System.Windows.Forms;
-
-	using GNU.Gettext.WinForms;
 
 	using Alrerel.DBUtils;
 	using Alrerel.Xml;
@@ -24,7 +20,6 @@ namespace LedshowYQ.PopView
 	{
 		private static readonly ILog logger = LogManager.GetLogger(typeof(DatabaseConnectionForm));
 
-		private ObjectPropertiesStore store = new ObjectPropertiesStore();
 		private Label label1;
 		private Label label2;
 		private Label label3;
@@ -50,12 +45,6 @@ namespace LedshowYQ.PopView
 		public DatabaseConnectionForm()
 		{
 			this.InitializeComponent();
-			Thread.CurrentThread.CurrentUICulture = new CultureInfo("en");
-			Localizer.Revert(this, this.store);
-			Localizer.Localize(this, GobalData.allcatalog, this.store);
-			Thread.CurrentThread.CurrentUICulture = new CultureInfo(GobalData.CurrentLanguage.Replace('_', '-'));
-			Localizer.Revert(this, this.store);
-			Localizer.Localize(this, GobalData.allcatalog, this.store);
 			foreach (string item in GobalData.SupportDBTypes)
 			{
 				this.dbTypeCmb.Items.Add(item);
@@ -138,29 +127,29 @@ namespace LedshowYQ.PopView
 
 		private void InitializeComponent()
 		{
-			this.label7 = new Label { AutoSize = true, Location = new Point(12, 9), Name = "label7", Text = "Database type" };
+			this.label7 = new Label { AutoSize = true, Location = new Point(12, 9), Name = "label7", Text = GobalData.allcatalog.GetString("Database type") };
 			this.dbTypeCmb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(12, 33), Name = "dbTypeCmb", Size = new Size(401, 28) };
 			this.dbTypeCmb.SelectedIndexChanged += this.OnDbTypeSelectChange;
-			this.label4 = new Label { AutoSize = true, Location = new Point(12, 65), Name = "label4", Text = "Database IP" };
+			this.label4 = new Label { AutoSize = true, Location = new Point(12, 65), Name = "label4", Text = GobalData.allcatalog.GetString("Database IP") };
 			this.dbIPTextBox = new TextBox { Location = new Point(12, 89), Name = "dbIPTextBox", Size = new Size(401, 27) };
-			this.label1 = new Label { AutoSize = true, Location = new Point(12, 120), Name = "label1", Text = "User name" };
+			this.label1 = new Label { AutoSize = true, Location = new Point(12, 120), Name = "label1", Text = GobalData.allcatalog.GetString("User name") };
 			this.userNameTextBox = new TextBox { Location = new Point(12, 144), Name = "userNameTextBox", Size = new Size(162, 27) };
-			this.label2 = new Label { AutoSize = true, Location = new Point(176, 120), Name = "label2", Text = "Password" };
+			this.label2 = new Label { AutoSize = true, Location = new Point(176, 120), Name = "label2", Text = GobalData.allcatalog.GetString("Password") };
 			this.userPwdTextBox = new TextBox { Location = new Point(180, 144), Name = "userPwdTextBox", PasswordChar = '*', Size = new Size(210, 27) };
 			this.seePwdCheckBox = new CheckBox { AutoSize = true, Location = new Point(395, 150), Name = "seePwdCheckBox", Size = new Size(18, 17) };
 			this.seePwdCheckBox.CheckedChanged += this.OnPwdCheckedChange;
-			this.label3 = new Label { AutoSize = true, Location = new Point(12, 175), Name = "label3", Text = "Database name" };
+			this.label3 = new Label { AutoSize = true, Location = new Point(12, 175), Name = "label3", Text = GobalData.allcatalog.GetString("Database name") };
 			this.dbNameTextBox = new TextBox { Location = new Point(12, 199), Name = "dbNameTextBox", Size = new Size(162, 27) };
-			this.label5 = new Label { AutoSize = true, Location = new Point(176, 175), Name = "label5", Text = "Database port" };
+			this.label5 = new Label { AutoSize = true, Location = new Point(176, 175), Name = "label5", Text = GobalData.allcatalog.GetString("Database port") };
 			this.numUpDownDBPort = new NumericUpDown { Location = new Point(180, 200), Maximum = 65535, Minimum = 1, Name = "numUpDownDBPort", Size = new Size(78, 27), Value = 1433 };
-			this.checkBoxUpdateTime = new CheckBox { AutoSize = true, Location = new Point(288, 174), Name = "checkBoxUpdateTime", Text = "Update interval(s)" };
+			this.checkBoxUpdateTime = new CheckBox { AutoSize = true, Location = new Point(288, 174), Name = "checkBoxUpdateTime", Text = GobalData.allcatalog.GetString("Update interval(s)") };
 			this.checkBoxUpdateTime.CheckedChanged += this.OnUpdateTimeCheck;
 			this.numericUpDownUpdateTime = new NumericUpDown { Location = new Point(309, 200), Maximum = 9999, Minimum = 5, Name = "numericUpDownUpdateTime", Size = new Size(81, 27), Value = 5 };
-			this.btnEnter = new Button { Location = new Point(145, 245), Name = "btnEnter", Size = new Size(84, 33), Text = "Connect" };
+			this.btnEnter = new Button { Location = new Point(145, 245), Name = "btnEnter", Size = new Size(84, 33), Text = GobalData.allcatalog.GetString("Connect") };
 			this.btnEnter.Click += this.OnEnter;
-			this.btnSave = new Button { Location = new Point(235, 245), Name = "btnSave", Size = new Size(84, 33), Text = "Save" };
+			this.btnSave = new Button { Location = new Point(235, 245), Name = "btnSave", Size = new Size(84, 33), Text = GobalData.allcatalog.GetString("Save") };
 			this.btnSave.Click += this.OnEnter;
-			this.cancelBtn = new Button { DialogResult = DialogResult.Cancel, Location = new Point(325, 245), Name = "cancelBtn", Size = new Size(84, 33), Text = "Cancel" };
+			this.cancelBtn = new Button { DialogResult = DialogResult.Cancel, Location = new Point(325, 245), Name = "cancelBtn", Size = new Size(84, 33), Text = GobalData.allcatalog.GetString("Cancel") };
 			this.SuspendLayout();
 			this.Controls.AddRange(new Control[] { this.label7, this.dbTypeCmb, this.label4, this.dbIPTextBox, this.label1, this.userNameTextBox, this.label2, this.userPwdTextBox, this.seePwdCheckBox,
 				this.label3, this.dbNameTextBox, this.label5, this.numUpDownDBPort, this.checkBoxUpdateTime, this.numericUpDownUpdateTime, this.btnEnter, this.btnSave, this.cancelBtn });
@@ -173,7 +162,7 @@ namespace LedshowYQ.PopView
 			this.MinimizeBox = false;
 			this.Name = "DatabaseConnectionForm";
 			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "DatabaseConnectionForm";
+			this.Text = GobalData.allcatalog.GetString("Database");
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
