@@ -1,0 +1,308 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Alrerel.Xml;
+using LedshowYQ.Model;
+using LedshowYQ.PopView;
+using LedshowYQ.UtilsView;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace LedshowYQ.Tests
+{
+    /// <summary>
+    /// The data areas of 003 (database, speech, camera) as a user builds them: the area is added to
+    /// a program of a new project, the tree shows its panel, and the panel's buttons open the
+    /// dialogs, which the tests answer while they are up. The database test needs the MariaDB that
+    /// .ci/run starts: database ledshow_test, user ledshow/ledshow on 127.0.0.1.
+    /// </summary>
+    public class DataPanelsTests
+    {
+        const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// Starts GobalData and the main window as Startup does, loads the panels, and opens a new
+        /// project (one group, one screen, one program). The tree panel reads its border styles
+        /// from image\border beside the program, so a blank style is put there if it has none.
+        /// </summary>
+        static TreePanelView OnStartProject()
+        {
+            if (GobalData.MainForm == null)
+            {
+                string border = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "border");
+                Directory.CreateDirectory(Path.Combine(border, "convert"));
+                if (Directory.GetFiles(border).Length == 0)
+                {
+                    using (Bitmap blank = new Bitmap(64, 8))
+                    {
+                        blank.Save(Path.Combine(border, "M8_0"));
+                    }
+                }
+                GobalData.YB_FmMain_Set_Settings_Folder_Path();
+                GobalData.OnInitConfigSettingsXmlDoc();
+                GobalData.OnInitalAppConfig();
+                GobalData.InitProjectFolderPath();
+                GobalData.MainForm = new LedshowYQMain();
+            }
+            if (GobalData.MainForm.GetPopView("Database") == null)
+            {
+                GobalData.LoadALLPopView();
+            }
+            GobalData.xmlHelper.OnCreateScreenXml("datapanels_screen.xml");
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "datapanels_screen.xml", true, false, false, out string error);
+            return tree;
+        }
+
+        /// <summary>Adds an area to the project's program with the main window's add button handler.</summary>
+        static T OnAddArea<T>(TreePanelView tree, string handler) where T : AbstractTreeNode
+        {
+            tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0].Nodes[0];
+            typeof(LedshowYQMain).GetMethod(handler, Hidden).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty });
+            return (T)tree.programTreeView.SelectedNode.Tag;
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Runs start and answers the modal dialogs it opens: a form of a type in answers gets its
+        /// answer once; a message box is closed and its text returned. A dialog still up 5 s after
+        /// its answer is closed, so a refused Enter cannot hang the test.
+        /// </summary>
+        static List<string> OnAnswering(Action start, Dictionary<Type, Action<Form>> answers)
+        {
+            List<string> messages = new List<string>();
+            Dictionary<Form, int> answered = new Dictionary<Form, int>();
+            Exception failure = null;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (answered.ContainsKey(open))
+                        {
+                            if (++answered[open] > 50)
+                            {
+                                open.Close();
+                            }
+                        }
+                        else if (open.GetType().Name == "MessageBoxForm")
+                        {
+                            answered[open] = 0;
+                            messages.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
+                            open.Close();
+                        }
+                        else if (answers.ContainsKey(open.GetType()))
+                        {
+                            answered[open] = 0;
+                            try
+                            {
+                                answers[open.GetType()](open);
+                            }
+                            catch (Exception ex)
+                            {
+                                failure = ex;
+                                open.Close();
+                            }
+                        }
+                    }
+                };
+                timer.Start();
+                start();
+            }
+            if (failure != null)
+            {
+                throw failure;
+            }
+            return messages;
+        }
+
+        static void Execute(string sql, params object[] values)
+        {
+            using (MySqlConnection conn = new MySqlConnection("Server=127.0.0.1;Port=3306;Database=ledshow_test;Uid=ledshow;Pwd=ledshow;"))
+            using (MySqlCommand cmd = conn.CreateCommand())
+            {
+                conn.Open();
+                cmd.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The connection dialog that the database panel's add button opens, filled in and connected.</summary>
+        static Action<Form> OnConnect(string password)
+        {
+            return form =>
+            {
+                Find<ComboBox>(form, "dbTypeCmb").SelectedItem = "mysql";
+                Find<TextBox>(form, "dbIPTextBox").Text = "127.0.0.1";
+                Find<NumericUpDown>(form, "numUpDownDBPort").Value = 3306;
+                Find<TextBox>(form, "dbNameTextBox").Text = "ledshow_test";
+                Find<TextBox>(form, "userNameTextBox").Text = "ledshow";
+                Find<TextBox>(form, "userPwdTextBox").Text = password;
+                Find<Button>(form, "btnEnter").PerformClick();
+            };
+        }
+
+        static List<string> OnAddDatabaseUnit(DatabaseView view, Dictionary<Type, Action<Form>> answers)
+        {
+            ToolStripButton add = (ToolStripButton)typeof(DatabaseView).GetField("toolStpBtnOpenFile", Hidden).GetValue(view);
+            return OnAnswering(add.PerformClick, answers);
+        }
+
+        /// <summary>
+        /// Connect opens the table dialog; there the table is picked, a second column checked and
+        /// the number of lines set, which reads the rows; Enter binds them to the area.
+        /// </summary>
+        [Fact]
+        public void DatabaseAreaBoundToATablePutsItsRowsIntoTheNodeAndItsXml()
+        {
+            Execute("DROP TABLE IF EXISTS area_prices");
+            Execute("CREATE TABLE area_prices (id INT PRIMARY KEY, item VARCHAR(32), price VARCHAR(16))");
+            Execute("INSERT INTO area_prices VALUES (@p0, @p1, @p2)", 1, "apple", "3.50");
+            Execute("INSERT INTO area_prices VALUES (@p0, @p1, @p2)", 2, "pear", "2.10");
+            TreePanelView tree = OnStartProject();
+            DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
+            DatabaseView view = Assert.IsType<DatabaseView>(tree.SelectedPropView);
+            bool edited = false;
+            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>>
+            {
+                { typeof(DatabaseConnectionForm), OnConnect("ledshow") },
+                { typeof(DatabaseEditForm1), form =>
+                    {
+                        DatabaseEditView edit = Find<DatabaseEditView>(form, "databaseEditView");
+                        edit.sqlComboBox.SelectedItem = edit.sqlComboBox.Items.Cast<DatabaseColumnInfo>().Single(c => c.Name == "area_prices" && c.DBName == "ledshow_test");
+                        Assert.Equal(new[] { "id", "item", "price" }, edit.columnCheckedListBox.Items.Cast<DatabaseColumnInfo>().Select(c => c.Name));
+                        Assert.Equal(new[] { "item" }, edit.columnCheckedListBox.CheckedItems.Cast<DatabaseColumnInfo>().Select(c => c.Name));
+                        edit.columnCheckedListBox.SetItemChecked(2, true);
+                        edit.displayLinesNumericUpDown.Value = 10;
+                        Find<Button>(form, "enterBtn").PerformClick();
+                        edited = true;
+                    }
+                },
+            });
+            Assert.Empty(messages);
+            Assert.True(edited);
+
+            DatabaseUnitType unit = Assert.Single(node.Obj.db_unit);
+            Assert.Same(unit, ((DatabaseUnitNode)Assert.Single(node.Children)).Obj);
+            Assert.Equal("127.0.0.1", unit.db_ip);
+            Assert.Equal("ledshow_test", unit.db_name);
+            Assert.Equal("area_prices", unit.table_name);
+            Assert.Equal("item(item),price(price),", unit.column_name);
+            Assert.Equal("select `item` AS 'item',`price` AS 'price' from `area_prices`", unit.cmd_data);
+            string[] cells = unit.display_data.Split(new[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(new[] { "item", "price" }, cells.Take(2));
+            Assert.Equal(new[] { "apple", "3.50", "pear", "2.10" }, cells.Where(c => c != "item" && c != "price"));
+            string xml = node.Obj.Serialize();
+            Assert.Contains("table_name=\"area_prices\"", xml);
+            Assert.Contains("apple", xml);
+            Assert.Contains("2.10", xml);
+        }
+
+        /// <summary>
+        /// A wrong password: the panel shows the server's refusal, opens no table dialog and leaves
+        /// the unit without data.
+        /// </summary>
+        [Fact]
+        public void DatabaseAreaRefusesAWrongPassword()
+        {
+            TreePanelView tree = OnStartProject();
+            DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
+            DatabaseView view = Assert.IsType<DatabaseView>(tree.SelectedPropView);
+            bool edited = false;
+            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>>
+            {
+                { typeof(DatabaseConnectionForm), OnConnect("not-the-password") },
+                { typeof(DatabaseEditForm1), form => { edited = true; form.Close(); } },
+            });
+            Assert.StartsWith("Access denied for user 'ledshow'@'localhost'", Assert.Single(messages));
+            Assert.False(edited);
+            DatabaseUnitType unit = Assert.Single(node.Obj.db_unit);
+            Assert.True(string.IsNullOrEmpty(unit.display_data));
+            Assert.Null(unit.table_name);
+        }
+
+        /// <summary>
+        /// A speech area gets a unit with its text, voice, volume and times; an emptied name is not
+        /// taken, and deleting the unit takes it out of the area again.
+        /// </summary>
+        [Fact]
+        public void SpeechAreaKeepsItsUnitsInTheNode()
+        {
+            TreePanelView tree = OnStartProject();
+            TTSNode node = OnAddArea<TTSNode>(tree, "OnAddTTS");
+            TTSView view = Assert.IsType<TTSView>(tree.SelectedPropView);
+            string name = node.Obj.name;
+
+            Find<Button>(view, "addBtn").PerformClick();
+            Find<TextBox>(view, "contentTextBox").Text = "Platform two";
+            Find<ComboBox>(view, "ttsTypeComboBox").SelectedIndex = 3;
+            Find<NumericUpDown>(view, "numUpDownVolume").Value = 80;
+            Find<NumericUpDown>(view, "numUpDownTimes").Value = 2;
+            Find<TextBox>(view, "txtBoxName").Text = "";
+
+            TTSUnitType unit = Assert.Single(node.Obj.Items);
+            Assert.Same(unit, ((TTSUnitNode)Assert.Single(node.Children)).Obj);
+            Assert.Equal("Platform two", unit.content);
+            Assert.Equal("3", unit.tts_gender);
+            Assert.Equal(70, unit.tts_tone);
+            Assert.Equal(25, unit.tts_speed);
+            Assert.Equal(80, unit.tts_volume);
+            Assert.Equal(2, unit.tts_loop);
+            Assert.Equal(name, node.Obj.name);
+            Assert.Equal("1. Platform two", Find<ListBox>(view, "ttsListBox").Items[0]);
+
+            Find<Button>(view, "deleteBtn").PerformClick();
+            Assert.Empty(node.Obj.Items);
+            Assert.Empty(node.Children);
+        }
+
+        /// <summary>
+        /// A camera stream is added through the webcast dialog: an address of a scheme the program
+        /// does not support is refused with a message and the dialog stays up; the corrected one
+        /// goes into the area with the camera's sign-in.
+        /// </summary>
+        [Fact]
+        public void CameraAreaTakesAStreamOfASupportedScheme()
+        {
+            TreePanelView tree = OnStartProject();
+            NvrNode node = OnAddArea<NvrNode>(tree, "OnAddNvr");
+            NvrView view = Assert.IsType<NvrView>(tree.SelectedPropView);
+            List<string> messages = OnAnswering(Find<Button>(view, "button1").PerformClick, new Dictionary<Type, Action<Form>>
+            {
+                { typeof(NvrWebcastForm), form =>
+                    {
+                        TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                        boxes[0].Text = "Gate";
+                        boxes[1].Text = "ftp://localhost/gate";
+                        boxes[2].Text = "admin";
+                        boxes[3].Text = "secret";
+                        Button enter = form.Controls.OfType<Button>().First();
+                        enter.PerformClick();
+                        Assert.True(form.Visible);
+                        boxes[1].Text = "rtsp://localhost/gate";
+                        enter.PerformClick();
+                    }
+                },
+            });
+            Assert.Equal(new[] { GobalData.allcatalog.GetString("Error webcast address!") }, messages);
+            NvrUnitType unit = Assert.Single(node.Obj.nvr_unit);
+            Assert.Equal("Gate", unit.name);
+            Assert.Equal("rtsp://localhost/gate", unit.addr);
+            Assert.Equal("admin", unit.username);
+            Assert.Equal("secret", unit.pwd);
+        }
+    }
+}
