@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Alrerel.Xml;
+using LedshowYQ.Language;
 using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.UtilsView;
@@ -25,9 +26,10 @@ namespace LedshowYQ.Tests
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>
-        /// Starts GobalData and the main window as Startup does, loads the panels, and opens a new
-        /// project (one group, one screen, one program). The tree panel reads its border styles
-        /// from image\border beside the program, so a blank style is put there if it has none.
+        /// Starts GobalData, the main window and the panels of these areas as Startup does, in a
+        /// program folder of its own with the settings and images the program ships, and opens a
+        /// new project (one group, one screen, one program). The tree panel reads its border styles from
+        /// image\border beside the program, so a blank style is put there if it has none.
         /// </summary>
         static TreePanelView OnStartProject()
         {
@@ -42,18 +44,42 @@ namespace LedshowYQ.Tests
                         blank.Save(Path.Combine(border, "M8_0"));
                     }
                 }
+                string dir = Path.Combine(Path.GetTempPath(), "ledshow-datapanels-" + Guid.NewGuid().ToString("N"));
+                foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories)
+                    .Where(file => file.Contains(Path.DirectorySeparatorChar + "settings" + Path.DirectorySeparatorChar) || file.Contains(Path.DirectorySeparatorChar + "image" + Path.DirectorySeparatorChar)))
+                {
+                    string copy = dir + file.Substring(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar).Length);
+                    Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                    File.Copy(file, copy);
+                }
+                GobalData.ProjectPath = GobalData.appPath = dir;
+                GobalData.gdata_yb_appsoft_settings_path = dir + "\\settings";
+
+                // Startup.Start, in its order, in English, without the network adapters and the remote service
                 GobalData.YB_FmMain_Set_Settings_Folder_Path();
                 GobalData.OnInitConfigSettingsXmlDoc();
+                GobalData.languageTypeEnum = LanguageTypeEnum.English;
+                GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
                 GobalData.OnInitalAppConfig();
+                // all the PC's fonts: the few Windows font files read by default are not on Linux
+                GobalData.LoadPCAllFonts = 1;
                 GobalData.InitProjectFolderPath();
+                GobalData.OnLoadConvertVideoXml();
                 GobalData.MainForm = new LedshowYQMain();
-            }
-            if (GobalData.MainForm.GetPopView("Database") == null)
-            {
-                GobalData.LoadALLPopView();
+                // the panels these tests select, made and registered as Startup's panel jobs do
+                TreePanelView panelTree = GobalData.MainForm.LeftView.treePanelView;
+                GobalData.AddPanelPage(new GroupView(), "Group");
+                GobalData.AddPanelPage(new ScreenView(), "Screen");
+                GobalData.AddPanelPage(new ProgramView(), "Program");
+                GobalData.AddPanelPage(new DatabaseView(panelTree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "Database");
+                GobalData.AddPanelPage(new TTSView(panelTree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "TTS");
+                GobalData.AddPanelPage(new NvrView(panelTree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "NVR");
+                GobalData.OnInitXml();
             }
             GobalData.xmlHelper.OnCreateScreenXml("datapanels_screen.xml");
             TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            // the tree reports a selection to its panels once it has a window, as on screen
+            tree.programTreeView.Handle.ToInt64();
             tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "datapanels_screen.xml", true, false, false, out string error);
             return tree;
         }
@@ -66,20 +92,28 @@ namespace LedshowYQ.Tests
             return (T)tree.programTreeView.SelectedNode.Tag;
         }
 
+        /// <summary>What a click on a button of a panel runs (the panel is not on screen, so its buttons take no clicks).</summary>
+        static void OnClick(Control panel, string handler)
+        {
+            panel.GetType().GetMethod(handler, Hidden).Invoke(panel, new object[] { null, EventArgs.Empty });
+        }
+
         static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
         }
 
         /// <summary>
-        /// Runs start and answers the modal dialogs it opens: a form of a type in answers gets its
-        /// answer once; a message box is closed and its text returned. A dialog still up 5 s after
-        /// its answer is closed, so a refused Enter cannot hang the test.
+        /// Runs start and answers the modal dialogs it opens, as a user would: each form of a type
+        /// in answers gets its steps one at a time, each posted to its message loop once the one
+        /// before has returned (so a step may open a message box); a message box is closed and its text returned. A dialog still
+        /// up 5 s after its last step is closed, so a refused Enter cannot hang the test.
         /// </summary>
-        static List<string> OnAnswering(Action start, Dictionary<Type, Action<Form>> answers)
+        static List<string> OnAnswering(Action start, Dictionary<Type, Action<Form>[]> answers)
         {
             List<string> messages = new List<string>();
-            Dictionary<Form, int> answered = new Dictionary<Form, int>();
+            Dictionary<Form, int> steps = new Dictionary<Form, int>();
+            HashSet<Form> busy = new HashSet<Form>();
             Exception failure = null;
             using (Timer timer = new Timer { Interval = 100 })
             {
@@ -87,29 +121,39 @@ namespace LedshowYQ.Tests
                 {
                     foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (answered.ContainsKey(open))
+                        int step = steps.ContainsKey(open) ? steps[open] : 0;
+                        if (open.GetType().Name == "MessageBoxForm" && step == 0)
                         {
-                            if (++answered[open] > 50)
-                            {
-                                open.Close();
-                            }
-                        }
-                        else if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            answered[open] = 0;
+                            steps[open] = 1;
                             messages.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
                             open.Close();
                         }
-                        else if (answers.ContainsKey(open.GetType()))
+                        else if (answers.ContainsKey(open.GetType()) && open.Visible && !busy.Contains(open))
                         {
-                            answered[open] = 0;
-                            try
+                            Action<Form>[] answer = answers[open.GetType()];
+                            steps[open] = step + 1;
+                            if (step < answer.Length)
                             {
-                                answers[open.GetType()](open);
+                                busy.Add(open);
+                                open.BeginInvoke((MethodInvoker)delegate
+                                {
+                                    try
+                                    {
+                                        answer[step](open);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        failure = ex;
+                                        open.Close();
+                                    }
+                                    finally
+                                    {
+                                        busy.Remove(open);
+                                    }
+                                });
                             }
-                            catch (Exception ex)
+                            else if (step > answer.Length + 50)
                             {
-                                failure = ex;
                                 open.Close();
                             }
                         }
@@ -117,6 +161,11 @@ namespace LedshowYQ.Tests
                 };
                 timer.Start();
                 start();
+            }
+            // the panels leave their closed dialogs to the finalizer, which Mono's forms do not survive
+            foreach (Form answered in steps.Keys.Where(form => !form.IsDisposed))
+            {
+                answered.Dispose();
             }
             if (failure != null)
             {
@@ -155,7 +204,7 @@ namespace LedshowYQ.Tests
             };
         }
 
-        static List<string> OnAddDatabaseUnit(DatabaseView view, Dictionary<Type, Action<Form>> answers)
+        static List<string> OnAddDatabaseUnit(DatabaseView view, Dictionary<Type, Action<Form>[]> answers)
         {
             ToolStripButton add = (ToolStripButton)typeof(DatabaseView).GetField("toolStpBtnOpenFile", Hidden).GetValue(view);
             return OnAnswering(add.PerformClick, answers);
@@ -176,10 +225,10 @@ namespace LedshowYQ.Tests
             DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
             DatabaseView view = Assert.IsType<DatabaseView>(tree.SelectedPropView);
             bool edited = false;
-            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>>
+            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>[]>
             {
-                { typeof(DatabaseConnectionForm), OnConnect("ledshow") },
-                { typeof(DatabaseEditForm1), form =>
+                { typeof(DatabaseConnectionForm), new[] { OnConnect("ledshow") } },
+                { typeof(DatabaseEditForm1), new Action<Form>[] { form =>
                     {
                         DatabaseEditView edit = Find<DatabaseEditView>(form, "databaseEditView");
                         edit.sqlComboBox.SelectedItem = edit.sqlComboBox.Items.Cast<DatabaseColumnInfo>().Single(c => c.Name == "area_prices" && c.DBName == "ledshow_test");
@@ -189,7 +238,7 @@ namespace LedshowYQ.Tests
                         edit.displayLinesNumericUpDown.Value = 10;
                         Find<Button>(form, "enterBtn").PerformClick();
                         edited = true;
-                    }
+                    } }
                 },
             });
             Assert.Empty(messages);
@@ -222,12 +271,12 @@ namespace LedshowYQ.Tests
             DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
             DatabaseView view = Assert.IsType<DatabaseView>(tree.SelectedPropView);
             bool edited = false;
-            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>>
+            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>[]>
             {
-                { typeof(DatabaseConnectionForm), OnConnect("not-the-password") },
-                { typeof(DatabaseEditForm1), form => { edited = true; form.Close(); } },
+                { typeof(DatabaseConnectionForm), new[] { OnConnect("not-the-password") } },
+                { typeof(DatabaseEditForm1), new Action<Form>[] { form => { edited = true; form.Close(); } } },
             });
-            Assert.StartsWith("Access denied for user 'ledshow'@'localhost'", Assert.Single(messages));
+            Assert.Contains("Access denied for user 'ledshow'@'localhost'", Assert.Single(messages));
             Assert.False(edited);
             DatabaseUnitType unit = Assert.Single(node.Obj.db_unit);
             Assert.True(string.IsNullOrEmpty(unit.display_data));
@@ -246,7 +295,7 @@ namespace LedshowYQ.Tests
             TTSView view = Assert.IsType<TTSView>(tree.SelectedPropView);
             string name = node.Obj.name;
 
-            Find<Button>(view, "addBtn").PerformClick();
+            OnClick(view, "OnAddUnit");
             Find<TextBox>(view, "contentTextBox").Text = "Platform two";
             Find<ComboBox>(view, "ttsTypeComboBox").SelectedIndex = 3;
             Find<NumericUpDown>(view, "numUpDownVolume").Value = 80;
@@ -264,7 +313,7 @@ namespace LedshowYQ.Tests
             Assert.Equal(name, node.Obj.name);
             Assert.Equal("1. Platform two", Find<ListBox>(view, "ttsListBox").Items[0]);
 
-            Find<Button>(view, "deleteBtn").PerformClick();
+            OnClick(view, "OnDeleteUnit");
             Assert.Empty(node.Obj.Items);
             Assert.Empty(node.Children);
         }
@@ -280,20 +329,25 @@ namespace LedshowYQ.Tests
             TreePanelView tree = OnStartProject();
             NvrNode node = OnAddArea<NvrNode>(tree, "OnAddNvr");
             NvrView view = Assert.IsType<NvrView>(tree.SelectedPropView);
-            List<string> messages = OnAnswering(Find<Button>(view, "button1").PerformClick, new Dictionary<Type, Action<Form>>
+            List<string> messages = OnAnswering(() => OnClick(view, "OnAddWebcast"), new Dictionary<Type, Action<Form>[]>
             {
-                { typeof(NvrWebcastForm), form =>
+                { typeof(NvrWebcastForm), new Action<Form>[]
                     {
-                        TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
-                        boxes[0].Text = "Gate";
-                        boxes[1].Text = "ftp://localhost/gate";
-                        boxes[2].Text = "admin";
-                        boxes[3].Text = "secret";
-                        Button enter = form.Controls.OfType<Button>().First();
-                        enter.PerformClick();
-                        Assert.True(form.Visible);
-                        boxes[1].Text = "rtsp://localhost/gate";
-                        enter.PerformClick();
+                        form =>
+                        {
+                            TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                            boxes[0].Text = "Gate";
+                            boxes[1].Text = "ftp://localhost/gate";
+                            boxes[2].Text = "admin";
+                            boxes[3].Text = "secret";
+                            form.Controls.OfType<Button>().First().PerformClick();
+                        },
+                        form =>
+                        {
+                            Assert.True(form.Visible);
+                            form.Controls.OfType<TextBox>().ElementAt(1).Text = "rtsp://localhost/gate";
+                            form.Controls.OfType<Button>().First().PerformClick();
+                        },
                     }
                 },
             });

@@ -54,6 +54,16 @@ namespace CCWin.SkinControl
     /// <summary>Track bar whose bar and thumb can be images.</summary>
     public class SkinTrackBar : TrackBar
     {
+        /// <summary>
+        /// The views give it a transparent back colour, as the skinned control allows, and leave
+        /// its range at the default 0 to 100 (volumes, transparency from 20).
+        /// </summary>
+        public SkinTrackBar()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            Maximum = 100;
+        }
+
         public Image Bar { get; set; }
 
         public Image Track { get; set; }

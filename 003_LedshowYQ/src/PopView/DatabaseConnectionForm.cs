@@ -5,6 +5,7 @@ namespace LedshowYQ.PopView
 	using System.Windows.Forms;
 
 	using Alrerel.DBUtils;
+	using Alrerel.Utils.Helper;
 	using Alrerel.Xml;
 
 	using log4net;
@@ -54,13 +55,19 @@ namespace LedshowYQ.PopView
 		public bool IsConnect { get; set; }
 
 		/// <summary>
-		/// Shows the unit's settings. A new unit (firstEdit) takes the default port of the type
-		/// picked; an edited unit keeps its database type.
+		/// Shows the unit's settings. A unit being added (not isEdit) gets the table defaults the
+		/// panel gives a new unit; a first edit takes the default port of the type picked; an
+		/// edited unit keeps its database type.
 		/// </summary>
 		public void Config(ref DatabaseUnitType dut, DBUtilsObj obj, AbstractUtils aUtils, DatabaseAreaData dbArea, bool firstEdit, bool isEdit)
 		{
 			try
 			{
+				if (!isEdit)
+				{
+					OnDefaultUnit(dut);
+				}
+
 				this.dbUnitType = dut;
 				this.firstEdit = firstEdit;
 				this.dbNameTextBox.Text = dut.db_name;
@@ -89,6 +96,45 @@ namespace LedshowYQ.PopView
 			{
 				logger.ErrorFormat("Config >> ERROR>{0:s}", ex.Message);
 			}
+		}
+
+		/// <summary>
+		/// The table defaults DatabaseView gives a unit it makes (font, colours, grid, header),
+		/// for the fields its add button leaves unset.
+		/// </summary>
+		private static void OnDefaultUnit(DatabaseUnitType dut)
+		{
+			dut.row_to_column = "";
+			dut.font_name = "宋体";
+			dut.font_bold = 0;
+			dut.font_italic = 0;
+			dut.font_size = 12;
+			dut.font_underline = 0;
+			dut.lines_sizes = 1;
+			dut.font_code = 1;
+			dut.font_strikeout = 0;
+			dut.font_noAntialias = 0;
+			dut.bg_evenLines_color = "0xFF808080";
+			dut.bg_oddLines_color = "0xFFC0C0C0";
+			dut.text_oddLines_color = "0xFFFF0000";
+			dut.text_evenLines_color = "0xFF00FF00";
+			dut.align_horizontal = 0;
+			dut.align_vertical = 1;
+			dut.bg_file_image = "";
+			dut.unique_identifier = GlobalHelper.OnCreateGuid();
+			dut.clear_effects = 0;
+			dut.clear_speed = 1;
+			dut.head_type = "freeze_first_row";
+			dut.cmd_data = "";
+			dut.cmd_fieldname = "";
+			dut.paint_table = 1;
+			dut.line_width = 1;
+			dut.linear = 0;
+			dut.line_color = "0xFFFFD700";
+			dut.auto_lf = "true";
+			dut.row_count = 1;
+			dut.column_count = 1;
+			dut.display_data = "";
 		}
 
 		private void OnDbTypeSelectChange(object sender, EventArgs e)

@@ -360,7 +360,7 @@ namespace LedshowYQ.PopView
                     // because the same table name can exist in several databases.
                     if (!string.IsNullOrEmpty(this.dbUnitType.db_name))
                     {
-                        if (info3.DBName.Equals(this.dbUnitType.db_name) && info3.Name.Equals(this.dbUnitType.table_name))
+                        if (this.dbUnitType.db_name.Equals(info3.DBName) && info3.Name.Equals(this.dbUnitType.table_name))
                         {
                             this.sqlComboBox.SelectedIndex = j;
                             break;
