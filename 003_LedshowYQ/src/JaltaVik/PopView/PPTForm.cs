@@ -1,6 +1,5 @@
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
-using Ledshow;
 using LedshowCommand;
 using LedshowYQ.Model;
 using LedshowYQ.BrireLix;
