@@ -9,6 +9,11 @@ namespace LedshowYQ
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct DatabaseUnitInfo
     {
+        /// <summary>
+        /// DatabaseUnitType.head_type of a table whose first column or first row stays in place.
+        /// </summary>
+        public const string HEADTYPE_FREEZE_FIRST_COLUMN = "freeze_first_column";
+        public const string HEADTYPE_FREEZE_FIRST_ROW = "freeze_first_row";
 
         public int unit_order;
         /// <summary>
