@@ -1,7 +1,8 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// effect_type of UtiltsHelper.OnDisplayEffectIndexGetEffectName: 0 pictures, 1 animations, 2 waves, 3 borders.
+    /// effect_type of UtiltsHelper.OnDisplayEffectIndexGetEffectName: 0 pictures, 1 animations, 2
+    /// waves, 3 borders.
     /// </summary>
     public enum BorderOrPicture
     {

@@ -1,7 +1,8 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// Border effects of the sensor views; the flicker grades follow GobalData.BorderDisplayEffects (62..67).
+    /// Border effects of the sensor views; the flicker grades follow GobalData.BorderDisplayEffects
+    /// (62..67).
     /// </summary>
     public enum BroderDisplayEffectsEnum
     {

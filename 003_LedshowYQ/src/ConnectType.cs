@@ -1,7 +1,8 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// ScreenType.network_mode (0 LAN, 1 the controller dials the PC's server, 3 through the cloud) and the connect mode net_login takes (2 as for device 9816).
+    /// ScreenType.network_mode (0 LAN, 1 the controller dials the PC's server, 3 through the cloud)
+    /// and the connect mode net_login takes (2 as for device 9816).
     /// </summary>
     public enum ConnectType
     {

@@ -1,7 +1,8 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// Return codes of the second-generation commands (and -40, the port OnGetMainIPPort reports for several controllers in one LAN).
+    /// Return codes of the second-generation commands (and -40, the port OnGetMainIPPort reports
+    /// for several controllers in one LAN).
     /// </summary>
     public enum DWHand_CommunicationReturnCode
     {

@@ -1,7 +1,8 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// Device codes: the password-login range 0x2058..0xA610, 9816 (which logs in with mode 2) and the default 0x0158.
+    /// Device codes: the password-login range 0x2058..0xA610, 9816 (which logs in with mode 2) and
+    /// the default 0x0158.
     /// </summary>
     public enum DeviceType
     {

@@ -1,7 +1,9 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// Controller families that the sensor upload treats apart, as screen device_type codes. The codes are not in the code base; these sit in the (n << 8) + 0x58 pattern of the device codes, apart from every code the program names.
+    /// Controller families that the sensor upload treats apart, as screen device_type codes. The
+    /// codes are not in the code base; these sit in the (n << 8) + 0x58 pattern of the device
+    /// codes, apart from every code the program names.
     /// </summary>
     public static class LoadPCInfoModel
     {

@@ -1,7 +1,8 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// Device codes: the controllers from 0x2058 to 0xA610 log in with a per-card password (see LedshowYQMain.7).
+    /// Device codes: the controllers from 0x2058 to 0xA610 log in with a per-card password (see
+    /// LedshowYQMain.7).
     /// </summary>
     public enum ScreenModelEnum
     {

@@ -1,7 +1,8 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// SensorType.physicalType of the gas and weather sensors the tree names (0 temperature, 1 humidity, 2 noise, 9 pressure, 10 PM2.5, 11 PM10, 16 wind power, 17 CO2).
+    /// SensorType.physicalType of the gas and weather sensors the tree names (0 temperature, 1
+    /// humidity, 2 noise, 9 pressure, 10 PM2.5, 11 PM10, 16 wind power, 17 CO2).
     /// </summary>
     public enum SensorTypeValue
     {

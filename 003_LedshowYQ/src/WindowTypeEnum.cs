@@ -1,7 +1,8 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// window_type of picture areas (1 picture, 3 text, 7 slide show, 111 converted grid) and time areas (0 digital, 1 lunar).
+    /// window_type of picture areas (1 picture, 3 text, 7 slide show, 111 converted grid) and time
+    /// areas (0 digital, 1 lunar).
     /// </summary>
     public enum WindowTypeEnum
     {

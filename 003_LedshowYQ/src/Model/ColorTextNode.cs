@@ -5,7 +5,8 @@ using Alrerel.Xml;
 namespace LedshowYQ.Model
 {
     /// <summary>
-    /// Colourful text area; its children are the text, hollow and background units, kept in step with Obj.Items.
+    /// Colourful text area; its children are the text, hollow and background units, kept in step
+    /// with Obj.Items.
     /// </summary>
     [Serializable]
     public class ColorTextNode : AbstractTreeNode
