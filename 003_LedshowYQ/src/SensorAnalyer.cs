@@ -1,4 +1,5 @@
 using System;
+using Ledshow.CRC;
 using System.Text;
 using System.Data;
 using System.Net.Sockets;

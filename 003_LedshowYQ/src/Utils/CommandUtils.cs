@@ -21,7 +21,6 @@ using LedshowYQ.Model;
 using LedshowYQ.GlobalView;
 using LedshowYQ.BrireLix;
 using LedshowCommand;
-using DALLANOColorLightCommunication;
 using LeshowSecondCommand;
 
 using System.Threading;
@@ -30,7 +29,6 @@ using ErrorReport = Dratarex.Utils.ErrorReport;
 using System.Collections;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
-using DALLANO.IP;
 
 
 

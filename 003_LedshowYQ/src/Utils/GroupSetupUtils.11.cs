@@ -8,11 +8,8 @@ using System.Threading;
 using UIA.Utils;
 using LedshowCommand;
 using LedshowYQ.BrireLix;
-using LedshowYQ.Ledsdk;
-using Ledshow.BrireLix;
 
 using System.Net.NetworkInformation;
-using LedshowYQ.Ledsdk.v2;
 using LeshowSecondCommand;
 
 namespace LedshowYQ.Utils

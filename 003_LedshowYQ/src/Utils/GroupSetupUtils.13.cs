@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Splash.RestfulApi;
 using UIA.Utils;
 using System.Web;
 using System.Web.Services;

@@ -9,7 +9,6 @@ using Alrerel.Utils;
 using Alrerel.Xml;
 using LedshowCommand;
 using LeshowSecondCommand;
-using LedshowYQ.PublicParameter;
 using LedshowYQ.BrireLix;
 using LedshowYQ.ftp;
 using System.Windows.Forms;

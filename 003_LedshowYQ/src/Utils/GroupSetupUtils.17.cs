@@ -1,20 +1,14 @@
 using Alrerel.Xml;
-using LedshowYQ.Entity;
 using System;
 using System.Text;
 using System.Windows.Forms;
-using LedshowCommand.YB;
 using UIA.Utils;
-using ZllCtrl;
 using System.Data;
 using YBObjectPreview;
-using DALLANO.Zenrotro.CommunicationProtocol;
 using Alrerel.Utils;
 using LedshowYQ.BrireLix;
-using LedshowYQ.CommonUtils;
 using LedshowCommand;
 using System.Threading;
-using ZenroTroNetMornitorProt;
 using LeshowSecondCommand;
 
 namespace LedshowYQ.Utils

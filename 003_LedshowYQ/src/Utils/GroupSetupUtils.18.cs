@@ -1,6 +1,5 @@
 using LedshowCommand;
 using LedshowYQ.Model;
-using LedshowYQ.Utils.forms;
 using LeshowSecondCommand;
 using System;
 using System.Data;
@@ -8,7 +7,6 @@ using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Windows.Forms;
-using UIA.Download;
 using System.Threading;
 using System.Collections;
 using LedshowYQ.BrireLix;

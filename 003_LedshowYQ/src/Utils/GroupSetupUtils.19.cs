@@ -3,7 +3,6 @@ namespace LedshowYQ.Utils
     using System;
     using System.Collections;
     using LedshowCommand;
-    using LedshowCommand.Utils;
     using LedshowYQ;
     using LedshowYQ.ftp;
     using LedshowYQ.BrireLix;

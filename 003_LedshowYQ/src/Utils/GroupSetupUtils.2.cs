@@ -3,14 +3,9 @@ using System.Text;
 using System.Data;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using YBWecastAdapter.Adapter.DataPacket;
 using UIA.Utils;
 using LedshowYQ.BrireLix;
-using NetAPI;
-using AppManager;
-using CmdType;
 using GNU.Gettext;
-using YBLib.Utils;
 using LedshowCommand;
 
 namespace LedshowYQ.Utils

@@ -9,7 +9,6 @@ using log4net;
 using LedshowCommand;
 using LedshowYQ.ftp;
 using LedshowYQ.BrireLix;
-using LedshowYQ.Xml;
 using LeshowSecondCommand;
 using UIA.Utils;
 using Alrerel.Xml;

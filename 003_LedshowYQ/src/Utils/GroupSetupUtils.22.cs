@@ -4,12 +4,9 @@ using LedshowYQ.BrireLix;
 using LedshowCommand;
 using UIA.Utils;
 using System.Threading;
-using LedshowXmlOperate;
 using System.Data;
 using log4net;
-using LedshowCommPackage.YBPSCommLed.YBWifiPro;
 using System.Net.Sockets;
-using LedshowCommPackage.YBPSCommLed;
 using LeshowSecondCommand;
 
 namespace LedshowYQ.Utils {

@@ -8,7 +8,6 @@ using LedshowYQ.Language;
 using LedshowYQ.Utils;
 using LeshowSecondCommand;
 using UIA.Utils;
-using LedshowYQ.Views;
 
 namespace LedshowYQ.Utils
 {

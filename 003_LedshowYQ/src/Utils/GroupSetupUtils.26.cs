@@ -18,19 +18,13 @@ using Alrerel.Xml;
 using UIA.Utils;
 using System.Security.Cryptography;
 using LeshowSecondCommand;
-using static Alrerel.Xml.DataIOHelper;
 using LedshowYQ.Model;
 using DALLANO.SerialComm;
 using System.Data.SqlClient;
 using LedshowCommand;
-using static LedshowCommand.LedPbCommand;
 
 using System.Collections.Concurrent;
-using static LedshowYQ.BrireLix;
-using static Alrerel.Xml.DataIOHelper;
 using static LeshowSecondCommand.NetCommSecondGeneration;
-using static LedshowYQ.ScreenDeviceBone;
-using static DALLANO.SerialComm.CommSerialPort;
 using static LedshowYQ.FormPublicMethod;
 
 namespace LedshowYQ.Utils

@@ -6,22 +6,15 @@ using System.Windows.Forms;
 using Alrerel.Xml;
 using System.Xml.Serialization;
 using LedshowYQ.Model;
-using CSkin;
-using Ledshow.CaseConvertByte;
 using log4net;
 using Alrerel.DBUtils;
 using LedshowCommand;
 using System.Net.Sockets;
 using System.Threading;
 using System.Resources;
-using LedshowYQ.UserControls;
-using Ledshow.Media.Convert;
-using LedshowYQ.Forms;
 using System.IO.Ports;
 using DALLANO.SerialComm;
 using Ledshow.CRC;
-using PocessComLib;
-using LedshowYQ.AsynCommunication;
 using System.Dynamic;
 using Alrerel.TextEdit;
 
@@ -35,7 +28,18 @@ namespace LedshowYQ.Utils
         /// Carries the controller id, its IP, a message and a progress value, plus an extra result
         /// object, to whoever shows notices.
         /// </summary>
-        public delegate void CommShowNoticeMessageHandler(string csguid, string ip, string message, int processVal, object returnInfo);
+        public delegate void CommShowNoticeMessageHandler(string csguid, string ip, string message, int processVal, object returnInfo = null);
+
+        // The parts name the CommShowNoticeMessage event fl, invoke, LogHandle and addListMessages.
+        private CommShowNoticeMessageHandler fl { get { return CommShowNoticeMessage; } }
+        private CommShowNoticeMessageHandler invoke { get { return CommShowNoticeMessage; } }
+        private CommShowNoticeMessageHandler LogHandle { get { return CommShowNoticeMessage; } }
+        private CommShowNoticeMessageHandler addListMessages { get { return CommShowNoticeMessage; } }
+
+        private void RaiseEvtUpdateUI(string csguid, string ip, string message, int processVal)
+        {
+            CommShowNoticeMessage?.Invoke(csguid, ip, message, processVal, null);
+        }
 
         /// <summary>
         /// Signature of the native time check. It takes the IP, user name and password as byte

@@ -9,13 +9,11 @@ using UIA.Utils;
 using log4net;
 using System.Threading;
 using System.Runtime.InteropServices;
-using Alrerel.Xml.group.card_config;
 using System.Net.Sockets;
 using LedshowYQ.BrireLix;
 using GNU.Gettext;
 using Alrerel.Utils;
 using ComponentFactory.Krypton.Toolkit;
-using LedshowYQ.Forms;
 using LedshowYQ;
 using LeshowSecondCommand;
 

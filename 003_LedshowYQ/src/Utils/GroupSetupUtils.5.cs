@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using XSer;
-using XSer.Member;
 using LedshowYQ.BrireLix;
 using LedshowCommand;
 using System.IO.Ports;
@@ -10,7 +9,6 @@ using Alrerel.Utils.Helper;
 using Ledshow.CRC;
 using System.Threading;
 using DALLANO.SerialComm;
-using Alrerel.Utils.FTP;
 using System.Collections.Concurrent;
 using UIA.Utils;
 

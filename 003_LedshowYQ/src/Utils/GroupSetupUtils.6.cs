@@ -4,7 +4,8 @@ using LeshowSecondCommand;
 using System;
 using System.Text;
 using UIA.Utils;
-using XSer.XSer_YQ;
+using XSer;
+using static XSer.XSer_YQ;
 
 namespace LedshowYQ.Utils{
     public partial class GroupSetupUtils : UIA.Utils.ITask

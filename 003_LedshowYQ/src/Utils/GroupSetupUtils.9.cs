@@ -1,4 +1,3 @@
-using CommUtils;
 using Alrerel.Utils;
 using Alrerel.Xml;
 using LedshowCommand;

@@ -8,7 +8,6 @@ using System.IO;
 using GNU.Gettext;
 using System.Collections;
 using UIA.Utils;
-using Ledshow.DynamicallyPreview;
 using LedshowYQ.ftp;
 using System.Windows.Forms;
 using Alrerel.Xml;

@@ -1,5 +1,6 @@
 using Dratarex.Utils;
 using System;
+using Ledshow.CRC;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -1,17 +1,12 @@
-using CSkin;
-using Ledshow.CRC.Utils;
 using Alrerel.DBUtils;
 using Alrerel.DynamicallyPre;
 using Alrerel.TextEdit;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using LedshowNet;
 using log4net;
-using LogicBoard.Config;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using Newtonsoft.Json;
-using ProBoard.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;

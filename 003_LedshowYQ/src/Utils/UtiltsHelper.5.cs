@@ -5,8 +5,6 @@ using Alrerel.Xml;
 using log4net;
 using LedshowYQ.Language;
 using LedshowYQ.Model;
-using LedshowYQ.WIN;
-using DALLANO.CommSys;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

@@ -5,21 +5,14 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
-using LedshowYQ.Views;
 using Alrerel.Xml;
 using Alrerel.DynamicallyPre;
 using LedshowYQ.Model;
 using Alrerel.Utils.Helper;
 using Alrerel.Utils;
 
-using ledSharp;
-using WindowsAPI.ForegroundWindow;
-using CDTSystemFonts;
-using Ledshow.WordTextEdit;
 using System.Data;
 using System.Data.OleDb;
-using UIA.Utils.Logger;
-using Alrerel.DynamicallyPre.PSPreview;
 
 namespace LedshowYQ.Utils
 {

@@ -2,21 +2,12 @@ using System.Drawing;
 using System.IO;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Alrerel.TextEdit.Model;
 using System.Web;
 using System.IO.Compression;
 using Alrerel.Xml;
-using Ledshow.XmlDataSource;
-using DorteVex.Common;
 using LedshowCommand;
-using CommandHelper;
-using Ledshow.Mix;
 using System.Security.Cryptography;
-using Ledshow.Rich;
-using Alrerel.Xml.Version000;
 using YBObjectPreview;
-using DorteVex.Data.Old;
-using Ledshow.WinControls;
 
 namespace LedshowYQ.Utils
 {

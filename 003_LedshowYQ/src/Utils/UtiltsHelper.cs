@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Ledshow.CRC;
 using LedshowYQ.Model;
-using LedshowYQ.XmlProgram;
 using LedshowYQ.BrireLix;
 using Microsoft.Win32;
 using Dratarex.Utils;

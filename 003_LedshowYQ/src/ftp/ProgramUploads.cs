@@ -6,13 +6,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using UIA.Utils;
 using Alrerel.Xml;
-using LedshowYQ.Comm;
-using LedshowYQ.Comm.DBSmart;
-using LedshowYQ.comm.Dto;
-using LedshowYQ.Comm.Helper;
-using LedshowYQ.Comm.Response;
 using LedshowYQ.Model;
-using LedshowYQ.Resource;
 using LedshowYQ.Utils;
 using Alrerel.Utils.Helper;
 

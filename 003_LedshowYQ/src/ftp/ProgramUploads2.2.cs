@@ -2,7 +2,6 @@ using Alrerel.Utils;
 using Alrerel.Utils.Helper;
 using LedshowCommand;
 using LeshowSecondCommand;
-using LedshowYQ.Helper;
 using LedshowYQ.Model;
 using log4net;
 using System;

@@ -4,15 +4,8 @@ using System.Collections;
 using System.Windows.Forms;
 
 using LedshowYQ.Model;
-using LedshowYQ.BLL;
 using DALLANO.SerialComm;
-using LedshowYQ.Xml;
 using Alrerel.Utils;
-using DratarexUIA.Utils;
-using LedshowYQ.DynamicallyPre;
-using LedshowYQ.ImgXml;
-using Ledshow.ImageXml.Model;
-using Ledshow.ImageXml.BLL;
 using Alrerel.DynamicallyPre;
 using UIA.Utils;
 

@@ -12,7 +12,6 @@ using System.Security.Cryptography.X509Certificates;
 using LedshowYQ.BrireLix;
 using System.Net.Sockets;
 using System.Threading;
-using LedshowScreenTask;
 using Ledshow.CRC;
 
 namespace LedshowYQ.Utils
