@@ -25,7 +25,6 @@ using LeshowSecondCommand;
 
 using System.Threading;
 using log4net;
-using ErrorReport = Dratarex.Utils.ErrorReport;
 using System.Collections;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;

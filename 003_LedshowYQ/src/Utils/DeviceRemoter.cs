@@ -5,6 +5,7 @@ using System.IO.Ports;
 using log4net;
 using Dratarex.Utils;
 using DALLANO.SerialComm;
+using ByteUtils = Dratarex.Utils.ByteUtils;
 
 namespace LedshowYQ.Utils
 {

@@ -117,7 +117,7 @@ namespace LedshowYQ.Utils
                     if (nTCPSocketConnection == 0)
                     {
                         _result = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo,
-                                                       out nTCPSocketConnection, out o_return_msg, true, out o_szMsg);
+                                                       ref nTCPSocketConnection, ref o_return_msg, true, ref o_szMsg);
                     }
                     else
                     {
@@ -136,7 +136,7 @@ namespace LedshowYQ.Utils
                         _result = GobalData.cmdUtils.OnLockUnLockProgram(
                        nTCPSocketConnection,
                        GobalData.DEFULT_TIMEOUT_SEC,
-                       out o_return_msg,
+                       ref o_return_msg,
                        8,
                        0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         // Only mode 1 is labelled "lock"; every other mode, including 8, is
@@ -154,7 +154,7 @@ namespace LedshowYQ.Utils
                             _result = GobalData.cmdUtils.OnLockUnLockProgram(
                                             nTCPSocketConnection,
                                             GobalData.DEFULT_TIMEOUT_SEC,
-                                            out o_return_msg,
+                                            ref o_return_msg,
                                             lockMode,
                                             programName, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         }
@@ -167,15 +167,15 @@ namespace LedshowYQ.Utils
                             _result = GobalData.cmdUtils.OnProgramResume(
                          nTCPSocketConnection,
                          GobalData.DEFULT_TIMEOUT_SEC,
-                         out o_return_msg, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                         ref o_return_msg, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
 
                             _result = GobalData.cmdUtils.OnLockUnLockScreen(
                                                             nTCPSocketConnection,
                                                             GobalData.DEFULT_TIMEOUT_SEC,
-                                                            out o_return_msg,
+                                                            ref o_return_msg,
                                                             0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo,
-                                                                   nTCPSocketConnection, out o_return_msg, true);
+                                                                   nTCPSocketConnection, ref o_return_msg, true);
                             _result = false;
                             showProgressTextFormat = string.Format(showNameFormat, showTextFormat + strerr);
                         }
@@ -203,7 +203,7 @@ namespace LedshowYQ.Utils
                 showProgressTextFormat = string.Format(showNameFormat, showTextFormat + strerr);
 
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo,
-                                             nTCPSocketConnection, out o_return_msg, true);
+                                             nTCPSocketConnection, ref o_return_msg, true);
                 
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                 screensendinfo.ScreenInfo.Obj.ip,
@@ -311,7 +311,7 @@ namespace LedshowYQ.Utils
                     uint nTCPSocketConnection = 0;
                     string o_szMsg = "";
                     _result = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo,
-                                                   out nTCPSocketConnection, out o_return_msg, true, out o_szMsg);
+                                                   ref nTCPSocketConnection, ref o_return_msg, true, ref o_szMsg);
                     // Success is judged by the handle, not by _result. A nonzero handle carries on
                     // even when the login call returned false.
                     if (nTCPSocketConnection == 0)
@@ -330,7 +330,7 @@ namespace LedshowYQ.Utils
 
                         _result = GobalData.cmdUtils.OnSystemInitialize(nTCPSocketConnection,
                                                        GobalData.DEFULT_TIMEOUT_SEC,
-                                                       out o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                                       ref o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     }
                     else if (storagemedia == LedNetStorageMedia.USB)
                     {
@@ -339,7 +339,7 @@ namespace LedshowYQ.Utils
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, showTextFormat, 40, null);
                         _result = GobalData.cmdUtils.OnSystemInitialize(nTCPSocketConnection,
                                                        GobalData.DEFULT_TIMEOUT_SEC,
-                                                       out o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                                       ref o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     }
                     else if (storagemedia == LedNetStorageMedia.EMMC)
                     {
@@ -348,7 +348,7 @@ namespace LedshowYQ.Utils
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, showTextFormat, 40, null);
                         _result = GobalData.cmdUtils.OnSystemInitialize(nTCPSocketConnection,
                                                        GobalData.DEFULT_TIMEOUT_SEC,
-                                                       out o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                                       ref o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     }
 
                     // Failure leaves a progress message only for SD, USB and eMMC. For any other
@@ -370,7 +370,7 @@ namespace LedshowYQ.Utils
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                                   screensendinfo.ScreenInfo.Obj.ip, showTextFormat, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo,
-                                             nTCPSocketConnection, out o_return_msg, true);
+                                             nTCPSocketConnection, ref o_return_msg, true);
                         return false;
                     }
 
@@ -405,7 +405,7 @@ namespace LedshowYQ.Utils
                         while (nSleep > 0)
                         {
                             _result = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo,
-                                              out nTCPSocketConnection, out o_return_msg, true, out o_szMsg);
+                                              ref nTCPSocketConnection, ref o_return_msg, true, ref o_szMsg);
                             if (!_result)
                             {
                                 System.Threading.Thread.Sleep(500);
@@ -424,7 +424,7 @@ namespace LedshowYQ.Utils
                         while (nSleep > 0)
                         {
                             _result = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo,
-                                             out nTCPSocketConnection, out o_return_msg, true, out o_szMsg);
+                                             ref nTCPSocketConnection, ref o_return_msg, true, ref o_szMsg);
                             if (!_result)
                             {
                                 System.Threading.Thread.Sleep(500);
@@ -441,7 +441,7 @@ namespace LedshowYQ.Utils
                     // nTCPSocketConnection now holds the handle from the last reconnect attempt,
                     // not the one used for the switch.
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo,
-                                         nTCPSocketConnection, out o_return_msg, true);
+                                         nTCPSocketConnection, ref o_return_msg, true);
                 }
               
                 // On the new protocol r_status is never set in this method, so only _result and

@@ -320,7 +320,7 @@ namespace LedshowYQ.Utils
                 // cmdUtils and the message is kept in ErrorMeg.
                 log = string.Format(log_format, tital_type + fail_msg + e.Message);
                 ErrorMeg = e.Message;
-                GobalData.cmdUtils.OnTCPLogout(screensendinfo, socket_timeout, out return_data, true);
+                GobalData.cmdUtils.OnTCPLogout(screensendinfo, socket_timeout, ref return_data, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 0, null);
                 return false;
             }
@@ -405,7 +405,7 @@ namespace LedshowYQ.Utils
             {
                 log = string.Format(log_format, tital_type  + fail_msg + e.Message);
                 ErrorMeg = e.Message;
-                GobalData.cmdUtils.OnTCPLogout(screensendinfo, socket_timeout, out return_data, true);
+                GobalData.cmdUtils.OnTCPLogout(screensendinfo, socket_timeout, ref return_data, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 0, null);
                 return false;
             }

@@ -24,6 +24,7 @@ using System.Data.SqlClient;
 using LedshowCommand;
 
 using System.Collections.Concurrent;
+using LedshowYQ.BrireLix;
 using static LeshowSecondCommand.NetCommSecondGeneration;
 using static LedshowYQ.FormPublicMethod;
 

@@ -36,9 +36,9 @@ namespace LedshowYQ.Utils
         private CommShowNoticeMessageHandler LogHandle { get { return CommShowNoticeMessage; } }
         private CommShowNoticeMessageHandler addListMessages { get { return CommShowNoticeMessage; } }
 
-        private void RaiseEvtUpdateUI(string csguid, string ip, string message, int processVal)
+        private void RaiseEvtUpdateUI(string csguid, string ip, string message, int processVal, object returnInfo = null)
         {
-            CommShowNoticeMessage?.Invoke(csguid, ip, message, processVal, null);
+            CommShowNoticeMessage?.Invoke(csguid, ip, message, processVal, returnInfo);
         }
 
         /// <summary>

@@ -115,7 +115,7 @@ namespace LedshowYQ.Utils
                     // Both arrays must be non-empty, because Max throws on an empty array and that
                     // lands in the catch block.
                     int maxWidth = foldInfo.arywidth.Max<int>();
-                    int sumHeight = foldInfo.aryHeight.Sum<int>();
+                    int sumHeight = foldInfo.aryHeight.Sum();
                     ret = NetCommSecondGeneration.set_fold_screen_size_dwhand(hand, maxWidth, sumHeight, 1, foldInfo.nFoldCount,
                         foldInfo.aryHeight, foldInfo.aryHeight.Length, foldInfo.arywidth, foldInfo.arywidth.Length);
 

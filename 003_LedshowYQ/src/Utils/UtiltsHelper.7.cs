@@ -75,7 +75,7 @@ namespace LedshowYQ.Utils
                 GobalData.ImgUtils.Info.DisplayFont = font;
 
                 GobalData.ImgUtils.Info.Background = Color.Transparent;
-                GobalData.ImgUtils.Info.Foreground = pictureType.font_color.OnConvertStringToColor();
+                GobalData.ImgUtils.Info.Foreground = GlobalHelper.OnConvertStringToColor(pictureType.font_color);
 
                 Boolean hasVertical;
                 // Both vertical effects, plain and rotary, count as vertical layout.

@@ -261,7 +261,7 @@ namespace LedshowYQ.ftp
 
                             //md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(p.file_path, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(p.file_path, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -388,7 +388,7 @@ namespace LedshowYQ.ftp
 
                             //md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fullPhyFnameTVWall, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(fullPhyFnameTVWall, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -465,7 +465,7 @@ namespace LedshowYQ.ftp
 
                             //md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fullPhyFname, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(fullPhyFname, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -521,7 +521,7 @@ namespace LedshowYQ.ftp
 
                             //bg_pic md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -547,7 +547,7 @@ namespace LedshowYQ.ftp
 
                             //matrix md5
                             long size2 = 0;
-                            string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                            string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                             if (!MD5List.ContainsKey(md52))
                             {
                                 MD5List.Add(md52, size2);
@@ -575,7 +575,7 @@ namespace LedshowYQ.ftp
                             GobalData.PreviewMethod.OnGetLuarPanelMatrixPNG(pt, fileName, matrixFName);
                             //bg_pic md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -600,7 +600,7 @@ namespace LedshowYQ.ftp
 
                             //matrix md5
                             long size2 = 0;
-                            string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                            string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                             if (!MD5List.ContainsKey(md52))
                             {
                                 MD5List.Add(md52, size2);
@@ -643,7 +643,7 @@ namespace LedshowYQ.ftp
 
                         //bg_pic md5
                         long size = 0;
-                        string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                        string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                         if (!MD5List.ContainsKey(md5))
                         {
                             MD5List.Add(md5, size);
@@ -673,7 +673,7 @@ namespace LedshowYQ.ftp
                         {
                             //matrix md5
                             long size2 = 0;
-                            string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                            string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                             if (!MD5List.ContainsKey(md52))
                             {
                                 MD5List.Add(md52, size2);
@@ -722,7 +722,7 @@ namespace LedshowYQ.ftp
 
                         //bg_pic md5
                         long size = 0;
-                        string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                        string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                         if (!MD5List.ContainsKey(md5))
                         {
                             MD5List.Add(md5, size);
@@ -746,7 +746,7 @@ namespace LedshowYQ.ftp
 
                         //matrix md5
                         long size2 = 0;
-                        string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                        string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                         if (!MD5List.ContainsKey(md52))
                         {
                             MD5List.Add(md52, size2);
@@ -789,7 +789,7 @@ namespace LedshowYQ.ftp
 
                         //bg_pic md5
                         long size = 0;
-                        string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                        string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                         if (!MD5List.ContainsKey(md5))
                         {
                             MD5List.Add(md5, size);
@@ -811,7 +811,7 @@ namespace LedshowYQ.ftp
 
                         //matrix md5
                         long size2 = 0;
-                        string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                        string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                         if (!MD5List.ContainsKey(md52))
                         {
                             MD5List.Add(md52, size2);

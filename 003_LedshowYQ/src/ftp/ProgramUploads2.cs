@@ -68,6 +68,10 @@ namespace LedshowYQ.ftp
         /// <summary>显示屏区域数量</summary>
         private int areaCount;
 
+        /// <summary>动画图案目录与生成的临时背景图目录</summary>
+        private static readonly string LedshowAniPath = AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+        private static readonly string LedshowTempBgPath = System.IO.Path.GetTempPath();
+
         public ProgramUploads2()
         {}
 

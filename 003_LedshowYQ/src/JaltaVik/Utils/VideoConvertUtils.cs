@@ -159,7 +159,7 @@ namespace LedshowYQ.Utils
                     // so ProjectPath must end with a separator.
                     videofile = GobalData.ProjectPath + videofile;
                 }
-                YBObjPreview.YB_Get_Object_Preview_Video_Size(videofile, screen.w, screen.h, ref picinfo, false);
+                YBObjPreview.YB_Get_Object_Preview_Video_Size(videofile, screen.w, screen.h, out picinfo, false);
                 // 0x500 is 1280, so this caps at 1280x720 only when isCheckResolution is set.
                 if (isCheckResolution && ((picinfo.width > 0x500) || (picinfo.height > 720)))
                 {
@@ -420,7 +420,7 @@ namespace LedshowYQ.Utils
 							break;
 						}
 						YBPPicInfo pInfo = new YBPPicInfo();
-						YBObjPreview.YB_Get_Object_Preview_Video_Size(convertDestName, sn.Obj.w, sn.Obj.h, ref pInfo, false);
+						YBObjPreview.YB_Get_Object_Preview_Video_Size(convertDestName, sn.Obj.w, sn.Obj.h, out pInfo, false);
 						string encode_str = Marshal.PtrToStringUni(pInfo.encodestr);
 						string fourcc_str = Marshal.PtrToStringUni(pInfo.fourccstr);
 						// ToLower on a null string throws; no catch exists in this method.

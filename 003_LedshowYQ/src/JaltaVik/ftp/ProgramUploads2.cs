@@ -1540,7 +1540,7 @@ namespace LedshowYQ.ftp
                         AreaCount++;
                         int posX = timeType.x;
                         int posY = timeType.y;
-                        SystemFontsInfo font = UtiltsHelper.OnGetSystemPathForFontName(timeType.font);
+                        SystemFontsInfo font = FormPublicMethod.OnGetSystemPathForFontName(timeType.font);
                         string fontStyle = "normal";
                         // Style string in the form "bold", "bold&italic", "bold&italic&underline",
                         // "italic&underline", "underline" or "normal". The first style present
@@ -1954,7 +1954,7 @@ namespace LedshowYQ.ftp
                             return false;
                         }
 
-                        SystemFontsInfo font = UtiltsHelper.OnGetSystemPathForFontName(clockType.font);
+                        SystemFontsInfo font = FormPublicMethod.OnGetSystemPathForFontName(clockType.font);
 
                         int[] reSize = new int[8];
                         var clockStruct = UtiltsHelper.OnCreateClockStruct(clockNode, screenNode.Obj.potocol_version);
@@ -2192,7 +2192,7 @@ namespace LedshowYQ.ftp
                         countDownType.target_time = string.IsNullOrEmpty(countDownType.target_time) ? DateTime.Now.ToString("HH:mm:ss") : (DateTime.Parse(countDownType.target_time).ToString("HH:mm:ss"));
 
                         countDownType.target_time = countDownType.target_time.Replace('.', ':');
-                        SystemFontsInfo font = UtiltsHelper.OnGetSystemPathForFontName(countDownType.font);
+                        SystemFontsInfo font = FormPublicMethod.OnGetSystemPathForFontName(countDownType.font);
                         string fontStyle = "normal";
                         if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(countDownType.font_bold)))
                         {
@@ -2431,12 +2431,12 @@ namespace LedshowYQ.ftp
 
                         AreaCount++;
 
-                        SystemFontsInfo font = UtiltsHelper.OnGetSystemPathForFontName(sensorType.font);
+                        SystemFontsInfo font = FormPublicMethod.OnGetSystemPathForFontName(sensorType.font);
                         // A missing font falls back to the localised name of the default Song
                         // font.
                         if (font == null)
                         {
-                            font = UtiltsHelper.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
+                            font = FormPublicMethod.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
                         }
 
 
@@ -4664,10 +4664,10 @@ namespace LedshowYQ.ftp
 
 
                             SystemFontsInfo dyFontUnitType = null;
-                            dyFontUnitType = UtiltsHelper.OnGetSystemPathForFontName(dynItem.font);
+                            dyFontUnitType = FormPublicMethod.OnGetSystemPathForFontName(dynItem.font);
                             if (dyFontUnitType == null)
                             {
-                                dyFontUnitType = UtiltsHelper.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
+                                dyFontUnitType = FormPublicMethod.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
                             }
 
                             // Version-one dynamic effects are rewritten in place to
@@ -4885,10 +4885,10 @@ namespace LedshowYQ.ftp
                         }
 
                         SystemFontsInfo dyFontUnitType = null;
-                        dyFontUnitType = UtiltsHelper.OnGetSystemPathForFontName(jsonNode.Obj.font);
+                        dyFontUnitType = FormPublicMethod.OnGetSystemPathForFontName(jsonNode.Obj.font);
                         if (dyFontUnitType == null)
                         {
-                            dyFontUnitType = UtiltsHelper.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
+                            dyFontUnitType = FormPublicMethod.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
                         }
                        
 
