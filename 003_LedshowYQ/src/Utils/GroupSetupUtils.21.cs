@@ -104,14 +104,14 @@ namespace LedshowYQ.Utils
                     logger.Info("delete_bulletin_dwhand * end");
 
                     // When there is nothing to send, the code queues a blank voice, stops playback
-                    // and deletes all bulletins. Here success is taken as the delete returning 1.
+                    // and deletes all bulletins. Success is the delete returning 0.
                     if (screensendinfo.ScreenInfo.Bulletins == null || screensendinfo.ScreenInfo.Bulletins.Items == null || screensendinfo.ScreenInfo.Bulletins.Items.Count <= 0)
                     {
                         logger.Info("Bulletins * is null");
                         NetCommSecondGeneration.add_tts_voice_dwhand(tcpHandler2, " ", 1, 1, 1, 0, 0, 0, 0, 0);
                         NetCommSecondGeneration.stop_play_bulletin_dwhand(tcpHandler2);
                         int retone = NetCommSecondGeneration.delete_bulletin_dwhand(tcpHandler2, "*");
-                        flag = retone == 1;
+                        flag = retone == 0;
                         NetCommSecondGeneration.net_logout(tcpHandler2);
                         return flag;
                     }
@@ -451,8 +451,7 @@ namespace LedshowYQ.Utils
                     }
                     NetCommSecondGeneration.stop_play_bulletin_dwhand(tcpHandler2);
                     int retone = NetCommSecondGeneration.delete_bulletin_dwhand(tcpHandler2, "*");
-                    // Unlike the empty-list path in the send method, here a delete return of 0
-                    // counts as success.
+                    // A delete return of 0 counts as success.
                     if (retone != 0)
                     {
                         flag = false;
