@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Runtime.InteropServices;
+using ControllerStandIn;
 using LedshowCommand;
 using Xunit;
 using YBObjectPreview;
@@ -37,16 +39,21 @@ namespace LedshowYQ.Tests
         [Fact]
         public void ControllerCommandHandsItsArgumentsToTheLibrary()
         {
-            uint hand = LedNetServerLibAPI.CreateClient(new byte[] { 127, 0, 0, 1 }, 5005, 3, null);
-            Assert.NotEqual(0u, hand);
-            return_type ack = new return_type { r_status = -1, r_error = -1 };
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            {
+                uint hand = LedNetServerLibAPI.CreateClient(new byte[] { 127, 0, 0, 1 }, 5005, 3, null);
+                Assert.NotEqual(0u, hand);
+                return_type ack = new return_type { r_status = -1, r_error = -1 };
 
-            Assert.True(LedNetServerLibAPI.Conf_SystemClockCorrect(hand, 3, ref ack, 2024, 5, 17, 8, 30, 15, 5));
+                Assert.True(LedNetServerLibAPI.Conf_SystemClockCorrect(hand, 3, ref ack, 2024, 5, 17, 8, 30, 15, 5));
 
-            Assert.Equal(0, ack.r_status);
-            Assert.Equal(0, ack.r_error);
-            Assert.Equal("LedNetServerLib Conf_SystemClockCorrect hand=" + hand + " time=2024-05-17 08:30:15 week=5",
-                Logged("LedNetServerLib Conf_SystemClockCorrect"));
+                Assert.Equal(0, ack.r_status);
+                Assert.Equal(0, ack.r_error);
+                Assert.Equal(new DateTime(2024, 5, 17, 8, 30, 15), controller.Clock);
+                Assert.Equal("LedNetServerLib Conf_SystemClockCorrect hand=" + hand + " time=2024-05-17 08:30:15 week=5",
+                    Logged("LedNetServerLib Conf_SystemClockCorrect"));
+                LedNetServerLibAPI.DestroyClient(hand);
+            }
         }
 
         [Fact]

@@ -1,10 +1,13 @@
 /* Stand-in for LedNetServerLib.dll, the LED controller's network library (a device that can't be
  * had here). It exports the functions that LedshowCommand.LedNetServerLibAPI imports, with that
  * wrapper's signatures (YQLedNetServerLib's and AlrerelUtils' wrappers use the same entry points).
- * It answers as one connected controller would: clients get handles, every command is acknowledged
- * (r_status = r_error = 0), transfers and progress report 100 %, searches find no other card and
- * queries leave their buffers as handed in. Each call is logged (standin.h). */
+ * Searches go out as UDP broadcasts and CreateClient connects over TCP (controller_link.h): a
+ * command on such a handle is sent to the controller, whose answer fills the ack, and FTP logins and
+ * tasks go to the FTP server. A command on any other handle is acknowledged here (r_status =
+ * r_error = 0); transfers and progress report 100 % and queries leave their buffers as handed in.
+ * Each call is logged (standin.h). */
 #include "standin.h"
+#include "controller_link.h"
 #include <sys/stat.h>
 
 #define LIB "LedNetServerLib"
@@ -22,19 +25,26 @@ typedef struct {
 typedef void (*CallBack)(void);
 
 static uint32_t next_handle, next_timerid;
+static struct sockaddr_in broadcast_to;
 
-/* Acknowledges a command and logs it. */
+/* Logs a command; sends it to the controller when its handle is linked to one, else acknowledges it. */
 static BOOL done(return_type *ack, const char *fmt, ...)
 {
+    char line[2048];
     va_list ap;
     va_start(ap, fmt);
     standin_vlog(LIB, fmt, ap);
     va_end(ap);
-    if (ack) {
-        memset(ack, 0, sizeof *ack);
-        ack->r_timerid = ++next_timerid;
-    }
-    return 1;
+    va_start(ap, fmt);
+    vsnprintf(line, sizeof line, fmt, ap);
+    va_end(ap);
+    const char *hand = strstr(line, "hand=");
+    struct link *l = hand ? link_of((uint32_t)strtoul(hand + 5, NULL, 10)) : NULL;
+    return_type local;
+    if (!ack) ack = &local;
+    memset(ack, 0, sizeof *ack);
+    ack->r_timerid = ++next_timerid;
+    return l ? link_command(l, line, ack, sizeof *ack) : 1;
 }
 
 #define ACK(name) \
@@ -53,25 +63,53 @@ int ServerIsAlive(void) { return 1; }
 void SetLedAliveTick(uint32_t hand, int time_sec) { standin_log(LIB, "SetLedAliveTick hand=%u sec=%d", hand, time_sec); }
 uint32_t CreateClient(const uint8_t *ip, uint32_t port, int tmout_sec, CallBack close)
 {
-    standin_log(LIB, "CreateClient ip=%u.%u.%u.%u port=%u hand=%u", ip[0], ip[1], ip[2], ip[3], port, next_handle + 1);
-    return ++next_handle;
+    char text[16];
+    struct sockaddr_in to;
+    snprintf(text, sizeof text, "%u.%u.%u.%u", ip[0], ip[1], ip[2], ip[3]);
+    address(&to, text, port);
+    int fd = tcp_connect(&to, tmout_sec);
+    uint32_t hand = fd < 0 ? 0 : ++next_handle;
+    standin_log(LIB, "CreateClient ip=%s port=%u hand=%u", text, port, hand);
+    if (hand) link_add(hand, fd, 0, &to, tmout_sec);
+    return hand;
 }
 uint32_t CreateClientByName(const char *led, const char *service, CallBack close)
 {
     standin_log(LIB, "CreateClientByName led=%s service=%s hand=%u", led, service, next_handle + 1);
     return ++next_handle;
 }
-void DestroyClient(uint32_t hand) { standin_log(LIB, "DestroyClient hand=%u", hand); }
+void DestroyClient(uint32_t hand) { standin_log(LIB, "DestroyClient hand=%u", hand); link_drop(hand); }
 void FindLedIp(uint32_t hand, uint8_t **ip) { standin_log(LIB, "FindLedIp hand=%u", hand); }
 void SetDevParam(uint32_t hand, int16_t dst, int16_t src, uint8_t protocolVer, uint8_t protocolType, int16_t deviceType, uint8_t encryptionType, const uint8_t *secret)
 {
     standin_log(LIB, "SetDevParam hand=%u dst=%d src=%d protocol=%u/%u device=%d encryption=%u", hand, dst, src, protocolVer, protocolType, deviceType, encryptionType);
+    struct link *l = link_of(hand);
+    if (!l) return;
+    pack_head head = { dst, src, protocolVer, protocolType, deviceType, encryptionType, { 0 }, 1 };
+    if (secret) memcpy(head.secret, secret, 6);
+    l->head = head;
 }
 
-/* ---- broadcast search: no other card answers ---- */
-uint32_t InitBroadCast(const char *ip, uint32_t port) { standin_log(LIB, "InitBroadCast ip=%s port=%u", ip ? ip : "", port); return ++next_handle; }
-void CloseBroadCast(uint32_t hand) { standin_log(LIB, "CloseBroadCast"); }
-BOOL Broad_GetCardList(int timeout_sec, void *list, int *count) { standin_log(LIB, "Broad_GetCardList"); *count = 0; return 1; }
+/* ---- broadcast search: to the address of the last InitBroadCast, at first to port 5007 of
+ * LEDSHOW_BROADCAST_IP (the program's setting for its broadcast address), else of 255.255.255.255 ---- */
+uint32_t InitBroadCast(const char *ip, uint32_t port)
+{
+    int fd = udp_socket();
+    if (fd < 0) return 0;
+    address(&broadcast_to, ip ? ip : "", port);
+    standin_log(LIB, "InitBroadCast ip=%s port=%u hand=%u", ip ? ip : "", port, next_handle + 1);
+    link_add(++next_handle, fd, 1, &broadcast_to, 3);
+    return next_handle;
+}
+void CloseBroadCast(uint32_t hand) { standin_log(LIB, "CloseBroadCast"); link_drop(hand); }
+BOOL Broad_GetCardList(int timeout_sec, void *list, int *count)
+{
+    const char *ip = getenv("LEDSHOW_BROADCAST_IP");
+    if (!broadcast_to.sin_port) address(&broadcast_to, ip && *ip ? ip : "255.255.255.255", 5007);
+    *count = link_search(&broadcast_to, timeout_sec, list, 38912 / RECORD_SIZE);
+    standin_log(LIB, "Broad_GetCardList to=%s:%u found=%d", inet_ntoa(broadcast_to.sin_addr), ntohs(broadcast_to.sin_port), *count);
+    return 1;
+}
 void Broad_GetLocalCardList(int timeout_sec, const uint8_t *ip, void *list, int *count) { standin_log(LIB, "Broad_GetLocalCardList ip=%u.%u.%u.%u", ip[0], ip[1], ip[2], ip[3]); *count = 0; }
 BOOL StartFindCard(CallBack found) { standin_log(LIB, "StartFindCard"); return 1; }
 BOOL StopFindCard(void) { standin_log(LIB, "StopFindCard"); return 1; }
@@ -288,18 +326,29 @@ BOOL SendAndRecvBuff(uint32_t hand, int t, uint8_t group, uint8_t cmd, const uin
     return 1;
 }
 
-/* ---- FTP transfers to the card: queued files are "sent" by RunTask, which logs name and size ---- */
+/* ---- FTP transfers to the card: RunTask makes the queued folders and sends the queued files to the
+ * server of the last LoginFtp, logging name and size ---- */
 static struct { char remote[300]; char local[1024]; long long size; } tasks[256];
-static int task_count, tasks_done;
+static int task_count, tasks_done, ftp_fd = -1;
 
 uint32_t CreateFtp(void) { task_count = tasks_done = 0; standin_log(LIB, "CreateFtp ftp=%u", next_handle + 1); return ++next_handle; }
 void DestroyFtp(uint32_t ftp) { standin_log(LIB, "DestroyFtp ftp=%u", ftp); }
 BOOL LoginFtp(uint32_t ftp, const uint8_t *ip, int16_t port, const uint8_t *user, const uint8_t *pwd)
 {
-    standin_log(LIB, "LoginFtp ftp=%u server=%s:%d user=%s", ftp, bytes(ip, 16), port, bytes(user, 260));
-    return 1;
+    char server[17], name[261];
+    snprintf(server, sizeof server, "%s", bytes(ip, 16));
+    snprintf(name, sizeof name, "%s", bytes(user, 260));
+    if (ftp_fd >= 0) close(ftp_fd);
+    ftp_fd = ftp_login(server, (uint16_t)port, name, bytes(pwd, 260));
+    standin_log(LIB, "LoginFtp ftp=%u server=%s:%d user=%s logged_in=%d", ftp, server, (uint16_t)port, name, ftp_fd >= 0);
+    return ftp_fd >= 0;
 }
-void CloseFtp(uint32_t ftp) { standin_log(LIB, "CloseFtp ftp=%u", ftp); }
+void CloseFtp(uint32_t ftp)
+{
+    standin_log(LIB, "CloseFtp ftp=%u", ftp);
+    if (ftp_fd >= 0) { ftp_cmd(ftp_fd, "QUIT", NULL); close(ftp_fd); }
+    ftp_fd = -1;
+}
 BOOL AddFileTask(uint32_t ftp, const uint8_t *remote, const uint16_t *local, BOOL overWrite)
 {
     if (task_count == 256) return 0;
@@ -311,16 +360,38 @@ BOOL AddFileTask(uint32_t ftp, const uint8_t *remote, const uint16_t *local, BOO
     task_count++;
     return 1;
 }
-BOOL AddDirTask(uint32_t ftp, const uint8_t *remote) { standin_log(LIB, "AddDirTask ftp=%u remote=%s", ftp, bytes(remote, 260)); return 1; }
+BOOL AddDirTask(uint32_t ftp, const uint8_t *remote)
+{
+    if (task_count == 256) return 0;
+    snprintf(tasks[task_count].remote, sizeof tasks[0].remote, "%s", bytes(remote, 260));
+    tasks[task_count].local[0] = 0;
+    tasks[task_count++].size = 0;
+    standin_log(LIB, "AddDirTask ftp=%u remote=%s", ftp, bytes(remote, 260));
+    return 1;
+}
 BOOL RunTask(uint32_t ftp)
 {
-    for (; tasks_done < task_count; tasks_done++)
+    for (; tasks_done < task_count; tasks_done++) {
+        if (!tasks[tasks_done].local[0]) {
+            if (ftp_fd >= 0) ftp_cmd(ftp_fd, "MKD", tasks[tasks_done].remote);
+            continue;
+        }
+        if (ftp_fd < 0 || !ftp_store(ftp_fd, tasks[tasks_done].local, tasks[tasks_done].remote)) {
+            standin_log(LIB, "RunTask ftp=%u failed=%s remote=%s", ftp, tasks[tasks_done].local, tasks[tasks_done].remote);
+            return 0;
+        }
         standin_log(LIB, "RunTask ftp=%u sent=%s size=%lld remote=%s", ftp, tasks[tasks_done].local, tasks[tasks_done].size, tasks[tasks_done].remote);
+    }
     return 1;
 }
 BOOL TaskEmpty(uint32_t ftp) { return tasks_done == task_count; }
 void CancelTask(uint32_t ftp) { standin_log(LIB, "CancelTask ftp=%u", ftp); task_count = tasks_done; }
-int GetDir(uint32_t ftp, const uint8_t *path, uint8_t *list) { standin_log(LIB, "GetDir ftp=%u path=%s", ftp, bytes(path, 260)); return 0; }
+int GetDir(uint32_t ftp, const uint8_t *path, uint8_t *list)
+{
+    int count = ftp_fd >= 0 ? ftp_list(ftp_fd, bytes(path, 260), list, 768) : 0;
+    standin_log(LIB, "GetDir ftp=%u path=%s count=%d", ftp, bytes(path, 260), count);
+    return count;
+}
 void GetRate(uint32_t ftp, int *total, int *cur, int *rate, int *remainMS, int *taskCount, int *completeCount)
 {
     long long all = 0, sent = 0;

@@ -2993,6 +2993,7 @@ namespace LedshowYQ.Utils
         /// <summary>UDP初始化</summary>
         public uint OnInitBroadCast(string broad_ip, uint broad_port)
         {
+            broad_ip = Environment.GetEnvironmentVariable("LEDSHOW_BROADCAST_IP") ?? broad_ip;
             IntPtr ip = Marshal.StringToHGlobalAnsi(broad_ip);
             uint dwHand = LedNetServerLibAPI.InitBroadCast(ip, broad_port);
             if (dwHand == 0)

@@ -1,0 +1,224 @@
+// Stand-in for a first-generation LED controller (a device that cannot be had here), for the program to
+// find and command over loopback through the LedNetServerLib stand-in (stubs/native/controller_link.h).
+// It answers a search (a 16-byte PackHead datagram on its search port) with its record in the BroadCast
+// layout, and a command (PackHead, 2-byte length, the command line "Name hand=.. key=value ...") on its TCP
+// command port or its search port with a packed return_type. It keeps what the commands set (name, bar
+// code, brightness, clock, network address) and reports it in later searches; what nobody set reads as a
+// neutral, unconfigured controller. A login whose PackHead names another controller type is refused with
+// r_error 0x11, as a controller of another model refuses it.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+
+namespace ControllerStandIn
+{
+    public sealed class Controller : IDisposable
+    {
+        public const int RecordSize = 590;
+        private const short DeviceTypeNoMatch = 0x11;
+
+        private readonly UdpClient search;
+        private readonly TcpListener commands;
+        private readonly List<TcpClient> clients = new List<TcpClient>();
+        private readonly object sync = new object();
+        private uint timerId;
+        private volatile bool stopped;
+
+        public byte[] Pid = new byte[16];
+        public ushort ControllerType;
+        public ushort ScreenWidth;
+        public ushort ScreenHeight;
+        public string Name = "";
+        public string Barcode = "";
+        public IPAddress Ip;
+        public IPAddress Mask = IPAddress.Any;
+        public IPAddress Gateway = IPAddress.Any;
+        public string Brightness = "";
+        public DateTime? Clock;
+
+        /// <summary>The command lines received, in order.</summary>
+        public readonly List<string> Received = new List<string>();
+
+        public Controller(IPAddress address, int searchPort = 5007, int commandPort = 5005)
+        {
+            Ip = address;
+            search = new UdpClient(new IPEndPoint(address, searchPort));
+            commands = new TcpListener(address, commandPort);
+            commands.Start();
+            new Thread(Search) { IsBackground = true }.Start();
+            new Thread(Accept) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            stopped = true;
+            search.Close();
+            commands.Stop();
+            lock (sync)
+            {
+                clients.ForEach(c => c.Close());
+            }
+        }
+
+        private void Search()
+        {
+            while (!stopped)
+            {
+                try
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    byte[] packet = search.Receive(ref from);
+                    byte[] reply = packet.Length == 16 ? Record() : packet.Length > 18 ? Answer(packet) : null;
+                    if (reply != null) search.Send(reply, reply.Length, from);
+                }
+                catch (Exception) when (stopped)
+                {
+                }
+                catch (SocketException)
+                {
+                }
+            }
+        }
+
+        private void Accept()
+        {
+            while (!stopped)
+            {
+                try
+                {
+                    TcpClient client = commands.AcceptTcpClient();
+                    lock (sync)
+                    {
+                        clients.Add(client);
+                    }
+                    new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                }
+                catch (Exception) when (stopped)
+                {
+                }
+            }
+        }
+
+        private void Serve(TcpClient client)
+        {
+            try
+            {
+                using (client)
+                using (BinaryReader reader = new BinaryReader(client.GetStream()))
+                {
+                    while (!stopped)
+                    {
+                        byte[] head = reader.ReadBytes(18);
+                        if (head.Length < 18) return;
+                        byte[] text = reader.ReadBytes(BitConverter.ToUInt16(head, 16));
+                        byte[] reply = Answer(head.Concat(text).ToArray());
+                        client.GetStream().Write(reply, 0, reply.Length);
+                    }
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        /// <summary>Carries out one command frame and gives back its return_type (r_status, r_error, r_cmd_pcs_stat, r_timerid).</summary>
+        private byte[] Answer(byte[] frame)
+        {
+            short deviceType = BitConverter.ToInt16(frame, 6);
+            string line = Encoding.UTF8.GetString(frame, 18, frame.Length - 18);
+            string command = line.Split(' ')[0];
+            Dictionary<string, string> args = Regex.Matches(line, @"(\w+)=(.*?)(?= \w+=|$)").Cast<Match>()
+                .ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
+            short error = 0;
+            lock (sync)
+            {
+                Received.Add(line);
+                if (command == "UserLogin" && deviceType != 0 && ControllerType != 0 && deviceType != ControllerType)
+                {
+                    error = DeviceTypeNoMatch;
+                }
+                else
+                {
+                    Keep(command, args);
+                }
+                byte[] reply = new byte[9];
+                BitConverter.GetBytes((short)(error == 0 ? 0 : 1)).CopyTo(reply, 0);
+                BitConverter.GetBytes(error).CopyTo(reply, 2);
+                BitConverter.GetBytes(++timerId).CopyTo(reply, 5);
+                return reply;
+            }
+        }
+
+        private void Keep(string command, Dictionary<string, string> args)
+        {
+            string value;
+            if (command == "Conf_SystemClockCorrect" && args.TryGetValue("time", out value))
+            {
+                Clock = DateTime.ParseExact(value, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            }
+            else if (command == "Conf_AdjustBrightness" && args.TryGetValue("brightness", out value))
+            {
+                Brightness = value;
+            }
+            else if (command == "Conf_SetCardName" && args.TryGetValue("name", out value))
+            {
+                Name = value;
+            }
+            else if (command == "Conf_SetProperty" && args.TryGetValue("name", out value) && value == "ControllerName")
+            {
+                Name = args["value"];
+            }
+            else if (command == "Conf_SetBarcode" && args.TryGetValue("barcode", out value))
+            {
+                Barcode = value;
+            }
+            else if (command == "Network_SetIp" && args.TryGetValue("ip", out value))
+            {
+                Ip = IPAddress.Parse(value);
+                Mask = IPAddress.Parse(args["mask"]);
+                Gateway = IPAddress.Parse(args["gateway"]);
+            }
+        }
+
+        /// <summary>The search answer: the BroadCast record (packed, little-endian) of this controller.</summary>
+        private byte[] Record()
+        {
+            lock (sync)
+            {
+                MemoryStream record = new MemoryStream(RecordSize);
+                BinaryWriter writer = new BinaryWriter(record);
+                writer.Write(Ip.GetAddressBytes());
+                writer.Write(Mask.GetAddressBytes());
+                writer.Write(Gateway.GetAddressBytes());
+                writer.Write(new byte[6]);
+                writer.Write(Fixed(Pid, 16));
+                writer.Write((byte)0);
+                writer.Write((byte)0);
+                writer.Write(ControllerType);
+                writer.Write(Fixed(Encoding.ASCII.GetBytes(Barcode), 16));
+                writer.Write(ScreenWidth);
+                writer.Write(ScreenHeight);
+                writer.Write(Fixed(Encoding.Default.GetBytes(Name), 128));
+                writer.Write(new byte[RecordSize - (int)record.Length]);
+                return record.ToArray();
+            }
+        }
+
+        private static byte[] Fixed(byte[] bytes, int size)
+        {
+            byte[] field = new byte[size];
+            Array.Copy(bytes, field, Math.Min(size, bytes.Length));
+            return field;
+        }
+    }
+}
