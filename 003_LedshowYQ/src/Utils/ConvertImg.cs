@@ -6,6 +6,14 @@ namespace LedshowYQ.Utils
     /// </summary>
     public class ConvertImg
     {
+        public ConvertImg()
+        {
+        }
+        public ConvertImg(string pid, Image img)
+        {
+            _pid = pid;
+            _img = img;
+        }
         private string _pid;
         public string pid { get { return _pid; } set { _pid = value; } }
         private Image _img;
