@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Collections.Concurrent;
 using System.Management;
-using WMPLib;
 using log4net;
 using System.Net.NetworkInformation;
 using Alrerel.Utils.Helper;

@@ -11,14 +11,10 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 
-using NPOI.HSSF.UserModel;
-using NPOI.XSSF.UserModel;
-using NPOI.SS.UserModel;
 using System.Collections.Generic;
 
 using Aspose.Words;
 using log4net;
-using Alrerel.Utils.Log;
 using Alrerel.Utils.Helper;
 using GNU.Gettext;
 using LedshowYQ.Language;
@@ -29,12 +25,11 @@ using YBObjectPreview;
 using LedshowYQ.Settings;
 using LedshowYQ.Model;
 using LedshowYQ.BrireLix;
-using LedshowProTls;
 using System.Collections.ObjectModel;
 using System.Configuration;
 using System.Net.NetworkInformation;
 using Alrerel.Xml;
-using XSer.XSer_YQ;
+using static XSer.XSer_YQ;
 using Microsoft.Win32;
 using Alrerel.Utils;
 using System.Management;
@@ -42,7 +37,6 @@ using LedshowYQ.PopView;
 using System.Security.Cryptography;
 using System.Net.Sockets;
 using Alrerel.DynamicallyPre;
-using LedshowYQ.LedshowProTls;
 using System.Net.Mail;
 using System.Net.Mime;
 

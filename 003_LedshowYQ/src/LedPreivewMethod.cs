@@ -8,16 +8,13 @@ namespace LedshowYQ {
 
     using System.Windows.Forms;
     using Alrerel.Utils.Helper;
-    using Ledshow.Components;
     using YBObjectPreview;
     using LedshowYQ;
     using LedshowYQ.Language;
     using LedshowYQ.Utils;
     using Alrerel.Utils;
     using Alrerel.Xml;
-    using Ledshow.FormLogic;
     using log4net;
-    using Ledshow.Dal;
 
     public class LedPreivewMethod {
         #region 定义

@@ -11,24 +11,16 @@ using System.Threading;
 using System.ComponentModel;
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
-using Ledshow.Common;
 using System.Xml;
-using LedshowYQ.Network;
 using LedshowYQ.Utils;
 using Alrerel.Utils;
 using LedshowYQ.Model;
-using Ledshow.Font;
 using Newtonsoft.Json.Linq;
-using Ledshow.SerialNumber;
-using DALLANO.Device.Port;
-using DALLANO.BluetoothConnect.Binding;
 using System.Collections.ObjectModel;
 using Alrerel.TextEdit;
 using LedshowYQ.GlobalView;
-using LedshowYQ.KPI.EdtFtp;
 using log4net;
 using log4net.Appender;
-using LedshowYQ.MathUtils;
 
 namespace LedshowYQ
 {

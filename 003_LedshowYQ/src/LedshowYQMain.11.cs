@@ -1,7 +1,6 @@
 using Alrerel.Utils;
 using Alrerel.Xml;
 using LedshowCommand;
-using LedshowYQ.Command;
 using LedshowYQ.CommView;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;

@@ -11,16 +11,12 @@ using System.Collections.Concurrent;
 using System.Data;
 using Alrerel.Xml;
 using Alrerel.DBUtils;
-using LedshowYQ.CommonView;
 using LedshowYQ.Model;
 using LedshowYQ.BrireLix;
 using LedshowYQ.Utils;
-using Alrerel.Utils.BasicTimer;
-using LedshowCommand.Utils;
 
 
 using Aspose.Words;
-using Aspose.Words.Tables;
 
 using log4net;
 using System.Dynamic;
@@ -31,30 +27,16 @@ using GNU.Gettext.WinForms;
 using System.Threading;
 using Newtonsoft.Json;
 using Alrerel.Utils;
-using SendCardDLL.Data;
 using LedshowCommand;
 
 using System.ServiceModel;
-using WebService;
 
 using System.Net.Mail;
-using LedshowYQXmlConfig;
 using System.ServiceModel.Channels;
-using LedshowYQ.VANClient;
-using LedshowYQXmlConfig.MqttServerConfig;
 using LedshowYQ.GlobalView;
 using LedshowYQ.CommView;
 using System.Security.Cryptography;
-using XPTable.Editors;
-using ThoughtWorks.QRCode.Codec.Data;
-using ThoughtWorks.QRCode.Codec.Util;
-using ThoughtWorks.QRCode.Codec;
-using XPTable.Models;
-using Alrerel.TextEdit.Entity;
-using Alrerel.TextEdit.Interface;
-using Alrerel.TextEdit.Handler;
 using Alrerel.DynamicallyPre;
-using YBObjectPreview.DataModule;
 #endregion
 
 namespace LedshowYQ

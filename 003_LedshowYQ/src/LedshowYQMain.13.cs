@@ -13,11 +13,9 @@ using GNU.Gettext.WinForms;
 
 using Alrerel.Utils;
 using Alrerel.Xml;
-using Ledshow.Media.UniPlayer;
 
 using log4net;
 
-using LedshowYQ.BroadCastView;
 using LedshowYQ.BulletinViews;
 using LedshowYQ.CommView;
 using LedshowYQ.FontView;
@@ -25,29 +23,18 @@ using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.WIFIView;
 using LedshowYQ.GlobalView;
-using LedshowYQ.DeviceDebugView;
 using LedshowYQ.GroupManageView;
-using LedshowYQ.VanCloud;
 using LedshowYQ.VanCloud.Model;
 using LedshowYQ.BrireLix;
 
-using CSkin;
 
-using WMPLib;
 
-using DALLANO_YQSerialComm;
 
-using XPTable.Models;
 
 using XSer;
 
 
-using WindowsApplication1;
-using Ledshow.Mp4Converter;
 using Ledshow.CRC;
-using ComponentFactory.Krypton.Toolkit;
-using LedshowYQ.UIView;
-using Ledshow.SdkHelper.ScreenConfig;
 
 namespace LedshowYQ
 {

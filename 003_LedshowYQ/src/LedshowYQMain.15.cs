@@ -9,20 +9,13 @@ using System.Text;
 
 using System.Runtime.CompilerServices;
 
-using LedCommand;
 using LedshowCommand;
 using LeshowSecondCommand;
 
 
-using Ledshow.Operation;
-using Ledshow.Display.Preview;
 using Alrerel.Utils.Helper;
 
-using ComponentFactory.Krypton.Toolkit;
 
-using Alrerel.Utils.Display;
-using Alrerel.Utils.Element;
-using Alrerel.Utils.Element.Xml;
 
 using log4net;
 using log4net.Layout;

@@ -10,14 +10,10 @@ using System.Net.Sockets;
 using System.Timers;
 using log4net;
 
-using WMPLib;
-using AxWMPLib;
 
-using DALLANO.ComLib;
 using GNU.Gettext.WinForms;
 using GNU.Gettext;
 using Dratarex.Utils;
-using DBUtils;
 using Alrerel.Xml;
 using Ledshow.CRC;
 using System.Runtime.CompilerServices;

@@ -7,29 +7,18 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using CCWin;
-using ComponentFactory.Krypton.Toolkit;
 using Alrerel.DBUtils;
 using Alrerel.DynamicallyPre;
 using Alrerel.TextEdit;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using LedshowCommand;
-using LedshowCommand.Helper;
 using LedshowYQ.CommView;
-using LedshowYQ.BaseObject;
-using LedshowYQ.CommView.PowerPlanView;
 using LedshowYQ.ftp;
 using LedshowYQ.GlobalView;
-using LedshowYQ.GlobalView.WeatherView;
 using LedshowYQ.Language;
 using LedshowYQ.Model;
-using LedshowYQ.PackageUtils;
-using LedshowYQ.ScreenView;
 using LedshowYQ.Utils;
-using LedshowYQ.Command.Abstract;
-using LedshowYQ.Command;
-using Dratarex.Utils.Helper;
 
 namespace LedshowYQ
 {

@@ -13,14 +13,9 @@ using log4net.Layout;
 using log4net.Repository.Hierarchy;
 
 using LedshowYQ;
-using LedshowYQ.Xml;
 using LedshowYQ.Model;
-using LedshowYQ.UIControl;
 using LedshowYQ.Utils;
-using LedshowYQ.Effects;
-using LedshowYQ.FormFactory;
 using LedshowYQ.Language;
-using LedshowYQ.DataProcess;
 using LedshowYQ.GlobalView;
 
 using DALLANO.SerialComm;
@@ -33,7 +28,6 @@ using Alrerel.Utils.Helper;
 
 using Newtonsoft.Json;
 
-using YT.UIA.Utils;
 
 namespace LedshowYQ
 {

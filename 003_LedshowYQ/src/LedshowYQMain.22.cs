@@ -10,19 +10,14 @@ using log4net;
 using GNU.Gettext.WinForms;
 using System.Resources;
 using System.Runtime.Remoting;
-using LedshowYQ.Email;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
-using LedshowYQ.Service;
 using LedshowYQ;
 using LedshowYQ.Language;
-using LedshowYQ.Utils.Helper;
 using Alrerel.Utils.Helper;
 using UIA.Utils;
 using Alrerel.Xml;
 using Alrerel.DynamicallyPre;
-using Alrerel.Utils.Win32;
-using LedshowPreview.Mute;
 using LedshowCommand;
 
 

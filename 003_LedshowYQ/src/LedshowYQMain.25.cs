@@ -5,24 +5,19 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Alrerel.DynamicallyPre;
 using System.Runtime.InteropServices;
 
-using Ledshow.GlobalConfig;
 using Alrerel.Utils.Helper;
 using System.Windows.Forms;
 using GNU.Gettext.WinForms;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
 using GNU.Gettext;
-using Ledshow.Command;
 using Alrerel.Utils;
 
 using LedshowYQ.Utils;
 
 using Alrerel.Xml;
 using log4net;
-using Alrerel.Utils.Log;
-using Alrerel.Utils.Converter;
-using Alrerel.DynamicallyPre.LedAreaInfo;
-using Ledshow.XmlParse;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 
 namespace LedshowYQ {
     public partial class LedshowYQMain : Form,IMessageFilter {

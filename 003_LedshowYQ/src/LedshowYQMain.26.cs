@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ComponentFactory.Krypton.Toolkit;
 using log4net;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;

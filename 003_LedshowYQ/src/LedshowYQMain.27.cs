@@ -10,7 +10,7 @@ using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using Alrerel.DynamicallyPre;
-using Alrerel.DynamicallyPre.LedAreaInfo;
+using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 

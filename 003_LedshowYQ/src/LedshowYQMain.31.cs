@@ -6,8 +6,6 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Alrerel.Xml;
-using CSkin;
-using XPTable;
 using LedshowCommand;
 using LeshowSecondCommand;
 using log4net;

@@ -14,16 +14,11 @@ using Alrerel.DBUtils;
 using Alrerel.Xml;
 using GNU.Gettext.WinForms;
 using YBObjectPreview;
-using LedshowYQ.Utils.Comm;
 using Alrerel.DynamicallyPre;
 using Alrerel.TextEdit;
 using Ledshow.CRC;
-using Alrerel.DBUtils.PlayMode;
 using LeshowSecondCommand;
 using System.Linq;
-using LedshowYQ.Utils.Databases;
-using LedshowYQ.Forms;
-using static Alrerel.DynamicallyPre.CommonDefines;
 
 using System.ServiceModel;
 using log4net;

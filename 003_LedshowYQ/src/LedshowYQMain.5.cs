@@ -17,8 +17,6 @@ using System.Web.Services.Protocols;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
 using Alrerel.Xml;
-using ComponentFactory.Krypton.Toolkit;
-using Tortevio.DratarexUtils;
 
 namespace LedshowYQ
 {

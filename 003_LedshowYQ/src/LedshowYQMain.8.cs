@@ -16,29 +16,20 @@ using Alrerel.Utils;
 using LedshowYQ.Utils;
 using GNU.Gettext.WinForms;
 using XSer;
-using LedshowYQ.XMLUtil;
-using Ledshow.CSkin;
-using ComponentFactory.Krypton.Toolkit;
 using LedshowCommand;
 using LeshowSecondCommand;
-using LedshowYQ.Net;
 using Alrerel.DynamicallyPre;
-using HDialog;
 using Microsoft.Win32.SafeHandles;
 using ThreadState = System.Threading.ThreadState;
-using cNetSharp;
 using System.Data;
 using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.BrireLix;
-using LedshowYQ.BrireLix.Area;
 using LedshowYQ.GlobalView;
 using LedshowYQ.CommView;
 using Ledshow.CRC;
-using Ledshow.XML;
 using Alrerel.TextEdit;
 using System.Text;
-using LedshowYQ.SolrSearch;
 
 namespace LedshowYQ
 {

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using log4net;
 using Microsoft.Win32;
 using System.Management;
-using LedCard;
 using LedshowCommand;
 using LeshowSecondCommand;
 using LedshowYQ.GlobalView;
@@ -20,40 +19,17 @@ using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.Utils;
 using LedshowYQ.BrireLix;
-using LedshowYQ.AddonSetupView;
 using LedshowYQ.CommView;
-using LedshowYQ.GlobalView.widget;
-using LedshowYQ.HardRelease;
-using LedshowYQ.IO;
-using LedshowYQ.ModelDrawing.Factories;
-using LedshowYQ.ModelDrawing.Providers;
-using LedshowYQ.PopView.Effect;
-using LedshowYQ.PopView.Factories;
-using LedshowYQ.PopView.Factories.AudioPopFactory;
-using LedshowYQ.PopView.Factories.FirewaveCarousel;
 using System.Linq;
 using System.Collections.Generic;
 using System.Security.Principal;
-using LedshowYQ.CommView.Keys;
-using CSkin;
-using LedshowYQ.PopView.RPops;
-using LedshowYQ.TemplateModule;
-using LedshowYQ.EffectView;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using File = System.IO.File;
 using Alrerel.Utils;
-using LedshowYQ.API;
 using System.Media;
-using LedshowYQ.BrireLix.Models;
-using LedshowYQ.Utils.YBUtils;
 
-using LedshowYQ.TimerWork;
 
-using LedshowYQ.HardRelease.Future;
-using LedshowYQ.HardRelease.Thunderbolt;
-using LedshowYQ.HardRelease.Youbei;
-using LedshowYQ.LeftDockView.treePanelView;
 using Point = System.Drawing.Point;
 
 namespace LedshowYQ

@@ -1,9 +1,6 @@
-using CSkin;
 using LedshowCommand;
-using LedshowYQ.DataServices;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
-using LedshowYQ.Protocol.Profile.Entity;
 using LedshowYQ.Utils;
 using LedshowYQ.BrireLix;
 using Alrerel.DynamicallyPre;
@@ -22,7 +19,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Control = System.Windows.Forms.Control;
 using Screen = System.Windows.Forms.Screen;
-using Aspose.Words.Tables;
 using Ledshow.CRC;
 using Rectangle = System.Drawing.Rectangle;
 using Point = System.Drawing.Point;

@@ -1,9 +1,5 @@
-using CSkin;
 using GNU.Gettext.WinForms;
 using LedshowCommand;
-using LedshowYQ.TimingPlay;
-using Log4NetExtend;
-using QinFenTian.WinApp.Resource;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
@@ -11,25 +7,15 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using XPTable.EventArgs;
 using Alrerel.DynamicallyPre;
-using Alrerel.DynamicallyPre.LedAreaCommon;
-using Ledshow.Model;
 using Alrerel.TextEdit;
 using Alrerel.Utils;
 using Alrerel.Xml;
-using LedshowYQ.Devices;
-using LedshowYQ.DialogView;
 using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.Utils;
-using LedshowYQ.View;
-using LedshowYQ.Utility;
 using DateTime = System.DateTime;
-using Desktop_WebServer_Console;
 using Newtonsoft.Json;
-using LedshowYQ.Model.Enums;
-using LedshowYQ.Model.PublicMethod;
 
 
 namespace LedshowYQ
