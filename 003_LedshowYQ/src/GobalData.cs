@@ -438,6 +438,8 @@ namespace LedshowYQ
             VideosOverLap=4,
 
             WeatherArea=5,
+            Programs_NoModified = 6,
+            Programs_Error_Force = 7,
             Error = 0xA,
         }
 

@@ -640,7 +640,7 @@ namespace LedshowYQ
         #endregion 多线程动态通讯处理
 
         #region 显示通讯消息
-        private void OnCommShowNoticeMessage(String csguid, String ip, string message, int processVal, Object returnInfo)
+        private void OnCommShowNoticeMessage(String csguid, String ip, string message, int processVal = 0, Object returnInfo = null)
         {
             logger.DebugFormat("IP >{0:s}>> {1:s}", ip, message);
 

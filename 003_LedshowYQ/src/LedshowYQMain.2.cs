@@ -176,8 +176,8 @@ namespace LedshowYQ
                     string tempHost = "";
                     string localIP = "";
                     string key = "";
-                    BroadCast bc = null;
-                    BroadCast2 bc2 = null;
+                    BroadCast bc = new BroadCast();
+                    BroadCast2 bc2 = new BroadCast2();
                     if (ob is BroadCast)
                     {
                         bc = (BroadCast)ob;

@@ -861,6 +861,91 @@ namespace LedshowYQ
                 logger.ErrorFormat("OnDeletePictureClick >> ERROR>{0:s}", ex.Message);
             }
         }
+
+        /// <summary>
+        /// Removes the selected area node of any other type the same way as a picture: from the
+        /// program's children and Items, with its border, then from the tree.
+        /// </summary>
+        private void OnDeleteAreaClick(AbstractTreeNode areaNode, string unique_identifier)
+        {
+            try
+            {
+                TreeNode temp_tree_node = LeftView.treePanelView.programTreeView.SelectedNode;
+                ProgramInfoNode currentProgramNode = (ProgramInfoNode)temp_tree_node.Parent.Tag;
+                currentProgramNode.Children.Remove(areaNode);
+                currentProgramNode.Obj.Items.Remove(areaNode.DataType);
+                OnDeleteBroderClick(currentProgramNode.Obj.Items, unique_identifier, currentProgramNode);
+                temp_tree_node.Parent.Nodes.Remove(temp_tree_node);
+                this.programSaved = false;
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("OnDeleteAreaClick >> ERROR>{0:s}", ex.Message);
+            }
+        }
+
+        private AbstractTreeNode SelectedAreaNode
+        {
+            get { return (AbstractTreeNode)LeftView.treePanelView.programTreeView.SelectedNode.Tag; }
+        }
+
+        public void OnDeleteWeatherClick(object sender, EventArgs e) { WeatherNode node = (WeatherNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteVideoClick(object sender, EventArgs e) { VideoNode node = (VideoNode)SelectedAreaNode; OnDeleteVideoPreviewFile(node); OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteClockPanelClick(object sender, EventArgs e) { ClockNode node = (ClockNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteTimePanelClick(object sender, EventArgs e) { TimeNode node = (TimeNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteCountDownPanelClick(object sender, EventArgs e) { CountDownNode node = (CountDownNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteSensorPanelClick(object sender, EventArgs e) { SensorNode node = (SensorNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteDBPanelClick(object sender, EventArgs e) { DatabaseNode node = (DatabaseNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteAnimationPanelClick(object sender, EventArgs e) { AnimationNode node = (AnimationNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteColorTextPanelClick(object sender, EventArgs e) { ColorTextNode node = (ColorTextNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteDynamicPanelClick(object sender, EventArgs e) { DynamicNode node = (DynamicNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteTTSPanelClick(object sender, EventArgs e) { TTSNode node = (TTSNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteJsonPanelClick(object sender, EventArgs e) { JsonNode node = (JsonNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+        public void OnDeleteNvrPanelClick(object sender, EventArgs e) { NvrNode node = (NvrNode)SelectedAreaNode; OnDeleteAreaClick(node, node.Obj.unique_identifier); }
+
+        /// <summary>
+        /// The preview images of a picture unit (its rendered pages, e.g. "&lt;id&gt;page1.png",
+        /// "&lt;id&gt;_1.png") lie in the project's picture folder under the unit's identifier.
+        /// A null unit means every unit of the area.
+        /// </summary>
+        public void OnDeletePicturePreviewFile(PictureNode pictureNode, PictureUnitType pictureUnit)
+        {
+            IList<PictureUnitType> units = pictureUnit != null ? new List<PictureUnitType> { pictureUnit } : pictureNode.Obj.Items;
+            foreach (PictureUnitType unit in units)
+            {
+                OnDeletePreviewFiles(unit.unique_identifier);
+            }
+        }
+
+        /// <summary>
+        /// The tile preview GIF of each clip lies in the project's picture folder under the clip
+        /// identifier.
+        /// </summary>
+        public void OnDeleteVideoPreviewFile(VideoNode videoNode)
+        {
+            foreach (VideoUnitType unit in videoNode.Obj.video_unit)
+            {
+                OnDeletePreviewFiles(unit.unique_identifier);
+            }
+        }
+
+        private void OnDeletePreviewFiles(string unique_identifier)
+        {
+            try
+            {
+                string folder = GobalData.ProjectPath + GobalData.projectResourcePicPath;
+                if (string.IsNullOrEmpty(unique_identifier) || !System.IO.Directory.Exists(folder))
+                    return;
+                foreach (string file in System.IO.Directory.GetFiles(folder, unique_identifier + "*"))
+                {
+                    System.IO.File.Delete(file);
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("OnDeletePreviewFiles >> ERROR>{0:s}", ex.Message);
+            }
+        }
         #endregion
     }
 }

@@ -34,7 +34,7 @@ namespace LedshowYQ
                     // against the live list.
                     if (oneCount == 1 || secondeCount == 1)
                     {
-                        allPIDs = new List<string>();
+                        _allPIDs = new List<string>();
                         foreach (KeyValuePair<string, object> item in BroadCastList)
                         {
                             var child = item;
@@ -59,7 +59,7 @@ namespace LedshowYQ
                                 tid = tid.Replace("쳌", "");
                             }
 
-                            allPIDs.Add(tid);
+                            _allPIDs.Add(tid);
                         }
                     }
                     // Pruning happens once both protocols have replied since the last reset. Both
@@ -71,7 +71,7 @@ namespace LedshowYQ
                         secondeCount = 0;
                         oneCount = 0;
                         IList<string> removePID = new List<string>();
-                        foreach (string item in allPIDs)
+                        foreach (string item in _allPIDs)
                         {
                             var child = item;
                             bool isadd = false;
@@ -87,7 +87,7 @@ namespace LedshowYQ
                             // A controller survives if it is in the current reply or in the list
                             // kept from the last round that did not prune. One missed reply
                             // therefore does not drop it.
-                            foreach (string pid in previousPIDS)
+                            foreach (string pid in _previousPIDS)
                             {
                                 var ckid = pid;
                                 if (ckid.Equals(child, StringComparison.CurrentCultureIgnoreCase))
@@ -102,7 +102,7 @@ namespace LedshowYQ
                             }
                         }
                         // Removal happens after the scan, so the dictionary is not changed while
-                        // allPIDs is being walked. TryRemove on a key that is already gone just
+                        // _allPIDs is being walked. TryRemove on a key that is already gone just
                         // returns false.
                         foreach (string rkid in removePID)
                         {
@@ -115,7 +115,7 @@ namespace LedshowYQ
                         secondeCount = 0;
                         oneCount = 0;
                         IList<string> removePID = new List<string>();
-                        foreach (string item in allPIDs)
+                        foreach (string item in _allPIDs)
                         {
                             var child = item;
                             bool isadd = false;
@@ -128,7 +128,7 @@ namespace LedshowYQ
                                     break;
                                 }
                             }
-                            foreach (string pid in previousPIDS)
+                            foreach (string pid in _previousPIDS)
                             {
                                 var ckid = pid;
                                 if (ckid.Equals(child, StringComparison.CurrentCultureIgnoreCase))
@@ -167,7 +167,7 @@ namespace LedshowYQ
                         secondeCount = 0;
                         oneCount = 0;
                         IList<string> removePID = new List<string>();
-                        foreach (string item in allPIDs)
+                        foreach (string item in _allPIDs)
                         {
                             var child = item;
                             bool isadd = false;
@@ -180,7 +180,7 @@ namespace LedshowYQ
                                     break;
                                 }
                             }
-                            foreach (string pid in previousPIDS)
+                            foreach (string pid in _previousPIDS)
                             {
                                 var ckid = pid;
                                 if (ckid.Equals(child, StringComparison.CurrentCultureIgnoreCase))
@@ -215,7 +215,7 @@ namespace LedshowYQ
                         }
                         // If the snapshot was empty, nothing could match above, so the whole list
                         // is cleared outright.
-                        if (allPIDs.Count <= 0)
+                        if (_allPIDs.Count <= 0)
                         {
                             BroadCastList.Clear();
                         }
@@ -224,7 +224,7 @@ namespace LedshowYQ
                     }
                     else
                     {
-                        previousPIDS = pids;
+                        _previousPIDS = pids;
                     }
                 }
             }

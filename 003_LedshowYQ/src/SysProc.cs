@@ -294,7 +294,7 @@ namespace LedshowYQ
                     for (int i = 0; i < GobalData.ScreenNodes[0].Children.Count; i++)
                     {
                         GroupNode groupNode = (GroupNode)GobalData.ScreenNodes[0].Children[i];
-                        foreach (IGobalTagNode inode in groupNode.Children)
+                        foreach (AbstractTreeNode inode in groupNode.Children)
                         {
                             if (inode is ScreenNode)
                             {
@@ -356,7 +356,7 @@ namespace LedshowYQ
                                 }
 
                                 //添加节目
-                                foreach (IGobalTagNode mnode in screenNode.Children)
+                                foreach (AbstractTreeNode mnode in screenNode.Children)
                                 {
                                     if (mnode is ProgramInfoNode)
                                     {

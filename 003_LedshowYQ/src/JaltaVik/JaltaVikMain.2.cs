@@ -464,7 +464,7 @@ namespace LedshowYQ
                     {
                         // The byte lengths are the string lengths, which match because the text is
                         // ASCII.
-                        nRet = LedNetServerLibAPI.UserChangePassword(TcpHandle, 3, ref ret, 0, Encoding.ASCII.GetBytes("guest"), "guest".Length, Encoding.ASCII.GetBytes("guest"), "guest".Length);
+                        nRet = LedNetServerLibAPI.UserChangePassword(TcpHandle, 3, ref ret, 0, Encoding.ASCII.GetBytes("guest"), "guest".Length, Encoding.ASCII.GetBytes("guest"), "guest".Length) ? 0 : -1;
                     }
                 }
 

@@ -31,6 +31,27 @@ namespace LedshowYQ
         private const int MSG_Init_View = 1241;
 
         /// <summary>
+        /// 新建/打开字幕编辑界面（发送者：SubtitleView 的 WM_EDITORFORM / WM_OPENEDITORFORM）、
+        /// Excel 表格更新（PictureView1 发送 1328）
+        /// </summary>
+        private const int MSG_NewSubTitle = 1271;
+        private const int MSG_OpenSubTitleEdit = 1273;
+        private const int MSG_Location_Sheet_Updata = 1328;
+
+        /// <summary>
+        /// 字幕编辑器、字幕转换与联网库回送主界面的消息
+        /// </summary>
+        private const int MSG_ONLINE_CARDLIST = 1242;
+        private const int MSG_SUB_FILE_PERCENT = 1243;
+        private const int MSG_SUB_FILE_STEP = 1244;
+        private const int MSG_SUB_CONVERT_TIME = 1245;
+        private const int MSG_SUB_CONVERT_STATE = 1246;
+        private const int ChangeTextByController = 1247;
+        private const int ChangeRtxtContent = 1274;
+        private const int ChangeTextContent = 1275;
+        private const int TM_EVENT_REFRESH = 1276;
+
+        /// <summary>
         /// Handles the custom messages posted by the native LED libraries and the subtitle editor;
         /// anything not matched falls through to base.DefWndProc. Every case runs on the UI thread,
         /// so tree nodes and status controls are touched directly. Any exception is logged and
@@ -1094,7 +1115,7 @@ namespace LedshowYQ
                             statusInfoLabel.Text = strMessageStr2;
                             break;
                         }
-                    case WM_COPYDATA://状态发送事件2
+                    case GobalData.WM_COPYDATA://状态发送事件2
                         {
 
                             // WM_COPYDATA carries the same send-status struct, at cds.lpData, and
