@@ -5,7 +5,7 @@
 // command port or its search port with a packed return_type. It keeps what the commands set (name, bar
 // code, brightness, clock, network address) and reports it in later searches; what nobody set reads as a
 // neutral, unconfigured controller. A login whose PackHead names another controller type is refused with
-// r_error 0x11, as a controller of another model refuses it.
+// r_error 0x11, as a controller of another model refuses it (a negative type, 0xFFFE, addresses any model).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -143,7 +143,7 @@ namespace ControllerStandIn
             lock (sync)
             {
                 Received.Add(line);
-                if (command == "UserLogin" && deviceType != 0 && ControllerType != 0 && deviceType != ControllerType)
+                if (command == "UserLogin" && deviceType > 0 && ControllerType != 0 && deviceType != ControllerType)
                 {
                     error = DeviceTypeNoMatch;
                 }

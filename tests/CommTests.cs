@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Alrerel.Xml;
+using ControllerStandIn;
+using LedshowYQ.BrireLix;
+using LedshowYQ.ftp;
+using LedshowYQ.Model;
+using LedshowYQ.Utils;
+using Xunit;
+
+namespace LedshowYQ.Tests
+{
+    /// <summary>
+    /// 003's controller jobs, run as the main form runs them, against the controller stand-in
+    /// (stubs/ControllerStandIn) on loopback, reached through the LedNetServerLib stand-in, and against
+    /// a local FTP server (Debian's pyftpdlib). LEDSHOW_BROADCAST_IP points the search at this machine.
+    /// </summary>
+    public class CommTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "comm-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> notices = new List<string>();
+
+        public CommTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("LEDSHOW_BROADCAST_IP", "127.0.0.1");
+            if (GobalData.MainForm == null)
+            {
+                GobalData.YB_FmMain_Set_Settings_Folder_Path();
+                GobalData.OnInitConfigSettingsXmlDoc();
+                GobalData.OnInitalAppConfig();
+                GobalData.InitProjectFolderPath();
+                GobalData.MainForm = new LedshowYQMain();
+            }
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>A first-generation screen at 127.0.0.1 with a fixed address, as the screen dialog stores one.</summary>
+        private static ScreenSendInfo Screen()
+        {
+            ScreenType screen = new ScreenType
+            {
+                unique_identifier = Guid.NewGuid().ToString("N"),
+                ip = "127.0.0.1",
+                tcp_port = 5005,
+                ip_mode = (int)IPType.STATIC_IP,
+                network_mode = (int)ConnectType.CONNECT_UDP,
+                potocol_version = 1,
+                user = "guest",
+                pwd = "guest",
+                w = 128,
+                h = 64,
+            };
+            return new ScreenSendInfo { ScreenInfo = new ScreenNode(screen) };
+        }
+
+        private GroupSetupUtils Setup()
+        {
+            GroupSetupUtils setup = new GroupSetupUtils();
+            setup.CommShowNoticeMessage += (id, ip, message, progress, info) => notices.Add(progress + " " + message);
+            return setup;
+        }
+
+        [Fact]
+        public void SearchFindsTheControllerAndReadsItsIdSizeAndAddress()
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback) { ScreenWidth = 256, ScreenHeight = 96 })
+            {
+                controller.Pid = Enumerable.Range(0xA0, 16).Select(b => (byte)b).ToArray();
+                string pid = UtiltsHelper.ToHexString(controller.Pid);
+
+                Assert.Equal(1, GobalData.cmdUtils.OnSearchClientModeAndBoardList());
+                // the main form takes the found cards from its message queue
+                for (int i = 0; i < 100 && !GobalData.MainForm.BroadCastList.ContainsKey(pid); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                BroadCast card = (BroadCast)GobalData.MainForm.BroadCastList[pid];
+                ScreenNode screen = new ScreenNode(new ScreenType());
+                GobalData.cmdUtils.OnDirectConnect(ref screen, card, false);
+
+                Assert.Equal(pid, screen.Obj.seq_id);
+                Assert.Equal(256, screen.Obj.w);
+                Assert.Equal(96, screen.Obj.h);
+                Assert.Equal("127.0.0.1", screen.Obj.ip);
+            }
+        }
+
+        [Fact]
+        public void BrightnessIsSentAndTheControllersAnswerRead()
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            {
+                byte[] levels = new byte[96];
+                levels[0] = 7;
+                levels[1] = 9;
+
+                Assert.True(Setup().OnAdjustBrightness(Screen(), 0, levels, new XSer.XSer_YQ.srt_MfcBrightness()));
+
+                Assert.Equal("0,7,9", controller.Brightness);
+                Assert.StartsWith("UserLogin", controller.Received[0]);
+                Assert.Equal("100 " + GobalData.allcatalog.GetString("Adjust brightness success!"), notices.Last());
+            }
+        }
+
+        [Fact]
+        public void WithoutAControllerTheFailedConnectionIsReported()
+        {
+            GroupSetupUtils setup = Setup();
+
+            Assert.False(setup.OnAdjustBrightness(Screen(), 0, new byte[96], new XSer.XSer_YQ.srt_MfcBrightness()));
+
+            Assert.Equal(GobalData.allcatalog.GetString("TCP connection control card failed!"), setup.ErrorMeg);
+            Assert.Equal("0 " + setup.ErrorMeg, notices.Last());
+        }
+
+        [Fact]
+        public void ProgramUploadsSendsTheScreensFilesToTheFtpServer()
+        {
+            string root = Path.Combine(dir, "ftp");
+            Directory.CreateDirectory(root);
+            int port = FreePort();
+            using (Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
+                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + root + " -u led -P led") { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                try
+                {
+                    WaitForPort(port);
+                    string background = Path.Combine(dir, "background.png");
+                    using (Bitmap bitmap = new Bitmap(16, 8))
+                    {
+                        bitmap.SetPixel(3, 2, Color.Red);
+                        bitmap.Save(background, ImageFormat.Png);
+                    }
+                    ScreenNode screen = Screen().ScreenInfo;
+                    screen.Obj.ftp_ip = "127.0.0.1";
+                    screen.Obj.ftp_port = port;
+                    screen.Obj.bg_pic = background;
+                    GobalData.FtpUser = "led";
+                    GobalData.FtpPwd = "led";
+                    ProgramUploads upload = new ProgramUploads
+                    {
+                        ScreenNode = screen,
+                        WorkSpace = new LedNetPropertyInfo { propertyVal = "emmc" },
+                        CreateTask = 0,
+                    };
+
+                    Assert.True(upload.Execute());
+                    Assert.True(upload.FTPComm.OnUpload(0));
+                    upload.FTPComm.Disconnect();
+
+                    long size;
+                    string md5 = FormPublicMethod.OnGetMD5HashFromFile(background, out size);
+                    Assert.Equal(File.ReadAllBytes(background), File.ReadAllBytes(Path.Combine(root, "emmc", "onbonbx", "share", md5 + ".png")));
+                    Assert.Equal("/share/" + md5 + ".png", screen.Obj.bg_pic);
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static void WaitForPort(int port)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port))
+                    {
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+    }
+}
