@@ -4,5 +4,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build LedshowYQ.sln -nologo -v q
 export MONO_IOMAP=all
+# the program and the controller library stand-in search for controllers on this machine only
+export LEDSHOW_BROADCAST_IP=127.0.0.1
 xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/bin/Debug/LedshowYQ.Tests.dll -parallel none "$@"
