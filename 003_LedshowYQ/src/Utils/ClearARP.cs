@@ -9,6 +9,8 @@ namespace LedshowYQ.Utils
 	{
 		public static void ArpDelete()
 		{
+			// arp -d goes through cmd.exe, which only Windows has
+			if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT) return;
 			Process psi=new Process();
 			psi.StartInfo.FileName="cmd.exe";
 			psi.StartInfo.Arguments="/c arp -d";
