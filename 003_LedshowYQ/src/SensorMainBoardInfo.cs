@@ -1,11 +1,11 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// 传感器主板信息(SensorAnalyer.ResolverMFBInfo 解析所得)；Status 不是 Normal 表示有错误。
+    /// What a sensor main board reports about itself.
     /// </summary>
     public struct SensorMainBoardInfo
     {
-        public string Status;
+        public string Status;//如果不是Normal表示有错误
         public string DevId;//硬件id号
         public string DevType;//大卡、主卡
         public string BootVersion;
