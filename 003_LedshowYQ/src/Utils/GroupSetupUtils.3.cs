@@ -14,7 +14,6 @@ using LedshowYQ.BrireLix;
 using GNU.Gettext;
 using Alrerel.Utils;
 using ComponentFactory.Krypton.Toolkit;
-using LedshowYQ.Forms;
 using LedshowYQ;
 using LeshowSecondCommand;
 

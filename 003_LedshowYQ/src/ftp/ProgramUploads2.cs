@@ -4,15 +4,8 @@ using System.Collections;
 using System.Windows.Forms;
 
 using LedshowYQ.Model;
-using LedshowYQ.BLL;
 using DALLANO.SerialComm;
-using LedshowYQ.Xml;
 using Alrerel.Utils;
-using DratarexUIA.Utils;
-using LedshowYQ.DynamicallyPre;
-using LedshowYQ.ImgXml;
-using Ledshow.ImageXml.Model;
-using Ledshow.ImageXml.BLL;
 using Alrerel.DynamicallyPre;
 using UIA.Utils;
 
@@ -74,6 +67,10 @@ namespace LedshowYQ.ftp
 
         /// <summary>显示屏区域数量</summary>
         private int areaCount;
+
+        /// <summary>动画图案目录与生成的临时背景图目录</summary>
+        private static readonly string LedshowAniPath = AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+        private static readonly string LedshowTempBgPath = System.IO.Path.GetTempPath();
 
         public ProgramUploads2()
         {}
