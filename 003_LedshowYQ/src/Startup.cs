@@ -176,12 +176,12 @@ namespace LedshowYQ
                 // Only the product name is checked: any name containing "XP" marks the system as
                 // XP.
                 RegistryKey rkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion");
-                string productName = rkey.GetValue("ProductName").ToString();
+                string productName = rkey == null ? "" : rkey.GetValue("ProductName").ToString();
                 if (productName.Contains("XP"))
                 {
                     GobalData.IsXPSystem = true;
                 }
-                rkey.Close();
+                rkey?.Close();
                 //初始化远程服务
                 SysProc.InitProc();
 
