@@ -2292,7 +2292,7 @@ namespace LedshowYQ
                                         if (json != null)
                                         {
                                             string fieldPath = "";
-                                            jsonNode.GetData = RestfulUtils.ReadJsonForField(json.ToString(), jsonNode.Obj.data, ref fieldPath).ToString();
+                                            jsonNode.GetData = RestfulUtils.ReadJsonForField(json.ToString(), jsonNode.Obj.data, out fieldPath).ToString();
                                         }
                                     }
                                     catch (System.Exception ex)

@@ -107,6 +107,8 @@ namespace LedshowYQ
         GetAPWiFiStauts,//查询AP的WiFi开关状态及wifi参数
         GetGalleryFolder,//查询图库节目中各文件夹容量
         QueryDBStatus,//查询控制器数据库应用状态
+        DownloadCabinetInfo,//下载箱体信息
+        AdjustDevice,//调试设备
         /// <summary>
         /// None is fixed at 99 so it stays apart from the counted members; the last counted member
         /// must stay below 99 to avoid a clash.

@@ -24,7 +24,6 @@ using LedshowYQ.PopView;
 using LedshowYQ.WIFIView;
 using LedshowYQ.GlobalView;
 using LedshowYQ.GroupManageView;
-using LedshowYQ.VanCloud.Model;
 using LedshowYQ.BrireLix;
 
 

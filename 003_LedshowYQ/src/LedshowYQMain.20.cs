@@ -88,7 +88,7 @@ namespace LedshowYQ
 
                 int panelCount;
                 //获取panel对象名称
-                int z_order = OnGetTreeNodeName(itemNode, NodeLevelEnum.FirstLevelPanel, "Lunar", out panelCount);
+                int z_order = OnGetTreeNodeName(itemNode, (int)NodeLevelEnum.FirstLevelPanel, "Lunar", out panelCount);
                 string actionName = GobalData.allcatalog.GetString("Lunar") + "-" + panelCount;
 
                 int x = GobalData.lunarDefaultValueSettings.x;
@@ -257,7 +257,7 @@ namespace LedshowYQ
 
                 int panelCount;
                 //获取panel对象名称
-                int z_order = OnGetTreeNodeName(itemNode, NodeLevelEnum.FirstLevelPanel, "Timer", out panelCount);
+                int z_order = OnGetTreeNodeName(itemNode, (int)NodeLevelEnum.FirstLevelPanel, "Timer", out panelCount);
                 string actionName = GobalData.allcatalog.GetString("Timer") + "-" + panelCount;
 
                 int x = GobalData.countDownDefaultValueSetting.x;
@@ -426,7 +426,7 @@ namespace LedshowYQ
 
                 int panelCount;
                 //获取panel对象名称
-                int z_order = OnGetTreeNodeName(itemNode, NodeLevelEnum.FirstLevelPanel, "Temperature", out panelCount);
+                int z_order = OnGetTreeNodeName(itemNode, (int)NodeLevelEnum.FirstLevelPanel, "Temperature", out panelCount);
                 string actionName = GobalData.allcatalog.GetString("Temperature") + "-" + panelCount;
 
                 int x = GobalData.temperatureDefaultValueSettings.x;

@@ -93,7 +93,7 @@ namespace LedshowYQ
 
             // A send and an insert-play share this path. Both get the playlist cleanup, the timer
             // restart and the preview replay. Every other thread type only re-enables the buttons.
-            if (threadType == LedCommThreadType.LedshowScreenSend || threadType == LedCommThreadType.PlayInsertProgram)
+            if (threadType == LedCommThreadType.PlayProgram || threadType == LedCommThreadType.PlayInsertProgram)
             {
                 // The temporary playlist is deleted on every outcome of a send, including cancel
                 // and failure, as long as one was created.
