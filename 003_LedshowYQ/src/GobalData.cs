@@ -328,6 +328,85 @@ namespace LedshowYQ
         public const int NETWORK_MODE_REMOTE_SERVER = 4;
         public const int NETWORK_MODE_LOCAL_TLS_SERVER = 5;
 
+        /// <summary>
+        /// 二代卡搜索结果缓冲区大小(与 UDPSearchSecondData 分配的大小一致)
+        /// </summary>
+        public const int DEFAULT_CONTROLLER_SEARCHDATA_BYTE_SIZE = 38912;
+        /// <summary>
+        /// 设备列表未给出默认扫描点数时使用的值
+        /// </summary>
+        public const int Def_Scan_PointCount = 16;
+
+        /// <summary>
+        /// 协议版本：2 为二代卡
+        /// </summary>
+        public static class ProtocolVersion
+        {
+            public const int DOUBLE = 2;
+        }
+
+        public enum Protocol_version_enum
+        {
+            Version_V2_0 = 2,
+        }
+
+        /// <summary>
+        /// 屏体 IP 模式(ip_mode)
+        /// </summary>
+        public enum Screen_IpMode
+        {
+            static_address = IP_MODE_STATIC_IP,
+        }
+
+        /// <summary>
+        /// 控制器重启后按 IP 分配方式等待(network_mode / ip_mode)
+        /// </summary>
+        public enum NetWorkConfigMode
+        {
+            DHCP = IP_MODE_DHCP,
+            AUTO_IP = 2,
+            USEFIRULE_IP = 3,
+            USEFIRULE_IP_2 = 4,
+        }
+
+        /// <summary>
+        /// 控制器通讯方式(network_mode)
+        /// </summary>
+        public enum NetCommMode
+        {
+            UDP = 1,
+            RS232 = 2,
+            RS485 = 3,
+            WIFI = 4,
+        }
+
+        /// <summary>
+        /// OnAppRestart 的重启方式
+        /// </summary>
+        public enum RestartMode
+        {
+            manner = 0,
+        }
+
+        /// <summary>
+        /// 条码标明 B 系列的控制器，按此设备类型在设备列表中查找
+        /// </summary>
+        public enum ControllerType
+        {
+            HD_C10 = DEVICECODEC2,
+        }
+
+        public enum InternalControlCardCodes
+        {
+            HD_T801A1 = DEVICECODEC2,
+        }
+
+        /// <summary>
+        /// 程序所在目录(带结尾分隔符)，控制器天气节目取数据的天气服务地址
+        /// </summary>
+        public static string AppPath = AppDomain.CurrentDomain.BaseDirectory;
+        public static string AddressSite = Environment.GetEnvironmentVariable("LEDSHOW_WEATHER_HOST") ?? "";
+
         public const string UDP_BROADCAST_IP = "255.255.255.255";
         public const int UDP_BROADCAST_PORT = 5007;
         public const int DEFAULT_FTP_PORT = 21;

@@ -678,6 +678,63 @@ namespace LedshowYQ
             }
         }
 
+        /// <summary>
+        /// 屏右键菜单：清空所选屏的全部节目(与新建播放文件相同，清空后留一个新节目)
+        /// </summary>
+        public void OnDeleteAllProgramClick(object sender, EventArgs e)
+        {
+            String caption = GobalData.allcatalog.GetString("Prompt");
+            String showText = GobalData.allcatalog.GetString("This operation empties all programs!");
+            if (MessageBox.Show(showText, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+            {
+                OnClearAllProgram(LeftView.treePanelView.programTreeView.SelectedNode);
+            }
+        }
+
+        /// <summary>
+        /// 屏右键菜单：删除所选屏中勾选的节目；屏上至少保留一个节目
+        /// </summary>
+        public void OnDeleteCheckedProgramClick(object sender, EventArgs e)
+        {
+            try
+            {
+                TreeNode screenTreeNode = GobalData.GetScreenNode(LeftView.treePanelView.programTreeView.SelectedNode);
+                ScreenNode screenNode = (ScreenNode)screenTreeNode.Tag;
+                List<TreeNode> checkedNodes = new List<TreeNode>();
+                foreach (TreeNode programTreeNode in screenTreeNode.Nodes)
+                {
+                    if (programTreeNode.Tag is ProgramInfoNode && ((ProgramInfoNode)programTreeNode.Tag).Obj.is_checked == 1)
+                    {
+                        checkedNodes.Add(programTreeNode);
+                    }
+                }
+                if (checkedNodes.Count == 0)
+                {
+                    return;
+                }
+                if (checkedNodes.Count >= screenNode.Children.Count)
+                {
+                    MessageBox.Show(GobalData.allcatalog.GetString("At least one of the program on the screen"));
+                    return;
+                }
+                String caption = GobalData.allcatalog.GetString("Prompt");
+                String showText = GobalData.allcatalog.GetString("Continue to delete the program?");
+                if (MessageBox.Show(showText, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) != DialogResult.OK)
+                    return;
+                foreach (TreeNode programTreeNode in checkedNodes)
+                {
+                    ProgramInfoNode programNode = (ProgramInfoNode)programTreeNode.Tag;
+                    LedScreen.DeleteProgram(screenNode.DisplayKey, programNode.Obj.unique_identifier);
+                    OnDeleteProgramNode(programNode, screenNode);
+                    programTreeNode.Remove();
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("OnDeleteCheckedProgramClick >> ERROR>{0:s}", ex.Message);
+            }
+        }
+
         public void OnDeleteProgramNode(ProgramInfoNode temp_program, ScreenNode screenNode)
         {
             try

@@ -143,6 +143,92 @@ namespace LedshowYQ
                 logger.ErrorFormat("OnRenameColorfulSubtitleClick >> ERROR>{0:s}", ex.Message);
             }
         }
+
+        /// <summary>
+        /// 重命名选中节点：旧名称由 getName 取得，确认后经 setName 写回，树节点文字随之更新
+        /// </summary>
+        private void OnRenameSelectedNode(Func<string> getName, Action<string> setName)
+        {
+            TreeNode selectedNode = LeftView.treePanelView.programTreeView.SelectedNode;
+            RenameForm ProgramNameDlg = new RenameForm(getName());
+            ProgramNameDlg.Owner = this;
+            if (ProgramNameDlg.ShowDialog() == DialogResult.OK)
+            {
+                setName(ProgramNameDlg.YB_Name);
+                selectedNode.Text = getName();
+                programSaved = false;
+            }
+        }
+
+        //节目 重命名
+        public void OnRenameProgramClick(object sender, EventArgs e)
+        {
+            try
+            {
+                ProgramInfoNode node = (ProgramInfoNode)LeftView.treePanelView.programTreeView.SelectedNode.Tag;
+                OnRenameSelectedNode(() => node.Obj.name, name => node.Obj.name = name);
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("OnRenameProgramClick >> ERROR>{0:s}", ex.Message);
+            }
+        }
+
+        //图片 重命名
+        public void OnRenamePictureClick(object sender, EventArgs e)
+        {
+            try
+            {
+                PictureNode node = (PictureNode)LeftView.treePanelView.programTreeView.SelectedNode.Tag;
+                OnRenameSelectedNode(() => node.Obj.name, name => node.Obj.name = name);
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("OnRenamePictureClick >> ERROR>{0:s}", ex.Message);
+            }
+        }
+
+        //视频 重命名
+        public void OnRenameVideoClick(object sender, EventArgs e)
+        {
+            try
+            {
+                VideoNode node = (VideoNode)LeftView.treePanelView.programTreeView.SelectedNode.Tag;
+                OnRenameSelectedNode(() => node.Obj.name, name => node.Obj.name = name);
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("OnRenameVideoClick >> ERROR>{0:s}", ex.Message);
+            }
+        }
+
+        //时间 重命名
+        public void OnRenameTimeClick(object sender, EventArgs e)
+        {
+            try
+            {
+                TimeNode node = (TimeNode)LeftView.treePanelView.programTreeView.SelectedNode.Tag;
+                OnRenameSelectedNode(() => node.Obj.name, name => node.Obj.name = name);
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("OnRenameTimeClick >> ERROR>{0:s}", ex.Message);
+            }
+        }
+
+        //表盘 重命名
+        public void OnRenameClockClick(object sender, EventArgs e)
+        {
+            try
+            {
+                ClockNode node = (ClockNode)LeftView.treePanelView.programTreeView.SelectedNode.Tag;
+                OnRenameSelectedNode(() => node.Obj.name, name => node.Obj.name = name);
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("OnRenameClockClick >> ERROR>{0:s}", ex.Message);
+            }
+        }
         #endregion
 
         #region 节目分享
