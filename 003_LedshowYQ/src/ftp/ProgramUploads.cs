@@ -6,13 +6,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using UIA.Utils;
 using Alrerel.Xml;
-using LedshowYQ.Comm;
-using LedshowYQ.Comm.DBSmart;
-using LedshowYQ.comm.Dto;
-using LedshowYQ.Comm.Helper;
-using LedshowYQ.Comm.Response;
 using LedshowYQ.Model;
-using LedshowYQ.Resource;
 using LedshowYQ.Utils;
 using Alrerel.Utils.Helper;
 
@@ -267,7 +261,7 @@ namespace LedshowYQ.ftp
 
                             //md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(p.file_path, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(p.file_path, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -394,7 +388,7 @@ namespace LedshowYQ.ftp
 
                             //md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fullPhyFnameTVWall, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(fullPhyFnameTVWall, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -471,7 +465,7 @@ namespace LedshowYQ.ftp
 
                             //md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fullPhyFname, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(fullPhyFname, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -527,7 +521,7 @@ namespace LedshowYQ.ftp
 
                             //bg_pic md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -553,7 +547,7 @@ namespace LedshowYQ.ftp
 
                             //matrix md5
                             long size2 = 0;
-                            string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                            string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                             if (!MD5List.ContainsKey(md52))
                             {
                                 MD5List.Add(md52, size2);
@@ -581,7 +575,7 @@ namespace LedshowYQ.ftp
                             GobalData.PreviewMethod.OnGetLuarPanelMatrixPNG(pt, fileName, matrixFName);
                             //bg_pic md5
                             long size = 0;
-                            string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                            string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                             if (!MD5List.ContainsKey(md5))
                             {
                                 MD5List.Add(md5, size);
@@ -606,7 +600,7 @@ namespace LedshowYQ.ftp
 
                             //matrix md5
                             long size2 = 0;
-                            string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                            string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                             if (!MD5List.ContainsKey(md52))
                             {
                                 MD5List.Add(md52, size2);
@@ -649,7 +643,7 @@ namespace LedshowYQ.ftp
 
                         //bg_pic md5
                         long size = 0;
-                        string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                        string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                         if (!MD5List.ContainsKey(md5))
                         {
                             MD5List.Add(md5, size);
@@ -679,7 +673,7 @@ namespace LedshowYQ.ftp
                         {
                             //matrix md5
                             long size2 = 0;
-                            string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                            string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                             if (!MD5List.ContainsKey(md52))
                             {
                                 MD5List.Add(md52, size2);
@@ -728,7 +722,7 @@ namespace LedshowYQ.ftp
 
                         //bg_pic md5
                         long size = 0;
-                        string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                        string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                         if (!MD5List.ContainsKey(md5))
                         {
                             MD5List.Add(md5, size);
@@ -752,7 +746,7 @@ namespace LedshowYQ.ftp
 
                         //matrix md5
                         long size2 = 0;
-                        string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                        string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                         if (!MD5List.ContainsKey(md52))
                         {
                             MD5List.Add(md52, size2);
@@ -795,7 +789,7 @@ namespace LedshowYQ.ftp
 
                         //bg_pic md5
                         long size = 0;
-                        string md5 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
+                        string md5 = FormPublicMethod.OnGetMD5HashFromFile(fileName, out size);
                         if (!MD5List.ContainsKey(md5))
                         {
                             MD5List.Add(md5, size);
@@ -817,7 +811,7 @@ namespace LedshowYQ.ftp
 
                         //matrix md5
                         long size2 = 0;
-                        string md52 = LedshowYQ.Resource.FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
+                        string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
                         if (!MD5List.ContainsKey(md52))
                         {
                             MD5List.Add(md52, size2);
