@@ -14,6 +14,7 @@ using System.Management;
 using log4net;
 using System.Net.NetworkInformation;
 using Alrerel.Utils.Helper;
+using Ledshow.CRC;
 using Alrerel.Xml;
 using System.Security.Cryptography.X509Certificates;
 using static LeshowSecondCommand.NetCommSecondGeneration;
