@@ -8,16 +8,13 @@ namespace LedshowYQ {
 
     using System.Windows.Forms;
     using Alrerel.Utils.Helper;
-    using Ledshow.Components;
     using YBObjectPreview;
     using LedshowYQ;
     using LedshowYQ.Language;
     using LedshowYQ.Utils;
     using Alrerel.Utils;
     using Alrerel.Xml;
-    using Ledshow.FormLogic;
     using log4net;
-    using Ledshow.Dal;
 
     public class LedPreivewMethod {
         #region 定义
@@ -83,7 +80,7 @@ namespace LedshowYQ {
 
             Color bgcolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.bg_color);
             byte[] bgcolor_rgb_pic_array = null;
-            yb_clockinfo.bg_color = GlobalHelper.OnColorToArgb(bgcolor, ref bgcolor_rgb_pic_array);
+            yb_clockinfo.bg_color = GlobalHelper.OnColorToArgb(bgcolor, out bgcolor_rgb_pic_array);
             yb_clockinfo.font_name    = Marshal.StringToHGlobalUni(OnGetFontName(yb_clockpanel.font));
             yb_clockinfo.font_size    = yb_clockpanel.font_size;
             yb_clockinfo.font_bold    = Convert.ToInt32(yb_clockpanel.font_bold);
@@ -93,32 +90,32 @@ namespace LedshowYQ {
             yb_clockinfo.rightangle_width  = yb_clockpanel.rightangle_width;
             Color rightanglecolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.rightangle_color);
             byte[] rightanglecolor_rgb_pic_array = null;
-            yb_clockinfo.rightangle_color = GlobalHelper.OnColorToArgb(rightanglecolor, ref rightanglecolor_rgb_pic_array);
+            yb_clockinfo.rightangle_color = GlobalHelper.OnColorToArgb(rightanglecolor, out rightanglecolor_rgb_pic_array);
             yb_clockinfo.integral_shape = yb_clockpanel.integral_shape;
             yb_clockinfo.integral_width = yb_clockpanel.integral_width;
             Color integralcolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.integral_color);
             byte[] integralcolor_rgb_pic_array = null;
-            yb_clockinfo.integral_color = GlobalHelper.OnColorToArgb(integralcolor, ref integralcolor_rgb_pic_array);
+            yb_clockinfo.integral_color = GlobalHelper.OnColorToArgb(integralcolor, out integralcolor_rgb_pic_array);
             yb_clockinfo.minute_shape = yb_clockpanel.minute_shape;
             yb_clockinfo.minute_width = yb_clockpanel.minute_width;
             Color minutecolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.minute_color);
             byte[] minutecolor_rgb_pic_array = null;
-            yb_clockinfo.minute_color = GlobalHelper.OnColorToArgb(minutecolor, ref minutecolor_rgb_pic_array);
+            yb_clockinfo.minute_color = GlobalHelper.OnColorToArgb(minutecolor, out minutecolor_rgb_pic_array);
             yb_clockinfo.hourhand_length     = (int)yb_clockpanel.hourhand_length;
             yb_clockinfo.hourhand_width      = yb_clockpanel.hourhand_width;
             Color hourcolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.hourhand_color);
             byte[] hourcolor_rgb_pic_array = null;
-            yb_clockinfo.hourhand_color      = GlobalHelper.OnColorToArgb(hourcolor, ref hourcolor_rgb_pic_array);
+            yb_clockinfo.hourhand_color      = GlobalHelper.OnColorToArgb(hourcolor, out hourcolor_rgb_pic_array);
             yb_clockinfo.minhand_length      = (int)yb_clockpanel.minhand_length;
             yb_clockinfo.minhand_width       = yb_clockpanel.minhand_width;
             Color minhandcolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.minhand_color);
             byte[] minhandcolor_rgb_pic_array = null;
-            yb_clockinfo.minhand_color       = GlobalHelper.OnColorToArgb(minhandcolor, ref minhandcolor_rgb_pic_array);
+            yb_clockinfo.minhand_color       = GlobalHelper.OnColorToArgb(minhandcolor, out minhandcolor_rgb_pic_array);
             yb_clockinfo.sechand_length      = (int)yb_clockpanel.secondhand_length;
             yb_clockinfo.sechand_width       = yb_clockpanel.secondhand_width;
             Color sechandcolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.secondhand_color);
             byte[] sechandcolor_rgb_pic_array = null;
-            yb_clockinfo.sechand_color       = GlobalHelper.OnColorToArgb(sechandcolor, ref sechandcolor_rgb_pic_array);
+            yb_clockinfo.sechand_color       = GlobalHelper.OnColorToArgb(sechandcolor, out sechandcolor_rgb_pic_array);
             yb_clockinfo.timediff_flag       = Convert.ToInt32(yb_clockpanel.timediff_flag);
             yb_clockinfo.timediff_hour       = yb_clockpanel.timediff_hour;
             yb_clockinfo.timediff_min        = yb_clockpanel.timediff_min;
@@ -131,7 +128,7 @@ namespace LedshowYQ {
             yb_clockinfo.FTextFont_Size      = yb_clockpanel.font_size;
             Color fixtexcolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.font_color);
             byte[] fixtexcolor_rgb_pic_array = null;
-            yb_clockinfo.FTextFont_Color     = GlobalHelper.OnColorToArgb(fixtexcolor, ref fixtexcolor_rgb_pic_array);
+            yb_clockinfo.FTextFont_Color     = GlobalHelper.OnColorToArgb(fixtexcolor, out fixtexcolor_rgb_pic_array);
             yb_clockinfo.FTextFont_bold      = Convert.ToInt32(yb_clockpanel.font_bold);
             yb_clockinfo.FTextFont_italic    = Convert.ToInt32(yb_clockpanel.font_italic);
             yb_clockinfo.FTextFont_underline = Convert.ToInt32(yb_clockpanel.font_underline);
@@ -147,7 +144,7 @@ namespace LedshowYQ {
             yb_clockinfo.FDateFont_Size      = yb_clockpanel.ymd_font_size;
             Color ymdfonttextcolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.ymd_font_color);
             byte[] ymdfonttextcolor_rgb_pic_array = null;
-            yb_clockinfo.FDateFont_Color     = GlobalHelper.OnColorToArgb(ymdfonttextcolor, ref ymdfonttextcolor_rgb_pic_array);
+            yb_clockinfo.FDateFont_Color     = GlobalHelper.OnColorToArgb(ymdfonttextcolor, out ymdfonttextcolor_rgb_pic_array);
             yb_clockinfo.FDateFont_bold      = Convert.ToInt32(yb_clockpanel.ymd_font_bold);
             yb_clockinfo.FDateFont_italic    = Convert.ToInt32(yb_clockpanel.ymd_font_italic);
             yb_clockinfo.FDateFont_underline = Convert.ToInt32(yb_clockpanel.ymd_font_underline);
@@ -163,7 +160,7 @@ namespace LedshowYQ {
             yb_clockinfo.FWeekFont_Size      = yb_clockpanel.week_font_size;
             Color weekfonttextcolor = GlobalHelper.OnConvertStringToColor(yb_clockpanel.week_font_color);
             byte[] weekfonttextcolor_rgb_pic_array = null;
-            yb_clockinfo.FWeekFont_Color = GlobalHelper.OnColorToArgb(weekfonttextcolor, ref weekfonttextcolor_rgb_pic_array);
+            yb_clockinfo.FWeekFont_Color = GlobalHelper.OnColorToArgb(weekfonttextcolor, out weekfonttextcolor_rgb_pic_array);
             yb_clockinfo.FWeekFont_bold      = Convert.ToInt32(yb_clockpanel.week_font_bold);
             yb_clockinfo.FWeekFont_italic    = Convert.ToInt32(yb_clockpanel.week_font_italic);
             yb_clockinfo.FWeekFont_underline = Convert.ToInt32(yb_clockpanel.week_font_underline);

@@ -5,17 +5,13 @@ using System.Data;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.IO;
-using LedshowYQ.CustomControl;
 using System.Text;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Reflection;
 using Aspose.Words;
-using PictureShow;
-using ComponentFactory.Krypton.Toolkit;
 using Newtonsoft.Json;
 using Alrerel.Utils.Helper;
-using Alrerel.Utils.StaticClass;
 using Alrerel.TextEdit;
 using log4net;
 using Alrerel.Xml;
@@ -23,7 +19,6 @@ using LedshowYQ.Model;
 using System.Data.SqlClient;
 using Alrerel.DBUtils;
 using Microsoft.Win32;
-using LedshowYQ.Comments;
 using Alrerel.Utils;
 
 namespace LedshowYQ

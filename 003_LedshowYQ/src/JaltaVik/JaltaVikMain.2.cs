@@ -1,8 +1,6 @@
 using LedshowCommand;
-using LedshowYQ.DataServices;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
-using LedshowYQ.Protocol.Profile.Entity;
 using LedshowYQ.Utils;
 using LedshowYQ.BrireLix;
 using Alrerel.DynamicallyPre;
@@ -21,7 +19,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Control = System.Windows.Forms.Control;
 using Screen = System.Windows.Forms.Screen;
-using Aspose.Words.Tables;
 using Ledshow.CRC;
 using Rectangle = System.Drawing.Rectangle;
 using Point = System.Drawing.Point;
@@ -467,7 +464,7 @@ namespace LedshowYQ
                     {
                         // The byte lengths are the string lengths, which match because the text is
                         // ASCII.
-                        nRet = LedNetServerLibAPI.UserChangePassword(TcpHandle, 3, ref ret, 0, Encoding.ASCII.GetBytes("guest"), "guest".Length, Encoding.ASCII.GetBytes("guest"), "guest".Length);
+                        nRet = LedNetServerLibAPI.UserChangePassword(TcpHandle, 3, ref ret, 0, Encoding.ASCII.GetBytes("guest"), "guest".Length, Encoding.ASCII.GetBytes("guest"), "guest".Length) ? 0 : -1;
                     }
                 }
 
