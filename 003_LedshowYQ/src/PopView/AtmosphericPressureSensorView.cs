@@ -4,7 +4,7 @@ using Alrerel.Utils;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using LedshowYQ.Utils;
-using LedshowYQ.Preview.YBColorComBox;
+using YBUIDesignControl_v2.YBColorComBox;
 using log4net;
 using System;
 using System.Collections.Generic;

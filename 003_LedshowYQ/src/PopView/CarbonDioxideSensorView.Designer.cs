@@ -5,7 +5,7 @@ using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using LedshowYQ.Model;
 using LedshowYQ.Preview.ColorComBox;
-using LedshowYQ.Preview.YBColorComBox;
+using YBUIDesignControl_v2.YBColorComBox;
 using LedshowYQ.Utils;
 using LedshowYQ.UtilsView;
 using log4net;

@@ -1295,7 +1295,7 @@ namespace LedshowYQ.PopView
             }
         }
 
-        private void colorComboBoxCustomerText_ColorChanged(object sender, LedshowYQ.Preview.YBColorComBox.ColorChangeArgs e)
+        private void colorComboBoxCustomerText_ColorChanged(object sender, YBUIDesignControl_v2.YBColorComBox.ColorChangeArgs e)
         {
 
         }

@@ -1185,7 +1185,7 @@ namespace LedshowYQ.PopView
         }
         #endregion
 
-        private void colorComboBoxCustomerText_ColorChanged(object sender, Preview.YBColorComBox.ColorChangeArgs e)
+        private void colorComboBoxCustomerText_ColorChanged(object sender, YBUIDesignControl_v2.YBColorComBox.ColorChangeArgs e)
         {
 
         }
