@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using log4net;
 using Alrerel.Utils.Helper;
-using SocketInitialize;
 using Alrerel.Xml;
 
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using Alrerel.Xml;
-using LedshowYQ2018.Common;
-using LedshowYQ2018.XmlModel;
 
 namespace LedshowYQ2018.Model {
     /// <summary>

@@ -10,7 +10,6 @@ using log4net.Config;
 using LeshowSecondCommand;
 using LedshowYQ2018.BrireLix;
 using LedshowYQ2018.Model;
-using LedshowYQ2018.TransferMeida;
 
 namespace LedshowYQ2018.Model
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using log4net;
 using Microsoft.Win32;
 using Alrerel.Utils.Helper;
-using LedshowYQ2018.Utils.Helper;
 using Alrerel.Xml;
 using LedshowYQ2018.Model;
 

@@ -4,14 +4,8 @@ using Alrerel.Utils;
 using System.Net.Sockets;
 using LeshowSecondCommand;
 using System.Timers;
-using Ledshow.WebService;
-using com.broadsense;
 using UIA.Utils;
 using LedshowYQ2018.BrireLix;
-using LedshowYQ2018.YB.Common;
-using SkyNetAppProfile;
-using LedshowYQ2018.Comparer;
-using UIA.Resources;
 using Alrerel.Xml;
 using LedshowYQ2018.ftp;
 
