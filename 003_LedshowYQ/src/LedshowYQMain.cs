@@ -4,30 +4,8 @@ using System.Drawing;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
-using LedshowYQ.BusinessLogic.BrightnessAdjust;
-using LedshowYQ.BusinessLogic.BroadcastMessage;
-using LedshowYQ.BusinessLogic.GiveScreen;
-using LedshowYQ.BusinessLogic.LockScreen;
-using LedshowYQ.BusinessLogic.ProgramCreation;
-using LedshowYQ.BusinessLogic.RebootScreen;
-using LedshowYQ.BusinessLogic.ResetPwd;
-using LedshowYQ.BusinessLogic.SearchScreen;
-using LedshowYQ.BusinessLogic.SetIPAddress;
-using LedshowYQ.BusinessLogic.SetWorkMode;
-using LedshowYQ.BusinessLogic.SetWorkTime;
-using LedshowYQ.BusinessLogic.ShutScreen;
-using LedshowYQ.BusinessLogic.StartUpdateCard;
-using LedshowYQ.BusinessLogic.SyncTime;
-using LedshowYQ.BusinessLogic.TestScreen;
-using LedshowYQ.BusinessLogic.UnlockScreen;
-using LedshowYQ.BusinessLogic.UploadProgram;
-using LedshowYQ.BusinessLogic.UploadProgram2;
-using LedshowYQ.BusinessLogic.UploadProgram_Thread;
-using LedshowYQ.BusinessLogic.VolumeAdjust;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
-using LedshowYQ.ProgramEdit.object_;
-using LedshowYQ.Util;
 using LedshowYQ.Utils;
 using GNU.Gettext;
 using Alrerel.Utils;
@@ -578,12 +556,17 @@ namespace LedshowYQ
 
 
         /// <summary>
-        /// Message filter that suppresses the maximize command sent when the user double-clicks the title bar.
+        /// Message filter that swallows mouse-wheel messages and suppresses the maximize command sent when the user double-clicks the title bar.
         /// </summary>
         /// <param name="pMessage">Message to filter</param>
         /// <returns>True if filtered, false otherwise</returns>
         public Boolean PreFilterMessage(ref Message pMessage)
         {
+            //WM_MOUSEWHEEL
+            if (pMessage.Msg == 522)
+            {
+                return true;
+            }
 
             //Filter the double-click on the title bar 
             if (pMessage.Msg == WM_SYSCOMMAND)

@@ -1,11 +1,8 @@
-using CSkin;
 using LedshowCommand;
-using JaltaVik.DataServices;
-using JaltaVik.GlobalView;
-using JaltaVik.Model;
-using JaltaVik.Protocol.Profile.Entity;
-using JaltaVik.Utils;
-using JaltaVik.BrireLix;
+using LedshowYQ.GlobalView;
+using LedshowYQ.Model;
+using LedshowYQ.Utils;
+using LedshowYQ.BrireLix;
 using Alrerel.DynamicallyPre;
 using Alrerel.Xml;
 using System;
@@ -22,7 +19,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Control = System.Windows.Forms.Control;
 using Screen = System.Windows.Forms.Screen;
-using Aspose.Words.Tables;
 using Ledshow.CRC;
 using Rectangle = System.Drawing.Rectangle;
 using Point = System.Drawing.Point;
@@ -33,12 +29,12 @@ using FontStyle = System.Drawing.FontStyle;
 using FontFamily = System.Drawing.FontFamily;
 using MessageBox = System.Windows.Forms.MessageBox;
 
-namespace JaltaVik
+namespace LedshowYQ
 {
     /// <summary>
     /// 主界面
     /// </summary>
-    public partial class JaltaVikMain : Form, IMessageFilter
+    public partial class LedshowYQMain : Form, IMessageFilter
     {
         #region Function
 
@@ -468,7 +464,7 @@ namespace JaltaVik
                     {
                         // The byte lengths are the string lengths, which match because the text is
                         // ASCII.
-                        nRet = LedNetServerLibAPI.UserChangePassword(TcpHandle, 3, ref ret, 0, Encoding.ASCII.GetBytes("guest"), "guest".Length, Encoding.ASCII.GetBytes("guest"), "guest".Length);
+                        nRet = LedNetServerLibAPI.UserChangePassword(TcpHandle, 3, ref ret, 0, Encoding.ASCII.GetBytes("guest"), "guest".Length, Encoding.ASCII.GetBytes("guest"), "guest".Length) ? 0 : -1;
                     }
                 }
 
@@ -719,7 +715,7 @@ namespace JaltaVik
 
                     Console.WriteLine(sPlayFileName1);
 
-                    JaltaVik.Utils.DeviceRemoter devcieCom = new JaltaVik.Utils.DeviceRemoter("COM6");
+                    LedshowYQ.Utils.DeviceRemoter devcieCom = new LedshowYQ.Utils.DeviceRemoter("COM6");
                     // The port is closed on both the error path and the normal path.
                     devcieCom.Open();
                     try
@@ -776,7 +772,7 @@ namespace JaltaVik
                 // The communication password is cleared first so that a value from an earlier
                 // session cannot be reused by the group IP commands.
                 GobalData.communicationPwd = "";
-                JaltaVik.GlobalView.PasswordForm passwordform = new JaltaVik.GlobalView.PasswordForm();
+                LedshowYQ.GlobalView.PasswordForm passwordform = new LedshowYQ.GlobalView.PasswordForm();
                 passwordform.Icon = this.Icon;
                 passwordform.Config("");
                 passwordform.ShowDialog();

@@ -21,16 +21,13 @@ using LedshowYQ.Model;
 using LedshowYQ.GlobalView;
 using LedshowYQ.BrireLix;
 using LedshowCommand;
-using DALLANOColorLightCommunication;
 using LeshowSecondCommand;
 
 using System.Threading;
 using log4net;
-using ErrorReport = Dratarex.Utils.ErrorReport;
 using System.Collections;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
-using DALLANO.IP;
 
 
 
@@ -2996,6 +2993,7 @@ namespace LedshowYQ.Utils
         /// <summary>UDP初始化</summary>
         public uint OnInitBroadCast(string broad_ip, uint broad_port)
         {
+            broad_ip = Environment.GetEnvironmentVariable("LEDSHOW_BROADCAST_IP") ?? broad_ip;
             IntPtr ip = Marshal.StringToHGlobalAnsi(broad_ip);
             uint dwHand = LedNetServerLibAPI.InitBroadCast(ip, broad_port);
             if (dwHand == 0)

@@ -1,20 +1,14 @@
 using Alrerel.Xml;
-using LedshowYQ.Entity;
 using System;
 using System.Text;
 using System.Windows.Forms;
-using LedshowCommand.YB;
 using UIA.Utils;
-using ZllCtrl;
 using System.Data;
 using YBObjectPreview;
-using DALLANO.Zenrotro.CommunicationProtocol;
 using Alrerel.Utils;
 using LedshowYQ.BrireLix;
-using LedshowYQ.CommonUtils;
 using LedshowCommand;
 using System.Threading;
-using ZenroTroNetMornitorProt;
 using LeshowSecondCommand;
 
 namespace LedshowYQ.Utils
@@ -123,7 +117,7 @@ namespace LedshowYQ.Utils
                     if (nTCPSocketConnection == 0)
                     {
                         _result = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo,
-                                                       out nTCPSocketConnection, out o_return_msg, true, out o_szMsg);
+                                                       ref nTCPSocketConnection, ref o_return_msg, true, ref o_szMsg);
                     }
                     else
                     {
@@ -142,7 +136,7 @@ namespace LedshowYQ.Utils
                         _result = GobalData.cmdUtils.OnLockUnLockProgram(
                        nTCPSocketConnection,
                        GobalData.DEFULT_TIMEOUT_SEC,
-                       out o_return_msg,
+                       ref o_return_msg,
                        8,
                        0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         // Only mode 1 is labelled "lock"; every other mode, including 8, is
@@ -160,7 +154,7 @@ namespace LedshowYQ.Utils
                             _result = GobalData.cmdUtils.OnLockUnLockProgram(
                                             nTCPSocketConnection,
                                             GobalData.DEFULT_TIMEOUT_SEC,
-                                            out o_return_msg,
+                                            ref o_return_msg,
                                             lockMode,
                                             programName, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         }
@@ -173,15 +167,15 @@ namespace LedshowYQ.Utils
                             _result = GobalData.cmdUtils.OnProgramResume(
                          nTCPSocketConnection,
                          GobalData.DEFULT_TIMEOUT_SEC,
-                         out o_return_msg, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                         ref o_return_msg, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
 
                             _result = GobalData.cmdUtils.OnLockUnLockScreen(
                                                             nTCPSocketConnection,
                                                             GobalData.DEFULT_TIMEOUT_SEC,
-                                                            out o_return_msg,
+                                                            ref o_return_msg,
                                                             0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo,
-                                                                   nTCPSocketConnection, out o_return_msg, true);
+                                                                   nTCPSocketConnection, ref o_return_msg, true);
                             _result = false;
                             showProgressTextFormat = string.Format(showNameFormat, showTextFormat + strerr);
                         }
@@ -209,7 +203,7 @@ namespace LedshowYQ.Utils
                 showProgressTextFormat = string.Format(showNameFormat, showTextFormat + strerr);
 
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo,
-                                             nTCPSocketConnection, out o_return_msg, true);
+                                             nTCPSocketConnection, ref o_return_msg, true);
                 
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                 screensendinfo.ScreenInfo.Obj.ip,
@@ -317,7 +311,7 @@ namespace LedshowYQ.Utils
                     uint nTCPSocketConnection = 0;
                     string o_szMsg = "";
                     _result = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo,
-                                                   out nTCPSocketConnection, out o_return_msg, true, out o_szMsg);
+                                                   ref nTCPSocketConnection, ref o_return_msg, true, ref o_szMsg);
                     // Success is judged by the handle, not by _result. A nonzero handle carries on
                     // even when the login call returned false.
                     if (nTCPSocketConnection == 0)
@@ -336,7 +330,7 @@ namespace LedshowYQ.Utils
 
                         _result = GobalData.cmdUtils.OnSystemInitialize(nTCPSocketConnection,
                                                        GobalData.DEFULT_TIMEOUT_SEC,
-                                                       out o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                                       ref o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     }
                     else if (storagemedia == LedNetStorageMedia.USB)
                     {
@@ -345,7 +339,7 @@ namespace LedshowYQ.Utils
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, showTextFormat, 40, null);
                         _result = GobalData.cmdUtils.OnSystemInitialize(nTCPSocketConnection,
                                                        GobalData.DEFULT_TIMEOUT_SEC,
-                                                       out o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                                       ref o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     }
                     else if (storagemedia == LedNetStorageMedia.EMMC)
                     {
@@ -354,7 +348,7 @@ namespace LedshowYQ.Utils
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, showTextFormat, 40, null);
                         _result = GobalData.cmdUtils.OnSystemInitialize(nTCPSocketConnection,
                                                        GobalData.DEFULT_TIMEOUT_SEC,
-                                                       out o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                                       ref o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     }
 
                     // Failure leaves a progress message only for SD, USB and eMMC. For any other
@@ -376,7 +370,7 @@ namespace LedshowYQ.Utils
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                                   screensendinfo.ScreenInfo.Obj.ip, showTextFormat, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo,
-                                             nTCPSocketConnection, out o_return_msg, true);
+                                             nTCPSocketConnection, ref o_return_msg, true);
                         return false;
                     }
 
@@ -411,7 +405,7 @@ namespace LedshowYQ.Utils
                         while (nSleep > 0)
                         {
                             _result = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo,
-                                              out nTCPSocketConnection, out o_return_msg, true, out o_szMsg);
+                                              ref nTCPSocketConnection, ref o_return_msg, true, ref o_szMsg);
                             if (!_result)
                             {
                                 System.Threading.Thread.Sleep(500);
@@ -430,7 +424,7 @@ namespace LedshowYQ.Utils
                         while (nSleep > 0)
                         {
                             _result = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo,
-                                             out nTCPSocketConnection, out o_return_msg, true, out o_szMsg);
+                                             ref nTCPSocketConnection, ref o_return_msg, true, ref o_szMsg);
                             if (!_result)
                             {
                                 System.Threading.Thread.Sleep(500);
@@ -447,7 +441,7 @@ namespace LedshowYQ.Utils
                     // nTCPSocketConnection now holds the handle from the last reconnect attempt,
                     // not the one used for the switch.
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo,
-                                         nTCPSocketConnection, out o_return_msg, true);
+                                         nTCPSocketConnection, ref o_return_msg, true);
                 }
               
                 // On the new protocol r_status is never set in this method, so only _result and

@@ -22,13 +22,10 @@ using LedshowYQ.Model;
 using DALLANO.SerialComm;
 using System.Data.SqlClient;
 using LedshowCommand;
-using static LedshowCommand.LedPbCommand;
 
 using System.Collections.Concurrent;
-using static LedshowYQ.BrireLix;
+using LedshowYQ.BrireLix;
 using static LeshowSecondCommand.NetCommSecondGeneration;
-using static LedshowYQ.ScreenDeviceBone;
-using static DALLANO.SerialComm.CommSerialPort;
 using static LedshowYQ.FormPublicMethod;
 
 namespace LedshowYQ.Utils

@@ -7,15 +7,14 @@ using LedshowCommand;
 using System.Runtime.InteropServices;
 using System.Net.NetworkInformation;
 using System.IO;
-using Global=JaltaVik.GobalData;
+using Global=LedshowYQ.GobalData;
 using System.Security.Cryptography.X509Certificates;
-using JaltaVik.BrireLix;
+using LedshowYQ.BrireLix;
 using System.Net.Sockets;
 using System.Threading;
-using LedshowScreenTask;
 using Ledshow.CRC;
 
-namespace JaltaVik.Utils
+namespace LedshowYQ.Utils
 {
     public partial class GroupSetupUtils : ITask
     {

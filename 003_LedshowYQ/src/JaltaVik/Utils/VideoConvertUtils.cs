@@ -1,4 +1,4 @@
-namespace JaltaVik.Utils
+namespace LedshowYQ.Utils
 {
     using log4net;
     using System.Collections.Generic;
@@ -6,11 +6,11 @@ namespace JaltaVik.Utils
     using System;
     using System.Xml;
     using YBObjectPreview;
-    using JaltaVik.Settings;
+    using LedshowYQ.Settings;
     using System.Windows.Forms;
     using System.IO;
     using Alrerel.Xml;
-    using JaltaVik.BrireLix;
+    using LedshowYQ.BrireLix;
     using System.Runtime.InteropServices;
     using System.Linq;
     using System.Resources;
@@ -159,7 +159,7 @@ namespace JaltaVik.Utils
                     // so ProjectPath must end with a separator.
                     videofile = GobalData.ProjectPath + videofile;
                 }
-                YBObjPreview.YB_Get_Object_Preview_Video_Size(videofile, screen.w, screen.h, ref picinfo, false);
+                YBObjPreview.YB_Get_Object_Preview_Video_Size(videofile, screen.w, screen.h, out picinfo, false);
                 // 0x500 is 1280, so this caps at 1280x720 only when isCheckResolution is set.
                 if (isCheckResolution && ((picinfo.width > 0x500) || (picinfo.height > 720)))
                 {
@@ -420,7 +420,7 @@ namespace JaltaVik.Utils
 							break;
 						}
 						YBPPicInfo pInfo = new YBPPicInfo();
-						YBObjPreview.YB_Get_Object_Preview_Video_Size(convertDestName, sn.Obj.w, sn.Obj.h, ref pInfo, false);
+						YBObjPreview.YB_Get_Object_Preview_Video_Size(convertDestName, sn.Obj.w, sn.Obj.h, out pInfo, false);
 						string encode_str = Marshal.PtrToStringUni(pInfo.encodestr);
 						string fourcc_str = Marshal.PtrToStringUni(pInfo.fourccstr);
 						// ToLower on a null string throws; no catch exists in this method.
