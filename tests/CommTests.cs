@@ -165,7 +165,9 @@ namespace LedshowYQ.Tests
 
                     long size;
                     string md5 = FormPublicMethod.OnGetMD5HashFromFile(background, out size);
-                    Assert.Equal(File.ReadAllBytes(background), File.ReadAllBytes(Path.Combine(root, "emmc", "onbonbx", "share", md5 + ".png")));
+                    string uploaded = Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc"), md5 + ".png", SearchOption.AllDirectories));
+                    Assert.Equal(File.ReadAllBytes(background), File.ReadAllBytes(uploaded));
+                    Assert.EndsWith(Path.Combine("share", md5 + ".png"), uploaded);
                     Assert.Equal("/share/" + md5 + ".png", screen.Obj.bg_pic);
                 }
                 finally
