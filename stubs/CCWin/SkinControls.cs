@@ -54,6 +54,14 @@ namespace CCWin.SkinControl
     /// <summary>Track bar whose bar and thumb can be images.</summary>
     public class SkinTrackBar : TrackBar
     {
+        // drawn over its parent's background, as the skinned bar is, and running 0 to 100 (volume,
+        // transparency) unless the form sets another range
+        public SkinTrackBar()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            Maximum = 100;
+        }
+
         public Image Bar { get; set; }
 
         public Image Track { get; set; }
