@@ -5,7 +5,7 @@ namespace LedshowYQ
     /// </summary>
     public enum WindowType
     {
-        DRAW_CHIP = 0,
+        DRAW_CHIP = 2,
         ScreenIcon = 1,
         BMP = 1,
         StoreScolleText = 3,
