@@ -1156,7 +1156,8 @@ namespace LedshowYQ
 
                 if (fontInfo == null)//字体不存在，则默认为微软雅黑
                 {
-                    fontInfo = UtiltsHelper.FontName(null, (int)GobalData.languageTypeEnum, "Microsoft YaHei");
+                    // without YaHei either (a machine without the Windows fonts), the first installed font
+                    fontInfo = UtiltsHelper.FontName(null, (int)GobalData.languageTypeEnum, "Microsoft YaHei") ?? (GobalData.SystemFont.Count > 0 ? GobalData.SystemFont[0] : null);
                 }
             }
             catch (Exception er)
