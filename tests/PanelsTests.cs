@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
+using LedshowYQ.Language;
 using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.Preview.ColorComBox;
@@ -27,7 +28,9 @@ namespace LedshowYQ.Tests
         static readonly string files = Path.Combine(Path.GetTempPath(), "ledshow-panels-tests");
 
         /// <summary>
-        /// The main window as Startup builds it. The tree panel reads its border styles from
+        /// The main window as Startup builds it, in English, with the test's folder as the program's
+        /// folder (its settings are shipped there), and the property panels these tests use
+        /// registered as Startup registers them. The tree panel reads its border styles from
         /// image\border beside the program, so a blank style is put there if there is none. This
         /// machine has none of the nine Windows fonts the default font list looks for, so all fonts
         /// are read (the Load.PCAllFonts setting).
@@ -38,6 +41,15 @@ namespace LedshowYQ.Tests
             {
                 if (GobalData.MainForm == null)
                 {
+                    // xunit makes the test's domain with the program's folder written without its
+                    // closing '/', which the program's paths (BaseDirectory + "image\\border\\")
+                    // expect, as a started program has it
+                    string folder = AppDomain.CurrentDomain.BaseDirectory;
+                    if (!folder.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    {
+                        AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain, null);
+                        setup.ApplicationBase = folder + Path.DirectorySeparatorChar;
+                    }
                     string border = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "border");
                     Directory.CreateDirectory(Path.Combine(border, "convert"));
                     if (!File.Exists(Path.Combine(border, "M8_0")))
@@ -47,85 +59,69 @@ namespace LedshowYQ.Tests
                             blank.Save(Path.Combine(border, "M8_0"));
                         }
                     }
+                    GobalData.ProjectPath = GobalData.appPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+                    GobalData.gdata_yb_appsoft_settings_path = GobalData.ProjectPath + "\\settings";
                     GobalData.YB_FmMain_Set_Settings_Folder_Path();
                     GobalData.OnInitConfigSettingsXmlDoc();
+                    GobalData.languageTypeEnum = LanguageTypeEnum.English;
+                    GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
                     GobalData.OnInitalAppConfig();
                     GobalData.InitProjectFolderPath();
                     GobalData.MainForm = new LedshowYQMain();
                 }
                 GobalData.LoadPCAllFonts = 1;
+                TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+                if (GobalData.MainForm.GetPopView("Picture") == null)
+                {
+                    GobalData.AddPanelPage(new ProgramView(), "Program");
+                    GobalData.AddPanelPage(new TimeView(tree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "Time");
+                    GobalData.AddPanelPage(new PictureView1(tree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "Picture");
+                    GobalData.AddPanelPage(new SubtitleView(tree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "Subtitle");
+                }
                 Directory.CreateDirectory(files);
                 return GobalData.MainForm;
             }
         }
 
         /// <summary>
-        /// The panel registered under the page name as Startup registers it (made once), and handed
-        /// an area of a new program of a second-generation 128 x 64 screen, with the area's border
-        /// node, as the main form's Add menu makes them and the tree panel configures them.
+        /// The area that one of the main form's Add menu items makes in the program of a new project
+        /// (one group, one screen, one program) loaded into the tree panel. The item selects the new
+        /// area in the tree, which hands it to its panel; that panel is returned. The start's flags
+        /// say each panel is shown for the first time, so it fills its lists.
         /// </summary>
-        static T Panel<T>(string page, Func<TreePanelView, T> make, AbstractTreeNode area, object areaType, Action<T, ScreenNode> config) where T : UserControl
+        static T AddArea<T>(Action<LedshowYQMain> add, out AbstractTreeNode area) where T : UserControl
         {
             LedshowYQMain main = MainWindow();
+            GobalData.IsFirstInitPic = GobalData.IsFirstInitSub = GobalData.IsFirstInitTime = true;
             TreePanelView tree = main.LeftView.treePanelView;
-            if (main.GetPopView(page) == null)
-            {
-                T made = make(tree);
-                Find<NumericUpDown>(made, "numUpDownW").Minimum = GobalData.AreaMinW;
-                Find<NumericUpDown>(made, "numUpDownH").Minimum = GobalData.AreaMinH;
-                GobalData.AddPanelPage(made, page);
-            }
-            ScreenNode screen = new ScreenNode(new ScreenType { name = "screen", w = 128, h = 64, potocol_version = 2, device_name = "test" });
-            ProgramInfoNode program = new ProgramInfoNode();
-            program.Parent = screen;
-            screen.Children.Add(program);
-            area.Parent = program;
-            program.Children.Add(area);
-            program.Obj.Items.Add(areaType);
-            string id = (string)areaType.GetType().GetProperty("unique_identifier").GetValue(areaType, null);
-            BroderNode border = new BroderNode(new BroderType { association_panel = id, name = "Broder", unique_identifier = Guid.NewGuid().ToString() });
-            program.Children.Insert(0, border);
-            program.Obj.Items.Insert(0, border.Obj);
+            string project = "panels_" + Guid.NewGuid().ToString("N") + ".xml";
+            GobalData.xmlHelper.OnCreateScreenXml(project);
+            string error;
+            tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + project, true, false, false, out error);
+            // the tree raises its selection events once it has its window, as on the shown main form
+            IntPtr window = tree.programTreeView.Handle;
+            tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0].Nodes[0];
 
-            T view = (T)main.GetPopView(page);
-            config(view, screen);
-            tree.SelectedPropView = view;
-            return view;
-        }
+            add(main);
 
-        static PictureNode PictureArea(int windowType)
-        {
-            PictureNode node = new PictureNode();
-            node.Obj.name = "Image/Text-1";
-            node.Obj.unique_identifier = Guid.NewGuid().ToString();
-            node.Obj.w = 64;
-            node.Obj.h = 32;
-            node.Obj.transparency = 100;
-            node.Obj.window_type = windowType;
-            return node;
+            area = (AbstractTreeNode)tree.programTreeView.SelectedNode.Tag;
+            return (T)tree.SelectedPropView;
         }
 
         /// <summary>
-        /// A time area with the date, week and time shown. The renderer stand-in names no formats
-        /// (led_Content's lists are empty), so the lists the start reads from the renderer are given
-        /// here.
+        /// A time area. The renderer stand-in names no formats (led_Content's lists are empty), so
+        /// the lists the start reads from the renderer are given here, as long as the Add menu's
+        /// default styles need (date 17, week 1, time 15).
         /// </summary>
-        static TimeView TimePanel(out TimeNode area)
+        static TimeView TimePanel(out TimeNode node)
         {
-            GobalData.YMDInfos = new[] { "2024-01-31", "2024/01/31", "31-01-2024" };
-            GobalData.WeekInfos = new[] { "Monday", "Mon" };
-            GobalData.HMSInfos = new[] { "12:59:59", "12:59", "8:59:59" };
-            GobalData.IsFirstInitTime = true;
-            TimeNode node = new TimeNode(new TimeType
-            {
-                name = "Time-1", unique_identifier = Guid.NewGuid().ToString(), w = 64, h = 32, transparency = 100,
-                font = "DejaVu Sans", font_size = 12, combat_day = "0", fixed_text = "", fixed_text_color = "#FFFFFFFF",
-                ymd_enable = 1, ymd_format = "0", ymd_color = "#FFFF0000",
-                week_enable = 1, week_format = "0", week_color = "#FFFFFF00",
-                time_enable = 1, time_format = "0", time_color = "#FF00FF00"
-            });
-            area = node;
-            return Panel("Time", tree => new TimeView(tree), node, node.Obj, (TimeView view, ScreenNode screen) => view.Config(node, screen));
+            GobalData.YMDInfos = Enumerable.Range(0, 18).Select(style => "date " + style).ToArray();
+            GobalData.WeekInfos = Enumerable.Range(0, 3).Select(style => "week " + style).ToArray();
+            GobalData.HMSInfos = Enumerable.Range(0, 16).Select(style => "time " + style).ToArray();
+            AbstractTreeNode area;
+            TimeView view = AddArea<TimeView>(main => main.OnAddTimePanelClick(null, EventArgs.Empty), out area);
+            node = (TimeNode)area;
+            return view;
         }
 
         /// <summary>
@@ -231,9 +227,9 @@ namespace LedshowYQ.Tests
         [Fact]
         public void PictureAreaTakesTwoImageFilesIntoItsNodeAndXml()
         {
-            PictureNode node = PictureArea(1);
-            GobalData.IsFirstInitPic = true;
-            PictureView1 view = Panel("Picture", tree => new PictureView1(tree), node, node.Obj, (PictureView1 v, ScreenNode s) => v.Config(node, s));
+            AbstractTreeNode area;
+            PictureView1 view = AddArea<PictureView1>(main => main.OnAddPictureClick(null, EventArgs.Empty), out area);
+            PictureNode node = (PictureNode)area;
             string first = Image("a.png"), second = Image("b.png");
 
             Assert.Equal(1, Answering(PickFiles(first, second), () => OpenFiles(view)));
@@ -252,8 +248,9 @@ namespace LedshowYQ.Tests
         [Fact]
         public void PictureAreaRefusesAFileThatIsNoImage()
         {
-            PictureNode node = PictureArea(1);
-            PictureView1 view = Panel("Picture", tree => new PictureView1(tree), node, node.Obj, (PictureView1 v, ScreenNode s) => v.Config(node, s));
+            AbstractTreeNode area;
+            PictureView1 view = AddArea<PictureView1>(main => main.OnAddPictureClick(null, EventArgs.Empty), out area);
+            PictureNode node = (PictureNode)area;
             string broken = Path.Combine(files, Guid.NewGuid() + "broken.png");
             File.WriteAllText(broken, "no picture");
 
@@ -266,8 +263,9 @@ namespace LedshowYQ.Tests
         [Fact]
         public void SubtitleAreaTakesATextIntoItsNodeAndXml()
         {
-            PictureNode node = PictureArea(3);
-            SubtitleView view = Panel("Subtitle", tree => new SubtitleView(tree), node, node.Obj, (SubtitleView v, ScreenNode s) => v.Config(node, s));
+            AbstractTreeNode area;
+            SubtitleView view = AddArea<SubtitleView>(main => main.OnAddTextPanelClick(null, EventArgs.Empty), out area);
+            PictureNode node = (PictureNode)area;
             string text = Path.Combine(files, Guid.NewGuid() + ".txs");
             File.WriteAllText(text, "Welcome to the LED screen");
 
@@ -287,7 +285,6 @@ namespace LedshowYQ.Tests
         {
             TimeNode node;
             TimeView view = TimePanel(out node);
-
             Find<CheckBox>(view, "chkBoxWeek").Checked = false;
             Find<ComboBox>(view, "comboBoxTime").SelectedIndex = 1;
             Find<TextBox>(view, "txtBoxCustomText").Text = "Beijing";
@@ -311,12 +308,13 @@ namespace LedshowYQ.Tests
             TimeNode node;
             TimeView view = TimePanel(out node);
             NumericUpDown x = Find<NumericUpDown>(view, "numUpDownX");
+            int screenWidth = ((ScreenNode)node.Parent.Parent).Obj.w, place = node.Obj.x, width = node.Obj.w;
 
-            x.Value = 100;
+            x.Value = screenWidth - width + 1;
 
-            Assert.Equal(0, node.Obj.x);
-            Assert.Equal(0, x.Value);
-            Assert.Equal(64, node.Obj.w);
+            Assert.Equal(place, node.Obj.x);
+            Assert.Equal(place, x.Value);
+            Assert.Equal(width, node.Obj.w);
         }
 
         /// <summary>
