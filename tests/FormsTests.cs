@@ -1,0 +1,125 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Forms;
+using Alrerel.Xml;
+using LedshowYQ.GlobalView;
+using LedshowYQ.Model;
+using Xunit;
+
+namespace LedshowYQ.Tests
+{
+    /// <summary>
+    /// The dialogs the main form opens, shown modally as their callers show them and answered
+    /// through their own controls once they are up.
+    /// </summary>
+    public class FormsTests
+    {
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// ShowDialog, with act run on the shown dialog (which it must close); a failure inside
+        /// closes the dialog and is thrown here.
+        /// </summary>
+        static void ShowDialog(Form form, Action<Form> act)
+        {
+            Exception error = null;
+            form.Shown += delegate
+            {
+                try
+                {
+                    act(form);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                    form.Close();
+                }
+            };
+            form.ShowDialog();
+            if (error != null)
+            {
+                throw error;
+            }
+        }
+
+        [Fact]
+        public void PasswordFormAdminPasswordLetsTheCommandGoOn()
+        {
+            // as the device commands do: Config(""), ShowDialog, then m_bModalClose and m_nCloseResult 0 or 1
+            PasswordForm form = new PasswordForm();
+            form.Config("");
+            ShowDialog(form, f =>
+            {
+                Find<TextBox>(f, "txtbox_Password").Text = GobalData.USER_PASSWORD_ADMIN;
+                Find<Button>(f, "btn_OK").PerformClick();
+            });
+            Assert.True(form.m_bModalClose);
+            Assert.Equal(1, form.m_nCloseResult);
+        }
+
+        [Fact]
+        public void PasswordFormCancelStopsTheCommand()
+        {
+            PasswordForm form = new PasswordForm();
+            form.Config("");
+            ShowDialog(form, f =>
+            {
+                Find<TextBox>(f, "txtbox_Password").Text = GobalData.USER_PASSWORD_GUEST;
+                Find<Button>(f, "btn_Cancel").PerformClick();
+            });
+            Assert.False(form.m_bModalClose);
+        }
+
+        [Fact]
+        public void ScreenFormGivesTheTickedScreensInTreeOrder()
+        {
+            RootGroupNode root = new RootGroupNode();
+            GroupNode group = new GroupNode();
+            root.Children.Add(group);
+            ScreenNode[] screens = new ScreenNode[3];
+            for (int i = 0; i < screens.Length; i++)
+            {
+                screens[i] = new ScreenNode(new ScreenType { name = "screen" + i, unique_identifier = Guid.NewGuid().ToString() });
+                group.Children.Add(screens[i]);
+            }
+            ScreenForm form = new ScreenForm(new ObservableCollection<AbstractTreeNode> { root }, screens[1], 4);
+            ShowDialog(form, f =>
+            {
+                TreeNode groupTN = f.Controls.OfType<TreeView>().First().Nodes[0];
+                // the screen the job comes from is ticked; a group's tick goes to all its screens
+                Assert.True(groupTN.Nodes[1].Checked);
+                Assert.False(groupTN.Nodes[0].Checked);
+                groupTN.Checked = true;
+                groupTN.Nodes[0].Checked = false;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal(new[] { screens[1], screens[2] }, form.Screens);
+            Assert.Equal(2, form.ScreenTreeNodes.Count);
+        }
+
+        [Fact]
+        public void SearchFormFindsTheNextNodeRoundFromTheTop()
+        {
+            TreeView tree = new TreeView();
+            TreeNode group = tree.Nodes.Add("Group");
+            TreeNode first = group.Nodes.Add("Screen-1");
+            first.Nodes.Add("Program-1");
+            TreeNode second = group.Nodes.Add("Screen-2");
+            tree.SelectedNode = second;
+            SearchForm form = new SearchForm();
+            form.Config(tree);
+            ShowDialog(form, f =>
+            {
+                f.Controls.OfType<TextBox>().First().Text = "screen";
+                ((Button)f.AcceptButton).PerformClick();
+                f.Close();
+            });
+            Assert.Same(first, tree.SelectedNode);
+        }
+    }
+}
