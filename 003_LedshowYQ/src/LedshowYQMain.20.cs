@@ -1,25 +1,14 @@
 using GNU.Gettext;
 using Ledshow.CRC;
 using Alrerel.DBUtils;
-using Alrerel.DBUtils.Model;
-using Ledshow.Matrix;
-using Ledshow.MsgRecv;
-using Ledshow.Time;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using LedshowYQ.Control;
-using LedshowYQ.Control.ControlHelper;
-using LedshowYQ.Explode;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Language;
 using LedshowYQ.Model;
-using LedshowYQ.Update;
 using LedshowYQ.Utils;
-using LedshowYQ.View;
-using LedshowYQ.YBObjectPreview;
 using log4net;
 using Microsoft.Win32;
-using Dratarex.Utils.Global;
 using DALLANO.SerialComm;
 using System;
 using System.Data;
@@ -99,7 +88,7 @@ namespace LedshowYQ
 
                 int panelCount;
                 //获取panel对象名称
-                int z_order = OnGetTreeNodeName(itemNode, NodeLevelEnum.FirstLevelPanel, "Lunar", out panelCount);
+                int z_order = OnGetTreeNodeName(itemNode, (int)NodeLevelEnum.FirstLevelPanel, "Lunar", out panelCount);
                 string actionName = GobalData.allcatalog.GetString("Lunar") + "-" + panelCount;
 
                 int x = GobalData.lunarDefaultValueSettings.x;
@@ -268,7 +257,7 @@ namespace LedshowYQ
 
                 int panelCount;
                 //获取panel对象名称
-                int z_order = OnGetTreeNodeName(itemNode, NodeLevelEnum.FirstLevelPanel, "Timer", out panelCount);
+                int z_order = OnGetTreeNodeName(itemNode, (int)NodeLevelEnum.FirstLevelPanel, "Timer", out panelCount);
                 string actionName = GobalData.allcatalog.GetString("Timer") + "-" + panelCount;
 
                 int x = GobalData.countDownDefaultValueSetting.x;
@@ -437,7 +426,7 @@ namespace LedshowYQ
 
                 int panelCount;
                 //获取panel对象名称
-                int z_order = OnGetTreeNodeName(itemNode, NodeLevelEnum.FirstLevelPanel, "Temperature", out panelCount);
+                int z_order = OnGetTreeNodeName(itemNode, (int)NodeLevelEnum.FirstLevelPanel, "Temperature", out panelCount);
                 string actionName = GobalData.allcatalog.GetString("Temperature") + "-" + panelCount;
 
                 int x = GobalData.temperatureDefaultValueSettings.x;
