@@ -36,9 +36,9 @@ namespace LedshowYQ.CommView
             ScreenCommandForm.SetDialogStyle(this, 440, 260);
             diskListView = new ListView { View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false, Dock = DockStyle.Fill };
             diskListView.Columns.Add(GobalData.allcatalog.GetString("Disk drives"), 140);
-            diskListView.Columns.Add("Total (MB)", 90);
-            diskListView.Columns.Add("Free (MB)", 90);
-            diskListView.Columns.Add("Used (MB)", 90);
+            diskListView.Columns.Add(GobalData.allcatalog.GetString("Total:") + " MB", 90);
+            diskListView.Columns.Add(GobalData.allcatalog.GetString("Free:") + " MB", 90);
+            diskListView.Columns.Add(GobalData.allcatalog.GetString("Used:") + " MB", 90);
             noWarnningCheckBox = new CheckBox { Text = GobalData.allcatalog.GetString("No Warnning"), AutoSize = true };
             this.Controls.Add(diskListView);
             ScreenCommandForm.AddOkCancel(this, OnOK, noWarnningCheckBox);
