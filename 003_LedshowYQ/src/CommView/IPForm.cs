@@ -38,9 +38,12 @@ namespace LedshowYQ.CommView
             this.pcIP = pcIP;
             string key = !string.IsNullOrEmpty(ScreenKey) ? ScreenKey : (selectSN != null ? selectSN.Obj.seq_id : "");
             controllerComboBox.Items.Clear();
-            foreach (string seqId in broadCasts.Keys)
+            if (broadCasts != null)
             {
-                controllerComboBox.Items.Add(seqId);
+                foreach (string seqId in broadCasts.Keys)
+                {
+                    controllerComboBox.Items.Add(seqId);
+                }
             }
             if (controllerComboBox.Items.Count == 0)
             {
