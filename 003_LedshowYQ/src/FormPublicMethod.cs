@@ -11,10 +11,10 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Collections.Concurrent;
 using System.Management;
-using WMPLib;
 using log4net;
 using System.Net.NetworkInformation;
 using Alrerel.Utils.Helper;
+using Ledshow.CRC;
 using Alrerel.Xml;
 using System.Security.Cryptography.X509Certificates;
 using static LeshowSecondCommand.NetCommSecondGeneration;
@@ -1156,7 +1156,8 @@ namespace LedshowYQ
 
                 if (fontInfo == null)//字体不存在，则默认为微软雅黑
                 {
-                    fontInfo = UtiltsHelper.FontName(null, (int)GobalData.languageTypeEnum, "Microsoft YaHei");
+                    // without YaHei either (a machine without the Windows fonts), the first installed font
+                    fontInfo = UtiltsHelper.FontName(null, (int)GobalData.languageTypeEnum, "Microsoft YaHei") ?? (GobalData.SystemFont.Count > 0 ? GobalData.SystemFont[0] : null);
                 }
             }
             catch (Exception er)

@@ -11,29 +11,17 @@ using GNU.Gettext.WinForms;
 using LedshowYQ.Utils;
 using Alrerel.Utils;
 using LedshowYQ.Language;
-using LedshowYQ.Ledshow;
 using LedshowYQ.Settings;
-using LedshowYQ.Types;
 using LedshowYQ.UserView;
-using LedshowYQ.Xml;
-using LedshowYQ.Ledshow.Xml;
-using LedshowYQ.CommandProc.Send;
-using LedshowYQ.CommandProc;
 using System.Globalization;
 using System.Diagnostics;
 using System.Text;
-using LedshowYQ.View;
 using LedshowYQ.PopView;
-using LedshowYQ.HF.Print;
-using LedshowYQ.Competence;
 using Microsoft.Win32;
 using System.Management;
-using LedshowYQ.LedshowSDK;
 using System.Runtime.InteropServices;
 using System.Web;
-using LedshowYQ.LedsGlobal;
 using Newtonsoft.Json;
-using LedshowYQ.Ledshow.Plan;
 using System.Diagnostics.Eventing.Reader;
 namespace LedshowYQ
 {
@@ -188,12 +176,12 @@ namespace LedshowYQ
                 // Only the product name is checked: any name containing "XP" marks the system as
                 // XP.
                 RegistryKey rkey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion");
-                string productName = rkey.GetValue("ProductName").ToString();
+                string productName = rkey == null ? "" : rkey.GetValue("ProductName").ToString();
                 if (productName.Contains("XP"))
                 {
                     GobalData.IsXPSystem = true;
                 }
-                rkey.Close();
+                rkey?.Close();
                 //初始化远程服务
                 SysProc.InitProc();
 

@@ -54,10 +54,8 @@ namespace CCWin.SkinControl
     /// <summary>Track bar whose bar and thumb can be images.</summary>
     public class SkinTrackBar : TrackBar
     {
-        /// <summary>
-        /// The views give it a transparent back colour, as the skinned control allows, and leave
-        /// its range at the default 0 to 100 (volumes, transparency from 20).
-        /// </summary>
+        // drawn over its parent's background, as the skinned bar is, and running 0 to 100 (volume,
+        // transparency) unless the form sets another range
         public SkinTrackBar()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);

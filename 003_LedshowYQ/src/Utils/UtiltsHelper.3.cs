@@ -3,7 +3,6 @@ using Alrerel.TextEdit;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using LedshowYQ.Language;
-using LSEDIT.Properties;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
