@@ -1,30 +1,22 @@
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
 using LedshowCommand;
-using Ledshow.Common;
 using Ledshow.CRC;
-using Alrerel.Utils.Common;
 using Alrerel.DBUtils;
-using ledshow.Library.DynamicallyPre;
 using LedshowYQ.CommView;
 using LedshowYQ.GlobalView;
 using LedshowYQ.ftp;
 using LedshowYQ.Model;
-using LedshowYQ.ProjectView;
 using LedshowYQ.PopView;
-using LedshowYQ.Properties;
 using LedshowYQ.Utils;
 using LedshowYQ.UserView;
 using LedshowYQ.WIFIView;
 using LedshowYQ.BrireLix;
-using LedshowXmlDAL.ProInfoXmlDALMgr;
 using log4net;
 using log4net.Appender;
 using log4net.Config;
 using log4net.Layout;
 using Microsoft.Win32;
-using NPOI.HSSF.UserModel;
-using DALLANO.SerialCommunication;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,21 +35,10 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Ledshow.Library.DynamicallyPre;
-using WMPLib;
-using XmlToolsClass;
-using ComponentFactory.Krypton.Toolkit;
-using USBSYNCLAYER;
 using System.Globalization;
 using System.Resources;
-using Alrerel.Utils.Constant;
-using Alrerel.Utils.Udp;
-using Ledshow.Model;
 using System.Windows.Forms.DataVisualization.Charting;
-using Ledshow.Common.HashUtils;
-using Ledshow.Model.Enum;
 using System.Xml;
-using LedDll;
 
 namespace LedshowYQ
 {
@@ -659,7 +640,7 @@ namespace LedshowYQ
         #endregion 多线程动态通讯处理
 
         #region 显示通讯消息
-        private void OnCommShowNoticeMessage(String csguid, String ip, string message, int processVal, Object returnInfo)
+        private void OnCommShowNoticeMessage(String csguid, String ip, string message, int processVal = 0, Object returnInfo = null)
         {
             logger.DebugFormat("IP >{0:s}>> {1:s}", ip, message);
 
