@@ -11,7 +11,6 @@ using LedshowYQ.Preview;
 using LedshowYQ.Preview.ColorComBox;
 using LedshowYQ.Utils;
 using log4net;
-using Ow.CHN.UI.UControls.PopupSlider;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -26,7 +25,6 @@ using System.Drawing.Imaging;
 using System.Xml;
 using System.Xml.Serialization;
 using Alrerel.Utils;
-using LedshowYQ.Audio;
 using CCWin;
 
 #endregion
@@ -361,7 +359,7 @@ namespace LedshowYQ.PopView
                         var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                         if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
                         {
-                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w));
+                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
                             bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul);
                             bitmap.Dispose();
                             bitmap = null;
@@ -457,7 +455,7 @@ namespace LedshowYQ.PopView
                         path = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul;
                         if (!File.Exists(path))
                         {
-                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(path1, new Size(64, selectBroderUnit.border_w));
+                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(path1, new Size(64, selectBroderUnit.border_w), 0);
                             bitmap.Save(path);
                             bitmap.Dispose();
                             bitmap = null;
@@ -1603,7 +1601,7 @@ namespace LedshowYQ.PopView
                 var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
                 {
-                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w));
+                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
                     bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul);
                     bitmap.Dispose();
                     bitmap = null;
@@ -1640,7 +1638,7 @@ namespace LedshowYQ.PopView
                 var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
                 {
-                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w));
+                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
                     bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul);
                     bitmap.Dispose();
                     bitmap = null;
