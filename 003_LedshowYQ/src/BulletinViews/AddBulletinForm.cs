@@ -1,6 +1,5 @@
 using CCWin.SkinControl;
 using Alrerel.DynamicallyPre;
-using Alrerel.DynamicallyPre.FontEffect;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using LedshowYQ.GlobalView;

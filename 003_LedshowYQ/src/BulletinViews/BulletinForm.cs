@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Globalization;
 using Alrerel.Xml;
 using System.Collections.ObjectModel;
-using LedshowYQ.Interfaces;
 using LedshowYQ.Model;
 using LedshowYQ.GlobalView;
 using System.Threading;

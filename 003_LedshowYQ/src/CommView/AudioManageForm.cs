@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Drawing.Imaging;
 using System.IO;
-using YBObjectPreview.Control;
 
 using LedshowYQ.Model;
 using LedshowYQ.BrireLix;

@@ -8,7 +8,6 @@ using System.Xml;
 using System.Threading;
 using System.Globalization;
 using System.Resources;
-using LedshowYQ.UserLanguage;
 using LedshowYQ.Model;
 using LedshowYQ.BrireLix;
 

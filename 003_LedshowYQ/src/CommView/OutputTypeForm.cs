@@ -1,6 +1,5 @@
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
-using Ledshow.XmlUpload;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -8,8 +8,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using LedshowCommand;
-using LedshowCommand.Instances;
-using LedshowYQ.Instances;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using log4net;

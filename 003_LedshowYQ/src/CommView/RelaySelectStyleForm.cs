@@ -56,8 +56,8 @@ namespace LedshowYQ.CommView
 
             ybScreen = screen;
             // The VMF option is unavailable for the YB8536 and YB8280 device types.
-            if (ybScreen.Obj.device_type != (int)ScreenType.YGD_DEVICE_YB8536 &&
-                ybScreen.Obj.device_type != (int)ScreenType.YGD_DEVICE_YB8280) {
+            if (ybScreen.Obj.device_type != 8536 &&
+                ybScreen.Obj.device_type != 8280) {
                 vmfRadioBtn.Enabled = true;
             }
             else {

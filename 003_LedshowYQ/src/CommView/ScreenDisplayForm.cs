@@ -12,7 +12,6 @@ using LeshowSecondCommand;
 using LedshowYQ.Model;
 using System.Collections.Generic;
 using System.Text;
-using LedshowYQ.Core;
 using LedshowYQ.Utils;
 using LedshowYQ.BrireLix;
 using LedshowYQ.CommView;
@@ -315,7 +314,7 @@ namespace LedshowYQ.CommView
                                 File.Delete(taskPath);
                             }
                             FormPublicMethod.OnWriterScreenSwitchSchTask(schPath, times);
-                            string taskId;// 获取taskId
+                            int taskId;// 获取taskId
                             FormPublicMethod.OnWriterScreenSwitchTaskXml(taskPath, node, times, out taskId);
                         }
                     }
@@ -335,7 +334,7 @@ namespace LedshowYQ.CommView
                         File.Delete(taskPath);
                     }
                     FormPublicMethod.OnWriterScreenSwitchSchTask(schPath, times);
-                    string taskId = "";// 获取taskId
+                    int taskId = 0;// 获取taskId
                     FormPublicMethod.OnWriterScreenSwitchTaskXml(taskPath, sn, times, out taskId);
                     // "{0}" is left as a placeholder in this remote path, to be filled in by the
                     // code that receives it.

@@ -5,12 +5,10 @@ using log4net;
 using LedshowYQ.Utils;
 using System.Threading;
 using System.Globalization;
-using LedshowYQ.Flowinformation;
 using GNU.Gettext.WinForms;
 using System.Collections.ObjectModel;
 using System.Runtime.InteropServices;
 using System.IO;
-using Ledshow.Common;
 namespace LedshowYQ.CommView
 {
     public partial class ServerModeConfigForm : Form

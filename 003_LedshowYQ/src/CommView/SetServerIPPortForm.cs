@@ -1,7 +1,6 @@
 using GNU.Gettext;
 using Alrerel.Xml;
 
-using LedshowYQ.Common;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;

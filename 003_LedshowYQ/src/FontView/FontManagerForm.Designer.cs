@@ -1,5 +1,4 @@
 using System.Resources;
-using LedshowYQ.FormView;
 using LedshowYQ.Utils;
 
 namespace LedshowYQ.FontView

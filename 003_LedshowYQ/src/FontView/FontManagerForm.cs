@@ -1,11 +1,8 @@
 using CCWin;
 using GNU.Gettext.WinForms;
 using Alrerel.DynamicallyPre;
-using Ledshow.XML.XMLService;
 using LeshowSecondCommand;
-using LedshowYQ.FormView;
 using LedshowYQ.Model;
-using LedshowYQ.Program;
 using LedshowYQ.Utils;
 using LedshowYQ.BrireLix;
 using log4net;

@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using GNU.Gettext.WinForms;
+using Alrerel.Xml;
 using XPTable.Events;
 using XPTable.Models;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using LedshowYQ.Common;
 using System.Threading;
 using log4net;
 using System.Configuration;
@@ -79,7 +78,7 @@ namespace LedshowYQ.UserView
                 YBObjectPreview.YBPPicInfo picinfo = new YBPPicInfo();
 
                 // Query the source at a requested 640x480 preview size.
-                YBObjectPreview.YBObjPreview.YB_Get_Object_Preview_Video_Size(info.srcname, 640, 480, ref picinfo, false);
+                YBObjectPreview.YBObjPreview.YB_Get_Object_Preview_Video_Size(info.srcname, 640, 480, out picinfo, false);
 
                 string ss = Marshal.PtrToStringUni(picinfo.encodestr);
 

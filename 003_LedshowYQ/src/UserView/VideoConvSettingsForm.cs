@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using LedshowYQ.USBCommand;
 using System.Windows.Forms;
 using System.IO;
 using Aspose.Words;
@@ -15,19 +14,10 @@ using Ledshow.CRC;
 using Alrerel.Xml;
 using YBObjectPreview;
 using UIA.Utils;
-using LedshowYQ.DbgOut;
 using Alrerel.Utils;
-using Ledshow.Pre;
-using LedshowYQ.FileControler;
-using LedshowYQ.CameraDevices;
-using Ledshow.Upgraded;
-using LedshowYQ.ExtendDevice;
-using LedshowYQ.DataProcessing;
-using LedshowYQ.SerialComm;
 using LedshowYQ.Utils;
 using Alrerel.TextEdit;
 using zlib;
-using Ledshow.XmlUtils;
 
 namespace LedshowYQ.UserView
 {

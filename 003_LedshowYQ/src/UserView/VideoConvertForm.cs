@@ -12,9 +12,6 @@ namespace LedshowYQ.UserView
     using System.Threading;
     using System.Windows.Forms;
     using YBObjectPreview;
-    using LedshowYQ.UserView.uitoolpanl;
-    using LedshowUI;
-    using WIDGETS;
 
 
     /// <summary>

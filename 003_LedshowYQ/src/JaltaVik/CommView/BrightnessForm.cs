@@ -5,9 +5,8 @@ using LedshowYQ.BrireLix;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using System.ComponentModel;
-using XSer.XSer_YQ;
+using static XSer.XSer_YQ;
 using System.Collections.ObjectModel;
-using LedshowYQ.Utility;
 using LedshowYQ.GlobalView;
 using System.Globalization;
 

@@ -1,11 +1,9 @@
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
 using LedshowYQ.Model;
-using LedshowYQ.SystemView;
 using LedshowYQ.UtilsView;
 using LedshowYQ.BrireLix;
 using log4net;
-using PinTo;
 using System;
 using System.ComponentModel;
 using System.Data;
