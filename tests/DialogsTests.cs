@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Alrerel.Xml;
+using LedshowYQ.CommView;
+using LedshowYQ.FontView;
+using LedshowYQ.Model;
+using LedshowYQ.UserView;
+using LeshowSecondCommand;
+using Xunit;
+
+namespace LedshowYQ.Tests
+{
+    /// <summary>
+    /// 003's dialogs as the main form opens them: the user manager and the login, the work mode dialog
+    /// against the second-generation controller stand-in, the font manager.
+    /// </summary>
+    public class DialogsTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "dialogs-tests-" + Guid.NewGuid().ToString("N"));
+
+        public DialogsTests()
+        {
+            Directory.CreateDirectory(dir);
+            if (GobalData.MainForm == null)
+            {
+                GobalData.YB_FmMain_Set_Settings_Folder_Path();
+                GobalData.OnInitConfigSettingsXmlDoc();
+                GobalData.OnInitalAppConfig();
+                GobalData.InitProjectFolderPath();
+                GobalData.MainForm = new LedshowYQMain();
+            }
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Runs run (which opens a modal dialog) while a UI timer hands each form that comes up, once,
+        /// to onForm. A timer does not tick again while its own tick runs, so each form is handled under
+        /// a new timer that watches for the dialogs it opens in turn (a message box, say).
+        /// </summary>
+        private static void OnModal(Action run, Action<Form> onForm, HashSet<Form> seen = null)
+        {
+            seen = seen ?? new HashSet<Form>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (open.Visible && open != GobalData.MainForm && seen.Add(open))
+                        {
+                            OnModal(() => onForm(open), onForm, seen);
+                        }
+                    }
+                };
+                timer.Start();
+                run();
+            }
+        }
+
+        [Fact]
+        public void LoginAcceptsTheUserTheManagerWroteAndRefusesAWrongPassword()
+        {
+            string userFile = Path.Combine(dir, "usrinfo.ini");
+            string userName = null;
+            using (UserMangerForm manager = new UserMangerForm(null, Path.Combine(dir, "ConfigSettings.xml"), userFile))
+            {
+                manager.Show();
+                OnModal(() => Field<Button>(manager, "btn_Add").PerformClick(), open =>
+                {
+                    if (open is AddUserForm add)
+                    {
+                        userName = add.UserName;
+                        Field<TextBox>(add, "passwordTextBox").Text = "secret1";
+                        Field<TextBox>(add, "repeatPasswordTextBox").Text = "secret1";
+                        Field<Button>(add, "enterBtn").PerformClick();
+                    }
+                });
+            }
+            string[] lines = File.ReadAllLines(userFile);
+            Assert.Single(lines);
+            Assert.StartsWith(userName + ",", lines[0]);
+            Assert.DoesNotContain("secret1", lines[0]);
+
+            using (LoginForm login = new LoginForm(userFile))
+            {
+                DialogResult result = DialogResult.None;
+                OnModal(() => result = login.ShowDialog(), open =>
+                {
+                    if (open != login)
+                    {
+                        return;
+                    }
+                    Field<TextBox>(login, "txtBox_User").Text = userName;
+                    Field<TextBox>(login, "txtBox_Pwd").Text = "secret1";
+                    Field<Button>(login, "btn_Enter").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, result);
+            }
+
+            using (LoginForm login = new LoginForm(userFile))
+            {
+                DialogResult result = DialogResult.None;
+                DialogResult afterEnter = DialogResult.OK;
+                int messages = 0;
+                OnModal(() => result = login.ShowDialog(), open =>
+                {
+                    if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        messages++;
+                        open.Close();
+                        return;
+                    }
+                    Field<TextBox>(login, "txtBox_User").Text = userName;
+                    Field<TextBox>(login, "txtBox_Pwd").Text = "secret2";
+                    Field<Button>(login, "btn_Enter").PerformClick();
+                    afterEnter = login.DialogResult;
+                    Field<Button>(login, "btn_Cancel").PerformClick();
+                });
+                Assert.Equal(1, messages);
+                Assert.Equal(DialogResult.None, afterEnter);
+                Assert.Equal(DialogResult.Cancel, result);
+            }
+        }
+
+        /// <summary>
+        /// A second-generation screen at 127.0.0.1: the dialog logs in to the controller stand-in and sets
+        /// the mode ticked (CVBS, code 1), which the controller then reports back.
+        /// </summary>
+        [Fact]
+        public void WorkModeDialogSetsTheChosenModeOnTheController()
+        {
+            ScreenType st = new ScreenType
+            {
+                unique_identifier = Guid.NewGuid().ToString("N"),
+                name = "work mode",
+                ip = "127.0.0.3",
+                barcode = "",
+                seq_id = "",
+                device_type = 9304,
+                network_mode = 0,
+                work_mode = "",
+            };
+            using (WorkModeForm form = new WorkModeForm(new ScreenNode(st)))
+            {
+                form.Show();
+                Field<RadioButton>(form, "cvbsRadioBtn").Checked = true;
+                Field<Button>(form, "settingBtn").PerformClick();
+                for (int i = 0; i < 200 && !form.Enabled; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.True(form.Enabled);
+            }
+
+            IntPtr handle = NetCommSecondGeneration.net_login(Encoding.ASCII.GetBytes("127.0.0.3"), (ushort)GobalData.AppSoftConfigInfo.SecondTCP, GobalData.AppSoftConfigInfo.SecondLoginUser, GobalData.AppSoftConfigInfo.SecondLoginPwd, 0);
+            Assert.NotEqual(IntPtr.Zero, handle);
+            int mode = -1;
+            Assert.Equal(0, NetCommSecondGeneration.get_screen_player_mode_dwhand(handle, ref mode));
+            NetCommSecondGeneration.net_logout(handle);
+            Assert.Equal(1, mode);
+        }
+
+        /// <summary>
+        /// The system font folder (%windir%\Fonts) holds the two fonts the test writes; the font list the
+        /// program reads at start is what the font manager offers to install.
+        /// </summary>
+        [Fact]
+        public void FontManagerListsTheSystemFonts()
+        {
+            string windir = Path.Combine(dir, "windows");
+            Directory.CreateDirectory(windir + @"\Fonts");
+            OnWriteFont(windir + @"\Fonts\arial.ttf", "Dialogs Test Sans");
+            OnWriteFont(windir + @"\Fonts\georgia.ttf", "Dialogs Test Serif");
+            string oldWindir = Environment.GetEnvironmentVariable("windir");
+            Environment.SetEnvironmentVariable("windir", windir);
+            try
+            {
+                FormPublicMethod.OnGetSystemFontName();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("windir", oldWindir);
+            }
+
+            using (FontManagerForm form = new FontManagerForm())
+            {
+                form.Config(new ScreenNode(new ScreenType { name = "fonts", fonts = "" }));
+                CheckedListBox list = Field<CheckedListBox>(form, "addFontCheckedListBox");
+                Assert.Equal(new[] { "Dialogs Test Sans", "Dialogs Test Serif" },
+                    list.Items.Cast<SystemFontsInfo>().Select(f => f.SysFont.FamilyName).OrderBy(n => n).ToArray());
+                Assert.All(list.Items.Cast<SystemFontsInfo>(), f => Assert.EndsWith(".ttf", f.SysFont.FontFilePath));
+            }
+        }
+
+        /// <summary>
+        /// A TrueType font of this machine (fontconfig's fonts) under a new name: its name table is
+        /// replaced by one naming family and style Regular (Macintosh and Windows records).
+        /// </summary>
+        private static void OnWriteFont(string path, string family)
+        {
+            byte[] font = Directory.GetFiles("/usr/share/fonts", "*.ttf", SearchOption.AllDirectories).OrderBy(f => f)
+                .Select(File.ReadAllBytes).First(b => b[0] == 0 && b[1] == 1 && b[2] == 0 && b[3] == 0);
+            string[][] names = { new[] { "1", family }, new[] { "2", "Regular" }, new[] { "4", family } };
+            List<byte> records = new List<byte>();
+            List<byte> strings = new List<byte>();
+            foreach (bool windows in new[] { false, true })
+            {
+                foreach (string[] name in names)
+                {
+                    byte[] text = windows ? Encoding.BigEndianUnicode.GetBytes(name[1]) : Encoding.ASCII.GetBytes(name[1]);
+                    foreach (int value in new[] { windows ? 3 : 1, windows ? 1 : 0, windows ? 0x409 : 0, int.Parse(name[0]), text.Length, strings.Count })
+                    {
+                        records.Add((byte)(value >> 8));
+                        records.Add((byte)value);
+                    }
+                    strings.AddRange(text);
+                }
+            }
+            int count = records.Count / 12;
+            List<byte> table = new List<byte> { 0, 0, (byte)(count >> 8), (byte)count, (byte)((6 + records.Count) >> 8), (byte)(6 + records.Count) };
+            table.AddRange(records);
+            table.AddRange(strings);
+
+            List<byte> file = new List<byte>(font);
+            while (file.Count % 4 != 0)
+            {
+                file.Add(0);
+            }
+            int offset = file.Count;
+            file.AddRange(table);
+            int tables = (font[4] << 8) | font[5];
+            for (int i = 0; i < tables; i++)
+            {
+                int entry = 12 + 16 * i;
+                if (Encoding.ASCII.GetString(font, entry, 4) == "name")
+                {
+                    foreach (int[] field in new[] { new[] { entry + 8, offset }, new[] { entry + 12, table.Count } })
+                    {
+                        for (int b = 0; b < 4; b++)
+                        {
+                            file[field[0] + b] = (byte)(field[1] >> (24 - 8 * b));
+                        }
+                    }
+                }
+            }
+            File.WriteAllBytes(path, file.ToArray());
+        }
+    }
+}
