@@ -28,6 +28,15 @@ namespace LedshowYQ.Tests
             Directory.CreateDirectory(dir);
             if (GobalData.MainForm == null)
             {
+                // a program folder of its own, with the settings the program ships (as StartupTests)
+                string program = Path.Combine(Path.GetTempPath(), "dialogs-tests-program");
+                Directory.CreateDirectory(Path.Combine(program, "settings"));
+                foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings")))
+                {
+                    File.Copy(file, Path.Combine(program, "settings", Path.GetFileName(file)), true);
+                }
+                GobalData.ProjectPath = GobalData.appPath = program;
+                GobalData.gdata_yb_appsoft_settings_path = program + "\\settings";
                 GobalData.YB_FmMain_Set_Settings_Folder_Path();
                 GobalData.OnInitConfigSettingsXmlDoc();
                 GobalData.OnInitalAppConfig();
@@ -151,6 +160,7 @@ namespace LedshowYQ.Tests
                 barcode = "",
                 seq_id = "",
                 device_type = 9304,
+                potocol_version = 2,
                 network_mode = 0,
                 work_mode = "",
             };
