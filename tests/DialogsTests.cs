@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Alrerel.Xml;
 using LedshowYQ.CommView;
 using LedshowYQ.FontView;
+using LedshowYQ.Language;
 using LedshowYQ.Model;
 using LedshowYQ.UserView;
 using LeshowSecondCommand;
@@ -29,7 +30,7 @@ namespace LedshowYQ.Tests
             if (GobalData.MainForm == null)
             {
                 // a program folder of its own, with the settings the program ships (as StartupTests)
-                string program = Path.Combine(Path.GetTempPath(), "dialogs-tests-program");
+                string program = Path.Combine(Path.GetTempPath(), "dialogs-tests-program-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(Path.Combine(program, "settings"));
                 foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings")))
                 {
@@ -39,6 +40,8 @@ namespace LedshowYQ.Tests
                 GobalData.gdata_yb_appsoft_settings_path = program + "\\settings";
                 GobalData.YB_FmMain_Set_Settings_Folder_Path();
                 GobalData.OnInitConfigSettingsXmlDoc();
+                GobalData.languageTypeEnum = LanguageTypeEnum.English;
+                GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
                 GobalData.OnInitalAppConfig();
                 GobalData.InitProjectFolderPath();
                 GobalData.MainForm = new LedshowYQMain();
