@@ -87,9 +87,9 @@ namespace LedshowYQ.WIFIView
             dataTable.Columns.Add("Barcode", typeof(ScreenLists));
             dataTable.Columns.Add("IP", typeof(string));
 
-            lowWifiImg = Image.FromFile(GobalData.appPath + "\\image\\wifi\\wifi_high.png");
-            mediumWifiImg = Image.FromFile(GobalData.appPath + "\\image\\wifi\\wifi_medium.png");
-            highWifiImg = Image.FromFile(GobalData.appPath + "\\image\\wifi\\wifi_low.png");
+            lowWifiImg = Image.FromFile(GobalData.appPath + "/image/wifi/wifi_high.png");
+            mediumWifiImg = Image.FromFile(GobalData.appPath + "/image/wifi/wifi_medium.png");
+            highWifiImg = Image.FromFile(GobalData.appPath + "/image/wifi/wifi_low.png");
 
             wifiDataTable = new DataTable("WiFi List");
             wifiDataTable.Columns.Add("WIFI", typeof(Image));
