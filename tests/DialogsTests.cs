@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Windows.Forms;
 using Alrerel.Xml;
@@ -186,6 +188,25 @@ namespace LedshowYQ.Tests
             Assert.Equal(0, NetCommSecondGeneration.get_screen_player_mode_dwhand(handle, ref mode));
             NetCommSecondGeneration.net_logout(handle);
             Assert.Equal(1, mode);
+        }
+
+        /// <summary>
+        /// A second-generation command is stamped: the stamp is signed with the private key of the
+        /// communication certificate (tests/data/dialogs/sign.lscert) and sent with the certificate's
+        /// fingerprint; a wrong certificate password signs nothing.
+        /// </summary>
+        [Fact]
+        public void TheStampIsSignedWithTheCommunicationCertificate()
+        {
+            string cert = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "data", "dialogs", "sign.lscert");
+            FormPublicMethod.OnSign("dialogs-sign", "stamp-1234", cert, "ledshow", out string fingerprint, out string sign);
+            X509Certificate2 x509 = new X509Certificate2(cert, "ledshow");
+            string hash = x509.GetCertHashString();
+            Assert.Equal(string.Join(":", Enumerable.Range(0, hash.Length / 2).Select(i => hash.Substring(2 * i, 2))), fingerprint);
+            Assert.True(x509.GetRSAPublicKey().VerifyData(Encoding.Default.GetBytes("stamp-1234"), Convert.FromBase64String(sign), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1));
+
+            FormPublicMethod.OnSign("dialogs-sign", "stamp-1234", cert, "wrong", out fingerprint, out sign);
+            Assert.Equal("", sign);
         }
 
         /// <summary>
