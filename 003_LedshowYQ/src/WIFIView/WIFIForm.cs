@@ -14,12 +14,9 @@ using System.Globalization;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Collections.Generic;
-using LedshowYQ.Model.Communicate;
-using Ledshow.Comm.Entitys;
 using Ledshow.CRC;
 using LedshowYQ.BrireLix;
 using Alrerel.Xml;
-using LedshowYQ.Entity;
 using Newtonsoft.Json;
 using System.Reflection;
 using LeshowSecondCommand;
@@ -90,9 +87,9 @@ namespace LedshowYQ.WIFIView
             dataTable.Columns.Add("Barcode", typeof(ScreenLists));
             dataTable.Columns.Add("IP", typeof(string));
 
-            lowWifiImg = Image.FromFile(GobalData.appPath + "\\image\\wifi\\wifi_high.png");
-            mediumWifiImg = Image.FromFile(GobalData.appPath + "\\image\\wifi\\wifi_medium.png");
-            highWifiImg = Image.FromFile(GobalData.appPath + "\\image\\wifi\\wifi_low.png");
+            lowWifiImg = Image.FromFile(GobalData.appPath + "/image/wifi/wifi_high.png");
+            mediumWifiImg = Image.FromFile(GobalData.appPath + "/image/wifi/wifi_medium.png");
+            highWifiImg = Image.FromFile(GobalData.appPath + "/image/wifi/wifi_low.png");
 
             wifiDataTable = new DataTable("WiFi List");
             wifiDataTable.Columns.Add("WIFI", typeof(Image));
