@@ -10,6 +10,7 @@ using System.Xml;
 using System.Runtime.InteropServices;
 using LedshowCommand;
 using System.Windows.Forms;
+using Alrerel.Xml;
 
 namespace LedshowYQ.Utils
 {

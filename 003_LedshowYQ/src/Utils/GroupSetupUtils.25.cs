@@ -106,9 +106,9 @@ namespace LedshowYQ.Utils
                     // oldMaterialFingerprint stays empty for both TLS info blocks built below.
                     if (!String.IsNullOrEmpty(oldMaterialCertFile))
                     {
-                        DateTime oldMaterBeginTime;
-                        DateTime oldMaterEndTime;
-                        GobalData.TLSUtils.ExportToCerFile(oldMaterialCertFile, oldCertFile, oldMaterialCertPwd, out oldMaterBeginTime, out oldMaterEndTime);
+                        DateTime oldMaterBeginTime = default(DateTime);
+                        DateTime oldMaterEndTime = default(DateTime);
+                        GobalData.TLSUtils.ExportToCerFile(oldMaterialCertFile, oldCertFile, oldMaterialCertPwd, ref oldMaterBeginTime, ref oldMaterEndTime);
                     }
                     if (File.Exists(oldCertFile))
                     {
@@ -141,9 +141,9 @@ namespace LedshowYQ.Utils
                             System.IO.File.Delete(certFile);
                             Thread.Sleep(200);
                         }
-                        DateTime materBeginTime;
-                        DateTime materEndTime;
-                        GobalData.TLSUtils.ExportToCerFile(materialCertFile, certFile, materialCertPwd, out materBeginTime, out materEndTime);
+                        DateTime materBeginTime = default(DateTime);
+                        DateTime materEndTime = default(DateTime);
+                        GobalData.TLSUtils.ExportToCerFile(materialCertFile, certFile, materialCertPwd, ref materBeginTime, ref materEndTime);
                         if (File.Exists(certFile))
                         {
                             X509Certificate cert = new X509Certificate(certFile, materialCertPwd);
@@ -206,9 +206,9 @@ namespace LedshowYQ.Utils
                             System.IO.File.Delete(certFile);
                             Thread.Sleep(200);
                         }
-                        DateTime commBeginTime;
-                        DateTime commEndTime;
-                        GobalData.TLSUtils.ExportToCerFile(commCertFile, certFile, commCertPwd, out commBeginTime, out commEndTime);
+                        DateTime commBeginTime = default(DateTime);
+                        DateTime commEndTime = default(DateTime);
+                        GobalData.TLSUtils.ExportToCerFile(commCertFile, certFile, commCertPwd, ref commBeginTime, ref commEndTime);
                         if (File.Exists(certFile))
                         {
                             X509Certificate cert = new X509Certificate(certFile, commCertPwd);
