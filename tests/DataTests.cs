@@ -18,8 +18,19 @@ namespace LedshowYQ.Tests
     /// The 003 data layer: the project tree saved and read back as the program does it, the
     /// settings file, and the language names.
     /// </summary>
-    public class DataTests
+    public class DataTests : IDisposable
     {
+        // the tests give the program a project folder of their own; the other tests' program stays
+        private readonly string projectPath = GobalData.ProjectPath, settingsPath = GobalData.gdata_yb_appsoft_settings_path;
+        private readonly YBAppSoftConfigSettings settings = GobalData.AppSoftConfigInfo;
+
+        public void Dispose()
+        {
+            GobalData.ProjectPath = projectPath;
+            GobalData.gdata_yb_appsoft_settings_path = settingsPath;
+            GobalData.AppSoftConfigInfo = settings;
+        }
+
         private static string NewProjectDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "datatests", Guid.NewGuid().ToString("N"));

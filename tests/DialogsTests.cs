@@ -29,25 +29,7 @@ namespace LedshowYQ.Tests
         public DialogsTests()
         {
             Directory.CreateDirectory(dir);
-            if (GobalData.MainForm == null)
-            {
-                // a program folder of its own, with the settings the program ships (as StartupTests)
-                string program = Path.Combine(Path.GetTempPath(), "dialogs-tests-program-" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(Path.Combine(program, "settings"));
-                foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings")))
-                {
-                    File.Copy(file, Path.Combine(program, "settings", Path.GetFileName(file)), true);
-                }
-                GobalData.ProjectPath = GobalData.appPath = program;
-                GobalData.gdata_yb_appsoft_settings_path = program + "\\settings";
-                GobalData.YB_FmMain_Set_Settings_Folder_Path();
-                GobalData.OnInitConfigSettingsXmlDoc();
-                GobalData.languageTypeEnum = LanguageTypeEnum.English;
-                GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
-                GobalData.OnInitalAppConfig();
-                GobalData.InitProjectFolderPath();
-                GobalData.MainForm = new LedshowYQMain();
-            }
+            ProgramStart.MainWindow();
         }
 
         public void Dispose()

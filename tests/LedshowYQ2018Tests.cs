@@ -11,7 +11,7 @@ using LedshowYQ2018.Model;
 using LedshowYQ2018.Utils;
 using Xunit;
 
-namespace LedshowYQ.Tests
+namespace LedshowYQ2018.Tests
 {
     /// <summary>
     /// LedshowYQ2018's start and its one job: the device list it unpacks from settings, and the

@@ -11,18 +11,10 @@ namespace LedshowYQ.Tests
 {
     /// <summary>
     /// The start of LedshowYQ (Startup.Start up to Application.Run) on the settings the program ships
-    /// (settings\device_list.renrira, the App.config that this test assembly shares), in a fresh
-    /// program folder.
+    /// (settings\device_list.renrira, the App.config that this test assembly shares).
     /// </summary>
-    public class StartupTests : IDisposable
+    public class StartupTests
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "ledshow-start-" + Guid.NewGuid().ToString("N"));
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
-        }
-
         static T Member<T>(object owner, string name)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -33,28 +25,7 @@ namespace LedshowYQ.Tests
         [Fact]
         public void StartOpensTheMainFormWithItsToolBarAScreenAProgramAndThePropertyPanels()
         {
-            Directory.CreateDirectory(Path.Combine(dir, "settings"));
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings")))
-            {
-                File.Copy(file, Path.Combine(dir, "settings", Path.GetFileName(file)));
-            }
-            GobalData.ProjectPath = GobalData.appPath = dir;
-            GobalData.gdata_yb_appsoft_settings_path = dir + "\\settings";
-
-            // Startup.Start, in its order; the language is English instead of the system's
-            GobalData.YB_FmMain_Set_Settings_Folder_Path();
-            GobalData.OnInitConfigSettingsXmlDoc();
-            GobalData.languageTypeEnum = LanguageTypeEnum.English;
-            GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
-            GobalData.OnInitalAppConfig();
-            GobalData.InitProjectFolderPath();
-            GobalData.OnLoadConvertVideoXml();
-            GobalData.MainForm = new LedshowYQMain();
-            GobalData.OnGetPCAdapterInfo();
-            typeof(Startup).GetMethod("OnInitPropteryView", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            GobalData.OnInitXml();
-            SysProc.InitProc();
-
+            ProgramStart.MainWindow();
             LedshowYQMain form = GobalData.MainForm;
             Assert.StartsWith("LedshowYQ ASYNC Media Editor(V ", form.Text);
             ToolStrip toolBar = Member<ToolStrip>(form, "toolStrip1");

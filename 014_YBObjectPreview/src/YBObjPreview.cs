@@ -339,7 +339,7 @@ namespace YBObjectPreview {
                 for (int i = 0; i < count; ++i) {
                     // Entry i sits at base + i * entry size. With 4-byte entries, entry 2 is at
                     // base + 8.
-                    IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt32() + i * addbyte);
+                    IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt64() + i * addbyte);
                     x_ret = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
                     // Each entry's xname is read as a null-terminated UTF-16 string.
                     string x = Marshal.PtrToStringUni(x_ret.xname);
@@ -388,7 +388,7 @@ namespace YBObjectPreview {
 
                 // 取得数组
                 for (int i = 0; i < count; ++i) {
-                    IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt32() + i * addbyte);
+                    IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt64() + i * addbyte);
                     x_ret = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
                     string x = Marshal.PtrToStringUni(x_ret.xname);
                     array.Add(x);
@@ -436,7 +436,7 @@ namespace YBObjectPreview {
 
                 // 取得数组
                 for (int i = 0; i < count; ++i) {
-                    IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt32() + i * addbyte);
+                    IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt64() + i * addbyte);
                     x_ret = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
                     string x = Marshal.PtrToStringUni(x_ret.xname);
                     array.Add(x);

@@ -2,7 +2,8 @@
  * calendars and countdowns for YBObjectPreview.YBLedContentData (a renderer that can't be had
  * here). It logs what it is handed (file names, area sizes) and draws nothing: a preview is a
  * blank bitmap of the area, the panel it reports is the area itself, no PNG layers are written,
- * a media file's own size stays unknown (0) and the format lists are empty. */
+ * a media file's own size stays unknown (0). The date, week and time format lists are plain
+ * samples of the styles, as many as the program's time areas may choose. */
 #include "standin.h"
 
 #define LIB "led_Content"
@@ -58,9 +59,36 @@ PANEL(OpenTimefile, ConvertTimefileResource, TimeInfo, (info->reslt_w = info->w,
 PANEL(OpenLuarfile, ConvertLuarfileResource, LuarInfo, (info->reslt_w = info->w, info->reslt_h = info->h))
 PANEL(OpenChrofile, ConvertChrofileResource, CountDownInfo, (info->reslt_w = info->w, info->reslt_h = info->h))
 
-int hnslistcount(void) { return 0; }
-int weeklistcount(void) { return 0; }
-int ymdlistcount(void) { return 0; }
-int showhnslist(void *list) { return 0; }
-int showymdlist(void *list) { return 0; }
-int showweeklist(void *list) { return 0; }
+/* The format lists: the managed side hands a pointer to a block of one string pointer per entry
+ * (YBPtimelist) and reads each entry as a NUL-terminated UTF-16 string. */
+static const char *ymd_styles[] = {
+    "2000-12-31", "2000/12/31", "2000.12.31", "12-31-2000", "12/31/2000", "12.31.2000",
+    "31-12-2000", "31/12/2000", "31.12.2000", "00-12-31", "00/12/31", "12-31", "12/31",
+    "31-12", "31/12", "Dec 31, 2000", "31 Dec 2000", "2000 12 31" };
+static const char *week_styles[] = { "Sunday", "Sun", "7" };
+static const char *hms_styles[] = {
+    "23:59:59", "23:59", "11:59:59 PM", "11:59 PM", "PM 11:59:59", "PM 11:59", "23 59 59",
+    "23 59", "23:59:59.0", "59:59", "23", "59", "11:59:59", "11:59", "PM" };
+#define COUNT(a) ((int)(sizeof a / sizeof a[0]))
+
+static int show_list(void *list, const char **styles, int count)
+{
+    static uint16_t text[64][32];
+    static int used;
+    uint16_t **entries = *(uint16_t ***)list;
+    for (int i = 0; i < count; i++) {
+        uint16_t *t = text[used++ % 64];
+        int k = 0;
+        for (const char *c = styles[i]; *c && k < 31; c++) t[k++] = (unsigned char)*c;
+        t[k] = 0;
+        entries[i] = t;
+    }
+    return count;
+}
+
+int hnslistcount(void) { return COUNT(hms_styles); }
+int weeklistcount(void) { return COUNT(week_styles); }
+int ymdlistcount(void) { return COUNT(ymd_styles); }
+int showhnslist(void *list) { return show_list(list, hms_styles, COUNT(hms_styles)); }
+int showymdlist(void *list) { return show_list(list, ymd_styles, COUNT(ymd_styles)); }
+int showweeklist(void *list) { return show_list(list, week_styles, COUNT(week_styles)); }

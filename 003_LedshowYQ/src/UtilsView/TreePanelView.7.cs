@@ -346,7 +346,8 @@ namespace LedshowYQ.UtilsView
             {
                 List<string> Borderlist = new List<string>();
 
-                string path = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\";
+                // libgdiplus opens the files itself and does not read '\' as a separator
+                string path = (AppDomain.CurrentDomain.BaseDirectory + "image\\border\\").Replace('\\', Path.DirectorySeparatorChar);
 
                 DirectoryInfo root = new DirectoryInfo(path);
                 // The file count only sets how many images are loaded; files are opened by the

@@ -83,8 +83,10 @@ namespace Alrerel.Utils.SystemFont
         {
             if (string.IsNullOrEmpty(fontFolder))
             {
-                // without %windir% (Linux) the system fonts are under /usr/share/fonts
+                // without %windir% (Linux) the system fonts are under /usr/share/fonts, and none of them
+                // bears the nine Windows names, so every header is read
                 fontFolder = System.Environment.GetEnvironmentVariable("windir") == null ? "/usr/share/fonts" : System.Environment.GetEnvironmentVariable("windir") + @"\Fonts";
+                isAnalyHeader |= System.Environment.GetEnvironmentVariable("windir") == null;
             }
             // Folder errors are outside the try below and propagate to the caller.
             var fileList = GetAllFiles(fontFolder);

@@ -1,0 +1,53 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
+using LedshowYQ.Language;
+
+namespace LedshowYQ.Tests
+{
+    /// <summary>
+    /// LedshowYQ's main window as Startup.Start builds it (settings, language, main form, the
+    /// property panels of OnInitPropteryView, the start-up project), made once for all the tests of
+    /// the run, in English, with the test output folder (where 003's settings and image files are
+    /// copied) as the program's folder.
+    /// </summary>
+    static class ProgramStart
+    {
+        static readonly object gate = new object();
+
+        public static LedshowYQMain MainWindow()
+        {
+            lock (gate)
+            {
+                if (GobalData.MainForm == null)
+                {
+                    // a started program's folder ends with '/', which its paths
+                    // (BaseDirectory + "image\\border\\") expect; xunit's test domain has none
+                    string folder = AppDomain.CurrentDomain.BaseDirectory;
+                    if (!folder.EndsWith("/"))
+                    {
+                        AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain, null);
+                        setup.ApplicationBase = folder + "/";
+                    }
+                    GobalData.ProjectPath = GobalData.appPath = folder.TrimEnd('/');
+                    GobalData.gdata_yb_appsoft_settings_path = GobalData.ProjectPath + "\\settings";
+                    GobalData.YB_FmMain_Set_Settings_Folder_Path();
+                    GobalData.OnInitConfigSettingsXmlDoc();
+                    GobalData.languageTypeEnum = LanguageTypeEnum.English;
+                    GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(GobalData.CurrentLanguage);
+                    GobalData.OnInitalAppConfig();
+                    GobalData.InitProjectFolderPath();
+                    GobalData.OnLoadConvertVideoXml();
+                    GobalData.MainForm = new LedshowYQMain();
+                    GobalData.OnGetPCAdapterInfo();
+                    typeof(Startup).GetMethod("OnInitPropteryView", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                    GobalData.OnInitXml();
+                    SysProc.InitProc();
+                }
+                return GobalData.MainForm;
+            }
+        }
+    }
+}
