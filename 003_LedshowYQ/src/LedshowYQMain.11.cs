@@ -494,6 +494,7 @@ namespace LedshowYQ
 				PasswordForm pwdForm = new PasswordForm();
 				if (objScreenNode.Obj.van_user.Equals("pwd") && (objScreenNode.Obj.device_type >= 8280 && objScreenNode.Obj.device_type <= 42768))
 				{
+					pwdForm.m_bModalClose = true;
 					String tempPwdValue = "";
 					if (GobalData.RememberCommunicationPwds.TryGetValue(objScreenNode.Obj.seq_id, out tempPwdValue))
 					{
@@ -510,9 +511,7 @@ namespace LedshowYQ
 							return;
 						}
 						// The communication dialog's result is copied into pwdForm, so the single
-						// m_bModalClose check below covers both branches. When a remembered
-						// password is used, pwdForm is never shown, so that check depends on
-						// PasswordForm's default.
+						// m_bModalClose check below covers both branches.
 						pwdForm.m_nCloseResult = showPwdForm.m_nCloseResult;
 					}
 				}
@@ -678,6 +677,7 @@ namespace LedshowYQ
 				PasswordForm pwdForm = new PasswordForm();
 				if (objScreenNode.Obj.van_user.Equals("pwd") && (objScreenNode.Obj.device_type >= 8280 && objScreenNode.Obj.device_type <= 42768))
 				{
+					pwdForm.m_bModalClose = true;
 					String tempPwdValue = "";
 					if (GobalData.RememberCommunicationPwds.TryGetValue(objScreenNode.Obj.seq_id, out tempPwdValue))
 					{
