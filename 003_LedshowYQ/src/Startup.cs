@@ -234,9 +234,10 @@ namespace LedshowYQ
         }
 
         /// <summary>
-        /// Builds all property panels on six thread-pool tasks at once. Each job adds its pages
-        /// through GobalData.AddPanelPage, so that method is called from several threads at the
-        /// same time.
+        /// Builds all property panels on six thread-pool tasks, one after the other: the panels'
+        /// fonts and images are made in libgdiplus under Mono, whose font handling breaks its heap
+        /// when several threads make them at once. Each job adds its pages through
+        /// GobalData.AddPanelPage.
         /// </summary>
         private static void OnInitPropteryView()
         {
@@ -255,6 +256,7 @@ namespace LedshowYQ
                 // x is copied per iteration so each lambda calls its own job rather than the final
                 // value of i.
                 tasks[i] = Task.Factory.StartNew(() => runs[x]());
+                tasks[i].Wait();
             }
             Task.WaitAll(tasks);
         }
