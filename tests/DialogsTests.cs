@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -15,6 +14,7 @@ using LedshowYQ.Model;
 using LedshowYQ.UserView;
 using LeshowSecondCommand;
 using Xunit;
+using static LedshowYQ.Tests.DialogHelpers;
 
 namespace LedshowYQ.Tests
 {
@@ -35,36 +35,6 @@ namespace LedshowYQ.Tests
         public void Dispose()
         {
             Directory.Delete(dir, true);
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        /// <summary>
-        /// Runs run (which opens a modal dialog) while a UI timer hands each form that comes up, once,
-        /// to onForm. A timer does not tick again while its own tick runs, so each form is handled under
-        /// a new timer that watches for the dialogs it opens in turn (a message box, say).
-        /// </summary>
-        private static void OnModal(Action run, Action<Form> onForm, HashSet<Form> seen = null)
-        {
-            seen = seen ?? new HashSet<Form>();
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
-                    {
-                        if (open.Visible && open != GobalData.MainForm && seen.Add(open))
-                        {
-                            OnModal(() => onForm(open), onForm, seen);
-                        }
-                    }
-                };
-                timer.Start();
-                run();
-            }
         }
 
         [Fact]

@@ -8,6 +8,7 @@ using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
 using LedshowYQ.UtilsView;
 using Xunit;
+using static LedshowYQ.Tests.DialogHelpers;
 
 namespace LedshowYQ.Tests
 {
@@ -15,22 +16,22 @@ namespace LedshowYQ.Tests
     /// 003's main window parts: the tree panel the main form's left dock view holds, the add-screen
     /// dialog, and the preview tiles that post their clicks to the view owning them.
     /// </summary>
-    public class MainPartsTests
+    public class MainPartsTests : IDisposable
     {
+        // the tests load a project of their own into the tree panel; the program's comes back after
+        private readonly string project = ProgramStart.MainWindow().LeftView.treePanelView.SaveGroupPath;
+
+        public void Dispose()
+        {
+            GobalData.MainForm.LeftView.treePanelView.StartUp(project, true, false, false, out string error);
+        }
+
         /// <summary>
-        /// Starts GobalData as Startup.Start does and builds the main form, whose LeftView holds the
-        /// tree panel; then loads a new default project (one group, one screen, one program) into it.
+        /// The main form's LeftView holds the tree panel; a new default project (one group, one
+        /// screen, one program) is loaded into it.
         /// </summary>
         private static TreePanelView OnStartMainForm()
         {
-            if (GobalData.MainForm == null)
-            {
-                GobalData.YB_FmMain_Set_Settings_Folder_Path();
-                GobalData.OnInitConfigSettingsXmlDoc();
-                GobalData.OnInitalAppConfig();
-                GobalData.InitProjectFolderPath();
-                GobalData.MainForm = new LedshowYQMain();
-            }
             GobalData.xmlHelper.OnCreateScreenXml("mainparts_screen.xml");
             TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
             tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "mainparts_screen.xml", true, false, false, out string error);
@@ -80,24 +81,16 @@ namespace LedshowYQ.Tests
             using (AddScreenForm form = new AddScreenForm(false))
             {
                 form.Config(tree.programTreeView, IntPtr.Zero, new ConcurrentDictionary<string, object>());
-                ((TextBox)typeof(AddScreenForm).GetField("customerInputStaticIPAddressTextBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "";
+                Field<IPAddressTextBox>(form, "customerInputStaticIPAddressTextBox").Text = "";
                 int shown = 0;
-                Timer closer = new Timer { Interval = 100 };
-                closer.Tick += delegate
+                OnModal(() => typeof(AddScreenForm).GetMethod("OnAddClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }), open =>
                 {
-                    foreach (Form open in Application.OpenForms)
+                    if (open.GetType().Name == "MessageBoxForm")
                     {
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            shown++;
-                            open.Close();
-                            break;
-                        }
+                        shown++;
+                        open.Close();
                     }
-                };
-                closer.Start();
-                typeof(AddScreenForm).GetMethod("OnAddClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-                closer.Stop();
+                });
                 Assert.Equal(1, shown);
                 Assert.NotEqual(DialogResult.OK, form.DialogResult);
                 Assert.Equal(screens, tree.programTreeView.Nodes[0].Nodes.Count);

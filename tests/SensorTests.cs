@@ -1,6 +1,5 @@
 using System;
-using System.Drawing;
-using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Alrerel.DynamicallyPre;
@@ -10,6 +9,7 @@ using LedshowYQ.PopView;
 using LedshowYQ.Utils;
 using LedshowYQ.UtilsView;
 using Xunit;
+using static LedshowYQ.Tests.DialogHelpers;
 
 namespace LedshowYQ.Tests
 {
@@ -17,38 +17,18 @@ namespace LedshowYQ.Tests
     /// The sensor areas: a property panel made and registered as Startup does, edited through its
     /// own controls, and the SensorAreaData the panels hand to the preview renderer.
     /// </summary>
-    public class SensorTests
+    public class SensorTests : IDisposable
     {
-        static readonly object gate = new object();
+        // the tests select an area of their own; the program's selection comes back after
+        private readonly AbstractTreeNode selectNode = ProgramStart.MainWindow().LeftView.treePanelView.SelectNode;
+        private readonly UserControl selectedView = GobalData.MainForm.LeftView.treePanelView.SelectedPropView;
+        private readonly ScreenNode screenNode = GobalData.MainForm.ScreenNode;
 
-        /// <summary>
-        /// The main window as Startup builds it before its panel jobs run. The border styles are
-        /// read from image\border beside the program when the tree panel is made, so a blank
-        /// style is put there first if the folder has none.
-        /// </summary>
-        static LedshowYQMain MainWindow()
+        public void Dispose()
         {
-            lock (gate)
-            {
-                if (GobalData.MainForm == null)
-                {
-                    string border = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "border");
-                    Directory.CreateDirectory(Path.Combine(border, "convert"));
-                    if (Directory.GetFiles(border).Length == 0)
-                    {
-                        using (Bitmap blank = new Bitmap(64, 8))
-                        {
-                            blank.Save(Path.Combine(border, "M8_0"));
-                        }
-                    }
-                    GobalData.YB_FmMain_Set_Settings_Folder_Path();
-                    GobalData.OnInitConfigSettingsXmlDoc();
-                    GobalData.OnInitalAppConfig();
-                    GobalData.InitProjectFolderPath();
-                    GobalData.MainForm = new LedshowYQMain();
-                }
-                return GobalData.MainForm;
-            }
+            GobalData.MainForm.LeftView.treePanelView.SelectNode = selectNode;
+            GobalData.MainForm.LeftView.treePanelView.SelectedPropView = selectedView;
+            GobalData.MainForm.ScreenNode = screenNode;
         }
 
         static T Find<T>(Control parent, string name) where T : Control
@@ -82,6 +62,7 @@ namespace LedshowYQ.Tests
             sensor.normal_color = "#FF00FF00";
             sensor.threshold_color = "#FFFF0000";
             sensor.sensorAddrType = "On board";
+            sensor.fixed_text = "";
             SensorNode node = new SensorNode(sensor);
             node.Parent = program;
             program.Children.Add(node);
@@ -89,33 +70,57 @@ namespace LedshowYQ.Tests
             return node;
         }
 
+        /// <summary>
+        /// What the tree panel does when the area is selected, with the panel Startup registered.
+        /// </summary>
+        static CarbonDioxideSensorView Select(SensorType sensor)
+        {
+            ScreenNode screen;
+            SensorNode node = CarbonDioxideArea(sensor, out screen);
+            CarbonDioxideSensorView view = (CarbonDioxideSensorView)GobalData.MainForm.GetPopView("Carbon dioxide");
+            view.Config(node, screen);
+            GobalData.MainForm.LeftView.treePanelView.SelectNode = node;
+            GobalData.MainForm.LeftView.treePanelView.SelectedPropView = view;
+            GobalData.MainForm.ScreenNode = screen;
+            return view;
+        }
+
         [Fact]
         public void CarbonDioxidePanelWritesWhatItsControlsShowIntoTheArea()
         {
-            LedshowYQMain main = MainWindow();
-            TreePanelView tree = Find<TreePanelView>(main, "treePanelView");
-            CarbonDioxideSensorView made = new CarbonDioxideSensorView(tree);
-            Find<NumericUpDown>(made, "numUpDownW").Minimum = GobalData.AreaMinW;
-            Find<NumericUpDown>(made, "numUpDownH").Minimum = GobalData.AreaMinH;
-            GobalData.AddPanelPage(made, "Carbon dioxide");
             SensorType sensor = new SensorType();
-            ScreenNode screen;
-            SensorNode node = CarbonDioxideArea(sensor, out screen);
-
-            // what the tree panel does when the area is selected
-            CarbonDioxideSensorView view = (CarbonDioxideSensorView)main.GetPopView("Carbon dioxide");
-            view.Config(node, screen);
-            tree.SelectedPropView = view;
+            CarbonDioxideSensorView view = Select(sensor);
             Find<ComboBox>(view, "skinDecimalPlaces").SelectedIndex = 1;
             Find<NumericUpDown>(view, "numUpDownCorrection").Value = 2.5m;
             Find<CheckBox>(view, "chkBoxCustomText").Checked = true;
             Find<TextBox>(view, "tbSensorCustomText").Text = "CO2";
 
-            Assert.Same(made, view);
             Assert.Equal(1, sensor.significantDigits);
             Assert.Equal(2.5f, sensor.correction);
             Assert.Equal(1, sensor.dispaly_fixed_text);
             Assert.Equal("CO2", sensor.fixed_text);
+        }
+
+        /// <summary>
+        /// The middle view's fill-width (TopDockView) shows the new width in the area's own panel,
+        /// and its alpha slider (AlphaForm) reaches that panel.
+        /// </summary>
+        [Fact]
+        public void CarbonDioxideAreaTakesTheMiddleViewsWidthAndAlpha()
+        {
+            SensorType sensor = new SensorType();
+            CarbonDioxideSensorView view = Select(sensor);
+            GobalData.MainForm.TopView.OnWMaxsizeArea(null, EventArgs.Empty);
+            using (AlphaForm alpha = new AlphaForm())
+            {
+                alpha.Config(100, view);
+                Field<TrackBar>(alpha, "picSkinTrackBar").Value = 40;
+                typeof(AlphaForm).GetMethod("OnPictureAlphaScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(alpha, new object[] { null, EventArgs.Empty });
+            }
+
+            Assert.Equal(128, sensor.w);
+            Assert.Equal(128, Find<NumericUpDown>(view, "numUpDownW").Value);
+            Assert.Equal(40, sensor.transparency);
         }
 
         [Fact]

@@ -81,7 +81,7 @@ namespace LedshowYQ
                     _image = null;
                     // Image.FromFile keeps the file locked until the image is disposed, which the
                     // finally block below does.
-                    _file = Image.FromFile(imagefile);
+                    _file = Image.FromFile(imagefile.Replace('\\', Path.DirectorySeparatorChar));
                     _g = null;
                     try
                     {

@@ -234,7 +234,7 @@ namespace LedshowYQ
         }
 
         /// <summary>
-        /// Builds all property panels on six thread-pool tasks at once. Each job adds its pages
+        /// On Windows, builds all property panels on six thread-pool tasks at once. Each job adds its pages
         /// through GobalData.AddPanelPage, so that method is called from several threads at the
         /// same time.
         /// </summary>
@@ -254,7 +254,17 @@ namespace LedshowYQ
                 var x = i;
                 // x is copied per iteration so each lambda calls its own job rather than the final
                 // value of i.
-                tasks[i] = Task.Factory.StartNew(() => runs[x]());
+                tasks[i] = new Task(() => runs[x]());
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    tasks[i].Start();
+                }
+                else
+                {
+                    // libgdiplus measures text through pango, which breaks when several threads
+                    // use it at once: off Windows the jobs run one after another on this thread.
+                    tasks[i].RunSynchronously();
+                }
             }
             Task.WaitAll(tasks);
         }

@@ -2556,6 +2556,16 @@ namespace LedshowYQ.GlobalView
                         RainfallSensorView r = (RainfallSensorView)GobalData.MainForm.LeftView.treePanelView.SelectedPropView;
                         r.RefreshValue();
                     }
+                    else if (p.Obj.physicalType == 16)/* 风力 */
+                    {
+                        WindPowerSensorView wp = (WindPowerSensorView)GobalData.MainForm.LeftView.treePanelView.SelectedPropView;
+                        wp.RefreshValue();
+                    }
+                    else if (p.Obj.physicalType == 17)/* 二氧化碳 */
+                    {
+                        CarbonDioxideSensorView c = (CarbonDioxideSensorView)GobalData.MainForm.LeftView.treePanelView.SelectedPropView;
+                        c.RefreshValue();
+                    }
                     else
                     {
                         // Any physicalType not listed above falls back to the generic SensorView.

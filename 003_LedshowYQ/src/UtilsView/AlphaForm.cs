@@ -206,6 +206,16 @@ namespace LedshowYQ.UtilsView
                         TSPSensorView tspSensorView = (TSPSensorView)ShowView;
                         tspSensorView.OnAlphaChange(picSkinTrackBar.Value);
                     }
+                    else if (ShowView is WindPowerSensorView)
+                    {
+                        WindPowerSensorView windPowerSensorView = (WindPowerSensorView)ShowView;
+                        windPowerSensorView.OnAlphaChange(picSkinTrackBar.Value);
+                    }
+                    else if (ShowView is CarbonDioxideSensorView)
+                    {
+                        CarbonDioxideSensorView carbonDioxideSensorView = (CarbonDioxideSensorView)ShowView;
+                        carbonDioxideSensorView.OnAlphaChange(picSkinTrackBar.Value);
+                    }
                     else if (ShowView is AnimationView)
                     {
                         AnimationView animationView = (AnimationView)ShowView;
