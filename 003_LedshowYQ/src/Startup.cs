@@ -234,10 +234,9 @@ namespace LedshowYQ
         }
 
         /// <summary>
-        /// Builds all property panels on six thread-pool tasks, one after the other: the panels'
-        /// fonts and images are made in libgdiplus under Mono, whose font handling breaks its heap
-        /// when several threads make them at once. Each job adds its pages through
-        /// GobalData.AddPanelPage.
+        /// On Windows, builds all property panels on six thread-pool tasks at once. Each job adds its pages
+        /// through GobalData.AddPanelPage, so that method is called from several threads at the
+        /// same time.
         /// </summary>
         private static void OnInitPropteryView()
         {
@@ -255,8 +254,17 @@ namespace LedshowYQ
                 var x = i;
                 // x is copied per iteration so each lambda calls its own job rather than the final
                 // value of i.
-                tasks[i] = Task.Factory.StartNew(() => runs[x]());
-                tasks[i].Wait();
+                tasks[i] = new Task(() => runs[x]());
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    tasks[i].Start();
+                }
+                else
+                {
+                    // libgdiplus measures text through pango, which breaks when several threads
+                    // use it at once: off Windows the jobs run one after another on this thread.
+                    tasks[i].RunSynchronously();
+                }
             }
             Task.WaitAll(tasks);
         }
