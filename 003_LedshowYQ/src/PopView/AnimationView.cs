@@ -322,7 +322,7 @@ namespace LedshowYQ.PopView
                 // number is sent.
                 int direction = GobalData.OnGetAnimationDirection(pictureType.direction);
                 pictureType.display_pic = this.textureCmb.SelectedIndex;
-                string path = System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+                string path = (System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\").Replace('\\', Path.DirectorySeparatorChar);
                 // The texture file name is the texture index padded to two digits, with .gif from
                 // index 46 up and .png below. Example: index 7 gives "07.png", index 46 gives
                 // "46.gif". The live preview receives this full path under the application's
@@ -346,7 +346,7 @@ namespace LedshowYQ.PopView
             pictureType.display_speed = this.cmbDisplaySpeed.SelectedIndex + 1;
             int direction = GobalData.OnGetAnimationDirection(pictureType.direction);
             pictureType.display_pic = this.textureCmb.SelectedIndex;
-            string path = System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+            string path = (System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\").Replace('\\', Path.DirectorySeparatorChar);
             pictureType.display_pic_path = path + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') + (pictureType.display_pic >= 46 ? ".gif" : ".png");
             LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey, pictureType.display_effects, pictureType.display_pic_path, pictureType.display_density, pictureType.display_size, pictureType.display_speed, direction);
             GobalData.MainForm.programSaved = false;
@@ -362,7 +362,7 @@ namespace LedshowYQ.PopView
                 pictureType.display_density = this.comDisplyDensity.SelectedIndex + 1;
                 int direction = GobalData.OnGetAnimationDirection(pictureType.direction);
                 pictureType.display_pic = this.textureCmb.SelectedIndex;
-                string path = System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+                string path = (System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\").Replace('\\', Path.DirectorySeparatorChar);
                 pictureType.display_pic_path = path + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') + (pictureType.display_pic >= 46 ? ".gif" : ".png");
                 LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey, pictureType.display_effects, pictureType.display_pic_path, pictureType.display_density, pictureType.display_size, pictureType.display_speed, direction);
                 GobalData.MainForm.programSaved = false;
@@ -383,7 +383,7 @@ namespace LedshowYQ.PopView
                 pictureType.display_size = this.cmbDisplaySize.SelectedIndex + 1;
                 int direction = GobalData.OnGetAnimationDirection(pictureType.direction);
                 pictureType.display_pic = this.textureCmb.SelectedIndex;
-                string path = System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+                string path = (System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\").Replace('\\', Path.DirectorySeparatorChar);
                 pictureType.display_pic_path = path + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') + (pictureType.display_pic >= 46 ? ".gif" : ".png");
                 LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey, pictureType.display_effects, pictureType.display_pic_path, pictureType.display_density, pictureType.display_size, pictureType.display_speed, direction);
                 GobalData.MainForm.programSaved = false;
@@ -404,7 +404,7 @@ namespace LedshowYQ.PopView
                 pictureType.direction = this.cmbDirection.SelectedItem.ToString();
                 int direction = GobalData.OnGetAnimationDirection(pictureType.direction);
                 pictureType.display_pic = this.textureCmb.SelectedIndex;
-                string path = System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+                string path = (System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\").Replace('\\', Path.DirectorySeparatorChar);
                 pictureType.display_pic_path = path + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') + (pictureType.display_pic >= 46 ? ".gif" : ".png");
                 LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey, pictureType.display_effects, pictureType.display_pic_path, pictureType.display_density, pictureType.display_size, pictureType.display_speed, direction);
                 GobalData.MainForm.programSaved = false;
@@ -585,7 +585,7 @@ namespace LedshowYQ.PopView
         {
             textureCmb.Items.Clear();
             this.imageList.Images.Clear();
-            string path = System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+            string path = (System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\").Replace('\\', Path.DirectorySeparatorChar);
             DirectoryInfo theFolder = new DirectoryInfo(path);
             FileInfo[] thefileInfo = theFolder.GetFiles();
             Bitmap bit = new Bitmap(32, 32);
@@ -629,7 +629,7 @@ namespace LedshowYQ.PopView
                 // Config and during effect changes, before pictureType is set on first use, and
                 // its try/catch handles that case.
                 pictureType.display_pic = this.textureCmb.SelectedIndex;
-                string path = System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+                string path = (System.AppDomain.CurrentDomain.BaseDirectory + @"image\animation\").Replace('\\', Path.DirectorySeparatorChar);
                 pictureType.display_pic_path = path + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') + (pictureType.display_pic >= 46 ? ".gif" : ".png");
                 int direction = GobalData.OnGetAnimationDirection(pictureType.direction);
                 LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey, pictureType.display_effects, pictureNode.Obj.display_pic_path, pictureType.display_density, pictureType.display_size, pictureType.display_speed, direction);

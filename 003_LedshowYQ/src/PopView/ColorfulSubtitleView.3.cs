@@ -476,7 +476,7 @@ namespace LedshowYQ.PopView
                     // Texture files are named by a two-digit index in the image\animation folder,
                     // with indexes from 46 upward as .gif and the rest as .png; index 7 gives
                     // "07.png" and index 46 gives "46.gif".
-                    String dir = AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\" + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') +
+                    String dir = (AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\").Replace('\\', System.IO.Path.DirectorySeparatorChar) + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') +
                         (selectBGUnit.display_pic >= 46 ? ".gif" : ".png");
 
                     LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey,
@@ -596,7 +596,7 @@ namespace LedshowYQ.PopView
                     Int32 animationDirection = GobalData.OnGetAnimationDirection(
                                     selectBGUnit.direction);
                     this.selectBGUnit.display_pic = textureCmb.SelectedIndex;
-                    String dir = AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\";
+                    String dir = (AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\").Replace('\\', System.IO.Path.DirectorySeparatorChar);
                     this.selectBGUnit.display_pic_path = dir + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') +
                         (selectBGUnit.display_pic >= 46 ? ".gif" : ".png");
                     LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey,
@@ -633,7 +633,7 @@ namespace LedshowYQ.PopView
                     Int32 animationDirection = GobalData.OnGetAnimationDirection(
                                     selectBGUnit.direction);
                     this.selectBGUnit.display_pic = textureCmb.SelectedIndex;
-                    String dir = AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\";
+                    String dir = (AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\").Replace('\\', System.IO.Path.DirectorySeparatorChar);
                     this.selectBGUnit.display_pic_path = dir + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') +
                         (selectBGUnit.display_pic >= 46 ? ".gif" : ".png");
                     LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey,
@@ -670,7 +670,7 @@ namespace LedshowYQ.PopView
                     Int32 animationDirection = GobalData.OnGetAnimationDirection(
                                     selectBGUnit.direction);
                     this.selectBGUnit.display_pic = textureCmb.SelectedIndex;
-                    String dir = AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\";
+                    String dir = (AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\").Replace('\\', System.IO.Path.DirectorySeparatorChar);
                     this.selectBGUnit.display_pic_path = dir + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') +
                         (selectBGUnit.display_pic >= 46 ? ".gif" : ".png");
                     LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey,
@@ -707,7 +707,7 @@ namespace LedshowYQ.PopView
                     Int32 animationDirection = GobalData.OnGetAnimationDirection(
                                     selectBGUnit.direction);
                     this.selectBGUnit.display_pic = textureCmb.SelectedIndex;
-                    String dir = AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\";
+                    String dir = (AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\").Replace('\\', System.IO.Path.DirectorySeparatorChar);
                     this.selectBGUnit.display_pic_path = dir + textureCmb.SelectedIndex.ToString().PadLeft(2, '0') +
                         (selectBGUnit.display_pic >= 46 ? ".gif" : ".png");
                     LedScreen.ChangeParticleAttributes(screenInfo.DisplayKey,

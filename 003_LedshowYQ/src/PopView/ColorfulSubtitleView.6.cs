@@ -436,7 +436,7 @@ namespace LedshowYQ.PopView
             imageList1.Images.Clear();
             // Every file in the folder is read as an image, so a non-image file there makes
             // FromFile throw.
-            string filePath = AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\";
+            string filePath = (AppDomain.CurrentDomain.BaseDirectory + "image\\animation\\").Replace('\\', Path.DirectorySeparatorChar);
             DirectoryInfo directoryInfo = new DirectoryInfo(filePath);
             FileInfo[] fileInfos = directoryInfo.GetFiles();
             Bitmap imgBmp = new Bitmap(32, 32);
