@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -28,23 +29,20 @@ namespace LedshowYQ.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "comm-tests-" + Guid.NewGuid().ToString("N"));
         private readonly List<string> notices = new List<string>();
+        private readonly BackgroundWorker worker;
+        private string card = "";
 
         public CommTests()
         {
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("LEDSHOW_BROADCAST_IP", "127.0.0.1");
-            if (GobalData.MainForm == null)
-            {
-                GobalData.YB_FmMain_Set_Settings_Folder_Path();
-                GobalData.OnInitConfigSettingsXmlDoc();
-                GobalData.OnInitalAppConfig();
-                GobalData.InitProjectFolderPath();
-                GobalData.MainForm = new LedshowYQMain();
-            }
+            worker = CommHelpers.UseMainFormWorker();
         }
 
         public void Dispose()
         {
+            GobalData.MainForm.bgWorker = worker;
+            GobalData.MainForm.BroadCastList.TryRemove(card, out object found);
             Directory.Delete(dir, true);
         }
 
@@ -67,20 +65,13 @@ namespace LedshowYQ.Tests
             return new ScreenSendInfo { ScreenInfo = new ScreenNode(screen) };
         }
 
-        private GroupSetupUtils Setup()
-        {
-            GroupSetupUtils setup = new GroupSetupUtils();
-            setup.CommShowNoticeMessage += (id, ip, message, progress, info) => notices.Add(progress + " " + message);
-            return setup;
-        }
-
         [Fact]
         public void SearchFindsTheControllerAndReadsItsIdSizeAndAddress()
         {
             using (Controller controller = new Controller(IPAddress.Loopback) { ScreenWidth = 256, ScreenHeight = 96 })
             {
                 controller.Pid = Enumerable.Range(0xA0, 16).Select(b => (byte)b).ToArray();
-                string pid = UtiltsHelper.ToHexString(controller.Pid);
+                string pid = card = UtiltsHelper.ToHexString(controller.Pid);
 
                 Assert.Equal(1, GobalData.cmdUtils.OnSearchClientModeAndBoardList());
                 // the main form takes the found cards from its message queue
@@ -89,9 +80,8 @@ namespace LedshowYQ.Tests
                     Application.DoEvents();
                     Thread.Sleep(50);
                 }
-                BroadCast card = (BroadCast)GobalData.MainForm.BroadCastList[pid];
-                ScreenNode screen = new ScreenNode(new ScreenType());
-                GobalData.cmdUtils.OnDirectConnect(ref screen, card, false);
+                // the send job makes the screen from the one card found
+                ScreenNode screen = UtiltsHelper.CmdScreenNode(GobalData.MainForm.BroadCastList[pid]);
 
                 Assert.Equal(pid, screen.Obj.seq_id);
                 Assert.Equal(256, screen.Obj.w);
@@ -109,7 +99,7 @@ namespace LedshowYQ.Tests
                 levels[0] = 7;
                 levels[1] = 9;
 
-                Assert.True(Setup().OnAdjustBrightness(Screen(), 0, levels, new XSer.XSer_YQ.srt_MfcBrightness()));
+                Assert.True(CommHelpers.Setup(notices).OnAdjustBrightness(Screen(), 0, levels, new XSer.XSer_YQ.srt_MfcBrightness()));
 
                 Assert.Equal("0,7,9", controller.Brightness);
                 Assert.StartsWith("UserLogin", controller.Received[0]);
@@ -120,7 +110,7 @@ namespace LedshowYQ.Tests
         [Fact]
         public void WithoutAControllerTheFailedConnectionIsReported()
         {
-            GroupSetupUtils setup = Setup();
+            GroupSetupUtils setup = CommHelpers.Setup(notices);
 
             Assert.False(setup.OnAdjustBrightness(Screen(), 0, new byte[96], new XSer.XSer_YQ.srt_MfcBrightness()));
 
@@ -135,7 +125,7 @@ namespace LedshowYQ.Tests
             Directory.CreateDirectory(root);
             int port = FreePort();
             using (Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
-                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + root + " -u led -P led") { UseShellExecute = false, RedirectStandardError = true }))
+                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + root + " -u " + GobalData.FtpUser + " -P " + GobalData.FtpPwd) { UseShellExecute = false, RedirectStandardError = true }))
             {
                 try
                 {
@@ -150,8 +140,6 @@ namespace LedshowYQ.Tests
                     screen.Obj.ftp_ip = "127.0.0.1";
                     screen.Obj.ftp_port = port;
                     screen.Obj.bg_pic = background;
-                    GobalData.FtpUser = "led";
-                    GobalData.FtpPwd = "led";
                     ProgramUploads upload = new ProgramUploads
                     {
                         ScreenNode = screen,
@@ -160,7 +148,7 @@ namespace LedshowYQ.Tests
                     };
 
                     Assert.True(upload.Execute());
-                    Assert.True(upload.FTPComm.OnUpload(0));
+                    Assert.True(upload.FTPComm.OnUpload(GobalData.UploadCount));
                     upload.FTPComm.Disconnect();
 
                     long size;

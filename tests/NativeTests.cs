@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Runtime.InteropServices;
+using System.Text;
 using ControllerStandIn;
 using LedshowCommand;
 using Xunit;
@@ -41,7 +42,7 @@ namespace LedshowYQ.Tests
         {
             using (Controller controller = new Controller(IPAddress.Loopback))
             {
-                uint hand = LedNetServerLibAPI.CreateClient(new byte[] { 127, 0, 0, 1 }, 5005, 3, null);
+                uint hand = LedNetServerLibAPI.CreateClient(Encoding.ASCII.GetBytes("127.0.0.1"), 5005, 3, null);
                 Assert.NotEqual(0u, hand);
                 return_type ack = new return_type { r_status = -1, r_error = -1 };
 

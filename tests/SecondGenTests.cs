@@ -1,64 +1,65 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Text;
-using LeshowSecondCommand;
+using Alrerel.Xml;
+using LedshowYQ.BrireLix;
+using LedshowYQ.Model;
+using LedshowYQ.Utils;
 using Xunit;
 
 namespace LedshowYQ.Tests
 {
     /// <summary>
-    /// Sending to a second-generation controller, in the order of LedshowYQ's ProgramUploads2.Execute and
-    /// GroupSetupUtils' send job. Until LedshowYQ builds, the calls are made here; then the job itself runs them.
+    /// The send job for a second-generation controller (GroupSetupUtils.OnPlayProgram with
+    /// ProgramUploads2 building the play list), against the controller library's stand-in, whose
+    /// log (LEDSHOW_STUB_LOG) shows what the program handed over.
     /// </summary>
-    public class SecondGenTests
+    public class SecondGenTests : IDisposable
     {
-        [Fact]
-        public void AProgramBuiltThroughTheHandlesIsSentAndLogged()
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "secondgen-" + Guid.NewGuid().ToString("N"));
+        private readonly string oldLog = Environment.GetEnvironmentVariable("LEDSHOW_STUB_LOG");
+        private readonly BackgroundWorker worker = CommHelpers.UseMainFormWorker();
+
+        public SecondGenTests()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "secondgen-" + Guid.NewGuid().ToString("N"));
-            string log = Path.Combine(dir, "controller.log");
             Directory.CreateDirectory(dir);
-            string oldLog = Environment.GetEnvironmentVariable("LEDSHOW_STUB_LOG");
-            Environment.SetEnvironmentVariable("LEDSHOW_STUB_LOG", log);
-            try
-            {
-                IntPtr playList = NetCommSecondGeneration.create_playlist(128, 64, 2);
-                IntPtr program = NetCommSecondGeneration.create_program("program_0", "0xff000000");
-                IntPtr pic = NetCommSecondGeneration.create_pic();
-                NetCommSecondGeneration.add_pic_unit(pic, 5, 1, 3, "pics\\logo.png");
-                NetCommSecondGeneration.add_pic(program, pic, 0, 0, 128, 64, 100);
-                IntPtr broder = NetCommSecondGeneration.create_broder();
-                NetCommSecondGeneration.add_broder_unit(broder, 5, 8, 64, 1, 9, 0, "border.png", "");
-                NetCommSecondGeneration.add_broder(program, broder, 0, 0, 128, 64, 100, "");
-                NetCommSecondGeneration.add_program_in_playlist(playList, program, 0, 30, "", "", "", "", 127);
-                string outDir = dir + "\\";
-                NetCommSecondGeneration.make_program(playList, outDir);
-                // the caller signs every XML file make_program writes under programs\*\ and lists\
-                Assert.Single(Directory.GetFiles(Path.Combine(dir, "lists"), "*.xml"));
-                Assert.Single(new DirectoryInfo(Path.Combine(dir, "programs")).GetDirectories()[0].GetFiles("*.xml"));
+            Environment.SetEnvironmentVariable("LEDSHOW_STUB_LOG", Path.Combine(dir, "controller.log"));
+        }
 
-                byte[] ip = Encoding.ASCII.GetBytes("127.0.0.1");
-                IntPtr handle = NetCommSecondGeneration.net_login(ip, 5005, "guest", "guest", 0);
-                Assert.NotEqual(IntPtr.Zero, handle);
-                Assert.Equal(0, NetCommSecondGeneration.check_screen_info_dwhand(handle, "C00000001", 2));
-                Assert.Equal(0, NetCommSecondGeneration.set_screen_storage_media_dwhand(handle, "emmc"));
-                long free = 0, total = 0;
-                Assert.Equal(0, NetCommSecondGeneration.send_program(ip, 5005, "guest", "guest", outDir, playList, 0, ref free, ref total, 0, 1));
-                NetCommSecondGeneration.net_logout(handle);
-                NetCommSecondGeneration.delete_playlist(playList);
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("LEDSHOW_STUB_LOG", oldLog);
+            GobalData.MainForm.bgWorker = worker;
+            Directory.Delete(dir, true);
+        }
 
-                string sent = File.ReadAllLines(log).Single(l => l.StartsWith("send_program("));
-                Assert.Contains("\"127.0.0.1\", 5005, \"guest\"", sent);
-                Assert.Contains("program#" + program + "(\"program_0\", \"0xff000000\", 0, 30", sent);
-                Assert.Contains("pic#" + pic + "(0, 0, 128, 64, 100){pic_unit(5, 1, 3, \"pics\\\\logo.png\")}", sent);
-                Assert.Contains("broder_unit(5, 8, 64, 1, 9, 0, \"border.png\", \"\")", sent);
-            }
-            finally
+        [Fact]
+        public void TheSendJobHandsTheProgramAndItsAreasToTheController()
+        {
+            // a bound screen at a loopback address of its own (the stand-in keeps one controller an address)
+            ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-2", ip = "127.0.0.4", w = 128, h = 64, device_type = 9304, potocol_version = 2, seq_id = Guid.NewGuid().ToString("N").ToUpper(), unique_identifier = Guid.NewGuid().ToString("N") });
+            ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
+            string logo = Path.Combine(dir, "logo.png");
+            using (Bitmap bitmap = new Bitmap(64, 32))
             {
-                Environment.SetEnvironmentVariable("LEDSHOW_STUB_LOG", oldLog);
-                Directory.Delete(dir, true);
+                bitmap.Save(logo, ImageFormat.Png);
             }
+            foreach (int x in new[] { 0, 64 })
+            {
+                PictureType picture = new PictureType { name = "Picture-" + x, x = x, w = 64, h = 32, window_type = 1 };
+                picture.Items.Add(new PictureUnitType { file_path = logo, display_effects = 3, stay_time = 5 });
+                program.AddChildNode(new PictureNode(picture) { Parent = program });
+            }
+
+            Assert.True(CommHelpers.Setup(new List<string>()).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
+
+            string sent = File.ReadAllLines(Path.Combine(dir, "controller.log")).Single(line => line.StartsWith("send_program("));
+            Assert.StartsWith("send_program(\"127.0.0.4\"", sent);
+            Assert.Matches(@"tree: playlist#\d+\(128, 64, 9304\)\{program#\d+\(""program_0"".*\{pic#\d+\(0, 0, 64, 32, 0\)\{pic_unit\(5, .*\}, pic#\d+\(64, 0, 64, 32, 0\)\{pic_unit\(5, ", sent);
         }
     }
 }

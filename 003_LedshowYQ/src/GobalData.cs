@@ -555,7 +555,7 @@ namespace LedshowYQ
         public static LedshowYQ.Utils.XmlHelper xmlHelper = new LedshowYQ.Utils.XmlHelper();
         #endregion
         #region 网络相关
-        public static PCNetworkAdapterInfo[] PCAdapters;
+        public static PCNetworkAdapterInfo[] PCAdapters = new PCNetworkAdapterInfo[0];
         public static System.Net.NetworkInformation.NetworkInterface OldNetworkIPv4;
         public static string SoftewareSetIP;
         public static WifiHost[] WifiHosts;

@@ -255,6 +255,8 @@ namespace LedshowYQ
                 // x is copied per iteration so each lambda calls its own job rather than the final
                 // value of i.
                 tasks[i] = Task.Factory.StartNew(() => runs[x]());
+                // off Windows the forms library is not thread-safe: the panels are made one job at a time
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT) tasks[i].Wait();
             }
             Task.WaitAll(tasks);
         }

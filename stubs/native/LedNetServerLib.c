@@ -64,8 +64,11 @@ void SetLedAliveTick(uint32_t hand, int time_sec) { standin_log(LIB, "SetLedAliv
 uint32_t CreateClient(const uint8_t *ip, uint32_t port, int tmout_sec, CallBack close)
 {
     char text[16];
+    int n = 0;
     struct sockaddr_in to;
-    snprintf(text, sizeof text, "%u.%u.%u.%u", ip[0], ip[1], ip[2], ip[3]);
+    /* the program hands the address as its ASCII text, without a terminating zero */
+    for (; n < 15 && ((ip[n] >= '0' && ip[n] <= '9') || ip[n] == '.'); n++) text[n] = (char)ip[n];
+    text[n] = 0;
     address(&to, text, port);
     int fd = tcp_connect(&to, tmout_sec);
     uint32_t hand = fd < 0 ? 0 : ++next_handle;

@@ -76,7 +76,7 @@ namespace LedshowYQ.ftp
                 }
                 // The port is cast to short, so values above 32767 wrap to negative numbers. Host,
                 // user and password are sent as ASCII bytes.
-                bool ret = LedNetServerLibAPI.LoginFtp(client, Encoding.ASCII.GetBytes(serverIp), (short)serverPort, Encoding.ASCII.GetBytes(userName), Encoding.ASCII.GetBytes(userPwd));
+                bool ret = LedNetServerLibAPI.LoginFtp(client, Encoding.ASCII.GetBytes(serverIp + "\0"), (short)serverPort, Encoding.ASCII.GetBytes(userName + "\0"), Encoding.ASCII.GetBytes(userPwd + "\0"));
                 if (ret)
                 {
                     // The details are stored only after a successful login, because OnUpload uses
@@ -185,7 +185,7 @@ namespace LedshowYQ.ftp
                 }
                 // The remote path is sent as ASCII and the local path as UTF-16, so non-ASCII
                 // local file names can still be queued.
-                LedNetServerLibAPI.AddFileTask(client, Encoding.ASCII.GetBytes(remotePath), Encoding.Unicode.GetBytes(localPath), overWrite);
+                LedNetServerLibAPI.AddFileTask(client, Encoding.ASCII.GetBytes(remotePath + "\0"), Encoding.Unicode.GetBytes(localPath + "\0"), overWrite);
             }
             catch (Exception e)
             {
@@ -214,7 +214,7 @@ namespace LedshowYQ.ftp
                 }
                 // Queues creation of a remote folder. It is skipped when there is no FTP object or
                 // a cancel is pending.
-                LedNetServerLibAPI.AddDirTask(client, Encoding.ASCII.GetBytes(remotePath));
+                LedNetServerLibAPI.AddDirTask(client, Encoding.ASCII.GetBytes(remotePath + "\0"));
             }
             catch (Exception e)
             {
@@ -354,7 +354,7 @@ namespace LedshowYQ.ftp
                 byte[] buff = new byte[FILEINFO_MAX * FILEINFO_LEN];
                 // GetDir fills the buffer with fixed 64-byte entries, up to 768 of them (49152
                 // bytes), and returns how many entries it wrote.
-                int count = LedNetServerLibAPI.GetDir(client, Encoding.ASCII.GetBytes(path), buff);
+                int count = LedNetServerLibAPI.GetDir(client, Encoding.ASCII.GetBytes(path + "\0"), buff);
                 IntPtr unmanagedPointer = Marshal.AllocHGlobal(FILEINFO_LEN);
                 for (int i = 0; i < count; i++)
                 {
