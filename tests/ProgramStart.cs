@@ -22,6 +22,7 @@ namespace LedshowYQ.Tests
             {
                 if (GobalData.MainForm == null)
                 {
+                    log4net.Config.XmlConfigurator.Configure();
                     // a started program's folder ends with '/', which its paths
                     // (BaseDirectory + "image\\border\\") expect; xunit's test domain has none
                     string folder = AppDomain.CurrentDomain.BaseDirectory;
