@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Alrerel.Xml;
-using LedshowYQ.Language;
 using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.UtilsView;
@@ -26,56 +23,12 @@ namespace LedshowYQ.Tests
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>
-        /// Starts GobalData, the main window and the panels of these areas as Startup does, in a
-        /// program folder of its own with the settings and images the program ships, and opens a
-        /// new project (one group, one screen, one program). The tree panel reads its border styles from
-        /// image\border beside the program, so a blank style is put there if it has none.
+        /// Opens a new project (one group, one screen, one program) in the tree panel of the
+        /// program's main window.
         /// </summary>
         static TreePanelView OnStartProject()
         {
-            if (GobalData.MainForm == null)
-            {
-                string border = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "border");
-                Directory.CreateDirectory(Path.Combine(border, "convert"));
-                if (Directory.GetFiles(border).Length == 0)
-                {
-                    using (Bitmap blank = new Bitmap(64, 8))
-                    {
-                        blank.Save(Path.Combine(border, "M8_0"));
-                    }
-                }
-                string dir = Path.Combine(Path.GetTempPath(), "ledshow-datapanels-" + Guid.NewGuid().ToString("N"));
-                foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories)
-                    .Where(file => file.Contains(Path.DirectorySeparatorChar + "settings" + Path.DirectorySeparatorChar) || file.Contains(Path.DirectorySeparatorChar + "image" + Path.DirectorySeparatorChar)))
-                {
-                    string copy = dir + file.Substring(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar).Length);
-                    Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                    File.Copy(file, copy);
-                }
-                GobalData.ProjectPath = GobalData.appPath = dir;
-                GobalData.gdata_yb_appsoft_settings_path = dir + "\\settings";
-
-                // Startup.Start, in its order, in English, without the network adapters and the remote service
-                GobalData.YB_FmMain_Set_Settings_Folder_Path();
-                GobalData.OnInitConfigSettingsXmlDoc();
-                GobalData.languageTypeEnum = LanguageTypeEnum.English;
-                GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
-                GobalData.OnInitalAppConfig();
-                // all the PC's fonts: the few Windows font files read by default are not on Linux
-                GobalData.LoadPCAllFonts = 1;
-                GobalData.InitProjectFolderPath();
-                GobalData.OnLoadConvertVideoXml();
-                GobalData.MainForm = new LedshowYQMain();
-                // the panels these tests select, made and registered as Startup's panel jobs do
-                TreePanelView panelTree = GobalData.MainForm.LeftView.treePanelView;
-                GobalData.AddPanelPage(new GroupView(), "Group");
-                GobalData.AddPanelPage(new ScreenView(), "Screen");
-                GobalData.AddPanelPage(new ProgramView(), "Program");
-                GobalData.AddPanelPage(new DatabaseView(panelTree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "Database");
-                GobalData.AddPanelPage(new TTSView(panelTree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "TTS");
-                GobalData.AddPanelPage(new NvrView(panelTree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "NVR");
-                GobalData.OnInitXml();
-            }
+            ProgramStart.MainWindow();
             GobalData.xmlHelper.OnCreateScreenXml("datapanels_screen.xml");
             TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
             // the tree reports a selection to its panels once it has a window, as on screen
@@ -284,8 +237,8 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
-        /// A speech area gets a unit with its text, voice, volume and times; an emptied name is not
-        /// taken, and deleting the unit takes it out of the area again.
+        /// A speech area gets a unit with its text, voice, volume and times, which the saved project
+        /// keeps; an emptied name is not taken, and deleting the unit takes it out of the area again.
         /// </summary>
         [Fact]
         public void SpeechAreaKeepsItsUnitsInTheNode()
@@ -312,6 +265,11 @@ namespace LedshowYQ.Tests
             Assert.Equal(2, unit.tts_loop);
             Assert.Equal(name, node.Obj.name);
             Assert.Equal("1. Platform two", Find<ListBox>(view, "ttsListBox").Items[0]);
+            // the project saved and opened again holds the area with its unit
+            tree.OnSave();
+            tree.StartUp(tree.SaveGroupPath, true, false, false, out string error);
+            TTSNode read = Assert.IsType<TTSNode>(tree.programTreeView.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Tag);
+            Assert.Equal(new[] { "Platform two" }, read.Obj.Items.Select(u => u.content));
 
             OnClick(view, "OnDeleteUnit");
             Assert.Empty(node.Obj.Items);

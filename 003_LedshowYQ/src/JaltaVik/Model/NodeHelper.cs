@@ -513,6 +513,14 @@ namespace LedshowYQ.Model
                                 itemArray.RemoveAt(nvr.z_order);
                                 itemArray.Insert(nvr.z_order, nvr.unique_identifier);
                             }
+                            else if (item is TTSType)
+                            {
+                                TTSType tts = (TTSType)item;
+                                PrintTTS(tts, node_2);
+
+                                itemArray.RemoveAt(tts.z_order);
+                                itemArray.Insert(tts.z_order, tts.unique_identifier);
+                            }
                         }
                     }
                     // The program node is attached only after every item was built. A failure in
@@ -694,6 +702,19 @@ namespace LedshowYQ.Model
             {
                 NvrUnitNode newNode = PrintNvrUnit(r, node);
                 newNode.CanDeleteNode = true;
+            }
+            return node;
+        }
+        private TTSNode PrintTTS(TTSType tts, AbstractTreeNode parent)
+        {
+            TTSNode node = new TTSNode(tts);
+            node.Parent = parent;
+            parent.Children.Add(node);
+            foreach (TTSUnitType unit in tts.Items)
+            {
+                TTSUnitNode newNode = new TTSUnitNode(unit);
+                newNode.Parent = node;
+                node.Children.Add(newNode);
             }
             return node;
         }
@@ -1074,6 +1095,10 @@ namespace LedshowYQ.Model
                     NvrNode nvrNode = (NvrNode)o;
                     pt.Items.Add(nvrNode.Obj);
                 }
+                else if (o is TTSNode)
+                {
+                    pt.Items.Add(((TTSNode)o).Obj);
+                }
             }
 
             WriteProgramTypeToFile(xmlFile, pt);
@@ -1452,6 +1477,10 @@ namespace LedshowYQ.Model
                                             {
                                                 NvrNode nvrNode = (NvrNode)o_pt;
                                                 pt.Items.Add(nvrNode.Obj);
+                                            }
+                                            else if (o_pt is TTSNode)
+                                            {
+                                                pt.Items.Add(((TTSNode)o_pt).Obj);
                                             }
                                         }
 
