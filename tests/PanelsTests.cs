@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -8,7 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
-using LedshowYQ.Language;
 using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.Preview.ColorComBox;
@@ -22,77 +20,27 @@ namespace LedshowYQ.Tests
     /// its area as the tree panel does on a selection, and edited through its own controls and the
     /// dialogs they open; the area's node and the program XML the project saves then hold the edit.
     /// </summary>
-    public class PanelsTests
+    public class PanelsTests : IDisposable
     {
-        static readonly object gate = new object();
         static readonly string files = Path.Combine(Path.GetTempPath(), "ledshow-panels-tests");
 
-        /// <summary>
-        /// The main window as Startup builds it, in English, with the test's folder as the program's
-        /// folder (its settings are shipped there), and the property panels these tests use
-        /// registered as Startup registers them. The tree panel reads its border styles from
-        /// image\border beside the program, so a blank style is put there if there is none. This
-        /// machine has none of the nine Windows fonts the default font list looks for, so all fonts
-        /// are read (the Load.PCAllFonts setting).
-        /// </summary>
-        static LedshowYQMain MainWindow()
+        // the tests load a project of their own into the tree panel; the program's comes back after
+        private readonly string project = ProgramStart.MainWindow().LeftView.treePanelView.SaveGroupPath;
+
+        public void Dispose()
         {
-            lock (gate)
-            {
-                if (GobalData.MainForm == null)
-                {
-                    // xunit makes the test's domain with the program's folder written without its
-                    // closing '/', which the program's paths (BaseDirectory + "image\\border\\")
-                    // expect, as a started program has it
-                    string folder = AppDomain.CurrentDomain.BaseDirectory;
-                    if (!folder.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                    {
-                        AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain, null);
-                        setup.ApplicationBase = folder + Path.DirectorySeparatorChar;
-                    }
-                    string border = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "border");
-                    Directory.CreateDirectory(Path.Combine(border, "convert"));
-                    if (!File.Exists(Path.Combine(border, "M8_0")))
-                    {
-                        using (Bitmap blank = new Bitmap(64, 8))
-                        {
-                            blank.Save(Path.Combine(border, "M8_0"));
-                        }
-                    }
-                    GobalData.ProjectPath = GobalData.appPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-                    GobalData.gdata_yb_appsoft_settings_path = GobalData.ProjectPath + "\\settings";
-                    GobalData.YB_FmMain_Set_Settings_Folder_Path();
-                    GobalData.OnInitConfigSettingsXmlDoc();
-                    GobalData.languageTypeEnum = LanguageTypeEnum.English;
-                    GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
-                    GobalData.OnInitalAppConfig();
-                    GobalData.InitProjectFolderPath();
-                    GobalData.MainForm = new LedshowYQMain();
-                }
-                GobalData.LoadPCAllFonts = 1;
-                TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
-                if (GobalData.MainForm.GetPopView("Picture") == null)
-                {
-                    GobalData.AddPanelPage(new ProgramView(), "Program");
-                    GobalData.AddPanelPage(new TimeView(tree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "Time");
-                    GobalData.AddPanelPage(new PictureView1(tree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "Picture");
-                    GobalData.AddPanelPage(new SubtitleView(tree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "Subtitle");
-                }
-                Directory.CreateDirectory(files);
-                return GobalData.MainForm;
-            }
+            GobalData.MainForm.LeftView.treePanelView.StartUp(project, true, false, false, out string error);
         }
 
         /// <summary>
         /// The area that one of the main form's Add menu items makes in the program of a new project
         /// (one group, one screen, one program) loaded into the tree panel. The item selects the new
-        /// area in the tree, which hands it to its panel; that panel is returned. The start's flags
-        /// say each panel is shown for the first time, so it fills its lists.
+        /// area in the tree, which hands it to its panel; that panel is returned.
         /// </summary>
         static T AddArea<T>(Action<LedshowYQMain> add, out AbstractTreeNode area) where T : UserControl
         {
-            LedshowYQMain main = MainWindow();
-            GobalData.IsFirstInitPic = GobalData.IsFirstInitSub = GobalData.IsFirstInitTime = true;
+            LedshowYQMain main = ProgramStart.MainWindow();
+            Directory.CreateDirectory(files);
             TreePanelView tree = main.LeftView.treePanelView;
             string project = "panels_" + Guid.NewGuid().ToString("N") + ".xml";
             GobalData.xmlHelper.OnCreateScreenXml(project);
@@ -109,15 +57,10 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
-        /// A time area. The renderer stand-in names no formats (led_Content's lists are empty), so
-        /// the lists the start reads from the renderer are given here, as long as the Add menu's
-        /// default styles need (date 17, week 1, time 15).
+        /// A time area.
         /// </summary>
         static TimeView TimePanel(out TimeNode node)
         {
-            GobalData.YMDInfos = Enumerable.Range(0, 18).Select(style => "date " + style).ToArray();
-            GobalData.WeekInfos = Enumerable.Range(0, 3).Select(style => "week " + style).ToArray();
-            GobalData.HMSInfos = Enumerable.Range(0, 16).Select(style => "time " + style).ToArray();
             AbstractTreeNode area;
             TimeView view = AddArea<TimeView>(main => main.OnAddTimePanelClick(null, EventArgs.Empty), out area);
             node = (TimeNode)area;
@@ -152,35 +95,20 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
-        /// Answers the next dialog a panel opens, as its user would: the timer ticks in the dialog's
-        /// own message loop. Returns how many dialogs were answered once the action is done.
+        /// Answers the dialogs and messages that the action opens, as their user would; the
+        /// program's other windows are left alone. Returns how many were answered.
         /// </summary>
         static int Answering(Action<Form> answer, Action act)
         {
             int answered = 0;
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
+            DialogHelpers.OnModal(act, open =>
             {
-                foreach (Form open in new ArrayList(Application.OpenForms))
+                if (open.GetType().Name == "DialogForm" || open.GetType().Name == "MessageBoxForm")
                 {
-                    if (open.Visible && (open.GetType().Name == "DialogForm" || open.GetType().Name == "MessageBoxForm"))
-                    {
-                        answered++;
-                        answer(open);
-                        break;
-                    }
+                    answered++;
+                    answer(open);
                 }
-            };
-            timer.Start();
-            try
-            {
-                act();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
+            });
             return answered;
         }
 

@@ -597,7 +597,7 @@ namespace LedshowYQ.PopView
                         {
                             var borderBmp = FormPublicMethod.OnConvertPicture(flName, new Size(64, this.selectBroderUnit.border_w), 0);
                            
-                            borderBmp.Save(filename);
+                            borderBmp.Save(filename.Replace('\\', Path.DirectorySeparatorChar));
                             borderBmp.Dispose();
                             borderBmp = null;
                         }

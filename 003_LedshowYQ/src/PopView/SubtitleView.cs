@@ -475,7 +475,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(convertPath))
                     {
                         Bitmap bmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                        bmp.Save(convertPath);
+                        bmp.Save(convertPath.Replace('\\', Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
                     }

@@ -408,7 +408,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(FilePath2))
                     {
                         Bitmap convertImage = FormPublicMethod.OnConvertPicture(FilePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
-                        convertImage.Save(FilePath2);
+                        convertImage.Save(FilePath2.Replace('\\', Path.DirectorySeparatorChar));
                         convertImage.Dispose();
                         convertImage = null;
                     }

@@ -817,7 +817,7 @@ namespace LedshowYQ.UtilsView
 
                     // savePath must name a writable location when resetSize is true. With the
                     // default empty string the save throws, and the method returns null.
-                    bmp.Save(savePath, imageCodecInfo, encoderParameters);
+                    bmp.Save(savePath.Replace('\\', Path.DirectorySeparatorChar), imageCodecInfo, encoderParameters);
                     if (bmp != null)
                     {
                         bmp.Dispose();
