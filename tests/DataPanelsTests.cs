@@ -57,66 +57,40 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
-        /// Runs start and answers the modal dialogs it opens, as a user would: each form of a type
-        /// in answers gets its steps one at a time, each posted to its message loop once the one
-        /// before has returned (so a step may open a message box); a message box is closed and its text returned. A dialog still
-        /// up 5 s after its last step is closed, so a refused Enter cannot hang the test.
+        /// Runs start and answers the dialogs it opens as a user would (DialogHelpers.OnModal): a
+        /// message box is closed and its text returned; any other dialog is handed to answer, and
+        /// closed if it is still up after it (a refused Enter leaves it up). A failed assert in
+        /// answer is thrown here.
         /// </summary>
-        static List<string> OnAnswering(Action start, Dictionary<Type, Action<Form>[]> answers)
+        static List<string> OnAnswering(Action start, Action<Form> answer)
         {
             List<string> messages = new List<string>();
-            Dictionary<Form, int> steps = new Dictionary<Form, int>();
-            HashSet<Form> busy = new HashSet<Form>();
+            HashSet<Form> seen = new HashSet<Form>();
             Exception failure = null;
-            using (Timer timer = new Timer { Interval = 100 })
+            DialogHelpers.OnModal(start, form =>
             {
-                timer.Tick += delegate
+                if (form.GetType().Name == "MessageBoxForm")
                 {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    messages.Add((string)form.GetType().GetField("msgbox_text", Hidden).GetValue(form));
+                }
+                else
+                {
+                    try
                     {
-                        int step = steps.ContainsKey(open) ? steps[open] : 0;
-                        if (open.GetType().Name == "MessageBoxForm" && step == 0)
-                        {
-                            steps[open] = 1;
-                            messages.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
-                            open.Close();
-                        }
-                        else if (answers.ContainsKey(open.GetType()) && open.Visible && !busy.Contains(open))
-                        {
-                            Action<Form>[] answer = answers[open.GetType()];
-                            steps[open] = step + 1;
-                            if (step < answer.Length)
-                            {
-                                busy.Add(open);
-                                open.BeginInvoke((MethodInvoker)delegate
-                                {
-                                    try
-                                    {
-                                        answer[step](open);
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        failure = ex;
-                                        open.Close();
-                                    }
-                                    finally
-                                    {
-                                        busy.Remove(open);
-                                    }
-                                });
-                            }
-                            else if (step > answer.Length + 50)
-                            {
-                                open.Close();
-                            }
-                        }
+                        answer(form);
                     }
-                };
-                timer.Start();
-                start();
-            }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                    }
+                }
+                if (form.Visible)
+                {
+                    form.Close();
+                }
+            }, seen);
             // the panels leave their closed dialogs to the finalizer, which Mono's forms do not survive
-            foreach (Form answered in steps.Keys.Where(form => !form.IsDisposed))
+            foreach (Form answered in seen.Where(form => !form.IsDisposed))
             {
                 answered.Dispose();
             }
@@ -143,24 +117,21 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>The connection dialog that the database panel's add button opens, filled in and connected.</summary>
-        static Action<Form> OnConnect(string password)
+        static void OnConnect(Form form, string password)
         {
-            return form =>
-            {
-                Find<ComboBox>(form, "dbTypeCmb").SelectedItem = "mysql";
-                Find<TextBox>(form, "dbIPTextBox").Text = "127.0.0.1";
-                Find<NumericUpDown>(form, "numUpDownDBPort").Value = 3306;
-                Find<TextBox>(form, "dbNameTextBox").Text = "ledshow_test";
-                Find<TextBox>(form, "userNameTextBox").Text = "ledshow";
-                Find<TextBox>(form, "userPwdTextBox").Text = password;
-                Find<Button>(form, "btnEnter").PerformClick();
-            };
+            Find<ComboBox>(form, "dbTypeCmb").SelectedItem = "mysql";
+            Find<TextBox>(form, "dbIPTextBox").Text = "127.0.0.1";
+            Find<NumericUpDown>(form, "numUpDownDBPort").Value = 3306;
+            Find<TextBox>(form, "dbNameTextBox").Text = "ledshow_test";
+            Find<TextBox>(form, "userNameTextBox").Text = "ledshow";
+            Find<TextBox>(form, "userPwdTextBox").Text = password;
+            Find<Button>(form, "btnEnter").PerformClick();
         }
 
-        static List<string> OnAddDatabaseUnit(DatabaseView view, Dictionary<Type, Action<Form>[]> answers)
+        static List<string> OnAddDatabaseUnit(DatabaseView view, Action<Form> answer)
         {
             ToolStripButton add = (ToolStripButton)typeof(DatabaseView).GetField("toolStpBtnOpenFile", Hidden).GetValue(view);
-            return OnAnswering(add.PerformClick, answers);
+            return OnAnswering(add.PerformClick, answer);
         }
 
         /// <summary>
@@ -178,21 +149,21 @@ namespace LedshowYQ.Tests
             DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
             DatabaseView view = Assert.IsType<DatabaseView>(tree.SelectedPropView);
             bool edited = false;
-            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>[]>
+            List<string> messages = OnAddDatabaseUnit(view, form =>
             {
-                { typeof(DatabaseConnectionForm), new[] { OnConnect("ledshow") } },
-                { typeof(DatabaseEditForm1), new Action<Form>[] { form =>
-                    {
-                        DatabaseEditView edit = Find<DatabaseEditView>(form, "databaseEditView");
-                        edit.sqlComboBox.SelectedItem = edit.sqlComboBox.Items.Cast<DatabaseColumnInfo>().Single(c => c.Name == "area_prices" && c.DBName == "ledshow_test");
-                        Assert.Equal(new[] { "id", "item", "price" }, edit.columnCheckedListBox.Items.Cast<DatabaseColumnInfo>().Select(c => c.Name));
-                        Assert.Equal(new[] { "item" }, edit.columnCheckedListBox.CheckedItems.Cast<DatabaseColumnInfo>().Select(c => c.Name));
-                        edit.columnCheckedListBox.SetItemChecked(2, true);
-                        edit.displayLinesNumericUpDown.Value = 10;
-                        Find<Button>(form, "enterBtn").PerformClick();
-                        edited = true;
-                    } }
-                },
+                if (form is DatabaseConnectionForm)
+                {
+                    OnConnect(form, "ledshow");
+                    return;
+                }
+                DatabaseEditView edit = Find<DatabaseEditView>(form, "databaseEditView");
+                edit.sqlComboBox.SelectedItem = edit.sqlComboBox.Items.Cast<DatabaseColumnInfo>().Single(c => c.Name == "area_prices" && c.DBName == "ledshow_test");
+                Assert.Equal(new[] { "id", "item", "price" }, edit.columnCheckedListBox.Items.Cast<DatabaseColumnInfo>().Select(c => c.Name));
+                Assert.Equal(new[] { "item" }, edit.columnCheckedListBox.CheckedItems.Cast<DatabaseColumnInfo>().Select(c => c.Name));
+                edit.columnCheckedListBox.SetItemChecked(2, true);
+                edit.displayLinesNumericUpDown.Value = 10;
+                Find<Button>(form, "enterBtn").PerformClick();
+                edited = true;
             });
             Assert.Empty(messages);
             Assert.True(edited);
@@ -224,10 +195,16 @@ namespace LedshowYQ.Tests
             DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
             DatabaseView view = Assert.IsType<DatabaseView>(tree.SelectedPropView);
             bool edited = false;
-            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>[]>
+            List<string> messages = OnAddDatabaseUnit(view, form =>
             {
-                { typeof(DatabaseConnectionForm), new[] { OnConnect("not-the-password") } },
-                { typeof(DatabaseEditForm1), new Action<Form>[] { form => { edited = true; form.Close(); } } },
+                if (form is DatabaseConnectionForm)
+                {
+                    OnConnect(form, "not-the-password");
+                }
+                else
+                {
+                    edited = true;
+                }
             });
             Assert.Contains("Access denied for user 'ledshow'@'localhost'", Assert.Single(messages));
             Assert.False(edited);
@@ -287,27 +264,18 @@ namespace LedshowYQ.Tests
             TreePanelView tree = OnStartProject();
             NvrNode node = OnAddArea<NvrNode>(tree, "OnAddNvr");
             NvrView view = Assert.IsType<NvrView>(tree.SelectedPropView);
-            List<string> messages = OnAnswering(() => OnClick(view, "OnAddWebcast"), new Dictionary<Type, Action<Form>[]>
+            List<string> messages = OnAnswering(() => OnClick(view, "OnAddWebcast"), form =>
             {
-                { typeof(NvrWebcastForm), new Action<Form>[]
-                    {
-                        form =>
-                        {
-                            TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
-                            boxes[0].Text = "Gate";
-                            boxes[1].Text = "ftp://localhost/gate";
-                            boxes[2].Text = "admin";
-                            boxes[3].Text = "secret";
-                            form.Controls.OfType<Button>().First().PerformClick();
-                        },
-                        form =>
-                        {
-                            Assert.True(form.Visible);
-                            form.Controls.OfType<TextBox>().ElementAt(1).Text = "rtsp://localhost/gate";
-                            form.Controls.OfType<Button>().First().PerformClick();
-                        },
-                    }
-                },
+                TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                Button enter = form.Controls.OfType<Button>().First();
+                boxes[0].Text = "Gate";
+                boxes[1].Text = "ftp://localhost/gate";
+                boxes[2].Text = "admin";
+                boxes[3].Text = "secret";
+                enter.PerformClick();
+                Assert.True(form.Visible);
+                boxes[1].Text = "rtsp://localhost/gate";
+                enter.PerformClick();
             });
             Assert.Equal(new[] { GobalData.allcatalog.GetString("Error webcast address!") }, messages);
             NvrUnitType unit = Assert.Single(node.Obj.nvr_unit);
