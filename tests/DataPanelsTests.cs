@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Alrerel.Xml;
-using LedshowYQ.Language;
 using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.UtilsView;
@@ -26,56 +23,12 @@ namespace LedshowYQ.Tests
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>
-        /// Starts GobalData, the main window and the panels of these areas as Startup does, in a
-        /// program folder of its own with the settings and images the program ships, and opens a
-        /// new project (one group, one screen, one program). The tree panel reads its border styles from
-        /// image\border beside the program, so a blank style is put there if it has none.
+        /// Opens a new project (one group, one screen, one program) in the tree panel of the
+        /// program's main window.
         /// </summary>
         static TreePanelView OnStartProject()
         {
-            if (GobalData.MainForm == null)
-            {
-                string border = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "border");
-                Directory.CreateDirectory(Path.Combine(border, "convert"));
-                if (Directory.GetFiles(border).Length == 0)
-                {
-                    using (Bitmap blank = new Bitmap(64, 8))
-                    {
-                        blank.Save(Path.Combine(border, "M8_0"));
-                    }
-                }
-                string dir = Path.Combine(Path.GetTempPath(), "ledshow-datapanels-" + Guid.NewGuid().ToString("N"));
-                foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*", SearchOption.AllDirectories)
-                    .Where(file => file.Contains(Path.DirectorySeparatorChar + "settings" + Path.DirectorySeparatorChar) || file.Contains(Path.DirectorySeparatorChar + "image" + Path.DirectorySeparatorChar)))
-                {
-                    string copy = dir + file.Substring(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar).Length);
-                    Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                    File.Copy(file, copy);
-                }
-                GobalData.ProjectPath = GobalData.appPath = dir;
-                GobalData.gdata_yb_appsoft_settings_path = dir + "\\settings";
-
-                // Startup.Start, in its order, in English, without the network adapters and the remote service
-                GobalData.YB_FmMain_Set_Settings_Folder_Path();
-                GobalData.OnInitConfigSettingsXmlDoc();
-                GobalData.languageTypeEnum = LanguageTypeEnum.English;
-                GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
-                GobalData.OnInitalAppConfig();
-                // all the PC's fonts: the few Windows font files read by default are not on Linux
-                GobalData.LoadPCAllFonts = 1;
-                GobalData.InitProjectFolderPath();
-                GobalData.OnLoadConvertVideoXml();
-                GobalData.MainForm = new LedshowYQMain();
-                // the panels these tests select, made and registered as Startup's panel jobs do
-                TreePanelView panelTree = GobalData.MainForm.LeftView.treePanelView;
-                GobalData.AddPanelPage(new GroupView(), "Group");
-                GobalData.AddPanelPage(new ScreenView(), "Screen");
-                GobalData.AddPanelPage(new ProgramView(), "Program");
-                GobalData.AddPanelPage(new DatabaseView(panelTree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "Database");
-                GobalData.AddPanelPage(new TTSView(panelTree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "TTS");
-                GobalData.AddPanelPage(new NvrView(panelTree) { numUpDownW = { Minimum = GobalData.AreaMinW }, numUpDownH = { Minimum = GobalData.AreaMinH } }, "NVR");
-                GobalData.OnInitXml();
-            }
+            ProgramStart.MainWindow();
             GobalData.xmlHelper.OnCreateScreenXml("datapanels_screen.xml");
             TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
             // the tree reports a selection to its panels once it has a window, as on screen
@@ -104,66 +57,40 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
-        /// Runs start and answers the modal dialogs it opens, as a user would: each form of a type
-        /// in answers gets its steps one at a time, each posted to its message loop once the one
-        /// before has returned (so a step may open a message box); a message box is closed and its text returned. A dialog still
-        /// up 5 s after its last step is closed, so a refused Enter cannot hang the test.
+        /// Runs start and answers the dialogs it opens as a user would (DialogHelpers.OnModal): a
+        /// message box is closed and its text returned; any other dialog is handed to answer, and
+        /// closed if it is still up after it (a refused Enter leaves it up). A failed assert in
+        /// answer is thrown here.
         /// </summary>
-        static List<string> OnAnswering(Action start, Dictionary<Type, Action<Form>[]> answers)
+        static List<string> OnAnswering(Action start, Action<Form> answer)
         {
             List<string> messages = new List<string>();
-            Dictionary<Form, int> steps = new Dictionary<Form, int>();
-            HashSet<Form> busy = new HashSet<Form>();
+            HashSet<Form> seen = new HashSet<Form>();
             Exception failure = null;
-            using (Timer timer = new Timer { Interval = 100 })
+            DialogHelpers.OnModal(start, form =>
             {
-                timer.Tick += delegate
+                if (form.GetType().Name == "MessageBoxForm")
                 {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    messages.Add((string)form.GetType().GetField("msgbox_text", Hidden).GetValue(form));
+                }
+                else
+                {
+                    try
                     {
-                        int step = steps.ContainsKey(open) ? steps[open] : 0;
-                        if (open.GetType().Name == "MessageBoxForm" && step == 0)
-                        {
-                            steps[open] = 1;
-                            messages.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
-                            open.Close();
-                        }
-                        else if (answers.ContainsKey(open.GetType()) && open.Visible && !busy.Contains(open))
-                        {
-                            Action<Form>[] answer = answers[open.GetType()];
-                            steps[open] = step + 1;
-                            if (step < answer.Length)
-                            {
-                                busy.Add(open);
-                                open.BeginInvoke((MethodInvoker)delegate
-                                {
-                                    try
-                                    {
-                                        answer[step](open);
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        failure = ex;
-                                        open.Close();
-                                    }
-                                    finally
-                                    {
-                                        busy.Remove(open);
-                                    }
-                                });
-                            }
-                            else if (step > answer.Length + 50)
-                            {
-                                open.Close();
-                            }
-                        }
+                        answer(form);
                     }
-                };
-                timer.Start();
-                start();
-            }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                    }
+                }
+                if (form.Visible)
+                {
+                    form.Close();
+                }
+            }, seen);
             // the panels leave their closed dialogs to the finalizer, which Mono's forms do not survive
-            foreach (Form answered in steps.Keys.Where(form => !form.IsDisposed))
+            foreach (Form answered in seen.Where(form => !form.IsDisposed))
             {
                 answered.Dispose();
             }
@@ -190,24 +117,21 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>The connection dialog that the database panel's add button opens, filled in and connected.</summary>
-        static Action<Form> OnConnect(string password)
+        static void OnConnect(Form form, string password)
         {
-            return form =>
-            {
-                Find<ComboBox>(form, "dbTypeCmb").SelectedItem = "mysql";
-                Find<TextBox>(form, "dbIPTextBox").Text = "127.0.0.1";
-                Find<NumericUpDown>(form, "numUpDownDBPort").Value = 3306;
-                Find<TextBox>(form, "dbNameTextBox").Text = "ledshow_test";
-                Find<TextBox>(form, "userNameTextBox").Text = "ledshow";
-                Find<TextBox>(form, "userPwdTextBox").Text = password;
-                Find<Button>(form, "btnEnter").PerformClick();
-            };
+            Find<ComboBox>(form, "dbTypeCmb").SelectedItem = "mysql";
+            Find<TextBox>(form, "dbIPTextBox").Text = "127.0.0.1";
+            Find<NumericUpDown>(form, "numUpDownDBPort").Value = 3306;
+            Find<TextBox>(form, "dbNameTextBox").Text = "ledshow_test";
+            Find<TextBox>(form, "userNameTextBox").Text = "ledshow";
+            Find<TextBox>(form, "userPwdTextBox").Text = password;
+            Find<Button>(form, "btnEnter").PerformClick();
         }
 
-        static List<string> OnAddDatabaseUnit(DatabaseView view, Dictionary<Type, Action<Form>[]> answers)
+        static List<string> OnAddDatabaseUnit(DatabaseView view, Action<Form> answer)
         {
             ToolStripButton add = (ToolStripButton)typeof(DatabaseView).GetField("toolStpBtnOpenFile", Hidden).GetValue(view);
-            return OnAnswering(add.PerformClick, answers);
+            return OnAnswering(add.PerformClick, answer);
         }
 
         /// <summary>
@@ -225,21 +149,21 @@ namespace LedshowYQ.Tests
             DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
             DatabaseView view = Assert.IsType<DatabaseView>(tree.SelectedPropView);
             bool edited = false;
-            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>[]>
+            List<string> messages = OnAddDatabaseUnit(view, form =>
             {
-                { typeof(DatabaseConnectionForm), new[] { OnConnect("ledshow") } },
-                { typeof(DatabaseEditForm1), new Action<Form>[] { form =>
-                    {
-                        DatabaseEditView edit = Find<DatabaseEditView>(form, "databaseEditView");
-                        edit.sqlComboBox.SelectedItem = edit.sqlComboBox.Items.Cast<DatabaseColumnInfo>().Single(c => c.Name == "area_prices" && c.DBName == "ledshow_test");
-                        Assert.Equal(new[] { "id", "item", "price" }, edit.columnCheckedListBox.Items.Cast<DatabaseColumnInfo>().Select(c => c.Name));
-                        Assert.Equal(new[] { "item" }, edit.columnCheckedListBox.CheckedItems.Cast<DatabaseColumnInfo>().Select(c => c.Name));
-                        edit.columnCheckedListBox.SetItemChecked(2, true);
-                        edit.displayLinesNumericUpDown.Value = 10;
-                        Find<Button>(form, "enterBtn").PerformClick();
-                        edited = true;
-                    } }
-                },
+                if (form is DatabaseConnectionForm)
+                {
+                    OnConnect(form, "ledshow");
+                    return;
+                }
+                DatabaseEditView edit = Find<DatabaseEditView>(form, "databaseEditView");
+                edit.sqlComboBox.SelectedItem = edit.sqlComboBox.Items.Cast<DatabaseColumnInfo>().Single(c => c.Name == "area_prices" && c.DBName == "ledshow_test");
+                Assert.Equal(new[] { "id", "item", "price" }, edit.columnCheckedListBox.Items.Cast<DatabaseColumnInfo>().Select(c => c.Name));
+                Assert.Equal(new[] { "item" }, edit.columnCheckedListBox.CheckedItems.Cast<DatabaseColumnInfo>().Select(c => c.Name));
+                edit.columnCheckedListBox.SetItemChecked(2, true);
+                edit.displayLinesNumericUpDown.Value = 10;
+                Find<Button>(form, "enterBtn").PerformClick();
+                edited = true;
             });
             Assert.Empty(messages);
             Assert.True(edited);
@@ -271,10 +195,16 @@ namespace LedshowYQ.Tests
             DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
             DatabaseView view = Assert.IsType<DatabaseView>(tree.SelectedPropView);
             bool edited = false;
-            List<string> messages = OnAddDatabaseUnit(view, new Dictionary<Type, Action<Form>[]>
+            List<string> messages = OnAddDatabaseUnit(view, form =>
             {
-                { typeof(DatabaseConnectionForm), new[] { OnConnect("not-the-password") } },
-                { typeof(DatabaseEditForm1), new Action<Form>[] { form => { edited = true; form.Close(); } } },
+                if (form is DatabaseConnectionForm)
+                {
+                    OnConnect(form, "not-the-password");
+                }
+                else
+                {
+                    edited = true;
+                }
             });
             Assert.Contains("Access denied for user 'ledshow'@'localhost'", Assert.Single(messages));
             Assert.False(edited);
@@ -284,8 +214,8 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
-        /// A speech area gets a unit with its text, voice, volume and times; an emptied name is not
-        /// taken, and deleting the unit takes it out of the area again.
+        /// A speech area gets a unit with its text, voice, volume and times, which the saved project
+        /// keeps; an emptied name is not taken, and deleting the unit takes it out of the area again.
         /// </summary>
         [Fact]
         public void SpeechAreaKeepsItsUnitsInTheNode()
@@ -312,6 +242,11 @@ namespace LedshowYQ.Tests
             Assert.Equal(2, unit.tts_loop);
             Assert.Equal(name, node.Obj.name);
             Assert.Equal("1. Platform two", Find<ListBox>(view, "ttsListBox").Items[0]);
+            // the project saved and opened again holds the area with its unit
+            tree.OnSave();
+            tree.StartUp(tree.SaveGroupPath, true, false, false, out string error);
+            TTSNode read = Assert.IsType<TTSNode>(tree.programTreeView.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Tag);
+            Assert.Equal(new[] { "Platform two" }, read.Obj.Items.Select(u => u.content));
 
             OnClick(view, "OnDeleteUnit");
             Assert.Empty(node.Obj.Items);
@@ -329,27 +264,18 @@ namespace LedshowYQ.Tests
             TreePanelView tree = OnStartProject();
             NvrNode node = OnAddArea<NvrNode>(tree, "OnAddNvr");
             NvrView view = Assert.IsType<NvrView>(tree.SelectedPropView);
-            List<string> messages = OnAnswering(() => OnClick(view, "OnAddWebcast"), new Dictionary<Type, Action<Form>[]>
+            List<string> messages = OnAnswering(() => OnClick(view, "OnAddWebcast"), form =>
             {
-                { typeof(NvrWebcastForm), new Action<Form>[]
-                    {
-                        form =>
-                        {
-                            TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
-                            boxes[0].Text = "Gate";
-                            boxes[1].Text = "ftp://localhost/gate";
-                            boxes[2].Text = "admin";
-                            boxes[3].Text = "secret";
-                            form.Controls.OfType<Button>().First().PerformClick();
-                        },
-                        form =>
-                        {
-                            Assert.True(form.Visible);
-                            form.Controls.OfType<TextBox>().ElementAt(1).Text = "rtsp://localhost/gate";
-                            form.Controls.OfType<Button>().First().PerformClick();
-                        },
-                    }
-                },
+                TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                Button enter = form.Controls.OfType<Button>().First();
+                boxes[0].Text = "Gate";
+                boxes[1].Text = "ftp://localhost/gate";
+                boxes[2].Text = "admin";
+                boxes[3].Text = "secret";
+                enter.PerformClick();
+                Assert.True(form.Visible);
+                boxes[1].Text = "rtsp://localhost/gate";
+                enter.PerformClick();
             });
             Assert.Equal(new[] { GobalData.allcatalog.GetString("Error webcast address!") }, messages);
             NvrUnitType unit = Assert.Single(node.Obj.nvr_unit);
