@@ -49,7 +49,7 @@ namespace LedshowYQ.Tests
         public void RestfulHelperReadsTheWeatherAndAirOfTwoCities()
         {
             var helper = new RestfulHelper();
-            WeatherRootData beijing = helper.ReadJsonToWeather(helper.GetWeather("beijing").ToString());
+            WeatherRootData beijing = helper.ReadJsonToWeather(helper.GetWeather("WX4FBXXFKE4F").ToString());
             Assert.Equal("北京", beijing.results[0].location.name);
             Assert.Equal("31", beijing.results[0].daily[0].high);
             Assert.Equal("小雨", beijing.results[0].daily[2].text_day);

@@ -208,6 +208,46 @@ namespace LedshowYQ.Tests
             Assert.Equal(text, SavedProgram(node).Items.OfType<PictureType>().Single().Items.Single().file_path);
         }
 
+        /// <summary>
+        /// A weather area that the controller updates: its panel lists the places of the shipped
+        /// weather workbook, puts the city and the country picked into the node, and shows them
+        /// again when the area is configured anew.
+        /// </summary>
+        [Fact]
+        public void WeatherAreaKeepsThePickedCityAndCountry()
+        {
+            WeatherView view = null;
+            WeatherNode node = null;
+            // the panel asks the weather of the area it shows
+            using (new WeatherServerFixture())
+            {
+            DialogHelpers.OnModal(() =>
+            {
+                view = AddArea<WeatherView>(main => main.OnAddWeatherClick(null, EventArgs.Empty), out AbstractTreeNode area);
+                node = (WeatherNode)area;
+            }, dialog =>
+            {
+                All(dialog).OfType<RadioButton>().Last().Checked = true;
+                ((IButtonControl)dialog.AcceptButton).PerformClick();
+            });
+            ScreenNode screen = (ScreenNode)node.Parent.Parent;
+            ComboBox country = Find<ComboBox>(view, "cmbDataSource"), city = Find<ComboBox>(view, "cityCmd");
+
+            city.SelectedIndex = city.FindStringExact("上海");
+            Assert.Equal("上海", node.Obj.city);
+            view.Config(node, screen);
+            Assert.Equal("上海", city.Text);
+            Assert.Equal("上海", node.Obj.city);
+
+            country.SelectedIndex = country.FindStringExact("United States");
+            Assert.Equal("United States", node.Obj.data_source);
+            Assert.Equal("New York", node.Obj.city);
+            view.Config(node, screen);
+            Assert.Equal("United States", country.Text);
+            Assert.Equal("New York", city.Text);
+            }
+        }
+
         [Fact]
         public void TimeAreaTakesItsSettingsIntoItsNodeAndXml()
         {

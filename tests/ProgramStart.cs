@@ -38,6 +38,9 @@ namespace LedshowYQ.Tests
                     GobalData.languageTypeEnum = LanguageTypeEnum.English;
                     GobalData.CurrentLanguage = testread.GetDescription(GobalData.languageTypeEnum);
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo(GobalData.CurrentLanguage);
+                    // the weather workbook that the start unpacks and imports
+                    Utils.UtiltsHelper.DecompressFile(GobalData.gdata_yb_appsoft_settings_path + "//weather.renrira", GobalData.ProjectPath + "//weather.xls");
+                    Utils.UtiltsHelper.ImportNPOI(GobalData.ProjectPath + "//weather.xls");
                     GobalData.OnInitalAppConfig();
                     GobalData.InitProjectFolderPath();
                     GobalData.OnLoadConvertVideoXml();

@@ -396,7 +396,8 @@ namespace LedshowYQ.PopView
                 this.numUpDownW.Value = pictureType.w;
                 this.numUpDownH.Value = pictureType.h;
 
-                this.cmbDataSource.SelectedItem = (string)pictureType.data_source;
+                // Mono clears the selection for an item that is not in the list, .NET keeps it: set only a listed item.
+                if (this.cmbDataSource.Items.Contains((string)pictureType.data_source)) this.cmbDataSource.SelectedItem = (string)pictureType.data_source;
                 // The selection is a CountryModel. Strings in the list do not match it, so this
                 // depends on the selection made in OnInitCountry.
                 CountryModel cl = (CountryModel)this.cmbDataSource.SelectedItem;
@@ -407,7 +408,7 @@ namespace LedshowYQ.PopView
                 // back to both nodes. That keeps the saved data in step with what the panel shows.
                 if (this.cityCmd.SelectedItem == null || cityCmd.SelectedItem.ToString().Equals(pictureType.city))
                 {
-                    this.cityCmd.SelectedItem = pictureType.city;
+                    if (this.cityCmd.Items.Contains(pictureType.city)) this.cityCmd.SelectedItem = pictureType.city;
                     if (cityCmd.SelectedIndex < 0 && cityCmd.Items.Count > 0)
                     {
                         cityCmd.SelectedIndex = 0;
@@ -420,7 +421,7 @@ namespace LedshowYQ.PopView
                 }
                 else
                 {
-                    this.cityCmd.SelectedItem = pictureType.city;
+                    if (this.cityCmd.Items.Contains(pictureType.city)) this.cityCmd.SelectedItem = pictureType.city;
                 }
                
                 if (cityCmd.SelectedItem is AdministrativeBelongingModel)
@@ -433,7 +434,7 @@ namespace LedshowYQ.PopView
                 }
                  // If the stored county is missing, the first district is used. This throws when
                  // districtCmd is empty.
-                 this.districtCmd.SelectedItem = pictureType.county;
+                 if (this.districtCmd.Items.Contains(pictureType.county)) this.districtCmd.SelectedItem = pictureType.county;
                  if (districtCmd.SelectedIndex < 0)
                    {
                        districtCmd.SelectedIndex = 0;
