@@ -209,6 +209,22 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A high video area (a list of video files, none yet) opens in the video panel; an input
+        /// video area, made with the unit of its input source, in the input-video panel.
+        /// </summary>
+        [Fact]
+        public void VideoAreasOpenInTheirPanels()
+        {
+            AddArea<VideoView1>(main => main.OnAddHighVideoClick(null, EventArgs.Empty), out AbstractTreeNode high);
+            Assert.Empty(((VideoNode)high).Obj.video_unit);
+
+            InputVideoView view = AddArea<InputVideoView>(main => typeof(LedshowYQMain).GetMethod("OnAddInputVideo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), out AbstractTreeNode input);
+            VideoUnitType unit = ((VideoNode)input).Obj.video_unit.Single();
+            Assert.Equal(unit.source, Find<ComboBox>(view, "inputModeCmb").SelectedIndex);
+            Assert.True(Find<RadioButton>(view, "permanentPlayRadioBtn").Checked);
+        }
+
+        /// <summary>
         /// A weather area that the controller updates: its panel lists the places of the shipped
         /// weather workbook, puts the city and the country picked into the node, and shows them
         /// again when the area is configured anew.
