@@ -6,6 +6,6 @@ namespace LedshowYQ
     public enum SCREENSERIAL
     {
         SCREEN_8280 = 8280,
-        CIP510 = 0xA610
+        CIP510 = 0xA710
     }
 }

@@ -5,7 +5,7 @@ namespace LedshowYQ
     /// </summary>
     public enum STP_TIMEOUT_TYPE
     {
-        STT_TYPE_QUERY = 0,
-        STT_TYPE_SELFDEF_SINGLE = 1
+        STT_TYPE_QUERY = 5,
+        STT_TYPE_SELFDEF_SINGLE = 2
     }
 }

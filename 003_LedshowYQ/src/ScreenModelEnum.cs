@@ -1,13 +1,13 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// Device codes: the controllers from 0x2058 to 0xA610 log in with a per-card password (see
-    /// LedshowYQMain.7).
+    /// Device codes: the controllers from 0x2058 to 0xA710 (42768) log in with a per-card password (see
+    /// LedshowYQMain.11, LedshowYQMain.12).
     /// </summary>
     public enum ScreenModelEnum
     {
         LSD6X6 = 0x2058,
         P35 = 0x2658,
-        LCD060 = 0xA610
+        LCD060 = 0xA710
     }
 }

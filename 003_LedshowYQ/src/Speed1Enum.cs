@@ -1,10 +1,10 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// Speed grades.
+    /// Speed grades: the speeds 1 to 4 of the sliding and looping effects (3-6, 44-47) are sent as 14 to 17.
     /// </summary>
     public enum Speed1Enum
     {
-        SPEED_1_1 = 1
+        SPEED_1_1 = 14
     }
 }

@@ -1,10 +1,10 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// Speed grades.
+    /// Speed grades: the speeds 1 to 4 of the sliding and looping effects (3-6, 44-47) are sent as 14 to 17.
     /// </summary>
     public enum Speed2Enum
     {
-        SPEED_2_1 = 2
+        SPEED_2_1 = 15
     }
 }

@@ -1,11 +1,11 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// Speed grades.
+    /// Speed grades: the speeds 1 to 4 of the sliding and looping effects (3-6, 44-47) are sent as 14 to 17.
     /// </summary>
     public enum Speed4Enum
     {
-        SPEED_4_1 = 4,
+        SPEED_4_1 = 17,
         SPEED_4_4 = 4
     }
 }

@@ -6,6 +6,6 @@ namespace LedshowYQ
     public enum VideoFileType
     {
         VIDEO_FILE_TYPE_LOCALHOST = 0,
-        VIDEO_FILE_TYPE_TIANQI = 1
+        VIDEO_FILE_TYPE_TIANQI = 10
     }
 }

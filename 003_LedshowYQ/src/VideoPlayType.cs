@@ -5,7 +5,7 @@ namespace LedshowYQ
     /// </summary>
     public enum VideoPlayType
     {
-        PLAY_TYPE_VIDEO = 1,
-        PLAY_TYPE_MUTJ = 5
+        PLAY_TYPE_VIDEO = 0,
+        PLAY_TYPE_MUTJ = 2
     }
 }

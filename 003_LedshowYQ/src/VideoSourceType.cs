@@ -1,11 +1,11 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// VideoUnitType.source.
+    /// VideoUnitType.source: 0 a file, 10 a stream whose address is kept in file.
     /// </summary>
     public enum VideoSourceType
     {
         MEDIA_FILE = 0,
-        MEDIA_TV = 2
+        MEDIA_TV = 10
     }
 }

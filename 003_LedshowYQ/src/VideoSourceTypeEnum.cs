@@ -1,11 +1,11 @@
 namespace LedshowYQ
 {
     /// <summary>
-    /// VideoUnitType.source.
+    /// VideoUnitType.source: 0 a file, 10 a stream whose address is kept in file.
     /// </summary>
     public enum VideoSourceTypeEnum
     {
         FILE = 0,
-        DIALOG = 1
+        DIALOG = 10
     }
 }

@@ -10,6 +10,6 @@ namespace LedshowYQ
         BMP = 1,
         StoreScolleText = 3,
         LIST_WINDOW = 7,
-        VideoPicture = 8
+        VideoPicture = 1
     }
 }
