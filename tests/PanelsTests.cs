@@ -264,6 +264,25 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>
+        /// A subtitle area's colourful border of another width: the panel converts the border
+        /// pattern to that width into image/border/convert, where the border files are read from.
+        /// </summary>
+        [Fact]
+        public void SubtitleBorderOfAnotherWidthIsConvertedIntoTheBorderFolder()
+        {
+            SubtitleView view = AddArea<SubtitleView>(main => main.OnAddTextPanelClick(null, EventArgs.Empty), out AbstractTreeNode area);
+            string converted = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "border", "convert", "M8_0_7");
+            File.Delete(converted);
+
+            Find<CheckBox>(view, "borderCheckBox").Checked = true;
+            Find<ComboBox>(view, "styleSizeCmb").SelectedIndex = 6;
+
+            Assert.True(File.Exists(converted));
+            BroderNode border = area.Parent.Children.OfType<BroderNode>().Single(node => node.Obj.association_panel == ((PictureNode)area).Obj.unique_identifier);
+            Assert.Equal(7, border.Obj.broder_unit.Single().border_w);
+        }
+
         [Fact]
         public void TimeAreaTakesItsSettingsIntoItsNodeAndXml()
         {

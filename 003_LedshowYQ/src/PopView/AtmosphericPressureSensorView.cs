@@ -1151,7 +1151,7 @@ namespace LedshowYQ.PopView
                         // The stored style image is scaled to 64 pixels wide and border_w pixels
                         // high before the preview uses it.
                         Bitmap bmp = FormPublicMethod.OnConvertPicture(text3, new Size(0x40, (int)selectBroderUnit.border_w), 0);
-                        bmp.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key);
+                        bmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
                     }
@@ -1221,7 +1221,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(str5))
                     {
                         Bitmap bmp = FormPublicMethod.OnConvertPicture(str4, new Size(0x40, (int)selectBroderUnit.border_w), 0);
-                        bmp.Save(str5);
+                        bmp.Save(str5.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
                     }
@@ -1902,7 +1902,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key))
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(str, new Size(0x40, (int)this.selectBroderUnit.border_w), 0);
-                    bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key);
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }
@@ -1935,7 +1935,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key))
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(str, new Size(0x40, (int)this.selectBroderUnit.border_w), 0);
-                    bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key);
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }

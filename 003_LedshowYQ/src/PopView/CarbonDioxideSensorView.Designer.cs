@@ -362,7 +362,7 @@ namespace LedshowYQ.PopView
 					if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + BroderfileName))
 					{
 						Bitmap SourceImg = FormPublicMethod.OnConvertPicture(fileName, new Size(64, this.selectBroderUnit.border_w), 0);
-						SourceImg.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + BroderfileName);
+						SourceImg.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + BroderfileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
 						SourceImg.Dispose();
 						SourceImg = null;
 					}
@@ -429,7 +429,7 @@ namespace LedshowYQ.PopView
 					if (!File.Exists(projectfilepath))
 					{
 						Bitmap SourceImg2 = FormPublicMethod.OnConvertPicture(fileName2, new Size(64, this.selectBroderUnit.border_w), 0);
-						SourceImg2.Save(projectfilepath);
+						SourceImg2.Save(projectfilepath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 						SourceImg2.Dispose();
 						SourceImg2 = null;
 					}
@@ -944,7 +944,7 @@ namespace LedshowYQ.PopView
 					if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + BroderfileName))
 					{
 						Bitmap SourceImg = FormPublicMethod.OnConvertPicture(fileName, new Size(64, this.selectBroderUnit.border_w), 0);
-						SourceImg.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + BroderfileName);
+						SourceImg.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + BroderfileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
 						SourceImg.Dispose();
 						SourceImg = null;
 					}
@@ -977,7 +977,7 @@ namespace LedshowYQ.PopView
 					if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + BroderfileName))
 					{
 						Bitmap SourceImg = FormPublicMethod.OnConvertPicture(fileName, new Size(64, this.selectBroderUnit.border_w), 0);
-						SourceImg.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + BroderfileName);
+						SourceImg.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + BroderfileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
 						SourceImg.Dispose();
 						SourceImg = null;
 					}

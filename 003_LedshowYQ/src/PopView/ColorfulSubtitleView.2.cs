@@ -553,7 +553,7 @@ namespace LedshowYQ.PopView
                         Bitmap bitmap = FormPublicMethod.OnConvertPicture(filename, new Size(0x40, this.selectBroderUnit.border_w), 0);
                         if (bitmap != null)
                         {
-                            bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str7);
+                            bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str7).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             bitmap.Dispose();
                             bitmap = null;
                         }
@@ -633,7 +633,7 @@ namespace LedshowYQ.PopView
                         Bitmap bitmap2 = FormPublicMethod.OnConvertPicture(path, new Size(0x40, this.selectBroderUnit.border_w), 0);
                         if (bitmap2 != null)
                         {
-                            bitmap2.Save(str9);
+                            bitmap2.Save(str9.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             bitmap2.Dispose();
                             bitmap2 = null;
                         }

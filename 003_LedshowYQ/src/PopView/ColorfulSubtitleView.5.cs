@@ -540,7 +540,7 @@ namespace LedshowYQ.PopView
                             // Border strips are scaled to 64 pixels wide with the border width as
                             // their height.
                             Bitmap _Bitmap = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                            _Bitmap.Save(strConvertPath);
+                            _Bitmap.Save(strConvertPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             _Bitmap.Dispose();
                             _Bitmap = null;
                         }
@@ -684,7 +684,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str))
                 {
                     Bitmap _Bitmap = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    _Bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str);
+                    _Bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     _Bitmap.Dispose();
                     _Bitmap = null;
                 }
@@ -741,7 +741,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str))
                 {
                     Bitmap _Bitmap = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    _Bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str);
+                    _Bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     _Bitmap.Dispose();
                     _Bitmap = null;
                 }

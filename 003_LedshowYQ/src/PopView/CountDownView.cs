@@ -280,7 +280,7 @@ namespace LedshowYQ.PopView
                     if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp))
                     {
                         Bitmap newBitmap = FormPublicMethod.OnConvertPicture(strPath, new Size(64, selectBroderUnit.border_w), 0);
-                        newBitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp);
+                        newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBitmap.Dispose();
                         newBitmap = null;
                     }
@@ -351,7 +351,7 @@ namespace LedshowYQ.PopView
                     {
                         //将原图片变为 边框条大小的尺寸
                         Bitmap newBitmap = FormPublicMethod.OnConvertPicture(strPath, new Size(64, selectBroderUnit.border_w), 0);
-                        newBitmap.Save(tmpFilePath);
+                        newBitmap.Save(tmpFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBitmap.Dispose();
                         newBitmap = null;
                     }
@@ -929,7 +929,7 @@ namespace LedshowYQ.PopView
                 {
                     //将原图片变为 边框条大小的尺寸
                     Bitmap newBitmap = FormPublicMethod.OnConvertPicture(strPath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp);
+                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBitmap.Dispose();
                     newBitmap = null;
                 }
@@ -966,7 +966,7 @@ namespace LedshowYQ.PopView
                 {
                     //将原图片变为 边框条大小的尺寸
                     Bitmap newBitmap = FormPublicMethod.OnConvertPicture(strPath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp);
+                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBitmap.Dispose();
                     newBitmap = null;
                 }

@@ -415,7 +415,7 @@ namespace LedshowYQ.PopView
 						// The border image is scaled to 64 pixels wide, and its height is the
 						// border width.
 						Bitmap bm = FormPublicMethod.OnConvertPicture(broderFileName, new Size(64, this.selectBroderUnit.border_w), 0);
-						bm.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + broderFileNameEx);
+						bm.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + broderFileNameEx).Replace('\\', System.IO.Path.DirectorySeparatorChar));
 						bm.Dispose();
 						bm = null;
 					}
@@ -487,7 +487,7 @@ namespace LedshowYQ.PopView
 					if (!File.Exists(convertFileName))
 					{
 						Bitmap bm = FormPublicMethod.OnConvertPicture(broderFileName, new Size(64, this.selectBroderUnit.border_w), 0);
-						bm.Save(convertFileName);
+						bm.Save(convertFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 						bm.Dispose();
 						bm = null;
 					}
@@ -1116,7 +1116,7 @@ namespace LedshowYQ.PopView
 					if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + broderFileNameEx))
 					{
 						Bitmap bm = FormPublicMethod.OnConvertPicture(broderFileName, new Size(64, this.selectBroderUnit.border_w), 0);
-						bm.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + broderFileNameEx);
+						bm.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + broderFileNameEx).Replace('\\', System.IO.Path.DirectorySeparatorChar));
 						bm.Dispose();
 						bm = null;
 					}
@@ -1149,7 +1149,7 @@ namespace LedshowYQ.PopView
 					if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + broderFileNameEx))
 					{
 						Bitmap bm = FormPublicMethod.OnConvertPicture(broderFileName, new Size(64, this.selectBroderUnit.border_w), 0);
-						bm.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + broderFileNameEx);
+						bm.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + broderFileNameEx).Replace('\\', System.IO.Path.DirectorySeparatorChar));
 						bm.Dispose();
 						bm = null;
 					}

@@ -874,7 +874,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName))
                     {
                         Bitmap map = FormPublicMethod.OnConvertPicture(withStr, new Size(0x40, this.selectBroderUnit.border_w), 0);
-                        map.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName);
+                        map.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         map.Dispose();
                         map = null;
                     }
@@ -944,7 +944,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(str5))
                     {
                         Bitmap bitmap = FormPublicMethod.OnConvertPicture(str4, new Size(0x40, this.selectBroderUnit.border_w), 0);
-                        bitmap.Save(str5);
+                        bitmap.Save(str5.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bitmap.Dispose();
                         bitmap = null;
                     }
@@ -1489,7 +1489,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName))
                     {
                         Bitmap map = FormPublicMethod.OnConvertPicture(withStr, new Size(0x40, this.selectBroderUnit.border_w), 0);
-                        map.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName);
+                        map.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         map.Dispose();
                         map = null;
                     }
@@ -1519,7 +1519,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName))
                     {
                         Bitmap map = FormPublicMethod.OnConvertPicture(withStr, new Size(0x40, this.selectBroderUnit.border_w), 0);
-                        map.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName);
+                        map.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         map.Dispose();
                         map = null;
                     }

@@ -328,7 +328,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource))
                     {
                         Bitmap map = FormPublicMethod.OnConvertPicture(resource, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
-                        map.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource);
+                        map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         map.Dispose();
                         map = null;
                     }
@@ -405,7 +405,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(path))
                     {
                         Bitmap map = FormPublicMethod.OnConvertPicture(resource, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
-                        map.Save(path);
+                        map.Save(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         map.Dispose();
                         map = null;
                     }
@@ -1078,7 +1078,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource))
                 {
                     Bitmap map = FormPublicMethod.OnConvertPicture(resource, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
-                    map.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource);
+                    map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     map.Dispose();
                     map = null;
                 }
@@ -1119,7 +1119,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource))
                 {
                     Bitmap map = FormPublicMethod.OnConvertPicture(resource, new Size(64, selectBroderUnit.border_w), 0);
-                    map.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource);
+                    map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     map.Dispose();
                     map = null;
                 }

@@ -1025,7 +1025,7 @@ namespace LedshowYQ.PopView
                     if (!System.IO.File.Exists((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + key)))
                     {
                         Bitmap newImage = FormPublicMethod.OnConvertPicture(sourcePath, new Size(64, selectBroderUnit.border_w), 0);
-                        newImage.Save((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + key));
+                        newImage.Save(((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + key)).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newImage.Dispose();
                         newImage = null;
                     }
@@ -1106,7 +1106,7 @@ namespace LedshowYQ.PopView
                     if (!System.IO.File.Exists(cPath))
                     {
                         Bitmap newImage = FormPublicMethod.OnConvertPicture(sourcePath, new Size(64, selectBroderUnit.border_w), 0);
-                        newImage.Save(cPath);
+                        newImage.Save(cPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newImage.Dispose();
                         newImage = null;
                     }
@@ -1584,7 +1584,7 @@ namespace LedshowYQ.PopView
                 if (!System.IO.File.Exists((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + key)))
                 {
                     Bitmap newImage = FormPublicMethod.OnConvertPicture(sourcePath, new Size(64, selectBroderUnit.border_w), 0);
-                    newImage.Save((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + key));
+                    newImage.Save(((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + key)).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newImage.Dispose();
                     newImage = null;
                 }
@@ -1628,7 +1628,7 @@ namespace LedshowYQ.PopView
                 if (!System.IO.File.Exists((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + key)))
                 {
                     Bitmap newImage = FormPublicMethod.OnConvertPicture(sourcePath, new Size(64, selectBroderUnit.border_w), 0);
-                    newImage.Save((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + key));
+                    newImage.Save(((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + key)).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newImage.Dispose();
                     newImage = null;
                 }

@@ -375,7 +375,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + fileN)))
                     {
                         System.Drawing.Bitmap btmp = FormPublicMethod.OnConvertPicture(path, new System.Drawing.Size(0x40, selectBroderUnit.border_w), 0);
-                        btmp.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + fileN);
+                        btmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + fileN).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         btmp.Dispose();
                         btmp = null;
 
@@ -455,7 +455,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(openPath))
                     {
                         System.Drawing.Bitmap btmp = FormPublicMethod.OnConvertPicture(path, new System.Drawing.Size(0x40, selectBroderUnit.border_w), 0);
-                        btmp.Save(openPath);
+                        btmp.Save(openPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         btmp.Dispose();
                         btmp = null;
                     }
@@ -1096,7 +1096,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(borderPath))
                 {
                     System.Drawing.Bitmap btmp = FormPublicMethod.OnConvertPicture(openPath, new System.Drawing.Size(0x40, this.selectBroderUnit.border_w), 0);
-                    btmp.Save(borderPath);
+                    btmp.Save(borderPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     btmp.Dispose();
                     btmp = null;
                 }
@@ -1136,7 +1136,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(borderPath))
                 {
                     System.Drawing.Bitmap btmp = FormPublicMethod.OnConvertPicture(openPath, new System.Drawing.Size(0x40, this.selectBroderUnit.border_w), 0);
-                    btmp.Save(borderPath);
+                    btmp.Save(borderPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     btmp.Dispose();
                     btmp = null;
                 }

@@ -1149,7 +1149,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + filename))
                     {
                         Bitmap convertImage = FormPublicMethod.OnConvertPicture(file_path, new Size(64, selectBroderUnit.border_w), 0);
-                        convertImage.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + filename);
+                        convertImage.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + filename).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         convertImage.Dispose();
                         convertImage = null;
                     }
@@ -1238,7 +1238,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(convert_path))
                     {
                         Bitmap convertImage = FormPublicMethod.OnConvertPicture(file_path, new Size(64, this.selectBroderUnit.border_w), 0);
-                        convertImage.Save(convert_path);
+                        convertImage.Save(convert_path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         convertImage.Dispose();
                         convertImage = null;
                     }
@@ -1885,7 +1885,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + filename))
                 {
                     Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
-                    convertImage.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + filename);
+                    convertImage.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + filename).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     convertImage.Dispose();
                     convertImage = null;
                 }
@@ -1925,7 +1925,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + filename))
                 {
                     Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
-                    convertImage.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + filename);
+                    convertImage.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + filename).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     convertImage.Dispose();
                     convertImage = null;
                 }

@@ -1061,7 +1061,7 @@ namespace LedshowYQ.PopView
                     if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertFileName))
                     {
                         Bitmap map = FormPublicMethod.OnConvertPicture(filePathStr, new Size(64, selectBroderUnit.border_w), 0);
-                        map.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertFileName);
+                        map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertFileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         map.Dispose();
                         map = null;
                     }
@@ -1141,7 +1141,7 @@ namespace LedshowYQ.PopView
                     if (!System.IO.File.Exists(filePathTempStr))
                     {
                         Bitmap map = FormPublicMethod.OnConvertPicture(filePathStr, new Size(64, selectBroderUnit.border_w), 0);
-                        map.Save(filePathTempStr);
+                        map.Save(filePathTempStr.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         map.Dispose();
                         map = null;
                     }
@@ -1747,7 +1747,7 @@ namespace LedshowYQ.PopView
                 if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertFileName))
                 {
                     Bitmap map = FormPublicMethod.OnConvertPicture(filePathStr, new Size(64, selectBroderUnit.border_w), 0);
-                    map.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertFileName);
+                    map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertFileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     map.Dispose();
                     map = null;
                 }
@@ -1786,7 +1786,7 @@ namespace LedshowYQ.PopView
                 if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertFileName))
                 {
                     Bitmap map = FormPublicMethod.OnConvertPicture(filePathStr, new Size(64, selectBroderUnit.border_w), 0);
-                    map.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertFileName);
+                    map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertFileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     map.Dispose();
                     map = null;
                 }

@@ -506,7 +506,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory+ "image\\border\\convert\\" + "M" + filename1))
                     {
                         var borderBmp = FormPublicMethod.OnConvertPicture(flName, new Size(64, this.selectBroderUnit.border_w), 0);
-                        borderBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + filename1);
+                        borderBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + filename1).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         borderBmp.Dispose();
                         borderBmp = null;
                     }

@@ -563,7 +563,7 @@ namespace LedshowYQ.PopView
                     // The border picture is rescaled to 64 pixels wide and border_w high before it
                     // is saved to the convert folder.
                     Bitmap convert = FormPublicMethod.OnConvertPicture(importFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    convert.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w);
+                    convert.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     convert.Dispose(); convert = null;
                 }
 
@@ -598,7 +598,7 @@ namespace LedshowYQ.PopView
                 if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w))
                 {
                     Bitmap convert = FormPublicMethod.OnConvertPicture(importFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    convert.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w);
+                    convert.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     convert.Dispose(); convert = null;
                 }
 

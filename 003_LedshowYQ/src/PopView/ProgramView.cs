@@ -360,7 +360,7 @@ namespace LedshowYQ.PopView
                         if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
                         {
                             Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                            bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul);
+                            bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             bitmap.Dispose();
                             bitmap = null;
                         }
@@ -456,7 +456,7 @@ namespace LedshowYQ.PopView
                         if (!File.Exists(path))
                         {
                             Bitmap bitmap = FormPublicMethod.OnConvertPicture(path1, new Size(64, selectBroderUnit.border_w), 0);
-                            bitmap.Save(path);
+                            bitmap.Save(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             bitmap.Dispose();
                             bitmap = null;
                         }
@@ -1602,7 +1602,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                    bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul);
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }
@@ -1639,7 +1639,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                    bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul);
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }

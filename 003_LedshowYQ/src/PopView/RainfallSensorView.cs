@@ -314,7 +314,7 @@ namespace LedshowYQ.PopView
                         // Scales the source border image to 64 pixels wide and border_w pixels
                         // high.
                         Bitmap picBmp = FormPublicMethod.OnConvertPicture(strPath, new Size(64, selectBroderUnit.border_w), 0);
-                        picBmp.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen);
+                        picBmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         picBmp.Dispose();
                         picBmp = null;
                     }
@@ -387,7 +387,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(strImageFile))
                     {
                         Bitmap picBmp = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                        picBmp.Save(strImageFile);
+                        picBmp.Save(strImageFile.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         picBmp.Dispose();
                         picBmp = null;
                     }
@@ -976,7 +976,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen))
                 {
                     Bitmap picBmp = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    picBmp.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen);
+                    picBmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     picBmp.Dispose();
                     picBmp = null;
                 }
@@ -1015,7 +1015,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen))
                 {
                     Bitmap picBmp = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    picBmp.Save(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen);
+                    picBmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     picBmp.Dispose();
                     picBmp = null;
                 }

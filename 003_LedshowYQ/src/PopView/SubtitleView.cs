@@ -389,7 +389,7 @@ namespace LedshowYQ.PopView
                     {
                         // The source image is scaled to 64 x border_w, matching texture_w.
                         Bitmap bmp = FormPublicMethod.OnConvertPicture(path, new Size(64, this.selectBroderUnit.border_w), 0);
-                        bmp.Save(convertPathTmp);
+                        bmp.Save(convertPathTmp.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
                     }
@@ -1563,7 +1563,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(convertPathTmp))
                 {
                     Bitmap bmp = FormPublicMethod.OnConvertPicture(path, new Size(64, this.selectBroderUnit.border_w), 0);
-                    bmp.Save(convertPathTmp);
+                    bmp.Save(convertPathTmp.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bmp.Dispose();
                     bmp = null;
                 }
@@ -1603,7 +1603,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(convertPathTmp))
                 {
                     Bitmap bmp = FormPublicMethod.OnConvertPicture(path, new Size(64, this.selectBroderUnit.border_w), 0);
-                    bmp.Save(convertPathTmp);
+                    bmp.Save(convertPathTmp.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bmp.Dispose();
                     bmp = null;
                 }

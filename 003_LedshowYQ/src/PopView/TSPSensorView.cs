@@ -1120,7 +1120,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName))
                     {
                         Bitmap bmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                        bmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName);
+                        bmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
                     }
@@ -1192,7 +1192,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(path2))
                     {
                         Bitmap bmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                        bmp.Save(path2);
+                        bmp.Save(path2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
                     }
@@ -1787,7 +1787,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName))
                 {
                     Bitmap bmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                    bmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName);
+                    bmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bmp.Dispose();
                     bmp = null;
                 }
@@ -1824,7 +1824,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName))
                 {
                     Bitmap bmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                    bmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName);
+                    bmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bmp.Dispose();
                     bmp = null;
                 }

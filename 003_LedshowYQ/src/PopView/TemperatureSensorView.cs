@@ -1071,7 +1071,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + suffix))//如果不存在
                     {
                         System.Drawing.Bitmap temp = FormPublicMethod.OnConvertPicture(borderpicpath, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
-                        temp.Save(System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + suffix);
+                        temp.Save((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + suffix).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         temp.Dispose();
                         temp = null;
                     }
@@ -1147,7 +1147,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(configpath))//如果不存在
                     {
                         System.Drawing.Bitmap temp = FormPublicMethod.OnConvertPicture(borderpicpath, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
-                        temp.Save(configpath);
+                        temp.Save(configpath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         temp.Dispose();
                         temp = null;
                     }
@@ -2134,7 +2134,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + suffix))//如果不存在
                 {
                     System.Drawing.Bitmap temp = FormPublicMethod.OnConvertPicture(borderpicpath, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
-                    temp.Save(System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + suffix);
+                    temp.Save((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + suffix).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     temp.Dispose();
                     temp = null;
                 }
@@ -2167,7 +2167,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + suffix))//如果不存在
                 {
                     System.Drawing.Bitmap temp = FormPublicMethod.OnConvertPicture(borderpicpath, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
-                    temp.Save(System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + suffix);
+                    temp.Save((System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + suffix).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     temp.Dispose();
                     temp = null;
                 }

@@ -512,7 +512,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path))
                     {
                         Bitmap tempBmp = FormPublicMethod.OnConvertPicture(file_path, new Size(64, selectBroderUnit.border_w), 0);
-                        tempBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path);
+                        tempBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         tempBmp.Dispose();
                         tempBmp = null;
                     }
@@ -599,7 +599,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(convertFile))
                     {
                         Bitmap tempBmp = FormPublicMethod.OnConvertPicture(file_path, new Size(64, selectBroderUnit.border_w), 0);
-                        tempBmp.Save(convertFile);
+                        tempBmp.Save(convertFile.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         tempBmp.Dispose();
                         tempBmp = null;
                     }
@@ -2519,7 +2519,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path))
                 {
                     Bitmap tempBmp = FormPublicMethod.OnConvertPicture(file_path, new Size(64, selectBroderUnit.border_w), 0);
-                    tempBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path);
+                    tempBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     tempBmp.Dispose();
                     tempBmp = null;
                 }
@@ -2559,7 +2559,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path))
                 {
                     Bitmap tempBmp = FormPublicMethod.OnConvertPicture(file_path, new Size(64, selectBroderUnit.border_w), 0);
-                    tempBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path);
+                    tempBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     tempBmp.Dispose();
                     tempBmp = null;
                 }

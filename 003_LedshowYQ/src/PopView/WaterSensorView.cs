@@ -342,7 +342,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + converFileName))
                     {
                         Bitmap bitmap = FormPublicMethod.OnConvertPicture(filepath, new Size(64, selectBroderUnit.border_w), 0);
-                        bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + converFileName);
+                        bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + converFileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bitmap.Dispose();
                         bitmap = null;
                     }
@@ -413,7 +413,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(convertFilePath))
                     {
                         Bitmap bitmap = FormPublicMethod.OnConvertPicture(filepath, new Size(64, selectBroderUnit.border_w), 0);
-                        bitmap.Save(convertFilePath);
+                        bitmap.Save(convertFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bitmap.Dispose();
                         bitmap = null;
                     }
@@ -945,7 +945,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName))
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(filepath, new Size(64, selectBroderUnit.border_w), 0);
-                    bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName);
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }
@@ -979,7 +979,7 @@ namespace LedshowYQ.PopView
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(filepath, new Size(64, selectBroderUnit.border_w), 0);
 
-                    bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName);
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }

@@ -705,7 +705,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath))
                     {
                         Bitmap newBitmap = FormPublicMethod.OnConvertPicture(tempStrName, new Size(64, selectBroderUnit.border_w), 0);
-                        newBitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath);
+                        newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBitmap.Dispose();
                         newBitmap = null;
                     }
@@ -775,7 +775,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(newBitmapFileName))
                     {
                         Bitmap newBitmap = FormPublicMethod.OnConvertPicture(tempStrName, new Size(64, selectBroderUnit.border_w), 0);
-                        newBitmap.Save(newBitmapFileName);
+                        newBitmap.Save(newBitmapFileName.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBitmap.Dispose();
                         newBitmap = null;
                     }
@@ -1691,7 +1691,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath))
                 {
                     Bitmap newBitmap = FormPublicMethod.OnConvertPicture(BorderPath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath);
+                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBitmap.Dispose();
                     newBitmap = null;
                 }
@@ -1723,7 +1723,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath))
                 {
                     Bitmap newBitmap = FormPublicMethod.OnConvertPicture(BorderPath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath);
+                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBitmap.Dispose();
                     newBitmap = null;
                 }

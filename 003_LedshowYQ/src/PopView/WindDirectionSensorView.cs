@@ -370,7 +370,7 @@ namespace LedshowYQ.PopView
                     {
                         Bitmap b = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
 
-                        b.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage);
+                        b.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         b.Dispose();
                         b = null;
                     }
@@ -439,7 +439,7 @@ namespace LedshowYQ.PopView
                     {
                         Bitmap b = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
 
-                        b.Save(posterAbsoluteFilename);
+                        b.Save(posterAbsoluteFilename.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         b.Dispose();
                         b = null;
                     }
@@ -1111,7 +1111,7 @@ namespace LedshowYQ.PopView
                 {
                     Bitmap b = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
 
-                    b.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage);
+                    b.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     b.Dispose();
                     b = null;
                 }
@@ -1147,7 +1147,7 @@ namespace LedshowYQ.PopView
                 {
                     Bitmap b = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
 
-                    b.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage);
+                    b.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     b.Dispose();
                     b = null;
                 }

@@ -423,7 +423,7 @@ namespace LedshowYQ.PopView
                         // The bitmap is disposed right after saving so the GDI handle is not held
                         // while the panel stays open.
                         Bitmap newBmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                        newBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name1);
+                        newBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name1).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBmp.Dispose();
                         newBmp = null;
                     }
@@ -501,7 +501,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(sourcePath))
                     {
                         Bitmap newBmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                        newBmp.Save(sourcePath);
+                        newBmp.Save(sourcePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBmp.Dispose();
                         newBmp = null;
                     }
@@ -1143,7 +1143,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name))
                 {
                     Bitmap newBmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                    newBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name);
+                    newBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBmp.Dispose();
                     newBmp = null;
                 }
@@ -1178,7 +1178,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name))
                 {
                     Bitmap newBmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                    newBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name);
+                    newBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBmp.Dispose();
                     newBmp = null;
                 }

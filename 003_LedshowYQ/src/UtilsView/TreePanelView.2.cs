@@ -1257,7 +1257,7 @@ namespace LedshowYQ.UtilsView
                                                         {
                                                             Bitmap bitMap;
                                                             bitMap = FormPublicMethod.OnConvertPicture(fileName, new Size(64, unit.border_w), 0);
-                                                            bitMap.Save(file_path);
+                                                            bitMap.Save(file_path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                                             bitMap.Dispose(); bitMap = null;
                                                         }
 
@@ -1318,7 +1318,7 @@ namespace LedshowYQ.UtilsView
                                                         {
                                                             Bitmap bitMap;
                                                             bitMap = FormPublicMethod.OnConvertPicture(fileName, new Size(64, unit.border_w), 0);
-                                                            bitMap.Save(file_path);
+                                                            bitMap.Save(file_path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                                             bitMap.Dispose(); bitMap = null;
                                                         }
 

@@ -583,7 +583,7 @@ namespace LedshowYQ.UtilsView
                             if (!File.Exists(fileFullPath))
                             {
                                 Bitmap photo = FormPublicMethod.OnConvertPicture(filePath, new Size(64, item.border_w), 0);
-                                photo.Save(fileFullPath);
+                                photo.Save(fileFullPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 photo.Dispose();
                                 photo = null;
                             }
@@ -682,7 +682,7 @@ namespace LedshowYQ.UtilsView
                             if (!File.Exists(fileFullPath))
                             {
                                 Bitmap photo = FormPublicMethod.OnConvertPicture(filePath, new Size(64, item.border_w), 0);
-                                photo.Save(fileFullPath);
+                                photo.Save(fileFullPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 photo.Dispose();
                                 photo = null;
                             }
@@ -770,7 +770,7 @@ namespace LedshowYQ.UtilsView
                                 if (!File.Exists(borderFullPath))
                                 {
                                     Bitmap photo = FormPublicMethod.OnConvertPicture(filePath, new Size(64, item.border_w), 0);
-                                    photo.Save(borderFullPath);
+                                    photo.Save(borderFullPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                     photo.Dispose();
                                     photo = null;
                                 }

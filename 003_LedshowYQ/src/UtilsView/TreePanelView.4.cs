@@ -81,7 +81,7 @@ namespace LedshowYQ.UtilsView
                                 // pixels high. It is done only when the cached file is absent, so
                                 // later previews reuse the saved file.
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
-                                converBitmap.Save(convertpicDir);
+                                converBitmap.Save(convertpicDir.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 converBitmap.Dispose();
                                 converBitmap = null;
                             }
@@ -170,7 +170,7 @@ namespace LedshowYQ.UtilsView
                             if (!File.Exists(convertpicDir))
                             {
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
-                                converBitmap.Save(convertpicDir);
+                                converBitmap.Save(convertpicDir.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 converBitmap.Dispose();
                                 converBitmap = null;
                             }
@@ -218,7 +218,7 @@ namespace LedshowYQ.UtilsView
                             if (!File.Exists(convertpicDir))
                             {
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
-                                converBitmap.Save(convertpicDir);
+                                converBitmap.Save(convertpicDir.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 converBitmap.Dispose();
                                 converBitmap = null;
                             }
@@ -384,7 +384,7 @@ namespace LedshowYQ.UtilsView
                                     // writing a file. AddBolderObj is still called with the path.
                                     if (converBitmap != null)
                                     {
-                                        converBitmap.Save(convertpicDir);
+                                        converBitmap.Save(convertpicDir.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                         converBitmap.Dispose();
                                         converBitmap = null;
                                     }
@@ -502,7 +502,7 @@ namespace LedshowYQ.UtilsView
                             if (!File.Exists(convertpicDir))
                             {
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
-                                converBitmap.Save(convertpicDir);
+                                converBitmap.Save(convertpicDir.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 converBitmap.Dispose();
                                 converBitmap = null;
                             }

@@ -181,7 +181,7 @@ namespace LedshowYQ.UtilsView
                                         // border_w 8 gives a 64x8 image.
                                         Bitmap bmp= FormPublicMethod.OnConvertPicture(src_path, new Size(64, item.border_w)
                                     , 0);
-                                        bmp.Save(path);
+                                        bmp.Save(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                         bmp.Dispose();
                                         bmp = null;
                                     }

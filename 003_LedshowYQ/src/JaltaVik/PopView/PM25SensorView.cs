@@ -361,7 +361,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + writeFileName))
                     {
                         Bitmap newBmp = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
-                        newBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + writeFileName);
+                        newBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + writeFileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBmp.Dispose();
 
                     }
@@ -437,7 +437,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(writeFilePath))
                     {
                         Bitmap newBmp = FormPublicMethod.OnConvertPicture(dirPath, new Size(64, selectBroderUnit.border_w), 0);
-                        newBmp.Save(writeFilePath);
+                        newBmp.Save(writeFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBmp.Dispose();
                         newBmp = null;
                     }
@@ -1088,7 +1088,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(bgFilePath))
                 {
                     Bitmap newBmp = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + writeFileName);
+                    newBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + writeFileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBmp.Dispose();
 
                 }
@@ -1122,7 +1122,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + writeFileName))
                 {
                     Bitmap newBmp = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBmp.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + writeFileName);
+                    newBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + writeFileName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBmp.Dispose();
 
                 }

@@ -334,7 +334,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath))
                     {
                         Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath2, new Size(64, selectBroderUnit.border_w), 0);//0: 上
-                        convertImage.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath);
+                        convertImage.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         convertImage.Dispose();
                         convertImage = null;
                     }
@@ -697,7 +697,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(FilePath2))
                     {
                         Bitmap convertImage = FormPublicMethod.OnConvertPicture(FilePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
-                        convertImage.Save(FilePath2);
+                        convertImage.Save(FilePath2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         convertImage.Dispose();
                         convertImage = null;
                     }
@@ -736,7 +736,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(convertFilePath2))
                     {
                         Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
-                        convertImage.Save(convertFilePath2);
+                        convertImage.Save(convertFilePath2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         convertImage.Dispose();
                         convertImage = null;
                     }

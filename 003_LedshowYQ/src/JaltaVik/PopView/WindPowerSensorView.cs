@@ -364,7 +364,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + file_name))
                     {
                         Bitmap fileBitmap = FormPublicMethod.OnConvertPicture(fileName, new Size(64, selectBroderUnit.border_w), 0);
-                        fileBitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + file_name);
+                        fileBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + file_name).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         fileBitmap.Dispose();
                         fileBitmap = null;
                     }
@@ -438,7 +438,7 @@ namespace LedshowYQ.PopView
                     if (!File.Exists(buildInPicturePath))
                     {
                         Bitmap fileBitmap = FormPublicMethod.OnConvertPicture(fileName, new Size(64, selectBroderUnit.border_w), 0);
-                        fileBitmap.Save(buildInPicturePath);
+                        fileBitmap.Save(buildInPicturePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         fileBitmap.Dispose();
                         fileBitmap = null;
                     }
@@ -1070,7 +1070,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + file_name))
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + file_name);
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + file_name).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }
@@ -1105,7 +1105,7 @@ namespace LedshowYQ.PopView
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + file_name))
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    bitmap.Save(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + file_name);
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + file_name).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }
