@@ -2260,7 +2260,7 @@ namespace LedshowYQ
                             String tempPath = folderPath + "/" + fileNameWithoutExtension + charset_mode + (ixy + 1) + (bkmode == 0 ? ".bmp" : ".png");
                             // The whole bmp is saved for every page, not the split piece. File
                             // names run from 1, e.g. "news.txf-1.bmp".
-                            bmp.Save(folderPath + "/" + fileNameWithoutExtension + charset_mode + (ixy + 1) + (bkmode == 0 ? ".bmp" : ".png"), bkmode == 0 ? ImageFormat.Bmp : ImageFormat.Png);
+                            bmp.Save((folderPath + "/" + fileNameWithoutExtension + charset_mode + (ixy + 1) + (bkmode == 0 ? ".bmp" : ".png")).Replace('\\', System.IO.Path.DirectorySeparatorChar), bkmode == 0 ? ImageFormat.Bmp : ImageFormat.Png);
 
                             PictureUnitType unitType_temp = new PictureUnitType();
 
@@ -2941,7 +2941,7 @@ namespace LedshowYQ
                             System.Drawing.Imaging.EncoderParameter myEncoderParameter;
                             myEncoderParameter = new System.Drawing.Imaging.EncoderParameter(Ency, 90L);
                             myEncoderParameters.Param[0] = myEncoderParameter;
-                            img2.Save(savePath, Encoder, myEncoderParameters);
+                            img2.Save(savePath.Replace('\\', System.IO.Path.DirectorySeparatorChar), Encoder, myEncoderParameters);
 
                             if (img2 != null)
                             {

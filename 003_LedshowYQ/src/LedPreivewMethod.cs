@@ -821,7 +821,7 @@ namespace LedshowYQ {
             }
             // Only the fixed text is drawn into the PNG. The value and unit are not rendered here.
             if(sensorType.dispaly_fixed_text == 1) { TextRenderer.DrawText(drawGarphics, strvaltext, editorFont, new Rectangle(0, 0, totalsizes.Width, totalsizes.Height), drawColor, TextFormatFlags.NoPadding); }
-            bmp.Save(filename, ImageFormat.Png);
+            bmp.Save(filename.Replace('\\', System.IO.Path.DirectorySeparatorChar), ImageFormat.Png);
             drawGarphics.Clear(Color.Transparent);
             drawGarphics.Dispose();
             drawGarphics = null;
@@ -912,7 +912,7 @@ namespace LedshowYQ {
                 if(File.Exists(fileName)) {
                     File.Delete(fileName);
                 }
-                bmp.Save(fileName, ImageFormat.Png);
+                bmp.Save(fileName.Replace('\\', System.IO.Path.DirectorySeparatorChar), ImageFormat.Png);
                 // A short pause follows saving, before the file is read back.
                 Thread.Sleep(35);
                 drawGarphics.Dispose();

@@ -404,7 +404,7 @@ namespace LedshowYQ
                                                             if (!File.Exists(usePicFile))
                                                             {
                                                                 Image imgTest1 = FormPublicMethod.OnConvertPicture(imgfile, new Size(64, bur.border_w), 0);
-                                                                imgTest1.Save(usePicFile);
+                                                                imgTest1.Save(usePicFile.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                                                 imgTest1.Dispose();
                                                                 imgTest1 = null;
                                                             }

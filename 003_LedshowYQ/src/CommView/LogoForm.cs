@@ -227,7 +227,7 @@ namespace LedshowYQ.CommView
                             using (Graphics g = Graphics.FromImage(newbmp))
                             {
                                 g.DrawImage(oldbmp, new Rectangle(0, 0, oldbmp.Width, oldbmp.Height));
-                                newbmp.Save(logoInfo.logopath,System.Drawing.Imaging.ImageFormat.Bmp);
+                                newbmp.Save(logoInfo.logopath.Replace('\\', System.IO.Path.DirectorySeparatorChar),System.Drawing.Imaging.ImageFormat.Bmp);
                             }
                             oldbmp.Dispose();
                             oldbmp = null;
@@ -239,7 +239,7 @@ namespace LedshowYQ.CommView
                             using (Graphics g = Graphics.FromImage(newbmp))
                             {
                                 g.DrawImage(oldbmp, new Rectangle(0, 0, oldbmp.Width, oldbmp.Height));
-                                newbmp.Save(logoInfo.logopath,System.Drawing.Imaging.ImageFormat.Bmp);
+                                newbmp.Save(logoInfo.logopath.Replace('\\', System.IO.Path.DirectorySeparatorChar),System.Drawing.Imaging.ImageFormat.Bmp);
                             }
                             oldbmp.Dispose();
                             oldbmp = null;
@@ -294,7 +294,7 @@ namespace LedshowYQ.CommView
                             Pen p = new Pen(Color.Black);
                             g.DrawRectangle(p, new Rectangle(0, 0, logoInfo.LogoW, logoInfo.LogoH));
                         }
-                        bmplogo.Save(logoInfo.logopath,System.Drawing.Imaging.ImageFormat.Bmp);
+                        bmplogo.Save(logoInfo.logopath.Replace('\\', System.IO.Path.DirectorySeparatorChar),System.Drawing.Imaging.ImageFormat.Bmp);
                         bmplogo.Dispose();
                     }
                     #endregion

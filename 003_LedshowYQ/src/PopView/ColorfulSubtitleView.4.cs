@@ -234,7 +234,7 @@ namespace LedshowYQ.PopView
                             logger.DebugFormat("OnOpenFile >> Convert To FilePath>{0:s}", pimg.file);
                             if (newPic != null)
                             {
-                                newPic.Save(pimg.file);
+                                newPic.Save(pimg.file.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 newPic.Dispose();
                                 newPic = null;
                             }

@@ -91,7 +91,7 @@ namespace LedshowYQ.PopView
                 // The file name is built from a new GUID, so each unit gets its own PNG in the
                 // project's picture folder.
                 unit.file = GobalData.ProjectPath + GobalData.projectResourcePicPath + unit.unique_identifier + ".png";
-                colorfulPictureBox.Image.Save(unit.file, ImageFormat.Png);
+                colorfulPictureBox.Image.Save(unit.file.Replace('\\', System.IO.Path.DirectorySeparatorChar), ImageFormat.Png);
                 // file_type holds the colour count chosen when the unit was added.
                 unit.file_type = (int)countNumericUpDown.Value;
                 int count = 0;
@@ -220,7 +220,7 @@ namespace LedshowYQ.PopView
                     selectHollowUnit.file = GobalData.ProjectPath + GobalData.projectResourcePicPath + selectHollowUnit.unique_identifier + ".png";
                     // Saving happens before the preview refresh, because the screen reads the
                     // image back from this file path.
-                    image.Save(selectHollowUnit.file, ImageFormat.Png);
+                    image.Save(selectHollowUnit.file.Replace('\\', System.IO.Path.DirectorySeparatorChar), ImageFormat.Png);
                     colorfulPictureBox.Image = image;
                     LedScreen.RefreshColorItem(screenInfo.DisplayKey);
                 }
@@ -297,7 +297,7 @@ namespace LedshowYQ.PopView
                         }
                     }
                     selectHollowUnit.file = GobalData.ProjectPath + GobalData.projectResourcePicPath + selectHollowUnit.unique_identifier + ".png";
-                    image.Save(selectHollowUnit.file, ImageFormat.Png);
+                    image.Save(selectHollowUnit.file.Replace('\\', System.IO.Path.DirectorySeparatorChar), ImageFormat.Png);
                     colorfulPictureBox.Image = image;
                     LedScreen.RefreshColorItem(screenInfo.DisplayKey);
                 }
@@ -369,7 +369,7 @@ namespace LedshowYQ.PopView
                         }
                     }
                     selectHollowUnit.file = GobalData.ProjectPath + GobalData.projectResourcePicPath + selectHollowUnit.unique_identifier + ".png";
-                    image.Save(selectHollowUnit.file, ImageFormat.Png);
+                    image.Save(selectHollowUnit.file.Replace('\\', System.IO.Path.DirectorySeparatorChar), ImageFormat.Png);
                     colorfulPictureBox.Image = image;
                     LedScreen.RefreshColorItem(screenInfo.DisplayKey);
                 }

@@ -1035,7 +1035,7 @@ namespace LedshowYQ.PopView
                             logger.DebugFormat("OnOpenFile >> Convert To FilePath>{0:s}", this.dbUnitType.bg_file_image);
                             if (img != null)
                             {
-                                img.Save(this.dbUnitType.bg_file_image);
+                                img.Save(this.dbUnitType.bg_file_image.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 img.Dispose();
                                 img = null;
                             }

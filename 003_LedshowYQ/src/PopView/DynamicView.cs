@@ -794,7 +794,7 @@ namespace LedshowYQ.PopView
                             encoderParameters.Param[0] = encoderParameter;
                             if (dstImage != null)
                             {
-                                dstImage.Save(savePath, imageCodecInfo, encoderParameters);
+                                dstImage.Save(savePath.Replace('\\', System.IO.Path.DirectorySeparatorChar), imageCodecInfo, encoderParameters);
                                 dstImage.Dispose();
                                 dstImage = null;
                             }

@@ -200,7 +200,7 @@ namespace LedshowYQ.PopView
                                 g.DrawImage(bmp, 0, 0);
                                 // Pages are written as "<id>_1.png", "<id>_2.png" and so on; page1
                                 // runs across all sheets, so numbering does not restart per sheet.
-                                bt.Save(String.Format(GobalData.ProjectPath + GobalData.projectResourcePicPath + "\\" + put.unique_identifier + "_" + page1 + ".png", Guid.NewGuid()));
+                                bt.Save((String.Format(GobalData.ProjectPath + GobalData.projectResourcePicPath + "\\" + put.unique_identifier + "_" + page1 + ".png", Guid.NewGuid())).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 // icon_h holds the number of the last page written, so the page
                                 // count is known to later code.
                                 pictureType.icon_h = page1;//赋值过来了
@@ -359,7 +359,7 @@ namespace LedshowYQ.PopView
                                     using (MemoryStream ms = new MemoryStream(metaFileBytes))
                                     {
                                         System.Drawing.Image image = Image.FromStream(ms);
-                                        image.Save(System.IO.Path.ChangeExtension(savePicPath + i, "emf"), ImageFormat.Emf);
+                                        image.Save((System.IO.Path.ChangeExtension(savePicPath + i, "emf")).Replace('\\', System.IO.Path.DirectorySeparatorChar), ImageFormat.Emf);
                                         using (Bitmap result_Bitmap = new Bitmap(image.Width, image.Height))
                                         {
                                             result_Bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
@@ -373,7 +373,7 @@ namespace LedshowYQ.PopView
                                             }
                                             string filePath2 = System.IO.Path.ChangeExtension(savePicPath + i, "png");
                                             //保存为新的png图片
-                                            result_Bitmap.Save(filePath2, ImageFormat.Png);
+                                            result_Bitmap.Save(filePath2.Replace('\\', System.IO.Path.DirectorySeparatorChar), ImageFormat.Png);
                                         }
                                     }
                                 }
@@ -458,7 +458,7 @@ namespace LedshowYQ.PopView
                             // Page files are numbered by how many bitmaps have been collected so
                             // far, starting at 1.
                             string picPath = System.IO.Path.ChangeExtension(savePicPath + imgList.Count, "png");
-                            bitmap.Save(picPath, System.Drawing.Imaging.ImageFormat.Png);
+                            bitmap.Save(picPath.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
                             Clipboard.Clear();
                         }
                         object what = Word.WdGoToItem.wdGoToPage;
@@ -641,7 +641,7 @@ namespace LedshowYQ.PopView
                         g.Clear(Color.White);
                         g.DrawImage(mf, 0, 0, bitmap.Width, bitmap.Height);
                     }
-                    bitmap.Save(saveFilePath, System.Drawing.Imaging.ImageFormat.Png);
+                    bitmap.Save(saveFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
                     Clipboard.Clear();
                 }
             }

@@ -838,7 +838,7 @@ namespace LedshowYQ.Utils
                                     string svePath = GlobalHelper.OnCreateGuid() + ".bmp";
                                     // folderPath is joined without a separator here, so it must
                                     // already end with one for the file to land inside it.
-                                    bmp.Save(folderPath + svePath, System.Drawing.Imaging.ImageFormat.Bmp);
+                                    bmp.Save((folderPath + svePath).Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Bmp);
                                     bmp.Dispose();
                                     bmp = null;
                                     puType.file_path = folderPath + svePath;
@@ -1086,7 +1086,7 @@ namespace LedshowYQ.Utils
                                 strName = strName + GlobalHelper.OnCreateGuid() + ".png";
                                 // folderPath must end with a separator, since the file name is
                                 // appended directly.
-                                bmp.Save(folderPath + strName, System.Drawing.Imaging.ImageFormat.Png);
+                                bmp.Save((folderPath + strName).Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
                                 bmp.Dispose();
                                 bmp = null;
                                 pictureUnit.file_path = folderPath + strName;
@@ -1113,7 +1113,7 @@ namespace LedshowYQ.Utils
  
                                 myEncoderParameters.Param[0] = myEncoderParameter;
  
-                                mg.Save(pictureUnit.file_path, CodecInfo, myEncoderParameters);
+                                mg.Save(pictureUnit.file_path.Replace('\\', System.IO.Path.DirectorySeparatorChar), CodecInfo, myEncoderParameters);
 
                                 if (mg != null)
                                 {

@@ -671,7 +671,7 @@ namespace LedshowYQ.Utils
                                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(filePath, new Size(pt.w, pt.h), 0);
                                     nameExt = nameExt + GlobalHelper.OnCreateGuid() + ".bmp";
                                     pictureUnit.file_type = 2;   //bmp
-                                    bitmap.Save(folderPath + nameExt, System.Drawing.Imaging.ImageFormat.Bmp);
+                                    bitmap.Save((folderPath + nameExt).Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Bmp);
                                     bitmap.Dispose();
                                     bitmap = null;
                                     pictureUnit.file_path = folderPath + nameExt;
@@ -709,7 +709,7 @@ namespace LedshowYQ.Utils
                                         System.Drawing.Imaging.EncoderParameter myEncoderParameter = new System.Drawing.Imaging.EncoderParameter(myEncoder, 90L);
                                         // JPEG quality is 90 on the 0..100 scale.
                                         myEncoderParameters.Param[0] = myEncoderParameter;
-                                        bmpNew.Save(pictureUnit.file_path, jgpEncoder, myEncoderParameters);
+                                        bmpNew.Save(pictureUnit.file_path.Replace('\\', System.IO.Path.DirectorySeparatorChar), jgpEncoder, myEncoderParameters);
 
                                         if (bmpNew != null)
                                         {
@@ -911,7 +911,7 @@ namespace LedshowYQ.Utils
                                         // both the file names and the order values.
                                         continue;
                                     }
-                                    bmp.Save(sss, System.Drawing.Imaging.ImageFormat.Png);
+                                    bmp.Save(sss.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Png);
                                     bmp.Dispose();
                                     PictureUnitType pictureUnit2 = new PictureUnitType();
                                     pictureUnit2.display_effects = pictureUnit.display_effects;
@@ -1025,7 +1025,7 @@ namespace LedshowYQ.Utils
                         Bitmap bitmap = FormPublicMethod.OnConvertPicture(filePath, new Size(pt.w, pt.h), 0);
                         nameExt = nameExt + GlobalHelper.OnCreateGuid() + ".bmp";
                         pictureUnit.file_type = 2;   //bmp
-                        bitmap.Save(folderPath + nameExt, System.Drawing.Imaging.ImageFormat.Bmp);
+                        bitmap.Save((folderPath + nameExt).Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Bmp);
                         bitmap.Dispose();
                         bitmap = null;
                         pictureUnit.file_path = folderPath + nameExt;

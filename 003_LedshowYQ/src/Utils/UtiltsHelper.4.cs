@@ -807,7 +807,7 @@ namespace LedshowYQ.Utils
                 }
                 // When city is empty, no bitmap is drawn and weatherbmp is still null here. The
                 // exception that follows is caught, and the method returns null.
-                weatherbmp.Save(PathImageSave, System.Drawing.Imaging.ImageFormat.Bmp);
+                weatherbmp.Save(PathImageSave.Replace('\\', System.IO.Path.DirectorySeparatorChar), System.Drawing.Imaging.ImageFormat.Bmp);
                 if (iconimage != null)
                     iconimage.Dispose();
                 IList<Bitmap> bmpslist = new List<Bitmap>();

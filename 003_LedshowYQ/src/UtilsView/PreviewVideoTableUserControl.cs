@@ -679,7 +679,7 @@ namespace LedshowYQ.UtilsView
                     myEncoderParameters.Param[0] = myEncoderParameter1; //将保存格式参数赋值给保存对象
                     // The image is saved as JPEG at quality 90; the file name's extension does not
                     // change the format.
-                    newImg.Save(savePath, info, myEncoderParameters); //写图片文件，保存图片(系统自动创建文件)
+                    newImg.Save(savePath.Replace('\\', System.IO.Path.DirectorySeparatorChar), info, myEncoderParameters); //写图片文件，保存图片(系统自动创建文件)
 
                     //销毁被使用的Image对象
                     if (newImg != null)
