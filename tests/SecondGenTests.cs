@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Alrerel.Xml;
 using LedshowYQ.BrireLix;
 using LedshowYQ.Model;
@@ -60,6 +61,10 @@ namespace LedshowYQ.Tests
             string sent = File.ReadAllLines(Path.Combine(dir, "controller.log")).Single(line => line.StartsWith("send_program("));
             Assert.StartsWith("send_program(\"127.0.0.4\"", sent);
             Assert.Matches(@"tree: playlist#\d+\(128, 64, 9304\)\{program#\d+\(""program_0"".*\{pic#\d+\(0, 0, 64, 32, 0\)\{pic_unit\(5, .*\}, pic#\d+\(64, 0, 64, 32, 0\)\{pic_unit\(5, ", sent);
+            // the pictures handed over are the area-sized copies that the send job wrote
+            string[] pictures = File.ReadAllLines(Path.Combine(dir, "controller.log")).Where(line => line.StartsWith("add_pic_unit(")).Select(line => Regex.Match(line, "\"(.*)\"\\)$").Groups[1].Value.Replace("\\\\", "\\")).ToArray();
+            Assert.Equal(2, pictures.Length);
+            Assert.All(pictures, picture => Assert.True(File.Exists(picture)));
         }
     }
 }
