@@ -122,7 +122,7 @@ namespace LedshowYQ2018
                 {
                     System.IO.File.Delete(tmpFile);
                 }
-                bmp.Save(tmpFile, ImageFormat.Png);
+                bmp.Save(tmpFile.Replace('\\', System.IO.Path.DirectorySeparatorChar), ImageFormat.Png);
                 // Short pause after saving, before the file is read back.
                 Thread.Sleep(35);
                 //释放内存
