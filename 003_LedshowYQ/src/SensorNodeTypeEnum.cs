@@ -10,8 +10,10 @@ namespace LedshowYQ
         SENSOR_NOLASH = 2,
         SENSOR_LIGHT = 3,
         SENSOR_PIRYEAR = 4,
-        SENSOR_INFRAREDSCANNING = 16,
-        SENSOR_INFRARED_REFLECTION = 17,
+        // no area of the program makes the two infrared sensors; their codes stay clear of the wind
+        // power (16) and carbon dioxide (17) sensors that it makes
+        SENSOR_INFRAREDSCANNING = 21,
+        SENSOR_INFRARED_REFLECTION = 22,
         SENSOR_WINDSPEED = 7,
         SENSOR_WINDDIRECTION = 8,
         SENSOR_ATMOSPHERICPRESSURE = 9,
