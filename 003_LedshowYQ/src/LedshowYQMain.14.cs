@@ -629,6 +629,8 @@ namespace LedshowYQ
                         {
                         }
                     }
+                    // the rest of the completion (buttons, timers, the status dialog, a failed send's retry)
+                    OnShowWorkerCompleted(e);
                    
                 }
                 catch (Exception ex)
