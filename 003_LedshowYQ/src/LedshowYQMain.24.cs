@@ -633,6 +633,7 @@ namespace LedshowYQ
                 {
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf =
                         new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    ms.Position = 0; // Mono gives the clipboard's stream back at its end
                     yb_programInfo = bf.Deserialize(ms) as ProgramInfoNode;
                 }
                 return yb_programInfo;

@@ -65,6 +65,7 @@ namespace LedshowYQ {
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
             if (ms != null) {
                 BinaryFormatter bf = new BinaryFormatter();
+                ms.Position = 0; // Mono gives the clipboard's stream back at its end
                 node = bf.Deserialize(ms) as PictureNode;
             }
             return node;
@@ -571,6 +572,7 @@ namespace LedshowYQ {
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
             if (ms != null) {
                 BinaryFormatter bf = new BinaryFormatter();
+                ms.Position = 0; // Mono gives the clipboard's stream back at its end
                 node = bf.Deserialize(ms) as WeatherNode;
             }
             return node;

@@ -360,6 +360,7 @@ namespace LedshowYQ
             if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream serializationStream)
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                serializationStream.Position = 0; // Mono gives the clipboard's stream back at its end
                 result = (binaryFormatter.Deserialize(serializationStream) as VideoNode);
             }
             return result;
@@ -553,6 +554,7 @@ namespace LedshowYQ
             if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream serializationStream)
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                serializationStream.Position = 0; // Mono gives the clipboard's stream back at its end
                 result = (binaryFormatter.Deserialize(serializationStream) as ClockNode);
             }
             return result;
@@ -660,6 +662,7 @@ namespace LedshowYQ
             if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream serializationStream)
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                serializationStream.Position = 0; // Mono gives the clipboard's stream back at its end
                 result = (binaryFormatter.Deserialize(serializationStream) as TimeNode);
             }
             return result;

@@ -199,6 +199,7 @@ namespace LedshowYQ
 			if (memoryStream != null)
 			{
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				memoryStream.Position = 0; // Mono gives the clipboard's stream back at its end
 				countDownNode = (binaryFormatter.Deserialize(memoryStream) as CountDownNode);
 			}
 			return countDownNode;
@@ -361,6 +362,7 @@ namespace LedshowYQ
 			if (memoryStream != null)
 			{
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				memoryStream.Position = 0; // Mono gives the clipboard's stream back at its end
 				sensorNode = (binaryFormatter.Deserialize(memoryStream) as SensorNode);
 			}
 			return sensorNode;

@@ -456,6 +456,7 @@ namespace LedshowYQ
             if (objMs != null)
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                objMs.Position = 0; // Mono gives the clipboard's stream back at its end
                 dbArea = formatter.Deserialize(objMs) as Model.DatabaseNode;
             }
             return dbArea;
@@ -653,6 +654,7 @@ namespace LedshowYQ
             if (objMs != null)
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                objMs.Position = 0; // Mono gives the clipboard's stream back at its end
                 yb_video = formatter.Deserialize(objMs) as Model.AnimationNode;
             }
             return yb_video;

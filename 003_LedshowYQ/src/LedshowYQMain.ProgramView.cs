@@ -484,7 +484,7 @@ namespace LedshowYQ
                             //Xml
                             ScreenProgramType spt = GobalData.xmlHelper.OnCreateProgramTypeForProgramInfo(pin);
                             SelectNode.Obj.Items.Add(spt);
-                            LeftView.treePanelView.OnLoadProgramTreeNode(selectTreeNode, pin, false, true);
+                            LeftView.treePanelView.OnLoadPatserProgramTreeNode(selectTreeNode, pin, false, true);
                         }
                         else if (selectTreeNode.Tag is ProgramInfoNode)
                         {
@@ -493,7 +493,7 @@ namespace LedshowYQ
                             treeNodeTagScreen.Children.Add(pin);
                             ScreenProgramType spt = GobalData.xmlHelper.OnCreateProgramTypeForProgramInfo(pin);
                             treeNodeTagScreen.Obj.Items.Add(spt);
-                            LeftView.treePanelView.OnLoadProgramTreeNode(selectTreeNode.Parent, pin, false, true);
+                            LeftView.treePanelView.OnLoadPatserProgramTreeNode(selectTreeNode.Parent, pin, false, true);
                         }
                         LeftView.treePanelView.programTreeView.SelectedNode = treeNode;
                     }
