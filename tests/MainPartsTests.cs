@@ -70,6 +70,27 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Edit > Copy on a program, then Edit > Paste: the copy comes back from the clipboard as
+        /// the screen's next program, in the tree and in the screen's node.
+        /// </summary>
+        [Fact]
+        public void CopiedProgramIsPastedAsTheScreensNextProgram()
+        {
+            TreePanelView tree = OnStartMainForm();
+            TreeNode screenTN = tree.programTreeView.Nodes[0].Nodes[0];
+            ProgramInfoNode copied = (ProgramInfoNode)screenTN.Nodes[0].Tag;
+            tree.programTreeView.SelectedNode = screenTN.Nodes[0];
+
+            GobalData.MainForm.OnCopyProgramClick(null, EventArgs.Empty);
+            typeof(LedshowYQMain).GetMethod("OnPasteProgramToolStripButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(2, screenTN.Nodes.Count);
+            ProgramInfoNode pasted = (ProgramInfoNode)screenTN.Nodes[1].Tag;
+            Assert.Contains(pasted, ((ScreenNode)screenTN.Tag).Children);
+            Assert.NotEqual(copied.Obj.unique_identifier, pasted.Obj.unique_identifier);
+        }
+
+        /// <summary>
         /// The dialog checks the IP address first; with none typed it shows one message and adds no
         /// screen. An empty screen name is not refused: OnCreateScreen then picks the next free name.
         /// </summary>
