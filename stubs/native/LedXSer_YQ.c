@@ -1,7 +1,9 @@
 /* Stand-in for LedXSer_YQ.dll, the serial/receiving-card protocol library behind XSer.XSer_YQ (a
  * device library that can't be had here). It answers as one connected controller would: every
  * send and read succeeds (0), its own setting windows are not shown (no window handle), and it
- * logs the screen (identifier, name, scan file), the command and the sizes it is handed. */
+ * logs the screen (identifier, name, scan file), the command and the sizes it is handed. Asked to
+ * save (RefreshScreenInfo with save set), it writes the screen's scan file with the scan settings
+ * it was handed, where the program's export finds it. */
 #include "standin.h"
 
 #define LIB "LedXSer_YQ"
@@ -33,6 +35,17 @@ void RefreshControllerType(int typeTW, int type, int w, int h, int usb, int fold
 int RefreshScreenInfo(srt_Object o, int typeTW, int type, int w, int h, int usb, int fold, int scanMode, int scan, int confNum, int save)
 {
     standin_log(LIB, "RefreshScreenInfo screen=%s name=%s scanfile=%s type=%d/%d size=%dx%d", guid(o), u16(o.pScreenRemark), u16(o.pScreenFile), typeTW, type, w, h);
+    if (save && o.pScreenFile) {
+        char path[1024];
+        snprintf(path, sizeof path, "%s", u16(o.pScreenFile));
+        for (char *c = path; *c; c++) if (*c == '\\') *c = '/';
+        FILE *f = fopen(path, "w");
+        if (f) {
+            fprintf(f, "<scan screen=\"%s\" type=\"%d\" width=\"%d\" height=\"%d\" usb=\"%d\" fold=\"%d\" scan_mode=\"%d\" scan=\"%d\" conf_num=\"%d\" />\n",
+                    guid(o), type, w, h, usb, fold, scanMode, scan, confNum);
+            fclose(f);
+        }
+    }
     return 0;
 }
 int RefreshScreenSize(int w, int h, int usb, int fold) { standin_log(LIB, "RefreshScreenSize size=%dx%d", w, h); return 0; }
