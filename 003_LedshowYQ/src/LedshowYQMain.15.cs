@@ -40,7 +40,7 @@ namespace LedshowYQ{
             usbPath = fm_Usb.USBPath;
             usbPlay = fm_Usb.USBPlay;
             var IsSendSuccess=false;
-            var localPath = @usbPath + @"onbonbx//";
+            var localPath = Path.Combine(usbPath, @"onbonbx//");
             var sharePath = localPath+@"share/";
             var programRoot = localPath+@"programs//";
             var programPath = "";
@@ -254,7 +254,7 @@ namespace LedshowYQ{
 								GobalData.ProjectPath+GobalData.projectFtpPath+p.Obj.unique_identifier+".xml",
 								programPath,"",null);
 							p.Obj.path = programPath+programPartFullFilename;
-							if(!string.IsNullOrEmpty(GobalData.ProjectPath+p.Obj.bg_pic)){
+							if(!string.IsNullOrEmpty(p.Obj.bg_pic)){
 								var fileName=OnCopyFile(
 									GobalData.ProjectPath+p.Obj.bg_pic,
 									sharePath,"",null);
