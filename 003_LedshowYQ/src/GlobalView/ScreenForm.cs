@@ -11,7 +11,8 @@ namespace LedshowYQ.GlobalView
     /// <summary>
     /// 选择屏: picks the screens a group job goes to. The project's groups and screens are listed
     /// with check boxes, the given screen ticked. After OK, Screens holds the ticked screens and
-    /// ScreenTreeNodes their nodes in the main tree, in the same order.
+    /// ScreenTreeNodes their nodes in the main tree, in the same order; each screen's IsSend tells
+    /// whether it is ticked (the group-send window sends to those).
     /// </summary>
     public class ScreenForm : Form
     {
@@ -87,6 +88,7 @@ namespace LedshowYQ.GlobalView
             {
                 foreach (TreeNode item in group.Nodes)
                 {
+                    ((ScreenNode)item.Tag).IsSend = item.Checked;
                     if (item.Checked)
                     {
                         ScreenNode screen = (ScreenNode)item.Tag;

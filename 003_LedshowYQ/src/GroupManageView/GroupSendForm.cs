@@ -851,6 +851,11 @@ namespace LedshowYQ.GroupManageView
             try
             {
                 GobalData.MainForm.GroupForm = this;
+                // closing a modal window only hides it; Mono enables its owner again only when it closes
+                if (this.Modal)
+                {
+                    return;
+                }
                 this.Hide();
                 e.Cancel = true;
 
