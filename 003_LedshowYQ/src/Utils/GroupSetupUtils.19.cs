@@ -89,6 +89,7 @@ namespace LedshowYQ.Utils
                     // the controller's. The user must read them back before sending.
                     if (tmpr == 100 || tmpr == 101)
                     {
+                        NetCommSecondGeneration.net_logout(dwhand_second);
                         message = GobalData.allcatalog.GetString("The screen parameters are not consistent, please read the parameters back!!!");
                         addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
@@ -100,6 +101,7 @@ namespace LedshowYQ.Utils
                     {
                         message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                         addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
+                        NetCommSecondGeneration.net_logout(dwhand_second);
                         return false;
                     }
                     long remainingSize = 0;
@@ -117,6 +119,7 @@ namespace LedshowYQ.Utils
                         message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                         playUploadChild.QuitImmediately(true);
                         addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
+                        NetCommSecondGeneration.net_logout(dwhand_second);
                         return false;
                     }
                     // Marks the play list as an insert program with its play count and duration.
@@ -188,6 +191,7 @@ namespace LedshowYQ.Utils
                                     message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                                     playUploadChild.QuitImmediately(true);
                                     addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
+                                    NetCommSecondGeneration.net_logout(dwhand_second);
                                     return false;
                                 }
                                 aTimer = new System.Threading.Timer(new TimerCallback(OnQueryRate), playUploadChild, 2000, 1000);
@@ -251,19 +255,20 @@ namespace LedshowYQ.Utils
                         flag = true;
                     }
                     // A cancellation that arrives after a successful upload still makes the method
-                    // return false. It does so before logout, without calling net_logout.
+                    // return false.
                     if (flag)
                     {
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("User cancel operation"), 0, null);
+                            NetCommSecondGeneration.net_logout(dwhand_second);
                             return false;
                         }
 
                         message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files successfully!"));
                     }
-                    // Only the paths that reach this point end the second-generation session. The
-                    // early returns above it do not log out.
+                    // The paths that reach this point end the second-generation session here, the
+                    // early returns above it before they return.
                     NetCommSecondGeneration.net_logout(dwhand_second);
                 }
                 else

@@ -148,6 +148,11 @@ namespace LedshowYQ.Utils
                     // The list arrives comma separated, e.g. "A,B" gives {"A","B"}. An empty reply
                     // gives one empty entry, not an empty array.
                     disklist = Encoding.Unicode.GetString(diskList).Split('\0')[0].Split(',');
+                    // a login of its own is handed on to no one: it ends here
+                    if (screensendinfo.Hwnd == IntPtr.Zero)
+                    {
+                        LeshowSecondCommand.NetCommSecondGeneration.net_logout(net_hand);
+                    }
                 }
                 else
                 {
