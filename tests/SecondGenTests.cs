@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
 using Alrerel.Xml;
 using LedshowYQ.BrireLix;
+using LedshowYQ.GlobalView;
+using LedshowYQ.GroupManageView;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using Xunit;
@@ -15,9 +21,10 @@ using Xunit;
 namespace LedshowYQ.Tests
 {
     /// <summary>
-    /// The send job for a second-generation controller (GroupSetupUtils.OnPlayProgram with
-    /// ProgramUploads2 building the play list), against the controller library's stand-in, whose
-    /// log (LEDSHOW_STUB_LOG) shows what the program handed over.
+    /// The send jobs for second-generation controllers (GroupSetupUtils.OnPlayProgram with
+    /// ProgramUploads2 building the play list, Insert Program, Send To USB, the group-send window),
+    /// against the controller library's stand-in, whose log (LEDSHOW_STUB_LOG) shows what the program
+    /// handed over.
     /// </summary>
     public class SecondGenTests : IDisposable
     {
@@ -38,11 +45,10 @@ namespace LedshowYQ.Tests
             Directory.Delete(dir, true);
         }
 
-        [Fact]
-        public void TheSendJobHandsTheProgramAndItsAreasToTheController()
+        /// <summary>A new second-generation screen (no controller id yet) at an address of its own, with a program of two pictures.</summary>
+        private ScreenNode Screen(string ip)
         {
-            // a bound screen at a loopback address of its own (the stand-in keeps one controller an address)
-            ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-2", ip = "127.0.0.4", w = 128, h = 64, device_type = 9304, potocol_version = 2, seq_id = Guid.NewGuid().ToString("N").ToUpper(), unique_identifier = Guid.NewGuid().ToString("N") });
+            ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-" + ip, ip = ip, w = 256, h = 128, device_type = 9304, potocol_version = 2, seq_id = "", barcode = "", place = "", unique_identifier = Guid.NewGuid().ToString("N") });
             ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
             string logo = Path.Combine(dir, "logo.png");
             using (Bitmap bitmap = new Bitmap(64, 32))
@@ -55,16 +61,148 @@ namespace LedshowYQ.Tests
                 picture.Items.Add(new PictureUnitType { file_path = logo, display_effects = 3, stay_time = 5 });
                 program.AddChildNode(new PictureNode(picture) { Parent = program });
             }
+            return screen;
+        }
 
-            Assert.True(CommHelpers.Setup(new List<string>()).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
+        private string[] Log()
+        {
+            string log = Path.Combine(dir, "controller.log");
+            return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+        }
 
-            string sent = File.ReadAllLines(Path.Combine(dir, "controller.log")).Single(line => line.StartsWith("send_program("));
+        /// <summary>
+        /// The controller's check refuses a screen it does not know until the screen's parameters are read
+        /// back (with the controller's own id); then its parameters are set and its program is sent.
+        /// </summary>
+        [Fact]
+        public void TheNewScreenIsReadBackThenItsParametersAndProgramAreSent()
+        {
+            List<string> notices = new List<string>();
+            GroupSetupUtils setup = CommHelpers.Setup(notices);
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.4") };
+            LedNetPropertyInfo disk = new LedNetPropertyInfo { propertyVal = "emmc" };
+            Assert.False(setup.OnPlayProgram(info, disk));
+            Assert.Contains(notices, notice => notice.Contains("please read the parameters back"));
+
+            Assert.True(setup.OnParametersReadback(ref info));
+            Assert.Matches("^[0-9A-F]{32}$", info.ScreenInfo.Obj.seq_id);
+            Assert.NotEqual(new string('0', 32), info.ScreenInfo.Obj.seq_id);
+            Assert.True(setup.OnSendScreenParameters(info, 0));
+            Assert.True(setup.OnPlayProgram(info, disk));
+
+            string sent = Log().Single(line => line.StartsWith("send_program("));
             Assert.StartsWith("send_program(\"127.0.0.4\"", sent);
-            Assert.Matches(@"tree: playlist#\d+\(128, 64, 9304\)\{program#\d+\(""program_0"".*\{pic#\d+\(0, 0, 64, 32, 0\)\{pic_unit\(5, .*\}, pic#\d+\(64, 0, 64, 32, 0\)\{pic_unit\(5, ", sent);
+            Assert.Matches(@"tree: playlist#\d+\(256, 128, 9304\)\{program#\d+\(""program_0"".*\{pic#\d+\(0, 0, 64, 32, 0\)\{pic_unit\(5, .*\}, pic#\d+\(64, 0, 64, 32, 0\)\{pic_unit\(5, ", sent);
             // the pictures handed over are the area-sized copies that the send job wrote
-            string[] pictures = File.ReadAllLines(Path.Combine(dir, "controller.log")).Where(line => line.StartsWith("add_pic_unit(")).Select(line => Regex.Match(line, "\"(.*)\"\\)$").Groups[1].Value.Replace("\\\\", "\\")).ToArray();
+            string[] pictures = Log().Where(line => line.StartsWith("add_pic_unit(")).Select(line => Regex.Match(line, "\"(.*)\"\\)$").Groups[1].Value.Replace("\\\\", "\\")).ToArray();
             Assert.Equal(2, pictures.Length);
             Assert.All(pictures, picture => Assert.True(File.Exists(picture)));
+        }
+
+        /// <summary>
+        /// Insert Program stops at the same check until the screen is read back, and ends its login either way.
+        /// </summary>
+        [Fact]
+        public void AnInsertedProgramReachesTheControllerOnceTheScreenIsReadBack()
+        {
+            GroupSetupUtils setup = CommHelpers.Setup(new List<string>());
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.6") };
+            LedNetPropertyInfo disk = new LedNetPropertyInfo { propertyVal = "emmc" };
+            Assert.False(setup.OnPlayInsertProgram(info, disk, 1, 0));
+            Assert.True(setup.OnParametersReadback(ref info));
+            Assert.True(setup.OnPlayInsertProgram(info, disk, 2, 0));
+
+            Assert.Contains(Log(), line => line.StartsWith("add_insert_list(") && line.EndsWith(", 2, 0)"));
+            Assert.Contains(Log(), line => line.StartsWith("send_program(\"127.0.0.6\""));
+            Assert.Equal(Log().Count(line => line.StartsWith("net_login(")), Log().Count(line => line.StartsWith("net_logout(")));
+        }
+
+        /// <summary>
+        /// Send To USB, as the main form's worker runs it, writes the package into onbonbx inside the chosen
+        /// folder (a drive name off Windows has no trailing separator).
+        /// </summary>
+        [Fact]
+        public void SendToUsbWritesThePackageInsideTheChosenFolder()
+        {
+            string usb = Path.Combine(dir, "usb");
+            Directory.CreateDirectory(usb);
+            ScreenNode screen = Screen("127.0.0.5");
+            using (USBForm form = new USBForm())
+            {
+                ComboBox drives = DialogHelpers.Field<ComboBox>(form, "comboBox_Usb");
+                drives.Items.Add(new USBDriveInfo { Name = usb, FreeSpace = 1024 });
+                drives.SelectedIndex = 0;
+                DialogHelpers.Field<RadioButton>(form, "udiskRadioBtn").Checked = true;
+                typeof(USBForm).GetMethod("btn_Save_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                BackgroundWorker job = new BackgroundWorker { WorkerReportsProgress = true };
+                job.DoWork += (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), GobalData.MainForm, "OnDoWorkAnimate");
+                bool done = false;
+                job.RunWorkerCompleted += delegate { done = true; };
+                job.RunWorkerAsync(new object[] { LedCommThreadType.SaveToUSB, screen, form });
+                for (int i = 0; i < 600 && !done; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+            }
+
+            Assert.False(Directory.Exists(usb + "onbonbx"));
+            Assert.True(File.Exists(Path.Combine(usb, "onbonbx", "usboption.ini")));
+            Assert.Single(Directory.GetFiles(Path.Combine(usb, "onbonbx", "lists")));
+            Assert.True(File.Exists(Path.Combine(usb, "onbonbx", "programs", "program_0", "program_0.xml")));
+        }
+
+        /// <summary>
+        /// A group job (Group > adjust brightness) goes to the screens picked in the screen picker; closing its
+        /// window gives the window under it back.
+        /// </summary>
+        [Fact]
+        public void AGroupJobReachesThePickedScreensAndItsWindowGivesTheOwnerBack()
+        {
+            GroupNode group = new GroupNode();
+            RootGroupNode root = new RootGroupNode();
+            root.AddChildNode(group);
+            foreach (string ip in new[] { "127.0.0.7", "127.0.0.8" })
+            {
+                ScreenNode screen = Screen(ip);
+                screen.Parent = group;
+                group.Children.Add(screen);
+            }
+            ScreenForm picker = new ScreenForm(new ObservableCollection<AbstractTreeNode> { root });
+            // the group's tick goes to its two screens
+            DialogHelpers.Field<TreeView>(picker, "screenTreeView").Nodes[0].Checked = true;
+            typeof(ScreenForm).GetMethod("OnOK", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picker, new object[] { null, EventArgs.Empty });
+            picker.Dispose();
+
+            ScreenNode current = GobalData.MainForm.ScreenNode;
+            GobalData.MainForm.ScreenNode = picker.Screens[0];
+            try
+            {
+                using (Form owner = new Form())
+                using (GroupSendForm form = new GroupSendForm())
+                {
+                    owner.Show();
+                    form.Config(picker.Screens, LedCommThreadType.Brightness);
+                    form.SendValue = 100;
+                    DialogHelpers.OnModal(() => form.ShowDialog(owner), open =>
+                    {
+                        if (open != form) return;
+                        typeof(GroupSendForm).GetMethod("OnSend", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                        for (int i = 0; i < 200 && Log().Count(line => line.StartsWith("set_screen_brightness_dwhand(")) < 2; i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(50);
+                        }
+                        form.Close();
+                    });
+                    Assert.True(owner.Enabled);
+                }
+            }
+            finally
+            {
+                GobalData.MainForm.ScreenNode = current;
+            }
+            Assert.Equal(2, Log().Count(line => line.StartsWith("set_screen_brightness_dwhand(") && line.EndsWith(", 100)")));
         }
     }
 }
