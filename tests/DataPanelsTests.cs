@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -182,6 +183,62 @@ namespace LedshowYQ.Tests
             Assert.Contains("table_name=\"area_prices\"", xml);
             Assert.Contains("apple", xml);
             Assert.Contains("2.10", xml);
+        }
+
+        /// <summary>
+        /// A custom query on the database typed in the connection dialog: Enter reads its rows,
+        /// which go to the preview (the renderer stand-in logs them) and into the unit with that
+        /// database; the project saved and opened again hands them to the preview once more.
+        /// </summary>
+        [Fact]
+        public void DatabaseAreaOnACustomQueryHandsItsRowsToThePreviewAndKeepsItsDatabase()
+        {
+            Execute("DROP TABLE IF EXISTS area_stock");
+            Execute("CREATE TABLE area_stock (id INT PRIMARY KEY, item VARCHAR(32), price VARCHAR(16))");
+            Execute("INSERT INTO area_stock VALUES (@p0, @p1, @p2)", 1, "apple", "3.50");
+            Execute("INSERT INTO area_stock VALUES (@p0, @p1, @p2)", 2, "pear", "2.10");
+            string log = Path.Combine(Path.GetTempPath(), "dbrows-" + Guid.NewGuid().ToString("N") + ".log");
+            Environment.SetEnvironmentVariable("LEDSHOW_NATIVE_LOG", log);
+            TreePanelView tree = OnStartProject();
+            DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
+            DatabaseView view = Assert.IsType<DatabaseView>(tree.SelectedPropView);
+            List<string> messages = OnAddDatabaseUnit(view, form =>
+            {
+                if (form is DatabaseConnectionForm)
+                {
+                    OnConnect(form, "ledshow");
+                }
+                else if (form is EditSQLForm)
+                {
+                    Find<TextBox>(form, "sqlTextBox").Text = "select item, price from area_stock order by id";
+                    Find<Button>(form, "enterBtn").PerformClick();
+                }
+                else
+                {
+                    DatabaseEditView edit = Find<DatabaseEditView>(form, "databaseEditView");
+                    edit.sqlComboBox.SelectedItem = edit.sqlComboBox.Items.Cast<DatabaseColumnInfo>().First(c => c.IsCustom);
+                    Find<Button>(form, "enterBtn").PerformClick();
+                }
+            });
+            Assert.Empty(messages);
+            string rows = "content=item|price|apple|3.50|item|price|pear|2.10|";
+            Func<string> added = () => File.ReadAllLines(log).Last(l => l.StartsWith("YqScreen AddDBItem ") && l.Contains("name=" + node.Obj.unique_identifier + " "));
+            Assert.EndsWith(rows, added());
+
+            DatabaseUnitType unit = Assert.Single(node.Obj.db_unit);
+            Assert.Equal("ledshow_test", unit.db_name);
+            Assert.Equal("select item, price from area_stock order by id", unit.cmd_data);
+            Assert.Equal(new[] { "apple", "3.50", "pear", "2.10" }, unit.display_data.Split(new[] { '\t' }, StringSplitOptions.RemoveEmptyEntries).Where(c => c != "item" && c != "price"));
+            // the project saved and opened again (as File > Open: the tree, the screen's preview,
+            // then each program's areas in it): its database area goes to the preview with its rows
+            tree.OnSave();
+            File.Delete(log);
+            tree.StartUp(tree.SaveGroupPath, true, false, false, out string error);
+            GobalData.MainForm.TopView.OnInitDesignForm((ScreenNode)tree.programTreeView.Nodes[0].Nodes[0].Tag);
+            tree.LoadAllPreviewOfProgram(tree.programTreeView.Nodes[0].Nodes[0].Nodes[0]);
+            DatabaseNode read = Assert.IsType<DatabaseNode>(tree.programTreeView.Nodes[0].Nodes[0].Nodes[0].Nodes[0].Tag);
+            Assert.Equal("ledshow_test", Assert.Single(read.Obj.db_unit).db_name);
+            Assert.EndsWith(rows, added());
         }
 
         /// <summary>

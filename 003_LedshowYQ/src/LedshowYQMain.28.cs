@@ -428,6 +428,8 @@ namespace LedshowYQ
                         IntPtr dbIntPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(LedAreaInfo.DatabaseAreaData)));
                         itemUnit.display_data = itemUnit.display_data.Replace(' ', '\t');
                         Marshal.StructureToPtr(db, dbIntPtr, false);
+                        LedScreen.AddDBItem(ScreenNode.DisplayKey, programInfo.Obj.unique_identifier, panelDatabase.Obj.unique_identifier, itemUnit.bg_file_image,
+                            iDispalyEffect, itemUnit.display_speed, itemUnit.stay_time, itemUnit.row_count, itemUnit.column_count, itemUnit.display_data, dbIntPtr);
                         Marshal.FreeHGlobal(dbIntPtr);
                     }
                 }

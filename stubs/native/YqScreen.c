@@ -131,9 +131,18 @@ int AddDynamicJsonTextItem(uint32_t screen, wstr program, wstr obj, wstr text, v
     standin_log(LIB, "AddDynamicJsonTextItem screen=%u program=%s name=%s text=%s mode=%d", screen, u16(program), u16(obj), u16(text), mode);
     return 1;
 }
+/* The cells of a database item (its rows, cells split by tabs) as one line, cells split by '|'. */
+static const char *cells(wstr content)
+{
+    static __thread uint16_t buf[1024];
+    int n = 0;
+    for (; content && content[n] && n < 1023; n++) buf[n] = content[n] == '\t' ? '|' : content[n];
+    buf[n] = 0;
+    return u16(buf);
+}
 int AddDBItem(uint32_t screen, wstr program, wstr obj, wstr text, int mode, int speed, int stay, int line, int column, wstr content, void *data)
 {
-    standin_log(LIB, "AddDBItem screen=%u program=%s name=%s cell=%d,%d content=%s", screen, u16(program), u16(obj), line, column, u16(content));
+    standin_log(LIB, "AddDBItem screen=%u program=%s name=%s cell=%d,%d content=%s", screen, u16(program), u16(obj), line, column, cells(content));
     return 1;
 }
 int AddColorTextItem(uint32_t screen, wstr obj, void *data, int num, int mode, int speed, int stay)
@@ -173,7 +182,7 @@ ON_SCREEN_DATA(ChangeCounterObj)
 ON_SCREEN_DATA(ChangeClockObj)
 ON_SCREEN_DATA(ChangeSensorObj)
 ON_SCREEN_DATA(ChangePlainTx)
-void ChangeDBObj(uint32_t screen, int line, int column, wstr content, void *data) { standin_log(LIB, "ChangeDBObj screen=%u cell=%d,%d content=%s", screen, line, column, u16(content)); }
+void ChangeDBObj(uint32_t screen, int line, int column, wstr content, void *data) { standin_log(LIB, "ChangeDBObj screen=%u cell=%d,%d content=%s", screen, line, column, cells(content)); }
 ON_SCREEN_INT(ChangeTxtTransparent, transparent)
 ON_SCREEN_INT(ChangePicMode, mode)
 ON_SCREEN_INT(ChangePicSpeed, speed)

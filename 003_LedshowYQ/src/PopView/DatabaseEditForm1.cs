@@ -125,6 +125,8 @@ namespace LedshowYQ.PopView
 			if (selectedColunmString.Length>0)
 			{
 				var table = (DatabaseColumnInfo)databaseEditView.sqlComboBox.SelectedItem;
+				// The rows of the checked columns (or of the custom query) become the unit's display data.
+				databaseEditView.OnSearchData(table);
 				// Drops the trailing comma left by the loop, e.g. "`a` AS 'x',`b` AS 'y'," becomes
 				// "`a` AS 'x',`b` AS 'y'".
 				selectedColunmString = selectedColunmString.Substring(0, selectedColunmString.Length-1);

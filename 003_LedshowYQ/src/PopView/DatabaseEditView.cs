@@ -322,13 +322,15 @@ namespace LedshowYQ.PopView
                 // Saved custom queries are ';'-separated, so a query that holds ';' splits into
                 // more than one slot.
                 string[] strArray = string.IsNullOrEmpty(this.dbUnitType.custom_display_sql) ? new string[0] : this.dbUnitType.custom_display_sql.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-                // There are always CustomSqlCount custom slots. Slots with no saved query get the
-                // name "Custom" plus a number starting at 1.
+                // There are always CustomSqlCount custom slots, on the unit's database (the one the
+                // connection names). Slots with no saved query get the name "Custom" plus a number
+                // starting at 1.
                 for (int i = 1; i < (GobalData.CustomSqlCount + 1); i++)
                 {
                     DatabaseColumnInfo item = new DatabaseColumnInfo();
                     item.IsCustom = true;
                     item.Order = i - 1;
+                    item.DBName = this.dbUnitType.db_name;
                     if (strArray.Length >= i)
                     {
                         item.Name = strArray[i - 1];
@@ -420,7 +422,7 @@ namespace LedshowYQ.PopView
         /// tab-separated cells, header aliases included. It does nothing when no column is checked,
         /// and display_data then becomes empty.
         /// </summary>
-        private void OnSearchData(object utils)
+        internal void OnSearchData(object utils)
         {
             try
             {

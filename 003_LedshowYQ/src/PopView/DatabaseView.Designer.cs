@@ -1267,12 +1267,15 @@ namespace LedshowYQ.PopView
 
 					if (this.firstEdit)
 					{
+						LedScreen.AddDBItem(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.dbNode.Obj.unique_identifier, dut.bg_file_image,
+							UtiltsHelper.OnDisplayEffectNameGetEffectIndex(dut.display_effects_name, 0), dut.display_speed, dut.stay_time, def1.lineCount, def1.columnCount, def1.Data, ptr);
 						this.firstEdit = false;
 					}
 					else
 					{
 						dut.row_count = def1.lineCount;
 						dut.column_count = def1.columnCount;
+						LedScreen.ChangeDBObj(this.screenInfo.DisplayKey, def1.lineCount, def1.columnCount, def1.Data, ptr);
 						this.firstEdit = false;
 					}
 

@@ -232,7 +232,8 @@ namespace LedshowYQ.UtilsView
         }
 
         /// <summary>
-        /// Registers the database area. Each database unit is then turned into DatabaseAreaData.
+        /// Registers the database area. Each database unit is then turned into DatabaseAreaData and
+        /// added to it as an item with its rows.
         /// </summary>
         private static void JobDB(AbstractTreeNode node, ProgramInfoNode pin, ScreenNode screenSN)
         {
@@ -255,6 +256,8 @@ namespace LedshowYQ.UtilsView
                 item.display_data = item.display_data.Replace(' ', '\t');
 
                 System.Runtime.InteropServices.Marshal.StructureToPtr(data, ptrRet, false);
+                Alrerel.DynamicallyPre.LedScreen.AddDBItem(screenSN.DisplayKey, pin.Obj.unique_identifier, dbnode.Obj.unique_identifier, item.bg_file_image,
+                    display_effects, item.display_speed, item.stay_time, item.row_count, item.column_count, item.display_data, ptrRet);
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrRet);
             }
         }
