@@ -351,5 +351,55 @@ namespace LedshowYQ.Tests
             Assert.Equal(picked.ToArgb(), box.SelectColor.ToArgb());
             Assert.Equal(GlobalHelper.OnConvertColorToString(box.SelectColor, "#FFFFF"), node.Obj.time_color);
         }
+
+        /// <summary>
+        /// The screen's bulletin: its panel puts the text, a speed and a font into the bulletin
+        /// file; Advanced > Bulletin manage (after the password) shows them and its Cancel keeps
+        /// the bulletin; the project saved and opened again shows them in the panel.
+        /// </summary>
+        [Fact]
+        public void BulletinKeepsItsTextSpeedAndFontAfterCancelAndReopening()
+        {
+            LedshowYQMain main = ProgramStart.MainWindow();
+            TreePanelView tree = main.LeftView.treePanelView;
+            string project = "panels_" + Guid.NewGuid().ToString("N") + ".xml";
+            GobalData.xmlHelper.OnCreateScreenXml(project);
+            tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + project, true, false, false, out string error);
+            IntPtr window = tree.programTreeView.Handle;
+            tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0];
+            main.OnAddButtetinClick(null, EventArgs.Empty);
+            BulletinView1 view = Assert.IsType<BulletinView1>(tree.SelectedPropView);
+            ComboBox font = Find<ComboBox>(view, "cmbFontName"), speed = Find<ComboBox>(view, "numUpDownDisplaySpeed");
+            Find<RichTextBox>(view, "richTextBox").Text = "Platform two closed";
+            font.SelectedIndex = font.SelectedIndex == 0 ? 1 : 0;
+            speed.SelectedIndex = 3;
+            string fontName = font.SelectedItem.ToString();
+
+            string shown = null;
+            DialogHelpers.OnModal(() => typeof(LedshowYQMain).GetMethod("OnBulletinManageMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), dialog =>
+            {
+                if (dialog.GetType().Name == "PasswordForm")
+                {
+                    Find<TextBox>(dialog, "txtbox_Password").Text = GobalData.USER_PASSWORD_ADMIN;
+                    Find<Button>(dialog, "btn_OK").PerformClick();
+                    return;
+                }
+                shown = Find<RichTextBox>(dialog, "richTextBox").Text + "|" + Find<ComboBox>(dialog, "cmbDisplayEffects").SelectedItem + "|" +
+                    Find<ComboBox>(dialog, "numUpDownDisplaySpeed").SelectedItem + "|" + Find<ComboBox>(dialog, "cmbFontName").SelectedItem;
+                Find<Button>(dialog, "cancelBtn").PerformClick();
+            });
+            Assert.Equal("Platform two closed|Continuously Move Left|4|" + fontName, shown);
+            ScreenNode screen = (ScreenNode)tree.programTreeView.Nodes[0].Nodes[0].Tag;
+            BulletinType saved = Assert.Single(RootBulletin.LoadFromFile(GobalData.ProjectPath + screen.Obj.bulletin_path).Items);
+            Assert.Equal(new object[] { "Platform two closed", 4, fontName }, new object[] { saved.content, saved.display_speed, saved.font });
+
+            tree.OnSave();
+            tree.StartUp(tree.SaveGroupPath, true, false, false, out error);
+            tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0].Nodes[0];
+            view = Assert.IsType<BulletinView1>(tree.SelectedPropView);
+            Assert.Equal("Platform two closed", Find<RichTextBox>(view, "richTextBox").Text);
+            Assert.Equal(4, Find<ComboBox>(view, "numUpDownDisplaySpeed").SelectedItem);
+            Assert.Equal(fontName, Find<ComboBox>(view, "cmbFontName").SelectedItem.ToString());
+        }
     }
 }

@@ -97,7 +97,7 @@ namespace LedshowYQ.BulletinViews
                     this.bt.layout_mode = 0;
                     this.bt.font_code = 1;
                     this.bt.display_effects_name = "";
-                    this.bt.display_effects = 4;
+                    this.bt.display_effects = 46;
                     this.bt.clear_effects = 0;
                     this.bt.clear_speed = 1;
                     this.bt.pixel_speed = 1;
@@ -220,7 +220,7 @@ namespace LedshowYQ.BulletinViews
 
                 this.cmbFontCode.SelectedIndex = bt.font_code;
                 this.cmbLayoutMode.SelectedIndex = bt.layout_mode;
-                this.cmbDisplayEffects.SelectedIndex = bt.display_effects;
+                this.cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(bt.display_effects, 0));
                 this.checkBoxBackground.Checked = bt.bg_transparency == 1;
                 this.numUpDownStayTime.Value = bt.stay_time;
                 this.numUpDownAlpha.Value = bt.transparency;
@@ -352,7 +352,7 @@ namespace LedshowYQ.BulletinViews
                     }
                 }
                 this.bt.display_effects_name = this.cmbDisplayEffects.SelectedItem.ToString();
-                this.bt.display_effects = this.cmbDisplayEffects.SelectedIndex;
+                this.bt.display_effects = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.bt.display_effects_name, 0);
                 // Converts the 0-based combo index back to the 1-based speed that is stored.
                 this.bt.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
 
@@ -896,11 +896,11 @@ namespace LedshowYQ.BulletinViews
             try
             {
                 if (this.bt == null) { return; }
-                this.bt.display_effects = this.cmbDisplayEffects.SelectedIndex;
                 this.bt.display_effects_name = this.cmbDisplayEffects.SelectedItem.ToString();
                 // Effect numbers are looked up by name, because the combo index no longer matches
                 // the effect number after InitDisplayEffects filters the list.
                 int dis_effect = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(bt.display_effects_name, 0);
+                this.bt.display_effects = dis_effect;
                 int bg_transp = this.checkBoxBackground.Checked ? 6 : 7;
                 this.numUpDownStayTime.Enabled = (this.cmbDisplayEffects.SelectedIndex < 2 || this.cmbDisplayEffects.SelectedIndex >= bg_transp) ? true : false;
                 this.numUpDownStayTime.Enabled = (this.cmbDisplayEffects.SelectedIndex < 2 || this.cmbDisplayEffects.SelectedIndex >= 6) ? true : false;
@@ -920,14 +920,15 @@ namespace LedshowYQ.BulletinViews
                     {
                         // On protocol 2, effects 3–6 and 44–47 get only 4 speed levels, defaulting
                         // to index 1, which is speed 2. All other effects get 16 levels,
-                        // defaulting to speed 16.
+                        // defaulting to speed 16. While OnLoad fills the form, the saved speed is
+                        // kept where the levels hold it.
                         InitDisplaySpeed(4);
-                        numUpDownDisplaySpeed.SelectedIndex = 1;
+                        numUpDownDisplaySpeed.SelectedIndex = firstConfig && bt.display_speed <= 4 ? bt.display_speed - 1 : 1;
                     }
                     else
                     {
                         InitDisplaySpeed(16);
-                        numUpDownDisplaySpeed.SelectedIndex = 15;
+                        numUpDownDisplaySpeed.SelectedIndex = firstConfig ? bt.display_speed - 1 : 15;
                     }
 
                     bt.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
@@ -1380,14 +1381,14 @@ namespace LedshowYQ.BulletinViews
         /// <summary>
         /// Closing always rewrites the screen's bulletin file as &lt;screen id&gt;_bulletin.xml
         /// under the bulletin path in the project folder. The list is cleared first, and bt is put
-        /// back only when its content is empty.
+        /// back only when it has content (a deleted bulletin has none).
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
                 this.screenInfo.Bulletins.Items.Clear();
-                if (this.bt != null && string.IsNullOrEmpty(this.bt.content))
+                if (this.bt != null && !string.IsNullOrEmpty(this.bt.content))
                 {
                     this.screenInfo.Bulletins.Items.Add(this.bt);
                 }

@@ -271,7 +271,7 @@ namespace LedshowYQ.PopView
                         ttsCheckGroupBox.Enabled = true;
                     else
                         ttsCheckGroupBox.Enabled = false;
-                    numUpDownDisplaySpeed.SelectedIndex = this.bt.display_effects;
+                    numUpDownDisplaySpeed.SelectedIndex = this.bt.display_speed - 1;
                 }
                 else
                 {
@@ -765,19 +765,20 @@ namespace LedshowYQ.PopView
                 }
                 bt.display_speed = numUpDownDisplaySpeed.SelectedIndex + 1;
                 // For protocol 2, effects 3–6 and 44–47 offer only 4 speed levels and preselect
-                // level 2. Other effects offer 16 levels and preselect the fastest. Other
+                // level 2. Other effects offer 16 levels and preselect the fastest. While Config
+                // loads the bulletin, its saved speed is kept where the levels hold it. Other
                 // protocols always select level 1.
                 if (screenInfo.Obj.potocol_version == 2)
                 {
                     if ((tmp_displayEffect > 2 && tmp_displayEffect <= 6) || (tmp_displayEffect >= 44 && tmp_displayEffect <= 47))
                     {
                         InitDisplaySpeed(4);
-                        numUpDownDisplaySpeed.SelectedIndex = 1;
+                        numUpDownDisplaySpeed.SelectedIndex = firstConfig && bt.display_speed <= 4 ? bt.display_speed - 1 : 1;
                     }
                     else
                     {
                         InitDisplaySpeed();
-                        numUpDownDisplaySpeed.SelectedIndex = 15;
+                        numUpDownDisplaySpeed.SelectedIndex = firstConfig ? bt.display_speed - 1 : 15;
                     }
                     bt.display_speed = numUpDownDisplaySpeed.SelectedIndex + 1;
                 }
