@@ -3327,7 +3327,7 @@ namespace LedshowYQ.Utils
                         screensendinfo.ScreenInfo.Obj.ip = vipip;
                         screensendinfo.ScreenInfo.Obj.ftp_ip = vipip;
                     }
-                    else if (screensendinfo.ScreenInfo.Obj.network_mode == (int)ConnectType.CONNECT_WAN)
+                    else if (screensendinfo.ScreenInfo.Obj.network_mode == (int)ConnectType.CONNECT_WAN || screensendinfo.ScreenInfo.Obj.network_mode == (int)ConnectType.CONNECT_UDP)
                     {
                         dwhand = OnCreateClient(ip, (uint)port, OnClientClose);
                     }
@@ -3404,7 +3404,7 @@ namespace LedshowYQ.Utils
                         screensendinfo.ScreenInfo.Obj.ip = vipip;
                         screensendinfo.ScreenInfo.Obj.ftp_ip = vipip;
                     }
-                    else if (screensendinfo.ScreenInfo.Obj.network_mode == (int)ConnectType.CONNECT_WAN)
+                    else if (screensendinfo.ScreenInfo.Obj.network_mode == (int)ConnectType.CONNECT_WAN || screensendinfo.ScreenInfo.Obj.network_mode == (int)ConnectType.CONNECT_UDP)
                     {
                         dwhand = OnCreateClient(screensendinfo.ScreenInfo.Obj.ip, (uint)port, OnClientClose);
                     }
