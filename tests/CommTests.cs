@@ -122,14 +122,11 @@ namespace LedshowYQ.Tests
         public void ProgramUploadsSendsTheScreensFilesToTheFtpServer()
         {
             string root = Path.Combine(dir, "ftp");
-            Directory.CreateDirectory(root);
             int port = FreePort();
-            using (Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
-                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + root + " -u " + GobalData.FtpUser + " -P " + GobalData.FtpPwd) { UseShellExecute = false, RedirectStandardError = true }))
+            using (Process server = FtpServer(root, port))
             {
                 try
                 {
-                    WaitForPort(port);
                     string background = Path.Combine(dir, "background.png");
                     using (Bitmap bitmap = new Bitmap(16, 8))
                     {
@@ -163,6 +160,52 @@ namespace LedshowYQ.Tests
                     server.Kill();
                 }
             }
+        }
+
+        [Fact]
+        public void TheSendJobPutsTheProgramOfANewScreenOnTheControllersFtpServer()
+        {
+            string root = Path.Combine(dir, "ftp");
+            int port = FreePort();
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            using (Process server = FtpServer(root, port))
+            {
+                try
+                {
+                    // a first-generation screen as a new one is made (DHCP, LAN), at the controller's address
+                    ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
+                    ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
+                    string logo = Path.Combine(dir, "logo.png");
+                    using (Bitmap bitmap = new Bitmap(64, 32))
+                    {
+                        bitmap.Save(logo, ImageFormat.Png);
+                    }
+                    PictureType picture = new PictureType { name = "Picture-1", w = 64, h = 32, window_type = 1 };
+                    picture.Items.Add(new PictureUnitType { file_path = logo, display_effects = 3, stay_time = 5 });
+                    program.AddChildNode(new PictureNode(picture) { Parent = program });
+
+                    Assert.True(CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
+
+                    Assert.Contains(controller.Received, line => line.StartsWith("Program_Playlist hand="));
+                    Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "programs"), "*.xml", SearchOption.AllDirectories));
+                    Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "share"), "*.png"));
+                    Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
+        /// <summary>pyftpdlib on loopback at port, serving root with the program's FTP account.</summary>
+        private static Process FtpServer(string root, int port)
+        {
+            Directory.CreateDirectory(root);
+            Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
+                "-m pyftpdlib -i 127.0.0.1 -p " + port + " -w -d " + root + " -u " + GobalData.FtpUser + " -P " + GobalData.FtpPwd) { UseShellExecute = false, RedirectStandardError = true });
+            WaitForPort(port);
+            return server;
         }
 
         private static int FreePort()
