@@ -792,6 +792,7 @@ namespace LedshowYQ.Utils
                         LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, ip, strMessage, 0, null);
                         return false;
                     }
+                    screensendinfo.ScreenInfo.Obj.ip_mode = ipMode;
                     if (ipMode != (int)IPModel.IPModelType.AUTO)
                     {
                         if (LogHandle != null)
