@@ -548,11 +548,11 @@ namespace LedshowYQ
                     //先停止当前显示
                     LedScreen.PlayObj(GobalData.ScreenHandle, 0, "", "");
 
-                    // n is the last backslash and i is the one before it. For
+                    // n is the last separator and i is the one before it. For
                     // C:\a\proj\screen.xml, projectName is "proj" and folderPath is "C:\a\proj\".
-                    // A file in a drive root makes n - 1 point before the only backslash.
-                    int n = xmlFile1.LastIndexOf('\\');
-                    int i = xmlFile1.LastIndexOf('\\', n - 1);
+                    // A file in a drive root makes n - 1 point before the only separator.
+                    int n = xmlFile1.LastIndexOf(Path.DirectorySeparatorChar);
+                    int i = xmlFile1.LastIndexOf(Path.DirectorySeparatorChar, n - 1);
                     string projectName = fileDialog.FileName.Substring(i + 1, n - i - 1);
                     string folderPath = fileDialog.FileName.Substring(0, n + 1);
                     GobalData.ProjectPath = folderPath;
