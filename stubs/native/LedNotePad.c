@@ -1,7 +1,8 @@
 /* Stand-in for LedNotePad.dll, the rich-text editor and page renderer behind
  * Alrerel.TextEdit.LedPadLib (a renderer that can't be had here). It shows no editor window and
- * draws no page: each page call logs the text file and target picture it is handed and reports the
- * text finished, so the callers' page loops end after one call. */
+ * draws no page: NewPad creates the page file it is given as an empty page (as the editor does
+ * when it opens a new one), and each page call logs the text file and target picture it is
+ * handed and reports the text finished, so the callers' page loops end after one call. */
 #include "standin.h"
 
 #define LIB "LedNotePad"
@@ -24,6 +25,8 @@ void DestroyPad(void *pad) { standin_log(LIB, "DestroyPad"); }
 void NewPad(int x, int y, int w, int h, int lang, wstr path, int multiline, int colorSize, int layout, void *parent)
 {
     standin_log(LIB, "NewPad file=%s rect=%d,%d,%dx%d", u16(path), x, y, w, h);
+    FILE *f = fopen(u16_path(path), "ab");
+    if (f) fclose(f);
 }
 void OpenPad(int x, int y, int w, int h, int lang, wstr path, int multiline, int colorSize, void *parent)
 {

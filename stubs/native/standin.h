@@ -58,6 +58,15 @@ static inline const char *u16(const uint16_t *s)
     return out;
 }
 
+/* A UTF-16 file name as u16 gives it, with the Windows separators '\\' turned into '/' (as
+ * MONO_IOMAP turns them for the managed side), so that a stand-in can open the file here. */
+static inline const char *u16_path(const uint16_t *s)
+{
+    char *out = (char *)u16(s);
+    for (char *c = out; *c; c++) if (*c == '\\') *c = '/';
+    return out;
+}
+
 /* A byte buffer (byte[] arguments) as text, cut at len or at the first NUL or control byte:
  * the callers often hand over Encoding.GetBytes(...) without a terminating NUL. */
 static inline const char *bytes(const uint8_t *b, int len)
