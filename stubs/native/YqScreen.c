@@ -1,7 +1,10 @@
 /* Stand-in for YqScreen.dll, the preview renderer behind Alrerel.DynamicallyPre.LedScreen (a
  * renderer that can't be had here). It hands out screen and playlist handles and logs the
- * programs, objects, items, files and areas it is handed; it draws nothing, keeps no scene, calls
- * none of the registered callbacks and leaves the sizes the callers ask for as they handed them in.
+ * programs, objects, items, files and areas it is handed; it draws nothing, calls none of the
+ * registered callbacks and leaves the sizes the callers ask for as they handed them in. Of the
+ * scene it keeps only how many items each object (area) holds: adding an item answers the item's
+ * 0-based index within its object, and removing the active item takes one away (the active
+ * object is the one last added or named to PlayObj).
  * TransVideo/TransAudio "transcode" by copying the source file unchanged to the target. */
 #include "standin.h"
 
@@ -12,6 +15,44 @@ typedef void (*CallBack)(void);
 static uint32_t next_handle;
 static float trans_percent;
 
+/* The objects and their item counts, found by screen, program and name; active[] is the index of
+ * each screen's active object (+1, 0 for none). */
+#define MAX_OBJS 1024
+#define MAX_SCREENS 256
+static struct { uint32_t screen; char program[64], name[64]; int items; } objs[MAX_OBJS];
+static int obj_count, active[MAX_SCREENS];
+
+static int find_obj(uint32_t screen, wstr program, wstr name)
+{
+    char p[64], n[64];
+    snprintf(p, sizeof p, "%s", u16(program));
+    snprintf(n, sizeof n, "%s", u16(name));
+    int i = 0;
+    while (i < obj_count && !(objs[i].screen == screen && !strcmp(objs[i].program, p) && !strcmp(objs[i].name, n))) i++;
+    if (i == obj_count) {
+        if (obj_count == MAX_OBJS) return -1;
+        objs[obj_count].screen = screen;
+        strcpy(objs[obj_count].program, p);
+        strcpy(objs[obj_count].name, n);
+        objs[obj_count++].items = 0;
+    }
+    return i;
+}
+/* An object added anew starts empty and becomes its screen's active object. */
+static void new_obj(uint32_t screen, wstr program, wstr name)
+{
+    int i = find_obj(screen, program, name);
+    if (i < 0) return;
+    objs[i].items = 0;
+    if (screen < MAX_SCREENS) active[screen] = i + 1;
+}
+/* The new item's index within its object. */
+static int add_item(uint32_t screen, wstr program, wstr name)
+{
+    int i = find_obj(screen, program, name);
+    return i < 0 ? 0 : objs[i].items++;
+}
+
 #define ON_SCREEN(name) void name(uint32_t screen) { standin_log(LIB, #name " screen=%u", screen); }
 #define ON_SCREEN_INT(name, a) void name(uint32_t screen, int a) { standin_log(LIB, #name " screen=%u " #a "=%d", screen, a); }
 #define ON_SCREEN_DATA(name) void name(uint32_t screen, void *data) { standin_log(LIB, #name " screen=%u", screen); }
@@ -19,10 +60,10 @@ static float trans_percent;
 /* Add<Kind>Obj(screen, program, name, left, top, right, bottom, alpha, order, ...) */
 #define ADD_OBJ(name) \
     void name(uint32_t screen, wstr program, wstr obj, int l, int t, int r, int b, float alpha, int order) \
-    { standin_log(LIB, #name " screen=%u program=%s name=%s rect=%d,%d,%d,%d order=%d", screen, u16(program), u16(obj), l, t, r, b, order); }
+    { standin_log(LIB, #name " screen=%u program=%s name=%s rect=%d,%d,%d,%d order=%d", screen, u16(program), u16(obj), l, t, r, b, order); new_obj(screen, program, obj); }
 #define ADD_OBJ_TEXT(name) \
     void name(uint32_t screen, wstr program, wstr obj, int l, int t, int r, int b, float alpha, int order, wstr text) \
-    { standin_log(LIB, #name " screen=%u program=%s name=%s rect=%d,%d,%d,%d order=%d text=%s", screen, u16(program), u16(obj), l, t, r, b, order, u16(text)); }
+    { standin_log(LIB, #name " screen=%u program=%s name=%s rect=%d,%d,%d,%d order=%d text=%s", screen, u16(program), u16(obj), l, t, r, b, order, u16(text)); new_obj(screen, program, obj); }
 #define CLOCK_POS(get, set, move) \
     void get(uint32_t screen, wstr program, wstr obj, int *x, int *y, int *w, int *h) { standin_log(LIB, #get " screen=%u name=%s", screen, u16(obj)); } \
     void set(uint32_t screen, wstr program, wstr obj, int x, int y, int w, int h) { standin_log(LIB, #set " screen=%u name=%s rect=%d,%d,%dx%d", screen, u16(obj), x, y, w, h); } \
@@ -56,6 +97,7 @@ void SetProgramPlayMode(uint32_t screen, wstr name, int mode, int times, int dur
 void PlayObj(uint32_t window, uint32_t playlist, wstr program, wstr name)
 {
     standin_log(LIB, "PlayObj window=%u playlist=%u program=%s name=%s", window, playlist, u16(program), u16(name));
+    if (name && *name && playlist < MAX_SCREENS) active[playlist] = find_obj(playlist, program, name) + 1;
 }
 ON_SCREEN(StopPlay)
 ON_SCREEN(ResumePlay)
@@ -67,6 +109,7 @@ ADD_OBJ(AddWeatherObj)
 void AddVideoObj(uint32_t screen, wstr program, wstr obj, int l, int t, int r, int b, float alpha, int order, wstr file, int angle, int noVol)
 {
     standin_log(LIB, "AddVideoObj screen=%u program=%s name=%s rect=%d,%d,%d,%d order=%d file=%s angle=%d", screen, u16(program), u16(obj), l, t, r, b, order, u16(file), angle);
+    new_obj(screen, program, obj);
 }
 void AddCloneObj(uint32_t screen, wstr program, wstr obj, int l, int t, int r, int b, float alpha, int order, wstr text, wstr clone)
 {
@@ -109,17 +152,17 @@ void SetObjName(uint32_t screen, wstr name) { standin_log(LIB, "SetObjName scree
 int AddPicItem(uint32_t screen, wstr program, wstr obj, wstr file, int mode, int speed, int stay)
 {
     standin_log(LIB, "AddPicItem screen=%u program=%s name=%s file=%s mode=%d speed=%d stay=%d", screen, u16(program), u16(obj), u16(file), mode, speed, stay);
-    return 1;
+    return add_item(screen, program, obj);
 }
 int AddTxtItem(uint32_t screen, wstr program, wstr obj, wstr file, int mode, int speed, int stay, int multi, int transparent)
 {
     standin_log(LIB, "AddTxtItem screen=%u program=%s name=%s file=%s mode=%d speed=%d stay=%d", screen, u16(program), u16(obj), u16(file), mode, speed, stay);
-    return 1;
+    return add_item(screen, program, obj);
 }
 int AddVideoItem(uint32_t screen, wstr program, wstr obj, wstr file, wstr id, int mode)
 {
     standin_log(LIB, "AddVideoItem screen=%u program=%s name=%s file=%s id=%s mode=%d", screen, u16(program), u16(obj), u16(file), u16(id), mode);
-    return 1;
+    return add_item(screen, program, obj);
 }
 int AddDynamicTextItem(uint32_t screen, wstr program, wstr obj, wstr text, void *data, int mode, int speed, int stay, int transparent)
 {
@@ -144,7 +187,7 @@ int AddColorTextItem(uint32_t screen, wstr obj, void *data, int num, int mode, i
 int AddTextColorImg(uint32_t screen, wstr program, wstr obj, wstr file, int mode, int speed, int stay)
 {
     standin_log(LIB, "AddTextColorImg screen=%u program=%s name=%s file=%s mode=%d", screen, u16(program), u16(obj), u16(file), mode);
-    return 1;
+    return add_item(screen, program, obj);
 }
 void AddStringItem(uint32_t screen, wstr program, wstr obj, wstr text, void *data, int mode, int speed, int stay, int transparent)
 {
@@ -153,7 +196,11 @@ void AddStringItem(uint32_t screen, wstr program, wstr obj, wstr text, void *dat
 void ChangeStringItem(uint32_t screen, wstr text) { standin_log(LIB, "ChangeStringItem screen=%u text=%s", screen, u16(text)); }
 ON_SCREEN_INT(SetFocusItem, index)
 ON_SCREEN_INT(SetFocusColorItem, index)
-ON_SCREEN(RemoveActiveItem)
+void RemoveActiveItem(uint32_t screen)
+{
+    standin_log(LIB, "RemoveActiveItem screen=%u", screen);
+    if (screen < MAX_SCREENS && active[screen] && objs[active[screen] - 1].items > 0) objs[active[screen] - 1].items--;
+}
 ON_SCREEN(PushItemUp)
 ON_SCREEN(PushItemDown)
 ON_SCREEN(ClearObjItem)
@@ -227,8 +274,8 @@ int GetVideoInfo(wstr file, void *info) { standin_log(LIB, "GetVideoInfo file=%s
 int TransAudio(wstr src, wstr dst)
 {
     char from[1024], to[1024];
-    snprintf(from, sizeof from, "%s", u16(src));
-    snprintf(to, sizeof to, "%s", u16(dst));
+    snprintf(from, sizeof from, "%s", u16_path(src));
+    snprintf(to, sizeof to, "%s", u16_path(dst));
     long size = copy_file(from, to);
     standin_log(LIB, "TransAudio from=%s to=%s size=%ld", from, to, size);
     trans_percent = size < 0 ? 0 : 1;
@@ -237,8 +284,8 @@ int TransAudio(wstr src, wstr dst)
 int TransVideo(wstr src, wstr dst, int changeSize, int w, int h, int changeBitrate, int bitrate, int useMax, int maxBitrate, int maxBuffer)
 {
     char from[1024], to[1024];
-    snprintf(from, sizeof from, "%s", u16(src));
-    snprintf(to, sizeof to, "%s", u16(dst));
+    snprintf(from, sizeof from, "%s", u16_path(src));
+    snprintf(to, sizeof to, "%s", u16_path(dst));
     long size = copy_file(from, to);
     standin_log(LIB, "TransVideo from=%s to=%s size=%ld video=%dx%d resize=%d bitrate=%d", from, to, size, w, h, changeSize, changeBitrate ? bitrate : 0);
     trans_percent = size < 0 ? 0 : 1;
