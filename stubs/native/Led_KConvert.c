@@ -10,7 +10,17 @@ typedef struct { const uint16_t *filename; int ConvertColor; const uint16_t *out
 
 static int next_index;
 
-int GetOfficeState(PofficeInfo *info) { info->usestate = 0; standin_log(LIB, "GetOfficeState"); return 0; }
+/* No Office here: no version, not in use, no conversion style, no message of what is missing. */
+int GetOfficeState(PofficeInfo *info)
+{
+    static const uint16_t empty[1];
+    info->vers = empty;
+    info->usestate = 0;
+    info->usestyle = 0;
+    info->errorstr = empty;
+    standin_log(LIB, "GetOfficeState");
+    return 0;
+}
 int com_excel_Create_thread(void) { return ++next_index; }
 int com_excel_Free_thread(int index) { return 1; }
 int com_excel_Open_thread(int index, const PXlsInfo *x)
