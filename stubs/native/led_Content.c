@@ -2,8 +2,9 @@
  * calendars and countdowns for YBObjectPreview.YBLedContentData (a renderer that can't be had
  * here). It logs what it is handed (file names, area sizes) and draws nothing: a preview is a
  * blank bitmap of the area, the panel it reports is the area itself, no PNG layers are written,
- * a media file's own size stays unknown (0). The date, week and time format lists are plain
- * samples of the styles, as many as the program's time areas may choose. */
+ * a media file's own size stays unknown (0) and its format is the one its extension names. The
+ * date, week and time format lists are plain samples of the styles, as many as the program's time
+ * areas may choose. */
 #include "standin.h"
 
 #define LIB "led_Content"
@@ -35,9 +36,43 @@ typedef struct {
 int initotherfile(void) { standin_log(LIB, "initotherfile"); return 1; }
 int freeotherfile(void) { standin_log(LIB, "freeotherfile"); return 1; }
 
+/* YBPPicInfo: a media file's size, length, rates and the names of its codecs and title. */
+typedef struct {
+    int width, height;
+    int64_t len, delay, framecount, vbitframe, abitframe;
+    const uint16_t *encodestr, *fourccstr, *profilestr, *audioencodestr, *title;
+} PicInfo;
+
+/* Nothing is decoded: the file's format is the one its extension names ("mp4" for clip.MP4), and
+ * what only the decoder could tell is "unknow", the decoder's word for it. The names stay valid
+ * for as long as the library is loaded (the program keeps them with the file's check result). */
+static const uint16_t unknow[] = { 'u', 'n', 'k', 'n', 'o', 'w', 0 };
+static const uint16_t *format_of(const uint16_t *filename)
+{
+    static uint16_t formats[64][16];
+    static int count;
+    const uint16_t *dot = NULL, *s;
+    uint16_t name[16];
+    int n = 0, i;
+    for (s = filename; s && *s; s++) {
+        if (*s == '.') dot = s + 1;
+        else if (*s == '\\' || *s == '/') dot = NULL;
+    }
+    if (!dot || !*dot) return unknow;
+    for (s = dot; *s && n < 15; s++) name[n++] = *s >= 'A' && *s <= 'Z' ? *s + 32 : *s;
+    name[n] = 0;
+    for (i = 0; i < count; i++) if (!memcmp(formats[i], name, (n + 1) * sizeof name[0])) return formats[i];
+    if (count == 64) return unknow;
+    memcpy(formats[count], name, sizeof name);
+    return formats[count++];
+}
+
 void *DecodeMediafile(const uint16_t *filename, int w, int h, void *picinfo, int showprogress)
 {
-    standin_log(LIB, "DecodeMediafile file=%s area=%dx%d", u16(filename), w, h);
+    PicInfo *info = picinfo;
+    info->encodestr = format_of(filename);
+    info->fourccstr = info->profilestr = info->audioencodestr = info->title = unknow;
+    standin_log(LIB, "DecodeMediafile file=%s area=%dx%d format=%s", u16(filename), w, h, u16(info->encodestr));
     return NULL;
 }
 void *OpenMediafile(const uint16_t *filename, int w, int h, void *picinfo, int showprogress)

@@ -32,8 +32,8 @@ int stopMediaFile(void) { standin_log(LIB, "stopMediaFile"); return 1; }
 int EncodeMediaFile(const EncodeInfo *e)
 {
     char src[1024], dst[1024];
-    snprintf(src, sizeof src, "%s", u16(e->srcname));
-    snprintf(dst, sizeof dst, "%s", u16(e->dstname));
+    snprintf(src, sizeof src, "%s", u16_path(e->srcname));
+    snprintf(dst, sizeof dst, "%s", u16_path(e->dstname));
     long size = copy_file(src, dst);
     standin_log(LIB, "EncodeMediaFile from=%s to=%s size=%ld video=%dx%d bitrate=%d fps=%d audio_rate=%d",
                 src, dst, size, e->Video_w, e->Video_h, e->Video_bitrate, e->Video_FPS, e->Audio_SampleRate);
@@ -48,8 +48,8 @@ int EncodeMediaFile(const EncodeInfo *e)
 int EncodeLogoFile(const EncodeLogoInfo *l)
 {
     char pic[1024], logo[1024];
-    snprintf(pic, sizeof pic, "%s", u16(l->picpath));
-    snprintf(logo, sizeof logo, "%s", u16(l->logopath));
+    snprintf(pic, sizeof pic, "%s", u16_path(l->picpath));
+    snprintf(logo, sizeof logo, "%s", u16_path(l->logopath));
     long size = copy_file(pic, logo);
     standin_log(LIB, "EncodeLogoFile picture=%s logo=%s size=%ld mode=%d rect=%d,%d,%dx%d", pic, logo, size, l->PositionMode, l->LogoX, l->LogoY, l->LogoW, l->LogoH);
     return size < 0 ? -1 : 0;
