@@ -206,6 +206,64 @@ namespace LedshowYQ.Tests
             Assert.Same(unit, ((PictureUnitNode)node.Children.Single()).Obj);
             Assert.Equal(text, Find<ListBox>(view, "listBoxPicture").Items[0]);
             Assert.Equal(text, SavedProgram(node).Items.OfType<PictureType>().Single().Items.Single().file_path);
+
+            // the first effect chosen goes to the text just added
+            ComboBox effects = Find<ComboBox>(view, "cmbDisplayEffects");
+            effects.SelectedIndex = effects.SelectedIndex == 1 ? 2 : 1;
+            Assert.Equal(Utils.UtiltsHelper.OnDisplayEffectNameGetEffectIndex(effects.SelectedItem.ToString()), unit.display_effects);
+        }
+
+        static void WhileBusy(Func<bool> busy)
+        {
+            for (int i = 0; i < 1000 && busy(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// A subtitle page made in the editor, the project saved as by File > Program file Save As
+        /// into a new folder, then File > Open of the saved screen file: the project is loaded from that folder, with the
+        /// subtitle and its page.
+        /// </summary>
+        [Fact]
+        public void ProjectSavedAsWithASubtitleIsOpenedAgain()
+        {
+            SubtitleView view = AddArea<SubtitleView>(main => main.OnAddTextPanelClick(null, EventArgs.Empty), out AbstractTreeNode area);
+            PictureNode node = (PictureNode)area;
+            LedshowYQMain main = GobalData.MainForm;
+            string[] paths = { GobalData.ProjectPath, GobalData.projectPath, GobalData.projectFtpPath, GobalData.projectProgramListPath, GobalData.projectResourcePath, GobalData.projectResourceScanPath, GobalData.projectResourcePicPath, GobalData.StartUpXmlPath };
+            string folder = Path.Combine(files, Guid.NewGuid().ToString("N"));
+            try
+            {
+                // the Subtitle button: the editor opens on a new page
+                Find<ToolStrip>(view, "toolStripToolbar").Items.Find("rtextToolStripButton", true)[0].PerformClick();
+                WhileBusy(() => !File.Exists(GobalData.ProjectPath + node.Obj.Items.Single().file_path));
+
+                // what the Save As job writes into the folder picked
+                Assert.True((bool)typeof(LedshowYQMain).GetMethod("OnExportProgram", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { ImportExportStyle.All, folder, "", 2 }));
+
+                main.programSaved = false;
+                // the question whether to save first (Cancel), then the open-file dialog
+                Assert.Equal(2, Answering(PickFiles(Path.Combine(folder, "screen.xml")), () => typeof(LedshowYQMain).GetMethod("OnOpenToolStripMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty })));
+
+                Assert.Equal(folder + Path.DirectorySeparatorChar, GobalData.ProjectPath);
+                PictureNode opened = GobalData.ScreenNodes[0].Children[0].Children[0].Children[0].Children.OfType<PictureNode>().Single();
+                Assert.Equal(node.Obj.name, opened.Obj.name);
+                Assert.True(File.Exists(GobalData.ProjectPath + opened.Obj.Items.Single().file_path));
+            }
+            finally
+            {
+                GobalData.ProjectPath = paths[0];
+                GobalData.projectPath = paths[1];
+                GobalData.projectFtpPath = paths[2];
+                GobalData.projectProgramListPath = paths[3];
+                GobalData.projectResourcePath = paths[4];
+                GobalData.projectResourceScanPath = paths[5];
+                GobalData.projectResourcePicPath = paths[6];
+                GobalData.StartUpXmlPath = paths[7];
+            }
         }
 
         /// <summary>
@@ -222,6 +280,37 @@ namespace LedshowYQ.Tests
             VideoUnitType unit = ((VideoNode)input).Obj.video_unit.Single();
             Assert.Equal(unit.source, Find<ComboBox>(view, "inputModeCmb").SelectedIndex);
             Assert.True(Find<RadioButton>(view, "permanentPlayRadioBtn").Checked);
+        }
+
+        /// <summary>
+        /// With Advanced > Convert Video off, a video file that the device's rules do not take as
+        /// it is, added to a video area, is converted into ConvertVideo; the unit then plays the
+        /// converted file.
+        /// </summary>
+        [Fact]
+        public void VideoAddedToAnAreaIsConvertedIntoConvertVideo()
+        {
+            bool force = GobalData.AppSoftConfigInfo.ForceVideoTranscoding;
+            GobalData.AppSoftConfigInfo.ForceVideoTranscoding = false;
+            try
+            {
+                VideoView1 view = AddArea<VideoView1>(main => main.OnAddHighVideoClick(null, EventArgs.Empty), out AbstractTreeNode area);
+                string clip = Path.Combine(files, Guid.NewGuid().ToString("N") + ".mp4");
+                File.WriteAllBytes(clip, new byte[4096]);
+
+                Assert.Equal(1, Answering(PickFiles(clip), () => All(view).OfType<ToolStrip>().SelectMany(strip => strip.Items.Find("toolStpBtnOpen", true)).First().PerformClick()));
+                VideoUnitType unit = ((VideoNode)area).Obj.video_unit.Single();
+                WhileBusy(() => unit.file_path == clip);
+
+                Assert.StartsWith(GobalData.ConvertVideoPath, unit.file_path);
+                Assert.Equal(File.ReadAllBytes(clip), File.ReadAllBytes(unit.file_path));
+                Assert.Equal(clip, unit.src_file_path);
+                File.Delete(unit.file_path);
+            }
+            finally
+            {
+                GobalData.AppSoftConfigInfo.ForceVideoTranscoding = force;
+            }
         }
 
         /// <summary>
