@@ -866,6 +866,11 @@ namespace LedshowYQ
                         if (broder.association_panel == unique_identifier)
                         {
                             pin.Obj.Items.RemoveAt(i);
+                            // the save rebuilds Items from the program's children, so the border node goes too
+                            foreach (AbstractTreeNode child in pin.Children)
+                            {
+                                if (child.DataType == broder) { pin.Children.Remove(child); break; }
+                            }
                             break;
                         }
                     }
