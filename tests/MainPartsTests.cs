@@ -88,6 +88,8 @@ namespace LedshowYQ.Tests
             ProgramInfoNode pasted = (ProgramInfoNode)screenTN.Nodes[1].Tag;
             Assert.Contains(pasted, ((ScreenNode)screenTN.Tag).Children);
             Assert.NotEqual(copied.Obj.unique_identifier, pasted.Obj.unique_identifier);
+            // the pasted program's node in the tree is the one selected
+            Assert.Same(screenTN.Nodes[1], tree.programTreeView.SelectedNode);
         }
 
         /// <summary>

@@ -505,16 +505,12 @@ namespace LedshowYQ
                             selectedNode.ImageIndex = 5;
                             selectedNode.SelectedImageIndex = 5;
                             programNode.Obj.program_share = false;
-                            selectedNode.Text = name;
-                            programNode.Obj.name = name;
                             selectedNode.Tag = programNode;
+                            // the typed name is the copy's; the source keeps its own, and the source screen may be chosen too
                             foreach (ScreenNode item in SelectDlg.Screens)
                             {
-                                if (item.Obj.unique_identifier.Equals(screenNode.Obj.unique_identifier))
-                                {
-                                    continue;
-                                }
                                 ProgramInfoNode yb_programCopy = (ProgramInfoNode)programNode.Clone();
+                                yb_programCopy.Obj.name = name;
                                 yb_programCopy.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                                 yb_programCopy.Parent = item;
                                 yb_programCopy.Obj.path = GobalData.projectProgramListPath + item.Obj.unique_identifier + "-" + yb_programCopy.Obj.name + ".xml";
@@ -714,7 +710,7 @@ namespace LedshowYQ
                             screenselect.Obj.Items.Add(programType);
                             LeftView.treePanelView.OnLoadPatserProgramTreeNode(selectedNode.Parent, programNode, false, true);
                         }
-                        LeftView.treePanelView.programTreeView.SelectedNode = node;
+                        LeftView.treePanelView.programTreeView.SelectedNode = LeftView.treePanelView.OnGetTreeNodeByCsguid(programNode.Obj.unique_identifier, "");
                     }
                 }
                 else

@@ -495,7 +495,8 @@ namespace LedshowYQ
                             treeNodeTagScreen.Obj.Items.Add(spt);
                             LeftView.treePanelView.OnLoadPatserProgramTreeNode(selectTreeNode.Parent, pin, false, true);
                         }
-                        LeftView.treePanelView.programTreeView.SelectedNode = treeNode;
+                        // the program's node in the tree is the one OnLoadPatserProgramTreeNode added
+                        LeftView.treePanelView.programTreeView.SelectedNode = LeftView.treePanelView.OnGetTreeNodeByCsguid(pin.Obj.unique_identifier, "");
                     }
                 }
                 else if (this.CopyType is PictureNode)
