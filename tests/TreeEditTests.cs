@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Alrerel.Xml;
+using LedshowYQ.GlobalView;
+using LedshowYQ.Model;
+using LedshowYQ.UtilsView;
+using Xunit;
+using static LedshowYQ.Tests.DialogHelpers;
+
+namespace LedshowYQ.Tests
+{
+    /// <summary>
+    /// Editing the main tree as its user does: Edit > Delete on an area, and the program menu's
+    /// "Copy program to ...".
+    /// </summary>
+    public class TreeEditTests : IDisposable
+    {
+        // the tests load a project of their own into the tree panel; the program's comes back after
+        private readonly string project = ProgramStart.MainWindow().LeftView.treePanelView.SaveGroupPath;
+
+        public void Dispose()
+        {
+            GobalData.MainForm.LeftView.treePanelView.StartUp(project, true, false, false, out string error);
+        }
+
+        /// <summary>
+        /// A new default project (one group, one screen, one program) in the tree panel, its
+        /// program selected; the tree raises its selection events once it has its window.
+        /// </summary>
+        private static TreeNode OnSelectNewProgram(TreePanelView tree)
+        {
+            GobalData.xmlHelper.OnCreateScreenXml("treeedit_screen.xml");
+            tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "treeedit_screen.xml", true, false, false, out string error);
+            IntPtr window = tree.programTreeView.Handle;
+            tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0].Nodes[0];
+            return tree.programTreeView.SelectedNode;
+        }
+
+        /// <summary>
+        /// A lunar area comes with its border; Edit > Delete on the area, confirmed, removes it from
+        /// the tree, and the project saved and opened again holds neither the area nor its border.
+        /// </summary>
+        [Fact]
+        public void DeletedAreaLeavesNoBorderInTheSavedProject()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            TreeNode programTN = OnSelectNewProgram(tree);
+            GobalData.MainForm.OnAddLunarPanelClick(null, EventArgs.Empty);
+            TimeNode area = (TimeNode)Assert.Single(programTN.Nodes.Cast<TreeNode>()).Tag;
+            Assert.Contains(((ProgramInfoNode)programTN.Tag).Children, c => c is BroderNode b && b.Obj.association_panel == area.Obj.unique_identifier);
+
+            tree.programTreeView.SelectedNode = programTN.Nodes[0];
+            OnModal(() => GobalData.MainForm.OnNodeDeleteToolStripButtonClick(null, EventArgs.Empty), open => open.DialogResult = DialogResult.OK);
+            Assert.Empty(programTN.Nodes);
+
+            tree.OnSave();
+            tree.StartUp(tree.SaveGroupPath, true, false, false, out string error);
+            ProgramInfoNode read = (ProgramInfoNode)tree.programTreeView.Nodes[0].Nodes[0].Nodes[0].Tag;
+            Assert.DoesNotContain(read.Children, c => c is BroderNode || c is TimeNode);
+            Assert.DoesNotContain(read.Obj.Items, i => i is BroderType || i is TimeType);
+        }
+
+        /// <summary>
+        /// "Copy program to ..." with a name typed and the program's own screen (ticked at first)
+        /// chosen: the screen gets a copy under that name, and the source keeps its name.
+        /// </summary>
+        [Fact]
+        public void CopyProgramToMakesANamedCopyAndKeepsTheSource()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            TreeNode programTN = OnSelectNewProgram(tree);
+            ProgramInfoNode source = (ProgramInfoNode)programTN.Tag;
+            string sourceName = source.Obj.name;
+
+            OnModal(() => GobalData.MainForm.OnCopyProgramPasteToNClick(null, EventArgs.Empty), open =>
+            {
+                if (open is RenameForm)
+                {
+                    Field<TextBox>(open, "txtBox_panel_name").Text = "Morning";
+                }
+                ((Button)open.AcceptButton).PerformClick();
+            });
+
+            TreeNode screenTN = programTN.Parent;
+            Assert.Equal(new[] { sourceName, "Morning" }, screenTN.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(sourceName, source.Obj.name);
+            ProgramInfoNode copy = (ProgramInfoNode)screenTN.Nodes[1].Tag;
+            Assert.Equal("Morning", copy.Obj.name);
+            Assert.NotEqual(source.Obj.unique_identifier, copy.Obj.unique_identifier);
+            Assert.Contains(copy, ((ScreenNode)screenTN.Tag).Children);
+        }
+    }
+}
