@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Alrerel.Xml;
@@ -120,6 +121,30 @@ namespace LedshowYQ.Tests
                 f.Close();
             });
             Assert.Same(first, tree.SelectedNode);
+        }
+
+        /// <summary>
+        /// The buttons of Set Screen Paramters draw their captions: the form, laid out for its font
+        /// Microsoft YaHei, scales its 30-pixel buttons to the font that stands for it.
+        /// </summary>
+        [Fact]
+        public void ScreenParametersButtonsDrawTheirCaptions()
+        {
+            ProgramStart.MainWindow();
+            ScreenNode screen = (ScreenNode)GobalData.ScreenNodes[0].Children[0].Children[0];
+            using (LedshowYQ.CommView.ScreenParamsSetForm form = new LedshowYQ.CommView.ScreenParamsSetForm(GobalData.ScreenNodes, 1, screen))
+            {
+                foreach (string name in new[] { "findBtn", "closeBtn", "setupParametersBtn" })
+                {
+                    Button button = Find<Button>(form, name);
+                    using (Bitmap drawn = new Bitmap(button.Width, button.Height))
+                    {
+                        button.DrawToBitmap(drawn, new Rectangle(Point.Empty, button.Size));
+                        // the caption's pixels are the only dark ones inside the button's edge
+                        Assert.Contains(Enumerable.Range(4, button.Width - 8), x => Enumerable.Range(4, button.Height - 8).Any(y => drawn.GetPixel(x, y).GetBrightness() < 0.3));
+                    }
+                }
+            }
         }
     }
 }
