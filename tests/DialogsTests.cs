@@ -38,7 +38,7 @@ namespace LedshowYQ.Tests
         }
 
         [Fact]
-        public void LoginAcceptsTheUserTheManagerWroteAndRefusesAWrongPassword()
+        public void LoginAcceptsTheUserTheManagerWroteAndAfterAWrongPasswordStaysOpenForAnotherTry()
         {
             string userFile = Path.Combine(dir, "usrinfo.ini");
             string userName = null;
@@ -80,7 +80,6 @@ namespace LedshowYQ.Tests
             using (LoginForm login = new LoginForm(userFile))
             {
                 DialogResult result = DialogResult.None;
-                DialogResult afterEnter = DialogResult.OK;
                 int messages = 0;
                 OnModal(() => result = login.ShowDialog(), open =>
                 {
@@ -93,12 +92,13 @@ namespace LedshowYQ.Tests
                     Field<TextBox>(login, "txtBox_User").Text = userName;
                     Field<TextBox>(login, "txtBox_Pwd").Text = "secret2";
                     Field<Button>(login, "btn_Enter").PerformClick();
-                    afterEnter = login.DialogResult;
-                    Field<Button>(login, "btn_Cancel").PerformClick();
+                    // the error box answered, the dialog stays open for another try (made two messages
+                    // later, when the dialog's loop has looked whether it closes)
+                    Field<TextBox>(login, "txtBox_Pwd").Text = "secret1";
+                    login.BeginInvoke((Action)(() => login.BeginInvoke((Action)Field<Button>(login, "btn_Enter").PerformClick)));
                 });
                 Assert.Equal(1, messages);
-                Assert.Equal(DialogResult.None, afterEnter);
-                Assert.Equal(DialogResult.Cancel, result);
+                Assert.Equal(DialogResult.OK, result);
             }
         }
 

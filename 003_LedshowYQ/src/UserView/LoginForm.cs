@@ -90,6 +90,7 @@ namespace LedshowYQ.UserView
 					MessageBox.Show(GobalData.allcatalog.GetString("Username or Password is error,please check you user info!"));
 					DialogResult = DialogResult.None;
 				}
+				else DialogResult = DialogResult.OK;
 			}
 		}
 
@@ -213,7 +214,6 @@ namespace LedshowYQ.UserView
         // btn_Enter
         // 
         this.btn_Enter.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-        this.btn_Enter.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.btn_Enter.Location = new System.Drawing.Point(189, 279);
         this.btn_Enter.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
         this.btn_Enter.Name = "btn_Enter";
