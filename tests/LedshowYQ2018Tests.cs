@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml;
 using Alrerel.Xml;
 using LedshowYQ2018;
@@ -102,6 +104,46 @@ namespace LedshowYQ2018.Tests
             Assert.Contains("\"127.0.0.1\", 80, \"guest\"", sent);
             Assert.Contains("dynamic_unit(1, 50, 5, 9, \\\"" + text + "\\\"", sent);
             Assert.Contains("cancel_send_program(", File.ReadAllText(log));
+        }
+
+        /// <summary>
+        /// The program started as a user starts it, with "1;demo;A1" in a copy of its folder: it sends
+        /// screen A1 of the shipped demo project every second, the timeout given, not at its config's
+        /// UDP.TIMEOUT (5 s).
+        /// </summary>
+        [Fact]
+        public void TheProgramSendsAtTheTimeoutGivenOnItsCommandLine()
+        {
+            string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "002_LedshowYQ2018", "bin", "Debug");
+            foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(dir, file.Substring(bin.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            var sends = new List<DateTime>();
+            using (Process program = Process.Start(new ProcessStartInfo("mono", "LedshowYQ2018.exe \"1;demo;A1\"") { WorkingDirectory = dir, UseShellExecute = false }))
+            {
+                try
+                {
+                    for (int i = 0; i < 200 && sends.Count < 3; i++)
+                    {
+                        Thread.Sleep(100);
+                        int count = File.Exists(log) ? File.ReadAllLines(log).Count(l => l.StartsWith("update_dynamic_unit(")) : 0;
+                        while (sends.Count < count)
+                        {
+                            sends.Add(DateTime.Now);
+                        }
+                    }
+                }
+                finally
+                {
+                    program.Kill();
+                    program.WaitForExit();
+                }
+            }
+            Assert.Equal(3, sends.Count);
+            Assert.InRange((sends[2] - sends[0]).TotalSeconds, 1, 4);
         }
 
         [Fact]

@@ -68,7 +68,7 @@ namespace LedshowYQ2018
         public static XmlElement DeviceLists = null;
         public static XmlElement DeviceListsSecond = null;
 
-        public static int DEFULT_UDP_BROADCAST_TIMEOUT_SEC = 3;
+        public static int DEFULT_UDP_BROADCAST_TIMEOUT_SEC = int.Parse(ConfigurationManager.AppSettings["UDP.TIMEOUT"]);
 
         /// <summary>
         ///应用路径
@@ -114,9 +114,6 @@ namespace LedshowYQ2018
                     Directory.CreateDirectory(ProjectPath + projectPath + projectResourcePicPath);
                 }
 
-                // Overrides any timeout from the command line. A missing "UDP.TIMEOUT" key makes
-                // int.Parse throw, and the retry loop below then never ends.
-                DEFULT_UDP_BROADCAST_TIMEOUT_SEC =int.Parse(ConfigurationManager.AppSettings["UDP.TIMEOUT"]);
                 System.IO.File.Copy(gdata_yb_appsoft_settings_path + "//device_list.renrira",
                     ProjectPath + projectPath + "device_list.renrira", true);
             }

@@ -47,8 +47,6 @@ namespace LedshowYQ2018
 
 
                 logger.Info("Start YB_FmMain_Set_Settings_Folder_Path begin");
-                // This runs before InitProjectFolderPath, which later replaces the timeout taken
-                // from the arguments with the app.config value.
                 GobalData.YB_FmMain_Set_Settings_Folder_Path();
                 logger.Info("Start YB_FmMain_Set_Settings_Folder_Path end");
 
