@@ -194,10 +194,10 @@ namespace LedshowYQ.CommView
 
                 GobalData.AppSoftConfigInfo.TimezoneIndex = timezoneCmb.SelectedIndex;
                 GobalData.AppSoftConfigInfo.TimezoneStr = timezoneCmb.SelectedItem.ToString();
-                // The offset is read by position from the display name. For "(UTC-03:30) ..." this
-                // gives "-03" and "30", so the hour is -3 and the minutes are 30 / 60 = 0.5.
-                string offsetHour = GobalData.AppSoftConfigInfo.TimezoneStr.Substring(4, 3);
-                string offsetMin = GobalData.AppSoftConfigInfo.TimezoneStr.Substring(8, 2);
+                // The zone's offset: for -03:30 this gives "-3" and "30", so the hour is -3 and
+                // the minutes are 30 / 60 = 0.5.
+                string offsetHour = ((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Hours.ToString();
+                string offsetMin = Math.Abs(((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Minutes).ToString();
 
                 double dOffsetHour = double.Parse(offsetHour);
                 double dOffsetMin = double.Parse(offsetMin) / 60;

@@ -132,11 +132,9 @@ namespace LedshowYQ.CommView
             GobalData.AppSoftConfigInfo.AutoTiming = this.autoTimingCheckBox.Checked;
             GobalData.AppSoftConfigInfo.TimezoneIndex = timezoneCmb.SelectedIndex;
             GobalData.AppSoftConfigInfo.TimezoneStr = timezoneCmb.SelectedItem.ToString();
-            // TimezoneStr starts like "(UTC+05:30) ...": characters 4-6 give the signed hours
-            // ("+05") and characters 8-9 give the minutes ("30"). A name shorter than 10
-            // characters makes Substring throw.
-            string strTimezone = GobalData.AppSoftConfigInfo.TimezoneStr.Substring(4, 3);
-            string strMinute = GobalData.AppSoftConfigInfo.TimezoneStr.Substring(8, 2);
+            // The zone's offset gives the signed hours ("5") and the minutes ("30").
+            string strTimezone = ((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Hours.ToString();
+            string strMinute = Math.Abs(((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Minutes).ToString();
             double timezone;
             if (!double.TryParse(strTimezone, out timezone))
             {

@@ -136,10 +136,10 @@ namespace LedshowYQ.GlobalView
                 // result stays unset.
                 GobalData.AppSoftConfigInfo.TimezoneIndex = timezoneCmb.SelectedIndex;
                 GobalData.AppSoftConfigInfo.TimezoneStr = timezoneCmb.SelectedItem.ToString();
-                // Reads the signed hour and the minutes from a display name shaped like
-                // "(UTC+05:30) ...": "+05" and "30" give 5.5; "(UTC-03:30)" gives -3 - 0.5 = -3.5.
-                string v1 = GobalData.AppSoftConfigInfo.TimezoneStr.Substring(4, 3);
-                string v2 = GobalData.AppSoftConfigInfo.TimezoneStr.Substring(8, 2);
+                // The signed hour and the minutes of the zone's offset: +05:30 gives 5.5; -03:30
+                // gives -3 - 0.5 = -3.5.
+                string v1 = ((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Hours.ToString();
+                string v2 = Math.Abs(((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Minutes).ToString();
                 double hour = double.Parse(v1);
                 double minute = double.Parse(v2) / 60;
                 // The minute fraction takes the hour's sign so negative offsets grow more
