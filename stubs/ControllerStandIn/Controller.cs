@@ -2,10 +2,13 @@
 // find and command over loopback through the LedNetServerLib stand-in (stubs/native/controller_link.h).
 // It answers a search (a 16-byte PackHead datagram on its search port) with its record in the BroadCast
 // layout, and a command (PackHead, 2-byte length, the command line "Name hand=.. key=value ...") on its TCP
-// command port or its search port with a packed return_type. It keeps what the commands set (name, bar
-// code, brightness, clock, network address) and reports it in later searches; what nobody set reads as a
-// neutral, unconfigured controller. A login whose PackHead names another controller type is refused with
-// r_error 0x11, as a controller of another model refuses it (a negative type, 0xFFFE, addresses any model).
+// command port or its search port with a packed return_type, a 2-byte length and what a query reads back
+// (its disk list, a disk's sizes, a property such as the working path "work_path_at"), laid out as the
+// library hands it to the program. It keeps what the commands set (name, bar code, brightness, clock,
+// network address, IP mode, properties) and reports it in later searches and queries; what nobody set reads
+// as a neutral, unconfigured controller with one disk. A login whose PackHead names another controller type
+// is refused with r_error 0x11, as a controller of another model refuses it (a negative type, 0xFFFE,
+// addresses any model). Started as a program, it runs at the address given until it is stopped.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -40,11 +43,23 @@ namespace ControllerStandIn
         public IPAddress Ip;
         public IPAddress Mask = IPAddress.Any;
         public IPAddress Gateway = IPAddress.Any;
+        public byte IpMode;
+        public string[] Disks = { "emmc" };
+        public uint DiskSizeKB = 1048576;
+        public readonly Dictionary<string, string> Properties = new Dictionary<string, string> { { "work_path_at", "emmc" } };
         public string Brightness = "";
         public DateTime? Clock;
 
         /// <summary>The command lines received, in order.</summary>
         public readonly List<string> Received = new List<string>();
+
+        public static void Main(string[] args)
+        {
+            using (new Controller(IPAddress.Parse(args[0])))
+            {
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
 
         public Controller(IPAddress address, int searchPort = 5007, int commandPort = 5005)
         {
@@ -131,7 +146,7 @@ namespace ControllerStandIn
             }
         }
 
-        /// <summary>Carries out one command frame and gives back its return_type (r_status, r_error, r_cmd_pcs_stat, r_timerid).</summary>
+        /// <summary>Carries out one command frame and gives back its return_type (r_status, r_error, r_cmd_pcs_stat, r_timerid), the length of what it reads back and that.</summary>
         private byte[] Answer(byte[] frame)
         {
             short deviceType = BitConverter.ToInt16(frame, 6);
@@ -151,10 +166,13 @@ namespace ControllerStandIn
                 {
                     Keep(command, args);
                 }
-                byte[] reply = new byte[9];
+                byte[] data = error == 0 ? Data(command, args) : new byte[0];
+                byte[] reply = new byte[11 + data.Length];
                 BitConverter.GetBytes((short)(error == 0 ? 0 : 1)).CopyTo(reply, 0);
                 BitConverter.GetBytes(error).CopyTo(reply, 2);
                 BitConverter.GetBytes(++timerId).CopyTo(reply, 5);
+                BitConverter.GetBytes((ushort)data.Length).CopyTo(reply, 9);
+                data.CopyTo(reply, 11);
                 return reply;
             }
         }
@@ -174,9 +192,10 @@ namespace ControllerStandIn
             {
                 Name = value;
             }
-            else if (command == "Conf_SetProperty" && args.TryGetValue("name", out value) && value == "ControllerName")
+            else if (command == "Conf_SetProperty" && args.TryGetValue("name", out value))
             {
-                Name = args["value"];
+                Properties[value] = args["value"];
+                Name = value == "ControllerName" ? args["value"] : Name;
             }
             else if (command == "Conf_SetBarcode" && args.TryGetValue("barcode", out value))
             {
@@ -188,6 +207,31 @@ namespace ControllerStandIn
                 Mask = IPAddress.Parse(args["mask"]);
                 Gateway = IPAddress.Parse(args["gateway"]);
             }
+            else if (command == "Network_SetIpMode" && args.TryGetValue("mode", out value))
+            {
+                IpMode = byte.Parse(value);
+            }
+        }
+
+        /// <summary>What a query reads back: the disk list (six 10-byte names), a disk's sizes in KB (total, used,
+        /// free, used percent, 20-byte path, 50-byte file system) or a property (type 0, the text); else nothing.</summary>
+        private byte[] Data(string command, Dictionary<string, string> args)
+        {
+            string value;
+            if (command == "RMQueryDiskList")
+            {
+                return Disks.Take(6).SelectMany(disk => Fixed(Encoding.ASCII.GetBytes(disk), 10)).ToArray();
+            }
+            if (command == "RMQueryDiskInfo" && args.TryGetValue("disk", out value) && Disks.Contains(value))
+            {
+                return BitConverter.GetBytes(DiskSizeKB).Concat(BitConverter.GetBytes(0u)).Concat(BitConverter.GetBytes(DiskSizeKB))
+                    .Concat(new byte[1]).Concat(Fixed(Encoding.ASCII.GetBytes("/" + value), 20)).Concat(Fixed(Encoding.ASCII.GetBytes("ext4"), 50)).ToArray();
+            }
+            if (command == "Conf_QueryProperty" && args.TryGetValue("name", out value))
+            {
+                return new byte[1].Concat(Encoding.UTF8.GetBytes(Properties.TryGetValue(value, out value) ? value : "")).ToArray();
+            }
+            return new byte[0];
         }
 
         /// <summary>The search answer: the BroadCast record (packed, little-endian) of this controller.</summary>
@@ -202,7 +246,7 @@ namespace ControllerStandIn
                 writer.Write(Gateway.GetAddressBytes());
                 writer.Write(new byte[6]);
                 writer.Write(Fixed(Pid, 16));
-                writer.Write((byte)0);
+                writer.Write(IpMode);
                 writer.Write((byte)0);
                 writer.Write(ControllerType);
                 writer.Write(Fixed(Encoding.ASCII.GetBytes(Barcode), 16));

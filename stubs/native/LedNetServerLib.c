@@ -2,9 +2,10 @@
  * had here). It exports the functions that LedshowCommand.LedNetServerLibAPI imports, with that
  * wrapper's signatures (YQLedNetServerLib's and AlrerelUtils' wrappers use the same entry points).
  * Searches go out as UDP broadcasts and CreateClient connects over TCP (controller_link.h): a
- * command on such a handle is sent to the controller, whose answer fills the ack, and FTP logins and
- * tasks go to the FTP server. A command on any other handle is acknowledged here (r_status =
- * r_error = 0); transfers and progress report 100 % and queries leave their buffers as handed in.
+ * command on such a handle is sent to the controller, whose answer fills the ack (and, for the disk
+ * list, a disk's sizes and a property such as the working path, the caller's buffer), and FTP logins
+ * and tasks go to the FTP server. A command on any other handle is acknowledged here (r_status =
+ * r_error = 0); transfers and progress report 100 % and other queries leave their buffers as handed in.
  * Each call is logged (standin.h). */
 #include "standin.h"
 #include "controller_link.h"
@@ -27,8 +28,10 @@ typedef void (*CallBack)(void);
 static uint32_t next_handle, next_timerid;
 static struct sockaddr_in broadcast_to;
 
-/* Logs a command; sends it to the controller when its handle is linked to one, else acknowledges it. */
-static BOOL done(return_type *ack, const char *fmt, ...)
+/* Logs a command; sends it to the controller when its handle is linked to one (what the controller
+ * reads back goes into data, at most size bytes), else acknowledges it. */
+#define done(ack, ...) query(ack, NULL, 0, __VA_ARGS__)
+static BOOL query(return_type *ack, void *data, int size, const char *fmt, ...)
 {
     char line[2048];
     va_list ap;
@@ -44,7 +47,7 @@ static BOOL done(return_type *ack, const char *fmt, ...)
     if (!ack) ack = &local;
     memset(ack, 0, sizeof *ack);
     ack->r_timerid = ++next_timerid;
-    return l ? link_command(l, line, ack, sizeof *ack) : 1;
+    return l ? link_command(l, line, ack, sizeof *ack, data, size) : 1;
 }
 
 #define ACK(name) \
@@ -198,8 +201,8 @@ BOOL RMQueryFtpTaskStatus(uint32_t hand, int t, return_type *ack, int timestamp,
     return done(ack, "RMQueryFtpTaskStatus hand=%u task=%d", hand, timestamp);
 }
 BOOL RMCancelDownloadFileFromUrlList(uint32_t hand, int t, return_type *ack, int timestamp) { return done(ack, "RMCancelDownloadFileFromUrlList hand=%u task=%d", hand, timestamp); }
-ACK(RMQueryDiskList)
-ACK(RMQueryDiskInfo)
+BOOL RMQueryDiskList(uint32_t hand, int t, return_type *ack, uint8_t *disks) { return query(ack, disks, 60, "RMQueryDiskList hand=%u", hand); }
+BOOL RMQueryDiskInfo(uint32_t hand, int t, return_type *ack, const uint8_t *disk, int len, uint8_t *info) { return query(ack, info, 83, "RMQueryDiskInfo hand=%u disk=%s", hand, bytes(disk, len)); }
 BOOL RMFormatDisk(uint32_t hand, int t, return_type *ack, const uint8_t *disk, int len, uint8_t format) { return done(ack, "RMFormatDisk hand=%u disk=%s format=%u", hand, bytes(disk, len), format); }
 BOOL RMMountDisk(uint32_t hand, int t, return_type *ack, const uint8_t *disk, int len) { return done(ack, "RMMountDisk hand=%u disk=%s", hand, bytes(disk, len)); }
 ACK(RMSyncData)
@@ -232,7 +235,7 @@ ACK(Conf_QueryRelayStatus)
 ACK_TEXT(Conf_ScreenCapture, file, 16)
 ACK(Conf_RestoreFactorySettings)
 ACK_BYTE(Conf_LockScreen, mode)
-ACK_TEXT(Conf_QueryProperty, name, 32)
+BOOL Conf_QueryProperty(uint32_t hand, int t, return_type *ack, const uint8_t *name, uint8_t *value) { return query(ack, value, 128, "Conf_QueryProperty hand=%u name=%s", hand, bytes(name, 32)); }
 ACK_BYTE(Conf_SetVolume, volume)
 ACK_BYTE(Conf_SystemInitialize, storageMedia)
 ACK(Conf_QuerySysVersionInfo)

@@ -6,7 +6,8 @@
  * - Command: the PackHead, a 2-byte length and the command as the stand-in logs it
  *   ("Conf_SystemClockCorrect hand=1 time=2024-05-17 08:30:15 week=5"), over TCP for a client made
  *   by CreateClient, as a datagram for a broadcast handle. The controller answers with the packed
- *   return_type (9 bytes). Without an answer in time the command fails with r_status 1 and r_error
+ *   return_type (9 bytes), a 2-byte length and what a query reads back, in the layout of the
+ *   caller's buffer. Without an answer in time the command fails with r_status 1 and r_error
  *   0x101 (LedshowCommand.r_error_code.TIMEOUT).
  * - FTP: a plain FTP client (USER/PASS, TYPE I, MKD, PASV + STOR/NLST). */
 #ifndef CONTROLLER_LINK_H
@@ -135,11 +136,12 @@ static int udp_socket(void)
     return fd;
 }
 
-/* Sends the command line to the controller of l and reads its return_type into ack. */
-static int link_command(struct link *l, const char *line, void *ack, int ack_size)
+/* Sends the command line to the controller of l, reads its return_type into ack and what it reads
+ * back into data (at most size bytes). */
+static int link_command(struct link *l, const char *line, void *ack, int ack_size, void *data, int size)
 {
-    uint8_t frame[sizeof(pack_head) + 2 + 2048], reply[64];
-    uint16_t n = (uint16_t)strlen(line);
+    uint8_t frame[sizeof(pack_head) + 2 + 2048], reply[2048];
+    uint16_t n = (uint16_t)strlen(line), len = 0;
     int ok;
     if (n > 2048) n = 2048;
     memcpy(frame, &l->head, sizeof l->head);
@@ -148,12 +150,19 @@ static int link_command(struct link *l, const char *line, void *ack, int ack_siz
     double deadline = now() + l->timeout;
     if (l->udp) {
         sendto(l->fd, frame, sizeof l->head + 2 + n, 0, (const struct sockaddr *)&l->to, sizeof l->to);
-        ok = readable(l->fd, deadline - now()) && recv(l->fd, reply, sizeof reply, 0) >= ack_size;
+        ssize_t got = readable(l->fd, deadline - now()) ? recv(l->fd, reply, sizeof reply, 0) : -1;
+        ok = got >= ack_size + 2;
+        if (ok) memcpy(&len, reply + ack_size, 2);
+        if (ok && len > got - ack_size - 2) len = (uint16_t)(got - ack_size - 2);
     } else {
-        ok = send(l->fd, frame, sizeof l->head + 2 + n, MSG_NOSIGNAL) > 0 && read_all(l->fd, reply, ack_size, deadline);
+        ok = send(l->fd, frame, sizeof l->head + 2 + n, MSG_NOSIGNAL) > 0 && read_all(l->fd, reply, ack_size + 2, deadline);
+        if (ok) memcpy(&len, reply + ack_size, 2);
+        if (len > sizeof reply - ack_size - 2) len = sizeof reply - ack_size - 2;
+        ok = ok && read_all(l->fd, reply + ack_size + 2, len, deadline);
     }
     if (ok) {
         memcpy(ack, reply, ack_size);
+        if (data) memcpy(data, reply + ack_size + 2, len < size ? len : size);
     } else {
         int16_t fail[2] = { 1, ERROR_TIMEOUT };
         memcpy(ack, fail, sizeof fail);
