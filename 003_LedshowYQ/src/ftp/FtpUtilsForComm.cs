@@ -185,7 +185,7 @@ namespace LedshowYQ.ftp
                 }
                 // The remote path is sent as ASCII and the local path as UTF-16, so non-ASCII
                 // local file names can still be queued.
-                LedNetServerLibAPI.AddFileTask(client, Encoding.ASCII.GetBytes(remotePath + "\0"), Encoding.Unicode.GetBytes(localPath + "\0"), overWrite);
+                LedNetServerLibAPI.AddFileTask(client, Encoding.ASCII.GetBytes(remotePath + "\0"), Encoding.Unicode.GetBytes(localPath.Replace('\\', System.IO.Path.DirectorySeparatorChar) + "\0"), overWrite);
             }
             catch (Exception e)
             {
