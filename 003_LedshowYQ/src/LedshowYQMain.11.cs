@@ -710,8 +710,7 @@ namespace LedshowYQ
 				NetMACForm showForm = new NetMACForm();
 				showForm.Icon = this.Icon;
 				showForm.Text = showForm.Text + "   (" + objScreenNode.Parent.Name + " / " + objScreenNode.Obj.name + ")";
-				showForm.ScreenKey = objScreenNode.Obj.seq_id;
-				showForm.Config(BroadCastList);
+				showForm.Config(objScreenNode);
 				showForm.ShowDialog();
 			}
 			catch (Exception ex)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -9,14 +8,12 @@ namespace LedshowYQ.CommView
 {
     /// <summary>
     /// MAC地址维护: reads the controller's MAC address and sets a new one (typed, or made from the
-    /// current one with new last three bytes). The screen is the one with ScreenKey as seq_id.
+    /// current one with new last three bytes). The screen is the one chosen in the main tree.
     /// </summary>
     public class NetMACForm : ScreenCommandForm
     {
         private TextBox currentTextBox;
         private TextBox newTextBox;
-
-        public string ScreenKey { get; set; }
 
         public NetMACForm()
         {
@@ -31,13 +28,10 @@ namespace LedshowYQ.CommView
             AddButton("Check", OnCheckMAC);
         }
 
-        public void Config(ConcurrentDictionary<string, object> broadCasts)
+        public override void Config(ScreenNode sn)
         {
-            Config(FindScreen(ScreenKey, broadCasts));
-            if (screen != null)
-            {
-                currentTextBox.Text = screen.Obj.mac;
-            }
+            base.Config(sn);
+            currentTextBox.Text = sn.Obj.mac;
         }
 
         private void OnCheckMAC(object sender, EventArgs e)
