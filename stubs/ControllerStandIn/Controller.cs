@@ -3,10 +3,12 @@
 // It answers a search (a 16-byte PackHead datagram on its search port) with its record in the BroadCast
 // layout, and a command (PackHead, 2-byte length, the command line "Name hand=.. key=value ...") on its TCP
 // command port or its search port with a packed return_type, a 2-byte length and what a query reads back
-// (its disk list, a disk's sizes, a property such as the working path "work_path_at"), laid out as the
-// library hands it to the program. It keeps what the commands set (name, bar code, brightness, clock,
-// network address, IP mode, properties) and reports it in later searches and queries; what nobody set reads
-// as a neutral, unconfigured controller with one disk. A login whose PackHead names another controller type
+// (its disk list, a disk's sizes, a property such as the working path "work_path_at" or the MAC address, the
+// screen's state, the firmware versions, the Wi-Fi networks it sees), laid out as the library hands it to the
+// program. It keeps what the commands set (name, bar code, brightness, clock, screen on/off, volume, network
+// address, IP mode, MAC address, properties, the Wi-Fi network joined) and reports it in later searches and
+// queries; what nobody set reads as a neutral, unconfigured controller with one disk, its screen on, and no
+// Wi-Fi networks but those in WifiNetworks. A login whose PackHead names another controller type
 // is refused with r_error 0x11, as a controller of another model refuses it (a negative type, 0xFFFE,
 // addresses any model). Started as a program, it runs at the address given until it is stopped.
 using System;
@@ -49,6 +51,12 @@ namespace ControllerStandIn
         public readonly Dictionary<string, string> Properties = new Dictionary<string, string> { { "work_path_at", "emmc" } };
         public string Brightness = "";
         public DateTime? Clock;
+        public byte ScreenOn = 1;
+        public byte Volume;
+        public string FirmwareVersion = "1.0.0", AppVersion = "1.0.0", XSerVersion = "1.0.0";
+        public readonly List<string> WifiNetworks = new List<string>();
+        public string WifiSsid = "", WifiPsk = "";
+        private DateTime clockSetAt;
 
         /// <summary>The command lines received, in order.</summary>
         public readonly List<string> Received = new List<string>();
@@ -183,10 +191,28 @@ namespace ControllerStandIn
             if (command == "Conf_SystemClockCorrect" && args.TryGetValue("time", out value))
             {
                 Clock = DateTime.ParseExact(value, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                clockSetAt = DateTime.Now;
             }
             else if (command == "Conf_AdjustBrightness" && args.TryGetValue("brightness", out value))
             {
                 Brightness = value;
+            }
+            else if (command == "Conf_ForceSwitchScreen" && args.TryGetValue("status", out value))
+            {
+                ScreenOn = byte.Parse(value);
+            }
+            else if (command == "Conf_SetVolume" && args.TryGetValue("volume", out value))
+            {
+                Volume = byte.Parse(value);
+            }
+            else if (command == "Network_SetMacAddress" && args.TryGetValue("mac", out value))
+            {
+                Properties["MAC"] = value;
+            }
+            else if (command == "Wifi_ConnectNetwork" && args.TryGetValue("ssid", out value))
+            {
+                WifiSsid = value;
+                WifiPsk = args["psk"];
             }
             else if (command == "Conf_SetCardName" && args.TryGetValue("name", out value))
             {
@@ -231,7 +257,48 @@ namespace ControllerStandIn
             {
                 return new byte[1].Concat(Encoding.UTF8.GetBytes(Properties.TryGetValue(value, out value) ? value : "")).ToArray();
             }
+            if (command == "Conf_QueryScreenParameter")
+            {
+                return Status();
+            }
+            if (command == "App_QueryCurrInfo")
+            {
+                return new byte[128].Concat(Fixed(Encoding.ASCII.GetBytes(FirmwareVersion), 8)).Concat(new byte[20]).Concat(new byte[] { 2, 0 })
+                    .Concat(Fixed(Encoding.ASCII.GetBytes(XSerVersion), 8)).Concat(new byte[] { 1 }).Concat(Fixed(Encoding.ASCII.GetBytes(AppVersion), 8)).ToArray();
+            }
+            if (command == "Wifi_GetScanResults")
+            {
+                return WifiNetworks.SelectMany(ssid => BitConverter.GetBytes(ssid == WifiSsid ? 1 : 0).Concat(new byte[4])
+                    .Concat(Fixed(Encoding.UTF8.GetBytes(ssid), 32)).Concat(new byte[16])).ToArray();
+            }
             return new byte[0];
+        }
+
+        /// <summary>The screen's state as Conf_QueryScreenParameter reads it (the ScreenParameter layout up to the controller
+        /// type): on/off, brightness mode and level, the clock (running on from the time set, else this machine's), the
+        /// screen size, volume, id, bar code and name; locks, sensors and the rest read as nothing set.</summary>
+        private byte[] Status()
+        {
+            string[] light = Brightness.Split(',');
+            DateTime now = Clock.HasValue ? Clock.Value + (DateTime.Now - clockSetAt) : DateTime.Now;
+            MemoryStream status = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(status);
+            writer.Write(ScreenOn);
+            writer.Write(light.Length == 3 ? byte.Parse(light[0]) : (byte)0);
+            writer.Write(light.Length == 3 ? byte.Parse(light[1]) : (byte)0);
+            writer.Write(new byte[256 + 3]);
+            writer.Write((ushort)now.Year);
+            writer.Write(new[] { (byte)now.Month, (byte)now.Day, (byte)now.Hour, (byte)now.Minute, (byte)now.Second, (byte)now.DayOfWeek });
+            writer.Write(new byte[8]);
+            writer.Write(ScreenWidth);
+            writer.Write(ScreenHeight);
+            writer.Write(new byte[4]);
+            writer.Write(Volume);
+            writer.Write(Fixed(Pid, 16));
+            writer.Write(Fixed(Encoding.ASCII.GetBytes(Barcode), 16));
+            writer.Write(Fixed(Encoding.UTF8.GetBytes(Name), 128));
+            writer.Write(ControllerType);
+            return status.ToArray();
         }
 
         /// <summary>The search answer: the BroadCast record (packed, little-endian) of this controller.</summary>

@@ -3,9 +3,10 @@
  * wrapper's signatures (YQLedNetServerLib's and AlrerelUtils' wrappers use the same entry points).
  * Searches go out as UDP broadcasts and CreateClient connects over TCP (controller_link.h): a
  * command on such a handle is sent to the controller, whose answer fills the ack (and, for the disk
- * list, a disk's sizes and a property such as the working path, the caller's buffer), and FTP logins
- * and tasks go to the FTP server. A command on any other handle is acknowledged here (r_status =
- * r_error = 0); transfers and progress report 100 % and other queries leave their buffers as handed in.
+ * list, a disk's sizes, a property such as the working path, the screen's state, the current firmware and
+ * the Wi-Fi networks seen, the caller's buffer), and FTP logins and tasks go to the FTP server. A command
+ * on any other handle is acknowledged here (r_status = r_error = 0); transfers and progress report 100 %
+ * and other queries leave their buffers as handed in.
  * Each call is logged (standin.h). */
 #include "standin.h"
 #include "controller_link.h"
@@ -249,7 +250,7 @@ BOOL Conf_SetProperty(uint32_t hand, int t, return_type *ack, uint8_t type, cons
 ACK_BYTE(Conf_CleanShareMaterial, mode)
 ACK_BYTE(Conf_SetIPDisplayFlag, flag)
 BOOL Conf_SetBarcode(uint32_t hand, int t, return_type *ack, const uint8_t *barcode, int len) { return done(ack, "Conf_SetBarcode hand=%u barcode=%s", hand, bytes(barcode, len)); }
-ACK(Conf_QueryScreenParameter)
+BOOL Conf_QueryScreenParameter(uint32_t hand, int t, return_type *ack, uint8_t *info) { return query(ack, info, 8897, "Conf_QueryScreenParameter hand=%u", hand); }
 
 /* ---- apps and fonts ---- */
 ACK_TEXT(App_Install, app, 20)
@@ -257,7 +258,12 @@ ACK_TEXT(App_Uninstall, app, 20)
 ACK_TEXT(App_Activate, app, 20)
 ACK_BYTE(App_Restart, flag)
 ACK(App_QueryInstalled)
-BOOL App_QueryCurrInfo(uint32_t hand, int t, return_type *ack, uint8_t *info, int *len) { *len = 0; return done(ack, "App_QueryCurrInfo hand=%u", hand); }
+BOOL App_QueryCurrInfo(uint32_t hand, int t, return_type *ack, uint8_t *info, int *len)
+{
+    BOOL ok = query(ack, info, 4096, "App_QueryCurrInfo hand=%u", hand);
+    *len = ok ? 157 + 9 * info[156] : 0; /* name, version, date, count, then the 9-byte version records */
+    return ok;
+}
 BOOL App_Get(uint32_t hand, int t, return_type *ack, int size) { return done(ack, "App_Get hand=%u size=%d", hand, size); }
 ACK(App_Update)
 BOOL Font_Install(uint32_t hand, int t, return_type *ack, const uint8_t *name, int len) { return done(ack, "Font_Install hand=%u font=%s", hand, bytes(name, len)); }
@@ -315,8 +321,18 @@ BOOL UART_ThroughTrans(uint32_t hand, int t, return_type *ack, const uint8_t *da
 
 /* ---- wifi ---- */
 ACK_BYTE(Wifi_Scan, flag)
-BOOL Wifi_GetScanResults(uint32_t hand, int t, return_type *ack, const uint8_t *id, uint16_t matchid, uint8_t *info, int16_t *len) { *len = 0; return done(ack, "Wifi_GetScanResults hand=%u", hand); }
-ACK_TEXT(Wifi_ConnectNetwork, ssid, 16)
+BOOL Wifi_GetScanResults(uint32_t hand, int t, return_type *ack, const uint8_t *id, uint16_t matchid, uint8_t *info, int16_t *len)
+{
+    BOOL ok = query(ack, info, 8192, "Wifi_GetScanResults hand=%u", hand);
+    /* the networks are the 56-byte entries the controller filled in, each naming its SSID (from byte 8) */
+    for (*len = 0; ok && *len + 56 <= 8192 && info[*len + 8]; *len += 56) ;
+    return ok;
+}
+BOOL Wifi_ConnectNetwork(uint32_t hand, int t, return_type *ack, const uint8_t *ssid, const uint8_t *psk, const uint8_t *id, uint16_t matchid, uint8_t mode,
+                         const uint8_t *ip, const uint8_t *mask, const uint8_t *gw)
+{
+    return done(ack, "Wifi_ConnectNetwork hand=%u mode=%u ssid=%s psk=%s", hand, mode, bytes(ssid, 16), bytes(psk, 16));
+}
 ACK_TEXT(Wifi_DisconnectNetwork, ssid, 16)
 BOOL Wifi_SetApProperty(uint32_t hand, int t, return_type *ack, uint8_t flag, const uint8_t *ssid) { return done(ack, "Wifi_SetApProperty hand=%u flag=%u ssid=%s", hand, flag, bytes(ssid, 16)); }
 

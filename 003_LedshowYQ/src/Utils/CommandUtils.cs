@@ -802,7 +802,7 @@ namespace LedshowYQ.Utils
         }
         public bool OnSetProperty(uint dwHand, int timeout_sec, ref LedshowCommand.return_type ack, int propertyType, string propertyName, object propertyValue, int resendCount, int resendWaitTime)
         {
-            byte[] propertyNameBuff = Encoding.Default.GetBytes(propertyName);
+            byte[] propertyNameBuff = Encoding.Default.GetBytes(propertyName.PadRight(32, '\0'));
             byte[] propertyValBuff = new byte[0];
             if (propertyType == 0)
             {
@@ -3008,7 +3008,7 @@ namespace LedshowYQ.Utils
         {
             propertyInfo = new LedNetPropertyInfo();
 
-            byte[] nameBuff = Encoding.ASCII.GetBytes(Name);
+            byte[] nameBuff = Encoding.ASCII.GetBytes(Name.PadRight(32, '\0'));
 
             byte[] propertyInfoBuff = new byte[128];
 
