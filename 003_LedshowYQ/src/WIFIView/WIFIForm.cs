@@ -599,6 +599,9 @@ namespace LedshowYQ.WIFIView
                     }
 
                     temp.device_type = dt;
+                    // the login of a controller found by the search, as UtiltsHelper.CmdScreenNode gives it
+                    temp.user = GobalData.LoginUser;
+                    temp.pwd = GobalData.LoginPwd;
                     temp.barcode = barcode;
                     temp.seq_id = pid;
                     temp.ap_wifi_ip = apip;
