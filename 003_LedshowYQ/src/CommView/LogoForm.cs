@@ -206,7 +206,7 @@ namespace LedshowYQ.CommView
                     // The file name is keyed by the controller's unique identifier, so each screen
                     // has its own logo file in the project folder. Protocol 2 uses a bitmap and
                     // the others use a ".bon" file.
-                    logoInfo.logopath = project_ftp +screensendinfo.ScreenInfo.Obj.unique_identifier+(sn.Obj.potocol_version == 2 ? "_logo.bmp" : "_logo.bon");
+                    logoInfo.logopath = (project_ftp +screensendinfo.ScreenInfo.Obj.unique_identifier+(sn.Obj.potocol_version == 2 ? "_logo.bmp" : "_logo.bon")).Replace('\\', Path.DirectorySeparatorChar);
                     logoInfo.LogoW = LogoW;
                     logoInfo.LogoH = LogoH;
                     logoInfo.LogoX = LogoX;
