@@ -1964,6 +1964,7 @@ namespace LedshowYQ
 			// 
 			this.wifiToolStripStatusLabel.Name = "wifiToolStripStatusLabel";
 			resources.ApplyResources(this.wifiToolStripStatusLabel, "wifiToolStripStatusLabel");
+			this.wifiToolStripStatusLabel.Click += new System.EventHandler(this.OnPCNetworkClick);
 			// 
 			// toolStripButton1
 			// 
