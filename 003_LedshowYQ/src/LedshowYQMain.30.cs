@@ -220,7 +220,7 @@ namespace LedshowYQ
                 // setIPForm refers to the open dialog only while it is shown and is reset to null
                 // once it closes.
                 this.setIPForm = addScr;
-                addScr.Config(selectTreeView, configHandle, this.BroadCastList,false);
+                addScr.Config(selectTreeView ?? LeftView.treePanelView.programTreeView, configHandle, this.BroadCastList,false);
                 if (addScr.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     // The selected screen is kept so that reloading the tree does not change which
