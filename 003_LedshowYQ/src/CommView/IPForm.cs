@@ -51,6 +51,7 @@ namespace LedshowYQ.CommView
                 Config(selectSN);
                 return;
             }
+            statusLabel.Text = "";
             int index = 0;
             for (int i = 0; i < controllerComboBox.Items.Count; i++)
             {

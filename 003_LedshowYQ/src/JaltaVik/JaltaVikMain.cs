@@ -706,6 +706,7 @@ namespace LedshowYQ
                     case LedNetServerLibCallbackMessage.NEW_CARD_CONNECT_RESULT://推送网卡网络搜索结果
                         {
                             int count = (int)m.WParam;
+                            List<string> barcodes = new List<string>();
                             if (count > 0)
                             {
                                 // This is the same fixed 127 × 304 byte block as the other
@@ -792,11 +793,13 @@ namespace LedshowYQ
                                     }
                                     else
                                     {
+                                        barcodes.Add(pid);
                                         AddBroadCastsCard(info);
                                     }
                                 }
 
                             }
+                            OnRefreshNewCardList(barcodes, 1); //更新列表并且控制中状态
                             break;
                         }
                     case ChangeTextByController:

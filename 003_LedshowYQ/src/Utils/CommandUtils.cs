@@ -1945,7 +1945,6 @@ namespace LedshowYQ.Utils
                 {
                     IList<string> pidList = new List<string>();
                     GobalData.MainForm.OnRefreshNewCardList(pidList, (int)NetType.CONN_2812);
-                    GobalData.MainForm.OnRefreshNewCardList(pidList, (int)NetType.CONN_2812);
                     GobalData.MainForm.OnRefreshNewCardCount();
                     if (GobalData.MainForm != null && GobalData.MainForm.PCNetworkTimer != null)
                     {
