@@ -668,9 +668,7 @@ namespace LedshowYQ
                 }
                 OnDeleteProgramNode(currentProgramNode, currentScreenNode);
 
-                // Removes the node from the root collection of the tree view, while a program node
-                // sits under its screen node.
-                LeftView.treePanelView.programTreeView.Nodes.Remove(temp_tree_node);
+                temp_tree_node.Remove();
             }
             catch (Exception ex)
             {

@@ -192,7 +192,7 @@ namespace LedshowYQ
                             // 保存文件
                             ScreenNode.Bulletins.SaveToFile(GobalData.ProjectPath+ScreenNode.Obj.bulletin_path);
                             //清除节点
-                            LeftView.treePanelView.programTreeView.Nodes.Remove(selectNode);
+                            selectNode.Remove();
                         }
                         else
                         {

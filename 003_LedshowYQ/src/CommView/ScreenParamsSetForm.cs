@@ -764,7 +764,7 @@ namespace LedshowYQ.CommView
 
                             int iCurGroupIndex = cur_node.Parent.Index;
                             int iScreenIndex = cur_node.Index;
-                            treeview_ScreenList.Nodes.Remove(cur_node);
+                            cur_node.Remove();
 
                             int iTreeCount = iScreenTotalCount - 1;
                             if (iScreenIndex == 0)

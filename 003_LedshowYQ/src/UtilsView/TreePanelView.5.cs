@@ -557,7 +557,7 @@ namespace LedshowYQ.UtilsView
                             // The parent group's index is taken before removal because the screen
                             // node loses its parent once it is removed.
                             int iIndex = treeNode.Parent.Index;
-                            this.programTreeView.Nodes.Remove(treeNode);
+                            treeNode.Remove();
                             int tmp = programTreeView.Nodes.Count;
                             // The screen's group keeps its index after the screen is removed, so a
                             // screen in the same group is preferred, then one in the next group,
