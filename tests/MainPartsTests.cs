@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Alrerel.Xml;
+using ControllerStandIn;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
+using LedshowYQ.Utils;
 using LedshowYQ.UtilsView;
 using Xunit;
 using static LedshowYQ.Tests.DialogHelpers;
@@ -88,6 +92,90 @@ namespace LedshowYQ.Tests
             ProgramInfoNode pasted = (ProgramInfoNode)screenTN.Nodes[1].Tag;
             Assert.Contains(pasted, ((ScreenNode)screenTN.Tag).Children);
             Assert.NotEqual(copied.Obj.unique_identifier, pasted.Obj.unique_identifier);
+        }
+
+        /// <summary>
+        /// Tool bar "Plus A Screen" with a controller answering the search: Add, and Enter in the
+        /// list of empty screens to replace, puts the found controller with its id, type and size
+        /// in the project's screen.
+        /// </summary>
+        [Fact]
+        public void PlusAScreenAddsTheFoundController()
+        {
+            TreePanelView tree = OnStartMainForm();
+            System.Timers.Timer serverTimer = GobalData.MainForm.ServerTimer;
+            // the timer that the form's Load makes and the add pauses
+            GobalData.MainForm.ServerTimer = new System.Timers.Timer();
+            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 256, ScreenHeight = 96 })
+            {
+                controller.Pid = Enumerable.Range(0xB0, 16).Select(b => (byte)b).ToArray();
+                string pid = UtiltsHelper.ToHexString(controller.Pid);
+                try
+                {
+                    GobalData.cmdUtils.OnSearchClientModeAndBoardList();
+                    for (int i = 0; i < 100 && !GobalData.MainForm.BroadCastList.ContainsKey(pid); i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                    OnModal(() => GobalData.MainForm.OnAddScreenBtn(null, EventArgs.Empty), open =>
+                    {
+                        if (open is AddScreenForm)
+                        {
+                            Field<Button>(open, "finishBtn").PerformClick();
+                            if (open.DialogResult != DialogResult.OK)
+                            {
+                                open.Close();
+                            }
+                        }
+                        else if (open is ScreenListForm)
+                        {
+                            Field<Button>(open, "sureBtn").PerformClick();
+                        }
+                        else
+                        {
+                            open.Close();
+                        }
+                    });
+                }
+                finally
+                {
+                    GobalData.MainForm.ServerTimer.Dispose();
+                    GobalData.MainForm.ServerTimer = serverTimer;
+                    GobalData.MainForm.BroadCastList.TryRemove(pid, out object found);
+                }
+                TreeNode groupTN = tree.programTreeView.Nodes[0];
+                Assert.Equal(1, groupTN.Nodes.Count);
+                ScreenNode screen = (ScreenNode)groupTN.Nodes[0].Tag;
+                Assert.Equal(pid, screen.Obj.seq_id);
+                Assert.Equal(344, screen.Obj.device_type);
+                Assert.Equal(256, screen.Obj.w);
+                Assert.Equal(96, screen.Obj.h);
+            }
+        }
+
+        /// <summary>
+        /// Edit > Delete on a program that is not the screen's last, answered OK: the program
+        /// leaves the screen and the tree.
+        /// </summary>
+        [Fact]
+        public void DeletedProgramLeavesTheTree()
+        {
+            TreePanelView tree = OnStartMainForm();
+            // the tree raises its selection events once it has its window, as on the shown main form
+            IntPtr window = tree.programTreeView.Handle;
+            TreeNode screenTN = tree.programTreeView.Nodes[0].Nodes[0];
+            tree.programTreeView.SelectedNode = screenTN;
+            GobalData.MainForm.OnAddProgramClick(null, EventArgs.Empty);
+            Assert.Equal(2, screenTN.Nodes.Count);
+            ProgramInfoNode program = (ProgramInfoNode)screenTN.Nodes[1].Tag;
+            tree.programTreeView.SelectedNode = screenTN.Nodes[1];
+
+            OnModal(() => GobalData.MainForm.OnNodeDeleteToolStripButtonClick(null, EventArgs.Empty), open => ((IButtonControl)open.AcceptButton).PerformClick());
+
+            Assert.Equal(1, screenTN.Nodes.Count);
+            Assert.DoesNotContain(program, ((ScreenNode)screenTN.Tag).Children);
+            Assert.Null(tree.OnGetTreeNodeByCsguid(program.Obj.unique_identifier, ""));
         }
 
         /// <summary>
