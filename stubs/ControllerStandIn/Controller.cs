@@ -10,7 +10,8 @@
 // queries; what nobody set reads as a neutral, unconfigured controller with one disk, its screen on, and no
 // Wi-Fi networks but those in WifiNetworks. A login whose PackHead names another controller type
 // is refused with r_error 0x11, as a controller of another model refuses it (a negative type, 0xFFFE,
-// addresses any model). Started as a program, it runs at the address given until it is stopped.
+// addresses any model). Started as a program ("<address> [device type] [Wi-Fi network ...]"), it runs at
+// the address given until it is stopped, with an id made from the address.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -65,7 +66,14 @@ namespace ControllerStandIn
         {
             using (Controller controller = new Controller(IPAddress.Parse(args[0])))
             {
-                controller.WifiNetworks.AddRange(args.Skip(1));
+                // its own id, the same at every start at this address, and a screen nobody sized (256x128, as the
+                // second-generation stand-in reads back); the model (device type) and the Wi-Fi networks it sees
+                // are the arguments after the address
+                controller.Pid = System.Security.Cryptography.MD5.Create().ComputeHash(controller.Ip.GetAddressBytes());
+                controller.ScreenWidth = 256;
+                controller.ScreenHeight = 128;
+                controller.ControllerType = args.Length > 1 ? ushort.Parse(args[1]) : (ushort)0;
+                controller.WifiNetworks.AddRange(args.Skip(2));
                 Thread.Sleep(Timeout.Infinite);
             }
         }
