@@ -24,21 +24,21 @@ namespace LedshowYQ {
         /// <summary>
         /// Posting rather than sending returns at once, so a native callback never waits on the UI
         /// thread. The progress value goes in both message parameters, so the main window may read
-        /// either one. The main window takes progress as message 1243 (MSG_SUB_FILE_PERCENT).
+        /// either one.
         /// </summary>
-        private static void OnUpdateProcess(int apts) { Win32API.PostMessage(GobalData.MainForm.formhand, 1243, (uint)apts, (uint)apts); }
+        private static void OnUpdateProcess(int apts) { Win32API.PostMessage(GobalData.MainForm.formhand, 0x596, (uint)apts, (uint)apts); }
 
         /// <summary>
-        /// The conversion state goes to the main window as message 1244 (MSG_SUB_FILE_STEP), with
-        /// the value in both message parameters.
+        /// The conversion state goes to the main window as message 0x5AA, with the value in both
+        /// message parameters.
         /// </summary>
-        private static void OnConvertState(int astate) { Win32API.PostMessage(GobalData.MainForm.formhand, 1244, (uint)astate, (uint)astate); }
+        private static void OnConvertState(int astate) { Win32API.PostMessage(GobalData.MainForm.formhand, 0x5AA, (uint)astate, (uint)astate); }
 
         /// <summary>
-        /// The remaining-time value goes to the main window as message 1245 (MSG_SUB_CONVERT_TIME),
-        /// with the value in both message parameters.
+        /// The remaining-time value goes to the main window as message 0x5BE, with the value in
+        /// both message parameters.
         /// </summary>
-        private static void OnConvertTime(int lpts) { Win32API.PostMessage(GobalData.MainForm.formhand, 1245, (uint)lpts, (uint)lpts); }
+        private static void OnConvertTime(int lpts) { Win32API.PostMessage(GobalData.MainForm.formhand, 0x5BE, (uint)lpts, (uint)lpts); }
 
         /// <summary>
         /// These delegates are held in static fields so they stay referenced while native code may

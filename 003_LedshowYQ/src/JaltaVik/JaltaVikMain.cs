@@ -42,9 +42,9 @@ namespace LedshowYQ
         /// 字幕编辑器、字幕转换与联网库回送主界面的消息
         /// </summary>
         private const int MSG_ONLINE_CARDLIST = 1242;
-        private const int MSG_SUB_FILE_PERCENT = 1243;
-        private const int MSG_SUB_FILE_STEP = 1244;
-        private const int MSG_SUB_CONVERT_TIME = 1245;
+        private const int MSG_SUB_FILE_PERCENT = 0x596;
+        private const int MSG_SUB_FILE_STEP = 0x5AA;
+        private const int MSG_SUB_CONVERT_TIME = 0x5BE;
         private const int MSG_SUB_CONVERT_STATE = 1246;
         private const int ChangeTextByController = 1247;
         private const int ChangeRtxtContent = 1274;
