@@ -107,6 +107,37 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>
+        /// Controller IP Configuration to another fixed address: once the controller has restarted there,
+        /// the screen's address (which the next send connects to) is the new one, as is its FTP address.
+        /// </summary>
+        [Fact]
+        public void AFixedAddressSetOnTheControllerBecomesTheScreensAddress()
+        {
+            int reset = GobalData.DEFULT_APP_RESET;
+            GobalData.DEFULT_APP_RESET = 0;
+            try
+            {
+                using (Controller controller = new Controller(IPAddress.Loopback))
+                {
+                    card = UtiltsHelper.ToHexString(controller.Pid);
+                    ScreenSendInfo info = Screen();
+                    DateTime restarted;
+
+                    Assert.True(CommHelpers.Setup(notices).OnForceSetIPAddress(ref info, (int)IPModel.IPModelType.STATIC, "127.0.0.9", "255.255.255.0", "127.0.0.1",
+                        0, 0, "", 0, "", 21, "", "", "", "", out restarted));
+
+                    Assert.Equal(IPAddress.Parse("127.0.0.9"), controller.Ip);
+                    Assert.Equal("127.0.0.9", info.ScreenInfo.Obj.ip);
+                    Assert.Equal("127.0.0.9", info.ScreenInfo.Obj.ftp_ip);
+                }
+            }
+            finally
+            {
+                GobalData.DEFULT_APP_RESET = reset;
+            }
+        }
+
         [Fact]
         public void WithoutAControllerTheFailedConnectionIsReported()
         {

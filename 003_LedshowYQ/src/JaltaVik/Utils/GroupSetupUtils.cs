@@ -915,6 +915,8 @@ namespace LedshowYQ.Utils
                     {
                         ClearARP.ArpDelete();
                         System.Threading.Thread.Sleep(300);
+                        // the controller has restarted at the fixed address: the screen is reached there from now on
+                        screensendinfo.ScreenInfo.Obj.ip = ip;
                     }
                     bRes = true;
 
