@@ -173,6 +173,7 @@ namespace LedshowYQ.Tests
             OnWriteFont(windir + @"\Fonts\arial.ttf", "Dialogs Test Sans");
             OnWriteFont(windir + @"\Fonts\georgia.ttf", "Dialogs Test Serif");
             string oldWindir = Environment.GetEnvironmentVariable("windir");
+            IList<SystemFontsInfo> fonts = GobalData.SystemFont;
             Environment.SetEnvironmentVariable("windir", windir);
             try
             {
@@ -191,6 +192,8 @@ namespace LedshowYQ.Tests
                     list.Items.Cast<SystemFontsInfo>().Select(f => f.SysFont.FamilyName).OrderBy(n => n).ToArray());
                 Assert.All(list.Items.Cast<SystemFontsInfo>(), f => Assert.EndsWith(".ttf", f.SysFont.FontFilePath));
             }
+            // the program's font list again (the test's fonts go with its folder)
+            GobalData.SystemFont = fonts;
         }
 
         /// <summary>
