@@ -163,11 +163,14 @@ namespace LedshowYQ.Tests
 
         /// <summary>
         /// The system font folder (%windir%\Fonts) holds the two fonts the test writes; the font list the
-        /// program reads at start is what the font manager offers to install.
+        /// program reads at start is what the font manager offers to install. The program's own list
+        /// comes back after: the two fonts are nowhere else, so a font panel that chose one of them
+        /// would store the font the system draws instead (DejaVu Sans).
         /// </summary>
         [Fact]
         public void FontManagerListsTheSystemFonts()
         {
+            IList<SystemFontsInfo> programFonts = GobalData.SystemFont;
             string windir = Path.Combine(dir, "windows");
             Directory.CreateDirectory(windir + @"\Fonts");
             OnWriteFont(windir + @"\Fonts\arial.ttf", "Dialogs Test Sans");
@@ -191,6 +194,7 @@ namespace LedshowYQ.Tests
                     list.Items.Cast<SystemFontsInfo>().Select(f => f.SysFont.FamilyName).OrderBy(n => n).ToArray());
                 Assert.All(list.Items.Cast<SystemFontsInfo>(), f => Assert.EndsWith(".ttf", f.SysFont.FontFilePath));
             }
+            GobalData.SystemFont = programFonts;
         }
 
         /// <summary>
