@@ -193,6 +193,10 @@ namespace LedshowYQ.UtilsView
             this.Height = h;
             InitializeComponent();
             IsSelected = false;
+            // Mono paints the label into a back buffer and copies it to the screen before libgdiplus has
+            // drawn a decoded picture (the JPEG thumbnail) into it, so a new tile stayed blank until an
+            // exposure repainted it; the drawing is flushed before the copy.
+            picLabel.Paint += (s, e) => e.Graphics.Flush();
         }
 
         /// <summary>
