@@ -314,6 +314,55 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// With Advanced > Convert Video ticked, a video added to an area keeps its file, and its tile
+        /// shows the preview GIF that ffmpeg makes; the send's conversion step transcodes it with ffmpeg
+        /// (lib\ffmpeg.exe, the stand-in handing on to the system's) into ConvertVideo as H.264 at the
+        /// area's size, and the unit then plays the transcoded file.
+        /// </summary>
+        [Fact]
+        public void VideoIsTranscodedToTheAreaSizeWhenSentWithConvertVideo()
+        {
+            bool force = GobalData.AppSoftConfigInfo.ForceVideoTranscoding;
+            GobalData.AppSoftConfigInfo.ForceVideoTranscoding = true;
+            try
+            {
+                VideoView1 view = AddArea<VideoView1>(main => main.OnAddHighVideoClick(null, EventArgs.Empty), out AbstractTreeNode area);
+                string clip = Path.Combine(files, Guid.NewGuid().ToString("N") + ".mp4");
+                Assert.Equal("", Run("ffmpeg", "-loglevel error -f lavfi -i testsrc=size=320x240:rate=25 -t 1 -pix_fmt yuv420p \"" + clip + "\""));
+
+                Assert.Equal(1, Answering(PickFiles(clip), () => All(view).OfType<ToolStrip>().SelectMany(strip => strip.Items.Find("toolStpBtnOpen", true)).First().PerformClick()));
+                VideoUnitType unit = ((VideoNode)area).Obj.video_unit.Single();
+                Assert.Equal(clip, unit.file_path);
+                Assert.True(File.Exists(GobalData.ProjectPath + GobalData.projectResourcePicPath + unit.unique_identifier + ".gif"));
+
+                string notice = null;
+                System.Threading.Thread send = new System.Threading.Thread(() => GobalData.MainForm.OnCheckVideoConvertFinish((ScreenNode)area.Parent.Parent, null, out notice));
+                send.Start();
+                WhileBusy(() => send.IsAlive);
+
+                Assert.StartsWith(GobalData.ConvertVideoPath, unit.file_path);
+                string converted = unit.file_path.Replace('\\', '/');
+                Assert.Equal("h264,128,96", Run("ffprobe", "-v error -select_streams v -show_entries stream=codec_name,width,height -of csv=p=0 \"" + converted + "\"").Trim());
+                File.Delete(converted);
+            }
+            finally
+            {
+                GobalData.AppSoftConfigInfo.ForceVideoTranscoding = force;
+            }
+        }
+
+        /// <summary>The standard output and error of a program of this machine, run to its end.</summary>
+        static string Run(string program, string arguments)
+        {
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        /// <summary>
         /// A weather area that the controller updates: its panel lists the places of the shipped
         /// weather workbook, puts the city and the country picked into the node, and shows them
         /// again when the area is configured anew.

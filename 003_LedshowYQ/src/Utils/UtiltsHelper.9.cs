@@ -64,8 +64,9 @@ namespace LedshowYQ.Utils
             try
             {
                 Process p = new Process();
-                // The tool path is quoted so that paths with spaces survive.
-                p.StartInfo.FileName = "\"" + ffmpegtool + "\"";
+                // The tool path is handed unquoted: the framework quotes a path with spaces itself, and
+                // Mono takes added quotes as part of the file name (it found no such file).
+                p.StartInfo.FileName = ffmpegtool;
                
                 logger.Info("start ffmpeg");
                 // By default the output is a 120x80 GIF of the first 50 frames. When both flags

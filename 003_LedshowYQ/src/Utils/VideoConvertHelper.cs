@@ -1654,7 +1654,8 @@ namespace LedshowYQ.Utils
                     height = -1;
                 }
 
-                var ffmpegPath = new FileInfo(Process.GetCurrentProcess().MainModule.FileName).DirectoryName + @"\ffmpeg.exe";
+                // the program's folder: under Mono the process's main module is the mono runtime itself
+                var ffmpegPath = GobalData.appPath + @"\ffmpeg.exe";
 
                 ExecuteCommand(ffmpegPath, $@"-i ""{videoFilePath}""", out var _, out var error);
 
