@@ -80,9 +80,14 @@ static int readable(int fd, double seconds)
 {
     fd_set set;
     struct timeval tv = { (time_t)seconds, (suseconds_t)((seconds - (time_t)seconds) * 1e6) };
-    FD_ZERO(&set);
-    FD_SET(fd, &set);
-    return seconds > 0 && select(fd + 1, &set, NULL, NULL, &tv) > 0;
+    int r;
+    if (seconds <= 0) return 0;
+    /* Mono's collector stops threads with signals, which interrupt select (it then leaves tv at the time left) */
+    do {
+        FD_ZERO(&set);
+        FD_SET(fd, &set);
+    } while ((r = select(fd + 1, &set, NULL, NULL, &tv)) < 0 && errno == EINTR);
+    return r > 0;
 }
 
 static double now(void)
@@ -98,6 +103,7 @@ static int read_all(int fd, void *buf, int n, double deadline)
     int got = 0;
     while (got < n && readable(fd, deadline - now())) {
         ssize_t r = recv(fd, (char *)buf + got, n - got, 0);
+        if (r < 0 && errno == EINTR) continue;
         if (r <= 0) return 0;
         got += (int)r;
     }
@@ -122,9 +128,12 @@ static int tcp_connect(const struct sockaddr_in *to, int timeout)
     if (fd < 0) return -1;
     fcntl(fd, F_SETFL, O_NONBLOCK);
     if (connect(fd, (const struct sockaddr *)to, sizeof *to) < 0 && errno != EINPROGRESS) { close(fd); return -1; }
-    FD_ZERO(&set);
-    FD_SET(fd, &set);
-    if (select(fd + 1, NULL, &set, NULL, &tv) <= 0 || getsockopt(fd, SOL_SOCKET, SO_ERROR, &err, &len) < 0 || err) { close(fd); return -1; }
+    int r;
+    do {
+        FD_ZERO(&set);
+        FD_SET(fd, &set);
+    } while ((r = select(fd + 1, NULL, &set, NULL, &tv)) < 0 && errno == EINTR);
+    if (r <= 0 || getsockopt(fd, SOL_SOCKET, SO_ERROR, &err, &len) < 0 || err) { close(fd); return -1; }
     fcntl(fd, F_SETFL, 0);
     return fd;
 }
