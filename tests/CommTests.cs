@@ -206,20 +206,31 @@ namespace LedshowYQ.Tests
                     // a first-generation screen as a new one is made (DHCP, LAN), at the controller's address
                     ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
                     ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
-                    string logo = Path.Combine(dir, "logo.png");
-                    using (Bitmap bitmap = new Bitmap(64, 32))
-                    {
-                        bitmap.Save(logo, ImageFormat.Png);
-                    }
                     PictureType picture = new PictureType { name = "Picture-1", w = 64, h = 32, window_type = 1 };
-                    picture.Items.Add(new PictureUnitType { file_path = logo, display_effects = 3, stay_time = 5 });
+                    foreach (Color color in new[] { Color.Red, Color.Blue })
+                    {
+                        string file = Path.Combine(dir, color.Name + ".png");
+                        using (Bitmap bitmap = new Bitmap(64, 32))
+                        {
+                            bitmap.SetPixel(0, 0, color);
+                            bitmap.Save(file, ImageFormat.Png);
+                        }
+                        picture.Items.Add(new PictureUnitType { file_path = file, display_effects = 3, stay_time = 5 });
+                    }
                     program.AddChildNode(new PictureNode(picture) { Parent = program });
+                    // a subtitle with a new text item, whose page the renderer draws into a picture at send
+                    string text = Path.Combine(dir, "rtxt_1.rtxt");
+                    File.WriteAllText(text, "");
+                    PictureType subtitle = new PictureType { name = "Subtitle-1", w = 128, h = 32, window_type = 3 };
+                    subtitle.Items.Add(new PictureUnitType { file_path = text, file_type = 100, display_effects = 46 });
+                    program.AddChildNode(new PictureNode(subtitle) { Parent = program });
 
                     Assert.True(CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
 
                     Assert.Contains(controller.Received, line => line.StartsWith("Program_Playlist hand="));
                     Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "programs"), "*.xml", SearchOption.AllDirectories));
-                    Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "share"), "*.png"));
+                    Assert.Equal(2, Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "share"), "*.png").Length);
+                    Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "share"), "*.bmp"));
                     Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
                 }
                 finally

@@ -1,9 +1,11 @@
 /* Stand-in for LedNotePad.dll, the rich-text editor and page renderer behind
  * Alrerel.TextEdit.LedPadLib (a renderer that can't be had here). It shows no editor window and
- * draws no page: NewPad creates the page file it is given as an empty page (as the editor does
+ * draws no text: NewPad creates the page file it is given as an empty page (as the editor does
  * when it opens a new one), and each page call logs the text file and target picture it is
- * handed and reports the text finished, so the callers' page loops end after one call. */
+ * handed, writes a blank page of the area's size there (BMP or PNG, as the picture's extension
+ * names) and reports the text finished, so the callers' page loops end after one call. */
 #include "standin.h"
+#include <strings.h>
 
 #define LIB "LedNotePad"
 typedef const uint16_t *wstr;
@@ -14,6 +16,26 @@ typedef struct { int m_isMulti, m_w, m_h, m_ispage, m_stunt, m_stunt_width; uint
 #pragma pack(pop)
 
 static uint32_t next_rtf;
+
+/* Saves a blank w x h page at pic (through libgdiplus, as blank_bitmap makes it), in the format its
+ * extension names: .png as PNG, else BMP. */
+static void save_blank_page(wstr pic, int w, int h)
+{
+    typedef struct { uint32_t d1; uint16_t d2, d3; uint8_t d4[8]; } CLSID;
+    typedef int (*save_fn)(void *, const uint16_t *, const CLSID *, const void *);
+    typedef int (*dispose_fn)(void *);
+    CLSID encoder = { 0x557CF400, 0x1A04, 0x11D3, { 0x9A, 0x73, 0x00, 0x00, 0xF8, 0x1E, 0xF3, 0x2E } };
+    uint16_t path[1024];
+    size_t n = 0;
+    void *bmp = blank_bitmap(w, h), *lib = dlopen("libgdiplus.so.0", RTLD_NOW);
+    if (!bmp || !pic) return;
+    for (; pic[n] && n < 1023; n++) path[n] = pic[n] == '\\' ? '/' : pic[n];
+    path[n] = 0;
+    const char *name = u16(path), *dot = strrchr(name, '.');
+    if (dot && strcasecmp(dot, ".png") == 0) encoder.d1 = 0x557CF406;
+    ((save_fn)dlsym(lib, "GdipSaveImageToFile"))(bmp, path, &encoder, NULL);
+    ((dispose_fn)dlsym(lib, "GdipDisposeImage"))(bmp);
+}
 
 void *CreatePad(int x, int y, int w, int h, int lang, wstr path, int multiline, int colorSize, void *parent)
 {
@@ -42,11 +64,13 @@ void FreeRtf(void *rtf) { standin_log(LIB, "FreeRtf"); }
 void RtxtPageToPicFile(wstr path, RTXINFO *info, wstr pic, int vertAlign, int transparent, wstr transparentPath, int r2l)
 {
     standin_log(LIB, "RtxtPageToPicFile file=%s picture=%s area=%dx%d transparent=%d", u16(path), u16(pic), info->m_w, info->m_h, transparent);
+    save_blank_page(pic, info->m_w, info->m_h);
     info->m_isfinish = 1;
 }
 void RtfPageToPicFile(uint32_t rtf, RTFINFO *info, wstr pic, int vertAlign, int transparent)
 {
     standin_log(LIB, "RtfPageToPicFile rtf=%u picture=%s area=%dx%d transparent=%d", rtf, u16(pic), info->m_w, info->m_h, transparent);
+    save_blank_page(pic, info->m_w, info->m_h);
     info->m_isfinish = 1;
 }
 uint32_t RtxtGetContent(wstr path, uint8_t *content) { standin_log(LIB, "RtxtGetContent file=%s", u16(path)); return 0; }
