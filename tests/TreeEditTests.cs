@@ -13,7 +13,7 @@ namespace LedshowYQ.Tests
 {
     /// <summary>
     /// Editing the main tree as its user does: Edit > Delete on an area, and the program menu's
-    /// "Copy program to ...".
+    /// "Copy program to ..." and ReName.
     /// </summary>
     public class TreeEditTests : IDisposable
     {
@@ -90,6 +90,38 @@ namespace LedshowYQ.Tests
             Assert.Equal("Morning", copy.Obj.name);
             Assert.NotEqual(source.Obj.unique_identifier, copy.Obj.unique_identifier);
             Assert.Contains(copy, ((ScreenNode)screenTN.Tag).Children);
+        }
+
+        /// <summary>
+        /// An added program, Program-2, with a subtitle renamed "Promo" from the tree menu, then a
+        /// copy of Program-1 pasted, which takes the old name: the saved project, opened again,
+        /// keeps Promo's subtitle (the rename moved Promo's file, as the program panel's rename does).
+        /// </summary>
+        [Fact]
+        public void TreeMenuRenameKeepsTheProgramsFileApartFromAPastedProgram()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            TreeNode programTN = OnSelectNewProgram(tree);
+            GobalData.MainForm.OnAddProgramClick(null, EventArgs.Empty);
+            TreeNode promoTN = tree.programTreeView.SelectedNode;
+            GobalData.MainForm.OnAddTextPanelClick(null, EventArgs.Empty);
+
+            tree.programTreeView.SelectedNode = promoTN;
+            OnModal(() => GobalData.MainForm.OnRenameProgramClick(null, EventArgs.Empty), open =>
+            {
+                Field<TextBox>(open, "txtBox_panel_name").Text = "Promo";
+                ((Button)open.AcceptButton).PerformClick();
+            });
+            tree.programTreeView.SelectedNode = programTN;
+            GobalData.MainForm.OnCopyProgramClick(null, EventArgs.Empty);
+            GobalData.MainForm.OnPasterProgramClick(null, EventArgs.Empty);
+            Assert.Equal(new[] { "Program-1", "Promo", "Program-2" }, programTN.Parent.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+            tree.OnSave();
+            tree.StartUp(tree.SaveGroupPath, true, false, false, out string error);
+            TreeNode promo = tree.programTreeView.Nodes[0].Nodes[0].Nodes[1];
+            Assert.Equal("Promo", promo.Text);
+            Assert.Contains(((ProgramInfoNode)promo.Tag).Children, c => c is PictureNode);
         }
     }
 }

@@ -4,7 +4,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build LedshowYQ.sln -nologo -v q
 export MONO_IOMAP=all
-# the forms' font Microsoft YaHei is taken by Liberation Sans (stubs/fonts), as on a started program
+# the forms' font Microsoft YaHei is taken by WenQuanYi Zen Hei (stubs/fonts), as on a started program
 export FONTCONFIG_FILE="$PWD/stubs/fonts/fonts.conf"
 # the program and the controller library stand-in search for controllers on this machine only
 export LEDSHOW_BROADCAST_IP=127.0.0.1

@@ -166,7 +166,12 @@ namespace LedshowYQ
             try
             {
                 ProgramInfoNode node = (ProgramInfoNode)LeftView.treePanelView.programTreeView.SelectedNode.Tag;
-                OnRenameSelectedNode(() => node.Obj.name, name => node.Obj.name = name);
+                // as the program panel's rename: the file name follows the name (screen id + "-" + name)
+                OnRenameSelectedNode(() => node.Obj.name, name =>
+                {
+                    node.Obj.name = name;
+                    node.Obj.path = GobalData.projectProgramListPath + ScreenNode.Obj.unique_identifier + "-" + name + ".xml";
+                });
             }
             catch (Exception ex)
             {
