@@ -646,8 +646,8 @@ namespace LedshowYQ.ftp
                                     NetCommSecondGeneration.add_tls_md5(PlayList, md5Check, pTls);
                                 }
 
-                                NetCommSecondGeneration.add_pic_unit(pic_node, stayTime, effectIndex,
-                                    pInfoXml.display_speed, pInfoXml.file_path);
+                                NetCommSecondGeneration.add_text_unit_img(textPart, stayTime, pInfoXml.display_speed,
+                                    maxX, pInfoXml.file_path);
 
 
 
@@ -715,9 +715,9 @@ namespace LedshowYQ.ftp
                         if (FormPublicMethod.OnConvertStringToBool(piType.broder_enable.ToString()) && ScreenNode.Obj.potocol_version == (int)PotocolVersion2Enum.POTOCOL_VERSION_TWO)
                         {
                             // Uses oldWindow, the type on entry, so a text area is placed as text
-                            // even though its units may have gone to the picture part. The text
-                            // display type comes from Items[0], so this needs at least one
-                            // converted unit.
+                            // with the pages its text items gave (window type 100) in the text
+                            // part. The text display type comes from Items[0], so this needs at
+                            // least one converted unit.
                             if (oldWindow== (int)WindowTypeEnum.WINDOW_TEXT)
                             {
                                 int displayType=piType.Items[0].display_effects;
