@@ -267,6 +267,51 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A project saved as into a new folder and opened from there, a program added with Add
+        /// Program, then File > Save: the program's file is in the folder's program_list and the
+        /// project opened again holds the program.
+        /// </summary>
+        [Fact]
+        public void ProgramAddedToAnOpenedProjectIsSavedInIt()
+        {
+            LedshowYQMain main = ProgramStart.MainWindow();
+            TreePanelView tree = main.LeftView.treePanelView;
+            GobalData.xmlHelper.OnCreateScreenXml("panels_open.xml");
+            tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "panels_open.xml", true, false, false, out string error);
+            MethodInfo open = typeof(LedshowYQMain).GetMethod("OnOpenToolStripMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            string[] paths = { GobalData.ProjectPath, GobalData.projectPath, GobalData.projectFtpPath, GobalData.projectProgramListPath, GobalData.projectResourcePath, GobalData.projectResourceScanPath, GobalData.projectResourcePicPath, GobalData.StartUpXmlPath };
+            string folder = Path.Combine(files, Guid.NewGuid().ToString("N"));
+            try
+            {
+                // what the Save As job writes into the folder picked, then File > Open of its screen file
+                Assert.True((bool)typeof(LedshowYQMain).GetMethod("OnExportProgram", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { ImportExportStyle.All, folder, "", 2 }));
+                main.programSaved = true;
+                Answering(PickFiles(Path.Combine(folder, "screen.xml")), () => open.Invoke(main, new object[] { null, EventArgs.Empty }));
+                IntPtr window = tree.programTreeView.Handle;
+                tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0].Nodes[0];
+                main.OnAddProgramClick(null, EventArgs.Empty);
+                string name = tree.programTreeView.SelectedNode.Text;
+                string screen = ((ScreenNode)tree.programTreeView.SelectedNode.Parent.Tag).Obj.unique_identifier;
+                main.OnSavePorgramXml(null, EventArgs.Empty);
+
+                Assert.True(File.Exists(Path.Combine(folder, "program_list", screen + "-" + name + ".xml")));
+                Answering(PickFiles(Path.Combine(folder, "screen.xml")), () => open.Invoke(main, new object[] { null, EventArgs.Empty }));
+                Assert.Contains(name, tree.programTreeView.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+            finally
+            {
+                GobalData.ProjectPath = paths[0];
+                GobalData.projectPath = paths[1];
+                GobalData.projectFtpPath = paths[2];
+                GobalData.projectProgramListPath = paths[3];
+                GobalData.projectResourcePath = paths[4];
+                GobalData.projectResourceScanPath = paths[5];
+                GobalData.projectResourcePicPath = paths[6];
+                GobalData.StartUpXmlPath = paths[7];
+            }
+        }
+
+        /// <summary>
         /// A high video area (a list of video files, none yet) opens in the video panel; an input
         /// video area, made with the unit of its input source, in the input-video panel.
         /// </summary>

@@ -556,11 +556,12 @@ namespace LedshowYQ
                     string projectName = fileDialog.FileName.Substring(i + 1, n - i - 1);
                     string folderPath = fileDialog.FileName.Substring(0, n + 1);
                     GobalData.ProjectPath = folderPath;
-                    // projectPath becomes empty, so every sub-path below is relative and
-                    // ProjectPath alone holds the base folder.
+                    // projectPath becomes empty, so ProjectPath alone holds the base folder.
+                    // Program paths keep the \<project>\program_list\ form Save As writes (with
+                    // an empty project name): a save drops the first two parts of a new program's path.
                     GobalData.projectPath = "";
                     GobalData.projectFtpPath = GobalData.projectPath + @"ftp_temp\";
-                    GobalData.projectProgramListPath = GobalData.projectPath + @"program_list\";
+                    GobalData.projectProgramListPath = GobalData.projectPath + @"\\program_list\";
                     GobalData.projectResourcePath = GobalData.projectPath + @"resource\";
                     GobalData.projectResourceScanPath = GobalData.projectResourcePath + @"scan\";
                     GobalData.projectResourcePicPath = GobalData.projectResourcePath + @"preview_pic\";
