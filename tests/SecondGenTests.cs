@@ -16,6 +16,7 @@ using LedshowYQ.GlobalView;
 using LedshowYQ.GroupManageView;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
+using LedshowYQ.UtilsView;
 using Xunit;
 
 namespace LedshowYQ.Tests
@@ -97,6 +98,41 @@ namespace LedshowYQ.Tests
             string[] pictures = Log().Where(line => line.StartsWith("add_pic_unit(")).Select(line => Regex.Match(line, "\"(.*)\"\\)$").Groups[1].Value.Replace("\\\\", "\\")).ToArray();
             Assert.Equal(2, pictures.Length);
             Assert.All(pictures, picture => Assert.True(File.Exists(picture)));
+        }
+
+        /// <summary>
+        /// A new project's Screen-1 (DEVICE-9304) read back, then Send program in the main window: the
+        /// controller the search finds is of the screen's model, so the send goes on to the controller's disks.
+        /// </summary>
+        [Fact]
+        public void TheNewProjectsScreenIsReadBackThenSentFromTheMainWindow()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            string project = tree.SaveGroupPath;
+            List<string> cards = GobalData.MainForm.BroadCastList.Keys.ToList();
+            try
+            {
+                GobalData.xmlHelper.OnCreateScreenXml("secondgen_screen.xml");
+                tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "secondgen_screen.xml", true, false, false, out string error);
+                TreeNode programTN = tree.programTreeView.Nodes[0].Nodes[0].Nodes[0];
+                ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = (ScreenNode)programTN.Parent.Tag };
+                info.ScreenInfo.Obj.ip = "127.0.0.10";
+                Assert.True(CommHelpers.Setup(new List<string>()).OnParametersReadback(ref info));
+                GobalData.cmdUtils.OnSearchClientModeAndBoardListSecond();
+                tree.programTreeView.SelectedNode = programTN;
+                GobalData.MainForm.ScreenNode = info.ScreenInfo;
+                DialogHelpers.OnModal(() => typeof(LedshowYQMain).GetMethod("OnSendProgram", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty }), open => open.Close());
+            }
+            finally
+            {
+                foreach (string card in GobalData.MainForm.BroadCastList.Keys.Except(cards))
+                {
+                    GobalData.MainForm.BroadCastList.TryRemove(card, out object found);
+                }
+                tree.StartUp(project, true, false, false, out string error);
+            }
+            Assert.Equal("", DialogHelpers.Field<ToolStripStatusLabel>(GobalData.MainForm, "statusInfoLabel").Text);
+            Assert.Contains(Log(), line => line.StartsWith("get_screen_disk_list_dwhand("));
         }
 
         /// <summary>
