@@ -130,6 +130,8 @@ namespace LedshowYQ.Tests
                 tree.programTreeView.SelectedNode = programTN;
                 GobalData.MainForm.ScreenNode = info.ScreenInfo;
                 DialogHelpers.OnModal(() => typeof(LedshowYQMain).GetMethod("OnSendProgram", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty }), open => open.Close());
+                // the send job that the form's worker runs: Program-1 holds only its audio area, and is sent with a full-screen backdrop
+                Assert.True(CommHelpers.Setup(new List<string>()).OnPlayProgram(info, new LedNetPropertyInfo { propertyVal = "emmc" }));
             }
             finally
             {
@@ -141,6 +143,7 @@ namespace LedshowYQ.Tests
             }
             Assert.Equal("", DialogHelpers.Field<ToolStripStatusLabel>(GobalData.MainForm, "statusInfoLabel").Text);
             Assert.Contains(Log(), line => line.StartsWith("get_screen_disk_list_dwhand("));
+            Assert.Matches(@"\{pic#\d+\(0, 0, 256, 128, \d+\)\{pic_unit\(", Log().Single(line => line.StartsWith("send_program(")));
         }
 
         /// <summary>
