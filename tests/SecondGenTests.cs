@@ -147,6 +147,28 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A weather area (Add Weather, updated by the software) is sent as a picture area of the pages the
+        /// renderer draws for it.
+        /// </summary>
+        [Fact]
+        public void AWeatherAreaReachesTheControllerWithItsPage()
+        {
+            GroupSetupUtils setup = CommHelpers.Setup(new List<string>());
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.9") };
+            PictureType weather = new PictureType { name = "Weather-1", y = 32, w = 228, h = 96, window_type = 5, area = "Beijing", area_id = "WX4FBXXFKE4F", data_source = "", font = "Arial", font_color = "0xFFFFFFFF", display_mode = "1", display_style = "1", icon_w = 24, icon_h = 24, transparency = 100 };
+            weather.Items.Add(new PictureUnitType { file = "", file_path = "weather.bmp", display_speed = 16, stay_time = 1, pixel_speed = 1 });
+            ProgramInfoNode program = (ProgramInfoNode)info.ScreenInfo.Children[0];
+            program.AddChildNode(new PictureNode(weather) { Parent = program });
+            Assert.True(setup.OnParametersReadback(ref info));
+            using (new WeatherServerFixture())
+            {
+                Assert.True(setup.OnPlayProgram(info, new LedNetPropertyInfo { propertyVal = "emmc" }));
+            }
+
+            Assert.Matches(@"pic#\d+\(0, 32, 228, 96, 100\)\{pic_unit\(", Log().Single(line => line.StartsWith("send_program(")));
+        }
+
+        /// <summary>
         /// Insert Program stops at the same check until the screen is read back, and ends its login either way.
         /// </summary>
         [Fact]

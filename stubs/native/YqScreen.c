@@ -1,6 +1,7 @@
 /* Stand-in for YqScreen.dll, the preview renderer behind Alrerel.DynamicallyPre.LedScreen (a
  * renderer that can't be had here). It hands out screen and playlist handles and logs the
- * programs, objects, items, files and areas it is handed; it draws nothing, calls none of the
+ * programs, objects, items, files and areas it is handed; it draws nothing (a weather area's page is
+ * one blank page of the area), calls none of the
  * registered callbacks and leaves the sizes the callers ask for as they handed them in. Of the
  * scene it keeps only how many items each object (area) holds: adding an item answers the item's
  * 0-based index within its object, and removing the active item takes one away (the active
@@ -272,9 +273,21 @@ MEASURE(MeasureLunar)
 MEASURE(MeasureCounter)
 MEASURE(MeasureSensor)
 /* No page is drawn: 0 tells the caller that no page is left. */
+/* The weather area is one blank page of the area's size, saved as PNG at the path handed in (with
+ * '/' separators); 0 says it was the last page. */
 int DrawWeatherPic(void *data, int multiline, int mode, int w, int h, int index, wstr path)
 {
+    typedef struct { uint32_t d1; uint16_t d2, d3; uint8_t d4[8]; } CLSID;
+    CLSID png = { 0x557CF406, 0x1A04, 0x11D3, { 0x9A, 0x73, 0x00, 0x00, 0xF8, 0x1E, 0xF3, 0x2E } };
+    uint16_t file[1024];
+    size_t n = 0;
+    void *bmp = blank_bitmap(w, h), *lib = dlopen("libgdiplus.so.0", RTLD_NOW);
     standin_log(LIB, "DrawWeatherPic area=%dx%d page=%d file=%s", w, h, index, u16(path));
+    if (!bmp || !path) return 0;
+    for (; path[n] && n < 1023; n++) file[n] = path[n] == '\\' ? '/' : path[n];
+    file[n] = 0;
+    ((int (*)(void *, const uint16_t *, const CLSID *, const void *))dlsym(lib, "GdipSaveImageToFile"))(bmp, file, &png, NULL);
+    ((int (*)(void *))dlsym(lib, "GdipDisposeImage"))(bmp);
     return 0;
 }
 
