@@ -272,7 +272,6 @@ MEASURE(MeasureTime)
 MEASURE(MeasureLunar)
 MEASURE(MeasureCounter)
 MEASURE(MeasureSensor)
-/* No page is drawn: 0 tells the caller that no page is left. */
 /* The weather area is one blank page of the area's size, saved as PNG at the path handed in (with
  * '/' separators); 0 says it was the last page. */
 int DrawWeatherPic(void *data, int multiline, int mode, int w, int h, int index, wstr path)
