@@ -169,6 +169,37 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Add Colorful Sub and its text button (which opens the editor on a new text file) on a new project's
+        /// program: the sent colourful area holds the text's page as its font unit.
+        /// </summary>
+        [Fact]
+        public void AColorfulSubtitlesTextReachesTheController()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            string project = tree.SaveGroupPath;
+            try
+            {
+                GobalData.xmlHelper.OnCreateScreenXml("colorful_screen.xml");
+                tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "colorful_screen.xml", true, false, false, out string error);
+                IntPtr window = tree.programTreeView.Handle;
+                tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0].Nodes[0];
+                typeof(LedshowYQMain).GetMethod("OnAddColorful", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty });
+                ColorTextNode area = (ColorTextNode)tree.programTreeView.SelectedNode.Tag;
+                typeof(PopView.ColorfulSubtitleView).GetMethod("OnAddTextOpenEditForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree.SelectedPropView, new object[] { null, EventArgs.Empty });
+                Application.DoEvents();
+                ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = (ScreenNode)area.Parent.Parent };
+                info.ScreenInfo.Obj.ip = "127.0.0.12";
+                Assert.True(CommHelpers.Setup(new List<string>()).OnParametersReadback(ref info));
+                Assert.True(CommHelpers.Setup(new List<string>()).OnPlayProgram(info, new LedNetPropertyInfo { propertyVal = "emmc" }));
+            }
+            finally
+            {
+                tree.StartUp(project, true, false, false, out string error);
+            }
+            Assert.Matches(@"colortext#\d+\(.*\{.*colorful_fontunit\(", Log().Single(line => line.StartsWith("send_program(")));
+        }
+
+        /// <summary>
         /// Insert Program stops at the same check until the screen is read back, and ends its login either way.
         /// </summary>
         [Fact]

@@ -1,7 +1,7 @@
 /* Stand-in for LedNotePad.dll, the rich-text editor and page renderer behind
  * Alrerel.TextEdit.LedPadLib (a renderer that can't be had here). It shows no editor window and
- * draws no text: NewPad creates the page file it is given as an empty page (as the editor does
- * when it opens a new one), and each page call logs the text file and target picture it is
+ * draws no text: NewPad, and OpenPad for a file not there yet, create the page file they are given
+ * as an empty page (as the editor does when it opens a new one), and each page call logs the text file and target picture it is
  * handed, writes a blank page of the area's size there (BMP or PNG, as the picture's extension
  * names) and reports the text finished, so the callers' page loops end after one call. */
 #include "standin.h"
@@ -53,6 +53,8 @@ void NewPad(int x, int y, int w, int h, int lang, wstr path, int multiline, int 
 void OpenPad(int x, int y, int w, int h, int lang, wstr path, int multiline, int colorSize, void *parent)
 {
     standin_log(LIB, "OpenPad file=%s rect=%d,%d,%dx%d", u16(path), x, y, w, h);
+    FILE *f = fopen(u16_path(path), "ab");
+    if (f) fclose(f);
 }
 void OpenRtf(int x, int y, int w, int h, int lang, wstr path, int colorSize, void *parent)
 {
