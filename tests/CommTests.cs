@@ -240,6 +240,37 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>The renderer saves a time area's picture and dot matrix, which the send puts on the server beside the program.</summary>
+        [Fact]
+        public void TheSendJobPutsATimeAreasPictureAndMatrixOnTheControllersFtpServer()
+        {
+            string root = Path.Combine(dir, "ftp");
+            int port = FreePort();
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            using (Process server = FtpServer(root, port))
+            {
+                try
+                {
+                    ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
+                    ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
+                    string white = "#FFFFFFFF";
+                    TimeType time = new TimeType { name = "Time-1", w = 64, h = 32, window_type = 0, font = "Arial", font_size = 12, bg_color = "#00000000", fixed_text = "", fixed_text_color = white, ymd_color = white, week_color = white, time_color = white, time_enable = 1 };
+                    program.AddChildNode(new TimeNode(time) { Parent = program });
+
+                    Assert.True(CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
+
+                    string share = Path.Combine(root, "emmc", "onbonbx", "share");
+                    Assert.Single(Directory.GetFiles(share, "*.png"));
+                    Assert.Single(Directory.GetFiles(share, "*.matrix"));
+                    Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
         /// <summary>pyftpdlib on loopback at port, serving root with the program's FTP account.</summary>
         private static Process FtpServer(string root, int port)
         {

@@ -1,27 +1,31 @@
 /* Stand-in for led_Content.dll, the renderer that previews media files, clocks, timers, lunar
  * calendars and countdowns for YBObjectPreview.YBLedContentData (a renderer that can't be had
  * here). It logs what it is handed (file names, area sizes) and draws nothing: a preview is a
- * blank bitmap of the area, the panel it reports is the area itself, no PNG layers are written,
- * a media file's own size stays unknown (0) and its format is the one its extension names. The
- * date, week and time format lists are plain samples of the styles, as many as the program's time
- * areas may choose. */
+ * blank bitmap of the area, the panel it reports is the area itself, the layers it saves for a send
+ * are a blank PNG of the area and an empty dot-matrix file, a media file's own size stays unknown
+ * (0) and its format is the one its extension names. The date, week and time format lists are
+ * plain samples of the styles, as many as the program's time areas may choose. */
 #include "standin.h"
 
 #define LIB "led_Content"
 typedef void *ptr;
 
-/* YBPClockInfo as far as it is read; YBPTimeInfo, YBPLuarInfo and YBPCountDownInfo up to the panel
- * size they return. */
-typedef struct { int w, h; } ClockInfo;
+/* YBPClockInfo, YBPTimeInfo, YBPLuarInfo and YBPCountDownInfo up to the files a send has written. */
+typedef struct {
+    int w, h; ptr bg_pic; int bg_color; ptr font_name; int styles[25]; ptr text_font; int text[5]; ptr fixed_text;
+    int date[5]; ptr date_font; int week[5]; ptr week_font; int labels[17]; ptr bg_picout, res_file;
+} ClockInfo;
 typedef struct {
     int w, h, bg_color; ptr font_name;
     int font_size, font_bold, font_italic, font_underline, timediff_flag, timediff_hour, timediff_min, singleshow, alignshow, usetxt; ptr inputtxt;
     int inputtxtcolor, useymd, ymdcolor, ymdstyle, useweek, weekcolor, weekstyle, usehns, hnscolor, hnsstyle, reslt_w, reslt_h;
+    ptr bg_picout, res_file;
 } TimeInfo;
 typedef struct {
     int w, h, bg_color; ptr font_name;
     int font_size, font_bold, font_italic, font_underline, timediff_flag, timediff_hour, timediff_min, singleshow, alignshow, usetxt; ptr inputtxt;
     int inputtxtcolor, useymd, ymdcolor, usemonth, monthcolor, usesolar, solarcolor, reslt_w, reslt_h;
+    ptr bg_picout, res_file;
 } LuarInfo;
 typedef struct {
     int w, h, bg_color, font_color; ptr font_name;
@@ -31,6 +35,7 @@ typedef struct {
     int sec_width, secunit_enable; ptr secunit_text, target_date, target_time;
     int custext_enable, custext_x, custext_y, custext_color; ptr custext_content;
     int timediff_flag, timediff_hour, timediff_min, reslt_w, reslt_h;
+    ptr bg_picout, res_file;
 } CountDownInfo;
 
 int initotherfile(void) { standin_log(LIB, "initotherfile"); return 1; }
@@ -81,6 +86,24 @@ void *OpenMediafile(const uint16_t *filename, int w, int h, void *picinfo, int s
     return blank_bitmap(w, h);
 }
 
+/* A send's layers of a panel: a blank PNG of the area at bg_picout (through libgdiplus, as
+ * blank_bitmap makes it) and an empty dot matrix at res_file. */
+static void save_layers(const uint16_t *png, const uint16_t *matrix, int w, int h)
+{
+    typedef struct { uint32_t d1; uint16_t d2, d3; uint8_t d4[8]; } CLSID;
+    const CLSID encoder = { 0x557CF406, 0x1A04, 0x11D3, { 0x9A, 0x73, 0x00, 0x00, 0xF8, 0x1E, 0xF3, 0x2E } };
+    uint16_t path[1024];
+    size_t n = 0;
+    void *bmp = blank_bitmap(w, h), *lib = dlopen("libgdiplus.so.0", RTLD_NOW);
+    FILE *f = fopen(u16_path(matrix), "wb");
+    if (f) fclose(f);
+    if (!bmp || !png) return;
+    for (; png[n] && n < 1023; n++) path[n] = png[n] == '\\' ? '/' : png[n];
+    path[n] = 0;
+    ((int (*)(void *, const uint16_t *, const CLSID *, const void *))dlsym(lib, "GdipSaveImageToFile"))(bmp, path, &encoder, NULL);
+    ((int (*)(void *))dlsym(lib, "GdipDisposeImage"))(bmp);
+}
+
 #define PANEL(open, convert, type, result) \
     void *open(type *info, int firstadd) \
     { \
@@ -88,7 +111,12 @@ void *OpenMediafile(const uint16_t *filename, int w, int h, void *picinfo, int s
         result; \
         return blank_bitmap(info->w, info->h); \
     } \
-    int convert(const type *info, int firstadd) { standin_log(LIB, #convert " area=%dx%d", info->w, info->h); return 1; }
+    int convert(const type *info, int firstadd) \
+    { \
+        standin_log(LIB, #convert " area=%dx%d picture=%s matrix=%s", info->w, info->h, u16(info->bg_picout), u16(info->res_file)); \
+        save_layers(info->bg_picout, info->res_file, info->w, info->h); \
+        return 1; \
+    }
 PANEL(OpenClockfile, ConvertClockfileResource, ClockInfo, (void)0)
 PANEL(OpenTimefile, ConvertTimefileResource, TimeInfo, (info->reslt_w = info->w, info->reslt_h = info->h))
 PANEL(OpenLuarfile, ConvertLuarfileResource, LuarInfo, (info->reslt_w = info->w, info->reslt_h = info->h))
