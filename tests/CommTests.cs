@@ -271,6 +271,36 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>A weather area (as Add Weather makes one, Beijing) is sent as the page the renderer draws of it.</summary>
+        [Fact]
+        public void TheSendJobPutsAWeatherAreasPageOnTheControllersFtpServer()
+        {
+            string root = Path.Combine(dir, "ftp");
+            int port = FreePort();
+            using (new WeatherServerFixture())
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            using (Process server = FtpServer(root, port))
+            {
+                try
+                {
+                    ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
+                    ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
+                    PictureType weather = new PictureType { name = "Weather-1", w = 120, h = 48, window_type = 5, area_id = "WX4FBXXFKE4F", data_source = "中国", display_mode = "1", display_style = "1", font = "Arial", font_size = 12, font_color = "#FFFFFFFF", icon_w = 24, city_enable = 1, weather_enable = 1, temperature_enable = 1 };
+                    weather.Items.Add(new PictureUnitType { file_path = Path.Combine(dir, "weather.bmp"), display_speed = 1, stay_time = 1 });
+                    program.AddChildNode(new PictureNode(weather) { Parent = program });
+
+                    Assert.True(CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
+
+                    Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "share"), "*.png"));
+                    Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
         /// <summary>pyftpdlib on loopback at port, serving root with the program's FTP account.</summary>
         private static Process FtpServer(string root, int port)
         {

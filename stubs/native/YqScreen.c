@@ -4,7 +4,7 @@
  * registered callbacks and leaves the sizes the callers ask for as they handed them in. Of the
  * scene it keeps only how many items each object (area) holds: adding an item answers the item's
  * 0-based index within its object, and removing the active item takes one away (the active
- * object is the one last added or named to PlayObj).
+ * object is the one last added or named to PlayObj). A weather area's page is a blank picture of the area.
  * TransVideo/TransAudio "transcode" by copying the source file unchanged to the target. */
 #include "standin.h"
 
@@ -271,10 +271,11 @@ MEASURE(MeasureTime)
 MEASURE(MeasureLunar)
 MEASURE(MeasureCounter)
 MEASURE(MeasureSensor)
-/* No page is drawn: 0 tells the caller that no page is left. */
+/* A weather area is one blank page of the area, saved at path; 0 tells the caller that no page is left. */
 int DrawWeatherPic(void *data, int multiline, int mode, int w, int h, int index, wstr path)
 {
     standin_log(LIB, "DrawWeatherPic area=%dx%d page=%d file=%s", w, h, index, u16(path));
+    save_blank_png(path, w, h);
     return 0;
 }
 

@@ -86,22 +86,12 @@ void *OpenMediafile(const uint16_t *filename, int w, int h, void *picinfo, int s
     return blank_bitmap(w, h);
 }
 
-/* A send's layers of a panel: a blank PNG of the area at bg_picout (through libgdiplus, as
- * blank_bitmap makes it) and an empty dot matrix at res_file. */
+/* A send's layers of a panel: a blank PNG of the area at bg_picout and an empty dot matrix at res_file. */
 static void save_layers(const uint16_t *png, const uint16_t *matrix, int w, int h)
 {
-    typedef struct { uint32_t d1; uint16_t d2, d3; uint8_t d4[8]; } CLSID;
-    const CLSID encoder = { 0x557CF406, 0x1A04, 0x11D3, { 0x9A, 0x73, 0x00, 0x00, 0xF8, 0x1E, 0xF3, 0x2E } };
-    uint16_t path[1024];
-    size_t n = 0;
-    void *bmp = blank_bitmap(w, h), *lib = dlopen("libgdiplus.so.0", RTLD_NOW);
     FILE *f = fopen(u16_path(matrix), "wb");
     if (f) fclose(f);
-    if (!bmp || !png) return;
-    for (; png[n] && n < 1023; n++) path[n] = png[n] == '\\' ? '/' : png[n];
-    path[n] = 0;
-    ((int (*)(void *, const uint16_t *, const CLSID *, const void *))dlsym(lib, "GdipSaveImageToFile"))(bmp, path, &encoder, NULL);
-    ((int (*)(void *))dlsym(lib, "GdipDisposeImage"))(bmp);
+    save_blank_png(png, w, h);
 }
 
 #define PANEL(open, convert, type, result) \

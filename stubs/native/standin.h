@@ -118,4 +118,20 @@ static inline void *blank_bitmap(int w, int h)
     return status == 0 ? bmp : NULL;
 }
 
+/* Saves a blank w x h PNG (as blank_bitmap makes it) at path, a UTF-16 name whose Windows
+ * separators are turned into '/'. */
+static inline void save_blank_png(const uint16_t *path, int w, int h)
+{
+    typedef struct { uint32_t d1; uint16_t d2, d3; uint8_t d4[8]; } CLSID;
+    const CLSID png = { 0x557CF406, 0x1A04, 0x11D3, { 0x9A, 0x73, 0x00, 0x00, 0xF8, 0x1E, 0xF3, 0x2E } };
+    uint16_t name[1024];
+    size_t n = 0;
+    void *bmp = blank_bitmap(w, h), *lib = dlopen("libgdiplus.so.0", RTLD_NOW);
+    if (!bmp || !path) return;
+    for (; path[n] && n < 1023; n++) name[n] = path[n] == '\\' ? '/' : path[n];
+    name[n] = 0;
+    ((int (*)(void *, const uint16_t *, const CLSID *, const void *))dlsym(lib, "GdipSaveImageToFile"))(bmp, name, &png, NULL);
+    ((int (*)(void *))dlsym(lib, "GdipDisposeImage"))(bmp);
+}
+
 #endif
