@@ -218,6 +218,32 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Check the screen state reads back what Turn on/off and Time for switch set on the controller.
+        /// </summary>
+        [Fact]
+        public void TheScreenStateShowsTheSwitchAndTimingThatWereSet()
+        {
+            GroupSetupUtils setup = CommHelpers.Setup(new List<string>());
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.14") };
+            Assert.True(setup.OnParametersReadback(ref info));
+            IntPtr times = LeshowSecondCommand.NetCommSecondGeneration.create_turnonoff();
+            LeshowSecondCommand.NetCommSecondGeneration.add_turnonoff(times, 1, "07:00:00");
+            LeshowSecondCommand.NetCommSecondGeneration.add_turnonoff(times, 0, "09:30:00");
+            Assert.True(setup.OnScreenSwitch(info, "", "", times));
+            Assert.True(setup.OnScreenTurnOnOff(info, 1));
+            Assert.True(setup.OnQueryControllerStatus(info, out ScreenParameter state, out IList<string> modes));
+
+            using (QueryControllerStatusForm form = new QueryControllerStatusForm(info.ScreenInfo) { ContrStatus = state, ContrStatusStr = modes })
+            {
+                form.Config(2);
+                string[] lines = DialogHelpers.Field<ListBox>(form, "listBox").Items.Cast<string>().ToArray();
+                Assert.EndsWith(": turn on", lines[0]);
+                Assert.Contains("turn on 07:00:00", lines);
+                Assert.Contains("turn off 09:30:00", lines);
+            }
+        }
+
+        /// <summary>
         /// Send To USB, as the main form's worker runs it, writes the package into onbonbx inside the chosen
         /// folder (a drive name off Windows has no trailing separator).
         /// </summary>
