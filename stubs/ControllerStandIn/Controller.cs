@@ -4,7 +4,7 @@
 // layout, and a command (PackHead, 2-byte length, the command line "Name hand=.. key=value ...") on its TCP
 // command port or its search port with a packed return_type, a 2-byte length and what a query reads back
 // (its disk list, a disk's sizes, a property such as the working path "work_path_at" or the MAC address, the
-// screen's state, the firmware versions, the Wi-Fi networks it sees), laid out as the library hands it to the
+// screen's state, its ping record, the firmware versions, the Wi-Fi networks it sees), laid out as the library hands it to the
 // program. It keeps what the commands set (name, bar code, brightness, clock, screen on/off, volume, network
 // address, IP mode, MAC address, properties, the Wi-Fi network joined) and reports it in later searches and
 // queries; what nobody set reads as a neutral, unconfigured controller with one disk, its screen on, and no
@@ -275,6 +275,10 @@ namespace ControllerStandIn
                 return new byte[128].Concat(Fixed(Encoding.ASCII.GetBytes(FirmwareVersion), 8)).Concat(new byte[20]).Concat(new byte[] { 2, 0 })
                     .Concat(Fixed(Encoding.ASCII.GetBytes(XSerVersion), 8)).Concat(new byte[] { 1 }).Concat(Fixed(Encoding.ASCII.GetBytes(AppVersion), 8)).ToArray();
             }
+            if (command == "Conf_Ping")
+            {
+                return Ping();
+            }
             if (command == "Wifi_GetScanResults")
             {
                 return WifiNetworks.SelectMany(ssid => BitConverter.GetBytes(ssid == WifiSsid ? 1 : 0).Concat(new byte[4])
@@ -308,6 +312,26 @@ namespace ControllerStandIn
             writer.Write(Fixed(Encoding.UTF8.GetBytes(Name), 128));
             writer.Write(ControllerType);
             return status.ToArray();
+        }
+
+        /// <summary>The ping answer, one 64-byte record (the LedNetPingInfo layout, packed): its address as text, the
+        /// controller type, firmware version, screen size, brightness level and on/off state; the rest reads as nothing set.</summary>
+        private byte[] Ping()
+        {
+            string[] light = Brightness.Split(',');
+            MemoryStream ping = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(ping);
+            writer.Write(Fixed(Encoding.ASCII.GetBytes(Ip.ToString()), 16));
+            writer.Write(ControllerType);
+            writer.Write(Fixed(Encoding.ASCII.GetBytes(FirmwareVersion), 8));
+            writer.Write(new byte[4]);
+            writer.Write(ScreenWidth);
+            writer.Write(ScreenHeight);
+            writer.Write((byte)0);
+            writer.Write(light.Length == 3 ? byte.Parse(light[1]) : (byte)0);
+            writer.Write(ScreenOn);
+            writer.Write(new byte[64 - (int)ping.Length]);
+            return ping.ToArray();
         }
 
         /// <summary>The search answer: the BroadCast record (packed, little-endian) of this controller.</summary>

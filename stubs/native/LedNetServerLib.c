@@ -3,8 +3,8 @@
  * wrapper's signatures (YQLedNetServerLib's and AlrerelUtils' wrappers use the same entry points).
  * Searches go out as UDP broadcasts and CreateClient connects over TCP (controller_link.h): a
  * command on such a handle is sent to the controller, whose answer fills the ack (and, for the disk
- * list, a disk's sizes, a property such as the working path, the screen's state, the current firmware and
- * the Wi-Fi networks seen, the caller's buffer), and FTP logins and tasks go to the FTP server. A command
+ * list, a disk's sizes, a property such as the working path, the screen's state, the ping record, the current
+ * firmware and the Wi-Fi networks seen, the caller's buffer), and FTP logins and tasks go to the FTP server. A command
  * on any other handle is acknowledged here (r_status = r_error = 0); transfers and progress report 100 %
  * and other queries leave their buffers as handed in.
  * Each call is logged (standin.h). */
@@ -230,7 +230,12 @@ BOOL Conf_SetCardName(uint32_t hand, int t, return_type *ack, const uint8_t *nam
 ACK(Conf_ReadCopyrightInfo)
 ACK(Conf_SetDispOptimizationOption)
 ACK(Conf_QueryControllerStatus)
-BOOL Conf_Ping(uint32_t hand, int t, return_type *ack, uint8_t *info, int *count) { return done(ack, "Conf_Ping hand=%u", hand); }
+BOOL Conf_Ping(uint32_t hand, int t, return_type *ack, uint8_t *info, int *count)
+{
+    BOOL ok = query(ack, info, 64, "Conf_Ping hand=%u", hand);
+    *count = ok && info[0] ? 1 : 0; /* the linked controller's 64-byte record, which starts with its address */
+    return ok;
+}
 ACK_BYTE(Conf_SetRelayStatus, status)
 ACK(Conf_QueryRelayStatus)
 ACK_TEXT(Conf_ScreenCapture, file, 16)
