@@ -108,6 +108,34 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Reset screen parameters: the controller's ping answer names its model, and the device list's output rule gives
+        /// the boot size, which is the screen's.
+        /// </summary>
+        [Fact]
+        public void ResetScreenParametersSendsTheScreensSizeToTheController()
+        {
+            int reset = GobalData.DEFULT_APP_RESET;
+            GobalData.DEFULT_APP_RESET = 0;
+            try
+            {
+                using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344 })
+                {
+                    ScreenSendInfo info = Screen();
+                    info.ScreenInfo.Obj.device_type = 344;
+
+                    Assert.True(CommHelpers.Setup(notices).OnResetScreenParameters(info));
+
+                    Assert.Contains(controller.Received, line => line.StartsWith("Conf_SetBootPara") && line.Contains(" screen=128x64 "));
+                    Assert.Equal("100 " + GobalData.allcatalog.GetString("Set the screen parameters") + GobalData.allcatalog.GetString(" successed!"), notices.Last());
+                }
+            }
+            finally
+            {
+                GobalData.DEFULT_APP_RESET = reset;
+            }
+        }
+
+        /// <summary>
         /// Controller IP Configuration to another fixed address: once the controller has restarted there,
         /// the screen's address (which the next send connects to) is the new one, as is its FTP address.
         /// </summary>
