@@ -226,7 +226,7 @@ namespace LedshowYQ.Tests
         {
             string root = Path.Combine(dir, "ftp");
             int port = FreePort();
-            using (Controller controller = new Controller(IPAddress.Loopback))
+            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64 })
             using (Process server = FtpServer(root, port))
             {
                 try
@@ -274,7 +274,7 @@ namespace LedshowYQ.Tests
         {
             string root = Path.Combine(dir, "ftp");
             int port = FreePort();
-            using (Controller controller = new Controller(IPAddress.Loopback))
+            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64 })
             using (Process server = FtpServer(root, port))
             {
                 try
@@ -306,7 +306,7 @@ namespace LedshowYQ.Tests
             string root = Path.Combine(dir, "ftp");
             int port = FreePort();
             using (new WeatherServerFixture())
-            using (Controller controller = new Controller(IPAddress.Loopback))
+            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64 })
             using (Process server = FtpServer(root, port))
             {
                 try

@@ -5,7 +5,7 @@
 // command port or its search port with a packed return_type, a 2-byte length and what a query reads back
 // (its disk list, a disk's sizes, a property such as the working path "work_path_at" or the MAC address, the
 // screen's state, its ping record, the firmware versions, the Wi-Fi networks it sees), laid out as the library hands it to the
-// program. It keeps what the commands set (name, bar code, brightness, clock, screen on/off, volume, network
+// program. It keeps what the commands set (name, bar code, brightness, clock, screen size, screen on/off, volume, network
 // address, IP mode, MAC address, properties, the Wi-Fi network joined) and reports it in later searches and
 // queries; what nobody set reads as a neutral, unconfigured controller with one disk, its screen on, and no
 // Wi-Fi networks but those in WifiNetworks. A login whose PackHead names another controller type
@@ -210,6 +210,11 @@ namespace ControllerStandIn
             {
                 ScreenOn = byte.Parse(value);
             }
+            else if (command == "Conf_SetBootPara" && args.TryGetValue("screen", out value))
+            {
+                ScreenWidth = ushort.Parse(value.Split('x')[0]);
+                ScreenHeight = ushort.Parse(value.Split('x')[1]);
+            }
             else if (command == "Conf_SetVolume" && args.TryGetValue("volume", out value))
             {
                 Volume = byte.Parse(value);
@@ -315,7 +320,8 @@ namespace ControllerStandIn
         }
 
         /// <summary>The ping answer, one 64-byte record (the LedNetPingInfo layout, packed): its address as text, the
-        /// controller type, firmware version, screen size, brightness level and on/off state; the rest reads as nothing set.</summary>
+        /// controller type, firmware version, its screen set (the size it has), brightness level and on/off state; the rest
+        /// reads as nothing set.</summary>
         private byte[] Ping()
         {
             string[] light = Brightness.Split(',');
@@ -324,7 +330,8 @@ namespace ControllerStandIn
             writer.Write(Fixed(Encoding.ASCII.GetBytes(Ip.ToString()), 16));
             writer.Write(ControllerType);
             writer.Write(Fixed(Encoding.ASCII.GetBytes(FirmwareVersion), 8));
-            writer.Write(new byte[4]);
+            writer.Write((byte)1);
+            writer.Write(new byte[3]);
             writer.Write(ScreenWidth);
             writer.Write(ScreenHeight);
             writer.Write((byte)0);
