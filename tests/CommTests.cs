@@ -107,6 +107,18 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>Manual brightness ends its session on the controller, as the other commands do.</summary>
+        [Fact]
+        public void AdjustBrightnessLogsOutOfTheController()
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            {
+                Assert.True(CommHelpers.Setup(notices).OnAdjustBrightness(Screen(), 0, new byte[96], new XSer.XSer_YQ.srt_MfcBrightness()));
+
+                Assert.StartsWith("UserLogout", controller.Received.Last());
+            }
+        }
+
         /// <summary>
         /// Reset screen parameters: the controller's ping answer names its model, and the device list's output rule gives
         /// the boot size, which is the screen's.

@@ -291,6 +291,10 @@ namespace LedshowYQ.Utils{
                         }
                         #endregion
                     }
+                    else
+                    {
+                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, handlecmd, ref sndreturn, true);
+                    }
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Adjust brightness success!"), 100, null);
                 }
             }
