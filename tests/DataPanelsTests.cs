@@ -6,7 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Alrerel.Xml;
 using LedshowYQ.Model;
+using LedshowYQ.BrireLix;
 using LedshowYQ.PopView;
+using LedshowYQ.Utils;
 using LedshowYQ.UtilsView;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -183,6 +185,43 @@ namespace LedshowYQ.Tests
             Assert.Contains("table_name=\"area_prices\"", xml);
             Assert.Contains("apple", xml);
             Assert.Contains("2.10", xml);
+        }
+
+        /// <summary>
+        /// A database area bound to two fields of a table, sent to a second-generation screen: the
+        /// fields' column settings reach the controller numbered 1 and 2 (no header shown).
+        /// </summary>
+        [Fact]
+        public void DatabaseAreaSentToASecondGenerationScreenNumbersItsColumnsFromOne()
+        {
+            Execute("DROP TABLE IF EXISTS area_sent");
+            Execute("CREATE TABLE area_sent (id INT PRIMARY KEY, item VARCHAR(32), price VARCHAR(16))");
+            Execute("INSERT INTO area_sent VALUES (@p0, @p1, @p2)", 1, "apple", "3.50");
+            string log = Path.Combine(Path.GetTempPath(), "dbsend-" + Guid.NewGuid().ToString("N") + ".log");
+            Environment.SetEnvironmentVariable("LEDSHOW_STUB_LOG", log);
+            TreePanelView tree = OnStartProject();
+            DatabaseNode node = OnAddArea<DatabaseNode>(tree, "OnAddDB");
+            OnAddDatabaseUnit((DatabaseView)tree.SelectedPropView, form =>
+            {
+                if (form is DatabaseConnectionForm)
+                {
+                    OnConnect(form, "ledshow");
+                    return;
+                }
+                DatabaseEditView edit = Find<DatabaseEditView>(form, "databaseEditView");
+                edit.sqlComboBox.SelectedItem = edit.sqlComboBox.Items.Cast<DatabaseColumnInfo>().Single(c => c.Name == "area_sent" && c.DBName == "ledshow_test");
+                edit.columnCheckedListBox.SetItemChecked(2, true);
+                Find<Button>(form, "enterBtn").PerformClick();
+            });
+            System.ComponentModel.BackgroundWorker worker = CommHelpers.UseMainFormWorker();
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = (ScreenNode)node.Parent.Parent };
+            info.ScreenInfo.Obj.ip = "127.0.0.21";
+            Assert.True(CommHelpers.Setup(new List<string>()).OnParametersReadback(ref info));
+            Assert.True(CommHelpers.Setup(new List<string>()).OnPlayProgram(info, new LedNetPropertyInfo { propertyVal = "emmc" }));
+            GobalData.MainForm.bgWorker = worker;
+            Environment.SetEnvironmentVariable("LEDSHOW_STUB_LOG", null);
+            string[] columns = File.ReadAllLines(log).Where(l => l.StartsWith("add_db_unit_specifycolumn(")).Select(l => l.Split(',')[2].Trim()).ToArray();
+            Assert.Equal(new[] { "1", "2" }, columns);
         }
 
         /// <summary>

@@ -3750,21 +3750,8 @@ namespace LedshowYQ.ftp
                                     {
                                         continue;
                                     }
-                                    // A field with edit_size 0 advances the index before it is
-                                    // placed, leaving a gap, and takes the unit's default column
+                                    // A field with edit_size 0 takes the unit's default column
                                     // width or row height.
-                                    if (dbRow.edit_size == 0)
-                                    {
-                                        if (!FormPublicMethod.OnConvertStringToBool(dbUnit.row_to_column))
-                                        {
-                                            columnIndex++;
-                                        }
-                                        else
-                                        {
-                                           rowIndex++;
-                                        }
-                                    }
-
                                     dbRow.row_id = rowIndex;
                                     dbRow.column_id = columnIndex;
                                     dbRow.align_horizontal = dbUnit.align_horizontal;
