@@ -330,5 +330,32 @@ namespace LedshowYQ.Tests
             }
             Assert.Equal(2, Log().Count(line => line.StartsWith("set_screen_brightness_dwhand(") && line.EndsWith(", 100)")));
         }
+
+        /// <summary>
+        /// Multi Screen Sync Display with a half-hour zone chosen (UTC+05:30): Settings keeps the half hour,
+        /// so the controller is set to Asia/Kolkata (the whole hour alone gave Etc/GMT-5).
+        /// </summary>
+        [Fact]
+        public void TheSyncDisplaysHalfHourTimezoneIsSetOnTheController()
+        {
+            double timezone = GobalData.AppSoftConfigInfo.Timezone;
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.9") };
+            try
+            {
+                using (CommView.MultiScreenSyncDisplaySetForm form = new CommView.MultiScreenSyncDisplaySetForm())
+                {
+                    form.Config(info.ScreenInfo, true);
+                    ComboBox zones = DialogHelpers.Field<ComboBox>(form, "timezoneCmb");
+                    zones.SelectedItem = zones.Items.Cast<TimeZoneInfo>().First(zone => zone.BaseUtcOffset == new TimeSpan(5, 30, 0));
+                    typeof(CommView.MultiScreenSyncDisplaySetForm).GetMethod("OnSetting", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                }
+                Assert.True(CommHelpers.Setup(new List<string>()).OnSetTimeZone(info));
+            }
+            finally
+            {
+                GobalData.AppSoftConfigInfo.Timezone = timezone;
+            }
+            Assert.Contains(Log(), line => line.StartsWith("set_screen_timezone_dwhand(") && line.Contains(", \"Asia/Kolkata\", "));
+        }
     }
 }

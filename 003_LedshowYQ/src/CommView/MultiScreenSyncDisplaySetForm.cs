@@ -211,7 +211,6 @@ namespace LedshowYQ.CommView
                 {
                     GobalData.AppSoftConfigInfo.Timezone = dOffsetHour + dOffsetMin;
                 }
-                GobalData.AppSoftConfigInfo.Timezone = int.Parse(offsetHour);
 
                 GobalData.AppSoftConfigInfo.SynchronousDisplay = syncDiplayCheckBox.Checked;
                 // The hour boxes allow up to 24 and the minute boxes up to 60, so TimeSpan carries
