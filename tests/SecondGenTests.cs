@@ -357,5 +357,28 @@ namespace LedshowYQ.Tests
             }
             Assert.Contains(Log(), line => line.StartsWith("set_screen_timezone_dwhand(") && line.Contains(", \"Asia/Kolkata\", "));
         }
+
+        /// <summary>
+        /// Firmware maintenance's Update with a firmware file (.bxf): the controller then reports the file's
+        /// firmware and FPGA versions, which the job compares with the file's header.
+        /// </summary>
+        [Fact]
+        public void AFirmwareUpdateEndsWithTheFilesVersionOnTheController()
+        {
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.15") };
+            GroupSetupUtils setup = CommHelpers.Setup(new List<string>());
+            Assert.True(setup.OnParametersReadback(ref info));
+            string file = Path.Combine(dir, "firmware.bxf");
+            byte[] comment = System.Text.Encoding.ASCII.GetBytes("controllertype=9304\nfirmwareversion=1.2.3\nfpgaversion=4.5\nfirmwaretype=upgrade\nminwait=0\nmaxwait=0\n");
+            using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
+            {
+                writer.Write("HDR1\0\0\0\0\0\0\0\0A0101.00".ToCharArray());
+                writer.Write(28u);
+                writer.Write((uint)comment.Length);
+                writer.Write(comment);
+            }
+            Assert.True(GobalData.OnReadRELFileHeader2(file, out GobalData.YB_Firmware_Rel_Header header));
+            Assert.True(setup.OnUpdateApp(info, file, file, "/emmc/onbonbx/update/", header));
+        }
     }
 }
