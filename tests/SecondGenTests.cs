@@ -380,5 +380,24 @@ namespace LedshowYQ.Tests
             Assert.True(GobalData.OnReadRELFileHeader2(file, out GobalData.YB_Firmware_Rel_Header header));
             Assert.True(setup.OnUpdateApp(info, file, file, "/emmc/onbonbx/update/", header));
         }
+
+        /// <summary>
+        /// Group Set IP lists the controllers the search found, numbered from 001 however often the list is
+        /// loaded (each load numbered on from the rows of the list it replaced).
+        /// </summary>
+        [Fact]
+        public void GroupSetIPNumbersTheFoundControllersFromOneOnEveryLoad()
+        {
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.16") };
+            Assert.True(CommHelpers.Setup(new List<string>()).OnParametersReadback(ref info));
+            GobalData.cmdUtils.OnSearchClientModeAndBoardListSecond();
+            using (GroupSetIPConfigForm form = new GroupSetIPConfigForm())
+            {
+                form.OnConfig(GobalData.MainForm.BroadCastList, info.ScreenInfo);
+                form.OnConfig(GobalData.MainForm.BroadCastList, info.ScreenInfo);
+                XPTable.Models.Table table = DialogHelpers.Field<XPTable.Models.Table>(form, "tableBoard");
+                Assert.Equal("001", table.TableModel.Rows[0].Cells[1].Text);
+            }
+        }
     }
 }

@@ -234,7 +234,6 @@ namespace LedshowYQ.GroupManageView
 
                 IList<Row> rows = new List<Row>();
                 int count = 0;
-                count = this.tableBoard.TableModel == null || this.tableBoard.TableModel.Rows == null || this.tableBoard.TableModel.Rows.Count <= 0 ? 0 : this.tableBoard.TableModel.Rows.Count;
                 foreach (KeyValuePair<string, object> item in ris)
                 {
                     string ipAddress = "";                //IP地址
