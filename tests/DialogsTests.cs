@@ -249,5 +249,20 @@ namespace LedshowYQ.Tests
             }
             File.WriteAllBytes(path, file.ToArray());
         }
+
+        /// <summary>
+        /// Check DB opens on a MySQL connection at its port: the type list's "mysql" chosen and port 3306 (a
+        /// port of 0 threw before the type was chosen, leaving it empty).
+        /// </summary>
+        [Fact]
+        public void CheckDBOpensOnMysqlAtItsPort()
+        {
+            using (LedshowYQ.GlobalView.DatabaseQueryForm form = new LedshowYQ.GlobalView.DatabaseQueryForm(GobalData.MainForm.ScreenNode))
+            {
+                form.Config();
+                Assert.Equal("mysql", Field<ComboBox>(form, "dbTypeCmb").SelectedItem);
+                Assert.Equal(3306, Field<NumericUpDown>(form, "numUpDownDBPort").Value);
+            }
+        }
     }
 }

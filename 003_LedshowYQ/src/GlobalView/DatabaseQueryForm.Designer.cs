@@ -377,7 +377,8 @@ namespace LedshowYQ.GlobalView
                 dbUnitType.row_count = 1;
                 dbUnitType.column_count = 1;
                 dbUnitType.display_data = "";
-                dbUnitType.database_type = "MySql";
+                dbUnitType.database_type = "mysql";
+                dbUnitType.db_port = 3306;
                 dbNameTextBox.Text = dbUnitType.db_name;
                 dbIPTextBox.Text = dbUnitType.db_ip;
                 numUpDownDBPort.Value = dbUnitType.db_port;
