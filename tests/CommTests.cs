@@ -280,6 +280,34 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>A send that fails after the controller's screen was locked and its program stopped (here: a program with no areas
+        /// gives no playlist) unlocks the screen and resumes the program before it logs out.</summary>
+        [Fact]
+        public void AFailedSendUnlocksTheControllersScreenBeforeLoggingOut()
+        {
+            string root = Path.Combine(dir, "ftp");
+            int port = FreePort();
+            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64 })
+            using (Process server = FtpServer(root, port))
+            {
+                try
+                {
+                    ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
+                    GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
+
+                    Assert.False(CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
+
+                    int logout = controller.Received.FindIndex(line => line.StartsWith("UserLogout"));
+                    Assert.InRange(controller.Received.FindIndex(line => line.StartsWith("Conf_LockScreen") && line.EndsWith("mode=0")), 0, logout - 1);
+                    Assert.InRange(controller.Received.FindIndex(line => line.StartsWith("Program_Resume")), 0, logout - 1);
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
         /// <summary>The renderer saves a time area's picture and dot matrix, which the send puts on the server beside the program.</summary>
         [Fact]
         public void TheSendJobPutsATimeAreasPictureAndMatrixOnTheControllersFtpServer()

@@ -927,12 +927,12 @@ namespace LedshowYQ.Utils
                     return false;
                 }
 
-                GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt);
                 RaiseEvtUpdateUI(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sFunInfo, 0);
                 ErrorMeg = ex.Message;
                 bFunResult = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
 
                 bFunResult = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt);
                 return false;
             }
             RaiseEvtUpdateUI(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sFunInfo, 100);
