@@ -390,13 +390,25 @@ namespace LedshowYQ.Tests
         {
             ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.16") };
             Assert.True(CommHelpers.Setup(new List<string>()).OnParametersReadback(ref info));
+            List<string> cards = GobalData.MainForm.BroadCastList.Keys.ToList();
             GobalData.cmdUtils.OnSearchClientModeAndBoardListSecond();
-            using (GroupSetIPConfigForm form = new GroupSetIPConfigForm())
+            try
             {
-                form.OnConfig(GobalData.MainForm.BroadCastList, info.ScreenInfo);
-                form.OnConfig(GobalData.MainForm.BroadCastList, info.ScreenInfo);
-                XPTable.Models.Table table = DialogHelpers.Field<XPTable.Models.Table>(form, "tableBoard");
-                Assert.Equal("001", table.TableModel.Rows[0].Cells[1].Text);
+                using (GroupSetIPConfigForm form = new GroupSetIPConfigForm())
+                {
+                    form.OnConfig(GobalData.MainForm.BroadCastList, info.ScreenInfo);
+                    form.OnConfig(GobalData.MainForm.BroadCastList, info.ScreenInfo);
+                    XPTable.Models.Table table = DialogHelpers.Field<XPTable.Models.Table>(form, "tableBoard");
+                    Assert.Equal("001", table.TableModel.Rows[0].Cells[1].Text);
+                }
+            }
+            finally
+            {
+                // the controllers the search found leave the main form's list, as the other tests' do
+                foreach (string card in GobalData.MainForm.BroadCastList.Keys.Except(cards))
+                {
+                    GobalData.MainForm.BroadCastList.TryRemove(card, out object found);
+                }
             }
         }
     }
