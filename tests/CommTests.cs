@@ -233,51 +233,64 @@ namespace LedshowYQ.Tests
             }
         }
 
-        [Fact]
-        public void TheSendJobPutsTheProgramOfANewScreenOnTheControllersFtpServer()
+        /// <summary>
+        /// The send job for a new first-generation screen (DHCP, LAN, 128x64) at the controller stand-in's address (the
+        /// screen's model and size), whose program the areas fill, to pyftpdlib; its result and what the controller received.
+        /// </summary>
+        private bool OnSendNewScreen(Action<ProgramInfoNode> areas, out List<string> received)
         {
-            string root = Path.Combine(dir, "ftp");
             int port = FreePort();
             using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64 })
-            using (Process server = FtpServer(root, port))
+            using (Process server = FtpServer(Path.Combine(dir, "ftp"), port))
             {
                 try
                 {
-                    // a first-generation screen as a new one is made (DHCP, LAN), at the controller's address
                     ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
-                    ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
-                    PictureType picture = new PictureType { name = "Picture-1", w = 64, h = 32, window_type = 1 };
-                    foreach (Color color in new[] { Color.Red, Color.Blue })
-                    {
-                        string file = Path.Combine(dir, color.Name + ".png");
-                        using (Bitmap bitmap = new Bitmap(64, 32))
-                        {
-                            bitmap.SetPixel(0, 0, color);
-                            bitmap.Save(file, ImageFormat.Png);
-                        }
-                        picture.Items.Add(new PictureUnitType { file_path = file, display_effects = 3, stay_time = 5 });
-                    }
-                    program.AddChildNode(new PictureNode(picture) { Parent = program });
-                    // a subtitle with a new text item, whose page the renderer draws into a picture at send
-                    string text = Path.Combine(dir, "rtxt_1.rtxt");
-                    File.WriteAllText(text, "");
-                    PictureType subtitle = new PictureType { name = "Subtitle-1", w = 128, h = 32, window_type = 3 };
-                    subtitle.Items.Add(new PictureUnitType { file_path = text, file_type = 100, display_effects = 46 });
-                    program.AddChildNode(new PictureNode(subtitle) { Parent = program });
-
-                    Assert.True(CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
-
-                    Assert.Contains(controller.Received, line => line.StartsWith("Program_Playlist hand="));
-                    Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "programs"), "*.xml", SearchOption.AllDirectories));
-                    Assert.Equal(2, Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "share"), "*.png").Length);
-                    Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "share"), "*.bmp"));
-                    Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
+                    areas(GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0)));
+                    bool sent = CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" });
+                    received = controller.Received.ToList();
+                    return sent;
                 }
                 finally
                 {
                     server.Kill();
                 }
             }
+        }
+
+        /// <summary>The controller's folder on the FTP server where the send puts the program's files.</summary>
+        private string Share => Path.Combine(dir, "ftp", "emmc", "onbonbx", "share");
+
+        [Fact]
+        public void TheSendJobPutsTheProgramOfANewScreenOnTheControllersFtpServer()
+        {
+            Assert.True(OnSendNewScreen(program =>
+            {
+                PictureType picture = new PictureType { name = "Picture-1", w = 64, h = 32, window_type = 1 };
+                foreach (Color color in new[] { Color.Red, Color.Blue })
+                {
+                    string file = Path.Combine(dir, color.Name + ".png");
+                    using (Bitmap bitmap = new Bitmap(64, 32))
+                    {
+                        bitmap.SetPixel(0, 0, color);
+                        bitmap.Save(file, ImageFormat.Png);
+                    }
+                    picture.Items.Add(new PictureUnitType { file_path = file, display_effects = 3, stay_time = 5 });
+                }
+                program.AddChildNode(new PictureNode(picture) { Parent = program });
+                // a subtitle with a new text item, whose page the renderer draws into a picture at send
+                string text = Path.Combine(dir, "rtxt_1.rtxt");
+                File.WriteAllText(text, "");
+                PictureType subtitle = new PictureType { name = "Subtitle-1", w = 128, h = 32, window_type = 3 };
+                subtitle.Items.Add(new PictureUnitType { file_path = text, file_type = 100, display_effects = 46 });
+                program.AddChildNode(new PictureNode(subtitle) { Parent = program });
+            }, out List<string> received));
+
+            Assert.Contains(received, line => line.StartsWith("Program_Playlist hand="));
+            Assert.Single(Directory.GetFiles(Path.Combine(dir, "ftp", "emmc", "onbonbx", "programs"), "*.xml", SearchOption.AllDirectories));
+            Assert.Equal(2, Directory.GetFiles(Share, "*.png").Length);
+            Assert.Single(Directory.GetFiles(Share, "*.bmp"));
+            Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
         }
 
         /// <summary>A send that fails after the controller's screen was locked and its program stopped (here: a program with no areas
@@ -285,88 +298,45 @@ namespace LedshowYQ.Tests
         [Fact]
         public void AFailedSendUnlocksTheControllersScreenBeforeLoggingOut()
         {
-            string root = Path.Combine(dir, "ftp");
-            int port = FreePort();
-            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64 })
-            using (Process server = FtpServer(root, port))
-            {
-                try
-                {
-                    ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
-                    GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
+            Assert.False(OnSendNewScreen(program => { }, out List<string> received));
 
-                    Assert.False(CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
-
-                    int logout = controller.Received.FindIndex(line => line.StartsWith("UserLogout"));
-                    Assert.InRange(controller.Received.FindIndex(line => line.StartsWith("Conf_LockScreen") && line.EndsWith("mode=0")), 0, logout - 1);
-                    Assert.InRange(controller.Received.FindIndex(line => line.StartsWith("Program_Resume")), 0, logout - 1);
-                }
-                finally
-                {
-                    server.Kill();
-                }
-            }
+            int logout = received.FindIndex(line => line.StartsWith("UserLogout"));
+            Assert.InRange(received.FindIndex(line => line.StartsWith("Conf_LockScreen") && line.EndsWith("mode=0")), 0, logout - 1);
+            Assert.InRange(received.FindIndex(line => line.StartsWith("Program_Resume")), 0, logout - 1);
         }
 
         /// <summary>The renderer saves a time area's picture and dot matrix, which the send puts on the server beside the program.</summary>
         [Fact]
         public void TheSendJobPutsATimeAreasPictureAndMatrixOnTheControllersFtpServer()
         {
-            string root = Path.Combine(dir, "ftp");
-            int port = FreePort();
-            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64 })
-            using (Process server = FtpServer(root, port))
+            Assert.True(OnSendNewScreen(program =>
             {
-                try
-                {
-                    ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
-                    ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
-                    string white = "#FFFFFFFF";
-                    TimeType time = new TimeType { name = "Time-1", w = 64, h = 32, window_type = 0, font = "Arial", font_size = 12, bg_color = "#00000000", fixed_text = "", fixed_text_color = white, ymd_color = white, week_color = white, time_color = white, time_enable = 1 };
-                    program.AddChildNode(new TimeNode(time) { Parent = program });
+                string white = "#FFFFFFFF";
+                TimeType time = new TimeType { name = "Time-1", w = 64, h = 32, window_type = 0, font = "Arial", font_size = 12, bg_color = "#00000000", fixed_text = "", fixed_text_color = white, ymd_color = white, week_color = white, time_color = white, time_enable = 1 };
+                program.AddChildNode(new TimeNode(time) { Parent = program });
+            }, out _));
 
-                    Assert.True(CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
-
-                    string share = Path.Combine(root, "emmc", "onbonbx", "share");
-                    Assert.Single(Directory.GetFiles(share, "*.png"));
-                    Assert.Single(Directory.GetFiles(share, "*.matrix"));
-                    Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
-                }
-                finally
-                {
-                    server.Kill();
-                }
-            }
+            Assert.Single(Directory.GetFiles(Share, "*.png"));
+            Assert.Single(Directory.GetFiles(Share, "*.matrix"));
+            Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
         }
 
         /// <summary>A weather area (as Add Weather makes one, Beijing) is sent as the page the renderer draws of it.</summary>
         [Fact]
         public void TheSendJobPutsAWeatherAreasPageOnTheControllersFtpServer()
         {
-            string root = Path.Combine(dir, "ftp");
-            int port = FreePort();
             using (new WeatherServerFixture())
-            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64 })
-            using (Process server = FtpServer(root, port))
             {
-                try
+                Assert.True(OnSendNewScreen(program =>
                 {
-                    ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
-                    ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
                     PictureType weather = new PictureType { name = "Weather-1", w = 120, h = 48, window_type = 5, area_id = "WX4FBXXFKE4F", data_source = "中国", display_mode = "1", display_style = "1", font = "Arial", font_size = 12, font_color = "#FFFFFFFF", icon_w = 24, city_enable = 1, weather_enable = 1, temperature_enable = 1 };
                     weather.Items.Add(new PictureUnitType { file_path = Path.Combine(dir, "weather.bmp"), display_speed = 1, stay_time = 1 });
                     program.AddChildNode(new PictureNode(weather) { Parent = program });
-
-                    Assert.True(CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" }));
-
-                    Assert.Single(Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "share"), "*.png"));
-                    Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
-                }
-                finally
-                {
-                    server.Kill();
-                }
+                }, out _));
             }
+
+            Assert.Single(Directory.GetFiles(Share, "*.png"));
+            Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
         }
 
         /// <summary>pyftpdlib on loopback at port, serving root with the program's FTP account.</summary>

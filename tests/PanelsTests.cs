@@ -233,9 +233,8 @@ namespace LedshowYQ.Tests
             SubtitleView view = AddArea<SubtitleView>(main => main.OnAddTextPanelClick(null, EventArgs.Empty), out AbstractTreeNode area);
             PictureNode node = (PictureNode)area;
             LedshowYQMain main = GobalData.MainForm;
-            string[] paths = { GobalData.ProjectPath, GobalData.projectPath, GobalData.projectFtpPath, GobalData.projectProgramListPath, GobalData.projectResourcePath, GobalData.projectResourceScanPath, GobalData.projectResourcePicPath, GobalData.StartUpXmlPath };
             string folder = Path.Combine(files, Guid.NewGuid().ToString("N"));
-            try
+            KeepingProjectPaths(() =>
             {
                 // the Subtitle button: the editor opens on a new page
                 Find<ToolStrip>(view, "toolStripToolbar").Items.Find("rtextToolStripButton", true)[0].PerformClick();
@@ -252,18 +251,7 @@ namespace LedshowYQ.Tests
                 PictureNode opened = GobalData.ScreenNodes[0].Children[0].Children[0].Children[0].Children.OfType<PictureNode>().Single();
                 Assert.Equal(node.Obj.name, opened.Obj.name);
                 Assert.True(File.Exists(GobalData.ProjectPath + opened.Obj.Items.Single().file_path));
-            }
-            finally
-            {
-                GobalData.ProjectPath = paths[0];
-                GobalData.projectPath = paths[1];
-                GobalData.projectFtpPath = paths[2];
-                GobalData.projectProgramListPath = paths[3];
-                GobalData.projectResourcePath = paths[4];
-                GobalData.projectResourceScanPath = paths[5];
-                GobalData.projectResourcePicPath = paths[6];
-                GobalData.StartUpXmlPath = paths[7];
-            }
+            });
         }
 
         /// <summary>
@@ -279,9 +267,8 @@ namespace LedshowYQ.Tests
             GobalData.xmlHelper.OnCreateScreenXml("panels_open.xml");
             tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "panels_open.xml", true, false, false, out string error);
             MethodInfo open = typeof(LedshowYQMain).GetMethod("OnOpenToolStripMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            string[] paths = { GobalData.ProjectPath, GobalData.projectPath, GobalData.projectFtpPath, GobalData.projectProgramListPath, GobalData.projectResourcePath, GobalData.projectResourceScanPath, GobalData.projectResourcePicPath, GobalData.StartUpXmlPath };
             string folder = Path.Combine(files, Guid.NewGuid().ToString("N"));
-            try
+            KeepingProjectPaths(() =>
             {
                 // what the Save As job writes into the folder picked, then File > Open of its screen file
                 Assert.True((bool)typeof(LedshowYQMain).GetMethod("OnExportProgram", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { ImportExportStyle.All, folder, "", 2 }));
@@ -297,6 +284,16 @@ namespace LedshowYQ.Tests
                 Assert.True(File.Exists(Path.Combine(folder, "program_list", screen + "-" + name + ".xml")));
                 Answering(PickFiles(Path.Combine(folder, "screen.xml")), () => open.Invoke(main, new object[] { null, EventArgs.Empty }));
                 Assert.Contains(name, tree.programTreeView.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            });
+        }
+
+        /// <summary>Runs a job that opens another project, then puts the program's project paths back.</summary>
+        private static void KeepingProjectPaths(Action run)
+        {
+            string[] paths = { GobalData.ProjectPath, GobalData.projectPath, GobalData.projectFtpPath, GobalData.projectProgramListPath, GobalData.projectResourcePath, GobalData.projectResourceScanPath, GobalData.projectResourcePicPath, GobalData.StartUpXmlPath };
+            try
+            {
+                run();
             }
             finally
             {
