@@ -284,11 +284,17 @@ namespace LedshowYQ.Tests
                 PictureType subtitle = new PictureType { name = "Subtitle-1", w = 128, h = 32, window_type = 3 };
                 subtitle.Items.Add(new PictureUnitType { file_path = text, file_type = 100, display_effects = 46 });
                 program.AddChildNode(new PictureNode(subtitle) { Parent = program });
+                // a subtitle holding a .txs file (its panel's Open), whose page the renderer draws at send
+                string txs = Path.Combine(dir, "news.txs");
+                File.WriteAllText(txs, "news");
+                PictureType news = new PictureType { name = "Subtitle-2", y = 32, w = 128, h = 32, window_type = 3 };
+                news.Items.Add(new PictureUnitType { file_path = txs, display_effects = 3, stay_time = 5 });
+                program.AddChildNode(new PictureNode(news) { Parent = program });
             }, out List<string> received));
 
             Assert.Contains(received, line => line.StartsWith("Program_Playlist hand="));
             Assert.Single(Directory.GetFiles(Path.Combine(dir, "ftp", "emmc", "onbonbx", "programs"), "*.xml", SearchOption.AllDirectories));
-            Assert.Equal(2, Directory.GetFiles(Share, "*.png").Length);
+            Assert.Equal(3, Directory.GetFiles(Share, "*.png").Length);
             Assert.Single(Directory.GetFiles(Share, "*.bmp"));
             Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
         }

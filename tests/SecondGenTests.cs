@@ -88,6 +88,12 @@ namespace LedshowYQ.Tests
             subtitle.Items.Add(new PictureUnitType { file_path = text, file_type = 100, display_effects = 46, display_speed = 2, stay_time = 5, bg_transparency = 1 });
             ProgramInfoNode program = (ProgramInfoNode)info.ScreenInfo.Children[0];
             program.AddChildNode(new PictureNode(subtitle) { Parent = program });
+            // a subtitle holding a .txs file (its panel's Open)
+            string txs = Path.Combine(dir, "news.txs");
+            File.WriteAllText(txs, "news");
+            PictureType news = new PictureType { name = "Subtitle-2", y = 64, w = 128, h = 32, window_type = 3 };
+            news.Items.Add(new PictureUnitType { file_path = txs, display_effects = 3, stay_time = 5 });
+            program.AddChildNode(new PictureNode(news) { Parent = program });
             LedNetPropertyInfo disk = new LedNetPropertyInfo { propertyVal = "emmc" };
             Assert.False(setup.OnPlayProgram(info, disk));
             Assert.Contains(notices, notice => notice.Contains("please read the parameters back"));
@@ -102,6 +108,7 @@ namespace LedshowYQ.Tests
             Assert.StartsWith("send_program(\"127.0.0.4\"", sent);
             Assert.Matches(@"tree: playlist#\d+\(256, 128, 9304\)\{program#\d+\(""program_0"".*\{pic#\d+\(0, 0, 64, 32, 0\)\{pic_unit\(5, .*\}, pic#\d+\(64, 0, 64, 32, 0\)\{pic_unit\(5, ", sent);
             Assert.Matches(@"text#\d+\(0, 32, 128, 32, .*\)\{text_unit_img\(", sent);
+            Assert.Matches(@"text#\d+\(0, 64, 128, 32, .*\)\{text_unit_img\(.*news\.txs-1\.png", sent);
             // the pictures handed over are the area-sized copies that the send job wrote
             string[] pictures = Log().Where(line => line.StartsWith("add_pic_unit(")).Select(line => Regex.Match(line, "\"(.*)\"\\)$").Groups[1].Value.Replace("\\\\", "\\")).ToArray();
             Assert.Equal(2, pictures.Length);

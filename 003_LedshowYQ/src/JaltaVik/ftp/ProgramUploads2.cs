@@ -702,6 +702,13 @@ namespace LedshowYQ.ftp
                                     NetCommSecondGeneration.add_tls_md5(PlayList, md5Check, pTls);
                                 }
 
+                                // A text area (its .txs pages keep window type 3) is placed
+                                // with its text part below, so its pages go there.
+                                if (oldWindow == (int)WindowTypeEnum.WINDOW_TEXT)
+                                {
+                                    NetCommSecondGeneration.add_text_unit_img(textPart, stayTime, pInfoXml.display_speed, maxX, pInfoXml.file_path);
+                                    continue;
+                                }
                                 NetCommSecondGeneration.add_pic_unit(pic_node, stayTime, effectIndex,
                                     pInfoXml.display_speed, pInfoXml.file_path);
 
