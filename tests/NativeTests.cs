@@ -65,7 +65,8 @@ namespace LedshowYQ.Tests
 
             int pages = YBObjPreview.OnPreviewTextToPic2(dir, text, 1, 3, 64, 32, 2, 4, 1, ref lastPageWidth);
 
-            Assert.Equal(0, pages);
+            Assert.Equal(1, pages);
+            Assert.True(File.Exists(Path.Combine(dir, "notice.txf-1.png")));
             Assert.Equal(0, lastPageWidth);
             Assert.Equal("led_txtedit ConvertFileTopicII file=" + text + " pages=" + dir + " area=64x32 cardstyle=1 filestyle=1 showstunt=3 picstyle=2 blanknum=4",
                 Logged("led_txtedit ConvertFileTopicII"));
