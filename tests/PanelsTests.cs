@@ -287,6 +287,54 @@ namespace LedshowYQ.Tests
             });
         }
 
+        /// <summary>
+        /// File > Export of a screen with a barcode beside an earlier export (so the folder name it
+        /// suggests is the project's, numbered), then File > Import of that folder answered No (create
+        /// new) once the project's screen has another barcode: the import job succeeds, and the group it
+        /// adds holds the exported screen with its program, whose file File > Save leaves in the project.
+        /// </summary>
+        [Fact]
+        public void ExportedScreenIsImportedAsANewOneWithItsProgram()
+        {
+            LedshowYQMain main = ProgramStart.MainWindow();
+            GobalData.xmlHelper.OnCreateScreenXml("panels_import.xml");
+            main.LeftView.treePanelView.StartUp(GobalData.ProjectPath + GobalData.projectPath + "panels_import.xml", true, false, false, out string error);
+            ScreenNode screen = (ScreenNode)GobalData.ScreenNodes[0].Children[0].Children[0];
+            screen.Obj.barcode = "5187642870592681";
+            string desktop = Path.Combine(files, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(desktop, GobalData.LoadProjectName));
+            string folder = Path.Combine(desktop, (string)typeof(LedshowYQMain).GetMethod("OnGetExportProjectFolderName", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { desktop }));
+            List<string> notices = new List<string>();
+            System.ComponentModel.BackgroundWorker worker = main.bgWorker;
+            try
+            {
+                // the export and import jobs as the menu items hand them to the main form's worker
+                foreach (object[] job in new[] { new object[] { LedCommThreadType.ExportProject, folder, Path.GetFileName(folder) }, new object[] { LedCommThreadType.ImportProject, folder, GobalData.ProjectPath + GobalData.projectPath, true } })
+                {
+                    main.bgWorker = new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true };
+                    main.bgWorker.DoWork += (System.ComponentModel.DoWorkEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.DoWorkEventHandler), main, "OnDoWorkAnimate");
+                    main.bgWorker.ProgressChanged += (sender, e) => notices.Add((string)e.UserState);
+                    main.bgWorker.RunWorkerAsync(job);
+                    WhileBusy(() => main.bgWorker.IsBusy);
+                    // after the export, the project's screen is another controller
+                    screen.Obj.barcode = "5875138001685269";
+                }
+            }
+            finally
+            {
+                main.bgWorker = worker;
+            }
+
+            Assert.Contains("Export successed!", notices);
+            Assert.Contains("Import successed!", notices);
+            ScreenNode imported = (ScreenNode)GobalData.ScreenNodes[0].Children.Last().Children.Single();
+            Assert.Equal("5187642870592681", imported.Obj.barcode);
+            ProgramInfoNode program = imported.Children.OfType<ProgramInfoNode>().Single();
+            main.OnSavePorgramXml(null, EventArgs.Empty);
+            Assert.Equal(program.Obj.path, GroupHelper.Load(main.LeftView.treePanelView.SaveGroupPath).Items.Last().Items.Single().Items.Single().path);
+            Assert.True(File.Exists(GobalData.ProjectPath + program.Obj.path));
+        }
+
         /// <summary>Runs a job that opens another project, then puts the program's project paths back.</summary>
         private static void KeepingProjectPaths(Action run)
         {

@@ -418,7 +418,7 @@ namespace LedshowYQ
                         }
                     }
 
-                    bool result = OnExportProgram(ImportExportStyle.All, sourceFolderName, "", 1);
+                    bool result = OnExportProgram(ImportExportStyle.All, sourceFolderName, targetFolderName, 1);
                     if (result)
                     {
                         OnCommShowNoticeMessage("", "", GobalData.allcatalog.GetString("Export") + GobalData.allcatalog.GetString(" successed!"), 100, null);

@@ -45,7 +45,7 @@ namespace LedshowYQ {
                 // srcPath loses its last folder segment, so every relative path below is resolved
                 // against the parent of the selected project folder. screen.xml is still read from
                 // the original folder.
-                srcPath = srcPath.Substring(0, srcPath.LastIndexOf("\\"));
+                srcPath = srcPath.Substring(0, srcPath.LastIndexOf(Path.DirectorySeparatorChar));
                 ObservableCollection<AbstractTreeNode> screens = GobalData.NodeHelpers.ReadScreenProgramFromFile(selectFilePath, srcPath);
                 // Only the first root node of the imported tree is walked. Groups with no children
                 // are skipped, and each imported group is rebuilt as a new GroupNode that copies
