@@ -235,20 +235,24 @@ namespace LedshowYQ.Tests
 
         /// <summary>
         /// The send job for a new first-generation screen (DHCP, LAN, 128x64) at the controller stand-in's address (the
-        /// screen's model and size), whose program the areas fill, to pyftpdlib; its result and what the controller received.
+        /// screen's model), whose program the areas fill, to pyftpdlib, after Set parameters; its result and what the
+        /// controller received in the send.
         /// </summary>
         private bool OnSendNewScreen(Action<ProgramInfoNode> areas, out List<string> received)
         {
             int port = FreePort();
-            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64 })
+            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344 })
             using (Process server = FtpServer(Path.Combine(dir, "ftp"), port))
             {
                 try
                 {
                     ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", ip = "127.0.0.1", tcp_port = 5005, ftp_ip = "127.0.0.1", ftp_port = port, user = "guest", pwd = "guest", w = 128, h = 64, device_type = 344, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
                     areas(GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0)));
+                    // as the README's walk-through: Set parameters gives the controller (256x128 at start) the screen's size
+                    Assert.True(CommHelpers.Setup(notices).OnSendScreenParameters(new ScreenSendInfo { ScreenInfo = screen }, 0));
+                    int before = controller.Received.Count;
                     bool sent = CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" });
-                    received = controller.Received.ToList();
+                    received = controller.Received.Skip(before).ToList();
                     return sent;
                 }
                 finally
