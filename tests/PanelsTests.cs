@@ -288,17 +288,19 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
-        /// File > Export of a screen with a barcode beside an earlier export (so the folder name it
-        /// suggests is the project's, numbered), then File > Import of that folder answered No (create
-        /// new) once the project's screen has another barcode: the import job succeeds, and the group it
-        /// adds holds the exported screen with its program, whose file File > Save leaves in the project.
+        /// File > Export of a screen with a barcode, whose program holds a picture area with two
+        /// pictures, beside an earlier export (so the folder name it suggests is the project's,
+        /// numbered), then File > Import of that folder answered No (create new) once the project's
+        /// screen has another barcode: the import job succeeds, and the group it adds holds the
+        /// exported screen with its program, whose file and pictures File > Save leaves in the project.
         /// </summary>
         [Fact]
         public void ExportedScreenIsImportedAsANewOneWithItsProgram()
         {
-            LedshowYQMain main = ProgramStart.MainWindow();
-            GobalData.xmlHelper.OnCreateScreenXml("panels_import.xml");
-            main.LeftView.treePanelView.StartUp(GobalData.ProjectPath + GobalData.projectPath + "panels_import.xml", true, false, false, out string error);
+            // a picture area holding two pictures
+            PictureView1 pictures = AddArea<PictureView1>(m => m.OnAddPictureClick(null, EventArgs.Empty), out AbstractTreeNode area);
+            Answering(PickFiles(Image("a.png"), Image("b.png")), () => OpenFiles(pictures));
+            LedshowYQMain main = GobalData.MainForm;
             ScreenNode screen = (ScreenNode)GobalData.ScreenNodes[0].Children[0].Children[0];
             screen.Obj.barcode = "5187642870592681";
             string desktop = Path.Combine(files, Guid.NewGuid().ToString("N"));
@@ -333,6 +335,8 @@ namespace LedshowYQ.Tests
             main.OnSavePorgramXml(null, EventArgs.Empty);
             Assert.Equal(program.Obj.path, GroupHelper.Load(main.LeftView.treePanelView.SaveGroupPath).Items.Last().Items.Single().Items.Single().path);
             Assert.True(File.Exists(GobalData.ProjectPath + program.Obj.path));
+            PictureType picture = ProgramType.LoadFromFile(GobalData.ProjectPath + program.Obj.path).Items.OfType<PictureType>().Single();
+            Assert.Equal(2, picture.Items.Count(unit => File.Exists(GobalData.ProjectPath + unit.file_path)));
         }
 
         /// <summary>Runs a job that opens another project, then puts the program's project paths back.</summary>

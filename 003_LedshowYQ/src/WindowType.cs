@@ -7,7 +7,7 @@ namespace LedshowYQ
     {
         DRAW_CHIP = 2,
         ScreenIcon = 1,
-        BMP = 1,
+        BMP = 4,
         StoreScolleText = 3,
         LIST_WINDOW = 7,
         VideoPicture = 1
