@@ -289,10 +289,10 @@ namespace LedshowYQ.Tests
 
         /// <summary>
         /// File > Export of a screen with a barcode, whose program holds a picture area with two
-        /// pictures, beside an earlier export (so the folder name it suggests is the project's,
-        /// numbered), then File > Import of that folder answered No (create new) once the project's
-        /// screen has another barcode: the import job succeeds, and the group it adds holds the
-        /// exported screen with its program, whose file and pictures File > Save leaves in the project.
+        /// pictures, to a folder named other than the one suggested, then File > Import of that folder
+        /// answered No (create new) once the project's screen has another barcode: the import job
+        /// succeeds, and the group it adds holds the exported screen with its program, whose file and
+        /// pictures File > Save leaves in the project.
         /// </summary>
         [Fact]
         public void ExportedScreenIsImportedAsANewOneWithItsProgram()
@@ -303,20 +303,25 @@ namespace LedshowYQ.Tests
             LedshowYQMain main = GobalData.MainForm;
             ScreenNode screen = (ScreenNode)GobalData.ScreenNodes[0].Children[0].Children[0];
             screen.Obj.barcode = "5187642870592681";
-            string desktop = Path.Combine(files, Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(desktop, GobalData.LoadProjectName));
-            string folder = Path.Combine(desktop, (string)typeof(LedshowYQMain).GetMethod("OnGetExportProjectFolderName", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { desktop }));
+            string folder = Path.Combine(files, Guid.NewGuid().ToString("N"));
             List<string> notices = new List<string>();
             System.ComponentModel.BackgroundWorker worker = main.bgWorker;
             try
             {
-                // the export and import jobs as the menu items hand them to the main form's worker
-                foreach (object[] job in new[] { new object[] { LedCommThreadType.ExportProject, folder, Path.GetFileName(folder) }, new object[] { LedCommThreadType.ImportProject, folder, GobalData.ProjectPath + GobalData.projectPath, true } })
+                // File > Export with the folder typed into its dialog, then the import job as File > Import hands it to the main form's worker
+                foreach (bool export in new[] { true, false })
                 {
                     main.bgWorker = new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true };
                     main.bgWorker.DoWork += (System.ComponentModel.DoWorkEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.DoWorkEventHandler), main, "OnDoWorkAnimate");
                     main.bgWorker.ProgressChanged += (sender, e) => notices.Add((string)e.UserState);
-                    main.bgWorker.RunWorkerAsync(job);
+                    if (export)
+                    {
+                        Answering(PickFiles(folder), () => typeof(LedshowYQMain).GetMethod("OnExportToolStripMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }));
+                    }
+                    else
+                    {
+                        main.bgWorker.RunWorkerAsync(new object[] { LedCommThreadType.ImportProject, folder, GobalData.ProjectPath + GobalData.projectPath, true });
+                    }
                     WhileBusy(() => main.bgWorker.IsBusy);
                     // after the export, the project's screen is another controller
                     screen.Obj.barcode = "5875138001685269";

@@ -149,8 +149,8 @@ namespace LedshowYQ
                 FileDialog fileDialog = new SaveFileDialog();
                 fileDialog.Title = GobalData.allcatalog.GetString("Export");
                 fileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                // The suggested folder name is worked out from the desktop folder and is also
-                // handed to the worker in slot 2.
+                // The suggested folder name is worked out from the desktop folder; the worker gets
+                // the name of the folder chosen in slot 2.
                 string exportProjectName = OnGetExportProjectFolderName(fileDialog.InitialDirectory);
                 fileDialog.FileName = exportProjectName;
                 if (fileDialog.ShowDialog() == DialogResult.OK)
@@ -168,7 +168,7 @@ namespace LedshowYQ
                         object[] paramObj = new object[3];
                         paramObj[0] = LedCommThreadType.ExportProject;
                         paramObj[1] = xmlFileName;
-                        paramObj[2] = exportProjectName;
+                        paramObj[2] = Path.GetFileName(xmlFileName);
                         // Buttons are disabled only when the job actually starts. The worker's
                         // completion handler is expected to enable them again.
                         if (!bgWorker.IsBusy)
