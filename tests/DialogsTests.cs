@@ -163,7 +163,8 @@ namespace LedshowYQ.Tests
 
         /// <summary>
         /// The system font folder (%windir%\Fonts) holds the two fonts the test writes; the font list the
-        /// program reads at start is what the font manager offers to install.
+        /// program reads at start is what the font manager offers to install. Without %windir% that is this
+        /// machine's fonts, a font collection (WenQuanYi Zen Hei's) under the name of the face it installs.
         /// </summary>
         [Fact]
         public void FontManagerListsTheSystemFonts()
@@ -192,6 +193,8 @@ namespace LedshowYQ.Tests
                     list.Items.Cast<SystemFontsInfo>().Select(f => f.SysFont.FamilyName).OrderBy(n => n).ToArray());
                 Assert.All(list.Items.Cast<SystemFontsInfo>(), f => Assert.EndsWith(".ttf", f.SysFont.FontFilePath));
             }
+            SystemFontsInfo zenHei = FormPublicMethod.OnGetSystemFontName().Single(f => f.SysFont.FontFilePath.EndsWith("wqy-zenhei.ttc"));
+            Assert.Equal("WenQuanYi Zen Hei", zenHei.ToString());
             // the program's font list again (the test's fonts go with its folder)
             GobalData.SystemFont = fonts;
         }

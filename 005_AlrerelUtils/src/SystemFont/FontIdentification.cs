@@ -55,7 +55,7 @@ namespace Alrerel.Utils.SystemFont
             rt.FontFilePath = fontFileFullName;
             // This name comes from GDI+, not from the name table, so it can differ from
             // FamilyName. It is empty when GDI+ rejects the file.
-            rt.FamilyChinesName = GetFontChinesName(fontFileFullName);
+            rt.FamilyChinesName = GetFontChinesName(fontFileFullName, rt.FamilyName);
             return rt;
         }
         /// <summary>
@@ -359,7 +359,7 @@ namespace Alrerel.Utils.SystemFont
             return "";
         }
 
-        string GetFontChinesName(string fontfilename)
+        string GetFontChinesName(string fontfilename, string familyName)
         {
             PrivateFontCollection myFonts = new PrivateFontCollection();
             try
@@ -373,9 +373,10 @@ namespace Alrerel.Utils.SystemFont
                 return "";
             }
 
-            // Only the first family in the collection is reported. Mono does not throw for a file
+            // The family of the face FamilyName was read from (a collection's first; Mono lists a
+            // collection's families in another order), else the first. Mono does not throw for a file
             // that it can't load, it leaves the collection empty.
-            return myFonts.Families.Length == 0 ? "" : myFonts.Families[0].Name;
+            return myFonts.Families.Length == 0 ? "" : (myFonts.Families.FirstOrDefault(f => f.Name == familyName) ?? myFonts.Families[0]).Name;
         }
         #region 反射，根据结构体得到文件信息
         /// <summary>
