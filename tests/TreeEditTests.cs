@@ -12,8 +12,8 @@ using static LedshowYQ.Tests.DialogHelpers;
 namespace LedshowYQ.Tests
 {
     /// <summary>
-    /// Editing the main tree as its user does: Edit > Delete on an area, and the program menu's
-    /// "Copy program to ..." and ReName.
+    /// Editing the main tree as its user does: Edit > Delete on an area, the program menu's
+    /// "Copy program to ..." and ReName, and an area's ReName.
     /// </summary>
     public class TreeEditTests : IDisposable
     {
@@ -122,6 +122,27 @@ namespace LedshowYQ.Tests
             TreeNode promo = tree.programTreeView.Nodes[0].Nodes[0].Nodes[1];
             Assert.Equal("Promo", promo.Text);
             Assert.Contains(((ProgramInfoNode)promo.Tag).Children, c => c is PictureNode);
+        }
+
+        /// <summary>
+        /// A time area renamed "Clock" from the tree menu, then its Date ticked in its panel: the
+        /// panel, which writes its Name box with every change, keeps the new name.
+        /// </summary>
+        [Fact]
+        public void TreeMenuRenameIsKeptByTheAreasNextChange()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            OnSelectNewProgram(tree);
+            GobalData.MainForm.OnAddTimePanelClick(null, EventArgs.Empty);
+            TimeNode area = (TimeNode)tree.programTreeView.SelectedNode.Tag;
+            OnModal(() => GobalData.MainForm.OnRenameTimeClick(null, EventArgs.Empty), open =>
+            {
+                Field<TextBox>(open, "txtBox_panel_name").Text = "Clock";
+                ((Button)open.AcceptButton).PerformClick();
+            });
+            Field<CheckBox>(tree.SelectedPropView, "chkBoxDate").Checked = true;
+            Assert.Equal(1, area.Obj.ymd_enable);
+            Assert.Equal("Clock", area.Obj.name);
         }
     }
 }

@@ -156,6 +156,10 @@ namespace LedshowYQ
             {
                 setName(ProgramNameDlg.YB_Name);
                 selectedNode.Text = getName();
+                // selected again, so the property panel's Name box shows the new name (an area's
+                // panel writes that box back with its next change)
+                LeftView.treePanelView.programTreeView.SelectedNode = null;
+                LeftView.treePanelView.programTreeView.SelectedNode = selectedNode;
                 programSaved = false;
             }
         }
