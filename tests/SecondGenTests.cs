@@ -339,6 +339,46 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A row's own Send button in the group brightness window hands on the automatic settings as the
+        /// window's Send does: without BX-VMF (BRI_Auto 10) the controller gets "0x823", not "0x8000".
+        /// </summary>
+        [Fact]
+        public void AGroupRowsOwnSendKeepsTheAutomaticBrightnessWithoutVmf()
+        {
+            ScreenNode screen = Screen("127.0.0.9");
+            using (GroupSendForm form = new GroupSendForm())
+            {
+                form.Config(new List<ScreenNode> { screen }, LedCommThreadType.Brightness);
+                form.ThreadTypeMode = 2;
+                form.ThreadTypeData = new byte[64];
+                form.VMF = new XSer.XSer_YQ.srt_MfcBrightness { BRI_Auto = 10 };
+                typeof(GroupSendForm).GetMethod("OnSingleSend", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { screen });
+            }
+            Assert.EndsWith(", \"0x823\")", Log().Single(line => line.StartsWith("set_screen_auto_brightness_dwhand(")));
+        }
+
+        /// <summary>The status bar's "Group(G) / Log" shows the group-send window of the last group job again.</summary>
+        [Fact]
+        public void TheGroupLogLabelShowsTheGroupSendWindowAgain()
+        {
+            GroupSendForm last = GobalData.MainForm.GroupForm;
+            using (GroupSendForm form = new GroupSendForm())
+            {
+                GobalData.MainForm.GroupForm = form;
+                try
+                {
+                    GobalData.MainForm.groupSendStatusLabel.PerformClick();
+                    Assert.True(form.Visible);
+                    form.Hide();
+                }
+                finally
+                {
+                    GobalData.MainForm.GroupForm = last;
+                }
+            }
+        }
+
+        /// <summary>
         /// Multi Screen Sync Display with a half-hour zone chosen (UTC+05:30): Settings keeps the half hour,
         /// so the controller is set to Asia/Kolkata (the whole hour alone gave Etc/GMT-5).
         /// </summary>

@@ -1959,6 +1959,7 @@ namespace LedshowYQ
 			resources.ApplyResources(this.groupSendStatusLabel, "groupSendStatusLabel");
 			this.groupSendStatusLabel.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.All;
 			this.groupSendStatusLabel.Name = "groupSendStatusLabel";
+			this.groupSendStatusLabel.Click += new System.EventHandler(this.OnShowGroupSendStatus);
 			// 
 			// wifiToolStripStatusLabel
 			// 

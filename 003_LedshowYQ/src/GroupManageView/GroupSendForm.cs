@@ -714,6 +714,7 @@ namespace LedshowYQ.GroupManageView
                     showInfo.ThreadType = threadType;
                     showInfo.OtherInfoLen = ThreadTypeMode;
                     showInfo.OtherInfo = ThreadTypeData;
+                    showInfo.VMF = VMF;
                     showInfo.ShareSendProgramScreenNode = ShareSendScreenNode;
                     utils.ScreenSendInfo = showInfo;
                     factory.Tasks.Add(utils);
