@@ -367,9 +367,13 @@ namespace LedshowYQ.Tests
                 GobalData.MainForm.GroupForm = form;
                 try
                 {
-                    GobalData.MainForm.groupSendStatusLabel.PerformClick();
-                    Assert.True(form.Visible);
-                    form.Hide();
+                    bool shown = false;
+                    DialogHelpers.OnModal(() => GobalData.MainForm.groupSendStatusLabel.PerformClick(), open =>
+                    {
+                        shown = open == form;
+                        open.Close();
+                    });
+                    Assert.True(shown);
                 }
                 finally
                 {

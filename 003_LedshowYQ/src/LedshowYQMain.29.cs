@@ -728,7 +728,8 @@ namespace LedshowYQ
             {
                 if (this.GroupForm != null)
                 {
-                    this.GroupForm.Show();
+                    // modal, as the group jobs show it (under Mono a form shown modeless once comes up disabled when a later job shows it modal)
+                    this.GroupForm.ShowDialog();
                 }
             }
             catch (Exception ex)
