@@ -65,6 +65,21 @@ namespace LedshowYQ.Tests
             return screen;
         }
 
+        /// <summary>A firmware file (.bxf) for controller type 9304, firmware 1.2.3 and FPGA 4.5.</summary>
+        private string Firmware()
+        {
+            string file = Path.Combine(dir, "firmware.bxf");
+            byte[] comment = System.Text.Encoding.ASCII.GetBytes("controllertype=9304\nfirmwareversion=1.2.3\nfpgaversion=4.5\nfirmwaretype=upgrade\nminwait=0\nmaxwait=0\n");
+            using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
+            {
+                writer.Write("HDR1\0\0\0\0\0\0\0\0A0101.00".ToCharArray());
+                writer.Write(28u);
+                writer.Write((uint)comment.Length);
+                writer.Write(comment);
+            }
+            return file;
+        }
+
         private string[] Log()
         {
             string log = Path.Combine(dir, "controller.log");
@@ -357,6 +372,50 @@ namespace LedshowYQ.Tests
             Assert.EndsWith(", \"0x823\")", Log().Single(line => line.StartsWith("set_screen_auto_brightness_dwhand(")));
         }
 
+        /// <summary>After three group jobs set the group-send window up, one click on a row's own Send turns the screen on once.</summary>
+        [Fact]
+        public void AGroupRowsOwnSendRunsOnceAfterThreeGroupJobs()
+        {
+            ScreenNode screen = Screen("127.0.0.9");
+            ScreenNode current = GobalData.MainForm.ScreenNode;
+            GobalData.MainForm.ScreenNode = screen;
+            try
+            {
+                using (GroupSendForm form = new GroupSendForm())
+                {
+                    form.ThreadTypeMode = 1;
+                    for (int job = 0; job < 3; job++)
+                    {
+                        form.Config(new List<ScreenNode> { screen }, LedCommThreadType.ScreenTurnOff);
+                    }
+                    XPTable.Models.Table table = DialogHelpers.Field<XPTable.Models.Table>(form, "groupProgramTable");
+                    typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(table, new object[] { new DataGridViewCellMouseEventArgs(6, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                }
+            }
+            finally
+            {
+                GobalData.MainForm.ScreenNode = current;
+            }
+            Assert.Single(Log(), line => line.StartsWith("set_screen_turnonoff_dwhand("));
+        }
+
+        /// <summary>Firmware maintenance's Group Setup: a row's own Send updates the firmware as the window's Send does.</summary>
+        [Fact]
+        public void AGroupRowsOwnSendUpdatesTheFirmware()
+        {
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.17") };
+            Assert.True(CommHelpers.Setup(new List<string>()).OnParametersReadback(ref info));
+            string file = Firmware();
+            Assert.True(GobalData.OnReadRELFileHeader2(file, out GobalData.YB_Firmware_Rel_Header header));
+            using (GroupSendForm form = new GroupSendForm())
+            {
+                form.Config(new List<ScreenNode> { info.ScreenInfo }, LedCommThreadType.UpdateApp);
+                form.UAI = new UpdateAppInfo { Aimpath = "/emmc/onbonbx/update/", FirmwareFile = file, FirmwareMd5file = file, FirmwareRelHeadedr = header };
+                typeof(GroupSendForm).GetMethod("OnSingleSend", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { info.ScreenInfo });
+            }
+            Assert.Contains(Log(), line => line.StartsWith("update_firmware_dwhand("));
+        }
+
         /// <summary>The status bar's "Group(G) / Log" shows the group-send window of the last group job again.</summary>
         [Fact]
         public void TheGroupLogLabelShowsTheGroupSendWindowAgain()
@@ -419,15 +478,7 @@ namespace LedshowYQ.Tests
             ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.15") };
             GroupSetupUtils setup = CommHelpers.Setup(new List<string>());
             Assert.True(setup.OnParametersReadback(ref info));
-            string file = Path.Combine(dir, "firmware.bxf");
-            byte[] comment = System.Text.Encoding.ASCII.GetBytes("controllertype=9304\nfirmwareversion=1.2.3\nfpgaversion=4.5\nfirmwaretype=upgrade\nminwait=0\nmaxwait=0\n");
-            using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
-            {
-                writer.Write("HDR1\0\0\0\0\0\0\0\0A0101.00".ToCharArray());
-                writer.Write(28u);
-                writer.Write((uint)comment.Length);
-                writer.Write(comment);
-            }
+            string file = Firmware();
             Assert.True(GobalData.OnReadRELFileHeader2(file, out GobalData.YB_Firmware_Rel_Header header));
             Assert.True(setup.OnUpdateApp(info, file, file, "/emmc/onbonbx/update/", header));
         }

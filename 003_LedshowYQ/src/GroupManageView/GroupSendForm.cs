@@ -360,8 +360,7 @@ namespace LedshowYQ.GroupManageView
                 tm.RowHeight = 21;
                 groupProgramTable.TableModel = tm;
                 groupProgramTable.EndUpdate();
-                // Each call adds one more handler. Calling Config twice on the same form makes one
-                // click start more than one send.
+                this.groupProgramTable.CellButtonClicked -= new XPTable.Events.CellButtonEventHandler(OnCellButtonClicked);
                 this.groupProgramTable.CellButtonClicked += new XPTable.Events.CellButtonEventHandler(OnCellButtonClicked);
 
             }
@@ -715,6 +714,7 @@ namespace LedshowYQ.GroupManageView
                     showInfo.OtherInfoLen = ThreadTypeMode;
                     showInfo.OtherInfo = ThreadTypeData;
                     showInfo.VMF = VMF;
+                    showInfo.UAI = UAI;
                     showInfo.ShareSendProgramScreenNode = ShareSendScreenNode;
                     utils.ScreenSendInfo = showInfo;
                     factory.Tasks.Add(utils);
