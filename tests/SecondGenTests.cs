@@ -462,5 +462,42 @@ namespace LedshowYQ.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Setup > Wifi Config for a controller the search found that no project screen holds: AP WiFi's
+        /// Check asks the controller at the address the search reported.
+        /// </summary>
+        [Fact]
+        public void WifiConfigChecksTheAPOfAFoundControllerAtItsAddress()
+        {
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.17") };
+            Assert.True(CommHelpers.Setup(new List<string>()).OnParametersReadback(ref info));
+            List<string> cards = GobalData.MainForm.BroadCastList.Keys.ToList();
+            GobalData.cmdUtils.OnSearchClientModeAndBoardListSecond();
+            try
+            {
+                using (WIFIView.WIFIForm form = new WIFIView.WIFIForm { ScreenKey = "" })
+                {
+                    GobalData.MainForm.ScreenNode = info.ScreenInfo;
+                    form.Config(new System.Collections.Concurrent.ConcurrentDictionary<string, object>(GobalData.MainForm.BroadCastList.Where(card => card.Key == info.ScreenInfo.Obj.seq_id)), 0, true);
+                    form.Show();
+                    DialogHelpers.Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                    DialogHelpers.Field<Button>(form, "apStatusCheckBtn").PerformClick();
+                    for (int i = 0; i < 200 && DialogHelpers.Field<BackgroundWorker>(form, "bgWorker").IsBusy; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+                }
+            }
+            finally
+            {
+                foreach (string card in GobalData.MainForm.BroadCastList.Keys.Except(cards))
+                {
+                    GobalData.MainForm.BroadCastList.TryRemove(card, out object found);
+                }
+            }
+            Assert.Contains(Log(), line => line.StartsWith("get_ap_wifi_status(\"127.0.0.17\""));
+        }
     }
 }

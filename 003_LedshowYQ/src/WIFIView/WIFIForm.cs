@@ -604,6 +604,7 @@ namespace LedshowYQ.WIFIView
                     temp.pwd = GobalData.LoginPwd;
                     temp.barcode = barcode;
                     temp.seq_id = pid;
+                    temp.ip = ip;
                     temp.ap_wifi_ip = apip;
                     temp.wifi_ip = wifip;
                     temp.wifi_gateway = gateway;
