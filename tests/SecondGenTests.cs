@@ -363,6 +363,8 @@ namespace LedshowYQ.Tests
             ScreenNode screen = Screen("127.0.0.9");
             using (GroupSendForm form = new GroupSendForm())
             {
+                // the window's handle, as on the shown window: the jobs' notices then reach its table on this thread
+                IntPtr window = form.Handle;
                 form.Config(new List<ScreenNode> { screen }, LedCommThreadType.Brightness);
                 form.ThreadTypeMode = 2;
                 form.ThreadTypeData = new byte[64];
@@ -383,6 +385,7 @@ namespace LedshowYQ.Tests
             {
                 using (GroupSendForm form = new GroupSendForm())
                 {
+                    IntPtr window = form.Handle;
                     form.ThreadTypeMode = 1;
                     for (int job = 0; job < 3; job++)
                     {
@@ -409,6 +412,7 @@ namespace LedshowYQ.Tests
             Assert.True(GobalData.OnReadRELFileHeader2(file, out GobalData.YB_Firmware_Rel_Header header));
             using (GroupSendForm form = new GroupSendForm())
             {
+                IntPtr window = form.Handle;
                 form.Config(new List<ScreenNode> { info.ScreenInfo }, LedCommThreadType.UpdateApp);
                 form.UAI = new UpdateAppInfo { Aimpath = "/emmc/onbonbx/update/", FirmwareFile = file, FirmwareMd5file = file, FirmwareRelHeadedr = header };
                 typeof(GroupSendForm).GetMethod("OnSingleSend", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { info.ScreenInfo });
