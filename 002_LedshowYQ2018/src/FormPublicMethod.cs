@@ -119,14 +119,13 @@ namespace LedshowYQ2018
                                         // When width is the limiting side, the picture is centred
                                         // vertically. With the 200x50 result above, (100-50)/2 =
                                         // 25, and it is drawn at y = 25. When the two ratios are
-                                        // equal, neither branch runs and the picture is drawn
-                                        // nowhere.
+                                        // equal, the picture is centred horizontally.
                                         if (WidthPercent < HeightPercent)
                                         {
                                             int xx = (panelsize.Height - h) / 2;
                                             g.DrawImage(imgNewSize, 0, xx);
                                         }
-                                        else if (WidthPercent > HeightPercent)
+                                        else
                                         {
                                             int xx = (panelsize.Width - w) / 2;
                                             g.DrawImage(imgNewSize, xx, 0);

@@ -141,7 +141,7 @@ namespace LedshowYQ
                                     int y = (panelsize.Height - img_y) / 2;
                                     _g.DrawImage(img, 0, y);
                                 }
-                                else if (rat_w > rat_h)
+                                else
                                 {   //修改图片坐标  高度填充
                                     int x = (panelsize.Width - img_x) / 2;
                                     _g.DrawImage(img, x, 0);
