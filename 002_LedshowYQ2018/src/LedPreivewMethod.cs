@@ -65,7 +65,8 @@ namespace LedshowYQ2018
                 }
                 else
                 {
-                    allValue = allValue.Replace(text, "");
+                    int idx = allValue.IndexOf(text, StringComparison.Ordinal);
+                    allValue = idx >= 0 ? allValue.Remove(idx, text.Length) : allValue;
                 }
                 SizeF sizeF1 = gfx.MeasureString(allValue, ft);
                 Size size1 = TextRenderer.MeasureText(allValue, ft);

@@ -865,9 +865,10 @@ namespace LedshowYQ {
                 if(text.Equals("3")) {
                     strAllText = strAllText.Replace("5", "");
                 } else {
-                    // Replace removes every occurrence, so a text that appears more than once in
-                    // the sample yields a multiple of its width.
-                    strAllText = strAllText.Replace(text, "");
+                    // Only the first occurrence is removed, so a text that appears more than once
+                    // in the sample still yields its width once.
+                    int idx = strAllText.IndexOf(text, StringComparison.Ordinal);
+                    strAllText = idx >= 0 ? strAllText.Remove(idx, text.Length) : strAllText;
                 }
                 SizeF sizeall = drawGarphics.MeasureString(strAllText, editorFont);
                 Size totalsizeall = TextRenderer.MeasureText(strAllText, editorFont);
