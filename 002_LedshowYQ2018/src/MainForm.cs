@@ -69,8 +69,10 @@ namespace LedshowYQ2018
                 {
                     GobalData.ErrorCount = 0;
                     Application.ExitThread();
-                    // Execution goes on to the send below even after a restart has been requested.
+                    // The timer is stopped and the send below is skipped once a restart has been requested.
+                    BroadTimerSecondRecv.Stop();
                     Restart();
+                    return;
                 }
 
                 GroupSetupUtils groupSetup = new GroupSetupUtils();
