@@ -15,6 +15,7 @@ namespace LedshowYQ2018.Model
     [Serializable]
     public abstract class AbstractTreeNode : INotifyPropertyChanged
     {
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         public event EventHandler IsSelectedChanged;
         public bool CanAddChild { get; set; }
@@ -143,8 +144,8 @@ namespace LedshowYQ2018.Model
         }
 
         /// <summary>
-        /// Copies the whole subtree, including Parent and anything else reachable. Event
-        /// subscribers are copied as well unless the handlers are serializable.
+        /// Copies the whole subtree, including Parent and anything else reachable. PropertyChanged
+        /// subscribers are not copied; IsSelectedChanged subscribers are copied as well.
         /// </summary>
         public object Clone()
         {
