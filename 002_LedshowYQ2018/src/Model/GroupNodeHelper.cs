@@ -98,16 +98,18 @@ namespace LedshowYQ2018.Model {
                 // Every root node is cast to GroupNode, so a node of any other type here throws
                 // InvalidCastException.
                 GroupNode groupNode = (GroupNode)node;
+                groupNode.Obj.Items.Clear();
 
                 foreach (AbstractTreeNode node2 in groupNode.Children) {
                     if (node2 is ScreenNode) {
                         ScreenNode screen = (ScreenNode)node2;
+                        screen.Obj.Items.Clear();
                         foreach (AbstractTreeNode node3 in screen.Children) {
                             // Children of a screen are assumed to be ScreenProgramNode; anything
                             // else throws.
                             ScreenProgramNode program = (ScreenProgramNode)node3;
-                            // Appends to the model's existing Items list without clearing it, so
-                            // items already in the list stay and are added again.
+                            // Appends to the model's Items list, which was cleared above and is
+                            // rebuilt from the tree.
                             screen.Obj.Items.Add(program.Obj);
                         }
                         groupNode.Obj.Items.Add(screen.Obj);
