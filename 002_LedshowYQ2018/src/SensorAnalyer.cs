@@ -257,10 +257,16 @@ namespace LedshowYQ2018 {
                 orgdataString += reverseString;
             }
 
-            orgdataString = orgdataString.Replace(chkHex, "A5");
-            orgdataString = orgdataString.Replace(chkHex2, "A6");
-            orgdataString = orgdataString.Replace(chkHex3, "5A");
-            orgdataString = orgdataString.Replace(chkHex4, "5B");
+            string unescaped = "";
+            for (int i = 0; i < orgdataString.Length; i += 2) {
+                string pair = i + 4 <= orgdataString.Length ? orgdataString.Substring(i, 4) : "";
+                if (pair == chkHex) { unescaped += "A5"; i += 2; }
+                else if (pair == chkHex2) { unescaped += "A6"; i += 2; }
+                else if (pair == chkHex3) { unescaped += "5A"; i += 2; }
+                else if (pair == chkHex4) { unescaped += "5B"; i += 2; }
+                else unescaped += orgdataString.Substring(i, 2);
+            }
+            orgdataString = unescaped;
 
             orglength = orgdataString.Length / 2;
             byte[] buff = new byte[orglength];
@@ -275,8 +281,8 @@ namespace LedshowYQ2018 {
         
         /// <summary>
         /// Removes the first and last bytes, escapes the middle, then puts them back.
-        /// CheckSensorSendDataConnotation also skips its own first and last bytes, so the first and
-        /// last middle bytes are never escaped. Arrays shorter than 2 return empty.
+        /// CheckSensorSendDataConnotation is given the whole frame and skips its first and last
+        /// bytes, so every middle byte is escaped. Arrays shorter than 2 return empty.
         /// </summary>
         private byte[] ConvertData(byte[] data) {
             byte[] resultdata = new byte[0];
@@ -289,14 +295,14 @@ namespace LedshowYQ2018 {
 
                 Array.Copy(data, 1, convertdata, 0, convertlen);
 
-                byte[] newdata = CheckSensorSendDataConnotation(convertdata);
+                byte[] newdata = CheckSensorSendDataConnotation(data);
 
-                int newlen = newdata.Length + 2;
+                int newlen = newdata.Length;
 
                 byte[] newbuff = new byte[newlen];
 
                 newbuff[0] = starttag;
-                Array.Copy(newdata, 0, newbuff, 1, newdata.Length);
+                Array.Copy(newdata, 1, newbuff, 1, newdata.Length - 2);
                 newbuff[newlen - 1] = endtag;
 
                 return newbuff;

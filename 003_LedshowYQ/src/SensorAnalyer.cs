@@ -440,9 +440,9 @@ namespace LedshowYQ
         /// <returns>还原后的数据</returns>
         private byte[] CheckSensorSendDataReverseConnotation(byte[] recvdata)
         {
-            // The reverse mapping works on a hex string, so a match can start at an odd nibble.
-            // For example, bytes 0A 60 1x contain "A601" across a byte boundary and would be
-            // altered.
+            // The reverse mapping works on a hex string, a byte (two characters) at a time, so a
+            // match never starts at an odd nibble. For example, bytes 0A 60 1x are left as they
+            // are.
             string TargetString = "A602";
             string TargetString1 = "A601";
             string TargetString2 = "5B02";
@@ -460,10 +460,17 @@ namespace LedshowYQ
 
             }
 
-            revstring = revstring.Replace(TargetString, "A5");
-            revstring = revstring.Replace(TargetString1, "A6");
-            revstring = revstring.Replace(TargetString2, "5A");
-            revstring = revstring.Replace(TargetString3, "5B");
+            string unescaped = "";
+            for (int i = 0; i < revstring.Length; i += 2)
+            {
+                string pair = i + 4 <= revstring.Length ? revstring.Substring(i, 4) : "";
+                if (pair == TargetString) { unescaped += "A5"; i += 2; }
+                else if (pair == TargetString1) { unescaped += "A6"; i += 2; }
+                else if (pair == TargetString2) { unescaped += "5A"; i += 2; }
+                else if (pair == TargetString3) { unescaped += "5B"; i += 2; }
+                else unescaped += revstring.Substring(i, 2);
+            }
+            revstring = unescaped;
 
             length = revstring.Length / 2;
             byte[] retbytes = new byte[length];
@@ -490,15 +497,14 @@ namespace LedshowYQ
                 byte EndData = data[length - 1];
                 int newlen = length - 2;
                 byte[] checkdata_bytes = new byte[newlen];
-                // The first and last bytes are set aside. The escape routine also skips its own
-                // first and last byte, so the outermost bytes of the inner slice are never escaped
-                // either.
+                // The first and last bytes are set aside. The escape routine is given the whole
+                // frame and skips its own first and last byte, so every inner byte is escaped.
                 Array.Copy(data, 1, checkdata_bytes, 0, newlen);
-                byte[] retCheckData = CheckSensorSendDataConnotation(checkdata_bytes);
-                int retLen = retCheckData.Length + 2;
+                byte[] retCheckData = CheckSensorSendDataConnotation(data);
+                int retLen = retCheckData.Length;
                 newRetData = new byte[retLen];
                 newRetData[0] = HeadData;
-                Array.Copy(retCheckData, 0, newRetData, 1, retCheckData.Length);
+                Array.Copy(retCheckData, 1, newRetData, 1, retCheckData.Length - 2);
                 newRetData[retLen - 1] = EndData;
                 return newRetData;
             }
