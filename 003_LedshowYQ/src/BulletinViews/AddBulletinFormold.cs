@@ -976,11 +976,13 @@ namespace LedshowYQ.BulletinViews
                     this.numUpDownStayTime.Value = 5;
                 }
 
+                var savedSpeed = this.bt.display_speed;
                 this.bt.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                 // On protocol version 2, effects 3 to 6 and 44 to 47 get 4 speed levels with index
                 // 1 (speed 2) selected. All other effects get 16 levels with index 15 (speed 16)
                 // selected. Other protocol versions always get 16 levels with speed 1. Refilling
-                // the list drops the earlier speed choice.
+                // the list drops the earlier speed choice, except that an edited notice keeps its
+                // stored speed while it loads.
                 if (screenInfo.Obj.potocol_version == 2)
                 {
                     if ((defaultType > 2 && defaultType <= 6) || (defaultType >= 44 && defaultType <= 47))
@@ -1000,6 +1002,11 @@ namespace LedshowYQ.BulletinViews
                     this.InitDisplaySpeed(16);
                     this.numUpDownDisplaySpeed.SelectedIndex = 0;
                     this.bt.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
+                }
+                if (this.firstConfig && this.operate == 2 && savedSpeed >= 1 && savedSpeed <= this.numUpDownDisplaySpeed.Items.Count)
+                {
+                    this.numUpDownDisplaySpeed.SelectedIndex = savedSpeed - 1;
+                    this.bt.display_speed = savedSpeed;
                 }
                 // A disabled stay time is stored as 0. When the box is enabled, a new notice with
                 // no stay time gets 1 second. An edited notice keeps its stored value, even 0.
