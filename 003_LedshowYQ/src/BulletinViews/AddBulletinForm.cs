@@ -1066,9 +1066,11 @@ namespace LedshowYQ.BulletinViews
                     foreach (ScreenNode screen in screenForm.Screens)
                     {
                         if (screen.Obj.unique_identifier == screenInfo.Obj.unique_identifier) { continue; }
-                        // The same list object is assigned, not a copy, so later edits here also
-                        // show on those screens.
-                        screen.Bulletins.Items = screenInfo.Bulletins.Items;
+                        // Each screen gets its own copy of the list (the items themselves are
+                        // shared), so adding or removing items here later leaves those screens alone.
+                        if (screen.Bulletins == null)
+                            screen.Bulletins = new RootBulletin();
+                        screen.Bulletins.Items = new List<BulletinType>(screenInfo.Bulletins.Items);
                     }
                     //发送留言
                     if (GobalData.MainForm.GroupForm == null)
@@ -1203,7 +1205,7 @@ namespace LedshowYQ.BulletinViews
                 }
                 else if (ledThreadType == LedCommThreadType.DeleteBulletin)
                 {
-                    setupUtils.OnDeleteBulletin(this.m_screensendinfo);
+                    e.Result = setupUtils.OnDeleteBulletin(this.m_screensendinfo);
                 }
               
             }
@@ -1259,9 +1261,9 @@ namespace LedshowYQ.BulletinViews
                 OnResetButtonEnable(true);
                 this.toolStripProgressBar.Visible = false;
 
-                // After a delete, every checked bulletin is removed from the screen's list and the
-                // project is marked unsaved.
-                if (this.m_screensendinfo.ThreadType == LedCommThreadType.DeleteBulletin)
+                // After a delete the screen confirmed, every checked bulletin is removed from the
+                // screen's list and the project is marked unsaved.
+                if (this.m_screensendinfo.ThreadType == LedCommThreadType.DeleteBulletin && e.Error == null && true.Equals(e.Result))
                 {
                     // A copy is filtered so the list being enumerated is not changed during the
                     // loop.

@@ -136,10 +136,8 @@ namespace LedshowYQ.BulletinViews
                         }
                         #endregion
 
-                        if (bt.is_delete == 0)
-                        {
-                            dtos.Add(bi);
-                        }
+                        // Every item gets a row so that row indices match item indices.
+                        dtos.Add(bi);
                     }
                 }
                 dataGridView.DataSource = dtos;
@@ -471,8 +469,8 @@ namespace LedshowYQ.BulletinViews
         }
 
         /// <summary>
-        /// Other chosen screens are given the same Items list instance, not a copy, so later edits
-        /// here also change them.
+        /// Other chosen screens are given their own copy of the Items list. The copy shares the same
+        /// item objects.
         /// </summary>
         void OnGroupSend(object sender, EventArgs e)
         {
@@ -511,7 +509,9 @@ namespace LedshowYQ.BulletinViews
                     {
                         continue;
                     }
-                    screen.Bulletins.Items = sn.Bulletins.Items;
+                    if (screen.Bulletins == null)
+                        screen.Bulletins = new RootBulletin();
+                    screen.Bulletins.Items = new List<BulletinType>(sn.Bulletins.Items);
                 }
                 // A shared group form owned by the main window is reused when one exists.
                 if (GobalData.MainForm.GroupForm == null)
@@ -656,8 +656,9 @@ namespace LedshowYQ.BulletinViews
         /// <summary>
         /// Runs on a pool thread, so the UI culture must be set again for the localized progress
         /// text. Argument slot 0 always holds the LedCommThreadType; OnDelete and OnDeleteAll leave
-        /// slot 1 unset, and m_screensendinfo carries the real payload. Exceptions are only logged,
-        /// so a failed send still raises RunWorkerCompleted as a success.
+        /// slot 1 unset, and m_screensendinfo carries the real payload. Exceptions are logged and
+        /// rethrown, so a failed run reaches RunWorkerCompleted with e.Error set; a delete's
+        /// result is passed on in e.Result.
         /// </summary>
         private void OnDoWorkAnimate(object sender, DoWorkEventArgs e)
         {
@@ -674,12 +675,13 @@ namespace LedshowYQ.BulletinViews
                 }
                 else if (threadType == LedCommThreadType.DeleteBulletin)
                 {
-                    setupUtils.OnDeleteBulletin(m_screensendinfo);
+                    e.Result = setupUtils.OnDeleteBulletin(m_screensendinfo);
                 }
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("OnDoWorkAnimate >> ERROR>{0:s}", ex.Message);
+                throw;
             }
         }
 
@@ -718,8 +720,8 @@ namespace LedshowYQ.BulletinViews
         /// <summary>
         /// The early return on a Cancel DialogResult is checked before marshalling. Only a
         /// DeleteBulletin run prunes the local list, and it removes every checked item, not just
-        /// those the screen acknowledged. The reload afterwards runs even if the worker logged an
-        /// error, because DoWork swallows exceptions and e.Error stays null.
+        /// those the screen acknowledged. The prune and reload are skipped when the worker failed
+        /// (e.Error is set) or the screen did not confirm the delete.
         /// </summary>
         private void OnRunwWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -733,7 +735,7 @@ namespace LedshowYQ.BulletinViews
                 {
                     this.OnResetButtonEnable(true);
                     this.toolStripProgressBar.Visible = false;
-                    if (m_screensendinfo.ThreadType == LedCommThreadType.DeleteBulletin)
+                    if (m_screensendinfo.ThreadType == LedCommThreadType.DeleteBulletin && e.Error == null && true.Equals(e.Result))
                     {
                         // A copy is filtered because removing from sn.Bulletins.Items while
                         // enumerating it would throw. Unchecked items keep their relative order.

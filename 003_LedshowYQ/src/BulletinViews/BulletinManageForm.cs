@@ -104,8 +104,9 @@ namespace LedshowYQ.BulletinViews {
 			OnLoadTable(false);
 		}
 		/// <summary>
-		/// Rebuilds the grid rows from sn.Bulletins. Items flagged as deleted are skipped. When
-		/// isAdd is true, the last row is selected; otherwise the row at selectRowIdx is selected.
+		/// Rebuilds the grid rows from sn.Bulletins, one row per item so that row indices match item
+		/// indices. When isAdd is true, the last row is selected; otherwise the row at selectRowIdx
+		/// is selected.
 		/// </summary>
 		private void OnLoadTable(bool isAdd) {
 			try {
@@ -146,9 +147,7 @@ namespace LedshowYQ.BulletinViews {
 							bulletin.Valid = GobalData.allcatalog.GetString("validity");
 						}
 
-						if (m.is_delete == 0) {
-							dtos.Add(bulletin);
-						}
+						dtos.Add(bulletin);
 					}
 				}
 
@@ -730,13 +729,16 @@ namespace LedshowYQ.BulletinViews {
 			sf.Icon = this.Icon;
 			sf.TopMost = true;
 			if (sf.ShowDialog() == DialogResult.OK) {
-				// Each other chosen screen is given this screen's bulletin items before the group
-				// send. The current screen is skipped.
+				// Each other chosen screen is given its own copy of this screen's bulletin list
+				// before the group send. The current screen is skipped.
 				foreach (ScreenNode sn in sf.Screens) {
 					if (sn.Obj.unique_identifier == this.sn.Obj.unique_identifier) {
 						continue;
 					}
-					sn.Bulletins.Items = this.sn.Bulletins.Items;
+					if (sn.Bulletins == null) {
+						sn.Bulletins = new RootBulletin();
+					}
+					sn.Bulletins.Items = new List<BulletinType>(this.sn.Bulletins.Items);
 				}
 				// An existing group form is reused when there is one; otherwise a new dialog is
 				// created.
@@ -800,7 +802,7 @@ namespace LedshowYQ.BulletinViews {
 					setupUtils.OnSendBulletin(m_screensendinfo);
 				}
 				else if (cmd == LedCommThreadType.DeleteBulletin) {
-					setupUtils.OnDeleteBulletin(m_screensendinfo);
+					e.Result = setupUtils.OnDeleteBulletin(m_screensendinfo);
 				}
 			}
 			catch (Exception ex) {
@@ -845,9 +847,9 @@ namespace LedshowYQ.BulletinViews {
 				System.Windows.Forms.MethodInvoker invoker = delegate {
 					OnResetButtonEnable(true);
 					toolStripProgressBar.Visible = false;
-					// After a delete command, every checked bulletin is removed from the list. The
-					// rest are kept in their original order.
-					if (m_screensendinfo.ThreadType == LedCommThreadType.DeleteBulletin) {
+					// After a delete the screen confirmed, every checked bulletin is removed from the
+					// list. The rest are kept in their original order.
+					if (m_screensendinfo.ThreadType == LedCommThreadType.DeleteBulletin && e.Error == null && true.Equals(e.Result)) {
 						List<BulletinType> newItems = new List<BulletinType>();
 						foreach (BulletinType bulletin in sn.Bulletins.Items) {
 							BulletinType m = bulletin;
