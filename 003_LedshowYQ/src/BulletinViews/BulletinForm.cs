@@ -116,7 +116,7 @@ namespace LedshowYQ.BulletinViews
                         bi.IsTTS = bt.tts_enable == 1 ? true : false;
 
                         #region 判断是否有效
-                        bool isplay = FormPublicMethod.OnConvertStringToBool(bt.play_peroid);
+                        bool isplay = FormPublicMethod.OnConvertStringToBool(bt.play_aging);
                         if (isplay)
                         {
                             //If the deadline is greater than the current time, it is considered effective, otherwise it is invalid

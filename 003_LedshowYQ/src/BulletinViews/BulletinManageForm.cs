@@ -130,10 +130,10 @@ namespace LedshowYQ.BulletinViews {
 						bulletin.EndTime = string.IsNullOrEmpty(m.stop_date) ? GobalData.allcatalog.GetString("None") : m.stop_date;
 						bulletin.IsTTS = (m.tts_enable == 1);
 
-						bool validFlag = FormPublicMethod.OnConvertStringToBool(m.play_peroid);
+						bool validFlag = FormPublicMethod.OnConvertStringToBool(m.play_aging);
 						if (validFlag) {
 							// An empty stop date falls back to 1990-01-15, which lies in the past.
-							// A bulletin with the play-period flag set and no stop date is
+							// A bulletin with the play-aging flag set and no stop date is
 							// therefore listed as invalid.
 							DateTime et = string.IsNullOrEmpty(m.stop_date) ? new DateTime(1990, 1, 15) : DateTime.Parse(m.stop_date);
 							if (DateTime.Compare(et, DateTime.Now) > 0) {
@@ -691,7 +691,7 @@ namespace LedshowYQ.BulletinViews {
 
 		private void OnTTSVolumeChanged(object sender, EventArgs e) {
 			try {
-				if (selectRowIdx < 0 || !(sn.Bulletins.Items.Count > 0)) { return; }
+				if (selectRowIdx < 0 || !(sn.Bulletins.Items.Count > 0) || firstConfig == true) { return; }
 				BulletinType m = sn.Bulletins.Items[selectRowIdx];
 
 				ttsVolumeLabel.Text = ttsVolumeTrackBar.Value + "";
