@@ -678,8 +678,8 @@ namespace LedshowYQ.CommView
             //音频下移
             try
             {
-                // Moving swaps only the path text of the two grid cells. sNode.Audios.Items keeps
-                // its order, and the grid order is what OnPlay sends.
+                // Moving swaps the path text of the two grid cells and the matching entries in
+                // sNode.Audios.Items, and the grid order is what OnPlay sends.
                 int index = this.audioDataGridView.CurrentRow.Index;
                 if (index < audioDataGridView.Rows.Count - 1)
                 {
@@ -688,6 +688,9 @@ namespace LedshowYQ.CommView
 
                     this.audioDataGridView.Rows[index].Cells[0].Value = file2;
                     this.audioDataGridView.Rows[index + 1].Cells[0].Value = file;
+                    AudioManageType audio = sNode.Audios.Items[index];
+                    sNode.Audios.Items[index] = sNode.Audios.Items[index + 1];
+                    sNode.Audios.Items[index + 1] = audio;
                     this.audioDataGridView.ClearSelection();
                     // Selection stays on the original index, so it does not follow the moved file.
                     this.audioDataGridView.Rows[index].Selected = true;
@@ -716,6 +719,9 @@ namespace LedshowYQ.CommView
 
                     this.audioDataGridView.Rows[index].Cells[0].Value = file2;
                     this.audioDataGridView.Rows[index - 1].Cells[0].Value = file;
+                    AudioManageType audio = sNode.Audios.Items[index];
+                    sNode.Audios.Items[index] = sNode.Audios.Items[index - 1];
+                    sNode.Audios.Items[index - 1] = audio;
                     this.audioDataGridView.ClearSelection();
                     this.audioDataGridView.Rows[index].Selected = true;
                 }
@@ -744,7 +750,8 @@ namespace LedshowYQ.CommView
                     sNode.Audios.Items.RemoveAt(index);
                 audioDataGridView.ClearSelection();
                 // Selection jumps back to the first row after a delete.
-                audioDataGridView.Rows[0].Selected = true;
+                if (audioDataGridView.Rows.Count > 0)
+                    audioDataGridView.Rows[0].Selected = true;
                 GobalData.MainForm.programSaved = false;
             }
             catch (Exception ex)
