@@ -398,12 +398,15 @@ namespace LedshowYQ.CommView
 						string directoryName = Path.GetDirectoryName(openFileDialog.FileName);
 						string firmwarePath = directoryName + "\\" + this.tmp_firmware_rel_headedr.FirmwareName;
 						string message = string.Format(format, firmwarePath);
-						// When the named firmware file is missing, m_firmware_file is cleared and
-						// the method returns early. The chosen name stays in the text box, and the
+						// When the named firmware file is missing, m_firmware_file and the name box
+						// are cleared, updating is disabled and the method returns early. The
 						// version and type fields keep their previous values.
 						if (!File.Exists(firmwarePath))
 						{
 							this.m_firmware_file = "";
+							this.firmwareNameTxt.Text = "";
+							this.updateFirmwareBtn.Enabled = false;
+							this.groupBtn.Enabled = false;
 							MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							return;
 						}
@@ -458,6 +461,9 @@ namespace LedshowYQ.CommView
 					string caption = GobalData.allcatalog.GetString("Prompt");
 					string message = GobalData.allcatalog.GetString("Unable to open an invalid file, please try again!");
 					this.m_firmware_file = "";
+					this.firmwareNameTxt.Text = "";
+					this.updateFirmwareBtn.Enabled = false;
+					this.groupBtn.Enabled = false;
 					MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 			}
@@ -495,8 +501,7 @@ namespace LedshowYQ.CommView
 				this.m_screensendinfo.ThreadType = LedCommThreadType.UpdateApp;
 				this.m_firmware_md5file = this.firmwareNameTxt.Text;
 				FirmwareForm.logger.Info("m_sd_app_aim_path begin");
-				// m_sd_app_aim_path and m_firmware_md5file are assigned only here. OnGroupUpdate
-				// passes them on as they currently stand.
+				// m_sd_app_aim_path and m_firmware_md5file are assigned here and in OnGroupUpdate.
 				this.m_sd_app_aim_path = "/" + GobalData.AppSoftConfigInfo.SDCard_Root + "/onbonbx/update/";
 				FirmwareForm.logger.Info("m_sd_app_aim_path end");
 				this.threadType = LedCommThreadType.UpdateApp;
@@ -518,6 +523,8 @@ namespace LedshowYQ.CommView
 			if (screenForm.ShowDialog() == DialogResult.OK)
 			{
 				UpdateAppInfo updateAppInfo = new UpdateAppInfo();
+				this.m_firmware_md5file = this.firmwareNameTxt.Text;
+				this.m_sd_app_aim_path = "/" + GobalData.AppSoftConfigInfo.SDCard_Root + "/onbonbx/update/";
 				updateAppInfo.Aimpath = this.m_sd_app_aim_path;
 				updateAppInfo.FirmwareFile = this.m_firmware_file;
 				updateAppInfo.FirmwareMd5file = this.m_firmware_md5file;
@@ -554,7 +561,8 @@ namespace LedshowYQ.CommView
 
 		/// <summary>
 		/// May be called from any thread; the call is marshalled to the UI thread. The update
-		/// buttons can be enabled only while a firmware name is shown.
+		/// buttons can be enabled only while a firmware name is shown whose controller type
+		/// matches the screen's device type.
 		/// </summary>
 		private void OnResetButtonEnable(bool enable)
 		{
@@ -568,7 +576,7 @@ namespace LedshowYQ.CommView
 			}
 			this.Enabled = enable;
 			this.checkFirmwareBtn.Enabled = enable;
-			if (!string.IsNullOrEmpty(this.firmwareNameTxt.Text))
+			if (!string.IsNullOrEmpty(this.firmwareNameTxt.Text) && this.tmp_firmware_rel_headedr.ControllerType == this.m_ybscreen.Obj.device_type)
 			{
 				this.updateFirmwareBtn.Enabled = enable;
 				this.groupBtn.Enabled = enable;
