@@ -202,21 +202,23 @@ namespace LedshowYQ.CommView
                     {
                         selectIndex = rowIndex;
                     }
-                    // Only the third octets of the PC and the card are compared. If they differ,
-                    // the card is treated as being on another subnet and is offered an address in
-                    // the PC's a.b.c range. If they match, the card keeps its own IP as the
-                    // suggestion.
-                    string[] ipValue = pcIP.Split('.');
+                    // The first three octets of the PC and the card are compared. If they differ,
+                    // or the card reports no such address, the card is treated as being on another
+                    // subnet and is offered an address in the PC's a.b.c range. If they match, the
+                    // card keeps its own IP as the suggestion.
+                    string[] ipValue = string.IsNullOrEmpty(pcIP) ? GobalData.UseIP.Split('.') : pcIP.Split('.');
                     string[] ipValue2 = getIPValue.Split('.');
-                    // If the card IP or the PC IP has fewer than three dots, this index throws.
+                    // When Config gave no PC address, GobalData.UseIP provides the subnet. If the
+                    // PC IP has fewer than three dots, this index throws.
                     // The build is then abandoned and logged, and firstIntial stays true, so the
                     // next Config call tries again.
-                    if (ipValue[2] != ipValue2[2])
+                    if (ipValue2.Length < 3 || ipValue[0] != ipValue2[0] || ipValue[1] != ipValue2[1] || ipValue[2] != ipValue2[2])
                     {
                         string ipAddress = ipValue[0] + "." + ipValue[1] + "." + ipValue[2] + "." + offsetVal;
                         if (ipAddress == pcIP)
                         {
                             offsetVal++;
+                            ipAddress = ipValue[0] + "." + ipValue[1] + "." + ipValue[2] + "." + offsetVal;
                         }
                         // The host number keeps rising until GobalData reports no conflict with
                         // the configured screens. There is no upper bound at 254.
@@ -361,12 +363,13 @@ namespace LedshowYQ.CommView
                             ipValue = GobalData.UseIP.Split('.');
                         }
                         string[] ipValue2 = getIPValue.Split('.');
-                        if (ipValue[2] != ipValue2[2])
+                        if (ipValue2.Length < 3 || ipValue[0] != ipValue2[0] || ipValue[1] != ipValue2[1] || ipValue[2] != ipValue2[2])
                         {
                             string ipAddress = ipValue[0] + "." + ipValue[1] + "." + ipValue[2] + "." + offsetVal;
                             if (ipAddress == pcIP)
                             {
                                 offsetVal++;
+                                ipAddress = ipValue[0] + "." + ipValue[1] + "." + ipValue[2] + "." + offsetVal;
                             }
                             while (!GobalData.OnDetermineIPInfoNoConflict("", ipAddress, GobalData.ScreenNodes, null, out ScreenNode obobj, ""))
                             {
@@ -441,7 +444,15 @@ namespace LedshowYQ.CommView
                         if (dataTable.Rows.Count > saveRowIndexs[i])
                         {
                             dataTable.Rows.RemoveAt(saveRowIndexs[i]);
+                            if (saveRowIndexs[i] < selectScreenIndex)
+                            {
+                                selectScreenIndex--;
+                            }
                         }
+                    }
+                    if (selectScreenIndex >= dataTable.Rows.Count)
+                    {
+                        selectScreenIndex = dataTable.Rows.Count - 1;
                     }
                     if (dataTable.Rows.Count > 0)
                     {
@@ -452,8 +463,8 @@ namespace LedshowYQ.CommView
                         settingBtn.Enabled = false;
                     }
                     multiColumnComboBox.DataSource = dataTable;
-                    // The previous index is restored. If rows were removed and the index is now
-                    // past the end, the assignment throws and is logged.
+                    // The previous index is restored, shifted for rows removed before it and kept
+                    // within the remaining rows.
                     multiColumnComboBox.SelectedIndex = selectScreenIndex;
                 }
                 // With no cards left, the title drops the card identity added by the selection
