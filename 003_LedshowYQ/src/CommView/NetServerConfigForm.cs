@@ -201,12 +201,12 @@ namespace LedshowYQ.CommView
             tLedSocketInfo.PID = strVaumSerialNumber;
             GobalData.Commsock.Add(tLedSocketInfo);
             // The entry is written into the single shared buffer OneServerOnlineInfo and then
-            // posted; PostMessage returns at once, so a second connect arriving before the main
-            // window reads the buffer overwrites it.
+            // sent; SendMessage waits until the main window has handled it, so the buffer is not
+            // reused before it is read.
             Marshal.StructureToPtr(tLedSocketInfo, GobalData.OneServerOnlineInfo, false);
 
             //通知主界面
-            Win32API.PostMessage(GobalData.MainForm.formhand, 1126u, dwhand, GobalData.OneServerOnlineInfo);
+            Win32API.SendMessage(GobalData.MainForm.formhand, 1126u, dwhand, GobalData.OneServerOnlineInfo);
         }
 
         /// <summary>
