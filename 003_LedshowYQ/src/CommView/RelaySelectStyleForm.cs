@@ -62,6 +62,7 @@ namespace LedshowYQ.CommView
             }
             else {
                 vmfRadioBtn.Enabled = false;
+                plateLoadRadioBtn.Checked = true;
             }
             if (ybScreen.Obj.device_type == 10584)
             {
