@@ -911,30 +911,30 @@ namespace LedshowYQ.CommView
             {
                 if (checkGroupBox.Checked)
                 {
-                    setupBtn.Enabled = false;
+                    setupBtn.Enabled = OnGetCheckTimeCount() > 0;
                     if (!turnOn1Checkbox.Checked)
                     {
                         timeStart1DateTimePicker.Enabled = false;
                         timeEnd1DateTimePicker.Enabled = false;
-                        setupBtn.Enabled = true;
+                        setupBtn.Enabled = OnGetCheckTimeCount() > 0;
                     }
                     if (!turnOn2Checkbox.Checked)
                     {
                         timeStart2DateTimePicker.Enabled = false;
                         timeEnd2DateTimePicker.Enabled = false;
-                        setupBtn.Enabled = true;
+                        setupBtn.Enabled = OnGetCheckTimeCount() > 0;
                     }
                     if (!turnOn3Checkbox.Checked)
                     {
                         timeStart3DateTimePicker.Enabled = false;
                         timeEnd3DateTimePicker.Enabled = false;
-                        setupBtn.Enabled = true;
+                        setupBtn.Enabled = OnGetCheckTimeCount() > 0;
                     }
                     if (!turnOn4Checkbox.Checked)
                     {
                         timeStart4DateTimePicker.Enabled = false;
                         timeEnd4DateTimePicker.Enabled = false;
-                        setupBtn.Enabled = true;
+                        setupBtn.Enabled = OnGetCheckTimeCount() > 0;
                     }
                 }
                 else
@@ -1086,6 +1086,11 @@ namespace LedshowYQ.CommView
                 // 08:00–10:00 and 10:00–12:00 pass, while 08:00–10:30 against 10:00–12:00 fails.
                 isEndNotMatch = (valueStart >= tmBset) ? true : false;
                 isBeginNotMatch = (valueEnd <= tmAset) ? true : false;
+                if (tmAset.Day != tmBset.Day && tmBset.AddDays(-1) > valueStart)
+                {
+                    isEndNotMatch = false;
+                    isBeginNotMatch = false;
+                }
 
 
                 // For a period that runs past midnight, its end moved back to today is also tested
