@@ -1516,6 +1516,8 @@ namespace LedshowYQ.CommView
                     // then capped to the height control's Maximum.
                     int h = (numUpDown_Screen_W.Value * numUpDown_Screen_H.Value > maxArea ? (maxArea / (int)numUpDown_Screen_W.Value) : (int)numUpDown_Screen_H.Value);
                     numUpDown_Screen_H.Value = (h > numUpDown_Screen_H.Maximum ? numUpDown_Screen_H.Maximum : h);
+                    ybscreen.w = (int)numUpDown_Screen_W.Value;
+                    ybscreen.h = (int)numUpDown_Screen_H.Value;
                     this.isConfig = false;
                     if (curScreen.Obj.screen_rotation == 90 || curScreen.Obj.screen_rotation == 270)
                     {
@@ -1586,6 +1588,8 @@ namespace LedshowYQ.CommView
                     // then capped to the width control's Maximum.
                     int w = (numUpDown_Screen_W.Value * numUpDown_Screen_H.Value > maxArea ? maxArea / (int)numUpDown_Screen_H.Value : (int)numUpDown_Screen_W.Value);
                     numUpDown_Screen_W.Value = (w > numUpDown_Screen_W.Maximum ? numUpDown_Screen_W.Maximum : w);
+                    ybscreen.w = (int)numUpDown_Screen_W.Value;
+                    ybscreen.h = (int)numUpDown_Screen_H.Value;
                     this.isConfig = false;
                     if (curScreen.Obj.screen_rotation == 90 || curScreen.Obj.screen_rotation == 270)
                     {
@@ -1912,8 +1916,11 @@ namespace LedshowYQ.CommView
                 {
                     deviceTypeCmd.SelectedIndex = 0;
                 }
-                deviceTypeCmd.SelectedIndexChanged += new EventHandler(OnDeviceTypeSelectedIndexChanged);
-                OnTreeChangeSelect(sender, e);
+                if (!isConfig)
+                {
+                    deviceTypeCmd.SelectedIndexChanged += new EventHandler(OnDeviceTypeSelectedIndexChanged);
+                    OnTreeChangeSelect(sender, e);
+                }
             }
             catch (Exception ex)
             {
