@@ -85,6 +85,11 @@ namespace LedshowYQ.CommView
                     // from above is kept.
                     if (!string.IsNullOrEmpty(GobalData.AppSoftConfigInfo.CommunicationCeritificatePath))
                     {
+                        if (serverHandle != IntPtr.Zero)
+                        {
+                            LeshowSecondCommand.NetCommSecondGeneration.Stop_Server(serverHandle);
+                            serverHandle = IntPtr.Zero;
+                        }
                         //导出证书文件
                         //从授权文件（*.lscert）中导出公共证书（cert.pem）
                         DateTime StartDate = default(DateTime);
