@@ -428,7 +428,14 @@ namespace LedshowYQ.CommView
         private void OnCommShowNoticeMessage(string csguid, string ip, string message, int processVal, object returnInfo)
         {
             logger.DebugFormat("IP >{0:s}>> {1:s}", ip, message);
-            this.statusToolStrip.Text = message;
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(delegate { this.statusToolStrip.Text = message; }));
+            }
+            else
+            {
+                this.statusToolStrip.Text = message;
+            }
             // ReportProgress throws InvalidOperationException when the worker is not running, so
             // notices that arrive outside a send only update the status text.
             if (bgWorker.IsBusy)

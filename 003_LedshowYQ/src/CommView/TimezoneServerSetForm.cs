@@ -299,7 +299,14 @@ namespace LedshowYQ.CommView
         private void OnCommShowNoticeMessage(string csguid, string ip, string message, int processVal, object returnInfo)
         {
             logger.DebugFormat("IP >{0:s}>> {1:s}", ip, message);
-            statusToolStrip.Text = message;
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(delegate { statusToolStrip.Text = message; }));
+            }
+            else
+            {
+                statusToolStrip.Text = message;
+            }
 
             if (bgWorker.IsBusy)
             {
