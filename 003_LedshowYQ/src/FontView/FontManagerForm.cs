@@ -286,7 +286,10 @@ namespace LedshowYQ.FontView
                     for (int i = 0; i < alreadyFontCheckedListBox.CheckedItems.Count; ++i) {
                         if (alreadyFontCheckedListBox.GetItemCheckState(i) == CheckState.Indeterminate)
                             continue;
-                        SystemFontsInfo systemFontInfo = (SystemFontsInfo)alreadyFontCheckedListBox.CheckedItems[i];
+                        object checkedItem = alreadyFontCheckedListBox.CheckedItems[i];
+                        SystemFontsInfo systemFontInfo = checkedItem as SystemFontsInfo ?? FormPublicMethod.OnGetSystemPathForFontName(checkedItem.ToString());
+                        if (systemFontInfo == null)
+                            continue;
                         LeshowSecondCommand.NetCommSecondGeneration.add_font(datas, IntPtr.Zero,  systemFontInfo.SysFont.FontFilePath, systemFontInfo.SysFont.FamilyName, IntPtr.Zero);
                     }
                 } else {
