@@ -1417,21 +1417,21 @@ namespace LedshowYQ.GlobalView
                     if (addAllCheckBox.Checked)
                     {
                         var items = multiColumnComboBox.Items;
-                        // With more than 20 rows the list is read in blocks of 20, but from the
-                        // second block on the index is always 20 plus the position within the
-                        // block. Only the first unbound card not yet added in this dialog is
-                        // taken, then the loop stops.
+                        // With more than 20 rows the list is read in blocks of 20, the last block
+                        // holding the remainder. Only the first unbound card not yet added in this
+                        // dialog is taken, then the loop stops.
                         if (items.Count > 20)
                         {
                             try
                             {
-                                var y = items.Count / 20;
+                                var y = (items.Count + 19) / 20;
                                 var yx = items.Count % 20;
-                                for (int j = 0; j < y; j++)
+                                var picked = false;
+                                for (int j = 0; j < y && !picked; j++)
                                 {
-                                    for (int jj = 0; jj < 20; jj++)
+                                    for (int jj = 0; jj < 20 && j * 20 + jj < items.Count; jj++)
                                     {
-                                        var jv = j == 0 ? j + jj : 20 + jj;
+                                        var jv = j * 20 + jj;
                                         var dataRow = (DataRowView)multiColumnComboBox.Items[jv];
                                         screenListsT = (ScreenLists)dataRow[1];
                                         if (screenListsT.ScreenObj != null)
@@ -1512,6 +1512,7 @@ namespace LedshowYQ.GlobalView
                                                 }
 
                                             }
+                                            picked = true;
                                             break;
                                         }
                                     }
@@ -1733,7 +1734,7 @@ namespace LedshowYQ.GlobalView
                                 var ipForm = new IPForm();
                                 ipForm.Text = GobalData.allcatalog.GetString("IP configuration") + "   (" + (tempScreenNode != null ? tempScreenNode.Obj.name : "") + ")";
                                 ipForm.Icon = Icon;
-                                ipForm.ScreenKey = tempScreenNode != null ? tempScreenNode.Obj.seq_id : "";
+                                ipForm.ScreenKey = screenListsT.SeqID;
                                 if (string.IsNullOrEmpty(GobalData.UseIP))
                                 {
                                     if (GobalData.LocalIP != null && GobalData.LocalIP.Count > 0)
@@ -1744,7 +1745,7 @@ namespace LedshowYQ.GlobalView
                                 ipForm.Config(broadCasts, null, GobalData.UseIP, false);
                                 ipForm.ShowDialog();
                                 object obj = null;
-                                GobalData.MainForm.BroadCastList.TryGetValue(tempScreenNode.Obj.seq_id, out obj);
+                                GobalData.MainForm.BroadCastList.TryGetValue(screenListsT.SeqID, out obj);
                                 if (obj != null)
                                 {
                                     if (obj is BroadCast)
@@ -1763,7 +1764,11 @@ namespace LedshowYQ.GlobalView
                                 }
                                 else
                                 {
-                                    ipForm.SetIPLists.TryGetValue(tempScreenNode.Obj.seq_id, out ip);
+                                    string setIp;
+                                    if (ipForm.SetIPLists.TryGetValue(screenListsT.SeqID, out setIp))
+                                    {
+                                        ip = setIp;
+                                    }
                                 }
                             }
 
