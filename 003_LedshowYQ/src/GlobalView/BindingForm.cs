@@ -155,12 +155,12 @@ namespace LedshowYQ.GlobalView
                     this.tableBoard.EndUpdate();
                     return false;
                 }
-                int allRows = bcs.Count;
+                int allRows = ris.Count;
                 //初始化row
                 tableRow = new Row[allRows];
                 for (int i = 0; i < tableRow.Count(); ++i)
                 {
-                    if (i < bcs.Count)
+                    if (i < ris.Count)
                     {
                         string bcIDStr = "";
                         string bcClientMode = "";
@@ -292,7 +292,6 @@ namespace LedshowYQ.GlobalView
                         };
                         tableRow[i].Cells.AddRange(cells);
                     }
-                    ++i;
                 }
                 TableModel model = new TableModel(tableRow)
                 {
@@ -386,6 +385,7 @@ namespace LedshowYQ.GlobalView
                 }
                 //非空
                 Alrerel.Xml.ScreenType prestr = sn.Obj == null ? new Alrerel.Xml.ScreenType() : sn.Obj;
+                sn.Obj = prestr;
                 if (prestr.device_type != deviceType)
                 {
                     string strMessage = GobalData.allcatalog.GetString("Controller type do not match, do you want to force relational?");
