@@ -258,7 +258,7 @@ namespace LedshowYQ.GlobalView
             // btnEnter
             // 
             btnEnter.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            btnEnter.DialogResult = System.Windows.Forms.DialogResult.OK;
+            btnEnter.DialogResult = System.Windows.Forms.DialogResult.None;
             btnEnter.Location = new System.Drawing.Point(235, 329);
             btnEnter.Margin = new Padding(3, 4, 3, 4);
             btnEnter.Name = "btnEnter";
@@ -543,10 +543,12 @@ namespace LedshowYQ.GlobalView
                 if (screensendinfo.ThreadType == LedCommThreadType.QueryDBStatus)
                 {
                     bool res = groupSetupUtils.OnQueryDB(screensendinfo, dbUnitType);
+                    isConnect = res;
                 }
             }
             catch (Exception ex)
             {
+                isConnect = false;
                 logger.ErrorFormat("OnDoWorkAnimate >> ERROR>{0:s}", ex.Message);
             }
         }
@@ -585,6 +587,7 @@ namespace LedshowYQ.GlobalView
                 MethodInvoker method = delegate
                 {
                     OnResetButtonEnable(true);
+                    DialogResult = System.Windows.Forms.DialogResult.OK;
                 };
                 if (method.Target is DatabaseQueryForm)
                 {
