@@ -197,6 +197,10 @@ namespace LedshowYQ.GlobalView
 							info.Obj.is_checked = 0;
 						}
 						sn.Obj.is_checked = 0;
+						foreach (Alrerel.Xml.ScreenProgramType item in selectScreenNode.Obj.Items)
+						{
+							item.is_checked = 0;
+						}
 					}
 					else 
 					{ 
@@ -206,6 +210,10 @@ namespace LedshowYQ.GlobalView
 							info.Obj.is_checked = 1;
 						}
 						sn.Obj.is_checked = 1;
+						foreach (Alrerel.Xml.ScreenProgramType item in selectScreenNode.Obj.Items)
+						{
+							item.is_checked = 1;
+						}
 					}
 				}
 				else if(node.Level == 1)
