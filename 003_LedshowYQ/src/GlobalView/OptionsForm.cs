@@ -101,6 +101,7 @@ namespace LedshowYQ.GlobalView
                 }
 
                 audioCheckBox.Checked = GobalData.AppSoftConfigInfo.AudioConvert;
+                isSendNoneWeatherCheckBox.Checked = GobalData.AppSoftConfigInfo.WeatherNoneIsSend;
                 // SelectedIndex is -1 when nothing matched; a saved index outside the item count
                 // throws here and skips the remaining fields.
                 if (timezoneCmb.SelectedIndex < 0)
