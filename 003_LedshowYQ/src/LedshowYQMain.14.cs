@@ -579,12 +579,12 @@ namespace LedshowYQ
                     }
                     else
                     {
-                        // The status form is filled from the worker thread, and the protocol
+                        // The status form is filled on the UI thread, and the protocol
                         // version decides how it is set up.
                         QueryControllerStatusForm formQueryControllerStatus = (QueryControllerStatusForm)((object[])e.Argument)[2];
                         formQueryControllerStatus.ContrStatus = controllerStatus;
                         formQueryControllerStatus.ContrStatusStr = controllerStatusUIValueList;
-                        formQueryControllerStatus.Config(screenSendInfo.ScreenInfo.Obj.potocol_version);
+                        this.Invoke(new Action<int>(formQueryControllerStatus.Config), screenSendInfo.ScreenInfo.Obj.potocol_version);
                     }
                 }
                 else if (threadType == LedCommThreadType.VideoConvert)

@@ -85,9 +85,11 @@ namespace LedshowYQ.GlobalView
             // The form is locked before the worker starts, so a second click cannot call
             // RunWorkerAsync while the worker is busy.
             this.OnResetButtonEnable(false);
+            if (this.ContrStatusStr != null)
+            {
+                Config(2);
+            }
             this.bgWorker.RunWorkerAsync();
-
-            Config(2);
         }
 
 
@@ -112,7 +114,7 @@ namespace LedshowYQ.GlobalView
                     bool result=this.groupSetupUtils.OnQueryControllerStatus(this.screensendinfo, out contrStatus, out contrStatusstr);
                     this.ContrStatus = contrStatus;
                     this.ContrStatusStr = contrStatusstr;
-                    Config(this.screensendinfo.ScreenInfo.Obj.potocol_version);
+                    this.Invoke(new Action<int>(Config), this.screensendinfo.ScreenInfo.Obj.potocol_version);
                 }
             }
             catch (Exception ex)
@@ -306,8 +308,17 @@ namespace LedshowYQ.GlobalView
                 var screenGps = Encoding.Unicode.GetString(this.ContrStatus.ScreenGps);
                 var text = screenGps.Split(new char[] { '\0' })[0];
                 var gpss = text.Split(new char[] { '/' });
-                listBox.Items.Add("GPS: " + gpss[0].Split(new char[] { ':' })[1]);
-                listBox.Items.Add(gpss[1].Split(new char[] { ':' })[1]);
+                var gps0 = gpss[0].Split(new char[] { ':' });
+                var gps1 = gpss.Length > 1 ? gpss[1].Split(new char[] { ':' }) : new string[0];
+                if (gps0.Length > 1 && gps1.Length > 1)
+                {
+                    listBox.Items.Add("GPS: " + gps0[1]);
+                    listBox.Items.Add(gps1[1]);
+                }
+                else
+                {
+                    listBox.Items.Add("GPS: " + text);
+                }
                 listBox.Items.Add("");
             }
 
