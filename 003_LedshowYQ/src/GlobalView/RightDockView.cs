@@ -109,9 +109,13 @@ namespace LedshowYQ.GlobalView
                 {
                     groupProgramTable.Enabled = true;
                     OnResetCommButtonEnable(true);
-                    // A fresh timer is created on every Config call. The previous one is only
-                    // stopped by the OnSend it triggered.
-                    timer = null;
+                    // A fresh timer is created on every Config call. The previous one is
+                    // stopped and disposed first.
+                    if (timer != null)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                    }
                     timer = new System.Timers.Timer();
                     timer.Interval = 500;
                     timer.AutoReset = true;
@@ -325,6 +329,7 @@ namespace LedshowYQ.GlobalView
                     //根据不同类型进行操作
                     var groupSetupUtils = new GroupSetupUtils();
                     groupSetupUtils.CommShowNoticeMessage += OnCommShowNoticeMessage;
+                    ssinfo = new ScreenSendInfo();
                     ssinfo.ScreenInfo = node;
                     ssinfo.ThreadType = threadType;
                     ssinfo.OtherInfoLen = ThreadTypeMode;
@@ -339,14 +344,14 @@ namespace LedshowYQ.GlobalView
                 }
                 else
                 {
-                    OnResetButtonEnable(true, ssinfo.ScreenInfo.Obj.potocol_version);
+                    OnResetButtonEnable(true, ssinfo.ScreenInfo != null ? ssinfo.ScreenInfo.Obj.potocol_version : 2);
                 }
             }
             catch (Exception err)
             {
                 string stack = string.Format("OnGroupSend >> ERROR>{0:s}", err.Message);
                 logger.ErrorFormat(stack);
-                OnResetButtonEnable(true, ssinfo.ScreenInfo.Obj.potocol_version);
+                OnResetButtonEnable(true, ssinfo.ScreenInfo != null ? ssinfo.ScreenInfo.Obj.potocol_version : 2);
             }
         }
 
