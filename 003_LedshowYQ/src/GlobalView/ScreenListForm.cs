@@ -109,7 +109,8 @@ namespace LedshowYQ.GlobalView
             TreeNode treeNode = this.treeview_ScreenList.SelectedNode;
             // SelectedScreenNode is also read while loading, so setting it before Config reselects
             // that screen.
-            this.SelectedScreenNode = (ScreenNode)treeNode.Tag; ;
+            if (treeNode != null)
+                this.SelectedScreenNode = (ScreenNode)treeNode.Tag; ;
             this.DialogResult = DialogResult.OK;
         }
 
