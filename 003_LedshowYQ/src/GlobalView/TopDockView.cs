@@ -708,8 +708,8 @@ namespace LedshowYQ.GlobalView
         /// <summary>
         /// Arrow keys move the selected area by GobalData.HotKeySize (size), Ctrl+arrows resize it,
         /// and Delete removes it. Each change goes to the native preview and then into the model
-        /// and its panel. Returning true means every key, handled or not, is consumed and never
-        /// reaches other controls.
+        /// and its panel. Keys listed here are consumed; any other key goes to the base
+        /// handler.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -723,6 +723,8 @@ namespace LedshowYQ.GlobalView
                 int h = 0;
                 switch (keyData)
                 {
+                    default:
+                        return base.ProcessCmdKey(ref msg, keyData);
                     case Keys.Up:  /* 上移窗口 */
                         if (GobalData.MainForm.LeftView.treePanelView.SelectNode is PictureNode)
                         {
@@ -956,6 +958,7 @@ namespace LedshowYQ.GlobalView
                         OnRefreshPropView(x, y, w, h);
                         break;
                     case Keys.Down: /* 下移窗口 */
+                        int screenH = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                         if (GobalData.MainForm.LeftView.treePanelView.SelectNode is PictureNode)
                         {
                             PictureNode p = (PictureNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
@@ -963,11 +966,11 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            // Bottom limit is the screen's unrotated h. For example, screen h 64,
+                            // Bottom limit is the rotation-adjusted screen height. For example, height 64,
                             // y 40, h 20, size 8: 68 > 64, so the offset is 4 and y becomes 44.
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -991,9 +994,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1015,9 +1018,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1039,9 +1042,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1063,9 +1066,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1087,9 +1090,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1111,9 +1114,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1135,9 +1138,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1159,9 +1162,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1183,9 +1186,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1207,9 +1210,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1231,9 +1234,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1255,9 +1258,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1279,9 +1282,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.h + p.Obj.y + size > GobalData.MainForm.ScreenNode.Obj.h)
+                            if (p.Obj.h + p.Obj.y + size > screenH)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.h - (p.Obj.h + p.Obj.y);
+                                Int32 offset = screenH - (p.Obj.h + p.Obj.y);
                                 if (offset > 0)
                                 {
                                     y = p.Obj.y + offset;
@@ -1533,6 +1536,7 @@ namespace LedshowYQ.GlobalView
                         OnRefreshPropView(x, y, w, h);
                         break;
                     case Keys.Right: /* 右移窗口 */
+                        int screenW = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                         if (GobalData.MainForm.LeftView.treePanelView.SelectNode is PictureNode)
                         {
                             PictureNode p = (PictureNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
@@ -1540,12 +1544,12 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            // Right limit is the screen's unrotated w. The area steps by size, or
+                            // Right limit is the rotation-adjusted screen width. The area steps by size, or
                             // by whatever room is left; if none is left, the break below skips the
                             // move.
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1567,9 +1571,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1591,9 +1595,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1615,9 +1619,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1639,9 +1643,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1663,9 +1667,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1687,9 +1691,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1711,9 +1715,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1735,9 +1739,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1759,9 +1763,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1783,9 +1787,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1807,9 +1811,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1831,9 +1835,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
@@ -1855,9 +1859,9 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h;
-                            if (p.Obj.w + p.Obj.x + size > GobalData.MainForm.ScreenNode.Obj.w)
+                            if (p.Obj.w + p.Obj.x + size > screenW)
                             {
-                                Int32 offset = GobalData.MainForm.ScreenNode.Obj.w - (p.Obj.w + p.Obj.x);
+                                Int32 offset = screenW - (p.Obj.w + p.Obj.x);
                                 if (offset > 0)
                                 {
                                     x = p.Obj.x + offset;
