@@ -2180,22 +2180,22 @@ namespace LedshowYQ
                                         {
                                             continue;
                                         }
+                                        bool isQueued = false;
                                         if (Poem.FileInfos.Count > 0)
                                         {
                                             foreach (KeyValuePair<string, object[]> fileInfo in Poem.FileInfos)
                                             {
                                                 // A file that is already queued or being converted
-                                                // ends the whole scan right away, without the
-                                                // ConvertNext call at the end.
+                                                // is skipped, and the scan goes on.
                                                 if (fileInfo.Key == srcFilePath)
                                                 {
-                                                    return;
+                                                    isQueued = true;
                                                 }
                                             }
                                         }
-                                        if (Poem.currentFile == srcFilePath)
+                                        if (isQueued || Poem.currentFile == srcFilePath)
                                         {
-                                            return;
+                                            continue;
                                         }
                                         bool isNormalVideo = videoNode.Obj.video_type == 0;
                                         // Units whose source is 10 are never transcoded.
@@ -2225,6 +2225,7 @@ namespace LedshowYQ
                                             else
                                             {
                                                 nConvertType = convertInfo.IsConvert;
+                                                picInfo = (YBPPicInfo)convertInfo.Info;
                                             }
                                         }
                                         else if (extension.ToLower().Equals(".gif"))
