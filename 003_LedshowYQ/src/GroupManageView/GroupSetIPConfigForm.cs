@@ -397,6 +397,7 @@ namespace LedshowYQ.GroupManageView
                         // keys from it.
                         row.Cells[0].Data = item.Value;
                         rows.Add(row);
+                        listPid.Add(cardPid);
                         count++;
                     }
                 }
@@ -785,7 +786,7 @@ namespace LedshowYQ.GroupManageView
                     }
                     else
                     {
-                        if (i + dIp > 254) { cIp++; dIp = 2; }
+                        if (dIp + 1 > 254) { cIp++; dIp = 2; }
                         else { dIp++; }
 
                         string ip = ips[0] + "." + ips[1] + "." + cIp + "." + dIp;
@@ -1194,7 +1195,7 @@ namespace LedshowYQ.GroupManageView
                 // Waits before re-reading the broadcast list so that cards have time to come back
                 // on their new addresses.
                 Thread.Sleep(3000);
-                this.OnRefreshClick(null, null);
+                this.Invoke((MethodInvoker)(() => this.OnRefreshClick(null, null)));
                 this.OnResetButtonEnable(true);
                 //更新主程序按钮状态
                 GobalData.MainForm.OnResetButtonEnable(true, GobalData.MainForm.ScreenNode.Obj.potocol_version);
