@@ -14,8 +14,10 @@ namespace LedshowYQ.BrireLix
                 XmlReaderSettings set = new XmlReaderSettings();
                 // Comments are skipped so the ChildNodes walks below see only elements and text.
                 set.IgnoreComments = true;
-                XmlReader reader = XmlReader.Create(chiptypelist_filename, set);
-                chip_type_xml.Load(reader);
+                using (XmlReader reader = XmlReader.Create(chiptypelist_filename, set))
+                {
+                    chip_type_xml.Load(reader);
+                }
                 return chip_type_xml;
             }
 

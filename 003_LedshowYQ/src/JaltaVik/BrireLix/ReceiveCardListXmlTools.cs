@@ -16,10 +16,11 @@ namespace LedshowYQ.BrireLix
 				var temp_rc_type_list_xml = new System.Xml.XmlDocument();
 				var rders = new System.Xml.XmlReaderSettings();
 				rders.IgnoreComments = true;
-				// The reader is not disposed here, so the file handle stays open until the reader
-				// is collected.
-				System.Xml.XmlReader red = System.Xml.XmlReader.Create(yb_rc_type_list_filename,rders);
-				temp_rc_type_list_xml.Load(red);
+				// The reader is disposed once loading finishes or fails, releasing the file handle.
+				using (System.Xml.XmlReader red = System.Xml.XmlReader.Create(yb_rc_type_list_filename,rders))
+				{
+					temp_rc_type_list_xml.Load(red);
+				}
 				return temp_rc_type_list_xml;
 			}
 			else
