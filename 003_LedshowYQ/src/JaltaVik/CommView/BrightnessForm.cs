@@ -159,7 +159,7 @@ namespace LedshowYQ.CommView
 
         private void Init_Control_Value()
         {
-            // Stored mode 0 opens the manual tab, 1 opens the timing tab and 2 opens the auto tab.
+            // Stored mode 0 opens the manual tab, 1 opens the timing tab and 2 or 3 opens the auto tab.
             // Any other value leaves the designer's default tab, which is timing. The group button
             // is turned off for the auto tab.
             if (this.screen.Obj.light_mode == 0)
@@ -172,7 +172,7 @@ namespace LedshowYQ.CommView
                 this.tabControl_Brightness.SelectedIndex = 0;
                 this.groupBtn.Enabled = true;
             }
-            else if (this.screen.Obj.light_mode == 2)
+            else if (this.screen.Obj.light_mode == 2 || this.screen.Obj.light_mode == 3)
             {
                 this.tabControl_Brightness.SelectedIndex = 2;
                 this.groupBtn.Enabled = false;
@@ -822,7 +822,31 @@ namespace LedshowYQ.CommView
             }
             else
             {
-                val = YB_Get_Check_3_Brightness_Val(strclight_temps, datetime_temps);
+                // Entries sharing a time keep only the later one, as in the other builders.
+                List<struct_Light> strclight_uniques = new List<struct_Light>();
+                for (int i = 0; i < 4; i++)
+                {
+                    bool is_later_same = false;
+                    for (int j = i + 1; j < 4; j++)
+                    {
+                        if (strclight_temps[j].datetime == strclight_temps[i].datetime)
+                        {
+                            is_later_same = true;
+                        }
+                    }
+                    if (!is_later_same)
+                    {
+                        strclight_uniques.Add(strclight_temps[i]);
+                    }
+                }
+                if (strclight_uniques.Count == 2)
+                {
+                    val = YB_Get_Check_2_Brightness_Val(strclight_uniques, datetime_temps);
+                }
+                else
+                {
+                    val = YB_Get_Check_3_Brightness_Val(strclight_uniques, datetime_temps);
+                }
             }
             return val;
         }
