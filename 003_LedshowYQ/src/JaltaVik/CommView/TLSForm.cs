@@ -519,7 +519,7 @@ namespace LedshowYQ.CommView
                                                           pwdTextBox.Text, out crcverify, out TLSVerify, out TLSCode, true, true);
 
                 //启动线程
-                object[] args = new object[]{screensendinfo.ThreadType,screensendinfo,TLSCode,fingprint};
+                object[] args = new object[]{screensendinfo.ThreadType,screensendinfo,TLSCode,fingerprint};
                 // This disables the form for the same reason as on install. It must come before
                 // RunWorkerAsync.
                 OnResetButtonEnable(false);
