@@ -122,9 +122,9 @@ namespace LedshowYQ.GlobalView
                     GobalData.communicationPwd = this.communicationPwdTextBox.Text.Trim();
                     if (this.remeberCheckBox .Checked)
                     {
-                        // Dictionary-style Add: a second Add for the same screenKey fails, the
-                        // exception is only logged, and the earlier entry is kept.
-                        GobalData.RememberCommunicationPwds.Add(this.screenKey,this.communicationPwdTextBox.Text.Trim());
+                        // Indexer assignment: a later entry for the same screenKey replaces the
+                        // earlier one.
+                        GobalData.RememberCommunicationPwds[this.screenKey] = this.communicationPwdTextBox.Text.Trim();
                     }
                     else
                     {
