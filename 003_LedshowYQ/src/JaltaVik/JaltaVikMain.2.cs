@@ -289,14 +289,14 @@ namespace LedshowYQ
                         ProgramInfoNode programInfoNode  = (ProgramInfoNode)currentNode.Tag;
                         this.OnRefreshAreaOrderByTreeNode(programInfoNode);
                     }
-                    else
+                    else if (null != currentNode.Parent)
                     {
                         ProgramInfoNode programInfoNode = (ProgramInfoNode)currentNode.Parent.Tag;
                         this.OnRefreshAreaOrderByTreeNode(programInfoNode);
                     }
 
                     // The down button is disabled once the moved node is last among its siblings.
-                    if (currentNode.Index == currentNode.Parent.Nodes.Count - 1)
+                    if (currentNode.Index == (null == currentNode.Parent ? this.LeftView.treePanelView.programTreeView.Nodes : currentNode.Parent.Nodes).Count - 1)
                     {
                         this.downProgramToolStripButton.Enabled = false;
                     }
