@@ -90,10 +90,10 @@ namespace LedshowYQ
                             }
                             for (int iSr = 0; iSr < onlineCount; iSr++)
                             {
-                                // Each pass copies the same first 40 bytes from LParam into offset
-                                // 0; neither the source pointer nor the destination offset moves
-                                // with iSr.
-                                Marshal.Copy(ptrRecv, bRecv, 0, 40); //套接字地址结构的长度为40 
+                                // Each pass copies record iSr from LParam into the same offset
+                                // of the buffer; both the source pointer and the destination
+                                // offset move by 40 bytes with iSr.
+                                Marshal.Copy(IntPtr.Add(ptrRecv, iSr * 40), bRecv, iSr * 40, 40); //套接字地址结构的长度为40 
                                 OnlineCards = bRecv;
                             }
                             break;
@@ -343,7 +343,7 @@ namespace LedshowYQ
                                             // address equals the third octet of that local
                                             // address. For example, 192.168.5.x is accepted only
                                             // against a local 192.168.5.y.
-                                            if (ids.Equals(local_ip) && info.ip[2].ToString().Equals(ids.Split('.')[2]))
+                                            if (ids.Equals(local_ip) && ip.Split('.').Length > 2 && ip.Split('.')[2].Equals(ids.Split('.')[2]))
                                             {
                                                 state = true;
                                                 break;

@@ -1900,7 +1900,7 @@ namespace LedshowYQ.Utils
                                 bool isMap = false;
                                 foreach (string lip in GobalData.LocalIP)
                                 {
-                                    if (lip.Equals(local_ip) && dat.ip[2].ToString().Equals(lip.Split(new char[1] { '.' })[2]))
+                                    if (lip.Equals(local_ip) && ip.Split(new char[1] { '.' }).Length > 2 && ip.Split(new char[1] { '.' })[2].Equals(lip.Split(new char[1] { '.' })[2]))
                                     {
                                         isMap = true;
                                         break;
@@ -2324,7 +2324,7 @@ namespace LedshowYQ.Utils
                             bool isMap = false;
                             foreach (string lip in GobalData.LocalIP)
                             {
-                                if (lip.Equals(local_ip) && data.ip[2].ToString().Equals(lip.Split(new char[1] { '.' })[2]))
+                                if (lip.Equals(local_ip) && ip.Split(new char[1] { '.' }).Length > 2 && ip.Split(new char[1] { '.' })[2].Equals(lip.Split(new char[1] { '.' })[2]))
                                 {
                                     isMap = true;
                                     break;
