@@ -568,14 +568,16 @@ namespace LedshowYQ2018.Model {
                 ProgramInfoNode programNode = (ProgramInfoNode)node;
                 ProgramType pt = new ProgramType();
                 pt.name = programNode.Obj.name;
+                pt.order = programNode.Obj.order;
+                pt.play_mode = programNode.Obj.play_mode;
                 pt.bg_color = programNode.Obj.bg_color;
                 pt.bg_image = programNode.Obj.bg_pic;
                 pt.DeviceType = programNode.Obj.DeviceType;
                 pt.h = programNode.Obj.h;
                 pt.unique_identifier = programNode.Obj.unique_identifier;
                 pt.w = programNode.Obj.w;
-                // Schedule fields such as order, priority and play times are not copied here, so
-                // these files carry only content, size and weekday flags.
+                // Schedule fields such as priority and play times are not copied here, so these
+                // files carry only content, size, order, play mode and weekday flags.
                 pt.week_monday = FormPublicMethod.OnConvertBoolToString(programNode.Obj.week_monday, false);
                 pt.week_tuesday = FormPublicMethod.OnConvertBoolToString(programNode.Obj.week_tuesday, false);
                 pt.week_wednesday = FormPublicMethod.OnConvertBoolToString(programNode.Obj.week_wednesday, false);
@@ -686,8 +688,8 @@ namespace LedshowYQ2018.Model {
 
         /// <summary>
         /// Saves the full project as version 2.0. Each program's file is written, then its index
-        /// entry, then the group index. Any error is swallowed, so a partial save can leave some
-        /// program files rewritten and the index unchanged.
+        /// entry, then the group index. Any error is logged, not rethrown, so a partial save can leave
+        /// some program files rewritten and the index unchanged.
         /// </summary>
         public void WriteToFile(string xmlFile, ObservableCollection<AbstractTreeNode> rootNodes, string appStartupPath)
         {
@@ -856,6 +858,7 @@ namespace LedshowYQ2018.Model {
             catch (Exception ex)
             {
                 string error = ex.Message;
+                logger.ErrorFormat("WriteToFile >> ERROR>{0:s}", error);
             }
         }
 

@@ -1114,10 +1114,12 @@ namespace LedshowYQ.Model
             foreach (ProgramInfoNode node in rootNodes)
             {
                 ProgramInfoNode info = node;
-                // Unlike WriteSingleProgramToFile, this writes no schedule, share, path or
-                // play_mode fields, so those keep their ProgramType defaults in the written file.
+                // Unlike WriteSingleProgramToFile, this writes no schedule, share or path
+                // fields, so those keep their ProgramType defaults in the written file.
                 ProgramType pt = new ProgramType();
                 pt.name = info.Obj.name;
+                pt.order = info.Obj.order;
+                pt.play_mode = info.Obj.play_mode;
                 pt.bg_color = info.Obj.bg_color;
                 pt.bg_image = info.Obj.bg_pic;
                 pt.DeviceType = info.Obj.DeviceType;
@@ -1598,9 +1600,10 @@ namespace LedshowYQ.Model
             }
             catch (Exception ex)
             {
-                // Every exception is swallowed without being logged or rethrown. The caller cannot
+                // Every exception is logged but not rethrown. The caller cannot
                 // tell whether the group file was saved.
                 string msg = ex.Message;
+                logger.ErrorFormat("WriteToFile >> ERROR>{0:s}", msg);
             }
         }
 
