@@ -820,6 +820,7 @@ namespace LedshowYQ.PopView
                 // controls keep their current values and bt and screenInfo are not replaced.
                 if (GobalData.IsChangeLanguage )
                 {
+                    firstConfig = false;
                     return;
                 }
                     // 初始化Localizer.
@@ -942,10 +943,9 @@ namespace LedshowYQ.PopView
                         ttsCheckGroupBox.Enabled = false;
                     }
 
-                    // For protocol version 2 the speed index is set from display_effects, not
-                    // display_speed. This overrides the value set from display_speed earlier in
-                    // this method.
-                    numUpDownDisplaySpeed.SelectedIndex = this.bt.display_effects;
+                    // For protocol version 2 the speed index is set again from display_speed,
+                    // after the effect selection above may have rebuilt the speed list.
+                    numUpDownDisplaySpeed.SelectedIndex = this.bt.display_speed - 1;
                 }
                 else
                 {
@@ -1348,17 +1348,18 @@ namespace LedshowYQ.PopView
                 {
                     // Under protocol version 2, effects 3 to 6 and 44 to 47 offer only 4 speed
                     // levels and select level 2. All other effects offer 16 levels and select
-                    // level 16.
+                    // level 16. While Config loads the bulletin, its saved speed is kept where
+                    // the levels hold it.
                     if ((effectIndex > 2 && effectIndex <= 6)
                         || (effectIndex >= 44 && effectIndex <= 47))
                     {
                         InitDisplaySpeed(4);
-                        numUpDownDisplaySpeed.SelectedIndex = 1;
+                        numUpDownDisplaySpeed.SelectedIndex = firstConfig && bt.display_speed <= 4 ? bt.display_speed - 1 : 1;
                     }
                     else
                     {
                         InitDisplaySpeed();
-                        numUpDownDisplaySpeed.SelectedIndex = 15;
+                        numUpDownDisplaySpeed.SelectedIndex = firstConfig ? bt.display_speed - 1 : 15;
                     }
                     bt.display_speed = numUpDownDisplaySpeed.SelectedIndex + 1;
                 }

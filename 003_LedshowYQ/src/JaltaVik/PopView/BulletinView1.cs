@@ -140,7 +140,8 @@ namespace LedshowYQ.PopView
                 if (GobalData.IsChangeLanguage)
                 {
                     // During a language switch only the texts are refreshed. The bulletin is not
-                    // reloaded and firstConfig stays true.
+                    // reloaded and firstConfig is cleared.
+                    firstConfig = false;
                     return;
                 }
                 // 控件名字
