@@ -1529,6 +1529,9 @@ namespace LedshowYQ.PopView
                 // The format text is written before the fetch, so it is kept even when the fetch
                 // fails.
                 jsonNode.Obj.fixed_text = formatTextBox.Text;
+                updating = true;
+                txtBoxCustomText.Text = formatTextBox.Text;
+                updating = false;
                 object result = GobalData.RestfulUtils.GetJson(urlTextBox.Text);
                 if (result == null)
                 {
