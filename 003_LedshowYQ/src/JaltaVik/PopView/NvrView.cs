@@ -570,6 +570,8 @@ namespace LedshowYQ.PopView
             }
             catch (Exception e)
             {
+                updating = false;
+                isConfig = false;
                 logger.ErrorFormat("Config >> ERROR>{0:s}", e.Message);
             }
         }
@@ -682,7 +684,8 @@ namespace LedshowYQ.PopView
             {
                 var vut = nvrType.nvr_unit[selectRowIdx];
                 vut.volume = volumeTrackBar.Value;
-                selectedTableUser.OnChangeVolume(vut.volume);
+                if (selectedTableUser != null)
+                    selectedTableUser.OnChangeVolume(vut.volume);
 
                 LedScreen.ChangeVideoVolume(screenInfo.DisplayKey, vut.volume);
             }
@@ -738,6 +741,8 @@ namespace LedshowYQ.PopView
                 nvrType.nvr_unit.RemoveAt(this.selectRowIdx);
                 this.nvrNode.Children.RemoveAt(this.selectRowIdx);
                 this.videoPanel.Controls.RemoveAt(this.selectRowIdx);
+                for (int i = 0; i < this.videoPanel.Controls.Count; i++)
+                    ((PreviewNvrTableUserControl)this.videoPanel.Controls[i]).TableOrder = i;
                 // After the delete, the selection moves to the previous entry. It is clamped to 0
                 // when entries remain, and stays at -1 only when the list is now empty.
                 this.selectRowIdx--;
