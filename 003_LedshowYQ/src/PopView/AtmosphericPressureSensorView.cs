@@ -1102,6 +1102,10 @@ namespace LedshowYQ.PopView
                         {
                             text2 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x43, 3);
                         }
+                        else
+                        {
+                            text2 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                        }
                     }
                     else
                     {

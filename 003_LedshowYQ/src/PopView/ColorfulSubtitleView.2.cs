@@ -512,6 +512,10 @@ namespace LedshowYQ.PopView
                         {
                             str5 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x43, 3);
                         }
+                        else
+                        {
+                            str5 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
+                        }
                     }
                     else
                     {

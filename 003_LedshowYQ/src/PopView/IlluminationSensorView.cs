@@ -768,7 +768,7 @@ namespace LedshowYQ.PopView
                 {
                     if (this.sensorType.showUnit == 0)
                     {
-                        this.comboBoxSensorUnit.SelectedIndex = this.sensorType.showUnit;
+                        this.comboBoxSensorUnit.SelectedIndex = (this.sensorType.unitType > 0 && this.sensorType.unitType < this.comboBoxSensorUnit.Items.Count) ? this.sensorType.unitType : this.comboBoxSensorUnit.Items.Count - 1;
                     }
                     else
                     {
@@ -828,6 +828,10 @@ namespace LedshowYQ.PopView
                         else if (this.selectBroderUnit.display_effects == 0x40)
                         {
                             effects = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x43, 3);
+                        }
+                        else
+                        {
+                            effects = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
                         }
                     }
                     else

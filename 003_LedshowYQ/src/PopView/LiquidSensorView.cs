@@ -283,6 +283,10 @@ namespace LedshowYQ.PopView
                         {
                             strBorderEffect = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
                         }
+                        else
+                        {
+                            strBorderEffect = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                        }
 
                     }
                     else

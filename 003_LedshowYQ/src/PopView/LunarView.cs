@@ -974,6 +974,10 @@ namespace LedshowYQ.PopView
                         {
                             effects = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
                         }
+                        else
+                        {
+                            effects = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                        }
                     }
                     else
                     {

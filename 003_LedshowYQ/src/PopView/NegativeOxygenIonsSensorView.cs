@@ -329,6 +329,10 @@ namespace LedshowYQ.PopView
                         {
                             displayEffectsStr = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
                         }
+                        else
+                        {
+                            displayEffectsStr = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                        }
                     }
                     else
                     {

@@ -1097,6 +1097,10 @@ namespace LedshowYQ.PopView
                         {
                             effectString = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
                         }
+                        else
+                        {
+                            effectString = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                        }
                     }
                     else
                     {

@@ -946,7 +946,7 @@ namespace LedshowYQ.PopView
                 {
                     if (sensorType.showUnit == 0)
                     {
-                        comboBoxSensorUnit.SelectedIndex = sensorType.showUnit;
+                        comboBoxSensorUnit.SelectedIndex = (sensorType.unitType > 0 && sensorType.unitType < comboBoxSensorUnit.Items.Count) ? sensorType.unitType : comboBoxSensorUnit.Items.Count - 1;
                     }
                     else
                     {
@@ -1014,6 +1014,10 @@ namespace LedshowYQ.PopView
                         else if (selectBroderUnit.display_effects == 64)
                         {
                             effectName = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
+                        }
+                        else
+                        {
+                            effectName = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                         }
                     }
                     else

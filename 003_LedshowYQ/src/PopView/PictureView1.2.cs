@@ -464,6 +464,10 @@ namespace LedshowYQ.PopView
                         {
                             text1 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
                         }
+                        else
+                        {
+                            text1 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
+                        }
                     }
                     else
                     {

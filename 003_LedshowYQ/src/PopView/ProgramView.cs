@@ -306,6 +306,8 @@ namespace LedshowYQ.PopView
                                 dtEffect = UtiltsHelper.OnDisplayEffectIndexGetEffectName(66, 3);
                             else if (selectBroderUnit.display_effects == 64)
                                 dtEffect = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
+                            else
+                                dtEffect = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
 
 
                         }

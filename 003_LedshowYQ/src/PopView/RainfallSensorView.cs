@@ -267,6 +267,10 @@ namespace LedshowYQ.PopView
                         {
                             strDisplayEffectsName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
                         }
+                        else
+                        {
+                            strDisplayEffectsName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                        }
                     }
                     else
                     {

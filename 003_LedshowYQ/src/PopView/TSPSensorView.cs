@@ -1005,11 +1005,11 @@ namespace LedshowYQ.PopView
                 }
                 else
                 {
-                    // Other protocols show a unit only when showUnit is 0, and index 0 is used
-                    // either way. Correction is limited to -5..5 and precision to 0..4.
+                    // Other protocols take the stored no-unit entry when showUnit is 0 and index 0
+                    // otherwise. Correction is limited to -5..5 and precision to 0..4.
                     if (sensorType.showUnit == 0)
                     {
-                        comboBoxSensorUnit.SelectedIndex = sensorType.showUnit;
+                        comboBoxSensorUnit.SelectedIndex = (sensorType.unitType > 0 && sensorType.unitType < comboBoxSensorUnit.Items.Count) ? sensorType.unitType : comboBoxSensorUnit.Items.Count - 1;
                     }
                     else
                     {
@@ -1072,6 +1072,10 @@ namespace LedshowYQ.PopView
                         else if (selectBroderUnit.display_effects == 64)
                         {
                             displayEffects = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
+                        }
+                        else
+                        {
+                            displayEffects = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                         }
                     }
                     else

@@ -297,6 +297,10 @@ namespace LedshowYQ.PopView
                         {
                             displayeffectsname = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
                         }
+                        else
+                        {
+                            displayeffectsname = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                        }
                     }
                     else
                     {

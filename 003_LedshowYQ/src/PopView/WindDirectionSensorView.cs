@@ -321,6 +321,10 @@ namespace LedshowYQ.PopView
                             tempStr = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
 
                         }
+                        else
+                        {
+                            tempStr = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                        }
 
                     }
                     else

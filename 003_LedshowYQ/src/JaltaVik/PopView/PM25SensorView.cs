@@ -252,7 +252,7 @@ namespace LedshowYQ.PopView
                     // Every other value falls back to item 0.
                     if (sensorType.showUnit == 0)
                     {
-                        comboBoxSensorUnit.SelectedIndex = sensorType.showUnit;
+                        comboBoxSensorUnit.SelectedIndex = (sensorType.unitType > 0 && sensorType.unitType < comboBoxSensorUnit.Items.Count) ? sensorType.unitType : comboBoxSensorUnit.Items.Count - 1;
                     }
                     else
                     {
@@ -277,6 +277,7 @@ namespace LedshowYQ.PopView
                 borderCheckBox.Checked = FormPublicMethod.OnConvertStringToBool(sensorType.broder_enable.ToString());
                 // The border for this sensor is the BroderNode among the program's children whose
                 // association_panel equals the sensor's unique_identifier. The first match wins.
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -313,6 +314,10 @@ namespace LedshowYQ.PopView
                         else if (selectBroderUnit.display_effects == BroderProducWipeRightCode)
                         {
                             name = UtiltsHelper.OnDisplayEffectIndexGetEffectName(BroderProducRightCode, 3);
+                        }
+                        else
+                        {
+                            name = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                         }
                     }
                     else
@@ -428,7 +433,8 @@ namespace LedshowYQ.PopView
                         }
                     }
                     //关连组件
-                    broderNode.Obj.broder_unit.Add(broderType);
+                    if (broderNode != null)
+                        broderNode.Obj.broder_unit.Add(broderType);
                     selectBroderUnit = broderType;
                     string dirPath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
                     string writeFileName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;

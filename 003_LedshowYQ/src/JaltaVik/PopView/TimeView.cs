@@ -271,7 +271,7 @@ namespace LedshowYQ.PopView
                     string nameStr = "";
                     // A stored flicker_grade other than 0 means the saved effect is a flicker
                     // variant. The list shows the flicker name of the matching quick, slow or
-                    // sleep effect.
+                    // sleep effect; any other effect is shown under its own name.
                     if (selectBroderUnit.flicker_grade != 0)
                     {
                         switch (selectBroderUnit.display_effects)
@@ -283,7 +283,7 @@ namespace LedshowYQ.PopView
                             case (int)DisplayEffect.DISPLAY_EFFECTS_SLEEP:
                                 nameStr = (UtiltsHelper.OnDisplayEffectIndexGetEffectName(((int)SpecialDisplayEffect.DISPLAY_EFFECTS_FLICKERSLEEP), (int)BorderOrPicture.BORDER)); break;
                             default:
-                                break;
+                                nameStr = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, (int)BorderOrPicture.BORDER); break;
                         }
                     }
                     else
