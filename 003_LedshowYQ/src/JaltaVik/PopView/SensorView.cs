@@ -230,14 +230,15 @@ namespace LedshowYQ.PopView {
 
             UpdateFontBtnFlatStyle();
             // showUnit and the unit list index are inverted: showUnit 1 selects item 0, the one
-            // with a unit. Any other value is used as the index directly.
+            // with a unit. Otherwise the stored list index in unitType is used, or the last entry
+            // (no unit) when unitType is not a no-unit entry of this list.
             if (sensorType.showUnit == 1)
             {
                 comboBoxSensorUnit.SelectedIndex = 0;
             }
             else
             {
-                comboBoxSensorUnit.SelectedIndex = sensorType.showUnit;
+                comboBoxSensorUnit.SelectedIndex = (sensorType.unitType > 0 && sensorType.unitType < comboBoxSensorUnit.Items.Count) ? sensorType.unitType : comboBoxSensorUnit.Items.Count - 1;
             }
 
             // updating is cleared before the struct is built, so any later user edit is saved
@@ -608,8 +609,10 @@ namespace LedshowYQ.PopView {
                 sensorType.physicalType = (int) SensorNode.SensorPhysical.PM10;
             }
             // A new type brings a new unit list, so the unit selection resets to item 0.
+            var selectedAddr = comboBoxSensorAddr.SelectedItem;
             YB_Init_GeneralSensor_GeneralUnit(screenInfo.Obj.potocol_version);
             YB_Init_GeneralSensor_SensorAddress(screenInfo.Obj.potocol_version);
+            comboBoxSensorAddr.SelectedItem = selectedAddr;
             comboBoxSensorUnit.SelectedIndex = 0;
         }
 
