@@ -243,9 +243,9 @@ namespace LedshowYQ.PopView
                 borderSpeedCmb.Enabled = borderCheckBox.Checked;
                 borderEffectsCmb.Enabled = borderCheckBox.Checked;
                 // The border node is found by matching its association_panel to this time node's
-                // unique_identifier, and the first match wins. broderNode is a field and is not
-                // cleared between calls, so a node found for an earlier area stays set if none
-                // matches now.
+                // unique_identifier, and the first match wins. broderNode is cleared first, so a
+                // node found for an earlier area is not reused when none matches now.
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -398,7 +398,8 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    broderNode.Obj.broder_unit.Add(broderUnit);//单元信息存储
+                    if (broderNode != null)
+                        broderNode.Obj.broder_unit.Add(broderUnit);//单元信息存储
                     selectBroderUnit = broderUnit;//单元信息存储
 
                     String convertFilePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
@@ -456,7 +457,11 @@ namespace LedshowYQ.PopView
                 // A position and size pair that would overflow the screen is rejected, and the
                 // spinners are put back to the last stored values. Setting them again fires
                 // OnLocationSizeChanged.
-                if ((int)numUpDownX.Value + (int)numUpDownW.Value <= screenInfo.Obj.w)
+                bool rotated = (this.screenInfo.Obj.potocol_version == 2) && ((this.screenInfo.Obj.screen_rotation == ScreenRotationState.CLOCKWISE_CIRCUMFERENTIAL_ANGLE90)
+                         || (this.screenInfo.Obj.screen_rotation == ScreenRotationState.CLOCKWISE_CIRCUMFERENTIAL_ANGLE270));
+                int limitW = rotated ? screenInfo.Obj.h : screenInfo.Obj.w;
+                int limitH = rotated ? screenInfo.Obj.w : screenInfo.Obj.h;
+                if ((int)numUpDownX.Value + (int)numUpDownW.Value <= limitW)
                 {
                     timeType.x = (int)numUpDownX.Value;
                     timeType.w = (int)numUpDownW.Value;
@@ -466,7 +471,7 @@ namespace LedshowYQ.PopView
                     numUpDownX.Value = timeType.x;
                     numUpDownW.Value = timeType.w;
                 }
-                if ((int)numUpDownY.Value + (int)numUpDownH.Value <= screenInfo.Obj.h)
+                if ((int)numUpDownY.Value + (int)numUpDownH.Value <= limitH)
                 {
                     timeType.y = (int)numUpDownY.Value;
                     timeType.h = (int)numUpDownH.Value;
@@ -1066,6 +1071,7 @@ namespace LedshowYQ.PopView
         private void InitBroderDisplayEffects(){
             try
             {
+                bool wasUpdating = updating;
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int i = 0;
@@ -1077,7 +1083,7 @@ namespace LedshowYQ.PopView
                     effectStr = GobalData.allcatalog.GetString(kvp.Value as String);
                     borderEffectsCmb.Items.Add(effectStr);
                 }
-                updating = false;
+                updating = wasUpdating;
             }
             catch (Exception ex)
             {
