@@ -254,7 +254,7 @@ namespace LedshowYQ.PopView
                 // only when the list has two entries.
                 if (comboBoxSensorAddr.SelectedIndex < 0)
                 {
-                    comboBoxSensorAddr.SelectedIndex = (sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : 1;
+                    comboBoxSensorAddr.SelectedIndex = (sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") || comboBoxSensorAddr.Items.Count < 2) ? 0 : 1;
                 }
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = (decimal)(Single)sensorType.correction;
@@ -280,6 +280,7 @@ namespace LedshowYQ.PopView
                 sensorType.correction = (Single)this.numUpDownCorrection.Value;
                 updating = true;
                 borderCheckBox.Checked = FormPublicMethod.OnConvertStringToBool(sensorType.broder_enable.ToString());
+                broderNode = null;
                 // The border belonging to this sensor is the first BroderNode under the program
                 // whose association_panel equals the sensor's unique_identifier.
                 for (int i = 0; i < pin.Children.Count; i++)
@@ -320,6 +321,10 @@ namespace LedshowYQ.PopView
                         else if (selectBroderUnit.display_effects == 64)
                         {
                             effect = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);     //幻彩闪烁
+                        }
+                        else
+                        {
+                            effect = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                         }
                     }
                     else
@@ -428,9 +433,9 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    // This needs a border node found above; with none, the call throws and the
-                    // catch only logs it.
-                    broderNode.Obj.broder_unit.Add(broderUnit);
+                    // The unit is stored only when a border node was found above.
+                    if (broderNode != null)
+                        broderNode.Obj.broder_unit.Add(broderUnit);
                     selectBroderUnit = broderUnit;
                     string buildInPicturePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
                     string file_name = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
