@@ -176,12 +176,11 @@ namespace LedshowYQ.Utils
                                 OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out rawSources, false);
                                 FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, rawSources, GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out rawSources, out signCA);
                                 LeshowSecondCommand.NetCommSecondGeneration.set_udp_stamp(rawSources, signCA);
-                                // In TLS mode the server address comes from the controller object
-                                // (server_ip/server_port), not from the serverIP/serverPort
-                                // parameters that the other modes use.
+                                // In TLS mode the server address comes from the serverIP/serverPort
+                                // parameters, as in the other modes.
                                 tempValue = LeshowSecondCommand.NetCommSecondGeneration.set_screen_server(
-                                        screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, Encoding.ASCII.GetBytes(screensendinfo.ScreenInfo.Obj.server_ip),
-                                        (ushort)screensendinfo.ScreenInfo.Obj.server_port, (int)CommunicationType.Tls);
+                                        screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, Encoding.ASCII.GetBytes(serverIP),
+                                        (ushort)serverPort, (int)CommunicationType.Tls);
                             }
                             else
                             {
@@ -266,9 +265,15 @@ namespace LedshowYQ.Utils
                                     }
                                 }
                             }
-                            // The server settings are stored and the result is reported as success
-                            // even when re-enabling the server never returned 0; that result is
-                            // not checked.
+                            // If re-enabling the server never returned 0, the call fails;
+                            // otherwise the server settings are stored and success is reported.
+                            if (tempValue != 0)
+                            {
+                                LeshowSecondCommand.NetCommSecondGeneration.net_logout(tempHand);
+                                strMessage = strSetScreenICommand + strSetScreenICF;
+                                LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, ip, strMessage, 0, null);
+                                return false;
+                            }
                             screensendinfo.ScreenInfo.Obj.server_ip = serverIP;
                             screensendinfo.ScreenInfo.Obj.server_port = serverPort;
                             GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
@@ -395,8 +400,8 @@ namespace LedshowYQ.Utils
                         screensendinfo.ScreenInfo.Obj.web_flag = webFlag;
                         if (networkMode == 5)
                         {
-                            // TLS mode sends the serverIP/serverPort parameters here, unlike the
-                            // 9816 path, which reads them from the object.
+                            // TLS mode sends the serverIP/serverPort parameters here, as the
+                            // 9816 path does.
                             tempValue = LeshowSecondCommand.NetCommSecondGeneration.set_screen_server(
                                 screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, Encoding.ASCII.GetBytes(serverIP),
                                 (ushort)serverPort, (int)CommunicationType.Tls);
@@ -742,14 +747,13 @@ namespace LedshowYQ.Utils
                         }
                     }
 
-                    // For a manual IP, the third octet of the controller's current address is
+                    // For a manual IP, the third octet of the new address (the ip parameter) is
                     // compared with the built-in WiFi AP address. If they match, the change is
-                    // refused. This check uses Obj.ip, the address currently stored, not the new
-                    // ip parameter.
+                    // refused.
                     if (ipMode != (int)IPModel.IPModelType.AUTO)
                     {
                         //首先判断IP是否和内置的无线WIFI是同一个网段的
-                        if (!string.IsNullOrEmpty(screensendinfo.ScreenInfo.Obj.ap_wifi_ip) && screensendinfo.ScreenInfo.Obj.ap_wifi_ip.Split('.')[2] == screensendinfo.ScreenInfo.Obj.ip.Split('.')[2])
+                        if (!string.IsNullOrEmpty(screensendinfo.ScreenInfo.Obj.ap_wifi_ip) && screensendinfo.ScreenInfo.Obj.ap_wifi_ip.Split('.')[2] == ip.Split('.')[2])
                         {
                             strMessage = string.Format(strOutput, GobalData.allcatalog.GetString("IP and the same segment of built-in WiFi!"));
                             if (LogHandle != null)
@@ -821,7 +825,7 @@ namespace LedshowYQ.Utils
                             strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, ip, strMessage, 0, null);
-                            return bRes;
+                            return false;
                         }
                         else
                         {
@@ -839,7 +843,7 @@ namespace LedshowYQ.Utils
                         strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
                         GobalData.cmdUtils.OnUDPLogout(dwHand);
                         LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
-                        return bRes;
+                        return false;
                     }
 
                     if (networkMode == (int)IPNetworkModel.IPNetworkModelType.CLIENT_IP)
@@ -850,7 +854,7 @@ namespace LedshowYQ.Utils
                             strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
-                            return bRes;
+                            return false;
                         }
                         // The FTP identity is the barcode. When there is no barcode, the sequence
                         // ID is used instead.
@@ -861,7 +865,7 @@ namespace LedshowYQ.Utils
                             strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
-                            return bRes;
+                            return false;
                         }
                         // The app is restarted so the settings take effect, and the code then
                         // sleeps for DEFULT_APP_RESET seconds. The object's server and FTP fields
@@ -872,7 +876,7 @@ namespace LedshowYQ.Utils
                             strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
-                            return bRes;
+                            return false;
                         }
 
                         strMessage = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
@@ -894,7 +898,7 @@ namespace LedshowYQ.Utils
                             strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
-                            return bRes;
+                            return false;
                         }
 
                         strMessage = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
