@@ -240,13 +240,12 @@ namespace LedshowYQ.Utils
 	                    // Reloads the device's settings on every element although they depend only
 	                    // on screen; hoisting it would change nothing.
 	                    ConvertVideoInfo videoInfo = GetConvertVideoInfo(screen);
-	                    // With name checking on (0), the first element's name must equal the
-	                    // extension exactly, case included, or the file is rejected before other
-	                    // elements are tried.
-	                    if (videoInfo.IsCheckVideoName == 0 && readState != filterstr)
+	                    // With name checking on (0), an element whose name differs from the
+	                    // extension, ignoring case, is skipped and the next element is tried.
+	                    if (videoInfo.IsCheckVideoName == 0 && !string.Equals(readState, filterstr, StringComparison.CurrentCultureIgnoreCase))
                         {
                             isSupportVideo = false;
-                            return 1;
+                            continue;
                         }
                         if (String.Equals(video_encode_str, encode_state, StringComparison.CurrentCultureIgnoreCase))
                         {
