@@ -747,7 +747,7 @@ namespace LedshowYQ.PopView
                 updating = true;
 
                 //清空资源列表
-                foreach (PreviewTableUserControl ptuc in pictruePanel.Controls)
+                foreach (PreviewTableUserControl ptuc in pictruePanel.Controls.Cast<Control>().ToList())
                 {
                     ptuc.Dispose();
                 }
@@ -1446,7 +1446,7 @@ namespace LedshowYQ.PopView
                 OnRefreshOrder();
 
                 //清空资源列表
-                foreach (PreviewTableUserControl ptuc in pictruePanel.Controls)
+                foreach (PreviewTableUserControl ptuc in pictruePanel.Controls.Cast<Control>().ToList())
                 {
                     ptuc.Dispose();
                 }
@@ -1499,7 +1499,7 @@ namespace LedshowYQ.PopView
             OnRefreshOrder();
 
             //清空资源列表
-            foreach (PreviewTableUserControl ptuc in pictruePanel.Controls)
+            foreach (PreviewTableUserControl ptuc in pictruePanel.Controls.Cast<Control>().ToList())
             {
                 ptuc.Dispose();
             }
@@ -1530,7 +1530,7 @@ namespace LedshowYQ.PopView
             OnRefreshOrder();
 
             //清空资源列表
-            foreach (PreviewTableUserControl ptuc in pictruePanel.Controls)
+            foreach (PreviewTableUserControl ptuc in pictruePanel.Controls.Cast<Control>().ToList())
             {
                 ptuc.Dispose();
             }

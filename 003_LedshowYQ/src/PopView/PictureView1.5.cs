@@ -623,7 +623,7 @@ namespace LedshowYQ.PopView
                 // Renumbers order after the removal. The controls are then disposed and recreated
                 // so that each one reflects its new position.
                 this.OnRefreshOrder();
-                foreach (LedshowYQ.UtilsView.PreviewTableUserControl my in this.pictruePanel.Controls)
+                foreach (LedshowYQ.UtilsView.PreviewTableUserControl my in this.pictruePanel.Controls.Cast<Control>().ToList())
                 {
                     my.Dispose();
                 }
@@ -697,7 +697,7 @@ namespace LedshowYQ.PopView
                 }
 
                 this.OnRefreshOrder();
-                foreach (LedshowYQ.UtilsView.PreviewTableUserControl my in this.pictruePanel.Controls)
+                foreach (LedshowYQ.UtilsView.PreviewTableUserControl my in this.pictruePanel.Controls.Cast<Control>().ToList())
                 {
                     my.Dispose();
                 }
@@ -746,7 +746,7 @@ namespace LedshowYQ.PopView
                     return;
                 }
                 this.OnRefreshOrder();
-                foreach (LedshowYQ.UtilsView.PreviewTableUserControl my in this.pictruePanel.Controls)
+                foreach (LedshowYQ.UtilsView.PreviewTableUserControl my in this.pictruePanel.Controls.Cast<Control>().ToList())
                 {
                     my.Dispose();
                 }

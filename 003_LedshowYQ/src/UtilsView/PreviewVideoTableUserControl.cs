@@ -458,11 +458,13 @@ namespace LedshowYQ.UtilsView
         /// </summary>
         public void OnStopGif()
         {
-            // The label keeps its reference to the disposed image; every caller assigns a new
-            // image straight after this call.
+            // The image is taken off the label before it is disposed, so the label never paints a
+            // disposed image.
             if (picLabel.Image != null)
             {
-                picLabel.Image.Dispose();
+                Image oldImage = picLabel.Image;
+                picLabel.Image = null;
+                oldImage.Dispose();
             }
         }
 
@@ -703,7 +705,7 @@ namespace LedshowYQ.UtilsView
 
                 // The MemoryStream is left open because GDI+ needs its stream to stay alive for
                 // the life of the image.
-                return Image.FromStream(new MemoryStream(fileBytes));
+                return image ?? Image.FromStream(new MemoryStream(fileBytes));
             }
             catch (Exception)
             {

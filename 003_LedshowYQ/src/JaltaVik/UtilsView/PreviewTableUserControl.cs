@@ -602,7 +602,9 @@ namespace LedshowYQ.UtilsView
             {
                 if (picLabel.Image != null)
                 {
-                    picLabel.Image.Dispose();
+                    Image oldImage = picLabel.Image;
+                    picLabel.Image = null;
+                    oldImage.Dispose();
                 }
             }
             catch (Exception ex)
@@ -764,8 +766,8 @@ namespace LedshowYQ.UtilsView
         {
         }
         /// <summary>
-        /// This parameterless Dispose only releases the shown image. Child controls and the
-        /// components container are released through Dispose(bool).
+        /// This parameterless Dispose releases the shown image and then the control itself, whose
+        /// child controls and components container are released through Dispose(bool).
         /// </summary>
         public void Dispose()
         {
@@ -777,6 +779,7 @@ namespace LedshowYQ.UtilsView
             {
                 logger.ErrorFormat("Dispose >> ERROR>{0:s}", ex.Message);
             }
+            base.Dispose();
         }
 
         /// <param name="path">图片位置</param>
@@ -841,7 +844,7 @@ namespace LedshowYQ.UtilsView
                 // Every failure, including a missing file, an unreadable image or a failed save,
                 // ends in the catch and returns null. The display methods rely on that null to
                 // fall back to loading.gif.
-                return Image.FromStream(new MemoryStream(fileBytes));
+                return tempImg ?? Image.FromStream(new MemoryStream(fileBytes));
             }
             catch (Exception ex)
             {
