@@ -275,15 +275,15 @@ namespace LedshowYQ.UtilsView
                         if (string.IsNullOrEmpty(spn2.Obj.unique_identifier))
                             spn2.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                         // When file checks are on, a screen whose scan_path exists neither under
-                        // ProjectPath nor under ProjectPath plus projectPath ends the whole load:
-                        // remaining screens and groups are not added and no node gets selected.
+                        // ProjectPath nor under ProjectPath plus projectPath is skipped:
+                        // remaining screens and groups are still added.
                         if (isCheckFileExist)
                         {
                             if (!File.Exists(GobalData.ProjectPath + spn2.Obj.scan_path))
                             {
                                 if (!File.Exists(GobalData.ProjectPath + GobalData.projectPath + spn2.Obj.scan_path))
                                 {
-                                    return;
+                                    continue;
                                 }
                             }
                         }
