@@ -77,11 +77,11 @@ namespace LedshowYQ
                                     {
                                         Alrerel.Xml.VideoUnitType unit = tmpVU;
                                         string extension = Path.GetExtension(unit.file_path);
-                                        // Units with source 10 are not queued. Because continue
-                                        // skips the m++ at the bottom of the loop, m stops lining
-                                        // up with the unit index for every unit after such a one.
+                                        // Units with source 10 are not queued. m is still advanced
+                                        // so it keeps lining up with the unit index.
                                         if (unit.source == 10)
                                         {
+                                            m++;
                                             continue;
                                         }
                                         int is_convert = 0;
