@@ -291,15 +291,15 @@ namespace LedshowYQ
                 {
                     ScreenSendInfo screenSendInfo = (ScreenSendInfo)((object[])e.Argument)[1];
                     int lockPlayIndex = (int)((object[])(e.Argument))[2];
-                    // statusInfoLabel is written here from the worker thread rather than through
-                    // ReportProgress, unlike the other branches.
+                    // statusInfoLabel is written here through BeginInvoke on the UI thread rather
+                    // than through ReportProgress, unlike the other branches.
                     if (setupUtils.OnLockUnLockProgram(screenSendInfo, 1, lockPlayIndex))
                     {
-                        statusInfoLabel.Text = GobalData.allcatalog.GetString("Lock the current program") + GobalData.allcatalog.GetString(" successed!");
+                        this.BeginInvoke((MethodInvoker)delegate { statusInfoLabel.Text = GobalData.allcatalog.GetString("Lock the current program") + GobalData.allcatalog.GetString(" successed!"); });
                     }
                     else
                     {
-                        statusInfoLabel.Text = GobalData.allcatalog.GetString("Lock the current program") + GobalData.allcatalog.GetString(" failed!");
+                        this.BeginInvoke((MethodInvoker)delegate { statusInfoLabel.Text = GobalData.allcatalog.GetString("Lock the current program") + GobalData.allcatalog.GetString(" failed!"); });
                     }
                 }
                 else if (threadType == LedCommThreadType.UnLockProgram)
@@ -309,11 +309,11 @@ namespace LedshowYQ
                     // taken from the arguments.
                     if (setupUtils.OnLockUnLockProgram(screenSendInfo, 8, 0))
                     {
-                        statusInfoLabel.Text = GobalData.allcatalog.GetString("Unlock the current program") + GobalData.allcatalog.GetString(" successed!");
+                        this.BeginInvoke((MethodInvoker)delegate { statusInfoLabel.Text = GobalData.allcatalog.GetString("Unlock the current program") + GobalData.allcatalog.GetString(" successed!"); });
                     }
                     else
                     {
-                        statusInfoLabel.Text = GobalData.allcatalog.GetString("Unlock the current program") + GobalData.allcatalog.GetString(" failed!");
+                        this.BeginInvoke((MethodInvoker)delegate { statusInfoLabel.Text = GobalData.allcatalog.GetString("Unlock the current program") + GobalData.allcatalog.GetString(" failed!"); });
                     }
                 }
                 else if (threadType == LedCommThreadType.ScreenParameters)
@@ -479,11 +479,14 @@ namespace LedshowYQ
                             }
                             if (hasError)
                             {
-                                ImportResultForm resultForm = new ImportResultForm();
-                                resultForm.Text = GobalData.allcatalog.GetString("Import project file");
-                                resultForm.Icon = this.Icon;
-                                resultForm.Config(errDevices);
-                                resultForm.ShowDialog();
+                                this.Invoke((MethodInvoker)delegate
+                                {
+                                    ImportResultForm resultForm = new ImportResultForm();
+                                    resultForm.Text = GobalData.allcatalog.GetString("Import project file");
+                                    resultForm.Icon = this.Icon;
+                                    resultForm.Config(errDevices);
+                                    resultForm.ShowDialog(this);
+                                });
                             }
                             // The configuration is saved after any conflict dialog is closed, and
                             // only when the merge itself succeeded.
@@ -522,12 +525,12 @@ namespace LedshowYQ
                     if (result)
                     {
                         worker.ReportProgress(100, GobalData.allcatalog.GetString("Save As") + GobalData.allcatalog.GetString(" successed!"));
-                        statusInfoLabel.Text = GobalData.allcatalog.GetString("Save As") + GobalData.allcatalog.GetString(" successed!");
+                        this.BeginInvoke((MethodInvoker)delegate { statusInfoLabel.Text = GobalData.allcatalog.GetString("Save As") + GobalData.allcatalog.GetString(" successed!"); });
                     }
                     else
                     {
                         worker.ReportProgress(100, GobalData.allcatalog.GetString("Save As") + GobalData.allcatalog.GetString(" failed!"));
-                        statusInfoLabel.Text = GobalData.allcatalog.GetString("Save As") + GobalData.allcatalog.GetString(" failed!");
+                        this.BeginInvoke((MethodInvoker)delegate { statusInfoLabel.Text = GobalData.allcatalog.GetString("Save As") + GobalData.allcatalog.GetString(" failed!"); });
                     }
                 }
                 else if (threadType == LedCommThreadType.SaveToUSB)
