@@ -154,8 +154,8 @@ namespace LedshowYQ{
             		
             		long ptlen=0;
             		long len=0;
-            		// The result of send_program is not checked. Success for this branch depends
-            		// only on program_copy.Execute and the task file written later.
+            		// A non-zero result from send_program makes the method return 2. Otherwise
+            		// success depends on program_copy.Execute and the task file written later.
             		var res=NetCommSecondGeneration.send_program(
             								System.Text.Encoding.ASCII.GetBytes(node.Obj.ip),
             		                                       (System.UInt16)node.Obj.tcp_port,
@@ -167,6 +167,9 @@ namespace LedshowYQ{
 			                               				ref ptlen,ref len,
 			                               				program_copy.PrivateVerify?1:0,1);
             		 NetCommSecondGeneration.delete_playlist(program_copy.PlayList);
+            		 if(res!=0){
+            		 	return 2;
+            		 }
             	}else{
             		var s = new BrireLix.ScreenSendInfo();
 					s.ScreenInfo = node;
