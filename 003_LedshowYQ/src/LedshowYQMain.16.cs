@@ -481,12 +481,12 @@ namespace LedshowYQ
                 {
                     return 1;
                 }
-                // One node can add more than one to this count, because each missing file counts
-                // separately. For example, two nodes where one picture has two missing files give
-                // 2 invalid out of 2, so the program is rejected.
+                // Each node adds at most one to this count, however many of its files are
+                // missing.
                 int invalidCount = 0;
                 for (int i = 0; i < count; i++)
                 {
+                    int invalidBefore = invalidCount;
                     TreeNode treeNode = brirelix_node.Nodes[i];
                     if (treeNode.Tag is PictureNode)
                     {
@@ -714,6 +714,10 @@ namespace LedshowYQ
                             }
                             invalidCount++;
                         }
+                    }
+                    if (invalidCount > invalidBefore)
+                    {
+                        invalidCount = invalidBefore + 1;
                     }
                 }
                 // The program is usable as long as the invalid count stays below the number of
