@@ -137,11 +137,11 @@ namespace LedshowYQ
                                         {
                                             path = GobalData.ProjectPath + GobalData.projectPath + vartut.src_file_path;
                                         }
-                                        else if (!File.Exists(path))
+                                        if (!File.Exists(path))
                                         {
                                             path = GobalData.ProjectPath + GobalData.projectResourcePath + vartut.src_file_path;
                                         }
-                                        else if (!File.Exists(path))
+                                        if (!File.Exists(path))
                                         {
                                             path = GobalData.ProjectPath + GobalData.projectResourcePicPath + vartut.src_file_path;
                                         }
@@ -158,11 +158,11 @@ namespace LedshowYQ
                                         {
                                             path = GobalData.ProjectPath + GobalData.projectPath + vartut.file_path;
                                         }
-                                        else if (!File.Exists(path))
+                                        if (!File.Exists(path))
                                         {
                                             path = GobalData.ProjectPath + GobalData.projectResourcePath + vartut.file_path;
                                         }
-                                        else if (!File.Exists(path))
+                                        if (!File.Exists(path))
                                         {
                                             path = GobalData.ProjectPath + GobalData.projectResourcePicPath + vartut.file_path;
                                         }
@@ -495,12 +495,13 @@ namespace LedshowYQ
                     int xw2 = x2 + vn2.Obj.w;
                     int yh2 = y2 + vn2.Obj.h;
 
-                    // Tests whether any corner of the first video lies strictly inside the second,
-                    // then the reverse. The comparisons are strict, so edges that only touch do
+                    // Tests whether the two video rectangles share any interior area, including
+                    // identical or crossing windows. The comparisons are strict, so edges that only touch do
                     // not count. Example: video 1 at (0,0) size 10x10 and video 2 at (5,5) put x2
                     // = 5 and y2 = 5 inside 0..10, so the result is true. Video 2 at (10,0) does
                     // not count, because 10 < 10 is false.
-                    if ((x1 > x2 && x1 < xw2 && y1 > y2 && y1 < yh2) || (xw1 > x2 && xw1 < xw2 && y1 > y2 && y1 < yh2) || (xw1 > x2 && xw1 < xw2 && yh1 > y2 && yh1 < yh2) || (x1 > x2 && x1 < xw2 && yh1 > y2 && yh1 < yh2))
+                    if ((x1 > x2 && x1 < xw2 && y1 > y2 && y1 < yh2) || (xw1 > x2 && xw1 < xw2 && y1 > y2 && y1 < yh2) || (xw1 > x2 && xw1 < xw2 && yh1 > y2 && yh1 < yh2) || (x1 > x2 && x1 < xw2 && yh1 > y2 && yh1 < yh2)
+                        || (x1 < xw2 && x2 < xw1 && y1 < yh2 && y2 < yh1))
                     {
                         return true;
                     }

@@ -1051,9 +1051,9 @@ namespace LedshowYQ.Utils
                                         strFileName = GobalData.ProjectPath + item.src_file_path;
                                         if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectPath + item.src_file_path;
-                                        else if (!File.Exists(strFileName))
+                                        if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectResourcePath + item.src_file_path;
-                                        else if (!File.Exists(strFileName))
+                                        if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectResourcePicPath + item.src_file_path;
                                     }
                                     // When the source video cannot be found, the item's file_path
@@ -1066,9 +1066,9 @@ namespace LedshowYQ.Utils
 
                                         if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectPath + item.file_path;
-                                        else if (!File.Exists(strFileName))
+                                        if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectResourcePath + item.file_path;
-                                        else if (!File.Exists(strFileName))
+                                        if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectResourcePicPath + item.file_path;
                                     }
                                     if (!File.Exists(strFileName))

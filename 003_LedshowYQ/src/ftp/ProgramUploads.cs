@@ -339,10 +339,9 @@ namespace LedshowYQ.ftp
                             p.link = 1;
 
                             // The file is looked for first at file_path and then under
-                            // ProjectPath. The else-if branches after that never run, because each
-                            // one repeats the test of the if before it. Last, the same search is
-                            // made with src_file_path. A video that is still not found is skipped
-                            // without any log.
+                            // ProjectPath, the project folder and the two resource folders. Last,
+                            // the same search is made with src_file_path. A video that is still not
+                            // found is skipped without any log.
                             string fullPhyFnameTVWall = p.file_path;
                             if (!System.IO.File.Exists(fullPhyFnameTVWall))
                             {
@@ -352,11 +351,11 @@ namespace LedshowYQ.ftp
                             {
                                 fullPhyFnameTVWall = GobalData.ProjectPath + GobalData.projectPath + p.file_path;
                             }
-                            else if (!System.IO.File.Exists(fullPhyFnameTVWall))
+                            if (!System.IO.File.Exists(fullPhyFnameTVWall))
                             {
                                 fullPhyFnameTVWall = GobalData.ProjectPath + GobalData.projectResourcePath + p.file_path;
                             }
-                            else if (!System.IO.File.Exists(fullPhyFnameTVWall))
+                            if (!System.IO.File.Exists(fullPhyFnameTVWall))
                             {
                                 fullPhyFnameTVWall = GobalData.ProjectPath + GobalData.projectResourcePicPath + p.file_path;
                             }
@@ -372,11 +371,11 @@ namespace LedshowYQ.ftp
                                 {
                                     fullPhyFnameTVWall = GobalData.ProjectPath + GobalData.projectPath +p.src_file_path;
                                 }
-                                else if (!System.IO.File.Exists(fullPhyFnameTVWall))
+                                if (!System.IO.File.Exists(fullPhyFnameTVWall))
                                 {
                                     fullPhyFnameTVWall = GobalData.ProjectPath + GobalData.projectResourcePath + p.src_file_path;
                                 }
-                                else if (!System.IO.File.Exists(fullPhyFnameTVWall))
+                                if (!System.IO.File.Exists(fullPhyFnameTVWall))
                                 {
                                     fullPhyFnameTVWall = GobalData.ProjectPath + GobalData.projectResourcePicPath + p.src_file_path;
                                 }
