@@ -70,7 +70,7 @@ namespace LedshowYQ
             }
             // Protocol version 2 screens use the server-mode dialog. All other versions use the
             // older network dialog.
-            if (ScreenNode.Obj.potocol_version == 2)
+            if (ScreenNode != null && ScreenNode.Obj.potocol_version == 2)
             {
                 var networkForm = new ServerModeConfigForm(GobalData.ScreenNodes);
                 networkForm.Icon = this.Icon;
