@@ -405,7 +405,7 @@ namespace LedshowYQ
                 timeNode.Obj.ymd_enable = Convert.ToInt32(GobalData.timePanelDefaultValueSettings.date_enable);
                 timeNode.Obj.ymd_color = GlobalHelper.OnConvertColorToString(GobalData.timePanelDefaultValueSettings.date_color, "#FFFFFFFF");
                 timeNode.Obj.ymd_format = GobalData.languageTypeEnum == LanguageTypeEnum.SimplifiedChinese
-                    || GobalData.languageTypeEnum == LanguageTypeEnum.SimplifiedChinese_simple ? GobalData.timePanelDefaultValueSettings.week_format : "17";
+                    || GobalData.languageTypeEnum == LanguageTypeEnum.SimplifiedChinese_simple ? GobalData.timePanelDefaultValueSettings.date_format : "17";
                 timeNode.Obj.week_enable = Convert.ToInt32(GobalData.timePanelDefaultValueSettings.week_enable);
                 timeNode.Obj.week_color = GlobalHelper.OnConvertColorToString(GobalData.timePanelDefaultValueSettings.week_color, "#FFFFFFFF");
                 timeNode.Obj.week_format = GobalData.languageTypeEnum == LanguageTypeEnum.SimplifiedChinese
