@@ -714,7 +714,7 @@ namespace LedshowYQ
             // the flags.
             if (yb_original_language_type != yb_selected_language_type)
             {
-                var culture = new System.Globalization.CultureInfo(yb_selected_language_type, true);
+                var culture = new System.Globalization.CultureInfo(yb_selected_language_type.Replace('_', '-'), true);
                 Thread.CurrentThread.CurrentCulture = culture;
                 // CurrentLanguage must be set before OnInitLanguageSettings, which builds the UI
                 // culture from it.
@@ -822,10 +822,10 @@ namespace LedshowYQ
                                 }
                             }
                         }
-                        // The result of the nested copy is ignored. A failure inside a subfolder,
-                        // including a failed program_list check deeper down, does not stop the
-                        // import or change the returned value.
-                        OnImportCopyDirSourceFile(file, aimPath + Path.GetFileName(file), type, bw);
+                        // A failure inside a subfolder, including a failed program_list check
+                        // deeper down, stops the import and is returned to the caller.
+                        if (!OnImportCopyDirSourceFile(file, aimPath + Path.GetFileName(file), type, bw))
+                            return false;
                     }
                     //否则直接Copy文件 
                     else
