@@ -493,8 +493,8 @@ namespace LedshowYQ
 
                 sensorNode.Obj.showUnit = 1;
                 sensorNode.Obj.significantDigits = GobalData.sensorDefaultValueSettings.significantDigits;
-                // The stored threshold is the default plus 10; a default of 30 gives 40.
-                sensorNode.Obj.thresh = GobalData.sensorDefaultValueSettings.thresh + 10;
+                // The stored threshold is the configured default.
+                sensorNode.Obj.thresh = GobalData.sensorDefaultValueSettings.thresh;
                 sensorNode.Obj.thresh_mode = GobalData.sensorDefaultValueSettings.thresh_mode;
                 sensorNode.Obj.threshold_color = GlobalHelper.OnConvertColorToString(GobalData.sensorDefaultValueSettings.thresholdcolor, "#FFFF0000");
                 sensorNode.Obj.transparency = GobalData.sensorDefaultValueSettings.transparency;
