@@ -92,6 +92,8 @@ namespace LedshowYQ
                 lightSensorNode.Obj.name = name;
                 lightSensorNode.Obj.normal_color = GlobalHelper.OnConvertColorToString(GobalData.sensorDefaultValueSettings.normalcolor, "#FF00FF00");
                 lightSensorNode.Obj.physicalType = 12;//光感传感器的代码
+                lightSensorNode.Obj.x = x;
+                lightSensorNode.Obj.y = y;
                 lightSensorNode.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 lightSensorNode.Obj.sensor_type = 0;
                 // The port text depends on the screen: protocol version 2 gives
@@ -257,6 +259,8 @@ namespace LedshowYQ
                 lightSensorNode.Obj.name = name;
                 lightSensorNode.Obj.normal_color = GlobalHelper.OnConvertColorToString(GobalData.sensorDefaultValueSettings.normalcolor, "#FF00FF00");
                 lightSensorNode.Obj.physicalType = 13;//负氧离子传感器的代码
+                lightSensorNode.Obj.x = x;
+                lightSensorNode.Obj.y = y;
                 lightSensorNode.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 lightSensorNode.Obj.sensor_type = 0;
                 if (sNode.Obj.potocol_version == 2)
@@ -406,6 +410,8 @@ namespace LedshowYQ
                 lightSensorNode.Obj.name = name;
                 lightSensorNode.Obj.normal_color = GlobalHelper.OnConvertColorToString(GobalData.sensorDefaultValueSettings.normalcolor, "#FF00FF00");
                 lightSensorNode.Obj.physicalType = 14;//TSP传感器的代码
+                lightSensorNode.Obj.x = x;
+                lightSensorNode.Obj.y = y;
                 lightSensorNode.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 lightSensorNode.Obj.sensor_type = 0;
                 if (sNode.Obj.potocol_version == 2)

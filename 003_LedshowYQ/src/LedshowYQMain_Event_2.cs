@@ -83,11 +83,12 @@ namespace LedshowYQ
                 int dy = GobalData.sensorDefaultValueSettings.y;
                 int dw = GobalData.sensorDefaultValueSettings.w;
                 int dh = GobalData.sensorDefaultValueSettings.h;
-                // Adjusts the default geometry for this program. Only the width and height are
-                // copied into the sensor below.
+                // Adjusts the default geometry for this program, which the sensor takes below.
                 OnGetPanelInitXYWH(ptn, ref dx, ref dy, ref dw, ref dh);
 
                 SensorNode sn = new SensorNode();
+                sn.Obj.x = dx;
+                sn.Obj.y = dy;
                 sn.Obj.w = dw;
                 sn.Obj.h = dh;
                 sn.Obj.bg_pic = ("");
@@ -266,6 +267,8 @@ namespace LedshowYQ
                 OnGetPanelInitXYWH(ptn, ref dx, ref dy, ref dw, ref dh);
 
                 SensorNode sn = new SensorNode();
+                sn.Obj.x = dx;
+                sn.Obj.y = dy;
                 sn.Obj.w = dw;
                 sn.Obj.h = dh;
                 sn.Obj.bg_pic = ("");
@@ -420,6 +423,8 @@ namespace LedshowYQ
                 OnGetPanelInitXYWH(ptn, ref dx, ref dy, ref dw, ref dh);
 
                 SensorNode sn = new SensorNode();
+                sn.Obj.x = dx;
+                sn.Obj.y = dy;
                 sn.Obj.w = dw;
                 sn.Obj.h = dh;
                 sn.Obj.bg_pic = ("");
@@ -564,6 +569,8 @@ namespace LedshowYQ
                 OnGetPanelInitXYWH(ptn, ref dx, ref dy, ref dw, ref dh);
 
                 SensorNode sn = new SensorNode();
+                sn.Obj.x = dx;
+                sn.Obj.y = dy;
                 sn.Obj.w = dw;
                 sn.Obj.h = dh;
                 sn.Obj.bg_pic = ("");
