@@ -183,6 +183,7 @@ namespace LedshowYQ
             MemoryStream audioStream = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(audioStream, yb_video);
+            copiedVideoBytes = audioStream.ToArray();
             System.Windows.Forms.Clipboard.Clear();
             System.Windows.Forms.Clipboard.SetData(DataFormats.Serializable, audioStream);
             System.Windows.Forms.Clipboard.SetAudio(audioStream);
@@ -354,11 +355,15 @@ namespace LedshowYQ
             }
         }
 
+        private byte[] copiedVideoBytes;
+
         public VideoNode OnGetVideoFromClipboard()
         {
             VideoNode result = null;
-            if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream serializationStream)
+            if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream clipboardStream && copiedVideoBytes != null
+                && System.Linq.Enumerable.SequenceEqual(clipboardStream.ToArray(), copiedVideoBytes))
             {
+                System.IO.MemoryStream serializationStream = new System.IO.MemoryStream(copiedVideoBytes);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 serializationStream.Position = 0; // Mono gives the clipboard's stream back at its end
                 result = (binaryFormatter.Deserialize(serializationStream) as VideoNode);
