@@ -200,9 +200,12 @@ namespace LedshowYQ
                     }
                 }
                 Model.BroderNode broderNode = new Model.BroderNode(unitBroder);
-                Model.BroderUnitNode broderUnitNode = new Model.BroderUnitNode(unitBroder.broder_unit[0]);
-                broderUnitNode.Parent = broderNode;
-                broderNode.Children.Add(broderUnitNode);
+                if (unitBroder.broder_unit != null && unitBroder.broder_unit.Count > 0)
+                {
+                    Model.BroderUnitNode broderUnitNode = new Model.BroderUnitNode(unitBroder.broder_unit[0]);
+                    broderUnitNode.Parent = broderNode;
+                    broderNode.Children.Add(broderUnitNode);
+                }
                 broderNode.Parent = programInfo;
                 #endregion
 
@@ -586,6 +589,9 @@ namespace LedshowYQ
                     }
                 }
                 Model.BroderNode broderNode = new Model.BroderNode(unitBroder);
+                animationNode.Parent = programInfo;
+                programInfo.Children.Add(animationNode);
+                programInfo.Obj.Items.Add(animationNode.Obj);
                 Model.BroderUnitNode broderUnitNode = null;
                 if (unitBroder.broder_unit != null && unitBroder.broder_unit.Count > 0)
                 {
@@ -593,9 +599,6 @@ namespace LedshowYQ
                     broderUnitNode.Parent = broderNode;
                     broderNode.Children.Add(broderUnitNode);
                     broderNode.Parent = programInfo;
-                    animationNode.Parent = programInfo;
-                    programInfo.Children.Add(animationNode);
-                    programInfo.Obj.Items.Add(animationNode.Obj);
 
                     programInfo.Children.Insert(0, broderNode);
                     programInfo.Obj.Items.Insert(0, broderNode.Obj);
