@@ -82,9 +82,12 @@ namespace LedshowYQ
                     }
                 }
                 BroderNode broderNode = new BroderNode(broderItemType);
-                BroderUnitNode broderUnitNode = new BroderUnitNode(broderItemType.broder_unit[0]);
-                broderUnitNode.Parent = broderNode;
-                broderNode.Children.Add(broderUnitNode);
+                if (broderItemType.broder_unit != null && broderItemType.broder_unit.Count > 0)
+                {
+                    BroderUnitNode broderUnitNode = new BroderUnitNode(broderItemType.broder_unit[0]);
+                    broderUnitNode.Parent = broderNode;
+                    broderNode.Children.Add(broderUnitNode);
+                }
                 broderNode.Parent = programInfoNode;
                 panelWeather.Parent = programInfoNode;
                 programInfoNode.Children.Add(panelWeather);
@@ -293,9 +296,12 @@ namespace LedshowYQ
                     }
                 }
                 BroderNode broderNode = new BroderNode(broderItemType);
-                BroderUnitNode broderUnitNode = new BroderUnitNode(broderItemType.broder_unit[0]);
-                broderUnitNode.Parent = broderNode;
-                broderNode.Children.Add(broderUnitNode);
+                if (broderItemType.broder_unit != null && broderItemType.broder_unit.Count > 0)
+                {
+                    BroderUnitNode broderUnitNode = new BroderUnitNode(broderItemType.broder_unit[0]);
+                    broderUnitNode.Parent = broderNode;
+                    broderNode.Children.Add(broderUnitNode);
+                }
                 broderNode.Parent = programInfoNode;
                 panelVideo.Parent = programInfoNode;
                 programInfoNode.Children.Add(panelVideo);

@@ -108,9 +108,12 @@ namespace LedshowYQ
 					}
 				}
 				BroderNode broderNode = new BroderNode(broderType);
-				BroderUnitNode broderUnitNode = new BroderUnitNode(broderType.broder_unit[0]);
-				broderUnitNode.Parent = broderNode;
-				broderNode.Children.Add(broderUnitNode);
+				if (broderType.broder_unit != null && broderType.broder_unit.Count > 0)
+				{
+					BroderUnitNode broderUnitNode = new BroderUnitNode(broderType.broder_unit[0]);
+					broderUnitNode.Parent = broderNode;
+					broderNode.Children.Add(broderUnitNode);
+				}
 				broderNode.Parent = programInfoNode;
 				panelTime.Parent = programInfoNode;
 				programInfoNode.Children.Add(panelTime);
@@ -291,9 +294,12 @@ namespace LedshowYQ
 					}
 				}
 				BroderNode broderNode = new BroderNode(broderType);
-				BroderUnitNode broderUnitNode = new BroderUnitNode(broderType.broder_unit[0]);
-				broderUnitNode.Parent = broderNode;
-				broderNode.Children.Add(broderUnitNode);
+				if (broderType.broder_unit != null && broderType.broder_unit.Count > 0)
+				{
+					BroderUnitNode broderUnitNode = new BroderUnitNode(broderType.broder_unit[0]);
+					broderUnitNode.Parent = broderNode;
+					broderNode.Children.Add(broderUnitNode);
+				}
 				broderNode.Parent = programInfoNode;
 				panelCountDown.Parent = programInfoNode;
 				programInfoNode.Children.Add(panelCountDown);
