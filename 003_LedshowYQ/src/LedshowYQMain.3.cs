@@ -84,10 +84,9 @@ namespace LedshowYQ {
                                             if (temp_screen.Obj.unique_identifier.Equals(screenNode.Obj.unique_identifier)) {
                                                 IPList.Add(temp_screen);
                                                 isMatch = true;
-                                                // The break only leaves the inner foreach, so the
-                                                // outer group loop goes on. temp_screen ends up
-                                                // holding the last screen visited, not necessarily
-                                                // the matched one.
+                                                // The break leaves the inner foreach and the check
+                                                // after it ends the group loop, so temp_screen
+                                                // holds the matched screen.
                                                 break;
                                             }
                                             if (temp_screen.Obj.ip.Equals(screenNode.Obj.ip)) {
@@ -100,6 +99,9 @@ namespace LedshowYQ {
                                             break;
                                         }
                                     }
+                                }
+                                if (isMatch || matchIP) {
+                                    break;
                                 }
                             }
                             bool needDelete = false;
@@ -235,7 +237,7 @@ namespace LedshowYQ {
                                                         PictureUnitType unitType = temp_node.Obj.Items[0];
                                                         unitType.file_path = "";
                                                     } else {
-                                                        for (int b = 0; b < picNode.Obj.Items.Count; b++) {
+                                                        for (int b = 0; b < temp_node.Obj.Items.Count; b++) {
                                                             PictureUnitType picUnitType = temp_node.Obj.Items[b];
                                                             string srcPicPath = picUnitType.file_path;
                                                             // The stored path is tried as an absolute path first
@@ -249,9 +251,10 @@ namespace LedshowYQ {
                                                                         srcPicPath = srcPath + GobalData.projectResourcePath + picUnitType.file_path;
                                                                     }
                                                                     if (!File.Exists(srcPicPath)) {
-                                                                        // Removing the item while b keeps counting upward
-                                                                        // skips the unit that slides into slot b.
+                                                                        // Removing the item steps b back so the unit that
+                                                                        // slides into slot b is still visited.
                                                                         temp_node.Obj.Items.Remove(temp_node.Obj.Items[b]);
+                                                                        b--;
                                                                         continue;
                                                                     }
                                                                 }
@@ -264,6 +267,7 @@ namespace LedshowYQ {
                                                             picUnitType.file_path = GobalData.projectPath + result4;
                                                             if (!IsInsideProjectPath(picUnitType.file_path)) {
                                                                 temp_node.Obj.Items.Remove(temp_node.Obj.Items[b]);
+                                                                b--;
                                                                 continue;
                                                             }
                                                             File.Copy(srcPicPath, GobalData.ProjectPath + picUnitType.file_path, true);
@@ -275,10 +279,9 @@ namespace LedshowYQ {
                                                     if (string.IsNullOrEmpty(temp_node.Obj.unique_identifier)) {
                                                         temp_node.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                                                     }
-                                                    // The loop bound and the removals use the source
-                                                    // node's video_unit list, while the paths are read
-                                                    // from and written to the clone's list.
-                                                    for (int b = 0; b < video.Obj.video_unit.Count; b++) {
+                                                    // The loop bound, the removals and the paths all
+                                                    // use the clone's video_unit list.
+                                                    for (int b = 0; b < temp_node.Obj.video_unit.Count; b++) {
                                                         string srcPicPath = temp_node.Obj.video_unit[b].file_path;
                                                         if (!File.Exists(srcPicPath)) {
                                                             srcPicPath = srcPath + temp_node.Obj.video_unit[b].file_path;
@@ -288,7 +291,8 @@ namespace LedshowYQ {
                                                                     srcPicPath = srcPath + GobalData.projectResourcePath + temp_node.Obj.video_unit[b].file_path;
                                                                 }
                                                                 if (!File.Exists(srcPicPath)) {
-                                                                    video.Obj.video_unit.Remove(temp_node.Obj.video_unit[b]);
+                                                                    temp_node.Obj.video_unit.Remove(temp_node.Obj.video_unit[b]);
+                                                                    b--;
                                                                     continue;
                                                                 }
                                                             }
@@ -300,7 +304,8 @@ namespace LedshowYQ {
                                                         }
                                                         temp_node.Obj.video_unit[b].file_path = GobalData.projectPath + result6;
                                                         if (!IsInsideProjectPath(temp_node.Obj.video_unit[b].file_path)) {
-                                                            video.Obj.video_unit.Remove(temp_node.Obj.video_unit[b]);
+                                                            temp_node.Obj.video_unit.Remove(temp_node.Obj.video_unit[b]);
+                                                            b--;
                                                             continue;
                                                         }
                                                         File.Copy(srcPicPath, GobalData.ProjectPath + temp_node.Obj.video_unit[b].file_path, true);
@@ -347,8 +352,8 @@ namespace LedshowYQ {
                                                     }
                                                     // If the spreadsheet is not found at its stored path
                                                     // or under the source parent, its path is cleared.
-                                                    // The copy below then still uses the last candidate
-                                                    // path.
+                                                    // A cleared path, or one rooted at a drive or share,
+                                                    // is not copied.
                                                     string srcExcelPath = temp_node.Obj.path;
                                                     if (!File.Exists(srcExcelPath)) {
                                                         srcExcelPath = srcPath + temp_node.Obj.path;
@@ -356,10 +361,12 @@ namespace LedshowYQ {
                                                             temp_node.Obj.path = "";
                                                         }
                                                     }
-                                                    if (!IsInsideProjectPath(temp_node.Obj.path)) {
-                                                        throw new IOException("Spreadsheet path is outside the project folder.");
+                                                    if (!string.IsNullOrEmpty(temp_node.Obj.path) && Path.GetPathRoot(temp_node.Obj.path).Trim('\\', '/').Length == 0) {
+                                                        if (!IsInsideProjectPath(temp_node.Obj.path)) {
+                                                            throw new IOException("Spreadsheet path is outside the project folder.");
+                                                        }
+                                                        File.Copy(srcExcelPath, GobalData.ProjectPath + temp_node.Obj.path, true);
                                                     }
-                                                    File.Copy(srcExcelPath, GobalData.ProjectPath + temp_node.Obj.path, true);
                                                 } else if (tempProgram.Children[a] is BroderNode) {
                                                     BroderNode broder = (BroderNode)tempProgram.Children[a];
                                                     if (string.IsNullOrEmpty(broder.Obj.unique_identifier)) {
@@ -372,15 +379,22 @@ namespace LedshowYQ {
                                 }
                             }
                             // An IP match locks the binding of both the imported screen and the
-                            // last workspace screen visited.
+                            // matched workspace screen.
                             temp_screen1.Obj.binding_status = matchIP ? (int)BindingStatus.LockAll : temp_screen1.Obj.binding_status;
                             if (temp_screen != null) {
                                 temp_screen.Obj.binding_status = matchIP ? (int)BindingStatus.LockAll : temp_screen.Obj.binding_status;
                             }
-                            // For an overwrite, temp_screen1 is only assigned to a local variable.
-                            // It is not added to tempGroup, and the existing workspace screen is
-                            // left in place.
+                            // For an overwrite, temp_screen1 replaces the matched workspace screen
+                            // in its group instead of being added to tempGroup.
                             if (needDelete) {
+                                for (int j = 0; j < GobalData.ScreenNodes[0].Children.Count; j++) {
+                                    GroupNode group1 = (GroupNode)GobalData.ScreenNodes[0].Children[j];
+                                    int index = group1.Children.IndexOf(temp_screen);
+                                    if (index >= 0) {
+                                        group1.Children[index] = temp_screen1;
+                                        break;
+                                    }
+                                }
                                 temp_screen = temp_screen1;
                             } else {
                                 tempGroup.Children.Add(temp_screen1);
