@@ -285,16 +285,22 @@ namespace LedshowYQ
 
                 this.setIPForm = null;
 
-                // ScreenNode must be non-null here; with no screen selected this throws, and the
-                // same call in the catch block throws again.
-                OnResetButtonEnable(true, ScreenNode.Obj.potocol_version, false);
+                // The buttons are reset from the selected screen's protocol version only when a
+                // screen is selected.
+                if (ScreenNode != null)
+                {
+                    OnResetButtonEnable(true, ScreenNode.Obj.potocol_version, false);
+                }
 
             }
             catch (System.Exception ex)
             {
                 // Restores the buttons and timers so that a failure while adding does not leave
                 // the main window with polling stopped.
-                OnResetButtonEnable(true, ScreenNode.Obj.potocol_version, false);
+                if (ScreenNode != null)
+                {
+                    OnResetButtonEnable(true, ScreenNode.Obj.potocol_version, false);
+                }
                 this.BroadTimer.Enabled = true;
                 this.BroadTimerSecondRecv.Enabled = true;
                 if (this.PCNetworkTimer != null)
@@ -1095,11 +1101,16 @@ namespace LedshowYQ
                 if (selectedL.Obj.van_user.Equals("pwd") && selectedL.Obj.device_type >= 8280 && selectedL.Obj.device_type <= 42768)
                 {
                     string pwd = "";
-                    // Unlike the other commands, a remembered password does not open the audio
-                    // dialog; it opens only after the password was entered in this call.
+                    // A remembered password is reused without prompting and opens the audio
+                    // dialog directly; otherwise it opens after the password is entered.
                     if (GobalData.RememberCommunicationPwds.TryGetValue(selectedL.Obj.seq_id, out pwd))
                     {
                         GobalData.communicationPwd = pwd;
+                        LedshowYQ.CommView.AudioManageForm audioF = new LedshowYQ.CommView.AudioManageForm();
+                        audioF.Text = audioF.Text + "   (" + selectedL.Parent.Name + " / " + selectedL.Obj.name + ")";
+                        audioF.Icon = Icon;
+                        audioF.Config(selectedL);
+                        audioF.ShowDialog();
                     }
                     else
                     {
