@@ -156,10 +156,10 @@ namespace LedshowYQ
                 if (fileDialog.ShowDialog() == DialogResult.OK)
                 {
                     string xmlFileName = fileDialog.FileName;
-                    // FileName is the full chosen path, so any dot after the first character is
-                    // rejected. For example, a folder named "proj.v2" is rejected. A "." at
-                    // position 0 or an empty name is also rejected.
-                    if (xmlFileName.IndexOf('.') > 0 || xmlFileName == "")
+                    // Only the last segment of the chosen path is checked, so a dot after its first
+                    // character is rejected. For example, a folder named "proj.v2" is rejected.
+                    // An empty name is also rejected.
+                    if (Path.GetFileName(xmlFileName).IndexOf('.') > 0 || xmlFileName == "")
                     {
                         FormPublicMethod.OnMessageShow(GobalData.allcatalog.GetString("Please enter the correct folder name!"), MessageBoxIcon.Hand);
                     }
