@@ -544,7 +544,7 @@ namespace LedshowYQ
                 using (FileStream fs = File.OpenRead(srcPath))
                 {
                     //创建下载文件 
-                    using (FileStream fileStream = new FileStream(destPath + "\\" + reName + fixName + fileExtension, FileMode.OpenOrCreate))
+                    using (FileStream fileStream = new FileStream(destPath + "\\" + reName + fixName + fileExtension, FileMode.Create))
                     {
                         //实际长度与文件的长度不同时 重传                            
                         if (fileStream.Length != fs.Length)
