@@ -125,7 +125,13 @@ namespace LedshowYQ
                         this.ScreenNode = newScreenNodeObj;
 
                         if (newScreenNodeObj == null)
+                        {
+                            if (PCNetworkTimer != null)
+                            {
+                                PCNetworkTimer.Enabled = true;
+                            }
                             return;
+                        }
 
                         LeftView.treePanelView.programTreeView.Nodes.Clear();
                         logger.Info("OnDeviceToolStripMenuItemClick ScreenParamsForm Nodes.Clear");
@@ -671,8 +677,11 @@ namespace LedshowYQ
                 {
                     PCNetworkTimer.Enabled = true;
                 }
-                OnResetButtonEnable(true, screenSendInfo.ScreenInfo.Obj.potocol_version, false);
-                OnResetEditProgramButtonEnable(true, screenSendInfo.ScreenInfo.Obj.potocol_version);
+                if (screenSendInfo.ScreenInfo != null)
+                {
+                    OnResetButtonEnable(true, screenSendInfo.ScreenInfo.Obj.potocol_version, false);
+                    OnResetEditProgramButtonEnable(true, screenSendInfo.ScreenInfo.Obj.potocol_version);
+                }
             }
         }
     }
