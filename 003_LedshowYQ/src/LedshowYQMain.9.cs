@@ -515,9 +515,12 @@ namespace LedshowYQ
                     this.PCNetworkTimer.Enabled = true;
                 }
                 // sendInfo.ScreenInfo is null if the exception happened before it was assigned. In
-                // that case this line throws from inside the catch.
-                this.OnResetButtonEnable(true, sendInfo.ScreenInfo.Obj.potocol_version, false);
-                this.OnResetEditProgramButtonEnable(true, sendInfo.ScreenInfo.Obj.potocol_version);
+                // that case the buttons were never disabled, so they are left as they are.
+                if (sendInfo.ScreenInfo != null)
+                {
+                    this.OnResetButtonEnable(true, sendInfo.ScreenInfo.Obj.potocol_version, false);
+                    this.OnResetEditProgramButtonEnable(true, sendInfo.ScreenInfo.Obj.potocol_version);
+                }
             }
         }
 
@@ -685,8 +688,11 @@ namespace LedshowYQ
                 {
                     this.PCNetworkTimer.Enabled = true;
                 }
-                this.OnResetButtonEnable(true, sendInfo.ScreenInfo.Obj.potocol_version, false);
-                this.OnResetEditProgramButtonEnable(true, sendInfo.ScreenInfo.Obj.potocol_version);
+                if (sendInfo.ScreenInfo != null)
+                {
+                    this.OnResetButtonEnable(true, sendInfo.ScreenInfo.Obj.potocol_version, false);
+                    this.OnResetEditProgramButtonEnable(true, sendInfo.ScreenInfo.Obj.potocol_version);
+                }
             }
         }
         #endregion
