@@ -114,6 +114,8 @@ namespace LedshowYQ
                 // physicalType is the only field that tells this area's sensor kind apart from the
                 // other three. This method uses 15; the others use 17, 10 and 11.
                 tPanelNode.Obj.physicalType = 15;
+                tPanelNode.Obj.x = tX;
+                tPanelNode.Obj.y = tY;
                 tPanelNode.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 tPanelNode.Obj.sensor_type = 0;
                 // A rainfall area always starts with the on-board address type, whatever the
@@ -288,6 +290,8 @@ namespace LedshowYQ
                         "#FF00FF00");
                 // 17 distinguishes a carbon dioxide area from the other sensor kinds in this file.
                 tPanelNode.Obj.physicalType = 17;
+                tPanelNode.Obj.x = tX;
+                tPanelNode.Obj.y = tY;
                 tPanelNode.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 tPanelNode.Obj.sensor_type = 0;
                 tPanelNode.Obj.sensorAddrType = GobalData.allcatalog.GetString("On board");
@@ -442,6 +446,8 @@ namespace LedshowYQ
                         "#FF00FF00");
                 // 10 distinguishes a PM2.5 area from the other sensor kinds in this file.
                 tPanelNode.Obj.physicalType = 10;
+                tPanelNode.Obj.x = tX;
+                tPanelNode.Obj.y = tY;
                 tPanelNode.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 tPanelNode.Obj.sensor_type = 0;
 
@@ -616,6 +622,8 @@ namespace LedshowYQ
                         "#FF00FF00");
                 // 11 distinguishes a PM10 area from PM2.5 and the other sensor kinds.
                 tPanelNode.Obj.physicalType = 11;
+                tPanelNode.Obj.x = tX;
+                tPanelNode.Obj.y = tY;
                 tPanelNode.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 tPanelNode.Obj.sensor_type = 0;
 
