@@ -17,11 +17,13 @@ namespace LedshowYQ.Model
         /// <summary>
         /// The property changed event.
         /// </summary>
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
         /// 选中状态更改。
         /// </summary>
+        [field: NonSerialized]
         public event EventHandler IsSelectedChanged;
 
         /// <summary>
@@ -218,7 +220,7 @@ namespace LedshowYQ.Model
         #endregion Mothod
         /// <summary>
         /// Deep copy by binary serialization. Every object reachable from this node, including
-        /// Parent, DataType and event subscribers, must be serializable or Serialize throws.
+        /// Parent and DataType, must be serializable or Serialize throws.
         /// </summary>
         public object Clone()
         {

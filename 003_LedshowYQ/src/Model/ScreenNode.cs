@@ -168,7 +168,7 @@ namespace LedshowYQ.Model
 
         /// <summary>
         /// Deep copy by binary serialization. Bulletins, Audios and anything reachable from Parent
-        /// or event subscribers must be serializable.
+        /// must be serializable.
         /// </summary>
         public object Clone()
         {
