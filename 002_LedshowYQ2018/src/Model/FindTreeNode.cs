@@ -8,8 +8,8 @@ namespace LedshowYQ2018.Model
 {
     /// <summary>
     /// Walks a TreeView depth-first, forwards or backwards, and stops at the first node the
-    /// delegate accepts. The start-node flag is never reset, so one instance serves one search
-    /// pass; a second search with a start node would begin checking at once.
+    /// delegate accepts. The start-node flag is reset at the start of each search, so every
+    /// search on the same instance skips to its own start node again.
     /// </summary>
     public class FindTreeNode
     {
@@ -56,6 +56,7 @@ namespace LedshowYQ2018.Model
         private bool FindNode(Direction _Direction, LedshowYQ2018.Model.YBValidTreeNodeDelegate _ValidTreeNodeDelegate/*用于验证树节点是否是需要的树节点的验证方法*/, System.Windows.Forms.TreeNode startTreeNode/*开始验证的树节点*/)
         {
             bool isFoundResult = false;
+            this.isFoundStartTreeNode = false;
             if (_Direction == Direction.next)
             {
                 for (int startIndex = 0; startIndex < this.treeView.Nodes.Count; startIndex++)

@@ -10,8 +10,8 @@ namespace LedshowYQ.Model
     {
         private TreeView treeView;
         /// <summary>
-        /// Set once the start node has been passed and never reset, so a second search on the same
-        /// instance checks every node, without skipping to the start node again.
+        /// Set once the start node has been passed and reset at the start of each search, so every
+        /// search on the same instance skips to its own start node again.
         /// </summary>
         private bool isFoundStartTreeNode;
 
@@ -48,6 +48,7 @@ namespace LedshowYQ.Model
         private bool FindNode(Direction direction, YBValidTreeNodeDelegate _ValidTreeNodeDelegate, TreeNode startTreeNode)
         {
             bool isFound = false;
+            isFoundStartTreeNode = false;
             if (direction == Direction.next)
             {
 
