@@ -92,6 +92,7 @@ namespace LedshowYQ.Model
             // InvalidCastException.
             foreach (GroupNode groupNode in rootNodes)
             {
+                groupNode.Obj.Items.Clear();
                 foreach (AbstractTreeNode abstractTreeNode in groupNode.Children)
                 {
                     // Only ScreenNode children are written; any other child type under a group is
@@ -99,6 +100,7 @@ namespace LedshowYQ.Model
                     if (abstractTreeNode is ScreenNode)
                     {
                         ScreenNode screenNode = (ScreenNode)abstractTreeNode;
+                        screenNode.Obj.Items.Clear();
                         foreach (AbstractTreeNode treeNode in screenNode.Children)
                         {
                             // Every child of a screen must be a ScreenProgramNode, or this cast
