@@ -132,6 +132,9 @@ namespace LedshowYQ.Model
         {
             //界面直接删除节点
             Children.Remove(node);
+
+            //删除实体类
+            Obj.Items.Remove(node.DataType as ScreenProgramType);
         }
 
 
