@@ -297,7 +297,7 @@ namespace LedshowYQ.PopView
                 else
                 {
                     this.textureCmb.SelectedIndex = pictureType.display_effects;
-                    this.textureCmb.Enabled = false;
+                    this.textureCmb.Enabled = true;
                 }
 
                 int isDirective = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 1);
