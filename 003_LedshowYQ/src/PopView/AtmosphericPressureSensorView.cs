@@ -931,8 +931,9 @@ namespace LedshowYQ.PopView
                 {
                     logger.ErrorFormat("Config >> ERROR>{0:s}", ex.Message);
                 }
-                // A fresh node is used when no border node has been set yet; the search further
+                // A fresh node is used for each sensor loaded; the search further
                 // down replaces it when the program already has one linked to this sensor.
+                broderNode = null;
                 if (broderNode == null)
                 {
                     broderNode = new BroderNode();
@@ -1008,9 +1009,10 @@ namespace LedshowYQ.PopView
                 {
                     // Used when the stored port name is not in the list, for example after a
                     // language change; the two known "down" names pick index 0 and any other name
-                    // picks index 1.
-                    comboBoxSensorAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : 1;
+                    // picks index 1 when the list has a second entry.
+                    comboBoxSensorAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0);
                 }
+                this.numUpDownDecimalPlaces.Maximum = new decimal(4);
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = (decimal)sensorType.correction;
                 this.tbUnitCofficient.Text = Convert.ToString(sensorType.unitCoefficient);
@@ -1044,10 +1046,10 @@ namespace LedshowYQ.PopView
                 }
                 else
                 {
-                    // Under other protocols a stored showUnit of 0 selects index 0, and any other
-                    // value also falls back to index 0.
+                    // Under other protocols a stored showUnit of 0 selects index 1, and any other
+                    // value falls back to index 0.
                     if (sensorType.showUnit == 0)
-                        comboBoxSensorUnit.SelectedIndex = sensorType.showUnit;
+                        comboBoxSensorUnit.SelectedIndex = 1;
                     else
                         comboBoxSensorUnit.SelectedIndex = 0;
                     labCorrection.Text = GobalData.allcatalog.GetString("correction factor");
@@ -2037,6 +2039,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = this.updating;
                 this.updating = true;
                 this.borderEffectsCmb.Items.Clear(); ;
                 int key = 0;
@@ -2047,7 +2050,7 @@ namespace LedshowYQ.PopView
                     str2 = GobalData.allcatalog.GetString(pair.Value);
                     this.borderEffectsCmb.Items.Add(str2);
                 }
-                this.updating = false;
+                this.updating = wasUpdating;
             }
             catch (Exception ex)
             {

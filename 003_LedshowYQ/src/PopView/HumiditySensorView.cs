@@ -281,8 +281,8 @@ namespace LedshowYQ.PopView
 				if (this.comboBoxAddr.SelectedIndex < 0)
 				{
 					// The stored address text is not in the current list. The two USB-RS485 "down"
-					// spellings map to index 0 and everything else maps to index 1.
-					this.comboBoxAddr.SelectedIndex = ((this.sensorType.sensorAddrType.Equals("USB转485（下）") || this.sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : 1);
+					// spellings map to index 0 and everything else maps to index 1, when listed.
+					this.comboBoxAddr.SelectedIndex = ((this.sensorType.sensorAddrType.Equals("USB转485（下）") || this.sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : (this.comboBoxAddr.Items.Count > 1 ? 1 : 0));
 				}
 				// showUnit 1 means the %RH unit, which is index 0. The "None" item at index 1
 				// means showUnit 0.

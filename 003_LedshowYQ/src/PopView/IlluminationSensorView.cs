@@ -732,8 +732,9 @@ namespace LedshowYQ.PopView
                 {
                     // If the saved interface name is not in the list, for example because it was
                     // saved in another language, it is matched against the Chinese and English
-                    // "down" names to choose entry 0, and any other name chooses entry 1.
-                    this.comboBoxSensorAddr.SelectedIndex = ((this.sensorType.sensorAddrType.Equals("USB转485（下）") || this.sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : 1);
+                    // "down" names to choose entry 0, and any other name chooses entry 1, when
+                    // listed.
+                    this.comboBoxSensorAddr.SelectedIndex = ((this.sensorType.sensorAddrType.Equals("USB转485（下）") || this.sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : (this.comboBoxSensorAddr.Items.Count > 1 ? 1 : 0));
                 }
                 this.numUpDownDecimalPlaces.Value = this.sensorType.significantDigits;
                 this.numUpDownCorrection.Value = (decimal) this.sensorType.correction;

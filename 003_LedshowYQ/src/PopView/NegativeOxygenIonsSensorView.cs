@@ -208,12 +208,11 @@ namespace LedshowYQ.PopView
                 comboBoxSensorAddr.SelectedItem = sensorType.sensorAddrType;
                 // If the stored interface text is not in the list (a different device or
                 // language), it falls back to "Down" (index 0) only when the stored text is a Down
-                // name. Otherwise it uses index 1. On a single-entry RS485 list, index 1 is out of
-                // range and Config stops in its catch.
+                // name. Otherwise it uses index 1, or index 0 on a single-entry list.
                 if (comboBoxSensorAddr.SelectedIndex < 0)
                 {
                     comboBoxSensorAddr.SelectedIndex = !(sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")
-                       || sensorType.sensorAddrType.Equals("USB转485（下）")) ? 1 : 0;
+                       || sensorType.sensorAddrType.Equals("USB转485（下）")) ? (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0) : 0;
 
                 }
 

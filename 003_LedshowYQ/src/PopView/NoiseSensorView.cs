@@ -975,11 +975,12 @@ namespace LedshowYQ.PopView
                 //传感器接口
                 comboBoxSensorAddr.SelectedItem = sensorType.sensorAddrType;
                 // If the saved interface text is not among the current items, the two "down"
-                // spellings map to the first entry and anything else maps to the second.
+                // spellings map to the first entry and anything else maps to the second, when
+                // listed.
                 if (comboBoxSensorAddr.SelectedIndex < 0)
                 {
                     comboBoxSensorAddr.SelectedIndex = ((sensorType.sensorAddrType.Equals("USB转485（下）") ||
-                                                       sensorType.sensorAddrType.Equals("USB-RS485(Down/1)"))?0:1);
+                                                       sensorType.sensorAddrType.Equals("USB-RS485(Down/1)"))?0:(comboBoxSensorAddr.Items.Count > 1 ? 1 : 0));
                 }
                 //传感器类型
                 comboBoxSensorType.SelectedIndex = sensorType.sensor_type;

@@ -898,11 +898,11 @@ namespace LedshowYQ.PopView
                 comboBoxSensorType.SelectedIndex = sensorType.sensor_type;
                 YB_Init_GeneralSensor_GeneralUnit(screenInfo.Obj.potocol_version);
                 // An unknown stored interface falls back by its text: either spelling of the lower
-                // USB-RS485 port picks position 0, anything else picks position 1.
+                // USB-RS485 port picks position 0, anything else picks position 1, when listed.
                 comboBoxSensorAddr.SelectedItem = sensorType.sensorAddrType;
                 if (comboBoxSensorAddr.SelectedIndex == -1)
                 {
-                    comboBoxSensorAddr.SelectedIndex = (sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : 1;
+                    comboBoxSensorAddr.SelectedIndex = (sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0);
                 }
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = Convert.ToDecimal(sensorType.correction);

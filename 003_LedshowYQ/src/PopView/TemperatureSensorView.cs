@@ -914,8 +914,8 @@ namespace LedshowYQ.PopView
                 if (comboBoxAddr.SelectedIndex < 0)
                 {
                     // If the stored port is not in the new list, the index is chosen by text. The
-                    // "down" USB port maps to 0, and anything else maps to 1.
-                    comboBoxAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : 1;
+                    // "down" USB port maps to 0, and anything else maps to 1, when listed.
+                    comboBoxAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : (comboBoxAddr.Items.Count > 1 ? 1 : 0);
                 }
                 comboBoxTemperatureUnit.SelectedIndex = sensorType.unitType;
                 numUpDownDecimalPlaces.Value = Convert.ToDecimal(sensorType.significantDigits);

@@ -224,8 +224,8 @@ namespace LedshowYQ.PopView
                 if (comboBoxSensorAddr.SelectedIndex < 0)
                 {
                     // When a stored port name is not in the current list, the old two-port names
-                    // pick Down (index 0). Anything else falls back to index 1.
-                    comboBoxSensorAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : 1;
+                    // pick Down (index 0). Anything else falls back to index 1, when listed.
+                    comboBoxSensorAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0);
                 }
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = (decimal)sensorType.correction;

@@ -279,7 +279,7 @@ namespace LedshowYQ.PopView
                 comboBoxSensorAddr.SelectedItem = sensorType.sensorAddrType;
                 if (comboBoxSensorAddr.SelectedIndex < 0)
                 {
-                    comboBoxSensorAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : 1;
+                    comboBoxSensorAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0);
                 }
 
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;

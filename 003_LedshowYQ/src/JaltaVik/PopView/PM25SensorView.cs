@@ -206,10 +206,10 @@ namespace LedshowYQ.PopView
                 comboBoxSensorAddr.SelectedItem = sensorType.sensorAddrType;
                 // If the saved port text is not in the current list (for example after a language
                 // change), index 0 is chosen for either spelling of the "down" USB port and index
-                // 1 otherwise.
+                // 1 otherwise, when the list has a second entry.
                 if (comboBoxSensorAddr.SelectedIndex < 0)
                 {
-                    comboBoxSensorAddr.SelectedIndex = (sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : 1;
+                    comboBoxSensorAddr.SelectedIndex = (sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0);
                 }
 
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
