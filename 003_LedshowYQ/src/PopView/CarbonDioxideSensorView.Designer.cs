@@ -295,6 +295,7 @@ namespace LedshowYQ.PopView
 				this.styleSizeCmb.Enabled = this.borderCheckBox.Checked;
 				this.borderSpeedCmb.Enabled = this.borderCheckBox.Checked;
 				this.borderEffectsCmb.Enabled = this.borderCheckBox.Checked;
+				this.broderNode = null;
 				for (int i = 0; i < pin.Children.Count; i++)
 				{
 					if (pin.Children[i] is BroderNode)
@@ -326,6 +327,10 @@ namespace LedshowYQ.PopView
 						else if (this.selectBroderUnit.display_effects == 64)
 						{
 							effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
+						}
+						else
+						{
+							effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
 						}
 					}
 					else
@@ -420,7 +425,10 @@ namespace LedshowYQ.PopView
 							this.borderSpeedCmb.Enabled = true;
 						}
 					}
-					this.broderNode.Obj.broder_unit.Add(broderUnit);
+					if (this.broderNode != null)
+					{
+						this.broderNode.Obj.broder_unit.Add(broderUnit);
+					}
 					this.selectBroderUnit = broderUnit;
 					string BroderfileName2 = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
 					string projectfilepath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + this.borderStyleCmb.Text;

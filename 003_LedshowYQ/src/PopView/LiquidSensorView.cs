@@ -244,6 +244,7 @@ namespace LedshowYQ.PopView
                 this.styleSizeCmb.Enabled = this.borderCheckBox.Checked;
                 this.borderSpeedCmb.Enabled = this.borderCheckBox.Checked;
                 this.borderEffectsCmb.Enabled = this.borderCheckBox.Checked;
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -396,9 +397,10 @@ namespace LedshowYQ.PopView
                         }
                     }
 
-                    // broderNode is only assigned by the search above, so this line needs a border
-                    // node linked to this sensor to exist.
-                    broderNode.Obj.broder_unit.Add(broderUnit);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(broderUnit);
+                    }
 
 
                     selectBroderUnit = broderUnit;

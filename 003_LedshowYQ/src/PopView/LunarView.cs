@@ -938,6 +938,7 @@ namespace LedshowYQ.PopView
 
                 // The border belonging to this area is the BroderNode under the same program whose
                 // association_panel equals the area's unique identifier; the first match wins.
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; ++i)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -1099,9 +1100,10 @@ namespace LedshowYQ.PopView
                         }
                     }
 
-                    // This branch also runs when no matching BroderNode was found, and it adds the
-                    // new unit to broderNode.
-                    broderNode.Obj.broder_unit.Add(broderUnit);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(broderUnit);
+                    }
                     selectBroderUnit = broderUnit;
 
                     string cPath = System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + this.borderStyleCmb.Text;

@@ -288,6 +288,7 @@ namespace LedshowYQ.PopView
                 borderCheckBox.Checked = FormPublicMethod.OnConvertStringToBool(sensorType.broder_enable.ToString());
                 // Finds the border node linked to this sensor by its unique identifier. The first
                 // match wins.
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -389,8 +390,7 @@ namespace LedshowYQ.PopView
                 else
                 {
                     // No unit exists, so a default is made: first style, effect index 2, speed 5,
-                    // width 4. This branch expects broderNode and its broder_unit list to exist.
-                    // If broderNode is null, the Add below throws.
+                    // width 4. It is added to broderNode when one is linked.
                     Alrerel.Xml.BroderUnitType type = new Alrerel.Xml.BroderUnitType();
                     this.borderStyleCmb.SelectedIndex = 0;
                     this.borderEffectsCmb.SelectedIndex = 2;
@@ -450,7 +450,10 @@ namespace LedshowYQ.PopView
                         }
                     }
 
-                    broderNode.Obj.broder_unit.Add(type);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(type);
+                    }
                     selectBroderUnit = type;
                     string openPath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
                     string fileN = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;

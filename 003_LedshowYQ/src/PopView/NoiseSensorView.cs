@@ -1053,6 +1053,7 @@ namespace LedshowYQ.PopView
                 #region 查找选中动态区域的边框节点
                 // The border node that belongs to this area is the first BroderNode under the
                 // program whose association_panel equals the sensor's unique_identifier.
+                this.broderNode = null;
                 for (int k = 0; k < pin.Children.Count; k++)
                 {
                     if (pin.Children[k] is BroderNode)
@@ -1230,9 +1231,10 @@ namespace LedshowYQ.PopView
                             this.borderSpeedCmb.Enabled = true;
                         }
                     }
-                    // The new unit is attached to the border node found above, so that node has to
-                    // exist for this branch to succeed.
-                    broderNode.Obj.broder_unit.Add(unitType);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(unitType);
+                    }
 
                     this.selectBroderUnit = unitType;
 

@@ -978,6 +978,7 @@ namespace LedshowYQ.PopView
                 borderEffectsCmb.Enabled = borderCheckBox.Checked;
 
                 BroderNode tempNode;
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -1132,10 +1133,10 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    // When no border node is linked to this area, broderNode is null here, so this
-                    // line throws and the catch resets updating, skipping sensorArea creation
-                    // below.
-                    broderNode.Obj.broder_unit.Add(tempUnitType);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(tempUnitType);
+                    }
                     selectBroderUnit = tempUnitType;
 
                     //边框图片

@@ -417,6 +417,7 @@ namespace LedshowYQ.PopView
                 borderEffectsCmb.Enabled = borderCheckBox.Checked;
                 // The frame that belongs to this area is the first BroderNode under the same
                 // program whose association_panel equals this area's identifier.
+                this.broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)

@@ -227,6 +227,7 @@ namespace LedshowYQ.PopView
                 borderEffectsCmb.Enabled = borderCheckBox.Checked;
                 // A border belongs to this area when its association_panel equals the sensor's
                 // unique_identifier. Only the first match is used.
+                broderNode = null;
                 for (int index = 0; index < pin.Children.Count; index++)
                 {
                     if (pin.Children[index] is BroderNode)
@@ -383,7 +384,10 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    broderNode.Obj.broder_unit.Add(borderUnit);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(borderUnit);
+                    }
                     selectBroderUnit = borderUnit;
                     string strImageFile = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + borderStyleCmb.Text;
                     string strSelImagePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;

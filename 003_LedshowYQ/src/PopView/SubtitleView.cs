@@ -284,6 +284,7 @@ namespace LedshowYQ.PopView
                 // A border belongs to a text area through a sibling BroderNode under the same
                 // program whose association_panel equals this area's unique_identifier. Only the
                 // first match is used.
+                this.broderNode = null;
                 for (int i = 0; i < this.pin.Children.Count; i++)
                 {
                     if ((this.pin.Children[i] as BroderNode) != null)
@@ -468,9 +469,10 @@ namespace LedshowYQ.PopView
                             this.borderSpeedCmb.Enabled = true;
                         }
                     }
-                    // This assumes a matching BroderNode was found above. The new unit is added to
-                    // that node, not to the program.
-                    this.broderNode.Obj.broder_unit.Add(broderUnit);
+                    if (this.broderNode != null)
+                    {
+                        this.broderNode.Obj.broder_unit.Add(broderUnit);
+                    }
                     this.selectBroderUnit = broderUnit;
 
                     string convertPath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;

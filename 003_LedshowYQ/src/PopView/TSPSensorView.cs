@@ -1033,6 +1033,7 @@ namespace LedshowYQ.PopView
                 borderCheckBox.Checked = FormPublicMethod.OnConvertStringToBool(sensorType.broder_enable.ToString());
                 // The border node for this area is the child of the program whose
                 // association_panel equals the sensor's unique_identifier.
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -1188,7 +1189,10 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    broderNode.Obj.broder_unit.Add(item);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(item);
+                    }
                     selectBroderUnit = item;
                     string path2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
                     string fileName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;

@@ -973,6 +973,7 @@ namespace LedshowYQ.PopView
                 borderSpeedCmb.Enabled = borderCheckBox.Checked;
                 borderEffectsCmb.Enabled = borderCheckBox.Checked;
 
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -1143,7 +1144,10 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    broderNode.Obj.broder_unit.Add(broderInfo);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(broderInfo);
+                    }
                     selectBroderUnit = broderInfo;
                     string configpath = System.AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
                     string suffix = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;

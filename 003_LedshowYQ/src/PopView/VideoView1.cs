@@ -417,6 +417,7 @@ namespace LedshowYQ.PopView
                 this.borderEffectsCmb.Enabled = this.borderCheckBox.Checked;
 
                 // Only the first border node linked to this video area is used.
+                broderNode = null;
                 for (int i = 0; i < programNode.Children.Count; i++)
                 {
                     if (programNode.Children[i] is BroderNode)

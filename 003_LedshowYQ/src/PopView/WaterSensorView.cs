@@ -258,6 +258,7 @@ namespace LedshowYQ.PopView
                 borderEffectsCmb.Enabled = this.borderCheckBox.Checked;
                 // The border node is the child of the program whose association_panel equals this
                 // sensor's unique_identifier. The first match wins.
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -408,9 +409,10 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    // The new unit is added to the border node found in the loop above. This
-                    // branch relies on that node having been found.
-                    broderNode.Obj.broder_unit.Add(bu);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(bu);
+                    }
                     selectBroderUnit = bu;
                     string fileName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                     string convertFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName;

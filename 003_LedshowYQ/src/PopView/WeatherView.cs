@@ -617,6 +617,7 @@ namespace LedshowYQ.PopView
 
                 // The border linked to this window is the BroderNode child whose association_panel
                 // equals the window's unique identifier. Only the first match is used.
+                this.broderNode = null;
                 for (int z = 0; z < pin.Children.Count; z++)
                 {
                     if (pin.Children[z] is BroderNode)
@@ -768,10 +769,10 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    // This branch is also taken when no matching BroderNode was found. In that
-                    // case broderNode is null here, and the exception is caught and logged by the
-                    // outer catch.
-                    broderNode.Obj.broder_unit.Add(unit);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(unit);
+                    }
                     selectBroderUnit = unit;
                     string newTempPath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
                     string tempPath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;

@@ -278,6 +278,7 @@ namespace LedshowYQ.PopView
                 updating = true;
                 borderCheckBox.Checked = FormPublicMethod.OnConvertStringToBool(sensorType.broder_enable.ToString());
 
+                broderNode = null;
                 for (int it = 0; it < pin.Children.Count; it++)
                 {
                     if (pin.Children[it] is Model.BroderNode)
@@ -292,8 +293,8 @@ namespace LedshowYQ.PopView
                 }
 
                 // A linked border with at least one unit is reloaded from its first unit. Any
-                // other case builds a default unit and appends it to broderNode.Obj.broder_unit,
-                // which assumes a linked border node was found.
+                // other case builds a default unit and appends it to broderNode.Obj.broder_unit
+                // when a linked border node was found.
                 if (broderNode != null && broderNode.Obj.broder_unit != null && broderNode.Obj.broder_unit.Count > 0)
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
@@ -432,7 +433,10 @@ namespace LedshowYQ.PopView
                         }
 
                     }
-                    broderNode.Obj.broder_unit.Add(broderUnit);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(broderUnit);
+                    }
                     selectBroderUnit = broderUnit;
 
                     string posterAbsoluteFilename = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;

@@ -339,6 +339,7 @@ namespace LedshowYQ.PopView
 
                 // The border node for this sensor is the first BroderNode child of the program
                 // whose association_panel equals the sensor's unique identifier.
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 {
                     if (pin.Children[i] is BroderNode)
@@ -497,7 +498,10 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    broderNode.Obj.broder_unit.Add(addBroderType);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(addBroderType);
+                    }
                     selectBroderUnit = addBroderType;
                     string sourcePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
                     string sourcePath1 = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
