@@ -468,6 +468,7 @@ namespace LedshowYQ.PopView
                 this.colofulBorderGroupBox.Enabled = this.colofulBorderCheckBox.Checked;
                 // The border is the first BroderNode under the program whose association_panel
                 // matches this area's identifier.
+                this.broderNode = null;
                 for (int k = 0; k < this.pin.Children.Count; k++)
                 {
                     if (this.pin.Children[k] is BroderNode)
