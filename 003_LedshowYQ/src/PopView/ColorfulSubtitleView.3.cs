@@ -200,6 +200,7 @@ namespace LedshowYQ.PopView
             catch (Exception ex)
             {
                 logger.ErrorFormat("OnEffectsSelectedChange >> ERROR>{0:s}", ex.Message);
+                this.updating = false;
             }
         }
 
