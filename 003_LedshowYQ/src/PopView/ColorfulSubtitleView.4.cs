@@ -202,9 +202,9 @@ namespace LedshowYQ.PopView
                         pimg.unique_identifier = GlobalHelper.OnCreateGuid();
                         string extension = Path.GetExtension(dg.FileNames[i]);
                         pimg.file = dg.FileNames[i];
-                        // Counting from -1 gives the number of existing units minus one, floored
-                        // at 0. With three units present, the new one gets order 2.
-                        int maxIndex = -1;
+                        // Counting from 0 gives the number of existing units. With three units
+                        // present, the new one gets order 3.
+                        int maxIndex = 0;
                         for (int j = 0; j < pictureType.Items.Count; j++)
                         {
                             if (pictureType.Items[j] is PictureColorfulUnitType)
@@ -267,6 +267,7 @@ namespace LedshowYQ.PopView
             catch (Exception ex)
             {
                 logger.ErrorFormat("OnAddUnitPicClick >> ERROR>{0:s}", ex.Message);
+                updating = false;
             }
         }
 
@@ -450,12 +451,12 @@ namespace LedshowYQ.PopView
                     }
                     this.waveStuntCmb.SelectedItem = wave_effects_name;
                 }
-                // AreaW and AreaH are filled from pictureType.x and pictureType.y as they stand.
+                // AreaW and AreaH are filled from pictureType.w and pictureType.h as they stand.
                 // ColorSize is fixed at 5, the same value passed to OpenPad when an existing text
                 // is edited.
                 EditFormInfo ef = default(EditFormInfo);
-                ef.AreaW = pictureType.x;
-                ef.AreaH = pictureType.y;
+                ef.AreaW = pictureType.w;
+                ef.AreaH = pictureType.h;
                 ef.FilePath = fileName;
                 ef.Muti = pictureType.layout;
                 ef.ItemIndex = index;
@@ -731,7 +732,11 @@ namespace LedshowYQ.PopView
                 pictureType.Items.RemoveAt(id);
                 this.unitListBox.Items.RemoveAt(index);
                 LedScreen.RemoveActiveItem(GobalData.MainForm.ScreenNode.DisplayKey);
-                File.Delete(fileName);
+                string resourceDir = GobalData.ProjectPath + GobalData.projectResourcePicPath;
+                if (fileName.StartsWith(resourceDir, StringComparison.OrdinalIgnoreCase))
+                {
+                    File.Delete(fileName);
+                }
                 updating = true;
                 // Orders are renumbered 0..n-1 in Items order so that order again equals the
                 // unitListBox position used to find the unit on the next delete.

@@ -168,8 +168,8 @@ namespace LedshowYQ.PopView
                 //新版动态预览控件用这个功能
                 EditFormInfo info;
                 info = new EditFormInfo();
-                info.AreaW = pictureType.x;
-                info.AreaH = pictureType.y;
+                info.AreaW = pictureType.w;
+                info.AreaH = pictureType.h;
                 info.FilePath = GobalData.ProjectPath + pathName;
                 // The EditFormInfo structure is copied into unmanaged memory and its pointer is
                 // posted with message 1273. PostMessage returns without waiting, so the receiver
@@ -301,8 +301,8 @@ namespace LedshowYQ.PopView
                     }
                     EditFormInfo info;
                     info = new EditFormInfo();
-                    info.AreaW = pictureType.x;
-                    info.AreaH = pictureType.y;
+                    info.AreaW = pictureType.w;
+                    info.AreaH = pictureType.h;
                     info.FilePath = GobalData.ProjectPath + pathName;
                     info.Muti = 1;
                     info.ItemIndex = itemIndex;
@@ -415,8 +415,8 @@ namespace LedshowYQ.PopView
                 }
                 EditFormInfo info;
                 info = new EditFormInfo();
-                info.AreaW = pictureType.x;
-                info.AreaH = pictureType.y;
+                info.AreaW = pictureType.w;
+                info.AreaH = pictureType.h;
                 info.FilePath = GobalData.ProjectPath + pathName;
                 info.Muti = 1;
                 info.ItemIndex = itemIndex;

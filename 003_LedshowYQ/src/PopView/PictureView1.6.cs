@@ -179,10 +179,8 @@ namespace LedshowYQ.PopView
                             else if (ext == ".rtxt")
                             {
                                 EditFormInfo info = new EditFormInfo();
-                                // AreaW and AreaH are filled from the area's x and y, not from w
-                                // and h as the other editors receive them.
-                                info.AreaW = this.pictureType.x;
-                                info.AreaH = this.pictureType.y;
+                                info.AreaW = this.pictureType.w;
+                                info.AreaH = this.pictureType.h;
                                 info.FilePath = filepath;
                                 info.Muti = 1;
 

@@ -892,9 +892,8 @@ namespace LedshowYQ.PopView
                 retIndex = LedScreen.AddTxtItem(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.pictureNode.Obj.unique_identifier, pathName, UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString()), selectCmbIdx, (int)this.numUpDownStayTime.Value, 0, pt.bg_transparency, 0, 0, 0, 0);
 
                 EditFormInfo editFormInfo = new EditFormInfo();
-                // AreaW and AreaH carry the area's x and y, not its size.
-                editFormInfo.AreaW = this.pictureType.x;
-                editFormInfo.AreaH = this.pictureType.y;
+                editFormInfo.AreaW = this.pictureType.w;
+                editFormInfo.AreaH = this.pictureType.h;
                 editFormInfo.FilePath = pathName;
                 editFormInfo.Muti = 0;
                 editFormInfo.ItemIndex = retIndex;
@@ -989,8 +988,8 @@ namespace LedshowYQ.PopView
                 
 
                 EditFormInfo editFormInfo = new EditFormInfo();
-                editFormInfo.AreaW = this.pictureType.x;
-                editFormInfo.AreaH = this.pictureType.y;
+                editFormInfo.AreaW = this.pictureType.w;
+                editFormInfo.AreaH = this.pictureType.h;
                 editFormInfo.FilePath = pathName;
                 editFormInfo.Muti = 0;
                 editFormInfo.ItemIndex = retIndex;
@@ -1080,8 +1079,8 @@ namespace LedshowYQ.PopView
 
                 
                 EditFormInfo editFormInfo = new EditFormInfo();
-                editFormInfo.AreaW = this.pictureType.x;
-                editFormInfo.AreaH = this.pictureType.y;
+                editFormInfo.AreaW = this.pictureType.w;
+                editFormInfo.AreaH = this.pictureType.h;
                 editFormInfo.FilePath = pathName;
                 editFormInfo.Muti = 0;
                 editFormInfo.ItemIndex = retIndex;
@@ -1158,8 +1157,8 @@ namespace LedshowYQ.PopView
                 {
                     EditFormInfo editFormInfo = new EditFormInfo();
 
-                    editFormInfo.AreaW = this.pictureType.x;
-                    editFormInfo.AreaH = this.pictureType.y;
+                    editFormInfo.AreaW = this.pictureType.w;
+                    editFormInfo.AreaH = this.pictureType.h;
                     editFormInfo.FilePath = filePath;
                     editFormInfo.Muti = 0;
                     Int32 size = Marshal.SizeOf(typeof(EditFormInfo));
