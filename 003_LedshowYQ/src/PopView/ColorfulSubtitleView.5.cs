@@ -64,14 +64,15 @@ namespace LedshowYQ.PopView
                     hollowDisplaySpeedCmb.SelectedIndex = selectHollowUnit.display_speed <= 0 ? 0 : selectHollowUnit.display_speed - 1;
                     hollowDisplayEffectsCmb.SelectedIndex = selectHollowUnit.display_effects;
                     LedScreen.SetFocusColorItem(screenInfo.DisplayKey, index);
-                    // If an exception is thrown before this line, updating stays true and later
-                    // handlers that check it return early.
+                    // If an exception is thrown before this line, the catch block resets
+                    // updating.
                     updating = false;
                 }
             }
             catch (Exception ex)
             {
                 logger.ErrorFormat("OnColorfulSelectedChange >> ERROR>{0:s}", ex.Message);
+                updating = false;
             }
         }
         /// <summary>
@@ -126,6 +127,7 @@ namespace LedshowYQ.PopView
             catch (Exception ex)
             {
                 logger.ErrorFormat("OnAddClick >> ERROR>{0:s}", ex.Message);
+                updating = false;
             }
         }
         /// <summary>
