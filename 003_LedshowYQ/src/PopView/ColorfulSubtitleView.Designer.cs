@@ -463,6 +463,11 @@ namespace LedshowYQ.PopView
             // numUpDownH
             // 
             this.numUpDownH.Location = new System.Drawing.Point(63, 122);
+            this.numUpDownH.Maximum = new decimal(new int[] {
+            99999999,
+            0,
+            0,
+            0});
             this.numUpDownH.Name = "numUpDownH";
             this.numUpDownH.Size = new System.Drawing.Size(56, 21);
             this.numUpDownH.TabIndex = 9;
@@ -484,6 +489,11 @@ namespace LedshowYQ.PopView
             // numUpDownW
             // 
             this.numUpDownW.Location = new System.Drawing.Point(2, 122);
+            this.numUpDownW.Maximum = new decimal(new int[] {
+            99999999,
+            0,
+            0,
+            0});
             this.numUpDownW.Name = "numUpDownW";
             this.numUpDownW.Size = new System.Drawing.Size(56, 21);
             this.numUpDownW.TabIndex = 7;
