@@ -197,6 +197,7 @@ namespace LedshowYQ.PopView
                 borderEffectsCmb.Enabled = borderCheckBox.Checked;
                 // Finds the border node of this program whose association_panel matches this
                 // countdown area's identifier. The first match wins.
+                broderNode = null;
                 for (int i = 0; i < pin.Children.Count; i++)
                 { 
                     if (pin.Children[i] is BroderNode)
@@ -233,6 +234,10 @@ namespace LedshowYQ.PopView
                         else if (selectBroderUnit.display_effects == 64)
                         {
                             effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
+                        }
+                        else
+                        {
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                         }
                     }
                     else
@@ -289,8 +294,8 @@ namespace LedshowYQ.PopView
                 else
                 {
                     // No border unit exists yet, so a default is built: the first style, effect
-                    // index 2, speed 5 and width 4. It is added to broderNode and registered with
-                    // the preview.
+                    // index 2, speed 5 and width 4. It is added to broderNode, if any, and
+                    // registered with the preview.
                     Alrerel.Xml.BroderUnitType temp = new BroderUnitType();
                     borderStyleCmb.SelectedIndex = 0;
                     borderEffectsCmb.SelectedIndex = 2;
@@ -342,7 +347,10 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    broderNode.Obj.broder_unit.Add(temp);
+                    if (broderNode != null)
+                    {
+                        broderNode.Obj.broder_unit.Add(temp);
+                    }
                     selectBroderUnit = temp;
                     string tmpFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" + "M" + borderStyleCmb.Text;
                     string tmp1 = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
