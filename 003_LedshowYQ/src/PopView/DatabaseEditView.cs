@@ -130,7 +130,7 @@ namespace LedshowYQ.PopView
                     this.headerSizeLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Height");
                     if (this.headerWHNumericUpDown.Enabled)
                     {
-                        this.displayColumnNumericUpDown.Value = (decimal)(dbUnitType.row_count - 1);
+                        this.displayColumnNumericUpDown.Value = (decimal)(dbUnitType.row_count <= 1 ? dbUnitType.row_count : dbUnitType.row_count - 1);
                     }
                 }
                 this.displayLinesCheckBox.Checked = FormPublicMethod.OnConvertStringToBool(dut.custom_display_lines.ToString());
@@ -186,8 +186,11 @@ namespace LedshowYQ.PopView
                 SystemFontsInfo rf = FormPublicMethod.OnGetSystemPathForFontName(dbUnitType.font_name);
                 this.comboBoxFontName.SelectedItem = rf;
                 this.comboBoxFontName.SelectedItem = rf;
-                this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
-                this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
+                if (this.comboBoxFontName.SelectedIndex < 0)
+                {
+                    this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
+                    this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
+                }
                 if (this.comboBoxHeaderFontName.SelectedIndex < 0)
                 {
                     this.comboBoxHeaderFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
@@ -663,10 +666,10 @@ namespace LedshowYQ.PopView
                             this.comboBoxFontName.SelectedIndex = 0;
                         }
                     }
-                    this.headerFontBold = FormPublicMethod.OnConvertInt32ToBool(tag.font_bold);
-                    this.headerFontItalic = FormPublicMethod.OnConvertInt32ToBool(tag.font_italic);
-                    this.headerFontUnderLine = FormPublicMethod.OnConvertInt32ToBool(tag.font_underline);
-                    this.headerFontAlignment = tag.align_horizontal;
+                    this.fontBold = FormPublicMethod.OnConvertInt32ToBool(tag.font_bold);
+                    this.fontItalic = FormPublicMethod.OnConvertInt32ToBool(tag.font_italic);
+                    this.fontUnderLine = FormPublicMethod.OnConvertInt32ToBool(tag.font_underline);
+                    this.fontAlignment = tag.align_horizontal;
                     this.numUpDownFontSize.Value = (decimal)tag.font_size;
                 }
                 this.isConfig = false;
@@ -1226,7 +1229,7 @@ namespace LedshowYQ.PopView
                         this.dbUnitType.row_count = this.headerDisplayCheckGroupBox.Checked ? (((int)this.displayColumnNumericUpDown.Value) + 1) : ((int)this.displayColumnNumericUpDown.Value);
                         // Example for the row height: h=96, 3 lines, line width 1 and header 24
                         // give num=96-3=93, then (93-24)/3=23.
-                        num = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value / this.numUpDownLineW.Value));
+                        num = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
                         if (this.headerDisplayCheckGroupBox.Checked)
                         {
                             this.dbUnitType.row_height = (int)(((decimal)num - this.headerWHNumericUpDown.Value) / this.displayColumnNumericUpDown.Value);
@@ -1239,7 +1242,7 @@ namespace LedshowYQ.PopView
                     else
                     {
                         this.dbUnitType.column_count = this.headerDisplayCheckGroupBox.Checked ? (((int)this.displayColumnNumericUpDown.Value) + 1) : ((int)this.displayColumnNumericUpDown.Value);
-                        num = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value / this.numUpDownLineW.Value));
+                        num = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
                         if (this.headerDisplayCheckGroupBox.Checked)
                         {
                             this.dbUnitType.column_width = (int)(((decimal)num - this.headerWHNumericUpDown.Value) / this.displayColumnNumericUpDown.Value);
@@ -1531,7 +1534,7 @@ namespace LedshowYQ.PopView
             {
                 this.dbUnitType.font_name = this.comboBoxFontName.SelectedItem.ToString();
                 DatabaseColumnInfo selectedItem = (DatabaseColumnInfo)this.columnCheckedListBox.SelectedItem;
-                if (selectedItem.Tag != null && selectedItem.Tag is Alrerel.Xml.DbSpecifyRowType)
+                if (selectedItem != null && selectedItem.Tag != null && selectedItem.Tag is Alrerel.Xml.DbSpecifyRowType)
                 {
                     Alrerel.Xml.DbSpecifyRowType tag = (Alrerel.Xml.DbSpecifyRowType)selectedItem.Tag;
                     tag.font_name = this.dbUnitType.font_name;
@@ -2077,7 +2080,7 @@ namespace LedshowYQ.PopView
                         cellType.lines_sizes = (int)this.numUpDownLineW.Value;
                         cellType.font_underline = FormPublicMethod.OnConvertBoolToInt32(this.headerFontUnderLine);
                         cellType.font_strikeout = 0;
-                        cellType.font_size = 10;
+                        cellType.font_size = (int)this.numUpDownHeaderFontSize.Value;
                         cellType.font_noAntialias = 0;
                         cellType.font_name = "宋体";
                         cellType.font_italic = FormPublicMethod.OnConvertBoolToInt32(this.headerFontItalic);
@@ -2094,9 +2097,18 @@ namespace LedshowYQ.PopView
                         else
                         {
                             cellType.font_name = this.comboBoxHeaderFontName.SelectedItem.ToString();
+                            int headerIndex = this.dbUnitType.Items.IndexOf(this.specifyCellType);
+                            if (headerIndex >= 0)
+                            {
+                                this.dbUnitType.Items[headerIndex] = cellType;
+                            }
+                            else
+                            {
+                                this.dbUnitType.Items.Add(cellType);
+                            }
                         }
                         this.specifyCellType = cellType;
-                        int num = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value / this.numUpDownLineW.Value));
+                        int num = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
                         this.dbUnitType.row_height = (int)(((decimal)num - this.headerWHNumericUpDown.Value) / this.displayColumnNumericUpDown.Value);
                         if (this.potocol == 2)
                         {
@@ -2113,7 +2125,7 @@ namespace LedshowYQ.PopView
                         // back to match.
                         this.dbUnitType.row_count = (this.displayColumnNumericUpDown.Value <= 0M) ? 1 : ((int)this.displayColumnNumericUpDown.Value);
                         this.displayColumnNumericUpDown.Value = this.dbUnitType.row_count;
-                        int num2 = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value / this.numUpDownLineW.Value));
+                        int num2 = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
                         this.dbUnitType.row_height = (int)(((decimal)num2) / this.displayColumnNumericUpDown.Value);
                         this.comboBoxHeaderFontName.Enabled = false;
                     }
@@ -2194,7 +2206,7 @@ namespace LedshowYQ.PopView
                             }
                             if (dich.edit_size == 1)
                             {
-                                value += (this.columnWEditCheckBox.Checked) ? dich.row_height : dich.column_width;
+                                value += (this.rowToColumnChangeCheckBox.Checked) ? dich.row_height : dich.column_width;
                             }
                             else
                             {
