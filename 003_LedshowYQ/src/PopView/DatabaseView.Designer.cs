@@ -909,6 +909,7 @@ namespace LedshowYQ.PopView
 
 		private void OnDbUnitSelectChange(object sender, EventArgs e)
 		{
+			bool wasUpdating = this.updating;
 			try
 			{
 				if (isEdit)
@@ -923,6 +924,7 @@ namespace LedshowYQ.PopView
 				this.userNameTextBox.Text = dut.user_name;
 				this.userPwdTextBox.Text = dut.user_pwd;
 				this.dbTypeCmb.SelectedItem = dut.database_type;
+				this.updating = true;
 				if (dut.update_time <= 0)
 				{
 					this.checkBoxUpdateTime.Checked = false;
@@ -938,6 +940,7 @@ namespace LedshowYQ.PopView
 				this.cmbDisplayEffects.SelectedIndex = dut.display_effects;
 				this.numUpDownDisplaySpeed.Value = dut.display_speed;
 				this.numUpDownStayTime.Value = dut.stay_time;
+				this.updating = wasUpdating;
 
 				var index = this.checkBoxBackground.Checked ? 6 : 7;
 				this.numUpDownStayTime.Enabled = this.cmbDisplayEffects.SelectedIndex < 2 || this.cmbDisplayEffects.SelectedIndex >= index ? true : false;
@@ -954,6 +957,7 @@ namespace LedshowYQ.PopView
 			}
 			catch (Exception ex)
 			{
+				this.updating = wasUpdating;
 				logger.ErrorFormat("OnDbUnitSelectChange >> ERROR>{0:s}", ex.Message);
 			}
 		}
@@ -1208,6 +1212,7 @@ namespace LedshowYQ.PopView
 					index = 0;
 				}
 
+				this.isEdit = false;
 				this.dbListBox.SelectedIndex = index;
 				GobalData.MainForm.programSaved = false;
 
@@ -1382,7 +1387,7 @@ namespace LedshowYQ.PopView
 					dut.database_type = this.dbTypeCmb.SelectedItem.ToString();
 					dut.db_port = (int)this.numUpDownDBPort.Value;
 					dut.db_ip = this.dbIPTextBox.Text;
-					dut.update_time = (int)this.numericUpDownUpdateTime.Value;
+					dut.update_time = this.checkBoxUpdateTime.Checked ? (int)this.numericUpDownUpdateTime.Value : 0;
 					dut.display_effects_name = this.cmbDisplayEffects.SelectedItem.ToString();
 					dut.display_effects = this.cmbDisplayEffects.SelectedIndex;
 					dut.display_speed = (int)this.numUpDownDisplaySpeed.Value;
