@@ -165,6 +165,13 @@ namespace LedshowYQ.PopView
                         ptuc.Visible = false;
                     }
                 }
+                else
+                {
+                    for (int i = 12; i < clockStylePanel.Controls.Count; ++i)
+                    {
+                        clockStylePanel.Controls[i].Visible = true;
+                    }
+                }
 
                 //选中时钟
                 PreviewTableUserControl ptuc1 = (PreviewTableUserControl)clockStylePanel.Controls[clockType.clock_style];
