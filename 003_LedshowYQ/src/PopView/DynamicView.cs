@@ -720,12 +720,16 @@ namespace LedshowYQ.PopView
                     }
                 }
 
-                // These limits are assigned after the branch above, so they are the values the
-                // up-down controls keep for the Value assignments below.
-                numUpDownX.Maximum = screenInfo.Obj.w;
-                numUpDownY.Maximum = screenInfo.Obj.h;
-                numUpDownW.Maximum = screenInfo.Obj.w;
-                numUpDownH.Maximum = screenInfo.Obj.h;
+                // On an unrotated screen these limits are assigned again after the branch above;
+                // the branch values are the ones the up-down controls keep for the Value
+                // assignments below.
+                if (!(screenInfo.Obj.potocol_version == 2 && (screenInfo.Obj.screen_rotation == 90 || screenInfo.Obj.screen_rotation == 270)))
+                {
+                    numUpDownX.Maximum = screenInfo.Obj.w;
+                    numUpDownY.Maximum = screenInfo.Obj.h;
+                    numUpDownW.Maximum = screenInfo.Obj.w;
+                    numUpDownH.Maximum = screenInfo.Obj.h;
+                }
 
                 GobalData.MainForm.MiddleView.OnIsShowVideo(false);
                 GobalData.MainForm.MiddleView.OnIsShowPictrue(true, this);
@@ -931,6 +935,7 @@ namespace LedshowYQ.PopView
                     {
                         InitDisplaySpeed();
                         this.cmbDisplaySpeed.SelectedIndex = 0;
+                        InitDisplayEffects(checkBoxBackground.Checked ? false : true, screenInfo.Obj.device_type);
                     }
                     startDynamicBtn.Enabled = false;
                     stopButton.Enabled = false;
@@ -1267,7 +1272,7 @@ namespace LedshowYQ.PopView
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     sFileNames = openFileDialog.FileNames;
-                    if (sFileNames.Length >= 10)
+                    if (sFileNames.Length >= 10 || dynamicNode.Obj.Items.Count + sFileNames.Length > 10)
                     {
                         MessageBox.Show(GobalData.allcatalog.GetString("Maximum number of support") + 10);
                         return;
@@ -1309,8 +1314,8 @@ namespace LedshowYQ.PopView
                         put.bg_transparency = FormPublicMethod.OnConvertBoolToInt32(checkBoxBackground.Checked);
                         put.display_speed = this.cmbDisplaySpeed.SelectedIndex + 1;
                         // Adding a file resets the speed list to match the effect in the same way
-                        // as the effect handler. The value already stored in put.display_speed was
-                        // read before this reset.
+                        // as the effect handler. put.display_speed is stored again after this
+                        // reset.
                         if ((screenInfo.Obj.potocol_version == 2 && put.display_effects >= 3 && put.display_effects <= 6) || (put.display_effects >= 44 && put.display_effects <= 47))
                         {
                             InitDisplaySpeed(4);
@@ -1325,6 +1330,7 @@ namespace LedshowYQ.PopView
                             cmbDisplayEffects.Enabled = true;
                             numUpDownStayTime.Enabled = true;
                         }
+                        put.display_speed = this.cmbDisplaySpeed.SelectedIndex + 1;
                         int speedNum = 0;
                         int tempDisplaySpeed = this.cmbDisplaySpeed.SelectedIndex + 1;
                         if ((put.display_effects >= 3 && put.display_effects <= 6) || (put.display_effects >= 44 && put.display_effects <= 47))
@@ -1375,6 +1381,7 @@ namespace LedshowYQ.PopView
                                 }
                                 else
                                 {
+                                    updating = false;
                                     continue;
                                 }
                             }
@@ -1585,7 +1592,15 @@ namespace LedshowYQ.PopView
                         }
                         else
                         {
-                            LedScreen.ChangeAllEffect(screenInfo.DisplayKey, tempSelectedItem.display_effects, tempSelectedItem.display_speed, tempSelectedItem.stay_time);
+                            int curSpeed = tempSelectedItem.display_speed;
+                            if ((tempSelectedItem.display_effects >= 3 && tempSelectedItem.display_effects <= 6) || (tempSelectedItem.display_effects >= 44 && tempSelectedItem.display_effects <= 47))
+                            {
+                                if (curSpeed >= 1 && curSpeed <= 4)
+                                {
+                                    curSpeed = curSpeed + 13;
+                                }
+                            }
+                            LedScreen.ChangeAllEffect(screenInfo.DisplayKey, tempSelectedItem.display_effects, curSpeed, tempSelectedItem.stay_time);
                         }
                     }
                     catch (Exception ex)
@@ -1831,14 +1846,14 @@ namespace LedshowYQ.PopView
                 RootGroupNode rootGroup = (RootGroupNode)GobalData.ScreenNodes[0].Clone();
                 rootGroup.Children.Clear();
                 rootGroup.Obj.Items.Clear();
-                if (Directory.Exists(GobalData.ProjectPath + GobalData.DynamicProjectPath))
+                if (!Directory.Exists(GobalData.ProjectPath + GobalData.DynamicProjectPath))
                 {
                     Directory.CreateDirectory(GobalData.ProjectPath + GobalData.DynamicProjectPath);
                     Directory.CreateDirectory(GobalData.ProjectPath + GobalData.DynamicProjectPath + screenInfo.Obj.unique_identifier);
                     Directory.CreateDirectory(GobalData.ProjectPath + GobalData.DynamicProjectPath + screenInfo.Obj.unique_identifier + "\\" + GobalData.DynamicProgramListPath);
                     Directory.CreateDirectory(GobalData.ProjectPath + GobalData.DynamicProjectPath + screenInfo.Obj.unique_identifier + "\\" + GobalData.DynamicResourcePath);
                 }
-                else if (Directory.Exists(GobalData.ProjectPath + GobalData.DynamicProjectPath + screenInfo.Obj.unique_identifier))
+                else if (!Directory.Exists(GobalData.ProjectPath + GobalData.DynamicProjectPath + screenInfo.Obj.unique_identifier))
                 {
                     Directory.CreateDirectory(GobalData.ProjectPath + GobalData.DynamicProjectPath + screenInfo.Obj.unique_identifier);
                     Directory.CreateDirectory(GobalData.ProjectPath + GobalData.DynamicProjectPath + screenInfo.Obj.unique_identifier + "\\" + GobalData.DynamicProgramListPath);
@@ -2036,7 +2051,7 @@ namespace LedshowYQ.PopView
                         updating = true;
                         updating = true;
                         DynamicUnitType tempSelectedItem = dynamicType.Items[selectedIndex];
-                        cmbDisplayEffects.SelectedItem = UtiltsHelper.OnDisplayEffectIndexGetEffectName(tempSelectedItem.display_effects);
+                        cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(tempSelectedItem.display_effects));
                         var tmpExtension = Path.GetExtension(tempSelectedItem.file_path);
 
                         if (screenInfo.Obj.potocol_version == 2)
