@@ -287,6 +287,9 @@ namespace LedshowYQ.PopView
 				// showUnit 1 means the %RH unit, which is index 0. The "None" item at index 1
 				// means showUnit 0.
 				this.comboBoxHumidityUnit.SelectedIndex = ((this.sensorType.showUnit == 1) ? 0 : 1);
+				this.numUpDownDecimalPlaces.Maximum = 4;
+				this.numUpDownCorrection.Maximum = 9999;
+				this.numUpDownCorrection.Minimum = -9999;
 				this.numUpDownDecimalPlaces.Value = this.sensorType.significantDigits;
 				this.numUpDownCorrection.Value = (decimal)this.sensorType.correction;
 				this.comboBoxCondition.SelectedIndex = this.sensorType.thresh_mode;
@@ -330,6 +333,7 @@ namespace LedshowYQ.PopView
 				this.borderEffectsCmb.Enabled = this.borderCheckBox.Checked;
 				// The border node for this area is the child of the program whose
 				// association_panel equals the area's unique_identifier.
+				this.broderNode = null;
 				for (int i = 0; i < this.pin.Children.Count; i++)
 				{
 					if (this.pin.Children[i] is BroderNode)
@@ -366,6 +370,10 @@ namespace LedshowYQ.PopView
 						else if (this.selectBroderUnit.display_effects == 64)
 						{
 							broderEffectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
+						}
+						else
+						{
+							broderEffectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
 						}
 					}
 					else
@@ -480,7 +488,10 @@ namespace LedshowYQ.PopView
 					}
 					// The new unit is stored as the first unit of the border node found above.
 					// This is what Config reads on the next visit.
-					this.broderNode.Obj.broder_unit.Add(bu);
+					if (this.broderNode != null)
+					{
+						this.broderNode.Obj.broder_unit.Add(bu);
+					}
 					this.selectBroderUnit = bu;
 					string broderFileNameEx = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
 					string convertFileName = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + broderFileNameEx;
@@ -953,8 +964,7 @@ namespace LedshowYQ.PopView
 				{
 					this.sensorType.sensor_type = this.comboBoxSensorType.SelectedIndex;
 					this.YB_Init_GeneralSensor_SensorAddress(this.screenInfo.Obj.device_type, this.sensorType.sensor_type != 0);
-					// If an "On board" entry exists, it sits at index 0 for these device types and
-					// at index 1 for the others.
+					// If an "On board" entry exists, it is selected.
 					if (this.comboBoxAddr.Items.Contains(GobalData.allcatalog.GetString("On board")))
 					{
 						if (this.screenInfo.Obj.device_type == 8280 || this.screenInfo.Obj.device_type == 8536 || this.screenInfo.Obj.device_type == 9560 || this.screenInfo.Obj.device_type == 10072 || this.screenInfo.Obj.device_type == 11864)
@@ -963,7 +973,7 @@ namespace LedshowYQ.PopView
 						}
 						else
 						{
-							this.comboBoxAddr.SelectedIndex = 1;
+							this.comboBoxAddr.SelectedIndex = this.comboBoxAddr.Items.IndexOf(GobalData.allcatalog.GetString("On board"));
 						}
 					}
 					else
