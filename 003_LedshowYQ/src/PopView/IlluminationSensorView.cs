@@ -790,6 +790,8 @@ namespace LedshowYQ.PopView
                 this.styleSizeCmb.Enabled = this.borderCheckBox.Checked;
                 this.borderSpeedCmb.Enabled = this.borderCheckBox.Checked;
                 this.borderEffectsCmb.Enabled = this.borderCheckBox.Checked;
+                this.broderNode = null;
+                this.selectBroderUnit = null;
                 int index = 0;
                 while (index < this.pin.Children.Count)
                 {
@@ -939,9 +941,10 @@ namespace LedshowYQ.PopView
                             this.borderSpeedCmb.Enabled = true;
                         }
                     }
-                    // broderNode can still be null here if no child matched, and that case is
-                    // caught and logged by the outer handler.
-                    this.broderNode.Obj.broder_unit.Add(type);
+                    if (this.broderNode != null)
+                    {
+                        this.broderNode.Obj.broder_unit.Add(type);
+                    }
                     this.selectBroderUnit = type;
                     string str5 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
                     string picName = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
