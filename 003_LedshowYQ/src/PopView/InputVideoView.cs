@@ -113,7 +113,7 @@ namespace LedshowYQ.PopView
 				videoType.y = 0;
 				videoType.h = this.screenInfo.Obj.h;
 			}
-			numUpDownUnitVolume.Value = screenInfo.Obj.volume;
+			numUpDownUnitVolume.Value = videoType.video_unit.Count > 0 ? videoType.video_unit[0].volume : screenInfo.Obj.volume;
 			numUpDownX.Value = videoType.x;
 			numUpDownY.Value = videoType.y;
 			numUpDownW.Value = videoType.w;
@@ -128,9 +128,8 @@ namespace LedshowYQ.PopView
 				comboBoxScaleMode.SelectedIndex = 0;
 				inputModeCmb.SelectedIndex = 0;
 			}
-			// This reads video_unit[0] even when the list is empty, which the branch just above
-			// allows for. A play_time of 0 means permanent play.
-			if (videoType.video_unit[0].play_time == 0)
+			// An empty unit list is shown as permanent play. A play_time of 0 means permanent play.
+			if (videoType.video_unit.Count == 0 || videoType.video_unit[0].play_time == 0)
 			{
 				permanentPlayRadioBtn.Checked = true;
 			}
@@ -313,7 +312,7 @@ namespace LedshowYQ.PopView
 				}
 				VideoUnitType unit = videoType.video_unit[0];
 				// Once a program holds a video area with video_type 2, only CVBS is kept on other
-				// devices. The selection is set back to the stored source, which re-enters this
+				// devices. The source and the selection are set to CVBS, which may re-enter this
 				// handler.
 				if (!isVideo && screenInfo.Obj.device_type != 10584 && screenInfo.Obj.device_type != 10328 && screenInfo.Obj.device_type != 11096)
 				{
@@ -324,7 +323,8 @@ namespace LedshowYQ.PopView
 						System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("There is already a HD video area that does not allow the add of HDMI input video sources!"), str, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 					}
 					
-					inputModeCmb.SelectedIndex = unit.source;
+					unit.source = 0;
+					inputModeCmb.SelectedIndex = 0;
 					LedScreen.SetObjName(screenInfo.DisplayKey, "CVBS");
 				}
 				else
@@ -340,7 +340,7 @@ namespace LedshowYQ.PopView
 					}
 					else if (unit.source == 1)
 					{
-						if (screenInfo.Obj.device_type == 10328 && screenInfo.Obj.device_type == 11096 && screenInfo.Obj.device_type != 10584)
+						if (screenInfo.Obj.device_type != 10328 && screenInfo.Obj.device_type != 11096 && screenInfo.Obj.device_type != 10584)
 						{
 							LedScreen.SetObjName(screenInfo.DisplayKey, "HDMI");
 						}
@@ -517,6 +517,14 @@ namespace LedshowYQ.PopView
 				videoInterceptionWNumericUpDown.Enabled = videoInterceptionCheckBox.Checked;
 				videoInterceptionXNumericUpDown.Enabled = videoInterceptionCheckBox.Checked;
 				videoInterceptionYNumericUpDown.Enabled = videoInterceptionCheckBox.Checked;
+				if (!updating && !videoInterceptionCheckBox.Checked)
+				{
+					videoNode.CropType = "";
+				}
+				else if (!updating)
+				{
+					OnXValueChange(sender, e);
+				}
 			}
 			catch (System.Exception ex)
 			{
