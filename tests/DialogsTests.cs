@@ -254,6 +254,33 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Options opened and confirmed with Enter keeps the saved "send null weather" setting (on): its
+        /// hidden check box is filled from the setting before Enter writes it back.
+        /// </summary>
+        [Fact]
+        public void OptionsKeepTheSavedSendNullWeatherSetting()
+        {
+            bool saved = GobalData.AppSoftConfigInfo.WeatherNoneIsSend;
+            GobalData.AppSoftConfigInfo.WeatherNoneIsSend = true;
+            try
+            {
+                using (LedshowYQ.GlobalView.OptionsForm form = new LedshowYQ.GlobalView.OptionsForm())
+                {
+                    OnModal(() => form.ShowDialog(), open =>
+                    {
+                        Field<Button>(open, "sureBtn").PerformClick();
+                        open.Close();
+                    });
+                }
+                Assert.True(GobalData.AppSoftConfigInfo.WeatherNoneIsSend);
+            }
+            finally
+            {
+                GobalData.AppSoftConfigInfo.WeatherNoneIsSend = saved;
+            }
+        }
+
+        /// <summary>
         /// Check DB opens on a MySQL connection at its port: the type list's "mysql" chosen and port 3306 (a
         /// port of 0 threw before the type was chosen, leaving it empty).
         /// </summary>
