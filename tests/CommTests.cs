@@ -90,6 +90,40 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>
+        /// The binding dialog lists the card the search found, and binding a screen to it gives the screen
+        /// the card's id and address.
+        /// </summary>
+        [Fact]
+        public void BindingAScreenToTheFoundControllerGivesItTheControllersIdAndAddress()
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback) { ScreenWidth = 128, ScreenHeight = 64, ControllerType = 344 })
+            {
+                controller.Pid = Enumerable.Range(0xB0, 16).Select(b => (byte)b).ToArray();
+                string pid = card = UtiltsHelper.ToHexString(controller.Pid);
+                Assert.Equal(1, GobalData.cmdUtils.OnSearchClientModeAndBoardList());
+                for (int i = 0; i < 100 && !GobalData.MainForm.BroadCastList.ContainsKey(pid); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                ScreenNode screen = Screen().ScreenInfo;
+                screen.Obj.device_type = 344;
+                System.Collections.ObjectModel.ObservableCollection<AbstractTreeNode> screens = new System.Collections.ObjectModel.ObservableCollection<AbstractTreeNode>();
+                using (LedshowYQ.GlobalView.BindingForm form = new LedshowYQ.GlobalView.BindingForm())
+                {
+                    form.Config(ref screens, new List<object> { GobalData.MainForm.BroadCastList[pid] }, screen, true);
+                    // Enter's bind, after its confirmation
+                    Assert.True((bool)typeof(LedshowYQ.GlobalView.BindingForm).GetMethod("Binding", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(form, new object[] { screen }));
+                }
+
+                Assert.Equal(pid, screen.Obj.seq_id);
+                Assert.Equal("127.0.0.1", screen.Obj.ip);
+                Assert.Equal(1, screen.Obj.is_binding);
+            }
+        }
+
         [Fact]
         public void BrightnessIsSentAndTheControllersAnswerRead()
         {
