@@ -519,6 +519,33 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Group Set IP's batch addresses for many cards run on one by one from the start address, into the
+        /// next subnet only past .254: from 10.9.8.200 the 29th card gets 10.9.8.228 and the 56th 10.9.9.2.
+        /// </summary>
+        [Fact]
+        public void GroupSetIPGivesTheCardsConsecutiveAddressesFromTheStartAddress()
+        {
+            using (GroupSetIPConfigForm form = new GroupSetIPConfigForm())
+            {
+                XPTable.Models.Table table = DialogHelpers.Field<XPTable.Models.Table>(form, "tableBoard");
+                table.TableModel = new XPTable.Models.TableModel(Enumerable.Range(0, 60).Select(i =>
+                {
+                    XPTable.Models.Row row = new XPTable.Models.Row();
+                    row.Cells.AddRange(Enumerable.Range(0, 20).Select(c => new XPTable.Models.Cell("")).ToArray());
+                    return row;
+                }).ToArray());
+                typeof(GroupSetIPConfigForm).GetField("isBatch", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+                DialogHelpers.Field<IPAddressTextBox>(form, "staticIPAddressTextBox").Text = "10.9.8.200";
+                typeof(GroupSetIPConfigForm).GetMethod("OnApplyIPBtnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal("10.9.8.201", table.TableModel.Rows[1].Cells[3].Text);
+                Assert.Equal("10.9.8.228", table.TableModel.Rows[28].Cells[3].Text);
+                Assert.Equal("10.9.8.254", table.TableModel.Rows[54].Cells[3].Text);
+                Assert.Equal("10.9.9.2", table.TableModel.Rows[55].Cells[3].Text);
+            }
+        }
+
+        /// <summary>
         /// Setup > Wifi Config for a controller the search found that no project screen holds: AP WiFi's
         /// Check asks the controller at the address the search reported.
         /// </summary>
