@@ -590,6 +590,17 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A temperature area is stored with the alarm threshold of the sensor settings.
+        /// </summary>
+        [Fact]
+        public void TemperatureAreaTakesTheDefaultThreshold()
+        {
+            AddArea<UserControl>(main => main.OnAddTemperaturePanelClick(null, EventArgs.Empty), out AbstractTreeNode area);
+
+            Assert.Equal(GobalData.sensorDefaultValueSettings.thresh, ((SensorNode)area).Obj.thresh);
+        }
+
+        /// <summary>
         /// The screen's bulletin: its panel puts the text, a speed and a font into the bulletin
         /// file; Advanced > Bulletin manage (after the password) shows them and its Cancel keeps
         /// the bulletin; the project saved and opened again shows them in the panel.
