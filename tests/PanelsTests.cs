@@ -601,6 +601,21 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A second light sensor area in a program is placed 4 pixels right of and below the first.
+        /// </summary>
+        [Fact]
+        public void SecondLightSensorAreaIsPlacedBesideTheFirst()
+        {
+            AddArea<UserControl>(main => main.OnAddLightSensorClick(null, EventArgs.Empty), out AbstractTreeNode first);
+            GobalData.MainForm.OnAddLightSensorClick(null, EventArgs.Empty);
+            SensorNode second = (SensorNode)GobalData.MainForm.LeftView.treePanelView.programTreeView.SelectedNode.Tag;
+
+            Assert.NotSame(first, second);
+            Assert.Equal(((SensorNode)first).Obj.x + 4, second.Obj.x);
+            Assert.Equal(((SensorNode)first).Obj.y + 4, second.Obj.y);
+        }
+
+        /// <summary>
         /// The screen's bulletin: its panel puts the text, a speed and a font into the bulletin
         /// file; Advanced > Bulletin manage (after the password) shows them and its Cancel keeps
         /// the bulletin; the project saved and opened again shows them in the panel.
