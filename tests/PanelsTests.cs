@@ -616,6 +616,28 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Copy and Paste on a temperature area whose border has no unit (as a project holds it
+        /// when no border style was ever picked) add a second area to the program, with a border
+        /// of its own that the area's panel finds.
+        /// </summary>
+        [Fact]
+        public void TemperatureAreaWithoutBorderUnitIsPastedWithABorderOfItsOwn()
+        {
+            AddArea<UserControl>(main => main.OnAddTemperaturePanelClick(null, EventArgs.Empty), out AbstractTreeNode area);
+            ProgramInfoNode program = (ProgramInfoNode)area.Parent;
+            program.Children.OfType<BroderNode>().Single(border => border.Obj.association_panel == ((SensorNode)area).Obj.unique_identifier).Obj.broder_unit.Clear();
+
+            GobalData.MainForm.OnCopySensorClick(null, EventArgs.Empty);
+            GobalData.MainForm.OnPasterSensorClick(null, EventArgs.Empty);
+
+            SensorNode pasted = program.Children.OfType<SensorNode>().Last();
+            Assert.NotSame(area, pasted);
+            Assert.Same(pasted, GobalData.MainForm.LeftView.treePanelView.programTreeView.SelectedNode.Tag);
+            Assert.Single(program.Children.OfType<BroderNode>(), border => border.Obj.association_panel == pasted.Obj.unique_identifier);
+            Assert.Contains(pasted.Obj, program.Obj.Items);
+        }
+
+        /// <summary>
         /// The screen's bulletin: its panel puts the text, a speed and a font into the bulletin
         /// file; Advanced > Bulletin manage (after the password) shows them and its Cancel keeps
         /// the bulletin; the project saved and opened again shows them in the panel.
