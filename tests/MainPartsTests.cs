@@ -208,6 +208,42 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>
+        /// Network settings with no screen selected: after the password, the network dialog of
+        /// the first-generation screens opens.
+        /// </summary>
+        [Fact]
+        public void NetworkSettingsOpenWithNoScreenSelected()
+        {
+            OnStartMainForm();
+            ScreenNode current = GobalData.MainForm.ScreenNode;
+            GobalData.MainForm.ScreenNode = null;
+            // the job reloads the project from its startup file, here the one the tree was loaded from
+            string startUp = GobalData.StartUpXmlPath;
+            GobalData.StartUpXmlPath = GobalData.ProjectPath + GobalData.projectPath + "mainparts_screen.xml";
+            try
+            {
+                string shown = "";
+                OnModal(() => typeof(LedshowYQMain).GetMethod("OnNetServerConfigToolStripMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty }), open =>
+                {
+                    shown += open.GetType().Name + " ";
+                    if (open.GetType().Name == "PasswordForm")
+                    {
+                        open.Controls.Find("txtbox_Password", true)[0].Text = GobalData.USER_PASSWORD_ADMIN;
+                        ((Button)open.Controls.Find("btn_OK", true)[0]).PerformClick();
+                        return;
+                    }
+                    open.Close();
+                });
+                Assert.Equal("PasswordForm NetServerConfigForm ", shown);
+            }
+            finally
+            {
+                GobalData.MainForm.ScreenNode = current;
+                GobalData.StartUpXmlPath = startUp;
+            }
+        }
+
         private class MessageReceiver : Control
         {
             internal Message Received;
