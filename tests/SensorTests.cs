@@ -102,6 +102,32 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// An atmospheric pressure area on a first-generation screen that lists one port, saved
+        /// with a port name that list lacks and with its unit hidden: the panel loads it whole, so
+        /// an edit reaches the area, and the unit stays hidden.
+        /// </summary>
+        [Fact]
+        public void AtmosphericPanelLoadsAnUnlistedPortAndKeepsTheUnitHidden()
+        {
+            SensorType sensor = new SensorType();
+            ScreenNode screen;
+            SensorNode node = CarbonDioxideArea(sensor, out screen);
+            screen.Obj.potocol_version = 1;
+            sensor.sensorAddrType = "USB-RS485(Up/2)";
+            sensor.showUnit = 0;
+            AtmosphericPressureSensorView view = (AtmosphericPressureSensorView)GobalData.MainForm.GetPopView("Atmospheric pressure");
+            view.Config(node, screen);
+            GobalData.MainForm.LeftView.treePanelView.SelectNode = node;
+            GobalData.MainForm.LeftView.treePanelView.SelectedPropView = view;
+            GobalData.MainForm.ScreenNode = screen;
+
+            Find<NumericUpDown>(view, "numUpDownCorrection").Value = 3;
+
+            Assert.Equal(3f, sensor.correction);
+            Assert.Equal(0, sensor.showUnit);
+        }
+
+        /// <summary>
         /// The middle view's fill-width (TopDockView) shows the new width in the area's own panel,
         /// and its alpha slider (AlphaForm) reaches that panel.
         /// </summary>
