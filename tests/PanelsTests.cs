@@ -382,6 +382,25 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Video crop checked and given a width on an input video area, then unchecked: the area
+        /// is sent uncropped again.
+        /// </summary>
+        [Fact]
+        public void InputVideoCropUncheckedIsNoLongerSent()
+        {
+            InputVideoView view = AddArea<InputVideoView>(main => typeof(LedshowYQMain).GetMethod("OnAddInputVideo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), out AbstractTreeNode input);
+            VideoNode node = (VideoNode)input;
+            CheckBox crop = Find<CheckBox>(view, "videoInterceptionCheckBox");
+            crop.Checked = true;
+            Find<NumericUpDown>(view, "videoInterceptionWNumericUpDown").Value = 1280;
+            Assert.StartsWith("1280x", node.CropType);
+
+            crop.Checked = false;
+
+            Assert.True(string.IsNullOrEmpty(node.CropType));
+        }
+
+        /// <summary>
         /// With Advanced > Convert Video off, a video file that the device's rules do not take as
         /// it is, added to a video area, is converted into ConvertVideo; the unit then plays the
         /// converted file.
