@@ -213,6 +213,28 @@ namespace LedshowYQ.Tests
             Assert.Equal(Utils.UtiltsHelper.OnDisplayEffectNameGetEffectIndex(effects.SelectedItem.ToString()), unit.display_effects);
         }
 
+        /// <summary>
+        /// A picture of the user's added to a colourful subtitle area and then deleted from it:
+        /// the area loses the picture, the user's file stays.
+        /// </summary>
+        [Fact]
+        public void ColorfulSubtitlePictureDeletedLeavesTheUsersFile()
+        {
+            ColorfulSubtitleView view = AddArea<ColorfulSubtitleView>(main => typeof(LedshowYQMain).GetMethod("OnAddColorful", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), out AbstractTreeNode area);
+            ColorTextNode node = (ColorTextNode)area;
+            string picture = Image("c.png");
+            Answering(PickFiles(picture), () => typeof(ColorfulSubtitleView).GetMethod("OnAddUnitPicClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty }));
+            Assert.Equal(picture, node.Obj.Items.OfType<PictureColorfulUnitType>().Single().file);
+            // the area selected again lists the picture, which is selected and deleted
+            view.Config(node, (ScreenNode)node.Parent.Parent);
+            Find<ListBox>(view, "unitListBox").SelectedIndex = 0;
+
+            typeof(ColorfulSubtitleView).GetMethod("OnDeleteUnitPicClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
+
+            Assert.Empty(node.Obj.Items.OfType<PictureColorfulUnitType>());
+            Assert.True(File.Exists(picture));
+        }
+
         static void WhileBusy(Func<bool> busy)
         {
             for (int i = 0; i < 1000 && busy(); i++)
