@@ -102,6 +102,29 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A carbon dioxide area with its border, then one without a border node of its own: a
+        /// border speed picked in the second one's panel leaves the first one's border as it was.
+        /// </summary>
+        [Fact]
+        public void CarbonDioxideBorderSpeedOfAnAreaWithoutBorderLeavesTheOtherBorder()
+        {
+            CarbonDioxideSensorView view = Select(new SensorType());
+            BroderUnitType first = ((BroderNode)GobalData.MainForm.LeftView.treePanelView.SelectNode.Parent.Children[0]).Obj.broder_unit[0];
+            int speed = first.display_speed;
+            ScreenNode screen;
+            SensorNode second = CarbonDioxideArea(new SensorType(), out screen);
+            second.Parent.Children.RemoveAt(0);
+            view.Config(second, screen);
+            GobalData.MainForm.LeftView.treePanelView.SelectNode = second;
+            GobalData.MainForm.ScreenNode = screen;
+
+            ComboBox speeds = Find<ComboBox>(view, "borderSpeedCmb");
+            speeds.SelectedIndex = speeds.SelectedIndex == 0 ? 1 : 0;
+
+            Assert.Equal(speed, first.display_speed);
+        }
+
+        /// <summary>
         /// An atmospheric pressure area on a first-generation screen that lists one port, saved
         /// with a port name that list lacks and with its unit hidden: the panel loads it whole, so
         /// an edit reaches the area, and the unit stays hidden.
