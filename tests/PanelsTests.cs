@@ -188,6 +188,37 @@ namespace LedshowYQ.Tests
             Assert.Empty(node.Children);
         }
 
+        /// <summary>
+        /// A picture of the area's own shape but larger, scaled to fit: a 98x49 picture in a 64x32
+        /// area has equal ratios, yet its scaled size rounds down to 63x31. It is still drawn, by the
+        /// program's converter and by the 2018 dynamic-area service's alike.
+        /// </summary>
+        [Fact]
+        public void PictureOfTheAreasShapeWhoseScaledSizeRoundsDownIsStillDrawn()
+        {
+            Directory.CreateDirectory(files);
+            string path = Path.Combine(files, Guid.NewGuid() + "red.png");
+            using (Bitmap bitmap = new Bitmap(98, 49))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.Red);
+                }
+                bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+
+            using (Bitmap shown = FormPublicMethod.OnConvertPicture(path, new Size(64, 32), 1))
+            {
+                Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(32, 16).ToArgb());
+            }
+            // the service's FormPublicMethod is internal to it
+            MethodInfo convert = typeof(LedshowYQ2018.LedPreivewMethod).Assembly.GetType("LedshowYQ2018.FormPublicMethod").GetMethod("OnConvertPicture");
+            using (Bitmap shown = (Bitmap)convert.Invoke(null, new object[] { path, new Size(64, 32), 1 }))
+            {
+                Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(32, 16).ToArgb());
+            }
+        }
+
         [Fact]
         public void SubtitleAreaTakesATextIntoItsNodeAndXml()
         {
