@@ -143,6 +143,40 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// The audio manager's Down moves the file in the screen's playlist, which is what is saved and
+        /// sent, as in the grid; deleting the only file left empties both and marks the project unsaved.
+        /// </summary>
+        [Fact]
+        public void AudioManagerMovesAndDeletesTheFilesOfThePlaylistItself()
+        {
+            ScreenNode screen = new ScreenNode(new ScreenType { unique_identifier = Guid.NewGuid().ToString("N"), name = "audio" });
+            screen.Audios = new RootAudio();
+            screen.Audios.Items.Add(new AudioManageType { file_path = "first.mp3" });
+            screen.Audios.Items.Add(new AudioManageType { file_path = "second.mp3" });
+            using (AudioManageForm form = new AudioManageForm())
+            {
+                form.Config(screen);
+                form.Show();
+                DataGridView grid = Field<DataGridView>(form, "audioDataGridView");
+                ToolStripButton down = Field<ToolStripButton>(form, "toolStpBtnDown"), delete = Field<ToolStripButton>(form, "toolStpBtnDelete");
+
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                down.PerformClick();
+                Assert.Equal(new[] { "second.mp3", "first.mp3" }, grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value));
+                Assert.Equal(new[] { "second.mp3", "first.mp3" }, screen.Audios.Items.Select(audio => audio.file_path));
+
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                delete.PerformClick();
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                GobalData.MainForm.programSaved = true;
+                delete.PerformClick();
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.Empty(screen.Audios.Items);
+                Assert.False(GobalData.MainForm.programSaved);
+            }
+        }
+
+        /// <summary>
         /// A second-generation command is stamped: the stamp is signed with the private key of the
         /// communication certificate (tests/data/dialogs/sign.lscert) and sent with the certificate's
         /// fingerprint; a wrong certificate password signs nothing.
