@@ -172,6 +172,30 @@ namespace LedshowYQ.Tests
             Assert.Equal(40, sensor.transparency);
         }
 
+        /// <summary>
+        /// The glyph of the unit m, which its reference string holds four times, is cut one glyph
+        /// wide (not four), by the program's renderer and by the 2018 dynamic-area service's alike.
+        /// </summary>
+        [Fact]
+        public void SensorUnitMIsCutOneGlyphWide()
+        {
+            SensorType sensor = new SensorType { w = 64, h = 16, font = "Arial", font_size = 12, unit_scale = 100 };
+            Func<byte[], int> width = png =>
+            {
+                using (System.IO.MemoryStream stream = new System.IO.MemoryStream(png))
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(stream))
+                {
+                    return bitmap.Width;
+                }
+            };
+            LedshowYQ2018.LedPreivewMethod service = new LedshowYQ2018.LedPreivewMethod();
+
+            int n = width(GobalData.PreviewMethod.OnGetSensorFontModelMaxtriInfo(null, sensor, "n", System.Drawing.Color.Red));
+            Assert.InRange(width(GobalData.PreviewMethod.OnGetSensorFontModelMaxtriInfo(null, sensor, "m", System.Drawing.Color.Red)), n, 2 * n);
+            n = width(service.OnGetSensorFontModelMaxtriInfo(null, sensor, "n", System.Drawing.Color.Red));
+            Assert.InRange(width(service.OnGetSensorFontModelMaxtriInfo(null, sensor, "m", System.Drawing.Color.Red)), n, 2 * n);
+        }
+
         [Fact]
         public void SensorPreviewDrawsTheValueUnitAndTextOfTheArea()
         {
