@@ -177,6 +177,43 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A stored schedule with all four periods on, its timing turned on: Setup can be used; moving
+        /// the second period's start to 05:00, inside the first period that runs from 22:00 past
+        /// midnight to 06:00, is refused with one message.
+        /// </summary>
+        [Fact]
+        public void ScreenTimingTurnedOnWithAllFourPeriodsCanBeSetUpAndRefusesAnOverlapAfterMidnight()
+        {
+            ScreenType st = new ScreenType
+            {
+                unique_identifier = Guid.NewGuid().ToString("N"),
+                name = "timing",
+                display_enable = "0",
+                display_enable_time_1 = "1", display_starttime_1 = "22:00:00", display_endtime_1 = "06:00:00",
+                display_enable_time_2 = "1", display_starttime_2 = "07:00:00", display_endtime_2 = "08:00:00",
+                display_enable_time_3 = "1", display_starttime_3 = "09:00:00", display_endtime_3 = "10:00:00",
+                display_enable_time_4 = "1", display_starttime_4 = "11:00:00", display_endtime_4 = "12:00:00",
+            };
+            using (ScreenDisplayForm form = new ScreenDisplayForm(new ScreenNode(st)))
+            {
+                form.Show();
+                Field<LedshowYQ.UtilsView.CheckGroupBox>(form, "checkGroupBox").Checked = true;
+                Assert.True(Field<Button>(form, "setupBtn").Enabled);
+
+                int messages = 0;
+                OnModal(() => Field<DateTimePicker>(form, "timeStart2DateTimePicker").Value = DateTime.Today.AddHours(5), open =>
+                {
+                    if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        messages++;
+                        open.Close();
+                    }
+                });
+                Assert.Equal(1, messages);
+            }
+        }
+
+        /// <summary>
         /// A second-generation command is stamped: the stamp is signed with the private key of the
         /// communication certificate (tests/data/dialogs/sign.lscert) and sent with the certificate's
         /// fingerprint; a wrong certificate password signs nothing.
