@@ -63,6 +63,30 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A rainfall and a wind speed area added after a lunar area take the place the add works
+        /// out for them (4 pixels on for each area already in the program), and the project saved
+        /// and opened again keeps that place.
+        /// </summary>
+        [Fact]
+        public void AddedSensorAreasKeepTheirPlaceInTheSavedProject()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            TreeNode programTN = OnSelectNewProgram(tree);
+            GobalData.MainForm.OnAddLunarPanelClick(null, EventArgs.Empty);
+            tree.programTreeView.SelectedNode = programTN;
+            GobalData.MainForm.OnAddRainfalllSensorClick(null, EventArgs.Empty);
+            tree.programTreeView.SelectedNode = programTN;
+            GobalData.MainForm.OnAddWindSpeedSensorClick(null, EventArgs.Empty);
+            Assert.Equal(3, programTN.Nodes.Count);
+
+            tree.OnSave();
+            tree.StartUp(tree.SaveGroupPath, true, false, false, out string error);
+            ProgramInfoNode read = (ProgramInfoNode)tree.programTreeView.Nodes[0].Nodes[0].Nodes[0].Tag;
+            int x = GobalData.sensorDefaultValueSettings.x, y = GobalData.sensorDefaultValueSettings.y;
+            Assert.Equal(new[] { (x + 4) + "," + (y + 4), (x + 8) + "," + (y + 8) }, read.Children.OfType<SensorNode>().Select(s => s.Obj.x + "," + s.Obj.y));
+        }
+
+        /// <summary>
         /// "Copy program to ..." with a name typed and the program's own screen (ticked at first)
         /// chosen: the screen gets a copy under that name, and the source keeps its name.
         /// </summary>
