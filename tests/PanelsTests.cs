@@ -397,6 +397,60 @@ namespace LedshowYQ.Tests
             Assert.Equal(2, picture.Items.Count(unit => File.Exists(GobalData.ProjectPath + unit.file_path)));
         }
 
+        /// <summary>
+        /// As above, with two different pictures, the first of which is gone from the exported
+        /// folder before File > Import: the import job still succeeds, and the imported picture area
+        /// keeps the second picture, copied into the project.
+        /// </summary>
+        [Fact]
+        public void ExportedScreenMissingAPictureIsImportedWithTheOthers()
+        {
+            PictureView1 pictures = AddArea<PictureView1>(m => m.OnAddPictureClick(null, EventArgs.Empty), out AbstractTreeNode area);
+            string first = Image("a.png"), second = Path.Combine(files, Guid.NewGuid() + "b.png");
+            using (Bitmap bitmap = new Bitmap(16, 16))
+            {
+                bitmap.Save(second, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            Answering(PickFiles(first, second), () => OpenFiles(pictures));
+            LedshowYQMain main = GobalData.MainForm;
+            ScreenNode screen = (ScreenNode)GobalData.ScreenNodes[0].Children[0].Children[0];
+            screen.Obj.barcode = "5187642870592681";
+            string folder = Path.Combine(files, Guid.NewGuid().ToString("N"));
+            List<string> notices = new List<string>();
+            System.ComponentModel.BackgroundWorker worker = main.bgWorker;
+            try
+            {
+                foreach (bool export in new[] { true, false })
+                {
+                    main.bgWorker = new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true };
+                    main.bgWorker.DoWork += (System.ComponentModel.DoWorkEventHandler)Delegate.CreateDelegate(typeof(System.ComponentModel.DoWorkEventHandler), main, "OnDoWorkAnimate");
+                    main.bgWorker.ProgressChanged += (sender, e) => notices.Add((string)e.UserState);
+                    if (export)
+                    {
+                        Answering(PickFiles(folder), () => typeof(LedshowYQMain).GetMethod("OnExportToolStripMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }));
+                    }
+                    else
+                    {
+                        // the export names each picture after its content's hash
+                        File.Delete(Directory.GetFiles(folder, FormPublicMethod.OnGetMD5HashFromFile(first, out long size) + ".*", SearchOption.AllDirectories).Single());
+                        main.bgWorker.RunWorkerAsync(new object[] { LedCommThreadType.ImportProject, folder, GobalData.ProjectPath + GobalData.projectPath, true });
+                    }
+                    WhileBusy(() => main.bgWorker.IsBusy);
+                    screen.Obj.barcode = "5875138001685269";
+                }
+            }
+            finally
+            {
+                main.bgWorker = worker;
+            }
+
+            Assert.Contains("Import successed!", notices);
+            ScreenNode imported = (ScreenNode)GobalData.ScreenNodes[0].Children.Last().Children.Single();
+            Assert.Equal("5187642870592681", imported.Obj.barcode);
+            PictureNode picture = imported.Children.OfType<ProgramInfoNode>().Single().Children.OfType<PictureNode>().Single();
+            Assert.True(File.Exists(GobalData.ProjectPath + picture.Obj.Items.Single().file_path));
+        }
+
         /// <summary>Runs a job that opens another project, then puts the program's project paths back.</summary>
         private static void KeepingProjectPaths(Action run)
         {
