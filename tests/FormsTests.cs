@@ -124,6 +124,34 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Brightness for a group, timed with all four entries, two of them from the same time: the
+        /// later of those two holds, and the fourth entry's time and level are in the day given back.
+        /// </summary>
+        [Fact]
+        public void BrightnessTimedWithFourEntriesGivesTheFourthOne()
+        {
+            ProgramStart.MainWindow();
+            ScreenNode screen = new ScreenNode(new ScreenType { name = "screen", light_mode = 1 });
+            LedshowYQ.CommView.BrightnessForm form = new LedshowYQ.CommView.BrightnessForm(screen, true);
+            int[] hours = { 6, 6, 12, 20 }, levels = { 200, 100, 150, 30 };
+            ShowDialog(form, f =>
+            {
+                for (int i = 0; i < 4; i++)
+                {
+                    Find<CheckBox>(f, "chk_Time" + (i + 1)).Checked = true;
+                    Find<ComboBox>(f, "cbb_TimeHour" + (i + 1)).SelectedIndex = hours[i];
+                    Find<ComboBox>(f, "cbb_TimeMinute" + (i + 1)).SelectedIndex = 0;
+                    Find<TrackBar>(f, "track_Time" + (i + 1)).Value = levels[i];
+                }
+                Find<Button>(f, "setupBtn").PerformClick();
+            });
+            Assert.Equal(1, form.mode);
+            // half-hour slots: 30 until 06:00, 100 from 06:00, 150 from 12:00 and 30 from 20:00
+            int[] day = Enumerable.Range(0, 48).Select(slot => slot < 12 ? 30 : slot < 24 ? 100 : slot < 40 ? 150 : 30).ToArray();
+            Assert.Equal(day, Enumerable.Range(0, 48).Select(slot => form.lightVal[slot * 2] | form.lightVal[slot * 2 + 1] << 8).ToArray());
+        }
+
+        /// <summary>
         /// The buttons of Set Screen Paramters draw their captions: the form, laid out for its font
         /// Microsoft YaHei, scales its 30-pixel buttons to the font that stands for it.
         /// </summary>
