@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -194,6 +195,72 @@ namespace LedshowYQ.Tests
             Assert.InRange(width(GobalData.PreviewMethod.OnGetSensorFontModelMaxtriInfo(null, sensor, "m", System.Drawing.Color.Red)), n, 2 * n);
             n = width(service.OnGetSensorFontModelMaxtriInfo(null, sensor, "n", System.Drawing.Color.Red));
             Assert.InRange(width(service.OnGetSensorFontModelMaxtriInfo(null, sensor, "m", System.Drawing.Color.Red)), n, 2 * n);
+        }
+
+        /// <summary>
+        /// A PM2.5 area added to program, with a border node of its own or none, as an area saved
+        /// before borders were kept has.
+        /// </summary>
+        static SensorNode Pm25Area(ProgramInfoNode program, bool border)
+        {
+            SensorType sensor = new SensorType { unique_identifier = Guid.NewGuid().ToString(), name = "PM2.5-1", w = 64, h = 16, font = "Arial", font_size = 12, thresh = 75, normal_color = "#FF00FF00", threshold_color = "#FFFF0000", fixed_text = "", sensorAddrType = "Port 1" };
+            SensorNode node = new SensorNode(sensor);
+            node.Parent = program;
+            program.Children.Add(node);
+            if (border)
+            {
+                program.Children.Insert(0, new BroderNode(new BroderType { association_panel = sensor.unique_identifier, name = "Broder", unique_identifier = Guid.NewGuid().ToString() }));
+            }
+            return node;
+        }
+
+        static ProgramInfoNode Program(int protocol, out ScreenNode screen)
+        {
+            screen = new ScreenNode(new ScreenType { name = "screen", w = 128, h = 64, potocol_version = protocol, device_name = "test" });
+            ProgramInfoNode program = new ProgramInfoNode();
+            program.Parent = screen;
+            screen.Children.Add(program);
+            return program;
+        }
+
+        /// <summary>
+        /// Average, the second of the first-generation units, is saved as showUnit 0 with its
+        /// index in unitType; the panel shows it again, so a later edit keeps it.
+        /// </summary>
+        [Fact]
+        public void Pm25PanelShowsTheAverageUnitItSavedOnAFirstGenerationScreen()
+        {
+            ScreenNode screen;
+            SensorNode node = Pm25Area(Program(1, out screen), false);
+            node.Obj.showUnit = 0;
+            node.Obj.unitType = 1;
+            PM25SensorView view = (PM25SensorView)GobalData.MainForm.GetPopView("PM 2.5");
+            view.Config(node, screen);
+
+            Assert.Equal(1, Find<ComboBox>(view, "comboBoxSensorUnit").SelectedIndex);
+        }
+
+        /// <summary>
+        /// After an area with a border, an area without a border node of its own is selected: a
+        /// border speed picked in the panel is not written into the first area's border.
+        /// </summary>
+        [Fact]
+        public void Pm25PanelLeavesTheBorderOfTheAreaShownBefore()
+        {
+            ScreenNode screen;
+            ProgramInfoNode program = Program(2, out screen);
+            SensorNode bordered = Pm25Area(program, true);
+            SensorNode plain = Pm25Area(program, false);
+            PM25SensorView view = (PM25SensorView)GobalData.MainForm.GetPopView("PM 2.5");
+            view.Config(bordered, screen);
+            BroderUnitType unit = program.Children.OfType<BroderNode>().Single().Obj.broder_unit.Single();
+            int speed = unit.display_speed;
+
+            view.Config(plain, screen);
+            Find<ComboBox>(view, "borderSpeedCmb").SelectedIndex = speed == 8 ? 0 : 7;
+
+            Assert.Single(program.Children.OfType<BroderNode>().Single().Obj.broder_unit);
+            Assert.Equal(speed, unit.display_speed);
         }
 
         [Fact]
