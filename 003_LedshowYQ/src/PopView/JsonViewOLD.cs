@@ -635,8 +635,8 @@ namespace LedshowYQ.PopView
                 }
                 this.jsonType.font = this.comboBoxFontName.SelectedItem.ToString();
                 // A stored size below 5 is treated as unset and shown as 12. The spinner minimum
-                // is 7, so stored sizes of 5 or 6 would throw here.
-                this.numUpDownFontSize.Value = (this.jsonType.font_size < 5) ? ((decimal) 12) : this.jsonType.font_size;
+                // is 7, so stored sizes of 5 or 6 are shown at that minimum.
+                this.numUpDownFontSize.Value = (this.jsonType.font_size < 5) ? ((decimal) 12) : Math.Max(this.numUpDownFontSize.Minimum, this.jsonType.font_size);
                 this.fontBold = FormPublicMethod.OnConvertInt32ToBool(this.jsonType.font_bold);
                 this.fontItalic = FormPublicMethod.OnConvertInt32ToBool(this.jsonType.font_italic);
                 this.fontUnderLine = FormPublicMethod.OnConvertInt32ToBool(this.jsonType.font_underline);
@@ -694,14 +694,14 @@ namespace LedshowYQ.PopView
 
         /// <summary>
         /// Copies every control value back into jsonType, marks the program unsaved, and redraws
-        /// the preview. It does nothing unless the tree's selected property view is a JsonView, and
+        /// the preview. It does nothing unless the tree's selected property view is a JsonViewOLD, and
         /// it does nothing during a language switch, when controls are being relabelled.
         /// </summary>
         private void OnSaveToJsonType()
         {
             try
             {
-                if (!(this.treePanelView.SelectedPropView is JsonView) || GobalData.IsChangeLanguage)
+                if (!(this.treePanelView.SelectedPropView is JsonViewOLD) || GobalData.IsChangeLanguage)
                 {
                     return;
                 }

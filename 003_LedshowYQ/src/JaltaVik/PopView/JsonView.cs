@@ -885,9 +885,9 @@ namespace LedshowYQ.PopView
                     comboBoxFontName.SelectedIndex = 0;
                 }
                 jsonType.font = comboBoxFontName.SelectedItem.ToString();
-                // Font sizes below 5 display as 12. The box minimum is 7, so any stored size from
-                // 5 to 6 would make this assignment throw.
-                numUpDownFontSize.Value = jsonType.font_size < 5 ? 12 : jsonType.font_size;
+                // Font sizes below 5 display as 12. The box minimum is 7, so stored sizes of 5 or 6
+                // are shown at that minimum.
+                numUpDownFontSize.Value = jsonType.font_size < 5 ? 12 : Math.Max(numUpDownFontSize.Minimum, jsonType.font_size);
                 fontBold = FormPublicMethod.OnConvertInt32ToBool(jsonType.font_bold);
                 fontItalic = FormPublicMethod.OnConvertInt32ToBool(jsonType.font_italic);
                 fontUnderLine = FormPublicMethod.OnConvertInt32ToBool(jsonType.font_underline);
