@@ -964,7 +964,8 @@ namespace LedshowYQ.PopView
                 }
                 // The model is rewritten with the displayed font name, so it matches the combo
                 // box.
-                sensorType.font = comboBoxFont.SelectedItem.ToString();
+                if (comboBoxFont.SelectedItem != null)
+                    sensorType.font = comboBoxFont.SelectedItem.ToString();
                 this.numUpDownFontSize.Value = sensorType.font_size;
                 this.fontBold = FormPublicMethod.OnConvertInt32ToBool(sensorType.font_bold);
                 this.fontItalic = FormPublicMethod.OnConvertInt32ToBool(sensorType.font_italic);
@@ -988,6 +989,7 @@ namespace LedshowYQ.PopView
                 //噪声单位
                 comboBoxNoiseUnit.SelectedIndex = sensorType.unitType;
                 //精度(小数点位数)
+                this.numUpDownDecimalPlaces.Maximum = 4;
                 this.numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 //修正系数
                 this.numUpDownCorrection.Value = (decimal)sensorType.correction;
@@ -1316,7 +1318,7 @@ namespace LedshowYQ.PopView
                 sensorType.sensor_type = comboBoxSensorType.SelectedIndex;
 
                 //取得文本是否显示单位的标记值
-                if (this.comboBoxNoiseUnit.SelectedIndex > 0)
+                if (this.comboBoxNoiseUnit.SelectedIndex == 0)
                 {
                     //是否显示单位(0:显示  1:不显示)
                     sensorType.showUnit = (int)IsShowUnitEnum.show;
@@ -2068,11 +2070,14 @@ namespace LedshowYQ.PopView
                 // added only when there is more than one interface. For example, with two
                 // interfaces and index 0, the name is "<device>(down).jpg".
                 string installImagePath = GobalData.appPath +"\\image\\sensor\\noise\\"+this.screenInfo.Obj.device_name + (comboBoxSensorAddr.Items.Count > 1 ? (comboBoxSensorAddr.SelectedIndex == 0 ? "(down)" : "(up)") : "") + ".jpg";
-                // The image is decoded from a stream that is closed right afterwards.
-                Stream s = System.IO.File.Open(installImagePath, System.IO.FileMode.Open);
+                // The image is copied out of the stream, which is closed right afterwards.
+                Stream s = System.IO.File.OpenRead(installImagePath);
                 try
                 {
-                    image = Image.FromStream(s);
+                    using (Image source = Image.FromStream(s))
+                    {
+                        image = new Bitmap(source);
+                    }
                     s.Close();
                 }
                 finally
@@ -2097,6 +2102,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = updating;
                 updating = true;
                 int index = 0;
                 string viewValue = "";
@@ -2109,7 +2115,7 @@ namespace LedshowYQ.PopView
                     viewValue = GobalData.allcatalog.GetString(pair.Value);
                     borderEffectsCmb.Items.Add(viewValue);
                 }
-                updating = false;
+                updating = wasUpdating;
             }
             catch (Exception ex)
             {

@@ -156,6 +156,7 @@ namespace LedshowYQ.PopView
                 // false limits the list to the effects a text area supports: keys 0, 2–6, 44–47
                 // and 10000–10002.
                 this.InitDisplayEffects(false);
+                this.updating = true;
                 // The spin box maxima follow the screen size, so no single value can exceed the
                 // screen. Whether x+w fits is checked in OnLocationSizeChanged.
                 this.numUpDownX.Maximum = screenInfo.Obj.w;

@@ -263,6 +263,7 @@ namespace LedshowYQ.PopView
                 this.selectRowIdx = 0;
                 updating = true;
                 InitBroderDisplayEffects();
+                updating = true;
 
                 // The spin boxes are capped at the screen size. The x+w and y+h checks below still
                 // catch areas that run off the edge.
