@@ -204,6 +204,10 @@ namespace LedshowYQ.PopView
                     }
                     Thread.Sleep(200);
                     picListBox.Items.Clear();
+                    foreach (Control c in pictruePanel.Controls)
+                    {
+                        picListBox.Items.Add(c.Tag);
+                    }
                     var imgs = new List<ConvertImg>();
                     // Files are converted to preview images in parallel, so the shared list is
                     // locked on each add. Items that already have a tile, found by tag, are
@@ -232,7 +236,7 @@ namespace LedshowYQ.PopView
                             // of tiles.
                             for (var i = 0; i < oldPictrueNodeCount; i++)
                             {
-                                if (count > pictruePanel.Controls.Count)
+                                if (count >= pictruePanel.Controls.Count)
                                     break;
                                 count++;
 
@@ -693,6 +697,8 @@ namespace LedshowYQ.PopView
             catch (Exception)
             {
                 refreshExcel = false;
+                GobalData.MainForm.Enabled = true;
+                updating = false;
                 throw;
             }
             updating = false;
