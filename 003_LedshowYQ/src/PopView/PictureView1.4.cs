@@ -218,11 +218,11 @@ namespace LedshowYQ.PopView
                             }
                             else
                             {
-                                // A null result means the image could not be read. The method
-                                // returns without re-enabling the flags reset at the end of the
-                                // loop.
+                                // A null result means the image could not be read. The rest of
+                                // the batch is skipped, and files already added are kept.
                                 MessageBox.Show(GobalData.allcatalog.GetString("Picture is too big! Please convert! Path: ") + picType.file_path);
-                                return;
+                                updating = false;
+                                break;
                             }
                             if (fileExt == ".gif")
                             {
@@ -254,6 +254,7 @@ namespace LedshowYQ.PopView
                                     // Effects 3–6 and 44–47 use a short 4-step speed list. All
                                     // other effects on protocol 2 default to the slowest of 16
                                     // steps.
+                                    picType.display_effects = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(cmbDisplayEffects.SelectedItem.ToString());
                                     if ((picType.display_effects >= 3 && picType.display_effects <= 6) || (picType.display_effects >= 44 && picType.display_effects <= 47))
                                     {
                                         InitDisplaySpeed(4);
@@ -304,7 +305,7 @@ namespace LedshowYQ.PopView
                                 logger.Info("Add txt item");
                                 addNewIndex = Alrerel.DynamicallyPre.LedScreen.AddTxtItem(this.screenInfo.DisplayKey
                                     , this.pin.Obj.unique_identifier, this.pictureNode.Obj.unique_identifier
-                                    , picType.file_path
+                                    , fileExt.Equals(".rtxt") ? GobalData.ProjectPath + picType.file_path : picType.file_path
                                     , UtiltsHelper.OnDisplayEffectNameGetEffectIndex(cmbDisplayEffects.SelectedItem.ToString())
                                     , (15 + numUpDownDisplaySpeed.SelectedIndex + 1), (int)numUpDownStayTime.Value
                                     , 1, picType.bg_transparency, 0, 0, 0, 0f);
