@@ -187,7 +187,7 @@ namespace LedshowYQ.PopView
                             Bitmap bmp = (Bitmap)paste.GetData(DataFormats.Bitmap);
                             if (bmp == null) break;
                             //为什么是>= 是因为计算机精度的算法 需要减少误差。
-                            if (bmp.Height >= pictureType.h || hang >= rowpage &&  rowpage > 1)
+                            if (bmp.Height >= pictureType.h || hang >= rowpage)
                             {
                                 Unite = DBNull.Value;
                                 sheet.Range[psttp, s123 + hang].Copy(Unite);
@@ -429,7 +429,7 @@ namespace LedshowYQ.PopView
                 object unknow = System.Reflection.Missing.Value;
                 try
                 {
-                    object file = filePath;
+                    object file = copyPath;
                     object readOnly = false;
 
                     word = wordApp.Documents.Open(ref file, ref unknow, ref readOnly, ref unknow,
@@ -568,10 +568,11 @@ namespace LedshowYQ.PopView
 
         private int OnWord2Image3(string wordFile, int w, int h, string fileKey = "PrintByOffice")
         {
+            Word.Application wordApp = null;
             try
             {
                 string savePathRoot = GobalData.ProjectPath + GobalData.projectResourcePicPath + fileKey;
-                Word.Application wordApp = (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+                wordApp = (Microsoft.Office.Interop.Word.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
                 Word.Document doc = null;
                 object oMissing = System.Type.Missing;
                 wordApp.Visible = false;
@@ -616,6 +617,22 @@ namespace LedshowYQ.PopView
             {
                 logger.ErrorFormat("OnWord2Image3 >> ERROR>{0:s}", ex.Message);
                 return 0;
+            }
+            finally
+            {
+                if (wordApp != null)
+                {
+                    try
+                    {
+                        object q = Type.Missing;
+                        ((_Application)wordApp).Quit(ref q, ref q, ref q);
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(wordApp);
+                    }
+                    catch (Exception ex2)
+                    {
+                        logger.ErrorFormat("OnWord2Image3 >> quit word ERROR>{0:s}", ex2.Message);
+                    }
+                }
             }
 
         }
