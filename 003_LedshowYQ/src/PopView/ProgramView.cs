@@ -148,7 +148,7 @@ namespace LedshowYQ.PopView
                 }
                 // During a language switch only the texts are refreshed and the model is not
                 // loaded.
-                if (GobalData.IsChangeLanguage) return;
+                if (GobalData.IsChangeLanguage) { firstConfig = false; return; }
                 firstConfig = true;
                 this.pin = pin;
                 this.pi = pin.Obj;
@@ -1330,7 +1330,7 @@ namespace LedshowYQ.PopView
             try
             {
                 int index = audioListBox.SelectedIndex;
-                // Swaps the selected file with the next one in both audio_unit and the list, then
+                // Swaps the selected file with the next one in audio_unit, Children and the list, then
                 // moves the selection with it. Nothing happens for the last item or when nothing
                 // is selected.
                 if (index >= 0 && index < audioListBox.Items.Count - 1)
@@ -1338,6 +1338,9 @@ namespace LedshowYQ.PopView
                     AudioUnitType live = audioNode.Obj.audio_unit[index];
                     audioNode.Obj.audio_unit[index] = audioNode.Obj.audio_unit[index + 1];
                     audioNode.Obj.audio_unit[index + 1] = live;
+                    var liveNode = audioNode.Children[index];
+                    audioNode.Children[index] = audioNode.Children[index + 1];
+                    audioNode.Children[index + 1] = liveNode;
 
                     object it = audioListBox.Items[index + 1];
                     audioListBox.Items[index + 1] = audioListBox.SelectedItem;
@@ -1365,6 +1368,9 @@ namespace LedshowYQ.PopView
                     AudioUnitType live = audioNode.Obj.audio_unit[index];
                     audioNode.Obj.audio_unit[index] = audioNode.Obj.audio_unit[index - 1];
                     audioNode.Obj.audio_unit[index - 1] = live;
+                    var liveNode = audioNode.Children[index];
+                    audioNode.Children[index] = audioNode.Children[index - 1];
+                    audioNode.Children[index - 1] = liveNode;
                     object it = audioListBox.Items[index - 1];
                     audioListBox.Items[index - 1] = audioListBox.SelectedItem;
                     audioListBox.Items[index] = it;
