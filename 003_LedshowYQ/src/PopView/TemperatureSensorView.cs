@@ -918,6 +918,7 @@ namespace LedshowYQ.PopView
                     comboBoxAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : (comboBoxAddr.Items.Count > 1 ? 1 : 0);
                 }
                 comboBoxTemperatureUnit.SelectedIndex = sensorType.unitType;
+                numUpDownDecimalPlaces.Maximum = 4;
                 numUpDownDecimalPlaces.Value = Convert.ToDecimal(sensorType.significantDigits);
                 numUpDownCorrection.Value = Convert.ToDecimal(sensorType.correction);
                 comboBoxCondition.SelectedIndex = sensorType.thresh_mode;
@@ -2278,6 +2279,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = updating;
                 updating = true;
                 // Effect names are shown translated, in the order of
                 // GobalData.BorderDisplayEffects. Lookups later go back from the name through
@@ -2291,7 +2293,7 @@ namespace LedshowYQ.PopView
                     value = GobalData.allcatalog.GetString(kvp.Value);
                     borderEffectsCmb.Items.Add(value);
                 }
-                updating = false;
+                updating = wasUpdating;
             }
             catch (Exception e)
             {
@@ -2319,9 +2321,12 @@ namespace LedshowYQ.PopView
                 // The help picture is chosen by device name. A missing file ends in the catch, and
                 // no window is shown.
                 string file = GobalData.appPath + "\\image\\sensor\\temper\\" + screenInfo.Obj.device_name + ".jpg";
-                using (Stream stream = System.IO.File.Open(file, System.IO.FileMode.Open))
+                using (Stream stream = System.IO.File.OpenRead(file))
                 {
-                    img = Image.FromStream(stream);
+                    using (Image source = Image.FromStream(stream))
+                    {
+                        img = new Bitmap(source);
+                    }
                     stream.Close();
                 }
                 form.Config(img);
