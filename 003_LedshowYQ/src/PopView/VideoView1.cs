@@ -828,8 +828,9 @@ namespace LedshowYQ.PopView
                         {
                             MessageBox.Show(GobalData.allcatalog.GetString("File is in use by another person or program. Close any programs that might be using this file and try again"), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             // An in-use file ends the whole loop. Files added earlier in this
-                            // selection stay, and the list refresh below does not run.
-                            return;
+                            // selection stay, and the list refresh below still runs.
+                            updating = false;
+                            break;
                         }
                         // framecount is divided by 1,000,000 to get whole seconds, and the result
                         // is also stored in link. Example: 12,500,000 gives 12.
@@ -977,7 +978,11 @@ namespace LedshowYQ.PopView
                     videoTable.Refresh();
 
                     // The selection index is left as it was, so the row selected before the add
-                    // keeps focus.
+                    // keeps focus. With no selection, the new stream is selected.
+                    if (this.selectRowIdx < 0)
+                    {
+                        this.selectRowIdx = this.videoNode.Children.Count - 1;
+                    }
                     videoTable.Rows[this.selectRowIdx].Selected = true;
                     videoTable.FirstDisplayedScrollingRowIndex = this.selectRowIdx;
 
@@ -2121,22 +2126,22 @@ namespace LedshowYQ.PopView
                 }
                 else if (node.IsConvertFinish == 1462)
                 {
-                    for (int i = 0; i < totalLength; i++)
+                    int failedIdx = -1;
+                    for (int i = 0; i < this.videoType.video_unit.Count; i++)
                     {
-                        DTO dto = (DTO)this.videoTable.Rows[i].Tag;
-                        if (dto == null)
+                        if (this.videoType.video_unit[i].unique_identifier == node.Obj.unique_identifier)
                         {
-                            continue;
-                        }
-                        if (dto.csguid == node.Obj.unique_identifier ||
-                            dto.FileName == node.Obj.src_file_path || dto.FileName == node.Obj.src_file_path)
-                        {
-                            // The matching row is selected so the delete below removes that clip.
-                            selectRowIdx = i;
+                            failedIdx = i;
                             break;
                         }
                     }
-                    OnDeleteClick(null, null);
+                    // The matching clip is selected and focused so the delete below removes that clip.
+                    if (failedIdx >= 0)
+                    {
+                        selectRowIdx = failedIdx;
+                        LedScreen.SetFocusItem(this.screenInfo.DisplayKey, selectRowIdx);
+                        OnDeleteClick(null, null);
+                    }
                 }
                 else
                 {
