@@ -756,6 +756,7 @@ namespace LedshowYQ.PopView
                             }
                             else
                             {
+                                bppi = convertInfo.Info;
                                 isConvert = convertInfo.IsConvert;
                             }
                         }

@@ -316,6 +316,7 @@ namespace LedshowYQ.PopView
                     // The border belongs to the program, not the area. It is found among program
                     // siblings whose association_panel matches this area's id. If none matches,
                     // broderNode stays null.
+                    broderNode = null;
                     for (int i = 0; i < programNode.Children.Count; i++)
                     {
                         if (programNode.Children[i] is BroderNode)
@@ -598,6 +599,7 @@ namespace LedshowYQ.PopView
                         // of the first clip that used the path.
                         if (GobalData.EncodeConvertInfos.TryGetValue(node.file_path, out ConvertInfo ci))
                         {
+                            info = ci.Info;
                             isCheck = ci.IsConvert;
                         }
                         else
@@ -630,7 +632,7 @@ namespace LedshowYQ.PopView
                         node.scale_mode = 1;
                         bool isAlok = OnCheckWaitConvertList("", node.file_path);
                         // A file locked by another process is refused only when it is not the one
-                        // being converted and is not already queued. Refusing it returns from the
+                        // being converted and is not already queued. Refusing it ends the
                         // whole loop, so later files in the selection are dropped.
                         if (UtiltsHelper.IsFileInUse(node.file_path))
                         {
@@ -640,7 +642,8 @@ namespace LedshowYQ.PopView
                                 {
                                     System.Windows.Forms.MessageBox.Show(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("File is in use by another person or program. Close any programs that might be using this file and try again"), "",
                                         MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                                    return;
+                                    updating = false;
+                                    break;
                                 }
                             }
                         }
@@ -2156,8 +2159,7 @@ namespace LedshowYQ.PopView
                         listBoxDoubleImageForm.Icon = GobalData.MainForm.Icon;
                         listBoxDoubleImageForm.Location = new Point(x, y);
                         // The codec strings come from the check cache for this path. With no
-                        // cached entry, ci is null, the next call throws and the exception is
-                        // logged.
+                        // cached entry, no codec strings are shown.
                         if (GobalData.EncodeConvertInfos.TryGetValue(vunode.Obj.file_path, out ConvertInfo ci))
                         {
 
@@ -2166,7 +2168,7 @@ namespace LedshowYQ.PopView
                         // File length is shown in whole KB. For example, 2,500,000 bytes shows as
                         // 2441KB.
                         listBoxDoubleImageForm.Config(file.Extension + "   " + file.LastWriteTimeUtc + "  " + (file.Length / 1024) + "KB" + "\r\n"
-                            + Marshal.PtrToStringUni(ci.Info.encodestr) + "  " + Marshal.PtrToStringUni(ci.Info.audioencodestr), vunode.Obj.file_path);
+                            + (ci != null ? Marshal.PtrToStringUni(ci.Info.encodestr) + "  " + Marshal.PtrToStringUni(ci.Info.audioencodestr) : ""), vunode.Obj.file_path);
                         listBoxDoubleImageForm.Show();
                         infoForm = listBoxDoubleImageForm;
                         transcodingCheckBox.Enabled = vunode.Obj.source != 101 && vunode.IsConvertFinish != 1450;
