@@ -197,7 +197,8 @@ namespace LedshowYQ
                 // the watchdog, starts the watchdog with that path, and kills this process.
                 logger.ErrorFormat("ERROR：{0}", ex.Message);
                 MessageBox.Show("ERROR：" + ex.Message);
-                GobalData.MainForm.Dispose();
+                if (GobalData.MainForm != null)
+                    GobalData.MainForm.Dispose();
                 GobalData.MainForm = null;
                 GobalData.MainForm = new LedshowYQMain();
                 GobalData.MainForm.TopView.OnInitScreenHandle();
@@ -563,6 +564,7 @@ namespace LedshowYQ
             restart.ProcessName = p.ProcessName;
             Thread.Sleep(2000);
             t.Start(restart);
+            t.Join();
         }
 
         /// <summary>
@@ -646,9 +648,18 @@ namespace LedshowYQ
             {
                 foreach (Process pi in ppm)
                 {
-                    String filePath = pi.MainModule.FileName;
-                    if (filePath.Contains("lib"))
-                        pi.Kill();
+                    try
+                    {
+                        String filePath = pi.MainModule.FileName;
+                        if (filePath.Contains("lib"))
+                            pi.Kill();
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
                 }
             }
             Application.EnableVisualStyles();
