@@ -26,6 +26,8 @@ namespace LedshowYQ
 
         private static ThreadStart ts2;
 
+        private static Mutex runMutex;
+
         /// <summary>
         /// Runs the whole startup under the splash screen: flags reset, libraries and design views,
         /// key check, weather, configuration load, default screen, previews, time formats,
@@ -403,7 +405,7 @@ namespace LedshowYQ
                                                             // handed to the library.
                                                             if (!File.Exists(usePicFile))
                                                             {
-                                                                Image imgTest1 = FormPublicMethod.OnConvertPicture(imgfile, new Size(64, bur.border_w), 0);
+                                                                Image imgTest1 = FormPublicMethod.OnConvertPicture(bur.file_path, new Size(64, bur.border_w), 0);
                                                                 imgTest1.Save(usePicFile.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                                                 imgTest1.Dispose();
                                                                 imgTest1 = null;
@@ -696,9 +698,9 @@ namespace LedshowYQ
         /// </summary>
         public static void IsRunProc()
         {
-            // The mutex is a local that is never released or kept, so its hold lasts only while
-            // the object is alive.
+            // The mutex is kept in a static field so it stays alive for the life of the process.
             Mutex run = new Mutex(false, Application.ProductName);
+            runMutex = run;
 
             bool runOne = !run.WaitOne(0, false);
 
