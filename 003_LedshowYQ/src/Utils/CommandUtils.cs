@@ -335,7 +335,13 @@ namespace LedshowYQ.Utils
                 int Result_buff = 0;
                 int nDealPacketLen = 0;
                 //发送
-                int ret = NetCommSecondGeneration.set_xser_cmd(srt_std_Object.dwhand_2th, (int)nSendCmd, strSendBuff, nSendLen, ReadBuff, ref Result_buff, ref nDealPacketLen, ref nResult);//改为同一发送函数
+                int nCmdResult = 0;
+                int ret = NetCommSecondGeneration.set_xser_cmd(srt_std_Object.dwhand_2th, (int)nSendCmd, strSendBuff, nSendLen, ReadBuff, ref Result_buff, ref nCmdResult, ref nDealPacketLen);//改为同一发送函数
+                // A wait status (2) means the command went out and only its reply is pending.
+                if (nCmdResult != 0 && nCmdResult != (int)DALLANOResultCode.TCP_READ_WAIT)
+                {
+                    return ERRORS.FAILED;
+                }
                 strReceiceRead = System.Text.Encoding.Default.GetString(ReadBuff);
                 strReceiceRead = strReceiceRead.Replace("\0", "");
                 ReadBuff = Convert.FromBase64String(strReceiceRead);
@@ -382,7 +388,12 @@ namespace LedshowYQ.Utils
                 int Result_buff = 0;
                 int nDealPacketLen = 0;
                 //发送
-                int ret = NetCommSecondGeneration.set_xser_cmd(srt_std_Object.dwhand_2th, (int)nSendCmd, strSend, nSendLen, ReadBuff, ref Result_buff, ref nDealPacketLen, ref nResult);
+                int nCmdResult = 0;
+                int ret = NetCommSecondGeneration.set_xser_cmd(srt_std_Object.dwhand_2th, (int)nSendCmd, strSend, nSendLen, ReadBuff, ref Result_buff, ref nCmdResult, ref nDealPacketLen);
+                if (nCmdResult != 0)
+                {
+                    return ERRORS.FAILED;
+                }
                 strReceiceRead = System.Text.Encoding.Default.GetString(ReadBuff);
                 strReceiceRead = strReceiceRead.Replace("\0", "");
                 ReadBuff = Convert.FromBase64String(strReceiceRead);
@@ -674,6 +685,11 @@ namespace LedshowYQ.Utils
                 catch (Exception ex)
                 {
                     logger.ErrorFormat("OnSetSensorConfig >ERROR {0:s}", ex.Message);
+                    if (islogin)
+                    {
+                        NetCommSecondGeneration.net_logout(intPtr);
+                    }
+                    return false;
                 }
                 byteList.AddRange(vmfDataBuff.Skip(0).Take(512));
                 calCheckSumWdt2 = (byte)(byteList[0] ^ byteList[1]);
@@ -1023,6 +1039,7 @@ namespace LedshowYQ.Utils
                     resendCount--;
                     isSuccessful = OnReadControllerName(dwHand, timeout_sec, ref ack, out controllerName, resendCount, resendWaitTime);
                     Thread.Sleep(resendWaitTime * 1000);
+                    return isSuccessful;
                 }
             }
             controllerName = Encoding.Default.GetString(controllerNameBuff);
@@ -1318,6 +1335,7 @@ namespace LedshowYQ.Utils
                         resendCount--;
                         result = OnQueryControllerStatus(dwHand, timeOutSec, ref ack, out screenInfo, resendCount, resendWaitTime);
                         Thread.Sleep(resendWaitTime * 1000);
+                        return result;
                     }
                 }
                 screenInfo = new ScreenParameter();
@@ -1480,14 +1498,11 @@ namespace LedshowYQ.Utils
 
             int resendCount = GobalData.NACKResendCount;
             int resendWaitTime = GobalData.NACKResendWaitTime;
-            if (ack.r_error == (int)r_error_code.TIMEOUT || ack.r_error == (int)r_error_code.EXCEEDCRCTIMES)
+            while ((ack.r_error == (int)r_error_code.TIMEOUT || ack.r_error == (int)r_error_code.EXCEEDCRCTIMES) && resendCount > 0)
             {
-                if (resendCount > 0)
-                {
-                    resendCount--;
-                    isSuccessful = OnNetworkSetEthernetIP(dwHand, timeout_sec, ref ack, IPMode, IPAddress, SubNetMask, GateWay, TcpPort, UdpPort, P2PEnableFlag, P2PServerIPAddr, P2PServerPort);
-                    Thread.Sleep(resendWaitTime * 1000);
-                }
+                resendCount--;
+                isSuccessful = LedNetServerLibAPI.Network_SetEthernetIP(dwHand, timeout_sec, ref ack, setNetBuffer);
+                Thread.Sleep(resendWaitTime * 1000);
             }
             return isSuccessful;
         }
@@ -1765,6 +1780,7 @@ namespace LedshowYQ.Utils
                         resendCount--;
                         result = OnParametersReadback(dwHand, timeOutSec, ref ack, out screenInfo, resendCount, resendWaitTime);
                         Thread.Sleep(resendWaitTime * 1000);
+                        return result;
                     }
                 }
                 screenInfo = new ScreenParameter();
@@ -2237,6 +2253,7 @@ namespace LedshowYQ.Utils
                     IntPtr buff = Marshal.AllocHGlobal(searchDataBuf.Length);
                     logger.Info("OnQueryServerOnlineListSecond  5");
                     Marshal.Copy(searchDataBuf, 0, buff, searchDataBuf.Length);
+                    Marshal.FreeHGlobal(buff);
                     logger.Info("OnQueryServerOnlineListSecond  6");
                     for (int i = 0; i < cardCount; i++)
                     {
@@ -2391,14 +2408,11 @@ namespace LedshowYQ.Utils
 
             int resendCount = GobalData.NACKResendCount;
             int resendWaitTime = GobalData.NACKResendWaitTime;
-            if (ack.r_error == (int)r_error_code.TIMEOUT || ack.r_error == (int)r_error_code.EXCEEDCRCTIMES)
+            while ((ack.r_error == (int)r_error_code.TIMEOUT || ack.r_error == (int)r_error_code.EXCEEDCRCTIMES) && resendCount > 0)
             {
-                if (resendCount > 0)
-                {
-                    resendCount--;
-                    isSuccessful = OnSendPing(dwHand, timeout_sec, ref ack, ref srt_pinginfo, ref count);
-                    Thread.Sleep(resendWaitTime * 1000);
-                }
+                resendCount--;
+                isSuccessful = LedNetServerLibAPI.Conf_Ping(dwHand, timeout_sec, ref ack, resultBuff, ref count);
+                Thread.Sleep(resendWaitTime * 1000);
             }
             if (isSuccessful && ack.r_status == (byte)r_status_ok.R_OK)
             {
@@ -3020,6 +3034,7 @@ namespace LedshowYQ.Utils
                     resendCount--;
                     isSuccessful = OnConfQueryProperty(dwHand, timeout_sec, ref ack, Name, out propertyInfo, resendCount, resendWaitTime);
                     Thread.Sleep(resendWaitTime * 1000);
+                    return isSuccessful;
                 }
             }
             int newArrayLen = propertyInfoBuff.Length - 1;
@@ -3147,6 +3162,7 @@ namespace LedshowYQ.Utils
                     resendCount--;
                     isSuccessful = OnRMQueryDiskInfo(dwHand, diskname, timeout_sec, ref ack, out diskInfo, resendCount, resendWaitTime);
                     Thread.Sleep(resendWaitTime * 1000);
+                    return isSuccessful;
                 }
             }
             if (!isSuccessful)
