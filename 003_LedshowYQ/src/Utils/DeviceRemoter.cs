@@ -109,7 +109,7 @@ namespace LedshowYQ.Utils
             String tmpStr = ByteUtils.ToHexString(replyCodedBytes);
             Console.Write(tmpStr);
 
-            return "";
+            return result;
         }
 
         #endregion
