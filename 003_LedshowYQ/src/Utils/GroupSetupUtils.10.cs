@@ -93,6 +93,7 @@ namespace LedshowYQ.Utils
                     // controller. The user must read the parameters back before sending.
                     if (temp == 100 || temp == 101)
                     {
+                        LeshowSecondCommand.NetCommSecondGeneration.net_logout(hand);
                         msg = GobalData.allcatalog.GetString("The screen parameters are not consistent, please read the parameters back!!!");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                         return false;
@@ -100,6 +101,7 @@ namespace LedshowYQ.Utils
                     ret = LeshowSecondCommand.NetCommSecondGeneration.set_screen_size_dwhand(hand, screensendinfo.ScreenInfo.Obj.w, screensendinfo.ScreenInfo.Obj.h, screensendinfo.ScreenInfo.Obj.screen_rotation);
                     if(ret != 0)
                     {
+                        LeshowSecondCommand.NetCommSecondGeneration.net_logout(hand);
                         flag = false;
                         str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
                         msg = str1;

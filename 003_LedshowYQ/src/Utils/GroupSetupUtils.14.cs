@@ -169,6 +169,7 @@ namespace LedshowYQ.Utils
                     {
                         notice = GobalData.allcatalog.GetString("The screen parameters are not consistent, please read the parameters back!!!");
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, notice, 0, null);
+                        NetCommSecondGeneration.net_logout(dwhand);
                         return false;
                     }
 

@@ -102,6 +102,7 @@ namespace LedshowYQ.Utils
                     // overwriting them.
                     if (iret == 100 || iret == 101)
                     {
+                        LeshowSecondCommand.NetCommSecondGeneration.net_logout(login_udp_v2);
                         sjsname = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("The screen parameters are not consistent, please read the parameters back!!!");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                         return false;
@@ -130,6 +131,7 @@ namespace LedshowYQ.Utils
                     iret1 = LeshowSecondCommand.NetCommSecondGeneration.set_screen_size_dwhand(login_udp_v2, screensendinfo.ScreenInfo.Obj.w, screensendinfo.ScreenInfo.Obj.h, screenRotation);
                     if (iret1 != 0)
                     {
+                        LeshowSecondCommand.NetCommSecondGeneration.net_logout(login_udp_v2);
                         bret = false;
                         strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat;
                         sjsname = strtitle;
