@@ -368,7 +368,8 @@ namespace LedshowYQ.Utils
                 // object through the ref parameter.
                 screensendinfo.ScreenInfo.Obj.device_type = type;
 
-                // This success path returns without logging out, so the dwhand session stays open.
+                // This success path logs out of the dwhand session before returning.
+                GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref sRet, true);
                 return true;
             }
             catch (Exception ex)
