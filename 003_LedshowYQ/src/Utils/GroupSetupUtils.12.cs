@@ -122,13 +122,15 @@ namespace LedshowYQ.Utils
                             errormsg = String.Format(formatStr, cmdname + resultfalse);
                             status = false;
                         }
-
-                        status = true;
-                        errormsg = String.Format(formatStr, cmdname + resulttrue);
+                        else
+                        {
+                            status = true;
+                            errormsg = String.Format(formatStr, cmdname + resulttrue);
+                        }
 
                         // A zero or negative size counts as a failed read-back. In that case none
                         // of the record fields are changed.
-                        if (cinfo.screen_w <= 0 || cinfo.screen_h <= 0)
+                        if (!status || cinfo.screen_w <= 0 || cinfo.screen_h <= 0)
                         {
                             errormsg = String.Format(formatStr, cmdname + resultfalse);
                             status = false;
@@ -158,9 +160,10 @@ namespace LedshowYQ.Utils
                             // 192.168.22.1. wifi_connection is set to 2 for AP, 1 for station and
                             // 0 for wired. An unrecognised device name leaves the previous value
                             // in place.
-                            if (device.Equals("wifi_ap", StringComparison.CurrentCultureIgnoreCase) && String.IsNullOrEmpty(screensendinfo.ScreenInfo.Obj.ap_wifi_ip))
+                            if (device.Equals("wifi_ap", StringComparison.CurrentCultureIgnoreCase))
                             {
-                                screensendinfo.ScreenInfo.Obj.ap_wifi_ip = "192.168.22.1";
+                                if (String.IsNullOrEmpty(screensendinfo.ScreenInfo.Obj.ap_wifi_ip))
+                                    screensendinfo.ScreenInfo.Obj.ap_wifi_ip = "192.168.22.1";
                                 screensendinfo.ScreenInfo.Obj.wifi_connection = 2;
                             }
                             else if (device.Equals("wifi_sta", StringComparison.CurrentCultureIgnoreCase))
@@ -363,14 +366,13 @@ namespace LedshowYQ.Utils
                         GobalData.DWHAND_PORT.Remove(screensendinfo.ScreenInfo.Obj.ip);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, cmdHand, ref returnType, false);
 
-                        if (returnType.r_error == 257)
+                        if (returnType.r_error == 257 && repCount == 1)
                         {
                             // A failed read-back with r_error 257 gets exactly one retry: the
                             // first call runs with repCount 1 and the retry passes 0, so the retry
-                            // cannot recurse again. The retry's result is not used here. This call
-                            // carries on with the screenParameter it already has.
-                            if (repCount == 1)
-                                OnParametersReadback(ref screensendinfo, 0);
+                            // cannot recurse again. The retry's result is returned as the result
+                            // of this call.
+                            return OnParametersReadback(ref screensendinfo, 0);
                         }
                         else
                         {
