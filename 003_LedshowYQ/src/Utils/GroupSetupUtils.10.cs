@@ -467,7 +467,7 @@ namespace LedshowYQ.Utils
                             LedNetServerLibAPI.DestroyClient(dwhandOld);
                             ErrorMeg = str1 + str2;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
-                            return flag;
+                            return false;
                         }
                         //如果是重频模式则返回upcount>1,不是重频模式则返回为0或1
                         if (return_Type.r_cmd_pcs_stat > 1)

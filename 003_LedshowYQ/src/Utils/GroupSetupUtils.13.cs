@@ -108,7 +108,7 @@ namespace LedshowYQ.Utils
                                 , string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd
                                 , (byte)(screensendinfo.ScreenInfo.Obj.device_type == 9816 ? 2 : 0));
                             int cnt = 20;
-                            while (rResult == 26 || cnt>0 )
+                            while (cnt>0 )
                             {
                                 Thread.Sleep(500);
                                 rResult = LeshowSecondCommand.NetCommSecondGeneration.active_tts_dwhand(masterSocket);
@@ -522,12 +522,15 @@ namespace LedshowYQ.Utils
                     if (!rBoo)
                     {
                         // If the zone write fails, it is sent again with 1 as the fourth argument.
-                        // Failure is reported either way, and this retry's result is returned.
+                        // If the retry also fails, failure is reported and false is returned.
                         rBoo = GobalData.cmdUtils.OnSetProperty(uSocket, GobalData.DEFULT_TIMEOUT_SEC, ref commReturn, 1, "TimeServTimezone", "GMT" + GobalData.AppSoftConfigInfo.Timezone, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        sResault = string.Format(sFormat, sOperating + sFailed);
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sResault, 0, null);
-                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, uSocket, ref commReturn, true);
-                        return rBoo;
+                        if (!rBoo)
+                        {
+                            sResault = string.Format(sFormat, sOperating + sFailed);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sResault, 0, null);
+                            GobalData.cmdUtils.OnTCPLogout(screensendinfo, uSocket, ref commReturn, true);
+                            return rBoo;
+                        }
                     }
 
                     // The controller firmware is restarted so the new time settings take effect. A
@@ -538,7 +541,7 @@ namespace LedshowYQ.Utils
                         sResault = string.Format(sFormat, sOperating + sFailed);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, uSocket, ref commReturn, true);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sResault, 0, null);
-                        return rBoo;
+                        return false;
                     }
                     sResault = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
                     // Logout happens before the sleep so the socket is not held open while the

@@ -476,7 +476,7 @@ namespace LedshowYQ.Utils
 
                         GobalData.cmdUtils.OnUDPLogout(CtrlHandle);
 
-                        return ret;
+                        return false;
                     }
                     stateInfo = String.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, stateInfo, 0, null);

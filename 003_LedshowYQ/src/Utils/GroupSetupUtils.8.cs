@@ -529,7 +529,7 @@ namespace LedshowYQ.Utils
                             ErrorMeg = strtitle + erronformat;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
 
-                            return bret;
+                            return false;
                         }
 
                         // The controller returns a value greater than 1 when it needs a restart

@@ -531,7 +531,7 @@ namespace LedshowYQ.Utils
                             LedshowCommand.LedNetServerLibAPI.DestroyClient(timerid);
                             ErrorMeg = text + faile;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
-                            return isok;
+                            return false;
                         }
                         // r_cmd_pcs_stat above 1 is the number of seconds the firmware needs to
                         // restart. Serial, UDP and static-IP links wait exactly that long. WIFI
