@@ -832,11 +832,15 @@ namespace LedshowYQ.Utils
                             Thread.Sleep(3000);
                             tot++;
                         }
-                        // When polling ended on failure, the controller's download is cancelled.
-                        // The result of OnRMSyncData below overwrites bres.
+                        // When polling ended on failure, the controller's download is cancelled
+                        // and the run ends as failed.
                         if (timeout == false)
                         {
                             bres = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(r, GobalData.DEFULT_TIMEOUT_SEC, ref rettype, ack, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
+                            this_message = notice + updatetxt;
+                            invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
+                            return false;
                         }
                     }
 
@@ -897,20 +901,22 @@ namespace LedshowYQ.Utils
                         if (!bres || rettype.r_status != 0)
                         {
                             DateTime tmout_2 = now.AddMinutes(timeout_min - 0.5);
-                            // Because tmout_2 is set to now at the end of the loop, at most one
-                            // more login is tried here, after 5 s.
-                            while (tmout_2 > now)
+                            // Logins are retried every 5 s until one succeeds or tmout_2 passes.
+                            while (tmout_2 > DateTime.Now)
                             {
                                 Thread.Sleep(5000);
                                 bres = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref r, ref rettype, true, ref this_ipaddr);
-                                if (!bres || rettype.r_status != 0)
+                                if (bres && rettype.r_status == 0)
                                 {
-                                    this_message = notice + updatetxt;
-                                    invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0,
-                                           null);
-                                    return false;
+                                    break;
                                 }
-                                tmout_2 = now;
+                            }
+                            if (!bres || rettype.r_status != 0)
+                            {
+                                this_message = notice + updatetxt;
+                                invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0,
+                                       null);
+                                return false;
                             }
                         }
 
