@@ -597,9 +597,9 @@ namespace LedshowYQ.Utils
 
                     // The loop polls every 500 ms until the download succeeds or the deadline
                     // passes. If the copy failed, ret stays nonzero and the loop waits out the
-                    // whole deadline without downloading. If the deadline has already passed, no
-                    // download is attempted at all.
-                    while (endTime > DateTime.Now)
+                    // whole deadline without downloading. If the deadline has already passed, one
+                    // download is still attempted.
+                    do
                     {
                         System.Threading.Thread.Sleep(500);
                         if (ret == 0)
@@ -611,12 +611,11 @@ namespace LedshowYQ.Utils
                         {
                             break;
                         }
-                    }
+                    } while (endTime > DateTime.Now);
 
                     // The temporary copy is deleted through a separate address-based call, not the
-                    // open handle. From this line on, the delete result decides ret, and so it
-                    // decides the reported result.
-                    ret = LeshowSecondCommand.NetCommSecondGeneration.delete_file(ASCIIEncoding.ASCII.GetBytes(tIPv6), (UInt16)tPort, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, srcPath);
+                    // open handle. The download result kept in ret decides the reported result.
+                    LeshowSecondCommand.NetCommSecondGeneration.delete_file(ASCIIEncoding.ASCII.GetBytes(tIPv6), (UInt16)tPort, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, srcPath);
                     LeshowSecondCommand.NetCommSecondGeneration.net_logout(dwHand_p);
                     if (ret == 0)
                     {
