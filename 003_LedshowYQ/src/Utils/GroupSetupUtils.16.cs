@@ -165,7 +165,7 @@ namespace LedshowYQ.Utils
                     // The short tail gets its own array of exactly the remaining length. This
                     // keeps a stale tail from the previous block out of the frame, and makes pos
                     // land exactly on posLen so the loop ends.
-                    if (posLen - pos < 1012)
+                    if (posLen - pos <= 1012)
                     {
                         int len = posLen - pos;
                         buf1012 = new byte[len];
@@ -627,9 +627,8 @@ namespace LedshowYQ.Utils
         /// <summary>
         /// Locks or unlocks the screen. The value in lockUnLock is passed as it is, and 0 is the
         /// unlock value used in the recovery step below. Protocol version 2 uses
-        /// lock_screen_dwhand, with its return code ignored. Other versions use the legacy TCP
-        /// command. The return value is true unless an early return in the version 2 path happens
-        /// first.
+        /// lock_screen_dwhand, where a nonzero return code counts as failure. Other versions use
+        /// the legacy TCP command. The return value is true only when the lock command succeeds.
         /// </summary>
         public bool OnLock(ScreenSendInfo screensendinfo, int lockUnLock)
         {
@@ -670,7 +669,7 @@ namespace LedshowYQ.Utils
                             GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
-                    LeshowSecondCommand.NetCommSecondGeneration.lock_screen_dwhand(phand, lockUnLock);
+                    isOk = LeshowSecondCommand.NetCommSecondGeneration.lock_screen_dwhand(phand, lockUnLock) == 0;
                     LeshowSecondCommand.NetCommSecondGeneration.net_logout(phand);
                 }
                 else
@@ -711,14 +710,16 @@ namespace LedshowYQ.Utils
                             return false;
                         }
 
+                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, pConnHandle, ref cmd_rtn, true);
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                isOk = false;
+                ErrorMeg = ex.Message;
             }
-            return true;
+            return isOk;
         }
     }
 
