@@ -182,6 +182,8 @@ namespace LedshowYQ.Utils
                         else
                         {
                             _result = true;
+                            GobalData.cmdUtils.OnTCPLogout(screensendinfo,
+                                                                   nTCPSocketConnection, ref o_return_msg, true);
                             showProgressTextFormat = string.Format(showNameFormat, showTextFormat + strsuccess);
                         }
                     }
