@@ -834,7 +834,7 @@ namespace LedshowYQ.Utils
                         }
                         // When polling ended on failure, the controller's download is cancelled
                         // and the run ends as failed.
-                        if (timeout == false)
+                        if (timeout == false || page < 100)
                         {
                             bres = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(r, GobalData.DEFULT_TIMEOUT_SEC, ref rettype, ack, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);

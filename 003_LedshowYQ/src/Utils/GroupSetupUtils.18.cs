@@ -817,7 +817,7 @@ namespace LedshowYQ.Utils
                                     System.Threading.Thread.Sleep(3000);
                                     taskQueryCount++;
                                 }
-                                if (!injecting)
+                                if (!injecting || taskStatus < 100)
                                 {
                                     bFunResult = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, upload.TaskID, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     bFunResult = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);

@@ -773,8 +773,7 @@ namespace LedshowYQ.Utils
                                 Int16 progress = 0;
                                 // The loop stops at 100 percent, on a non-zero task status, or
                                 // after QueryTaskStatusAutoCount - 1 polls, 3 seconds apart. If
-                                // polling runs out before 100 percent, bresultstatus stays true
-                                // and the send goes on.
+                                // polling runs out before 100 percent, the send fails.
                                 while ((btaskpretype < 100) && (bresultstatus != false) && (i_retry < GobalData.QueryTaskStatusAutoCount))
                                 {
                                     if (GobalData.MainForm.bgWorker.CancellationPending)
@@ -808,7 +807,7 @@ namespace LedshowYQ.Utils
                                     System.Threading.Thread.Sleep(3 * 1000);
                                     i_retry++;
                                 }
-                                if (!bresultstatus)
+                                if (!bresultstatus || btaskpretype < 100)
                                 {
                                     flag = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, playUpload.TaskID, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);

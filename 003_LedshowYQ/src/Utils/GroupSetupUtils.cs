@@ -461,9 +461,9 @@ namespace LedshowYQ.Utils
                                 nTry++;
                             }
 
-                            // If polling failed the task is cancelled on the card before logout,
+                            // If polling failed or ran out before 100% the task is cancelled on the card before logout,
                             // so the card does not keep fetching a half-finished logo.
-                            if (!isAllComplte)
+                            if (!isAllComplte || nCompletePercent < 100)
                             {
                                 backBool = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref backValue, nTaskId, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
