@@ -292,10 +292,13 @@ namespace LedshowYQ.Utils {
                                 }
                             }
                             
-                            f = true;
-                            screensendinfo.ScreenInfo.Obj.wifi_connection = 1;
-                            screensendinfo.ScreenInfo.Obj.wifi_ip = wifiIP;
-                            text2 = text3 + text5;
+                            if (f) {
+                                screensendinfo.ScreenInfo.Obj.wifi_connection = 1;
+                                screensendinfo.ScreenInfo.Obj.wifi_ip = wifiIP;
+                                text2 = text3 + text5;
+                            } else {
+                                text2 = text3 + text4;
+                            }
                         } else if (text7.Equals("associating", StringComparison.CurrentCultureIgnoreCase) || text7.Equals("scanning", StringComparison.CurrentCultureIgnoreCase)) {
                             // While the controller is still associating or scanning, the status is
                             // polled every 100 ms or so until it reports connected or the connect
@@ -479,10 +482,13 @@ namespace LedshowYQ.Utils {
                                             text2 = text3 + text5;
                                         }
                                     }
-                                    f = true;
-                                    screensendinfo.ScreenInfo.Obj.wifi_connection = 1;
-                                    screensendinfo.ScreenInfo.Obj.wifi_ip = wifiIP;
-                                    text2 = text3 + text5;
+                                    if (f) {
+                                        screensendinfo.ScreenInfo.Obj.wifi_connection = 1;
+                                        screensendinfo.ScreenInfo.Obj.wifi_ip = wifiIP;
+                                        text2 = text3 + text5;
+                                    } else {
+                                        text2 = text3 + text4;
+                                    }
                                 } else {
                                     f = false;
                                     text2 = text3 + text4;
