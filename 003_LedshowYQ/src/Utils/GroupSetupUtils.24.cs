@@ -367,7 +367,8 @@ namespace LedshowYQ.Utils
                     // Logs out whether or not login and the change succeeded, so the session
                     // opened above is always released.
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandle, ref commandType, true);
-                    tempResult = true;
+                    tempResult = tempDelay1;
+                    str1 = String.Format(temp, errrorMsg + (tempDelay1 ? successed : faileMsg));
                 }
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                 str1, 100, null);
