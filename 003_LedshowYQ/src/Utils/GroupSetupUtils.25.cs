@@ -173,7 +173,11 @@ namespace LedshowYQ.Utils
                         result_verify = UtiltsHelper.OnVerifyFileData(certFile, (String.IsNullOrEmpty(oldMaterialCertFile)) ? materialCertFile: oldMaterialCertFile,
                             (String.IsNullOrEmpty(oldMaterialCertPwd)) ? materialCertPwd: oldMaterialCertPwd, out end_date, out start_date, out cert_fingerprint, false, false);
                         if (result_verify != 0)
+                        {
+                            LeshowSecondCommand.NetCommSecondGeneration.net_logout(dwhand);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(log_format, tital_type + fail_msg), 0, null);
                             return false;
+                        }
                         // The TLS info is copied into unmanaged memory because set_tls_dwhand
                         // takes it as a pointer.
                         TLSInfo tls_info = UtiltsHelper.OnCreateTLS(start_date, end_date,
@@ -236,7 +240,11 @@ namespace LedshowYQ.Utils
                         result_verify = UtiltsHelper.OnVerifyFileData(certFile, (String.IsNullOrEmpty(oldMaterialCertFile)) ? commCertFile : oldMaterialCertFile,
                             (String.IsNullOrEmpty(oldMaterialCertPwd)) ? commCertPwd : oldMaterialCertPwd, out end_date, out start_date, out cert_fingerprint, false, false);
                         if (result_verify != 0)
+                        {
+                            LeshowSecondCommand.NetCommSecondGeneration.net_logout(dwhand);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(log_format, tital_type + fail_msg), 0, null);
                             return false;
+                        }
                         TLSInfo tls_info = UtiltsHelper.OnCreateTLS(start_date, end_date,
                                 oldMaterialFingerprint, cert_fingerprint, "sha1");
                         int size = Marshal.SizeOf(typeof(TLSInfo));
