@@ -94,16 +94,19 @@ namespace LedshowYQ.Utils
                         return false;
                     }
                     int ret_exe = -1;
+                    bool anyUploadFailed = false;
                     // With an empty srcPaths no upload runs, ret_exe stays -1, and the job is
                     // reported as failed even though the login worked.
                     foreach (var node in srcPaths)
                     {
                         ret_exe = NetCommSecondGeneration.upload_file_dwhand(info, Encoding.ASCII.GetBytes(ip), (ushort)port, node.PicPath, node.AliasName, (IntPtr)0);
+                        if (ret_exe != 0)
+                        {
+                            anyUploadFailed = true;
+                        }
                     } 
-                    // Only the return code of the last upload is checked here, because ret_exe is
-                    // overwritten on each pass; a failed upload earlier in the list still ends as
-                    // success if the last one succeeds.
-                    if (ret_exe != 0)
+                    // A failed upload anywhere in the list makes the whole operation fail.
+                    if (ret_exe != 0 || anyUploadFailed)
                     {
                         ret = false;
                     }
