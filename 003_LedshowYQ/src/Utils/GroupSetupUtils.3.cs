@@ -507,7 +507,7 @@ namespace LedshowYQ.Utils
                             tempMsg = string.Format(sMessageTemple, strOprator + strOperatorFail);
                             GobalData.cmdUtils.OnUDPLogout(hand);
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 0, null);
-                            return bResult;
+                            return false;
                         }
 
                         string user = screensendinfo.ScreenInfo.Obj.user;
@@ -540,7 +540,7 @@ namespace LedshowYQ.Utils
                         tempMsg = string.Format(sMessageTemple, strOprator + strOperatorFail);
                         GobalData.cmdUtils.OnUDPLogout(hand);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 0, null);
-                        return bResult;
+                        return false;
                     }
 
                     if (ischange || screensendinfo.ScreenInfo.Obj.network_mode == 1)
@@ -558,7 +558,7 @@ namespace LedshowYQ.Utils
                             tempMsg = string.Format(sMessageTemple, strOprator + strOperatorFail);
                             GobalData.cmdUtils.OnUDPLogout(hand);
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 0, null);
-                            return bResult;
+                            return false;
                         }
 
                         // The FTP owner is the barcode when one is known, and seq_id otherwise.
@@ -575,7 +575,7 @@ namespace LedshowYQ.Utils
                             tempMsg = string.Format(sMessageTemple, strOprator + strOperatorFail);
                             GobalData.cmdUtils.OnUDPLogout(hand);
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 0, null);
-                            return bResult;
+                            return false;
                         }
 
 
@@ -588,7 +588,7 @@ namespace LedshowYQ.Utils
                             tempMsg = string.Format(sMessageTemple, strOprator + strOperatorFail);
                             GobalData.cmdUtils.OnUDPLogout(hand);
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 0, null);
-                            return bResult;
+                            return false;
                         }
 
                         tempMsg = string.Format(((ResourceManager)GobalData.allcatalog).GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
