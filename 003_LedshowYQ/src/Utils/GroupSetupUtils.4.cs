@@ -176,9 +176,9 @@ namespace LedshowYQ.Utils
                                          sformat1,
                                          0, null);
 
-                        // bFlag can be true here when only r_status failed, so a true result does
-                        // not prove the mode was set.
-                        return bFlag;
+                        // A nonzero r_status counts as a failure even when the call itself
+                        // returned true.
+                        return false;
                     }
 
                     // The controller is restarted only after client mode has been accepted.
@@ -195,7 +195,7 @@ namespace LedshowYQ.Utils
                                          sformat1,
                                          0, null);
 
-                        return bFlag;
+                        return false;
                     }
 
                     sformat1 = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
