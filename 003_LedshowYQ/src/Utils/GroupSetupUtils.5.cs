@@ -203,7 +203,7 @@ namespace LedshowYQ.Utils
                             {
                                 titleData = titleData1 + titleData2;
                                 isSuccess = false;
-                                this.fl(_guid, ip, titleData, 0);
+                                this.fl(seqId, ip, titleData, 0);
                                 return isSuccess;
                             }
                             OnGetUdpStamp(barcode, seqId, out first_step_stamp);
@@ -448,7 +448,7 @@ namespace LedshowYQ.Utils
                     {
                         isSuccess = true;
                         titleData = titleData1 + titleData3;
-                        this.fl(_guid, ip, titleData, 100);
+                        this.fl(seqId, ip, titleData, 100);
                     }
                 }
             }
