@@ -183,6 +183,7 @@ namespace LedshowYQ.Utils
                         }
                         // Gives the controller 1.5 seconds to apply the new size before reading
                         // its status back.
+                        bool size_sent = bret;
                         System.Threading.Thread.Sleep(1500);
                         byte[] ber_b = new byte[128];
                         byte[] ber_b0 = new byte[128];
@@ -229,6 +230,12 @@ namespace LedshowYQ.Utils
                             strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + susformat;
                             sjsname = strtitle;
 
+                        }
+                        if (!size_sent)
+                        {
+                            bret = false;
+                            strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat;
+                            sjsname = strtitle;
                         }
                         if (bret == true)
                         {
