@@ -110,6 +110,7 @@ namespace LedshowYQ.Utils
                     }                    
                     if (!backBool)
                     {
+                        if (screensendinfo.Hwnd == IntPtr.Zero) LeshowSecondCommand.NetCommSecondGeneration.net_logout(net_hand);
                         // A port of -40 from the address lookup marks the case where several
                         // controllers answered on a direct LAN link.
                         if (port == -40)
@@ -132,6 +133,7 @@ namespace LedshowYQ.Utils
                     {
                         // A disk-query failure returns false with an empty error and no notice, so
                         // the caller only sees the false result.
+                        if (screensendinfo.Hwnd == IntPtr.Zero) LeshowSecondCommand.NetCommSecondGeneration.net_logout(net_hand);
                         backBool = false;
                         return backBool;                       
                     }
@@ -139,6 +141,7 @@ namespace LedshowYQ.Utils
                     backresulut = LeshowSecondCommand.NetCommSecondGeneration.get_screen_cur_disk_dwhand(net_hand, diskCur);
                     if (backresulut != 0)
                     {
+                        if (screensendinfo.Hwnd == IntPtr.Zero) LeshowSecondCommand.NetCommSecondGeneration.net_logout(net_hand);
                         backBool = false;
                         return backBool;                       
                     }
@@ -641,9 +644,8 @@ namespace LedshowYQ.Utils
                         return false;
                     }
                     aimpath = string.Format(aimpath, work_path);
-                    // The connect result is overwritten by later steps before anyone checks it. A
-                    // failed connect only shows up through the folder and upload calls that
-                    // follow.
+                    // For network mode 1 the connect result is checked before any folder work.
+                    // Otherwise a failed connect shows up through the upload call that follows.
                     backBool = ftp.Connect(screensendinfo.ScreenInfo.Obj.ftp_ip, screensendinfo.ScreenInfo.Obj.ftp_port, GobalData.FtpUser, GobalData.FtpPwd, GobalData.ConnectCount);
                     backMessage = string.Format(m, GobalData.allcatalog.GetString("Uploading switch screen file to control card..."));
                     CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null); 
@@ -651,6 +653,14 @@ namespace LedshowYQ.Utils
                     if (screensendinfo.ScreenInfo.Obj.network_mode == 1)
                     {
                         //新固件
+                        if (!backBool)
+                        {
+                            ftp.Disconnect();
+                            GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
+                            backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch failed!"));
+                            CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
+                            return false;
+                        }
                         string dir = "/";
                         string dir2 = "";
                         dir += screensendinfo.ScreenInfo.Obj.seq_id;
@@ -683,9 +693,16 @@ namespace LedshowYQ.Utils
                             ftp.DeleteFile(dir2 + screenSwitch);
                         }
                         string localfilepath = GobalData.ProjectPath + GobalData.projectFtpPath + screensendinfo.ScreenInfo.Obj.unique_identifier + "_task_sch.xml";
-                        // The upload result is overwritten by the download command below, so a
-                        // failed upload is not reported on its own.
+                        // A failed upload stops here before the card is told to fetch the file.
                         backBool = ftp.UploadFile(localfilepath, dir2, screenSwitch, GobalData.UploadCount);
+                        if (!backBool)
+                        {
+                            ftp.Disconnect();
+                            GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
+                            backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch failed!"));
+                            CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
+                            return false;
+                        }
 
                         Int64 fileSize = 0;
                         // The size sent to the card comes from the local file, so it must match
