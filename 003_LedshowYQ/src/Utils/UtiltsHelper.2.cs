@@ -222,7 +222,7 @@ namespace LedshowYQ.Utils
                         string strExt = Path.GetExtension(pictureUnit.file_path);
                         string strName = Path.GetFileNameWithoutExtension(pictureUnit.file_path);
 
-                        if (strExt == ".txs" || strExt == ".grd")
+                        if (strExt == ".txs" || strExt == ".txf" || strExt == ".grd")
                         {
                             int nType = 0;
                             int bitMapType = 0;//0bmp,1png
@@ -901,9 +901,10 @@ namespace LedshowYQ.Utils
                                 nRefuse = LedScreen.DrawWeatherPic(allocatedMemory, 1, (int)pictureUnit.display_effects, rotation ? broderH : broderW, rotation ? broderW : broderH, picIndex, imgSvePath);
                                 // When no file was written, the item is skipped before picIndex is
                                 // advanced, so the next call asks for the same page index again;
-                                // only maxTakeNum falling on the added pages ends such a run.
+                                // the call still counts against maxTakeNum, which ends such a run.
                                 if (!File.Exists(imgSvePath))
                                 {
+                                    maxTakeNum--;
                                     continue;
                                 }
                                 PictureUnitType puType = new PictureUnitType();
