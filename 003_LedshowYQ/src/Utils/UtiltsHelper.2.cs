@@ -542,7 +542,7 @@ namespace LedshowYQ.Utils
                                 // overrides the zero set above for the scrolling effects.
                                 puType.stay_time = pictureUnit.stay_time;
                                 puType.unique_identifier = GlobalHelper.OnCreateGuid();
-                                puType.file_type = 0;
+                                puType.file_type = (pictureUnit.bg_transparency == 0 ? 2 : 0);
                                 picList.Add(puType);
                                 maxTakeNum--;
                                 picIndex++;
@@ -687,7 +687,7 @@ namespace LedshowYQ.Utils
                                 // zero set above.
                                 puType.stay_time = pictureUnit.stay_time;
                                 puType.unique_identifier = GlobalHelper.OnCreateGuid();
-                                puType.file_type = 0;
+                                puType.file_type = (pictureUnit.bg_transparency == 0 ? 2 : 0);
                                 picList.Add(puType);
                                 maxTakeNum--;
                                 picIndex++;

@@ -60,6 +60,7 @@ namespace LedshowYQ.Utils
                         // same page again.
                         if (!File.Exists(filePath))
                         {
+                            maxCount--;
                             continue;
                         }
                         PictureUnitType pictureUnit = new PictureUnitType();
@@ -151,7 +152,6 @@ namespace LedshowYQ.Utils
                         picturesCollection.Add(pictureUnit);
                         order++;
                         maxCount--;
-                        picturesCollection.Add(pictureUnit);
                     } while (isfished != 0 && maxCount > 0);
                     return picturesCollection;
                 }
@@ -236,11 +236,11 @@ namespace LedshowYQ.Utils
                                 {
                                     filePath = GobalData.ProjectPath + GobalData.projectPath + pictureUnit.file_path;
                                 }
-                                else if (!File.Exists(filePath))
+                                if (!File.Exists(filePath))
                                 {
                                     filePath = GobalData.ProjectPath + GobalData.projectResourcePath + pictureUnit.file_path;
                                 }
-                                else if (!File.Exists(filePath))
+                                if (!File.Exists(filePath))
                                 {
                                     filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + pictureUnit.file_path;
                                 }
@@ -479,11 +479,11 @@ namespace LedshowYQ.Utils
                                     {
                                         filePath = GobalData.ProjectPath + GobalData.projectPath + pictureUnit.file_path;
                                     }
-                                    else if (!File.Exists(filePath))
+                                    if (!File.Exists(filePath))
                                     {
                                         filePath = GobalData.ProjectPath + GobalData.projectResourcePath + pictureUnit.file_path;
                                     }
-                                    else if (!File.Exists(filePath))
+                                    if (!File.Exists(filePath))
                                     {
                                         filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + pictureUnit.file_path;
                                     }
@@ -573,7 +573,7 @@ namespace LedshowYQ.Utils
                                     pictureUnit2.pixel_speed = pictureUnit.pixel_speed;
                                     pictureUnit2.stay_time = pictureUnit.stay_time;
                                     pictureUnit2.unique_identifier = GlobalHelper.OnCreateGuid();
-                                    pictureUnit2.file_type = 0;
+                                    pictureUnit2.file_type = (pictureUnit.bg_transparency == 0 ? 2 : 0);
                                     pictureUnit2.alignment_h = pictureUnit.alignment_h;
                                     pictureUnit2.alignment_v = pictureUnit.alignment_v;
                                     pictureUnit2.content = pictureUnit.content;
@@ -606,11 +606,11 @@ namespace LedshowYQ.Utils
                                     {
                                         filePath = GobalData.ProjectPath + GobalData.projectPath + pictureUnit.file_path;
                                     }
-                                    else if (!File.Exists(filePath))
+                                    if (!File.Exists(filePath))
                                     {
                                         filePath = GobalData.ProjectPath + GobalData.projectResourcePath + pictureUnit.file_path;
                                     }
-                                    else if (!File.Exists(filePath))
+                                    if (!File.Exists(filePath))
                                     {
                                         filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + pictureUnit.file_path;
                                     }
@@ -631,11 +631,11 @@ namespace LedshowYQ.Utils
                                     {
                                         filePath = GobalData.ProjectPath + GobalData.projectPath + pictureUnit.file_path;
                                     }
-                                    else if (!File.Exists(filePath))
+                                    if (!File.Exists(filePath))
                                     {
                                         filePath = GobalData.ProjectPath + GobalData.projectResourcePath + pictureUnit.file_path;
                                     }
-                                    else if (!File.Exists(filePath))
+                                    if (!File.Exists(filePath))
                                     {
                                         filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + pictureUnit.file_path;
                                     }
@@ -778,11 +778,11 @@ namespace LedshowYQ.Utils
                             {
                                 filePath = GobalData.ProjectPath + GobalData.projectPath + pictureUnit.file_path;
                             }
-                            else if (!File.Exists(filePath))
+                            if (!File.Exists(filePath))
                             {
                                 filePath = GobalData.ProjectPath + GobalData.projectResourcePath + pictureUnit.file_path;
                             }
-                            else if (!File.Exists(filePath))
+                            if (!File.Exists(filePath))
                             {
                                 filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + pictureUnit.file_path;
                             }
@@ -873,11 +873,11 @@ namespace LedshowYQ.Utils
                                 {
                                     filePath = GobalData.ProjectPath + GobalData.projectPath + pictureUnit.file_path;
                                 }
-                                else if (!File.Exists(filePath))
+                                if (!File.Exists(filePath))
                                 {
                                     filePath = GobalData.ProjectPath + GobalData.projectResourcePath + pictureUnit.file_path;
                                 }
-                                else if (!File.Exists(filePath))
+                                if (!File.Exists(filePath))
                                 {
                                     filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + pictureUnit.file_path;
                                 }
@@ -939,12 +939,12 @@ namespace LedshowYQ.Utils
                                 {
                                     filePath = GobalData.ProjectPath + GobalData.projectPath + pictureUnit.file_path;
                                 }
-                                else if (!File.Exists(filePath))
+                                if (!File.Exists(filePath))
                                 {
                                     filePath = GobalData.ProjectPath + GobalData.projectResourcePath + pictureUnit.file_path;
                                     
                                 }
-                                else if (!File.Exists(filePath))
+                                if (!File.Exists(filePath))
                                 {
                                     filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + pictureUnit.file_path;
                                 }
