@@ -360,9 +360,9 @@ namespace LedshowYQ.Utils
             Alrerel.DynamicallyPre.LedAreaInfo.TimeAreaData time2Ser = new Alrerel.DynamicallyPre.LedAreaInfo.TimeAreaData();
 
             time2Ser.m_timediff_flag = (byte)tn.Obj.timediff_flag;
-            // The day offset is taken from combat_day and must be 0 to 255, or byte.Parse throws
-            // OverflowException. An empty value gives 0. The sample value 983 would throw.
-            time2Ser.m_timediff_day = string.IsNullOrEmpty(tn.Obj.combat_day) ? (byte)0 : byte.Parse(tn.Obj.combat_day);
+            // The day offset is taken from combat_day, where the time area stores it, and narrowed
+            // to a byte. An empty value gives 0.
+            time2Ser.m_timediff_day = (byte)(string.IsNullOrEmpty(tn.Obj.combat_day) ? 0 : int.Parse(tn.Obj.combat_day));
             time2Ser.m_timediff_hour = (byte)tn.Obj.timediff_hour;
             time2Ser.m_timediff_min = (byte)tn.Obj.timediff_min;
             // combat_time is narrowed by an unchecked byte cast, so only its low 8 bits are kept.
