@@ -549,6 +549,20 @@ namespace LedshowYQ.Utils
                                         }
                                     }
                                 }
+                                if (!string.IsNullOrEmpty(scountry) && !dc.AdministrativeBelongings.Contains(ab))
+                                {
+                                    var lastArea = ab.Dirests.Where(s2 => s2.AdministrativeBelonging.Equals(d.AdministrativeBelonging)).ToList();
+                                    if (lastArea.Count > 0)
+                                    {
+                                        foreach (AreaModel lastAreaone in d.Areas)
+                                            lastArea[0].Areas.Add(lastAreaone);
+                                    }
+                                    else
+                                    {
+                                        ab.Dirests.Add(d);
+                                    }
+                                    dc.AdministrativeBelongings.Add(ab);
+                                }
                             }
                         }
                         // The key is the country name, so a repeated name throws. The catch then
