@@ -173,9 +173,9 @@ namespace LedshowYQ.Utils
                 if (this.repeatFileInfos != null && this.repeatFileInfos.Count > 0)
                 {
                     count = 0;
-                    // The Where query is lazy. Removing inside the foreach modifies the list being
-                    // enumerated, which throws if a match is found.
-                    filesKV = this.repeatFileInfos.Where(T => T.Key == filePath);
+                    // The Where query is copied with ToList, so removing inside the foreach does
+                    // not modify the list being enumerated.
+                    filesKV = this.repeatFileInfos.Where(T => T.Key == filePath).ToList();
                     if (filesKV != null && filesKV.Count() > 0)
                     {
                         foreach (KeyValuePair<string, int> kv in filesKV)
@@ -210,7 +210,7 @@ namespace LedshowYQ.Utils
                 if (this.repeatFileInfos != null && this.repeatFileInfos.Count > 0)
                 {
                     count = 0;
-                    filesKV = this.repeatFileInfos.Where(T => T.Key == filePath);
+                    filesKV = this.repeatFileInfos.Where(T => T.Key == filePath).ToList();
                     if (filesKV != null && filesKV.Count() > 0)
                     {
                         foreach (KeyValuePair<string, int> kv in filesKV)
@@ -278,7 +278,7 @@ namespace LedshowYQ.Utils
                 {
                     if (this.currentFile.Equals(filePath))
                     {
-                        filesKV = this.repeatFileInfos.Where(T => (T.Key == filePath));
+                        filesKV = this.repeatFileInfos.Where(T => (T.Key == filePath)).ToList();
                         if (filesKV == null || filesKV.Count() <= 0)
                         {
                             this.StopConvert();
@@ -307,7 +307,7 @@ namespace LedshowYQ.Utils
                     }
                     else
                     {
-                        filesKV = this.repeatFileInfos.Where(T => T.Key == filePath);
+                        filesKV = this.repeatFileInfos.Where(T => T.Key == filePath).ToList();
                         if (filesKV != null && filesKV.Count() > 0)
                         {
                             count = 0;
@@ -327,7 +327,7 @@ namespace LedshowYQ.Utils
                 }
                 else
                 {
-                    filesKV = this.repeatFileInfos.Where(T => T.Key == filePath);
+                    filesKV = this.repeatFileInfos.Where(T => T.Key == filePath).ToList();
                     if (filesKV != null && filesKV.Count() > 0)
                     {
                         count = 0;
@@ -345,7 +345,7 @@ namespace LedshowYQ.Utils
                     }
                 }
                 // The csguid is searched in two lists independently. If it is absent from one, its
-                // index equals Count and RemoveAt throws.
+                // index equals Count and that removal is skipped.
                 if (this.fileOorder.Count <= 0 || this.fileInfos.Count <= 0)
                 {
                     return;
@@ -368,9 +368,15 @@ namespace LedshowYQ.Utils
                     }
                     infoIndex++;
                 }
-                this.csguidFilePathList.RemoveAt(pathIndex);
+                if (pathIndex < this.csguidFilePathList.Count)
+                {
+                    this.csguidFilePathList.RemoveAt(pathIndex);
+                }
                 this.fileOorder.Remove(csguid);
-                this.fileInfos.RemoveAt(infoIndex);
+                if (infoIndex < this.fileInfos.Count)
+                {
+                    this.fileInfos.RemoveAt(infoIndex);
+                }
                 if (isOk)
                 {
                     this.currentFile = "";
@@ -919,6 +925,8 @@ namespace LedshowYQ.Utils
                 // when it was created through GetInstance.
                 GobalData.Poem.converting = false;
                 logger.ErrorFormat("OnVideoConvert >> ERROR>{0:s}", exception.Message);
+                this.currentFile = null;
+                this.ConvertNext();
             }
         }
 
