@@ -412,7 +412,7 @@ namespace LedshowYQ.Utils
                 // all programs. Otherwise only each program's device type is updated.
                 if (sn.Obj.device_type != deviceType)
                 {
-                    if (sn.Obj.w < screenWidth || sn.Obj.h < screenHeight)
+                    if (sn.Obj.w > screenWidth || sn.Obj.h > screenHeight)
                     {
                         sn.Obj.Items = new List<Alrerel.Xml.ScreenProgramType>();
                     }
