@@ -111,8 +111,8 @@ namespace LedshowYQ.UtilsView
             }
             catch (Exception ex)
             {
-                // The flag is cleared even on failure so that later edits still save.
-                updating = false;
+                // The flag stays set on failure so that partly loaded controls are never saved back.
+                updating = true;
                 logger.ErrorFormat("Config >> ERROR>{0:s}", ex.Message);
             }
         }
