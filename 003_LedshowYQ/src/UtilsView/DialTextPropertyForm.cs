@@ -509,6 +509,7 @@ namespace LedshowYQ.UtilsView
 						if (unitTypeInfo.Index == clockType.clock_unit_style)
 						{
 							comboBoxUnitType.SelectedIndex = i;
+							break;
 						}
 					}
 					// The stored unit is not among the ticked parts, so the first listed part is
@@ -520,8 +521,8 @@ namespace LedshowYQ.UtilsView
 						clockType.clock_unit_style = unitTypeInfo.Index;
 					}
 					// When the list held items and the stored style matched none, unitTypeInfo is
-					// set by the fallback above. When it matched, unitTypeInfo holds the last item
-					// looked at, which is not always the matched one.
+					// set by the fallback above. When it matched, unitTypeInfo holds the matched
+					// item.
 					if (unitTypeInfo.Index == 0)
 					{
 						SystemFontsInfo selectedItem = FormPublicMethod.OnGetSystemPathForFontName(clockType.font);
@@ -579,18 +580,24 @@ namespace LedshowYQ.UtilsView
 						fontItalic = FormPublicMethod.OnConvertInt32ToBool(clockType.font_italic);
 						fontUnderLine = FormPublicMethod.OnConvertInt32ToBool(clockType.font_underline);
 					}
-					// Writes the shown font name into the custom-text font field even when the
+					// Writes the shown font name into the custom-text font field except when the
 					// date or weekday unit is active.
-					clockType.font = comboBoxFontName.SelectedItem.ToString();
+					if (unitTypeInfo.Index != 1 && unitTypeInfo.Index != 2)
+					{
+						clockType.font = comboBoxFontName.SelectedItem.ToString();
+					}
 				}
-				// Runs whether or not any unit exists, so with every part unticked the font box
+				// Runs only when no unit exists, so with every part unticked the font box
 				// still shows the custom-text font.
-				SystemFontsInfo selectedItem2 = FormPublicMethod.OnGetSystemPathForFontName(clockType.font);
-				comboBoxFontName.SelectedItem = selectedItem2;
-				if (comboBoxFontName.SelectedIndex < 0)
+				if (comboBoxUnitType.Items.Count == 0)
 				{
-					comboBoxFontName.SelectedIndex = 0;
-					clockType.font = comboBoxFontName.SelectedItem.ToString();
+					SystemFontsInfo selectedItem2 = FormPublicMethod.OnGetSystemPathForFontName(clockType.font);
+					comboBoxFontName.SelectedItem = selectedItem2;
+					if (comboBoxFontName.SelectedIndex < 0)
+					{
+						comboBoxFontName.SelectedIndex = 0;
+						clockType.font = comboBoxFontName.SelectedItem.ToString();
+					}
 				}
 				GobalData.MainForm.MiddleView.AlphaValue = clockType.transparency;
 				UpdateFontBtnFlatStyle();
@@ -629,10 +636,9 @@ namespace LedshowYQ.UtilsView
 					updating = true;
 					if (unitTypeInfo.Index == 0)
 					{
-						// For the custom-text unit the font is looked up from the current
-						// selection rather than clockType.font, so the font shown before the
-						// switch carries over.
-						comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(comboBoxFontName.SelectedItem.ToString());
+						// For the custom-text unit the font is looked up from clockType.font,
+						// as for the other units.
+						comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(clockType.font);
 						if (comboBoxFontName.SelectedIndex < 0)
 						{
 							comboBoxFontName.SelectedIndex = 0;
