@@ -180,7 +180,8 @@ namespace LedshowYQ.UtilsView
         /// </summary>
         private void OnIP1TextChanged(object sender, EventArgs e)
         {
-            if (ip1.Text.Length != 0 && int.Parse(ip1.Text) > 255)
+            int value;
+            if (ip1.Text.Length != 0 && (!int.TryParse(ip1.Text, out value) || value > 255))
             {
                 MessageBox.Show(ip1.Text + @"不是一个有效项目。请指定一个介于 1 和 255 之间的数值。");
                 this.ip1.Text = "255";
@@ -192,7 +193,8 @@ namespace LedshowYQ.UtilsView
         }
         private void OnIP2TextChanged(object sender, EventArgs e)
         {
-            if (ip2.Text.Length != 0 && int.Parse(ip2.Text) > 255)
+            int value;
+            if (ip2.Text.Length != 0 && (!int.TryParse(ip2.Text, out value) || value > 255))
             {
                 MessageBox.Show(ip2.Text + @"不是一个有效项目。请指定一个介于 1 和 255 之间的数值。");
                 this.ip2.Text = "255";
@@ -203,7 +205,8 @@ namespace LedshowYQ.UtilsView
 
         private void OnIP3TextChanged(object sender, EventArgs e)
         {
-            if (ip3.Text.Length != 0 && int.Parse(ip3.Text) > 255)
+            int value;
+            if (ip3.Text.Length != 0 && (!int.TryParse(ip3.Text, out value) || value > 255))
             {
                 MessageBox.Show(ip3.Text + @"不是一个有效项目。请指定一个介于 0 和 255 之间的数值。");
                 this.ip3.Text = "255";
@@ -214,7 +217,8 @@ namespace LedshowYQ.UtilsView
 
         private void OnIP4TextChanged(object sender, EventArgs e)
         {
-            if (ip4.Text.Length != 0 && int.Parse(ip4.Text) > 255)
+            int value;
+            if (ip4.Text.Length != 0 && (!int.TryParse(ip4.Text, out value) || value > 255))
             {
                 MessageBox.Show(ip4.Text + @"不是一个有效项目。请指定一个介于 0 和 255 之间的数值。");
                 this.ip4.Text = "255";
