@@ -172,6 +172,7 @@ namespace LedshowYQ.UtilsView
             catch (Exception)
             {
             }
+            base.Dispose();
         }
 
         private void axWindowsMediaPlayer1_ClickEvent(object sender, _WMPOCXEvents_ClickEvent e)
