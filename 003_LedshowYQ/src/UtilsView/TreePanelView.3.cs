@@ -575,7 +575,7 @@ namespace LedshowYQ.UtilsView
                             // Border images are cached under the application folder, keyed by file
                             // name and border width. For example, "frame.png" with width 8 becomes
                             // "frame_8".
-                            string filePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + backName + "_" + item.border_w;
+                            string filePath = item.file_path;
                             string fileFullPath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + backName + "_" + item.border_w;
                             // Only a missing cache file triggers the conversion to a 64 by
                             // border_w bitmap. An existing file is reused as it is, even if its
@@ -677,7 +677,7 @@ namespace LedshowYQ.UtilsView
                         foreach (BroderUnitType item in broder.Obj.broder_unit)
                         {
                             string backName = Path.GetFileNameWithoutExtension(item.file_path);
-                            string filePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + backName + "_" + item.border_w;
+                            string filePath = item.file_path;
                             string fileFullPath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + backName + "_" + item.border_w;
                             if (!File.Exists(fileFullPath))
                             {
@@ -762,7 +762,7 @@ namespace LedshowYQ.UtilsView
                             foreach (BroderUnitType item in broder.Obj.broder_unit)
                             {
                                 string backName = Path.GetFileNameWithoutExtension(item.file_path);
-                                string filePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + backName + "_" + item.border_w;
+                                string filePath = item.file_path;
                                 // The same cached-border rule as in JobPic applies: a file named
                                 // by name and width under the application folder, built once at 64
                                 // by border_w.
