@@ -476,7 +476,7 @@ namespace LedshowYQ.UtilsView
 
                             // The counts were taken before deletion, so this recreates a default
                             // screen when the removed group held the only screens.
-                            if (groupCount <= 1 && screenCount <= 0)
+                            if (screenCount <= 0)
                             {
                                 GobalData.MainForm.OnAddScreen(null, null, null, IntPtr.Zero, true, false);
                             }
