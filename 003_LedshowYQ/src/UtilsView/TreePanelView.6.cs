@@ -222,8 +222,8 @@ namespace LedshowYQ.UtilsView
 
                 // Eleven slots are shared by every panel type: 0-1 delete and a separator, 2-7
                 // per-type rename/copy/paste/clone, 8-9 a separator and Max, and 10 Send. For
-                // AudioNode or any unlisted type, slots 2-7 stay null when the array is passed to
-                // AddRange.
+                // AudioNode or any unlisted type, slots 2-7 stay null and are skipped when the
+                // items are added.
                 ToolStripItem[] items = new ToolStripItem[11];
 
                 //删除
@@ -637,7 +637,13 @@ namespace LedshowYQ.UtilsView
                 items[10].Click += new EventHandler(GobalData.MainForm.OnUploadDoubleClick);
 
                 ContextMenuStrip programContextMenuStrip = new ContextMenuStrip();//右键菜单Strip
-                programContextMenuStrip.Items.AddRange(items);
+                foreach (ToolStripItem item in items)
+                {
+                    if (item != null)
+                    {
+                        programContextMenuStrip.Items.Add(item);
+                    }
+                }
                 //给每个面板加上相应的右键菜单
 
                 this.programTreeView.ContextMenuStrip = programContextMenuStrip;
