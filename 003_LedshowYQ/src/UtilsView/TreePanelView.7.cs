@@ -226,8 +226,8 @@ namespace LedshowYQ.UtilsView
                                 if (targetTreeItem != null)
                                 {
                                     // With two or fewer siblings, dragging down appends to the end
-                                    // and dragging up inserts at the target's place; dropping on a
-                                    // node at the same index does nothing.
+                                    // and dragging up inserts at the target's place, as does dropping
+                                    // on a node at the same index.
                                     if (targetTreeItem.Parent.Children.Count <= 2)
                                     {
                                         if (draggedNode.Index < targetTreeNode.Index)
@@ -248,16 +248,23 @@ namespace LedshowYQ.UtilsView
                                             targetTreeNode.Parent.Nodes.Insert(targetTreeNode.Index, draggedNode);
 
                                         }
-                                        else { return; };
+                                        else
+                                        {
+                                            draggedNode.Remove();
+                                            targetTreeItem.Parent.Children.Insert(targetTreeItem.Parent.Children.IndexOf(targetTreeItem), draggedTreeItem);
+                                            targetTreeNode.Parent.Nodes.Insert(targetTreeNode.Index, draggedNode);
+                                        }
                                     }
                                     else
                                     {
-                                        // With more than two siblings the content is always
-                                        // inserted at the target's current index, whichever
-                                        // direction it was dragged.
-                                        targetTreeItem.Parent.Children.Insert(targetTreeNode.Index, draggedTreeItem);
+                                        // With more than two siblings the content lands beside the
+                                        // target in the model (whose children also hold borders and
+                                        // audio) and in the tree alike: after it when dragged down,
+                                        // before it when dragged up.
+                                        int after = draggedNode.Parent == targetTreeNode.Parent && draggedNode.Index < targetTreeNode.Index ? 1 : 0;
                                         draggedNode.Remove();
-                                        targetTreeNode.Parent.Nodes.Insert(targetTreeNode.Index, draggedNode);
+                                        targetTreeItem.Parent.Children.Insert(targetTreeItem.Parent.Children.IndexOf(targetTreeItem) + after, draggedTreeItem);
+                                        targetTreeNode.Parent.Nodes.Insert(targetTreeNode.Index + after, draggedNode);
                                     }
                                 }
 
