@@ -1256,7 +1256,7 @@ namespace LedshowYQ.UtilsView
                                                         if (!File.Exists(file_path))
                                                         {
                                                             Bitmap bitMap;
-                                                            bitMap = FormPublicMethod.OnConvertPicture(fileName, new Size(64, unit.border_w), 0);
+                                                            bitMap = FormPublicMethod.OnConvertPicture(unit.file_path, new Size(64, unit.border_w), 0);
                                                             bitMap.Save(file_path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                                             bitMap.Dispose(); bitMap = null;
                                                         }
@@ -1317,7 +1317,7 @@ namespace LedshowYQ.UtilsView
                                                         if (!File.Exists(file_path))
                                                         {
                                                             Bitmap bitMap;
-                                                            bitMap = FormPublicMethod.OnConvertPicture(fileName, new Size(64, unit.border_w), 0);
+                                                            bitMap = FormPublicMethod.OnConvertPicture(unit.file_path, new Size(64, unit.border_w), 0);
                                                             bitMap.Save(file_path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                                             bitMap.Dispose(); bitMap = null;
                                                         }

@@ -80,7 +80,7 @@ namespace LedshowYQ.UtilsView
                                 // The border image is converted to 64 pixels wide and border_w
                                 // pixels high. It is done only when the cached file is absent, so
                                 // later previews reuse the saved file.
-                                Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
+                                Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
                                 converBitmap.Save(convertpicDir.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 converBitmap.Dispose();
                                 converBitmap = null;
@@ -169,7 +169,7 @@ namespace LedshowYQ.UtilsView
                             convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
                             if (!File.Exists(convertpicDir))
                             {
-                                Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
+                                Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
                                 converBitmap.Save(convertpicDir.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 converBitmap.Dispose();
                                 converBitmap = null;
@@ -217,7 +217,7 @@ namespace LedshowYQ.UtilsView
                             convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
                             if (!File.Exists(convertpicDir))
                             {
-                                Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
+                                Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
                                 converBitmap.Save(convertpicDir.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 converBitmap.Dispose();
                                 converBitmap = null;
@@ -504,7 +504,7 @@ namespace LedshowYQ.UtilsView
                             convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
                             if (!File.Exists(convertpicDir))
                             {
-                                Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
+                                Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
                                 converBitmap.Save(convertpicDir.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 converBitmap.Dispose();
                                 converBitmap = null;

@@ -167,9 +167,9 @@ namespace LedshowYQ.UtilsView
                                     string effect_name=Path.GetFileNameWithoutExtension( item.file_path);
                                     // Both the checked path and the save target are the same
                                     // converted-file path built from the file name without
-                                    // extension plus "_" and the border width, so the original
-                                    // file_path is never read here.
-                                    string src_path = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + effect_name+"_"+ item.border_w;
+                                    // extension plus "_" and the border width; the original
+                                    // file_path is the conversion source.
+                                    string src_path = item.file_path;
                                     string path = item.file_path;
                                     path= AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + effect_name +"_"+ item.border_w;
                                     // The converted bitmap is made and saved only when that path
