@@ -17,8 +17,7 @@ namespace LedshowYQ
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(WeatherRenrira));
         /// <summary>
-        /// Grows on every GetScreenNodeWeather call and is never cleared, so repeated calls leave
-        /// duplicate entries; lookups return the first match.
+        /// Cleared and refilled on every GetScreenNodeWeather call; lookups return the first match.
         /// </summary>
         List<WeatherAirInfo> weatherInfoList = new List<WeatherAirInfo>();
         public WeatherRenrira()
@@ -37,14 +36,21 @@ namespace LedshowYQ
             try 
             {
 
+                weatherInfoList.Clear();
                 //添加本地天气
                 object data = GobalData.RestfulUtils.GetWeather("WX4FBXXFKE4F", "zh-Hans");
-                // Assumes GetWeather returned non-null here; a null result throws and is caught
-                // below, so no window weather is fetched either.
-                WeatherRootData dataRoot = GobalData.RestfulUtils.ReadJsonToWeather(data.ToString());
-                string air = GobalData.RestfulUtils.GetAir("WX4FBXXFKE4F", "zh-Hans");
-                AirRootData airData = GobalData.RestfulUtils.ReadJsonToAir(air);
-                weatherInfoList.Add(new WeatherAirInfo { WeatherInfo = dataRoot, AirInfo = airData });
+                // Local weather is cached only when GetWeather returns a result; window weather
+                // is fetched either way.
+                WeatherRootData dataRoot = null;
+                string air = null;
+                AirRootData airData = null;
+                if (data != null)
+                {
+                    dataRoot = GobalData.RestfulUtils.ReadJsonToWeather(data.ToString());
+                    air = GobalData.RestfulUtils.GetAir("WX4FBXXFKE4F", "zh-Hans");
+                    airData = GobalData.RestfulUtils.ReadJsonToAir(air);
+                    weatherInfoList.Add(new WeatherAirInfo { WeatherInfo = dataRoot, AirInfo = airData });
+                }
 
                 // Only the first root node is scanned; an empty ScreenNodes throws before any
                 // window is visited.
