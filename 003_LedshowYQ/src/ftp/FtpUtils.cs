@@ -437,8 +437,11 @@ namespace LedshowYQ.ftp
                 }
                 else
                 {
+                    int storedConnectCount = connectCount;
                     connectCount--;
-                    if (Connect(serverIP, serverPort, userName, userPwd, connectCount))
+                    bool reconnected = Connect(serverIP, serverPort, userName, userPwd, connectCount);
+                    connectCount = storedConnectCount;
+                    if (reconnected)
                     {
                         repeatUploadCount--;
                         return CreateFolder(folderName, remotePath, repeatUploadCount);
