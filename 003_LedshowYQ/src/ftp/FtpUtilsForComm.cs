@@ -64,6 +64,10 @@ namespace LedshowYQ.ftp
         {
             try
             {
+                if (client == 0)
+                {
+                    return false;
+                }
                 if (GobalData.MainForm.bgWorker.CancellationPending)
                 {
                     return false;
@@ -155,9 +159,10 @@ namespace LedshowYQ.ftp
                 {
                     return;
                 }
-                // This frees the native object itself. The field keeps its old value, so later
-                // calls still pass it to the library.
+                // This frees the native object itself. The field is reset to 0 afterwards, so later
+                // calls see "no object".
                 LedNetServerLibAPI.DestroyFtp(client);
+                client = 0;
             }
             catch (Exception e)
             {
@@ -272,14 +277,14 @@ namespace LedshowYQ.ftp
                 {
                     return false;
                 }
-                // After an exception each remaining retry count is run once more; their results
-                // are not used and false is returned.
-                while (repeatUploadCount > 0)
+                // After an exception one retry with one count fewer is made, and its result is
+                // returned.
+                logger.ErrorFormat("OnUpload >> ERROR>{0:s}", e.Message);
+                if (repeatUploadCount > 0)
                 {
                     repeatUploadCount--;
-                    OnUpload(repeatUploadCount,localIPISFTPServer);
+                    return OnUpload(repeatUploadCount,localIPISFTPServer);
                 }
-                logger.ErrorFormat("OnUpload >> ERROR>{0:s}", e.Message);
                 return false;
             }
         }
@@ -294,6 +299,10 @@ namespace LedshowYQ.ftp
             {
                 // True means no queued task remains. Errors are reported as false, meaning "not
                 // complete".
+                if (client == 0)
+                {
+                    return false;
+                }
                 bool isTaskEmpty= LedNetServerLibAPI.TaskEmpty(client);
                 return isTaskEmpty;
             }
@@ -311,6 +320,10 @@ namespace LedshowYQ.ftp
         {
             try
             {
+                if (client == 0)
+                {
+                    return;
+                }
                 LedNetServerLibAPI.CancelTask(client);
             }
             catch (Exception e)
@@ -349,6 +362,10 @@ namespace LedshowYQ.ftp
             try
             {
                 IList<string> list = new List<string>();
+                if (client == 0)
+                {
+                    return list;
+                }
                 int FILEINFO_LEN = 64;
                 int FILEINFO_MAX = 768;
                 byte[] buff = new byte[FILEINFO_MAX * FILEINFO_LEN];
