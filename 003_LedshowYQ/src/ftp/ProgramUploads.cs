@@ -1455,20 +1455,6 @@ namespace LedshowYQ.ftp
                                         return false;
                                     }
 
-                                    // Analysis runs a second time on the same clone, so it must be
-                                    // able to run twice on one program: media is hashed again and
-                                    // another set of entries is added to tt.
-                                    if (!Analysis(program, datetime, taskID, programPath))
-                                    {
-                                        return false;
-                                    }
-
-                                    if (GobalData.MainForm.bgWorker.CancellationPending)
-                                    {
-                                        QuitImmediately();
-                                        return false;
-                                    }
-
                                     string programName = pinPath + program.Obj.unique_identifier + ".xml";
                                     long size = 0;
                                     string md5 = FormPublicMethod.OnGetMD5HashFromFile(programName, out size);
