@@ -492,7 +492,7 @@ namespace LedshowYQ.ftp
                 int cwNum = (sNode.Obj.w - crossScreen.M_Width * crossScreen.Width_Top) / 2 - offsetX;
                 int chNum = (sNode.Obj.h - crossScreen.M_Height * crossScreen.Height_Center) / 2 - offsetY;
 
-                int x1 = cwNum - crossScreen.M_Width * crossScreen.Width_Top + offsetX;
+                int x1 = 0 + offsetX;
                 int y1 = 0 + offsetY;
 
                 int x2 = cwNum + crossScreen.M_Width * crossScreen.Width_Top + offsetX;
