@@ -67,7 +67,12 @@ namespace Alrerel.Utils
 			LinearGradientBrush basicGBrush = new LinearGradientBrush(new Rectangle(0, 0, w, h), Color.Black, Color.White, mode);
 			ColorBlend gColorBlend = new ColorBlend();              //多点渐变
 			gColorBlend.Colors = pointColor;              //颜色
-			gColorBlend.Positions = pos6;              //各个点颜色渐变的位置
+			float[] customPos = new float[pointColor.Length];
+			for (int i = 0; i < customPos.Length; i++)
+				customPos[i] = customPos.Length > 1 ? (float)i / (customPos.Length - 1) : 0f;
+			foreach (float[] p in pos)
+				if (p.Length == customPos.Length) customPos = p;
+			gColorBlend.Positions = customPos;              //各个点颜色渐变的位置
 			basicGBrush.InterpolationColors = gColorBlend;
 			graphic.FillRectangle(basicGBrush, 0, 0, w, h);     //实际绘制渐变效果。
 			return bmp;
