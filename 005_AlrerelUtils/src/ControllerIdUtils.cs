@@ -5,7 +5,7 @@ namespace Alrerel.Utils
 		private static byte ExclusiveOR( byte[] data )
 		        {
 		            byte r = data[0];
-		            for ( int i = 1; i < data.Length - 1; i++ ) r ^= data[i];
+		            for ( int i = 1; i < data.Length - 2; i++ ) r ^= data[i];
 		            return r;
 		        }
     		public static bool Check( byte[] data )
