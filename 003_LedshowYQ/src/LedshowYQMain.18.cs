@@ -422,8 +422,8 @@ namespace LedshowYQ
                 bt.offtime = "";
                 bt.font = "Microsoft YaHei";
                 bt.font_size = 12;
-                bt.font_color = GlobalHelper.OnConvertColorToString(Color.White, "#FFFFF");
-                bt.bg_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFF");
+                bt.font_color = GlobalHelper.OnConvertColorToString(Color.White, "#FFFFFF");
+                bt.bg_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFFF");
                 bt.tts_gender = 1;
                 bt.tts_speed = 50;
                 bt.tts_tone = 50;

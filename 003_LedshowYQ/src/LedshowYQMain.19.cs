@@ -553,7 +553,7 @@ namespace LedshowYQ
                     ? GobalData.clockPanelDefaultValueSettings.font_name : "Arial";
                 clockNode.Obj.font_size = GobalData.clockPanelDefaultValueSettings.font_size;
                 clockNode.Obj.font_underline = Convert.ToInt32(GobalData.clockPanelDefaultValueSettings.font_underline);
-                clockNode.Obj.font_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.custext_fontcolor, "#FFFFF");
+                clockNode.Obj.font_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.custext_fontcolor, "#FFFFFF");
 
                 clockNode.Obj.hourhand_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.hourhand_color, "#ffffFF00");
                 // The hand lengths are fixed, not read from settings. They grow from hour (0.6) to
@@ -591,7 +591,7 @@ namespace LedshowYQ
                 clockNode.Obj.ymd_font = GobalData.clockPanelDefaultValueSettings.date_font_name;
                 clockNode.Obj.ymd_font_size = GobalData.clockPanelDefaultValueSettings.date_font_size;
                 clockNode.Obj.ymd_font_underline = GobalData.clockPanelDefaultValueSettings.date_font_underline;
-                clockNode.Obj.ymd_font_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.date_color, "#FFFFF");
+                clockNode.Obj.ymd_font_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.date_color, "#FFFFFF");
 
                 clockNode.Obj.week_enable = Convert.ToInt32(GobalData.clockPanelDefaultValueSettings.week_enable);
                 clockNode.Obj.week_x = 0;
@@ -602,7 +602,7 @@ namespace LedshowYQ
                 clockNode.Obj.week_font = GobalData.clockPanelDefaultValueSettings.week_font_name;
                 clockNode.Obj.week_font_size = GobalData.clockPanelDefaultValueSettings.week_font_size;
                 clockNode.Obj.week_font_underline = GobalData.clockPanelDefaultValueSettings.week_font_underline;
-                clockNode.Obj.week_font_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.week_color, "#FFFFF");
+                clockNode.Obj.week_font_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.week_color, "#FFFFFF");
 
                 clockNode.Parent = programInfoNode;
                 this.ProgramInfoNode.Children.Add(clockNode);

@@ -119,8 +119,8 @@ namespace LedshowYQ.BulletinViews
                     this.bt.offtime = "";
                     this.bt.font = "Microsoft YaHei";
                     this.bt.font_size = 12;
-                    this.bt.font_color = GlobalHelper.OnConvertColorToString(Color.White, "#FFFFF");
-                    this.bt.bg_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFF");
+                    this.bt.font_color = GlobalHelper.OnConvertColorToString(Color.White, "#FFFFFF");
+                    this.bt.bg_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFFF");
 
                     this.bt.tts_gender = 1;
                     this.bt.tts_speed = 50;
@@ -361,8 +361,8 @@ namespace LedshowYQ.BulletinViews
                 this.bt.play_peroid = FormPublicMethod.OnConvertBoolToString(this.chkBox_program_PlayPeriod.Checked, true);
                 this.bt.bg_transparency = (this.checkBoxBackground.Checked) ? 1 : 0;
                 this.bt.transparency = (int)this.numUpDownAlpha.Value;
-                this.bt.font_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxFont.SelectColor, "#FFFFF");
-                this.bt.bg_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxBG.SelectColor, "#FFFFF");
+                this.bt.font_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxFont.SelectColor, "#FFFFFF");
+                this.bt.bg_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxBG.SelectColor, "#FFFFFF");
                 this.bt.font = this.cmbFontName.SelectedItem.ToString();
                 this.bt.font_size = (int)this.numUpDownFontSize.Value;
                 this.bt.font_code = this.cmbFontCode.SelectedIndex;
@@ -651,7 +651,7 @@ namespace LedshowYQ.BulletinViews
         {
             try
             {
-                bt.font_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxFont.SelectColor, "#FFFFF");
+                bt.font_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxFont.SelectColor, "#FFFFFF");
                 // Black text on a transparent background would be invisible on the black preview,
                 // so the preview background switches to white.
                 if (this.colorComboBoxFont.SelectColor == Color.Black && this.checkBoxBackground.Checked)
@@ -679,7 +679,7 @@ namespace LedshowYQ.BulletinViews
         {
             try
             {
-                bt.bg_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxBG.SelectColor, "#FFFFF");
+                bt.bg_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxBG.SelectColor, "#FFFFFF");
                 this.richTextBox.BackColor = this.colorComboBoxBG.SelectColor;
             }
             catch (Exception ex)

@@ -316,8 +316,8 @@ namespace LedshowYQ.BulletinViews
                 this.bt.bg_transparency = this.checkBoxBackground.Checked ? 1 : 0;
                 this.bt.transparency = (int)this.numUpDownAlpha.Value;
                 // The second argument is passed to the colour converter together with the colour.
-                this.bt.font_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxFont.SelectColor, "#FFFFF");
-                this.bt.bg_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxBG.SelectColor, "#FFFFF");
+                this.bt.font_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxFont.SelectColor, "#FFFFFF");
+                this.bt.bg_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxBG.SelectColor, "#FFFFFF");
                 this.bt.font = this.cmbFontName.SelectedItem.ToString();
                 this.bt.font_size = (int)this.numUpDownFontSize.Value;
                 this.bt.font_code = this.cmbFontCode.SelectedIndex;
@@ -632,7 +632,7 @@ namespace LedshowYQ.BulletinViews
         {
             try
             {
-                this.bt.font_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxFont.SelectColor, "#FFFFF");
+                this.bt.font_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxFont.SelectColor, "#FFFFFF");
                 // With a transparent background, black text would vanish on the black preview, so
                 // the preview switches to white.
                 if (this.colorComboBoxFont.SelectColor == Color.Black && this.checkBoxBackground.Checked)
@@ -662,7 +662,7 @@ namespace LedshowYQ.BulletinViews
         {
             try
             {
-                this.bt.bg_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxBG.SelectColor, "#FFFFF");
+                this.bt.bg_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxBG.SelectColor, "#FFFFFF");
                 this.richTextBox.BackColor = this.colorComboBoxBG.SelectColor;
             }
             catch (Exception ex)

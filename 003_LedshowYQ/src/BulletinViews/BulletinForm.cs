@@ -248,9 +248,9 @@ namespace LedshowYQ.BulletinViews
                 //字号
                 bt.font_size = 12;
                 //字体颜色
-                bt.font_color = GlobalHelper.OnConvertColorToString(Color.White, "#FFFFF");
+                bt.font_color = GlobalHelper.OnConvertColorToString(Color.White, "#FFFFFF");
                 //背景颜色
-                bt.bg_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFF");
+                bt.bg_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFFF");
 
                 bt.tts_gender = 1;
                 bt.tts_speed = 50;

@@ -1338,11 +1338,11 @@ namespace LedshowYQ.PopView
                 {
                     sensorType.fixed_text = this.tbSensorCustomText.Text.Trim();
                 }
-                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
-                sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
+                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
+                sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
                 sensorType.thresh_mode = comboBoxCondition.SelectedIndex;
                 sensorType.thresh = (int)numUpDownLimitValue.Value;
-                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFF");
+                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFFF");
                 sensorType.font = comboBoxFont.SelectedItem.ToString();
                 sensorType.font_size = (int)numUpDownFontSize.Value;
                 sensorType.font_bold = FormPublicMethod.OnConvertBoolToInt32(fontBold);

@@ -501,11 +501,11 @@ namespace LedshowYQ.PopView
 					this.sensorType.unitCoefficient = val;
 					this.sensorType.dispaly_fixed_text = FormPublicMethod.OnConvertBoolToInt32(this.chkBoxCustomText.Checked);
 					this.sensorType.fixed_text = this.tbSensorCustomText.Text.Trim();
-					this.sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFF");
-					this.sensorType.normal_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFF");
+					this.sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
+					this.sensorType.normal_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
 					this.sensorType.thresh_mode = this.comboBoxConditions.SelectedIndex;
 					this.sensorType.thresh = (int)this.numUpDownLimitValue.Value;
-					this.sensorType.threshold_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxThreshold.SelectColor, "#FFFFF");
+					this.sensorType.threshold_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxThreshold.SelectColor, "#FFFFFF");
 					this.sensorType.font = this.comboBoxFont.SelectedItem.ToString();
 					this.sensorType.font_size = (int)this.numUpDownFontSize.Value;
 					this.sensorType.font_bold = FormPublicMethod.OnConvertBoolToInt32(this.fontBold);

@@ -433,10 +433,10 @@ namespace LedshowYQ.PopView
                 countDownType.font_italic = FormPublicMethod.OnConvertBoolToInt32(fontItalic);
                 countDownType.font_underline = FormPublicMethod.OnConvertBoolToInt32(fontUnderLine);
                 countDownType.font_align = fontAlignment;
-                countDownType.font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFontcolor.SelectColor, "#FFFFF");
+                countDownType.font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFontcolor.SelectColor, "#FFFFFF");
                 countDownType.dispaly_fixed_text = chkBoxCustomText.Checked ? 1 : 0;
                 countDownType.fixed_text = tabBoxCustomtext.Text;
-                countDownType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxCustomfontcolor.SelectColor, "#FFFFF");
+                countDownType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxCustomfontcolor.SelectColor, "#FFFFFF");
                 // The date is stored unpadded as year-month-day, so April 5 becomes "2024-4-5".
                 // Config reads it back with Convert.ToDateTime, so the stored form must stay
                 // parseable.

@@ -1193,7 +1193,7 @@ namespace LedshowYQ.PopView
             }
             else
             {
-                this.dbUnitType.line_color = GlobalHelper.OnConvertColorToString(this.colorBoxLineColor.SelectColor, "#FFFFF");
+                this.dbUnitType.line_color = GlobalHelper.OnConvertColorToString(this.colorBoxLineColor.SelectColor, "#FFFFFF");
                 GobalData.MainForm.programSaved = false;
             }
         }
@@ -1913,7 +1913,7 @@ namespace LedshowYQ.PopView
             }
             else if (this.specifyCellType != null)
             {
-                this.specifyCellType.bg_color = GlobalHelper.OnConvertColorToString(this.headerBGColorComboBox.SelectColor, "#FFFFF");
+                this.specifyCellType.bg_color = GlobalHelper.OnConvertColorToString(this.headerBGColorComboBox.SelectColor, "#FFFFFF");
             }
         }
 
@@ -1924,7 +1924,7 @@ namespace LedshowYQ.PopView
             }
             else if (this.specifyCellType != null)
             {
-                this.specifyCellType.text_color = GlobalHelper.OnConvertColorToString(this.headerFontColorComboBox.SelectColor, "#FFFFF");
+                this.specifyCellType.text_color = GlobalHelper.OnConvertColorToString(this.headerFontColorComboBox.SelectColor, "#FFFFFF");
             }
         }
 
@@ -1935,8 +1935,8 @@ namespace LedshowYQ.PopView
             }
             else
             {
-                this.dbUnitType.bg_oddLines_color = GlobalHelper.OnConvertColorToString(this.colorBoxBGOddLinesColor.SelectColor, "#FFFFF");
-                this.dbUnitType.bg_evenLines_color = GlobalHelper.OnConvertColorToString(this.colorBoxBGEvenLinesColor.SelectColor, "#FFFFF");
+                this.dbUnitType.bg_oddLines_color = GlobalHelper.OnConvertColorToString(this.colorBoxBGOddLinesColor.SelectColor, "#FFFFFF");
+                this.dbUnitType.bg_evenLines_color = GlobalHelper.OnConvertColorToString(this.colorBoxBGEvenLinesColor.SelectColor, "#FFFFFF");
             }
         }
 
@@ -1947,8 +1947,8 @@ namespace LedshowYQ.PopView
             }
             else
             {
-                this.dbUnitType.text_oddLines_color = GlobalHelper.OnConvertColorToString(this.colorBoxTextOddLinesColor.SelectColor, "#FFFFF");
-                this.dbUnitType.text_evenLines_color = GlobalHelper.OnConvertColorToString(this.colorBoxTextEvenLinesColor.SelectColor, "#FFFFF");
+                this.dbUnitType.text_oddLines_color = GlobalHelper.OnConvertColorToString(this.colorBoxTextOddLinesColor.SelectColor, "#FFFFFF");
+                this.dbUnitType.text_evenLines_color = GlobalHelper.OnConvertColorToString(this.colorBoxTextEvenLinesColor.SelectColor, "#FFFFFF");
             }
         }
 
@@ -2073,8 +2073,8 @@ namespace LedshowYQ.PopView
                         cellType.column_id = 0;
                         cellType.row_id = 0;
                         cellType.content = "";
-                        cellType.bg_color = GlobalHelper.OnConvertColorToString(this.headerBGColorComboBox.SelectColor, "#FFFFF");
-                        cellType.text_color = GlobalHelper.OnConvertColorToString(this.headerFontColorComboBox.SelectColor, "#FFFFF");
+                        cellType.bg_color = GlobalHelper.OnConvertColorToString(this.headerBGColorComboBox.SelectColor, "#FFFFFF");
+                        cellType.text_color = GlobalHelper.OnConvertColorToString(this.headerFontColorComboBox.SelectColor, "#FFFFFF");
                         cellType.font_size = (int)this.numUpDownHeaderFontSize.Value;
                         cellType.header_size = (int)this.headerWHNumericUpDown.Value;
                         cellType.lines_sizes = (int)this.numUpDownLineW.Value;

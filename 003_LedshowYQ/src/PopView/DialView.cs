@@ -619,18 +619,18 @@ namespace LedshowYQ.PopView
                     dialPropertyBtn.Enabled = true;
 
                     //普通选中数字钟后，设置时针、分针、秒针的默认颜色
-                    clockType.hourhand_color = GlobalHelper.OnConvertColorToString(Color.Yellow, "#FFFFF");
-                    clockType.minhand_color = GlobalHelper.OnConvertColorToString(Color.Lime, "#FFFFF");
-                    clockType.secondhand_color = GlobalHelper.OnConvertColorToString(Color.Red, "#FFFFF");
+                    clockType.hourhand_color = GlobalHelper.OnConvertColorToString(Color.Yellow, "#FFFFFF");
+                    clockType.minhand_color = GlobalHelper.OnConvertColorToString(Color.Lime, "#FFFFFF");
+                    clockType.secondhand_color = GlobalHelper.OnConvertColorToString(Color.Red, "#FFFFFF");
                 }
                 else
                 {
                     dialPropertyBtn.Enabled = false;
 
                     //风格钟，将颜色设置为黑色
-                    clockType.hourhand_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFF");
-                    clockType.minhand_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFF");
-                    clockType.secondhand_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFF");
+                    clockType.hourhand_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFFF");
+                    clockType.minhand_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFFF");
+                    clockType.secondhand_color = GlobalHelper.OnConvertColorToString(Color.Black, "#FFFFFF");
                 }
 
                 //创建新时间区域结构体，更新显示

@@ -571,11 +571,11 @@ namespace LedshowYQ.PopView
 						this.sensorType.fixed_text = this.tabCustomText.Text.Trim();
 					}
 					this.sensorType.unitCoefficient = 1f;
-					// "#FFFFF" is the fallback string given to the colour conversion.
-					this.sensorType.normal_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFF");
+					// "#FFFFFF" is the fallback string given to the colour conversion.
+					this.sensorType.normal_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
 					this.sensorType.thresh_mode = this.comboBoxCondition.SelectedIndex;
 					this.sensorType.thresh = (int)this.numUpDownThreshold.Value;
-					this.sensorType.threshold_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxAlarm.SelectColor, "#FFFFF");
+					this.sensorType.threshold_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxAlarm.SelectColor, "#FFFFFF");
 					this.sensorType.font = this.comboBoxFont.SelectedItem.ToString();
 					this.sensorType.font_size = (int)this.numUpDownFontSize.Value;
 					this.sensorType.font_bold = FormPublicMethod.OnConvertBoolToInt32(this.fontBold);

@@ -1062,11 +1062,11 @@ namespace LedshowYQ.PopView
                 }
                 // The fixed text colour and the normal colour are both taken from the normal
                 // colour picker.
-                this.sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFF");
-                this.sensorType.normal_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFF");
+                this.sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
+                this.sensorType.normal_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
                 this.sensorType.thresh_mode = this.comboBoxCondition.SelectedIndex;
                 this.sensorType.thresh = (int) this.numUpDownLimitValue.Value;
-                this.sensorType.threshold_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxThreshold.SelectColor, "#FFFFF");
+                this.sensorType.threshold_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxThreshold.SelectColor, "#FFFFFF");
                 this.sensorType.font = this.comboBoxFont.SelectedItem.ToString();
                 this.sensorType.font_size = (int) this.numUpDownFontSize.Value;
                 this.sensorType.font_bold = FormPublicMethod.OnConvertBoolToInt32(this.fontBold);

@@ -643,7 +643,7 @@ namespace LedshowYQ.PopView
                 // An empty colour means "not set yet" and defaults to red; the normalised string
                 // is then stored back.
                 this.colorBoxJson.SelectColor = string.IsNullOrEmpty(this.jsonType.font_color) ? Color.Red : GlobalHelper.OnConvertStringToColor(this.jsonType.font_color);
-                this.jsonType.font_color = GlobalHelper.OnConvertColorToString(this.colorBoxJson.SelectColor, "#FFFFF");
+                this.jsonType.font_color = GlobalHelper.OnConvertColorToString(this.colorBoxJson.SelectColor, "#FFFFFF");
                 this.chkBoxCustomText.Checked = FormPublicMethod.OnConvertStringToBool(Convert.ToString(this.jsonType.dispaly_fixed_text));
                 this.txtBoxCustomText.Text = this.jsonType.fixed_text;
                 this.colorBoxCustomText.SelectColor = GlobalHelper.OnConvertStringToColor(this.jsonType.fixed_text_color);
@@ -736,11 +736,11 @@ namespace LedshowYQ.PopView
                 this.jsonType.font_bold = FormPublicMethod.OnConvertBoolToInt32(this.fontBold);
                 this.jsonType.font_italic = FormPublicMethod.OnConvertBoolToInt32(this.fontItalic);
                 this.jsonType.font_underline = FormPublicMethod.OnConvertBoolToInt32(this.fontUnderLine);
-                this.jsonType.font_color = GlobalHelper.OnConvertColorToString(this.colorBoxJson.SelectColor, "#FFFFF");
+                this.jsonType.font_color = GlobalHelper.OnConvertColorToString(this.colorBoxJson.SelectColor, "#FFFFFF");
                 this.jsonType.font_align = this.fontAlignment;
                 this.jsonType.dispaly_fixed_text = FormPublicMethod.OnConvertBoolToInt32(Convert.ToBoolean(this.chkBoxCustomText.Checked));
                 this.jsonType.fixed_text = this.txtBoxCustomText.Text.Trim();
-                this.jsonType.fixed_text_color = GlobalHelper.OnConvertColorToString(this.colorBoxCustomText.SelectColor, "#FFFFF");
+                this.jsonType.fixed_text_color = GlobalHelper.OnConvertColorToString(this.colorBoxCustomText.SelectColor, "#FFFFFF");
                 this.UpdateFontBtnFlatStyle();
                 this.UpdateControlEnable();
                 GobalData.MainForm.programSaved = false;
@@ -1216,7 +1216,7 @@ namespace LedshowYQ.PopView
                             else
                             {
                                 MessageBox.Show(GobalData.allcatalog.GetString("Get network data") + GobalData.allcatalog.GetString(" successed!"));
-                                this.jsonNode.Obj.font_color = GlobalHelper.OnConvertColorToString(this.colorBoxJson.SelectColor, "#FFFFF");
+                                this.jsonNode.Obj.font_color = GlobalHelper.OnConvertColorToString(this.colorBoxJson.SelectColor, "#FFFFFF");
                                 this.jsonNode.Obj.bg_color = "0x00000000";
                                 this.jsonNode.Obj.font = this.comboBoxFontName.SelectedItem.ToString();
                                 // The fetched value is cached on the node so that Config can

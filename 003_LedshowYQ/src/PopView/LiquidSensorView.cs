@@ -501,12 +501,12 @@ namespace LedshowYQ.PopView
                 sensorType.dispaly_fixed_text = FormPublicMethod.OnConvertBoolToInt32(chkBoxCustomText.Checked);
 
                 sensorType.fixed_text = this.tbSensorCustomText.Text.Trim();
-                sensorType.fixed_text_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFF");
-                sensorType.normal_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFF");
+                sensorType.fixed_text_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
+                sensorType.normal_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
 
                 sensorType.thresh_mode = (int)this.comboBoxConditions.SelectedIndex;
                 sensorType.thresh = (int)this.numUpDownLimitValue.Value;
-                sensorType.threshold_color =  Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorComboBoxThreshold.SelectColor, "#FFFFF");
+                sensorType.threshold_color =  Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorComboBoxThreshold.SelectColor, "#FFFFFF");
 
                 sensorType.font = this.comboBoxFont.SelectedItem.ToString();
                 sensorType.font_size = (int)numUpDownFontSize.Value;

@@ -1190,13 +1190,13 @@ namespace LedshowYQ.PopView
 
                 timeType.dispaly_fixed_text = FormPublicMethod.OnConvertBoolToInt32(this.chkBoxCustomText.Checked);
                 timeType.fixed_text = this.txtBoxCustomText.Text.Trim();
-                timeType.fixed_text_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorBoxCustomText.SelectColor, "#FFFFF");
+                timeType.fixed_text_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorBoxCustomText.SelectColor, "#FFFFFF");
                 timeType.tian_gan_enable = FormPublicMethod.OnConvertBoolToInt32(this.chkBoxHeavenly.Checked);
-                timeType.tian_gan_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorBoxHeavenly.SelectColor, "#FFFFF");
+                timeType.tian_gan_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorBoxHeavenly.SelectColor, "#FFFFFF");
                 timeType.lunar_calendar_enable = FormPublicMethod.OnConvertBoolToInt32(this.chkBoxLunarCalendar.Checked);
-                timeType.lunar_calendar_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorBoxLunarCalendar.SelectColor, "#FFFFF");
+                timeType.lunar_calendar_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorBoxLunarCalendar.SelectColor, "#FFFFFF");
                 timeType.solar_term_enable = FormPublicMethod.OnConvertBoolToInt32(this.chkBoxSolar.Checked);
-                timeType.solar_term_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorBoxSolar.SelectColor, "#FFFFF");
+                timeType.solar_term_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorBoxSolar.SelectColor, "#FFFFFF");
 
                 //更新按钮状态
                 this.UpdateFontBtnFlatStyle();

@@ -572,12 +572,12 @@ namespace LedshowYQ.PopView
                     sensorType.fixed_text = tbSensorCustomText.Text.Trim();
                 }
                 // The normal colour is also used as the fixed text colour.
-                sensorType.fixed_text_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
-                sensorType.normal_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
+                sensorType.fixed_text_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
+                sensorType.normal_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
 
                 sensorType.thresh_mode = comboBoxConditions.SelectedIndex;
                 sensorType.thresh = (int)numUpDownLimitValue.Value;
-                sensorType.threshold_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFF");
+                sensorType.threshold_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFFF");
 
                 sensorType.font = comboBoxFont.SelectedItem.ToString();
 

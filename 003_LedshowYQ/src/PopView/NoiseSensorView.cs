@@ -1342,14 +1342,14 @@ namespace LedshowYQ.PopView
 
                 // The fixed text is stored trimmed, and it uses the normal text colour.
                 sensorType.fixed_text = this.tabCustomText.Text.Trim();
-                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFF");
+                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
                 #endregion
 
                 //正常文字的颜色
-                sensorType.normal_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFF");
+                sensorType.normal_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
                 sensorType.thresh_mode = comboBoxCondition.SelectedIndex;
                 sensorType.thresh = (int)this.numUpDownThreshold.Value;
-                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxAlarm.SelectColor, "#FFFFF");
+                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(this.colorComboBoxAlarm.SelectColor, "#FFFFFF");
 
                 #region 设置字体大小、名称及样式
                 sensorType.font = comboBoxFont.SelectedItem.ToString();

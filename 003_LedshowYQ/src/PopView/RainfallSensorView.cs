@@ -479,12 +479,12 @@ namespace LedshowYQ.PopView
                 sensorType.dispaly_fixed_text = FormPublicMethod.OnConvertBoolToInt32(chkBoxCustomText.Checked);
                 sensorType.fixed_text = tbSensorCustomText.Text.Trim();
                 // The fixed text and the normal reading share the normal colour picker.
-                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
-                sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
+                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
+                sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
 
                 sensorType.thresh_mode = comboBoxConditions.SelectedIndex;
                 sensorType.thresh = (int)numUpDownLimitValue.Value;
-                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFF");
+                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFFF");
 
                 sensorType.font = comboBoxFont.SelectedItem.ToString();
                 sensorType.font_size = (int)numUpDownFontSize.Value;

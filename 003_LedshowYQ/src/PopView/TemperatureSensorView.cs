@@ -1242,12 +1242,12 @@ namespace LedshowYQ.PopView
                 sensorType.correction = (float)numUpDownCorrection.Value;
                 // The fixed-text colour is written from the normal colour, so the two always
                 // match.
-                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
-                sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
+                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
+                sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
                 sensorType.thresh_mode = comboBoxCondition.SelectedIndex;
                 // The threshold is stored as an integer, so the box value is truncated.
                 sensorType.thresh = (int)numUpDownThreshold.Value;
-                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxAlarm.SelectColor, "#FFFFF");
+                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxAlarm.SelectColor, "#FFFFFF");
                 sensorType.font = comboBoxFont.SelectedItem.ToString();
                 sensorType.font_size = (int)numUpDownFontSize.Value;
                 sensorType.font_bold = FormPublicMethod.OnConvertBoolToInt32(fontBold);

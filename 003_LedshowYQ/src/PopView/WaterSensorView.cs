@@ -509,11 +509,11 @@ namespace LedshowYQ.PopView
                 }
                 // The fixed text colour and the normal colour both come from the single normal
                 // colour picker.
-                this.sensorType.fixed_text_color = (GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF"));
-                this.sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
+                this.sensorType.fixed_text_color = (GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF"));
+                this.sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
                 this.sensorType.thresh_mode = this.comboBoxConditions.SelectedIndex;
                 this.sensorType.thresh = (int)this.numUpDownLimitValue.Value;
-                this.sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFF");
+                this.sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFFF");
                 this.sensorType.font = this.comboBoxFont.SelectedItem.ToString();
                 this.sensorType.font_size = (int)this.numUpDownFontSize.Value;
                 this.sensorType.font_bold = FormPublicMethod.OnConvertBoolToInt32(this.fontBold);

@@ -1276,8 +1276,8 @@ namespace LedshowYQ.PopView
         {
             if (updating || GobalData.IsChangeLanguage)
                 return;
-            // The color is stored as a string, with "#FFFFF" passed to the converter.
-            this.pictureType.font_color = GlobalHelper.OnConvertColorToString(this.colorCmbFont.SelectColor, "#FFFFF");
+            // The color is stored as a string, with "#FFFFFF" passed to the converter.
+            this.pictureType.font_color = GlobalHelper.OnConvertColorToString(this.colorCmbFont.SelectColor, "#FFFFFF");
             if (pNode != null)
             {
                 pNode.Obj.font_color = pictureType.font_color;

@@ -578,11 +578,11 @@ namespace LedshowYQ.PopView
                 {
                     sensorType.fixed_text = tbSensorCustomText.Text.Trim();
                 }
-                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
-                sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
+                sensorType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
+                sensorType.normal_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
                 sensorType.thresh_mode = comboBoxConditions.SelectedIndex;
                 sensorType.thresh = (int)numUpDownLimitValue.Value;
-                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
+                sensorType.threshold_color = GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
 
                 sensorType.font = comboBoxFont.SelectedItem.ToString();
                 sensorType.font_size = (int)numUpDownFontSize.Value;

@@ -625,16 +625,16 @@ namespace LedshowYQ.PopView
                 // The custom text and the normal value share one colour, both taken from the
                 // normal colour box.
                 sensorType.fixed_text_color =
-                    GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
+                    GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
                 sensorType.normal_color =
-                   GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFF");
+                   GlobalHelper.OnConvertColorToString(colorComboBoxNormal.SelectColor, "#FFFFFF");
 
                
 
                 sensorType.thresh_mode = comboBoxConditions.SelectedIndex;
                 sensorType.thresh = (int)numUpDownLimitValue.Value;
                 sensorType.threshold_color =
-                    GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFF");
+                    GlobalHelper.OnConvertColorToString(colorComboBoxThreshold.SelectColor, "#FFFFFF");
                 sensorType.font = comboBoxFont.SelectedItem.ToString();
                 sensorType.font_size = (int)numUpDownFontSize.Value;
                 sensorType.font_bold = FormPublicMethod.OnConvertBoolToInt32(fontBold);

@@ -143,19 +143,19 @@ namespace LedshowYQ.UtilsView
 
             this.clockType.rightangle_shape = this.comboBox369Attri.SelectedIndex;
             this.clockType.rightangle_width = (int)(this.numUpDown369Attri.Value);
-            this.clockType.rightangle_color = GlobalHelper.OnConvertColorToString(colorComboBox369Attri.SelectColor, "#FFFFF");
+            this.clockType.rightangle_color = GlobalHelper.OnConvertColorToString(colorComboBox369Attri.SelectColor, "#FFFFFF");
 
             this.clockType.integral_shape = this.comboBoxHourAttri.SelectedIndex;
             this.clockType.integral_width = (int)(this.numUpDownHourAttri.Value);
-            this.clockType.integral_color = GlobalHelper.OnConvertColorToString(colorComboBoxHourColor.SelectColor, "#FFFFF");
+            this.clockType.integral_color = GlobalHelper.OnConvertColorToString(colorComboBoxHourColor.SelectColor, "#FFFFFF");
             
             this.clockType.minute_shape = this.comboBoxMinute.SelectedIndex;
             this.clockType.minute_width = (int)(this.numUpDownMinuteAttri.Value);
-            this.clockType.minute_color = GlobalHelper.OnConvertColorToString(colorComboBoxMinuteColor.SelectColor, "#FFFFF");
+            this.clockType.minute_color = GlobalHelper.OnConvertColorToString(colorComboBoxMinuteColor.SelectColor, "#FFFFFF");
             //时分秒
-            this.clockType.hourhand_color = GlobalHelper.OnConvertColorToString(colorComboBoxHourHand.SelectColor, "#FFFFF");
-            this.clockType.minhand_color = GlobalHelper.OnConvertColorToString(colorComboBoxMinuteHand.SelectColor, "#FFFFF");
-            this.clockType.secondhand_color = GlobalHelper.OnConvertColorToString(colorComboBoxSecondHand.SelectColor, "#FFFFF");
+            this.clockType.hourhand_color = GlobalHelper.OnConvertColorToString(colorComboBoxHourHand.SelectColor, "#FFFFFF");
+            this.clockType.minhand_color = GlobalHelper.OnConvertColorToString(colorComboBoxMinuteHand.SelectColor, "#FFFFFF");
+            this.clockType.secondhand_color = GlobalHelper.OnConvertColorToString(colorComboBoxSecondHand.SelectColor, "#FFFFFF");
 
             // Any save turns off the three adaptive flags, whatever their previous values.
             this.clockType.fixed_text_adaptive = 0;

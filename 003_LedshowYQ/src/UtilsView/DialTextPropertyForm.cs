@@ -1038,8 +1038,8 @@ namespace LedshowYQ.UtilsView
 				if (clockType.clock_unit_style == 0)
 				{
 					clockType.font = comboBoxFontName.SelectedItem.ToString();
-					// "#FFFFF" is the fallback string handed to the colour conversion.
-					clockType.font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFontColor.SelectColor, "#FFFFF");
+					// "#FFFFFF" is the fallback string handed to the colour conversion.
+					clockType.font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFontColor.SelectColor, "#FFFFFF");
 					clockType.font_size = (int)numUpDownFontSize.Value;
 					clockType.font_bold = FormPublicMethod.OnConvertBoolToInt32(fontBold);
 					clockType.font_italic = FormPublicMethod.OnConvertBoolToInt32(fontItalic);
@@ -1048,7 +1048,7 @@ namespace LedshowYQ.UtilsView
 				else if (clockType.clock_unit_style == 1)
 				{
 					clockType.ymd_font = comboBoxFontName.SelectedItem.ToString();
-					clockType.ymd_font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFontColor.SelectColor, "#FFFFF");
+					clockType.ymd_font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFontColor.SelectColor, "#FFFFFF");
 					clockType.ymd_font_size = (int)numUpDownFontSize.Value;
 					clockType.ymd_font_bold = FormPublicMethod.OnConvertBoolToInt32(fontBold);
 					clockType.ymd_font_italic = FormPublicMethod.OnConvertBoolToInt32(fontItalic);
@@ -1057,7 +1057,7 @@ namespace LedshowYQ.UtilsView
 				else if (clockType.clock_unit_style == 2)
 				{
 					clockType.week_font = comboBoxFontName.SelectedItem.ToString();
-					clockType.week_font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFontColor.SelectColor, "#FFFFF");
+					clockType.week_font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFontColor.SelectColor, "#FFFFFF");
 					clockType.week_font_size = (int)numUpDownFontSize.Value;
 					clockType.week_font_bold = FormPublicMethod.OnConvertBoolToInt32(fontBold);
 					clockType.week_font_italic = FormPublicMethod.OnConvertBoolToInt32(fontItalic);

@@ -124,9 +124,9 @@ namespace LedshowYQ.UtilsView
                 // An empty colour falls back to red, and the normalised string is written back so
                 // the stored value matches what the box shows.
                 this.colorBoxCustomText.SelectColor = string.IsNullOrEmpty(unitType.font_color) ? Color.Red : GlobalHelper.OnConvertStringToColor(unitType.font_color);
-                unitType.font_color = GlobalHelper.OnConvertColorToString(colorBoxCustomText.SelectColor, "#FFFFF");
+                unitType.font_color = GlobalHelper.OnConvertColorToString(colorBoxCustomText.SelectColor, "#FFFFFF");
                 this.bgColorComboBox.SelectColor = string.IsNullOrEmpty(unitType.bg_color) ? Color.Transparent : GlobalHelper.OnConvertStringToColor(unitType.bg_color);
-                unitType.bg_color = GlobalHelper.OnConvertColorToString(bgColorComboBox.SelectColor, "#FFFFF");
+                unitType.bg_color = GlobalHelper.OnConvertColorToString(bgColorComboBox.SelectColor, "#FFFFFF");
                 // The background colour can only be picked when bg_transparency is 0.
                 this.bgColorComboBox.Enabled = unitType.bg_transparency == 0;
 				this.UpdateFontBtnFlatStyle();
@@ -290,7 +290,7 @@ namespace LedshowYQ.UtilsView
                 if (this.dynamicType.Items.Count > 0 && !this.updating)
                 {
                     this.updating = true;
-                    this.selectedUnitType.font_color = GlobalHelper.OnConvertColorToString(colorBoxCustomText.SelectColor, "#FFFFF");
+                    this.selectedUnitType.font_color = GlobalHelper.OnConvertColorToString(colorBoxCustomText.SelectColor, "#FFFFFF");
                     this.OnUpdateDynamicDisplay();
                     this.updating = false;
                 }
@@ -312,7 +312,7 @@ namespace LedshowYQ.UtilsView
                 if (this.dynamicType.Items.Count > 0 && !this.updating)
                 {
                     this.updating = true;
-                    this.selectedUnitType.bg_color = GlobalHelper.OnConvertColorToString(bgColorComboBox.SelectColor, "#FFFFF");
+                    this.selectedUnitType.bg_color = GlobalHelper.OnConvertColorToString(bgColorComboBox.SelectColor, "#FFFFFF");
                     this.OnUpdateDynamicDisplay();
                     this.updating = false;
                 }

@@ -20,7 +20,7 @@ namespace Alrerel.Utils.Helper
         /// </summary>
         /// <param name="color"></param>
         /// <returns></returns>
-        public static string OnConvertColorToString(Color color, string alternateColor = "#FFFFF")
+        public static string OnConvertColorToString(Color color, string alternateColor = "#FFFFFF")
         {
             // A default Color, or one with ARGB 0 (named "0"), takes the alternate. A null
             // alternate or one shorter than 2 chars gives White.

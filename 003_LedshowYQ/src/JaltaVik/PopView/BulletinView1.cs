@@ -367,8 +367,8 @@ namespace LedshowYQ.PopView
                 // The aging period is always stored as off from this panel.
                 bt.play_aging                           = "false";
                 bt.play_peroid                          = FormPublicMethod.OnConvertBoolToString(chkBox_program_PlayPeriod.Checked, true);
-                bt.font_color                           = GlobalHelper.OnConvertColorToString(colorComboBoxFont.SelectColor, "#FFFFF");
-                bt.bg_color                             = GlobalHelper.OnConvertColorToString(colorComboBoxBG.SelectColor, "#FFFFF");
+                bt.font_color                           = GlobalHelper.OnConvertColorToString(colorComboBoxFont.SelectColor, "#FFFFFF");
+                bt.bg_color                             = GlobalHelper.OnConvertColorToString(colorComboBoxBG.SelectColor, "#FFFFFF");
                 bt.font                                 = cmbFontName.SelectedItem.ToString();
                 bt.font_size                            = (int)numUpDownFontSize.Value;
                 bt.content                              = richTextBox.Text;
@@ -687,7 +687,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
-                bt.font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFont.SelectColor, "#FFFFF");
+                bt.font_color = GlobalHelper.OnConvertColorToString(colorComboBoxFont.SelectColor, "#FFFFFF");
                 // Black text on a transparent background would be invisible against the black
                 // preview, so the preview background turns white.
                 if (colorComboBoxFont.SelectColor == System.Drawing.Color.Black && bt.bg_transparency == 1)
@@ -724,7 +724,7 @@ namespace LedshowYQ.PopView
             // Wired to Click on the colour box, so it runs even when the colour is unchanged.
             try
             {
-                bt.bg_color              = GlobalHelper.OnConvertColorToString(colorComboBoxBG.SelectColor, "#FFFFF");
+                bt.bg_color              = GlobalHelper.OnConvertColorToString(colorComboBoxBG.SelectColor, "#FFFFFF");
                 richTextBox.BackColor    = colorComboBoxBG.SelectColor;
                 OnChangeData();
                 OnSave();

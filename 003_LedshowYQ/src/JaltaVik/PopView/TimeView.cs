@@ -492,7 +492,7 @@ namespace LedshowYQ.PopView
                 timeType.dispaly_fixed_text = FormPublicMethod.OnConvertBoolToInt32(chkBoxCustomText.Checked);
                 timeType.fixed_text = txtBoxCustomText.Text.Trim();
                 // Colours that cannot be converted fall back to the given default string.
-                timeType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxCustomerText.SelectColor, "#FFFFF");
+                timeType.fixed_text_color = GlobalHelper.OnConvertColorToString(colorComboBoxCustomerText.SelectColor, "#FFFFFF");
                 timeType.timediff_flag = comboBoxTimeDiff.SelectedIndex;
                 timeType.timediff_hour = (int)numUpDownTimeDiffHour.Value;
                 timeType.timediff_min = (int)numUpDownTimeDiffMinute.Value;
@@ -500,13 +500,13 @@ namespace LedshowYQ.PopView
                 timeType.combat_time = (int)numUpDownTimeDiffSecond.Value;
                 timeType.ymd_enable = FormPublicMethod.OnConvertBoolToInt32(chkBoxDate.Checked);
                 timeType.ymd_format = System.Convert.ToString(comboBoxDate.SelectedIndex);
-                timeType.ymd_color = GlobalHelper.OnConvertColorToString(colorComboBoxDate.SelectColor, "#FFFFF");
+                timeType.ymd_color = GlobalHelper.OnConvertColorToString(colorComboBoxDate.SelectColor, "#FFFFFF");
                 timeType.week_enable = FormPublicMethod.OnConvertBoolToInt32(chkBoxWeek.Checked);
                 timeType.week_format = System.Convert.ToString(comboBoxWeek.SelectedIndex);
-                timeType.week_color = GlobalHelper.OnConvertColorToString(colorComboBoxWeek.SelectColor, "#FFFFF");
+                timeType.week_color = GlobalHelper.OnConvertColorToString(colorComboBoxWeek.SelectColor, "#FFFFFF");
                 timeType.time_enable = FormPublicMethod.OnConvertBoolToInt32(chkBoxTime.Checked);
                 timeType.time_format = System.Convert.ToString(comboBoxTime.SelectedIndex);
-                timeType.time_color = GlobalHelper.OnConvertColorToString(colorComboBoxTime.SelectColor, "#FFFFF");
+                timeType.time_color = GlobalHelper.OnConvertColorToString(colorComboBoxTime.SelectColor, "#FFFFFF");
 
                 UpdateControlEnable();
                 //程序改变
