@@ -57,7 +57,7 @@ namespace Alrerel.Utils.Helper.HttpUtils
             if (!string.IsNullOrEmpty(PostData) && Method == HttpVerb.POST)
             {
                 var encoding = new UTF8Encoding();
-                var bytes = Encoding.GetEncoding("iso-8859-1").GetBytes(PostData);
+                var bytes = encoding.GetBytes(PostData);
                 request.ContentLength = bytes.Length;
 
                 using (var writeStream = request.GetRequestStream())
@@ -68,7 +68,7 @@ namespace Alrerel.Utils.Helper.HttpUtils
             if (!string.IsNullOrEmpty(PostData) && Method == HttpVerb.PUT)
             {
                 var encoding = new UTF8Encoding();
-                var bytes = Encoding.GetEncoding("iso-8859-1").GetBytes(PostData);
+                var bytes = encoding.GetBytes(PostData);
                 request.ContentLength = bytes.Length;
                 using (var writeStream = request.GetRequestStream())
                     {
