@@ -263,7 +263,7 @@ namespace Alrerel.Utils.Helper.RALLATOR
                 {
                     message = fundesc + failstring;
                     YB_LedUDP_Logout(broadhand);
-                    return isok;
+                    return false;
                 }
                 string retvalue = propertyInfo.propertyVal;
                 //退出
