@@ -59,7 +59,7 @@ namespace Alrerel.Utils.Helper.RALLATOR
             string Name, out YQ_LedNet_Property_Info propertyInfo)
         {
             propertyInfo = new YQ_LedNet_Property_Info();
-            byte[] bytes_name = Encoding.ASCII.GetBytes(Name);
+            byte[] bytes_name = Encoding.ASCII.GetBytes(Name.PadRight(32, '\0'));
             byte[] result_getPropertyInfo = new byte[128];
             bool isOk = LedNetServerLibAPI.Conf_QueryProperty(dwHand, timeout_sec, ref ack, bytes_name, result_getPropertyInfo);
             int len_getPropertyInfo = result_getPropertyInfo.Length - 1;
