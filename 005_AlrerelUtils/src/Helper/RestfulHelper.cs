@@ -126,7 +126,7 @@ namespace Alrerel.Utils.Helper
             error = "";
             try
             {
-                string value = "";
+                object value = "";
                 // Splitting on the double quote gives one key per piece, and an index like "[0]"
                 // is a piece of its own. The shown loops never skip empty pieces, so a path such
                 // as "a""b" keeps an empty key between the two names.
@@ -175,12 +175,12 @@ namespace Alrerel.Utils.Helper
                                 error = "index out";
                                 return "";
                             }
-                            // When the array piece is the last key, the whole array is returned,
-                            // not the element at arrayIndex.
+                            // When the array piece is the last key, the element at arrayIndex is
+                            // returned.
                             isLast = index >= keys.Count() - 1;
                             if (isLast || itemValue == null)
                             {
-                                value = itemValue;
+                                value = itemValue[arrayIndex];
                                 break;
                             }
                             index++;
@@ -219,10 +219,9 @@ namespace Alrerel.Utils.Helper
                                             if (key.Contains("["))
                                             {
                                                 arrayIndex = int.Parse(key.Replace("[", "").Replace("]", ""));
-                                                // This bound is checked against the outer array's
-                                                // Count, not against propValue, which is the array
-                                                // indexed below.
-                                                if (arrayIndex > itemValue.Count)
+                                                // This bound is checked against propValue, which is
+                                                // the array indexed below.
+                                                if (arrayIndex > propValue.Count)
                                                 {
                                                     error = "index out";
                                                     return "";
@@ -230,7 +229,7 @@ namespace Alrerel.Utils.Helper
                                                 isLast = index >= keys.Count() - 1;
                                                 if (isLast || propValue == null)
                                                 {
-                                                    value = propValue;
+                                                    value = propValue[arrayIndex];
                                                     break;
                                                 }
                                                 index++;
@@ -374,9 +373,18 @@ namespace Alrerel.Utils.Helper
                                         }
                                         index++;
                                         key = keys[index];
-                                        // The walk goes down only one object level in this branch.
-                                        // Any remaining pieces are left unread, and value stays as
-                                        // an empty string.
+                                        // The remaining pieces are read one object level at a time.
+                                        while (modelValue != null)
+                                        {
+                                            modelValue = modelValue[key];
+                                            if (index >= keys.Count() - 1)
+                                            {
+                                                value = modelValue;
+                                                break;
+                                            }
+                                            index++;
+                                            key = keys[index];
+                                        }
                                         break;
                                     }
                                 }
