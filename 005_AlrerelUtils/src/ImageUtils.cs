@@ -544,16 +544,15 @@ namespace Alrerel.Utils
                     for (int i = 1; i <= ltFlag.Length; i++)
                     {
                         // On the first page with an icon, ty also counts the icon height plus its
-                        // gap, so text pages start their height budget below the icon. Note that
-                        // ty is increased again for every character while this condition holds.
-                        if (addYHeight == 0 && bmp != null)
+                        // gap, so text pages start their height budget below the icon.
+                        if (addYHeight == 0 && bmp != null && i == 1)
                         {
                             ty += bmp.Height + Info.DeviationSize.Height;
                         }
 
                         string current = ltFlag.Substring(lastIndex, i - lastIndex).Replace("\n\n", "\n");
                         var currentSize = tg.MeasureString(current, Info.DisplayFont);
-                        if (addYHeight == 0 && bmp != null)
+                        if (addYHeight == 0 && bmp != null && (Info.DisplaySize.Height - ty) < currentSize.Height)
                         {
                             // If not even one more line fits under the icon, an empty entry is
                             // emitted. Create then renders that page with the icon alone, and the
@@ -746,7 +745,7 @@ namespace Alrerel.Utils
                         string showLine = current.Length > 1 ? content.Substring(lastIndex, i - lastIndex - 1) : current;
                         currentSize = tg.MeasureString(showLine, Info.DisplayFont);
                         lines.Add(showLine);
-                        lineXs.Add(FindX(Info.DisplaySize, currentSize));
+                        lineXs.Add(FindX(isFirstLinel && bmp != null ? new Size(Info.DisplaySize.Width - Info.IconSize.Width - Info.DeviationSize.Width, Info.DisplaySize.Height) : Info.DisplaySize, currentSize));
                         isFirstLinel = false;
                         lastIndex = current.Length > 1 ? i - 1 : i;
                     }
@@ -757,7 +756,7 @@ namespace Alrerel.Utils
                 var lastLine2 = content.Substring(lastIndex, content.Length - lastIndex);
 
                 lines.Add(lastLine2);
-                lineXs.Add(FindX(Info.DisplaySize, tg.MeasureString(lastLine2, Info.DisplayFont)));
+                lineXs.Add(FindX(isFirstLinel && bmp != null ? new Size(Info.DisplaySize.Width - Info.IconSize.Width - Info.DeviationSize.Width, Info.DisplaySize.Height) : Info.DisplaySize, tg.MeasureString(lastLine2, Info.DisplayFont)));
 
                 Bitmap[] bmps2 = new Bitmap[lines.Count];
                 for (int i = 0; i < lines.Count; i++)
@@ -883,11 +882,14 @@ namespace Alrerel.Utils
             int MeasureHeight = 0;
             for (int i = 0; i < content.Length; i++)
             {
-                string line = content.Substring(0, i);
+                string line = content.Substring(i, 1);
                 SizeF currentlineS = pGraphics.MeasureString(line, Info.DisplayFont);
                 MeasureHeight += (int)currentlineS.Width;
+                bool wrap = MeasureHeight > size.Width;
+                if (wrap)
+                    MeasureHeight = (int)currentlineS.Width;
 
-                lastLine = MeasureHeight <= size.Width ? lastLine + line : lastLine + "\n" + line;
+                lastLine = !wrap ? lastLine + line : lastLine + "\n" + line;
 
             }
 
@@ -962,7 +964,7 @@ namespace Alrerel.Utils
                     Graphics graphic = Graphics.FromImage(bitmap);
 
                     graphic.Clear(Color.Transparent);
-                    graphic.DrawImage(img, rectangle, j, i, img.Width, img.Height, GraphicsUnit.Pixel);
+                    graphic.DrawImage(img, rectangle, j, i, rectangle.Width, rectangle.Height, GraphicsUnit.Pixel);
                     fileimglist.Add(bitmap);
 
                     j += xWidth;
@@ -987,7 +989,7 @@ namespace Alrerel.Utils
                 Graphics graphic = Graphics.FromImage(bitmap);
 
                 graphic.Clear(Color.Transparent);
-                graphic.DrawImage(img, rectangle, 0, i, img.Width, img.Height, GraphicsUnit.Point);
+                graphic.DrawImage(img, rectangle, 0, i, img.Width, rectangle.Height, GraphicsUnit.Pixel);
                 fileimglist.Add(bitmap);
 
                 i += yHeight;
