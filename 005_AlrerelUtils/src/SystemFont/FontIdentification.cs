@@ -142,13 +142,15 @@ namespace Alrerel.Utils.SystemFont
                                 // offset, e.g. 300 + 18 + 6 = 324.
                                 fs.Position = tableDir.uOffset + nameRecord.uStringOffset + nameTableHeader.uStorageOffset;
 
-                                char[] strSource = br.ReadChars((int)nameRecord.uStringLength);
+                                byte[] strBytes = br.ReadBytes((int)nameRecord.uStringLength);
+                                // Platform 1 (Macintosh) stores single-byte Mac Roman text; the
+                                // other platforms store UTF-16BE text.
+                                char[] strSource = (BitConverter.ToUInt16(bufNameRecord, 0) == 1 ? Encoding.GetEncoding(10000) : Encoding.BigEndianUnicode).GetChars(strBytes);
 
                                 if (strSource.Length != 0)
                                 {
-                                    // The default BinaryReader decoding reads UTF-16BE Latin text
-                                    // byte by byte, so dropping '\0' leaves plain text: 00 41 00
-                                    // 72 becomes "Ar".
+                                    // The bytes are decoded for the record's platform, and any
+                                    // '\0' left over is dropped: 00 41 00 72 becomes "Ar".
                                     return new string(strSource).Replace("\0", "");
                                 }
 
@@ -253,7 +255,7 @@ namespace Alrerel.Utils.SystemFont
                                 {
                                     fs.Position = tableDir.uOffset + nameRecord.uStringOffset + nameTableHeader.uStorageOffset;
 
-                                    char[] strSource = br.ReadChars((int)nameRecord.uStringLength);
+                                    char[] strSource = (BitConverter.ToUInt16(bufNameRecord, 0) == 1 ? Encoding.GetEncoding(10000) : Encoding.BigEndianUnicode).GetChars(br.ReadBytes((int)nameRecord.uStringLength));
 
                                     if (strSource.Length != 0)
                                     {
