@@ -40,6 +40,7 @@ namespace LedshowCommand {
 		///pCloseFunc: CallBackLedClose
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//启动客户端监听
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool StartServer(uint port, CallBackLedConnect pConnectFunc, CallBackLedClose pCloseFunc );
 		
 		///Return Type: void
@@ -75,8 +76,12 @@ namespace LedshowCommand {
 		///Return Type: void
 		///dwHand: unsigned int
 		///ip: unsigned char*
-		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
-		public static extern  void FindLedIp(uint dwHand, ref byte[] ip);
+		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode, EntryPoint = "FindLedIp")]
+		private static extern  void FindLedIpNative(uint dwHand, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] ip);
+		
+		public static void FindLedIp(uint dwHand, ref byte[] ip) {
+			FindLedIpNative(dwHand, ip);
+		}
 		
 		
 		///Return Type: unsigned int
@@ -100,6 +105,7 @@ namespace LedshowCommand {
 		///count: int*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//读卡
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Broad_GetCardList(int timeout_sec, IntPtr setServer, ref int count);
 		
 		
@@ -144,6 +150,7 @@ namespace LedshowCommand {
 		///len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program管理->播放单方案相关
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Setplaylist(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] revd, int len);
 		
 		
@@ -154,6 +161,7 @@ namespace LedshowCommand {
 		///revd: unsigned char*
 		///len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Playlist(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] revd, int len);
 		
 		
@@ -164,6 +172,7 @@ namespace LedshowCommand {
 		///flag: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program停止播放节目
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Stop(uint dwHand, int timeout_sec, ref return_type ack, byte flag);
 		
 		
@@ -173,6 +182,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program恢复播放节目
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Resume(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -186,6 +196,7 @@ namespace LedshowCommand {
 		///len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program插播
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Insert(uint dwHand, int timeout_sec, ref return_type ack, byte insertmode, ushort inserttime, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] document_name, int len);
 		
 		
@@ -195,6 +206,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program取消插播
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Uninsert(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -209,6 +221,7 @@ namespace LedshowCommand {
 		///len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program锁定节目
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Lock(uint dwHand, int timeout_sec, ref return_type ack, byte lockmode, int playmode, int playtime, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] document_name, int len);
 		
 		
@@ -218,6 +231,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program解锁节目
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_UnLock(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -228,6 +242,7 @@ namespace LedshowCommand {
 		///ps: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program查询显示卡播放节目信息
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Querycurrprograminfo(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=32)] byte[] ps);
 		
 		
@@ -238,6 +253,7 @@ namespace LedshowCommand {
 		///playlistname: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program查询播放单方案信息
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Queryplaylist(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] playlistname);
 		
 		
@@ -248,6 +264,7 @@ namespace LedshowCommand {
 		///enableFlag: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program使能/禁能播放时钟到秒
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Enableclocksec(uint dwHand, int timeout_sec, ref return_type ack, byte enableFlag);
 		
 		
@@ -260,6 +277,7 @@ namespace LedshowCommand {
 		///prog: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program删除节目
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Remove(uint dwHand, int timeout_sec, ref return_type ack, byte mode, byte num, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] prog);
 		
 		
@@ -273,6 +291,7 @@ namespace LedshowCommand {
 		///prog: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program更新节目
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_Update(uint dwHand, int timeout_sec, ref return_type ack, byte mode, byte num, uint szTotal, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] prog);
 		
 		
@@ -283,6 +302,7 @@ namespace LedshowCommand {
 		///rate: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Program获取更新进度
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Program_GetUpdateRate(uint dwHand, int timeout_sec, ref return_type ack, ref byte rate);
 		
 		
@@ -297,6 +317,7 @@ namespace LedshowCommand {
 		///randomcode: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//User用户登陆
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool UserLogin(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] loginname, int loginname_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] password, int loginpsw_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] randomcode);
 		
 		
@@ -306,6 +327,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//User用户退出登陆
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool UserLogout(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -315,6 +337,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//User密码复位
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool UserResetPassword(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -329,6 +352,7 @@ namespace LedshowCommand {
 		///new_psw_len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//User密码修改
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool UserChangePassword(uint dwHand, int timeout_sec, ref return_type ack, byte u_type, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] old_psw, int old_psw_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] new_psw, int new_psw_len);
 		
 		
@@ -343,6 +367,7 @@ namespace LedshowCommand {
 		///anti_user_psw: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//User用户删除
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool UserDelete(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] user_name, int user_n_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] user_psw, int user_psw_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] anti_user_psw);
 		
 		
@@ -354,6 +379,7 @@ namespace LedshowCommand {
 		///user_name: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//User用户查询
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool UserQueryRegistered(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] user_num, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] user_name);
 		
 		
@@ -390,6 +416,7 @@ namespace LedshowCommand {
 		///N: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Bulletin发送口令和关键字
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Bulletin_Send(uint dwHand, int timeout_sec, ref return_type ack, byte order, [MarshalAs(UnmanagedType.LPArray, SizeConst = 16)] byte[] name, byte LayoutMode, ushort X, ushort Y, ushort Width, ushort Height, byte transparency, uint BgColor, byte CoverFlag, byte saveflag, [MarshalAs(UnmanagedType.LPArray, SizeConst = 3)] byte[] StartDate, [MarshalAs(UnmanagedType.LPArray, SizeConst = 3)] byte[] StopDate, [MarshalAs(UnmanagedType.LPArray, SizeConst = 3)] byte[] OnTime, [MarshalAs(UnmanagedType.LPArray, SizeConst = 3)] byte[] OffTime, [MarshalAs(UnmanagedType.LPArray, SizeConst = 48)] byte[] FontName, ushort FontSize, uint FontColor, byte FontCode, byte DisplayEffects, byte DisplaySpeed, byte ClearEffects, byte ClearSpeed, byte PixelSpeed, byte StayTime, [MarshalAs(UnmanagedType.LPArray, SizeConst = 512)] byte[] BulletinContent, int N);
 		
 		
@@ -401,6 +428,7 @@ namespace LedshowCommand {
 		///count: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Bulletin删除口令和关键字
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Bulletin_Delete(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst = 16)] byte[] numList, byte count);
 		
 		
@@ -409,6 +437,7 @@ namespace LedshowCommand {
 		///timeout_sec: int
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Bulletin_AllSave(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -418,6 +447,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Bulletin使能口令和关键字
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Bulletin_Enable(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -427,6 +457,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Bulletin禁能口令和关键字
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Bulletin_Disable(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -440,6 +471,7 @@ namespace LedshowCommand {
 		///t_len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//拷贝文件
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMCopyFile(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] SourcePath, int s_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] TargetPath, int t_len);
 		
 		
@@ -453,6 +485,7 @@ namespace LedshowCommand {
 		///t_len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//移动文件
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMMoveFile(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] SourcePath, int s_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] TargetPath, int t_len);
 		
 		
@@ -464,6 +497,7 @@ namespace LedshowCommand {
 		///t_len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//删除文件
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMDeleteFile(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] TargetPath, int t_len);
 		
 		
@@ -477,6 +511,7 @@ namespace LedshowCommand {
 		///n_len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//重命名文件
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMRenameFile(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] OldName, int o_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] NewName, int n_len);
 		
 		
@@ -488,6 +523,7 @@ namespace LedshowCommand {
 		///t_len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//创建文件夹
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMMakeDir(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] TargetPath, int t_len);
 		
 		
@@ -499,6 +535,7 @@ namespace LedshowCommand {
 		///t_len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//清空文件夹
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMClearDir(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] TargetPath, int t_len);
 		
 		
@@ -520,6 +557,7 @@ namespace LedshowCommand {
 		///FileSize: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//下载文件
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMDownloadFileFromServer(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] FtpIP, int f_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] TargetName, int t_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] SavePath, int s_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] LoginName, int n_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] LoginPassword, int p_len, ushort FtpPort, int FileSize);
 		
 		
@@ -529,6 +567,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//取消下载文件
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMCancelDownloadFile(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -549,6 +588,7 @@ namespace LedshowCommand {
 		///s_len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//上传文件
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMUpLoadFileToFtpServer(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] FtpIP, int f_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] LoginName, int n_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] LoginPassword, int p_len, byte FileType, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] TargetName, int t_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] RemoteSavePath, int s_len);
 		
 		
@@ -558,6 +598,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//取消上传文件
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMCancelUploadFile(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -572,6 +613,7 @@ namespace LedshowCommand {
 		///error: short*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询任务状态
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMQueryFtpTaskStatus(uint dwHand, int timeout_sec, ref return_type ack, int timestamp, ref byte ProcessState, ref byte ProcessRate, ref int taskID, ref short error);
 		
 		
@@ -582,6 +624,7 @@ namespace LedshowCommand {
 		///timestamp: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//取消URL下载文件
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMCancelDownloadFileFromUrlList(uint dwHand, int timeout_sec, ref return_type ack, int timestamp);
 		
 		
@@ -592,6 +635,7 @@ namespace LedshowCommand {
 		///Disk: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询储存磁盘分区结构
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMQueryDiskList(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] Disk);
 		
 		
@@ -604,6 +648,7 @@ namespace LedshowCommand {
 		///r_info: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询磁盘详情
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMQueryDiskInfo(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] Data, int reallen, [MarshalAs(UnmanagedType.LPArray, SizeConst=36)] byte[] r_info);
 		
 		
@@ -616,6 +661,7 @@ namespace LedshowCommand {
 		///Format: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//格式化磁盘
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMFormatDisk(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] Data, int reallen, byte Format);
 		
 		
@@ -627,6 +673,7 @@ namespace LedshowCommand {
 		///reallen: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//挂载磁盘
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMMountDisk(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] Data, int reallen);
 		
 		
@@ -636,6 +683,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//数据同步
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMSyncData(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -646,6 +694,7 @@ namespace LedshowCommand {
 		///total_size: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//更新程序
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMUpdateScreenFile(uint dwHand, int timeout_sec, ref return_type ack, int total_size);
 		
 		
@@ -657,6 +706,7 @@ namespace LedshowCommand {
 		///rate: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询FTP下载状态
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RMGetFileDownloadState(uint dwHand, int timeout_sec, ref return_type ack, byte type, ref byte rate);
 		
 		
@@ -666,6 +716,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//硬件系统重启
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SystemReboot(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -678,6 +729,7 @@ namespace LedshowCommand {
 		///filelen: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置启动LOGO
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetBootLogo(uint dwHand, int timeout_sec, ref return_type ack, byte enableflag, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] filepath, int filelen);
 		
 		
@@ -691,6 +743,7 @@ namespace LedshowCommand {
 		///resolutionh: short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//更改开机设置
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetBootPara(uint dwHand, int timeout_sec, ref return_type ack, short screenw, short screenh, short resolutionw, short resolutionh);
 		
 		
@@ -707,6 +760,7 @@ namespace LedshowCommand {
 		///week: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//校正日期和时间
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SystemClockCorrect(uint dwHand, int timeout_sec, ref return_type ack, ushort year, byte Month, byte Day, byte Hour, byte Minute, byte Second, byte Week);
 		
 		
@@ -717,6 +771,7 @@ namespace LedshowCommand {
 		///bEnable: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//使能屏体调试模式
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_EnableScreenDebug(uint dwHand, int timeout_sec, ref return_type ack, byte bEnable);
 		
 		
@@ -727,6 +782,7 @@ namespace LedshowCommand {
 		///RtcTime: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询时钟芯片当前时间
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_QueryCurrRtcTime(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] RtcTime);
 		
 		
@@ -737,6 +793,7 @@ namespace LedshowCommand {
 		///ScreenStatus: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//强制切换屏体状态
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_ForceSwitchScreen(uint dwHand, int timeout_sec, ref return_type ack, byte ScreenStatus);
 		
 		
@@ -747,6 +804,7 @@ namespace LedshowCommand {
 		///brightnessinfo: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//手动控制亮度
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_AdjustBrightness(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=3)] byte[] brightnessinfo);
 		
 		
@@ -757,6 +815,7 @@ namespace LedshowCommand {
 		///ControllerID: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//读取控制卡ID
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_ReadControllerID(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] ControllerID);
 		
 		
@@ -770,6 +829,7 @@ namespace LedshowCommand {
 		///matchid: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置控制卡名字
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetCardName(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=32)] byte[] ControllerName, int len, [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] byte[] id, ushort matchid);
 		
 		
@@ -780,6 +840,7 @@ namespace LedshowCommand {
 		///CopyrigntInformation: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//读取版权信息
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_ReadCopyrightInfo(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=384)] byte[] CopyrigntInformation);
 		
 		
@@ -789,6 +850,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//打开智能优化
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetDispOptimizationOption(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -799,6 +861,7 @@ namespace LedshowCommand {
 		///controlstatusinfo: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询控制卡状态
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_QueryControllerStatus(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=204)] byte[] controlstatusinfo);
 		
 		
@@ -810,6 +873,7 @@ namespace LedshowCommand {
 		///count: int*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//PING命令
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_Ping(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] pinginfo, ref int count);
 		
 		
@@ -820,6 +884,7 @@ namespace LedshowCommand {
 		///RelayStatus: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置继电器状态
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetRelayStatus(uint dwHand, int timeout_sec, ref return_type ack, byte RelayStatus);
 		
 		
@@ -830,6 +895,7 @@ namespace LedshowCommand {
 		///RelayStatus: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询继电器状态
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_QueryRelayStatus(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] RelayStatus);
 		
 		
@@ -840,6 +906,7 @@ namespace LedshowCommand {
 		///FileName: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//截屏命令
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_ScreenCapture(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] FileName);
 		
 		
@@ -849,6 +916,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//恢复出厂设置
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_RestoreFactorySettings(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -859,6 +927,7 @@ namespace LedshowCommand {
 		///bLockMode: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//锁定屏幕
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_LockScreen(uint dwHand, int timeout_sec, ref return_type ack, byte bLockMode);
 		
 		
@@ -870,6 +939,7 @@ namespace LedshowCommand {
 		///Value: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询属性值
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_QueryProperty(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=32)] byte[] Name, [MarshalAs(UnmanagedType.LPArray, SizeConst=32)] byte[] Value);
 		
 		
@@ -880,6 +950,7 @@ namespace LedshowCommand {
 		///bVolume: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//调节音量
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetVolume(uint dwHand, int timeout_sec, ref return_type ack, byte bVolume);
 		
 		
@@ -890,6 +961,7 @@ namespace LedshowCommand {
 		///StorageMedia: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//系统初始化
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SystemInitialize(uint dwHand, int timeout_sec, ref return_type ack, byte StorageMedia);
 		
 		
@@ -900,6 +972,7 @@ namespace LedshowCommand {
 		///Value: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询系统版本信息
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_QuerySysVersionInfo(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=47)] byte[] Value);
 		
 		
@@ -909,6 +982,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//启动智能通知
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_UpdatePromptInfo(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -918,6 +992,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//Ftp服务器复位
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_FtpServerReset(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -928,6 +1003,7 @@ namespace LedshowCommand {
 		///flag: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置输出类型
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetOutputType(uint dwHand, int timeout_sec, ref return_type ack, byte flag);
 		
 		
@@ -940,6 +1016,7 @@ namespace LedshowCommand {
 		///Value: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置属性值
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetProperty(uint dwHand, int timeout_sec, ref return_type ack, byte propertType, [MarshalAs(UnmanagedType.LPArray, SizeConst=32)] byte[] Name, [MarshalAs(UnmanagedType.LPArray, SizeConst=32)] byte[] Value);
 		
 		
@@ -950,6 +1027,7 @@ namespace LedshowCommand {
 		///mode: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//清除共享素材
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_CleanShareMaterial(uint dwHand, int timeout_sec, ref return_type ack, byte mode);
 		
 		
@@ -959,6 +1037,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		///flag: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetIPDisplayFlag(uint dwHand, int timeout_sec, ref return_type ack, byte flag);
 		
 		
@@ -970,6 +1049,7 @@ namespace LedshowCommand {
 		///len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//发送条形码
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_SetBarcode(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=64)] byte[] barcode, int len);
 		
 		
@@ -980,6 +1060,7 @@ namespace LedshowCommand {
 		///info: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询屏体参数
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Conf_QueryScreenParameter(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=262)] byte[] info);
 		
 		
@@ -989,6 +1070,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		///AppPath: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool App_Install(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=20)] byte[] AppPath);
 		
 		
@@ -999,6 +1081,7 @@ namespace LedshowCommand {
 		///AppPath: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设备卸载应用
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool App_Uninstall(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=20)] byte[] AppPath);
 		
 		
@@ -1009,6 +1092,7 @@ namespace LedshowCommand {
 		///AppPath: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设备激活应用
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool App_Activate(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=20)] byte[] AppPath);
 		
 		
@@ -1019,6 +1103,7 @@ namespace LedshowCommand {
 		///reset_flag: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//重启应用
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool App_Restart(uint dwHand, int timeout_sec, ref return_type ack, byte reset_flag);
 		
 		
@@ -1029,6 +1114,7 @@ namespace LedshowCommand {
 		///AppInfo: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询设备中已经安装的应用信息
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool App_QueryInstalled(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=1638)] byte[] AppInfo);
 		
 		
@@ -1040,6 +1126,7 @@ namespace LedshowCommand {
 		///Info_len: int*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询当前应用
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool App_QueryCurrInfo(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=20)] byte[] currInfo, ref int Info_len);
 		
 		///Return Type: BOOL
@@ -1049,6 +1136,7 @@ namespace LedshowCommand {
 		///total_size: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//获取应用
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool App_Get(uint dwHand, int timeout_sec, ref return_type ack, int total_size);
 		
 		
@@ -1058,6 +1146,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//更新应用
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool App_Update(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -1069,6 +1158,7 @@ namespace LedshowCommand {
 		///name_len: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//安装字库
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Font_Install(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] AppName, int name_len);
 		
 		
@@ -1079,6 +1169,7 @@ namespace LedshowCommand {
 		///r_info: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//字库查询
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Font_QueryInstalled(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=1414)] byte[] r_info);
 		
 		
@@ -1091,6 +1182,7 @@ namespace LedshowCommand {
 		///length: int
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//删除字库
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Font_Uninstall(uint dwHand, int timeout_sec, ref return_type ack, byte UninstallMode, [MarshalAs(UnmanagedType.LPArray, SizeConst=20)] byte[] FontName, int length);
 		
 		
@@ -1101,6 +1193,7 @@ namespace LedshowCommand {
 		///currInfo: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询板载FPGA版本信息
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_GetVer(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=20)] byte[] currInfo);
 		
 		
@@ -1111,6 +1204,7 @@ namespace LedshowCommand {
 		///progress: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//更新板载FPGA
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_Update(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=36)] byte[] progress);
 		
 		
@@ -1122,6 +1216,7 @@ namespace LedshowCommand {
 		///updatesyncflag: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//更新扫描参数和板载同步参数
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_UpdateSyncScanParas(uint dwHand, int timeout_sec, ref return_type ack, byte updatesync, ushort updatesyncflag);
 		
 		
@@ -1132,6 +1227,7 @@ namespace LedshowCommand {
 		///controllerid: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//获取FPGA的控制芯片ID
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_GetControllerID(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=32)] byte[] controllerid);
 		
 		
@@ -1142,6 +1238,7 @@ namespace LedshowCommand {
 		///lk: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//板载FPGA屏锁
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScreenLock(uint dwHand, int timeout_sec, ref return_type ack, byte lk);
 		
 		
@@ -1151,6 +1248,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//板载FPGA复位
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_Reset(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -1164,6 +1262,7 @@ namespace LedshowCommand {
 		///r_len: int*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//板载FPGA透传指令
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_SendPassTrough(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=1500)] byte[] s_data, int s_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=1536)] byte[] r_data, ref int r_len);
 		
 		
@@ -1175,6 +1274,7 @@ namespace LedshowCommand {
 		///def_waittimeout: int*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//板载芯片接口等待超时时间
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_SetCommWaitTimeOut(uint dwHand, int timeout_sec, ref return_type ack, ushort waittimeout, ref int def_waittimeout);
 		
 		
@@ -1184,6 +1284,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//进入调试模式
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_StartScan(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -1193,6 +1294,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//退出调试状态
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ExitScan(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -1212,6 +1314,7 @@ namespace LedshowCommand {
 		///scan: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置驱动芯片参数
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScanSetMParas(uint dwHand, int timeout_sec, ref return_type ack, short modle_type, short mu, short hu, short empty_point_num, short empty_row_num, short chipid, byte decoder_unen, byte routeseq, byte chn, byte scan);
 		
 		
@@ -1222,6 +1325,7 @@ namespace LedshowCommand {
 		///DA: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置芯片DA地址
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScanSetDA(uint dwHand, int timeout_sec, ref return_type ack, byte DA);
 		
 		
@@ -1232,6 +1336,7 @@ namespace LedshowCommand {
 		///OE: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置OE信号
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScanSetOE(uint dwHand, int timeout_sec, ref return_type ack, byte OE);
 		
 		
@@ -1245,6 +1350,7 @@ namespace LedshowCommand {
 		///black: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置调试颜色
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScanFillRGB(uint dwHand, int timeout_sec, ref return_type ack, byte red, byte green, byte blue, byte black);
 		
 		
@@ -1258,6 +1364,7 @@ namespace LedshowCommand {
 		///black: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置调试像素点像素
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScanFillRGB_PIN(uint dwHand, int timeout_sec, ref return_type ack, byte red, byte green, byte blue, byte black);
 		
 		
@@ -1268,6 +1375,7 @@ namespace LedshowCommand {
 		///RowsPerChn: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置扫描参数每个通道的行数
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScanSetRowsPerChn(uint dwHand, int timeout_sec, ref return_type ack, ushort RowsPerChn);
 		
 		
@@ -1278,6 +1386,7 @@ namespace LedshowCommand {
 		///FoldNum: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置扫描参数折叠行数
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScanSetFoldNum(uint dwHand, int timeout_sec, ref return_type ack, ushort FoldNum);
 		
 		
@@ -1288,6 +1397,7 @@ namespace LedshowCommand {
 		///PixelPos: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//画定位点
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScanDrawPixel(uint dwHand, int timeout_sec, ref return_type ack, ushort PixelPos);
 		
 		
@@ -1298,6 +1408,7 @@ namespace LedshowCommand {
 		///RowPos: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//画定位行
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool FPGA_ScanDrawRow(uint dwHand, int timeout_sec, ref return_type ack, ushort RowPos);
 		
 		
@@ -1308,6 +1419,7 @@ namespace LedshowCommand {
 		///EnableFlag: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//使能/禁能定时任务
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool SMEnableSchTask(uint dwHand, int timeout_sec, ref return_type ack, byte EnableFlag);
 		
 		
@@ -1317,6 +1429,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//删除所有定时任务
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool SMClearAllSchTask(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -1327,6 +1440,7 @@ namespace LedshowCommand {
 		///LogMode: unsigned char
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置软件中log查看方式
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Log_SetLevel(uint dwHand, int timeout_sec, ref return_type ack, byte LogMode);
 		
 		
@@ -1336,6 +1450,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//清除硬件的LOG信息
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Log_ClearFile(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -1346,6 +1461,7 @@ namespace LedshowCommand {
 		///mac: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//软件对设备MAC地址设置
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Network_SetMacAddress(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] byte[] mac);
 		
 		
@@ -1356,6 +1472,7 @@ namespace LedshowCommand {
 		///setipinfo: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置硬件的以太网口IP模式
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Network_SetEthernetIP(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] setipinfo);
 		
 		
@@ -1370,6 +1487,7 @@ namespace LedshowCommand {
 		///matchId: short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置控制卡IP地址
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Network_SetIp(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] ip, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] mask, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] gateway, [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] byte[] id, short matchId);
 		
 		
@@ -1380,6 +1498,7 @@ namespace LedshowCommand {
 		///setServer: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置gscreen工作模式
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Network_EnableClientMode(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=24)] byte[] setServer);
 		
 		
@@ -1390,6 +1509,7 @@ namespace LedshowCommand {
 		///heartbeatinfo: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置搜索时间
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Network_Search(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] heartbeatinfo);
 		
 		
@@ -1407,6 +1527,7 @@ namespace LedshowCommand {
 		///port: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置远程FTP服务器
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Network_SetRemoteFtpServer(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] path, int path_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] userName, int name_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] pwd, int pwd_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=48)] byte[] Ip, ushort port);
 		
 		
@@ -1419,6 +1540,7 @@ namespace LedshowCommand {
 		///matchid: short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//开启/关闭DHCP
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Network_SetIpMode(uint dwHand, int timeout_sec, ref return_type ack, byte mode, [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] byte[] id, short matchid);
 		
 		
@@ -1428,6 +1550,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//系统重启
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Mon_SystemReboot(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -1437,6 +1560,7 @@ namespace LedshowCommand {
 		///ack: return_type*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//应用激励播放
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Mon_ActiveDefaultApp(uint dwHand, int timeout_sec, ref return_type ack);
 		
 		
@@ -1447,6 +1571,7 @@ namespace LedshowCommand {
 		///setipinfo: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//设置硬件的以太网口IP模式
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Mon_SetEthernetIP(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] setipinfo);
 		
 		
@@ -1459,6 +1584,7 @@ namespace LedshowCommand {
 		///Status: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询批量指令状态
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Batch_QueryBatchCmdStatus(uint dwHand, int timeout_sec, ref return_type ack, uint BatchCmdUUID, ref uint BatchFileID, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] Status);
 		
 		
@@ -1471,6 +1597,7 @@ namespace LedshowCommand {
 		///r_len: int*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//查询指令状态
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Global_QueryCmdStatus(uint dwHand, int timeout_sec, ref return_type ack, uint CmdTimeStamp, [MarshalAs(UnmanagedType.LPArray, SizeConst=512)] byte[] r_data, ref int r_len);
 		
 		
@@ -1484,6 +1611,7 @@ namespace LedshowCommand {
 		///r_len: int*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//透传各种主控指令
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool UART_ThroughTrans(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=272)] byte[] data, int len, [MarshalAs(UnmanagedType.LPArray, SizeConst=272)] byte[] r_data, ref int r_len);
 		
 		
@@ -1491,12 +1619,14 @@ namespace LedshowCommand {
 		///startFindCard: void (__stdcall *)(void*)
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//局域网内查找到指定卡回调
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool StartFindCard(  CallBackStartFindCard startFindCard ); 
 
 		
 		///Return Type: BOOL
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
 		//停止局域网内查找到指定卡回调
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool StopFindCard(  );
 		
 		
@@ -1509,6 +1639,7 @@ namespace LedshowCommand {
 		///matchid: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//扫描wifi
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Wifi_Scan(uint dwHand, int timeout_sec, ref return_type ack, byte flag, [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] byte[] id, ushort matchid);
 		
 		
@@ -1522,6 +1653,7 @@ namespace LedshowCommand {
 		///pLen: short*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//获取wifi扫描结果
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Wifi_GetScanResults(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] byte[] id, ushort matchid, [MarshalAs(UnmanagedType.LPArray, SizeConst=8192)] byte[] info, ref short pLen);
 		
 		
@@ -1539,6 +1671,7 @@ namespace LedshowCommand {
 		///gateway: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//连接wifi网络
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Wifi_ConnectNetwork(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] ssid, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] Psk, [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] byte[] id, ushort matchid, byte wifiMode, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] ip, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] submask, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] gateway);
 		
 		
@@ -1551,6 +1684,7 @@ namespace LedshowCommand {
 		///matchid: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//断开无线网络
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Wifi_DisconnectNetwork(uint dwHand, int timeout_sec, ref return_type ack, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] ssid, [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] byte[] id, ushort matchid);
 		
 		
@@ -1567,6 +1701,7 @@ namespace LedshowCommand {
 		///matchid: unsigned short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//设置SoftAp网络
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool Wifi_SetApProperty(uint dwHand, int timeout_sec, ref return_type ack, byte flag, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] ssid, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] psk, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] byte[] ip, byte dhcp, [MarshalAs(UnmanagedType.LPArray, SizeConst=6)] byte[] id, ushort matchid);
 		
 		
@@ -1579,6 +1714,7 @@ namespace LedshowCommand {
 		///data_len: short
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//通用类指令
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool SendBuff(uint dwHand, int timeout_sec, byte cmd_group, byte cmd, [MarshalAs(UnmanagedType.LPArray, SizeConst=1024)] byte[] cmd_data, short data_len, ref return_type ack);
 		
 		
@@ -1593,6 +1729,7 @@ namespace LedshowCommand {
 		///p_recv_len: short*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//通用查询类指令
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool SendAndRecvBuff(uint dwHand, int timeout_sec, byte cmd_group, byte cmd, [MarshalAs(UnmanagedType.LPArray, SizeConst=1024)] byte[] cmd_data, short data_len, [MarshalAs(UnmanagedType.LPArray, SizeConst=8192)] byte[] data, ref short p_recv_len);
 
 		
@@ -1604,6 +1741,7 @@ namespace LedshowCommand {
 		///overWrite: bool
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//增加文件任务
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool AddFileTask(uint dwHand, [MarshalAs(UnmanagedType.LPArray, SizeConst=260)] byte[] remotePath, [MarshalAs(UnmanagedType.LPArray, SizeConst=260)] byte[] localPath, bool overWrite);
 		
 		///Return Type: BOOL
@@ -1611,6 +1749,7 @@ namespace LedshowCommand {
 		///remotePath: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//增加文件夹任务
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool AddDirTask(uint dwHand, [MarshalAs(UnmanagedType.LPArray, SizeConst=260)] byte[] remotePath);
 		
 
@@ -1633,6 +1772,7 @@ namespace LedshowCommand {
 		///pwd: unsigned char*
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//登录FTP服务器
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool LoginFtp(uint dwFtp, [MarshalAs(UnmanagedType.LPArray, SizeConst=16)] byte[] ip, short port, [MarshalAs(UnmanagedType.LPArray, SizeConst=260)] byte[] user, [MarshalAs(UnmanagedType.LPArray, SizeConst=260)] byte[] pwd);
 
 		///Return Type: void
@@ -1644,11 +1784,13 @@ namespace LedshowCommand {
 		///Return Type: BOOL
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//启动线程
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool RunTask(uint dwFtp);
 
 		///Return Type: BOOL
 		[DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode )]
 		//任务空
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern  bool TaskEmpty(uint dwFtp);
 
 		///Return Type: void

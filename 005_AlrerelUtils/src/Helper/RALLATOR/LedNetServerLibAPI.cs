@@ -57,6 +57,7 @@ namespace Alrerel.Utils.Helper.RALLATOR
         /// 函数原型：extern \"C\" LED_NET_API bool UserLogin (unsigned int dwHand, int timeout_sec, return_type *ack, const unsigned char *loginname, int loginname_len, const unsigned char *password, int loginpsw_len, const unsigned char *randomcode);
         /// </summary>
         [DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool UserLogin(uint dwHand, int timeout_sec, ref return_type ack, byte[] loginname, int loginname_len, byte[] password, int loginpsw_len, byte[] randomcode);
 
         /// <summary>
@@ -64,6 +65,7 @@ namespace Alrerel.Utils.Helper.RALLATOR
         /// extern \"C\" LED_NET_API bool UserLogout(unsigned int dwHand, int timeout_sec, return_type *ack);
         /// </summary>
         [DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool UserLogout(uint dwHand, int timeout_sec, ref return_type ack);
 
         /// <summary>
@@ -71,6 +73,7 @@ namespace Alrerel.Utils.Helper.RALLATOR
         /// 函数原型：extern \"C\" LED_NET_API bool Conf_Ping(unsigned int dwHand, int timeout_sec, return_type *ack, unsigned char *pinginfo, int *count);
         /// </summary>
         [DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool Conf_Ping(uint dwHand, int timeout_sec, ref return_type ack, byte[] pinginfo, ref int count);
 
         /// <summary>
@@ -78,6 +81,7 @@ namespace Alrerel.Utils.Helper.RALLATOR
         /// extern \"C\" LED_NET_API bool Conf_QueryProperty(unsigned int dwHand, int timeout_sec, return_type *ack, const unsigned char *Name,const unsigned char *Value);
         /// </summary>
         [DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool Conf_QueryProperty(uint dwHand, int timeout_sec, ref return_type ack, byte[] Name,  byte[] Value);
 
     }
