@@ -61,13 +61,10 @@ namespace Alrerel.DBUtils
             cmd.CommandText = sql;
             using (MySqlDataReader reader = cmd.ExecuteReader())
             {
-                while (reader.Read())
+                int count = reader.FieldCount;
+                for (int j = 0; j < count; j++)
                 {
-                    int count = reader.FieldCount;
-                    for (int j = 0; j < count; j++)
-                    {
-                        list.Add((string)reader[j]);
-                    }
+                    list.Add(reader.GetName(j));
                 }
             }
             return list;

@@ -63,18 +63,15 @@ namespace Alrerel.DBUtils
         {
             IList<string> list = new List<string>();
             SqlCommand cmd = conn.CreateCommand();
-            // The text runs as given with no parameters. Every cell of every row is added to one
-            // flat list, so each value must be a non-null string.
+            // The text runs as given with no parameters. The names of its result columns are
+            // listed.
             cmd.CommandText = sql;
             using (SqlDataReader reader = cmd.ExecuteReader())
             {
-                while (reader.Read())
+                int count = reader.FieldCount;
+                for (int j = 0; j < count; j++)
                 {
-                    int count = reader.FieldCount;
-                    for (int j = 0; j < count; j++)
-                    {
-                        list.Add((string)reader[j]);
-                    }
+                    list.Add(reader.GetName(j));
                 }
             }
             return list;
