@@ -25,8 +25,15 @@ namespace Alrerel.DBUtils
         {
             this.dbObj = dbObj;
 
-            // Values are joined in without quoting. Port 0 is passed through as written.
-            string connString = "Server=" + dbObj.DBIP + ";Port=" + dbObj.Port + ";Database=" + dbObj.DBName + "; Uid=" + dbObj.UserName + ";Pwd=" + dbObj.UserPwd + ";";
+            // Values are set through the builder, so each stays the value of its own keyword.
+            // Port 0 is passed through as written.
+            MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder();
+            builder.Server = dbObj.DBIP ?? "";
+            builder.Port = (uint)dbObj.Port;
+            builder.Database = dbObj.DBName ?? "";
+            builder.UserID = dbObj.UserName ?? "";
+            builder.Password = dbObj.UserPwd ?? "";
+            string connString = builder.ConnectionString;
             conn = new MySqlConnection(connString);
             conn.Open();
         }

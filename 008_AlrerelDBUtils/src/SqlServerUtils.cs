@@ -23,9 +23,16 @@ namespace Alrerel.DBUtils
         public override void OnOpen(DBUtilsObj dbObj)
         {
             this.dbObj = dbObj;
-            // Values are joined in without quoting, so a value holding ';' would start another
-            // keyword. Port is never used here, so the server's default applies.
-            string connString = "Data Source=" + dbObj.DBIP + ";Initial Catalog=" + dbObj.DBName + ";Persist Security Info=True;Max Pool Size=2000;User id=" + dbObj.UserName + ";Password=" + dbObj.UserPwd + ";";
+            // Values are set through the builder, so each stays the value of its own keyword.
+            // Port is never used here, so the server's default applies.
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
+            builder.DataSource = dbObj.DBIP ?? "";
+            builder.InitialCatalog = dbObj.DBName ?? "";
+            builder.PersistSecurityInfo = true;
+            builder.MaxPoolSize = 2000;
+            builder.UserID = dbObj.UserName ?? "";
+            builder.Password = dbObj.UserPwd ?? "";
+            string connString = builder.ConnectionString;
             conn = new SqlConnection(connString);
             conn.Open();
         }
