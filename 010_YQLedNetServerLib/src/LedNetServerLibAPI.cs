@@ -27,8 +27,12 @@ namespace YQLedNetServerLib
         public static extern UInt32 CreateClient(byte[] led_ip,UInt32 led_port,CallBackClientClose pCloseFunc);
         [DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
         public static extern void DestroyClient(UInt32 dwHand);
-        [DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
-        public static extern void FindLedIp(System.UInt32 dwHand,ref byte[] ip);
+        [DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode, EntryPoint = "FindLedIp")]
+        private static extern void FindLedIpNative(System.UInt32 dwHand, [In, Out] byte[] ip);
+        public static void FindLedIp(System.UInt32 dwHand,ref byte[] ip)
+        {
+            FindLedIpNative(dwHand, ip);
+        }
         [DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
         public static extern UInt32 InitBroadCast(IntPtr broad_ip,UInt32 broad_port);
         [DllImport("LedNetServerLib.dll", CharSet = CharSet.Unicode)]
