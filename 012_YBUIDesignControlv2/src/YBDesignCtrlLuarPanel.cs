@@ -241,9 +241,12 @@ namespace YBUIDesignControl_v2
             yb_luainfo.reslt_w = 0;
             yb_luainfo.reslt_h = 0;
 
-            yb_luarpanel.w = yb_luainfo.reslt_w;
+            if (yb_luainfo.reslt_w > 0)
+            {
+                yb_luarpanel.w = yb_luainfo.reslt_w;
+            }
             // 第一次添加获取系统合适高度
-            if (firstadd == 1)
+            if (firstadd == 1 && yb_luainfo.reslt_h > 0)
             {
                 yb_luarpanel.h = yb_luainfo.reslt_h;
             }
