@@ -197,7 +197,7 @@ namespace YBUIDesignControl_v2
             {
                 Cursor.Position = new Point(_rec.X - x + _rec.Width, _rec.Y - y + _rec.Height);
             }
-            Cursor.Clip = new Rectangle(yb_offset_pnt.X,yb_offset_pnt.Y,0,0);
+            Cursor.Clip = new Rectangle(_rec.X - x, _rec.Y - y, _rec.Width, _rec.Height);
 
         }
 
@@ -226,9 +226,9 @@ namespace YBUIDesignControl_v2
             Cursor.Current = new Cursor(Cursor.Current.Handle);
             Point pt= Cursor.Position;
             Cursor.Position = new Point(pt.X, Cursor.Position.Y);
-            // A rectangle as large as int allows covers every screen, so the pointer is free to
+            // An empty rectangle removes the clip, so the pointer is free to
             // move anywhere again.
-            Cursor.Clip = new Rectangle(0,0, int.MaxValue, int.MaxValue);
+            Cursor.Clip = Rectangle.Empty;
         }
 
         #region 重置大小 强制过边界
