@@ -116,6 +116,7 @@ namespace YBUIDesignControl_v2
             // This call is required by the Windows Form Designer.
             InitializeComponent();
             YB_Init_Settings();//自带设置
+            this.Load += new EventHandler(YBDesignForm_Load);
 
         }//构造函数
         #endregion
