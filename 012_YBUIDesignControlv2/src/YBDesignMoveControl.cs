@@ -121,7 +121,7 @@ namespace YBUIDesignControl_v2
                 controlUnderDrag.Left = x2;
                 controlUnderDrag.Top = y2;
                 // These checks compare against the parent's outer Width/Height, not its client
-                // area. Any correction they make also sets Visible to false.
+                // area. Any correction they make hides the control until the step is done.
                 if (controlUnderDrag.Location.X < 0)
                 {
                     controlUnderDrag.Visible = false;
@@ -144,6 +144,7 @@ namespace YBUIDesignControl_v2
                     controlUnderDrag.Visible = false;
                     controlUnderDrag.Top =  controlUnderDrag.Parent.Height - controlUnderDrag.Height;
                 }
+                controlUnderDrag.Visible = true;
 
             }
         }
@@ -214,6 +215,7 @@ namespace YBUIDesignControl_v2
                 lbl[i].BringToFront();
             }
             MoveHandles();
+            ShowHandles();
             oldCursor = controlUnderDrag.Cursor;
             controlUnderDrag.Cursor = Cursors.SizeAll;
         }
