@@ -620,7 +620,7 @@
         }
         
         public static bool LoadFromFile(string fileName, out ProgramType obj, out System.Exception exception) {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII, out obj, out exception);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8, out obj, out exception);
         }
         
         public static bool LoadFromFile(string fileName, out ProgramType obj) {
@@ -629,7 +629,7 @@
         }
         
         public static ProgramType LoadFromFile(string fileName) {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8);
         }
         
         public static ProgramType LoadFromFile(string fileName, System.Text.Encoding encoding) {

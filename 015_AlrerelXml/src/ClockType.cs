@@ -1403,7 +1403,7 @@ namespace Alrerel.Xml
         }
         public static bool LoadFromFile(string fileName, out ClockType obj, out System.Exception exception)
         {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII, out obj, out exception);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8, out obj, out exception);
         }
         public static bool LoadFromFile(string fileName, out ClockType obj)
         {
@@ -1412,7 +1412,7 @@ namespace Alrerel.Xml
         }
         public static ClockType LoadFromFile(string fileName)
         {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8);
         }
         public static ClockType LoadFromFile(string fileName, System.Text.Encoding encoding)
         {

@@ -719,7 +719,7 @@ namespace Alrerel.Xml
 
 		public static bool LoadFromFile(string fileName, out CountDownType obj, out Exception exception)
 		{
-			return CountDownType.LoadFromFile(fileName, Encoding.ASCII, out obj, out exception);
+			return CountDownType.LoadFromFile(fileName, Encoding.UTF8, out obj, out exception);
 		}
 
 		public static bool LoadFromFile(string fileName, out CountDownType obj)
@@ -730,7 +730,7 @@ namespace Alrerel.Xml
 
 		public static CountDownType LoadFromFile(string fileName)
 		{
-			return CountDownType.LoadFromFile(fileName, Encoding.ASCII);
+			return CountDownType.LoadFromFile(fileName, Encoding.UTF8);
 		}
 
 		public static CountDownType LoadFromFile(string fileName, Encoding encoding)

@@ -287,7 +287,7 @@ namespace Alrerel.Xml {
         }
         
         public static bool LoadFromFile(string fileName, out DatabaseType obj, out System.Exception exception) {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII, out obj, out exception);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8, out obj, out exception);
         }
         
         public static bool LoadFromFile(string fileName, out DatabaseType obj) {
@@ -296,7 +296,7 @@ namespace Alrerel.Xml {
         }
         
         public static DatabaseType LoadFromFile(string fileName) {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8);
         }
         
         public static DatabaseType LoadFromFile(string fileName, System.Text.Encoding encoding) {

@@ -1167,7 +1167,7 @@ namespace Alrerel.Xml
 
         public static bool LoadFromFile(string fileName, out DatabaseUnitType obj, out System.Exception exception)
         {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII, out obj, out exception);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8, out obj, out exception);
         }
 
         public static bool LoadFromFile(string fileName, out DatabaseUnitType obj)
@@ -1178,7 +1178,7 @@ namespace Alrerel.Xml
 
         public static DatabaseUnitType LoadFromFile(string fileName)
         {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8);
         }
 
         public static DatabaseUnitType LoadFromFile(string fileName, System.Text.Encoding encoding)

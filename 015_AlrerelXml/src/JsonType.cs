@@ -494,7 +494,7 @@ namespace Alrerel.Xml
 
         public static bool LoadFromFile(string fileName, out JsonType obj, out Exception exception)
         {
-            return LoadFromFile(fileName, Encoding.ASCII, out obj, out exception);
+            return LoadFromFile(fileName, Encoding.UTF8, out obj, out exception);
         }
 
         public static bool LoadFromFile(string fileName, out JsonType obj)
@@ -505,7 +505,7 @@ namespace Alrerel.Xml
 
         public static JsonType LoadFromFile(string fileName)
         {
-            return LoadFromFile(fileName, Encoding.ASCII);
+            return LoadFromFile(fileName, Encoding.UTF8);
         }
 
         public static JsonType LoadFromFile(string fileName, Encoding encoding)

@@ -519,7 +519,7 @@ namespace Alrerel.Xml
 
         public static bool LoadFromFile(string fileName, out SensorType obj, out System.Exception exception)
         {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII, out obj, out exception);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8, out obj, out exception);
         }
 
         public static bool LoadFromFile(string fileName, out SensorType obj)
@@ -530,7 +530,7 @@ namespace Alrerel.Xml
 
         public static SensorType LoadFromFile(string fileName)
         {
-            return LoadFromFile(fileName, System.Text.Encoding.ASCII);
+            return LoadFromFile(fileName, System.Text.Encoding.UTF8);
         }
 
 

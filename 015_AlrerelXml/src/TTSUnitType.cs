@@ -356,7 +356,7 @@ namespace Alrerel.Xml
 
         public static bool LoadFromFile(string fileName, out TTSUnitType obj, out Exception exception)
         {
-            return LoadFromFile(fileName, Encoding.ASCII, out obj, out exception);
+            return LoadFromFile(fileName, Encoding.UTF8, out obj, out exception);
         }
 
         public static bool LoadFromFile(string fileName, out TTSUnitType obj)
@@ -367,7 +367,7 @@ namespace Alrerel.Xml
 
         public static TTSUnitType LoadFromFile(string fileName)
         {
-            return LoadFromFile(fileName, Encoding.ASCII);
+            return LoadFromFile(fileName, Encoding.UTF8);
         }
 
         public static TTSUnitType LoadFromFile(string fileName, Encoding encoding)
