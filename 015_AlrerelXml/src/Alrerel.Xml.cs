@@ -512,7 +512,7 @@
                 System.Xml.XmlWriter xw = System.Xml.XmlWriter.Create(ms, xwSettings);
                 Serializer.Serialize(xw, this);
                 ms.Seek(0, System.IO.SeekOrigin.Begin);
-                srdr = new System.IO.StreamReader(ms);
+                srdr = new System.IO.StreamReader(ms, encoding);
                 return srdr.ReadToEnd();
             }
             finally {

@@ -1264,7 +1264,7 @@ namespace Alrerel.Xml
                 System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(memoryStream, xmlWriterSettings);
                 Serializer.Serialize(xmlWriter, this);
                 memoryStream.Seek(0, SeekOrigin.Begin);
-                streamReader = new StreamReader(memoryStream);
+                streamReader = new StreamReader(memoryStream, encoding);
                 return streamReader.ReadToEnd();
             }
             finally

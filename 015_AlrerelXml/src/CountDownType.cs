@@ -585,7 +585,7 @@ namespace Alrerel.Xml
 				XmlWriter xmlWriter = XmlWriter.Create(memoryStream, xmlWriterSettings);
 				CountDownType.Serializer.Serialize(xmlWriter, this);
 				memoryStream.Seek(0L, SeekOrigin.Begin);
-				streamReader = new StreamReader(memoryStream);
+				streamReader = new StreamReader(memoryStream, encoding);
 				result = streamReader.ReadToEnd();
 			}
 			finally

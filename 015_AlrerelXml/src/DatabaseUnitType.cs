@@ -1021,7 +1021,7 @@ namespace Alrerel.Xml
                 System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(memoryStream, xmlWriterSettings);
                 Serializer.Serialize(xmlWriter, this);
                 memoryStream.Seek(0, System.IO.SeekOrigin.Begin);
-                streamReader = new System.IO.StreamReader(memoryStream);
+                streamReader = new System.IO.StreamReader(memoryStream, encoding);
                 return streamReader.ReadToEnd();
             }
             finally

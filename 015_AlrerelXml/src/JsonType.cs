@@ -346,7 +346,7 @@ namespace Alrerel.Xml
                 XmlWriter xmlWriter = XmlWriter.Create(memoryStream, settings);
                 Serializer.Serialize(xmlWriter, this);
                 memoryStream.Seek(0L, SeekOrigin.Begin);
-                streamReader = new StreamReader(memoryStream);
+                streamReader = new StreamReader(memoryStream, encoding);
                 result = streamReader.ReadToEnd();
             }
             finally
