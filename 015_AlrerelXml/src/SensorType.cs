@@ -484,7 +484,7 @@ namespace Alrerel.Xml
             try
             {
                 var xml = Serialize(encoding);
-                streamWriter = new System.IO.StreamWriter(fileName, false, System.Text.Encoding.ASCII);
+                streamWriter = new System.IO.StreamWriter(fileName, false, encoding);
                 streamWriter.WriteLine(xml);
                 streamWriter.Close();
             }
