@@ -743,7 +743,7 @@ namespace LedshowYQ {
             this.Table.Add("Play sd files successfully!", "SD kart dosyaları oynatıldı!");
             this.Table.Add("Play sd files failed!", "SD dosyalar oynatılamadı!");
             this.Table.Add("Play U disk files successfully!", "USB diskteki dosyalar oynatıldı!");
-            this.Table.Add("Play U disk files failed!", "USB diskteki dosyalar oynatıldı!");
+            this.Table.Add("Play U disk files failed!", "USB diskteki dosyalar oynatılamadı!");
             this.Table.Add("Play emmc files successfully!", "");
             this.Table.Add("Play emmc files failed!", "");
             this.Table.Add("Continuously Move Up", "Sürekli olarak yukarı");
@@ -753,7 +753,7 @@ namespace LedshowYQ {
             this.Table.Add("Four Corner Out(Rectangle)", "Dört köşe dışa(Dörtgen)");
             this.Table.Add("Right RollIn", "Sağdan yağış");
             this.Table.Add("ZoomOut Tail", "Uzaklaşan kuyruk");
-            this.Table.Add("Send play file failed,{0} do not have enough storage,play file szie is {1}MB,storage now is {2}MB!", "Oynatma dosyası gönderilemedi, {0} üzerinde yeterli alan yok, oynatma dosyası {!}MB, depolama alanı {2}MB!");
+            this.Table.Add("Send play file failed,{0} do not have enough storage,play file szie is {1}MB,storage now is {2}MB!", "Oynatma dosyası gönderilemedi, {0} üzerinde yeterli alan yok, oynatma dosyası {1}MB, depolama alanı {2}MB!");
             this.Table.Add("{0} Do not have enough storage,play file szie is {1}MB,storage now is {2}MB!Delete the old program?", "");
             this.Table.Add("Send play file failed,{0} Do not have enough storage,play file szie is {1}MB,total storage is {2}MB!", "");
             this.Table.Add("Check the controller directory information", "");
