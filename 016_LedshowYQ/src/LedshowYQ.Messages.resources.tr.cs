@@ -20,7 +20,7 @@ namespace LedshowYQ {
         /// </summary>
         public override string PluralForms {
             get {
-                return ("nplurals=2; plural=(n > 1;");
+                return ("nplurals=2; plural=(n > 1);");
             }
         }
         

@@ -28,7 +28,7 @@ namespace LedshowYQ
         {
             get
             {
-                return "nplurals=2; plural=(n > 1;";
+                return "nplurals=2; plural=(n != 1);";
             }
         }
 
@@ -559,7 +559,7 @@ namespace LedshowYQ
                         temp.Add("Are rendering video ......", "Are rendering video ......");
                         temp.Add("Sending bulletin .....", "Sending bulletin .....");
                         temp.Add("Adjusting system time .....", "Adjusting system time .....");
-                        temp.Add("Adjusting brightness .....", "Sending bulletin .....");
+                        temp.Add("Adjusting brightness .....", "Adjusting brightness .....");
                         temp.Add("Setting time for switch .....", "Setting time for switch .....");
                         temp.Add("Setting volume .....", "Setting volume .....");
                         temp.Add("Setting logo .....", "Setting logo .....");

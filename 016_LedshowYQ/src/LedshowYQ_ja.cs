@@ -24,7 +24,7 @@ namespace LedshowYQ
 	/// </summary>
 	public override   String PluralForms {
 		get {
-			return ("nplurals=2; plural=(n > 1;");
+			return ("nplurals=2; plural=(n > 1);");
 		}
 	}
 

@@ -25,7 +25,7 @@ namespace LedshowYQ
 		{
 			get
 			{
-				return "nplurals=2; plural=(n > 1;";
+				return "nplurals=2; plural=(n > 1);";
 			}
 		}
 

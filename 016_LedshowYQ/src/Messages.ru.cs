@@ -28,7 +28,7 @@ namespace LedshowYQ
 		public override string PluralForms
 		{
 			get {
-				return "nplurals=2; plural=(n > 1;";
+				return "nplurals=2; plural=(n != 1);";
 			}
 		}
 

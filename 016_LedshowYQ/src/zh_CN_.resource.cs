@@ -22,7 +22,7 @@ namespace LedshowYQ {
         /// </summary>
         public override string PluralForms {
             get {
-                return "nplurals=2; plural=(n > 1;";
+                return "nplurals=2; plural=(n > 1);";
             }
         }
         

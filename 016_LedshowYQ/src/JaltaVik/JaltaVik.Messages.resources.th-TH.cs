@@ -29,7 +29,7 @@ namespace LedshowYQ
 		{
 			get
 			{
-				return "nplurals=2; plural=(n > 1;";
+				return "nplurals=2; plural=(n > 1);";
 			}
 
 		}
