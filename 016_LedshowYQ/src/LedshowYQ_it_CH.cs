@@ -280,7 +280,7 @@ namespace LedshowYQ {
                         t.Add("Reveal From Bottom", "Mostra dalla direzione finale");
                         t.Add("Reveal From Up", "Mostrato dall\'alto");
                         t.Add("Reveal From Right", "Mostra da destra");
-                        t.Add("Reveal From Left", "Mostra da destra");
+                        t.Add("Reveal From Left", "Mostra da sinistra");
                         t.Add("Reveal From Top Left", "Mostra da in alto a sinistra");
                         t.Add("Reveal From Top Right", "Mostra da in alto a destra");
                         t.Add("Reveal From Bottom Left", "Mostra in basso a sinistra");
@@ -389,7 +389,7 @@ namespace LedshowYQ {
                         t.Add("install the selected fonts", "Installa il carattere selezionato");
                         t.Add("delete the selected fonts", "Elimina carattere selezionato");
                         t.Add("Already installed", "Il carattere è stato installato");
-                        t.Add("To be installed", "Installato");
+                        t.Add("To be installed", "Da installare");
                         t.Add("Font manage", "Gestisci i caratteri");
                         t.Add("Screen Display Setup", "Impostazioni del timer dello schermo");
                         t.Add("setup", "Ambientazione");
@@ -758,7 +758,7 @@ namespace LedshowYQ {
                         t.Add("Please input keywords!", "Si prega di inserire parole chiave!");
                         t.Add("Search to complete!", "Ricerca completata!");
                         t.Add("Search is completed, there is no similar nodes.", "Ricerca completata, nessun pulsante simile.");
-                        t.Add("Start server failed!", "Avvia il server!");
+                        t.Add("Start server failed!", "Avvio del server non riuscito!");
                         t.Add("IP can\'t be null!", "L\'IP non può essere vuoto!");
                         t.Add("FTP Server configuration", "Informazioni sul server FTP");
                         t.Add("FTP server IP address", "Indirizzo IP del server FTP");
@@ -903,7 +903,7 @@ namespace LedshowYQ {
                         t.Add("Controller already login!", "Il controller ha effettuato l\'accesso！");
                         t.Add("Controller offline!", "Controllore offline！");
                         t.Add("Communication timeout!", "Quá giờ chờIl tempo di attesa è finito");
-                        t.Add("Unknown error!", "Nessun errore trovato.");
+                        t.Add("Unknown error!", "Errore sconosciuto!");
                         t.Add("The device has been found, please select the drop-down list!", "Dispositivo trovato. Si prega di selezionare l\'elenco a discesa!");
                         t.Add("User disable!", "L\'utente smette di usare！");
                         t.Add("Update sensor firmware successed!", "Aggiornamento del firmware del sensore riuscito!");
@@ -934,7 +934,7 @@ namespace LedshowYQ {
                         t.Add("Can\'t Add Timer Zone !", "Impossibile aggiungere la zona timer！");
                         t.Add("Can\'t Add Subtitle Zone !", "Impossibile aggiungere l\'area del titolo！");
                         t.Add("Can\'t Add Luar Zone !", "Impossibile aggiungere la regione lunare！");
-                        t.Add("Read the screen parameters", "Không thể thêm vùng âm lịch！");
+                        t.Add("Read the screen parameters", "Leggi i parametri dello schermo");
                         t.Add("Parameters read-back", "Rilettura dei parametri");
                         t.Add("The zone does not support the file format!", "Questa regione non supporta questo formato di file！");
                         t.Add("The controller support {0}, the maximum bit rate for video {1}, The maximum bit rate for audio {2}.", "Il controller supporta {0}, bitrate video massimo {1} e bitrate audio massimo {2}.");
@@ -1018,7 +1018,7 @@ namespace LedshowYQ {
                         t.Add("65~77m/h", "Livello 9-10");
                         t.Add("77~89m/h", "Livello 10-11");
                         t.Add("89~102m/h", "Livello 11-12");
-                        t.Add("Sunny", "Livello ");
+                        t.Add("Sunny", "Soleggiato");
                         t.Add("Cloudy", "Nuvoloso");
                         t.Add("Overcast", "Nuvoloso");
                         t.Add("Shower", "Pioggia");
@@ -1094,7 +1094,7 @@ namespace LedshowYQ {
                         t.Add("be ahead of", "Al di sopra");
                         t.Add("be content to follow", "Sotto");
                         t.Add("None", "Non sono");
-                        t.Add("Valid", "Scaduto");
+                        t.Add("Valid", "Valido");
                         t.Add("validity", "Efficace");
                         t.Add("invalidity", "Vuoto");
                         t.Add("Del All Bulletin", "Elimina tutti i bollettini");
@@ -1362,7 +1362,7 @@ namespace LedshowYQ {
                         t.Add("Width of 9th fold", "");
                         t.Add("Width of 10th fold", "");
                         t.Add("Fold long display", "Lunga piega del display");
-                        t.Add("The current screen needs to be folded at least {0} times.", "Lo schermo corrente deve essere piegato almeno (0) volte");
+                        t.Add("The current screen needs to be folded at least {0} times.", "Lo schermo corrente deve essere piegato almeno {0} volte");
                         t.Add("The current screen width does not need to be folded in {0}.", "L\'attuale larghezza dello schermo è inferiore a 2048 punti, non è necessario piegare lo schermo");
                         t.Add("The total length of the folding screen of the current screen is {0} pixels, which is not consistent with the screen length of {1} pixels. Please reset it.", "La lunghezza totale del paravento attuale {0} non corrisponde alla lunghezza dello schermo {1} punti. Si prega di ripristinare lo schermo.");
                         // Indices {0} to {2} appear twice in this key and in its translation.

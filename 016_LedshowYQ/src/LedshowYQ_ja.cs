@@ -1370,7 +1370,7 @@ namespace LedshowYQ
 				table.Add("Width of 9th fold","9折目の幅");
 				table.Add("Width of 10th fold","10折目幅");
 				table.Add("Fold long display","2つ折り超長表示");
-				table.Add("The current screen needs to be folded at least {0} times.","現在のスクリーンには、少なくとも2回のフラップが必要です. ");
+				table.Add("The current screen needs to be folded at least {0} times.","現在のスクリーンには、少なくとも{0}回のフラップが必要です. ");
 				table.Add("The current screen width does not need to be folded in {0}.","現在の画面幅が2048ポイント以内であれば、フラップ表示は必要ありません. ");
 				table.Add("The total length of the folding screen of the current screen is {0} pixels, which is not consistent with the screen length of {1} pixels. Please reset it.","現在のスクリーンのフラップの合計の長さの点がスクリーンの長さの点と一致していません.リセットしてください. ");
 				// The key contains many numbered placeholders, some used twice. The matching value

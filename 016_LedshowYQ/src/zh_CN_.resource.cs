@@ -389,7 +389,7 @@ namespace LedshowYQ {
                         Table.Add("install the selected fonts", "Cài đặt phông chữ đã chọn");
                         Table.Add("delete the selected fonts", "Xóa phông chữ đã chọn");
                         Table.Add("Already installed", "Đã cài đặt xong phông chữ");
-                        Table.Add("To be installed", "Được cài đặt");
+                        Table.Add("To be installed", "Chờ cài đặt");
                         Table.Add("Font manage", "Quản lý phông chữ");
                         Table.Add("Screen Display Setup", "Cài đặt định giờ màn hình");
                         Table.Add("setup", "Cài đặt");
@@ -763,7 +763,7 @@ namespace LedshowYQ {
                         Table.Add("Please input keywords!", "Vui lòng nhập từ khóa！");
                         Table.Add("Search to complete!", "Tìm kiếm hoàn thành!");
                         Table.Add("Search is completed, there is no similar nodes.", "Tìm kiếm hoàn tất, không có nút tương tự.");
-                        Table.Add("Start server failed!", "Khởi động máy chủ！");
+                        Table.Add("Start server failed!", "Khởi động máy chủ thất bại！");
                         Table.Add("IP can't be null!", "IP không thể để trống！");
                         Table.Add("FTP Server configuration", "Thông tin máy chủ FTP");
                         Table.Add("FTP server IP address", "Địa chỉ IP máy chủ FTP");
@@ -908,7 +908,7 @@ namespace LedshowYQ {
                         Table.Add("Controller already login!", "Bộ điều khiển đã đăng nhập！");
                         Table.Add("Controller offline!", "Bộ điều khiển offline！");
                         Table.Add("Communication timeout!", "Quá giờ chờ");
-                        Table.Add("Unknown error!", "Không tìm ra lỗi！");
+                        Table.Add("Unknown error!", "Lỗi không xác định！");
                         Table.Add("The device has been found, please select the drop-down list!", "Đã tìm thấy thiết bị. Vui lòng chọn danh sách thả xuống!");
                         Table.Add("User disable!", "Người dùng ngừng sử dụng！");
                         Table.Add("Update sensor firmware successed!", "Cập nhật firmware cảm biến thành công!");
@@ -1369,7 +1369,7 @@ namespace LedshowYQ {
                         Table.Add("Width of 9th fold", "Nếp gấp số 9");
                         Table.Add("Width of 10th fold", "Nếp gấp số 10");
                         Table.Add("Fold long display", "Nếp hiển thị dài");
-                        Table.Add("The current screen needs to be folded at least {0} times.", "Màn hình hiện tại cần gấp ít nhất (0) lần");
+                        Table.Add("The current screen needs to be folded at least {0} times.", "Màn hình hiện tại cần gấp ít nhất {0} lần");
                         Table.Add("The current screen width does not need to be folded in {0}.", "Độ rộng màn hình hiện tại dưới 2048 điểm không cần gấp màn hình");
                         Table.Add("The total length of the folding screen of the current screen is {0} pixels, which is not consistent with the screen length of {1} pixels. Please reset it.", "Tổng chiều dài của màn hình gập màn hình hiện tại {0} không khớp với chiều dài màn hình {1} điểm. Vui lòng đặt lại màn hình.");
                         // Here the slots {0}, {1} and {2} each appear twice in the key and in the
