@@ -1101,7 +1101,7 @@ namespace LedshowYQ
 				table.Add("be ahead of","上");
 				table.Add("be content to follow","居下");
 				table.Add("None","なし");
-				table.Add("Valid","期限切れ");
+				table.Add("Valid","有効");
 				table.Add("validity","有効");
 				table.Add("invalidity","無効");
 				table.Add("Del All Bulletin","すべての投稿を削除");

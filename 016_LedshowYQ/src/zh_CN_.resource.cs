@@ -1099,7 +1099,7 @@ namespace LedshowYQ {
                         Table.Add("be ahead of", "Ở trên");
                         Table.Add("be content to follow", "Ở dưới");
                         Table.Add("None", "Không");
-                        Table.Add("Valid", "Hết hạn");
+                        Table.Add("Valid", "Hợp lệ");
                         Table.Add("validity", "Có hiệu quả");
                         Table.Add("invalidity", "Vô hiệu");
                         Table.Add("Del All Bulletin", "Xóa tất cả bản tin");
