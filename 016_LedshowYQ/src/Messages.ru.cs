@@ -1381,8 +1381,8 @@ namespace LedshowYQ
 						table.Add("The screen parameters are not consistent, please read the parameters back!!!", "Параметры экрана несовместимы, пожалуйста выполните параметры обратного чтения!");
 						table.Add("The screen parameter is not consistent, the current controller width:{0}, high:{1}, Please set the screen parameters!!!", "Несовместимые параметры экрана, текущие настройки контроллера ширина:{0}, высота:{1}, пожалуйста задайте верные параметры!");
 						table.Add("The controller model is not consistent, the current controller model:{0}, Please choose the right model!!!", "Выбрана несовместимая модель контроллера, текущая модель контроллера:{0}, пожалуйста выберите верную модель!");
-						table.Add("Internal temperature", "Внешняя температура");
-						table.Add("External temperature", "Внутреняя температура");
+						table.Add("Internal temperature", "Внутреняя температура");
+						table.Add("External temperature", "Внешняя температура");
 						table.Add("Fan temperature", "Температура вентилятора");
 						table.Add("Air conditioner temperature", "Температура кондиционера");
 						table.Add("Internal humidity", "Внутреняя влажность");
