@@ -212,6 +212,7 @@ namespace LedshowYQ.PopView
                 this.comboBoxSensorAddr.SelectedItem = sensorType.sensorAddrType;
                 this.comboBoxSensorType.SelectedIndex = sensorType.sensor_type;
                 this.comboBoxSensorUnit.SelectedIndex = sensorType.unitType;
+                this.numUpDownDecimalPlaces.Maximum = 4;
                 this.numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 this.numUpDownCorrection.Value = (decimal)sensorType.correction;
                 this.unitCofficientText.Text = Convert.ToString(sensorType.unitCoefficient);
@@ -1094,6 +1095,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = this.updating;
                 this.updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int Key = 0;
@@ -1106,7 +1108,7 @@ namespace LedshowYQ.PopView
                     Value = GobalData.allcatalog.GetString(kvp.Value);
                     this.borderEffectsCmb.Items.Add(Value);
                 }
-                this.updating = false;
+                this.updating = wasUpdating;
             }
             catch (Exception ex)
             {
