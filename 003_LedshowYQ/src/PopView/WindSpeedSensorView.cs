@@ -201,17 +201,17 @@ namespace LedshowYQ.PopView
 
                 updating = true;
 
-                // The type, effect and font lists are rebuilt only on first use or after a
-                // language change. The interface and unit lists below are rebuilt on every Config.
+                // The effect and font lists are rebuilt only on first use or after a language
+                // change. The type, interface and unit lists below are rebuilt on every Config.
                 if (GobalData.IsFirstInitWindSpeed || GobalData.IsChangeLanguage)
                 {
-                    YB_Init_GeneralSensor_SensorType(screenInfo.Obj.device_type);
                     InitBroderDisplayEffects();
                     InitSensorFontName();
                 }
 
                 GobalData.IsFirstInitWindSpeed = false;
 
+                YB_Init_GeneralSensor_SensorType(screenInfo.Obj.device_type);
                 YB_Init_GeneralSensor_SensorAddress(screenInfo.Obj.device_type);
                 YB_Init_GeneralSensor_GeneralUnit(screenInfo.Obj.potocol_version);
 
@@ -275,13 +275,14 @@ namespace LedshowYQ.PopView
 
                 // If the saved interface text is not in the list, the index is chosen from the
                 // text. Either "USB转485（下）" or "USB-RS485(Down/1)" selects 0. Anything else
-                // selects 1.
+                // selects 1, or 0 when the list has a single entry.
                 comboBoxSensorAddr.SelectedItem = sensorType.sensorAddrType;
                 if (comboBoxSensorAddr.SelectedIndex < 0)
                 {
                     comboBoxSensorAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0);
                 }
 
+                numUpDownDecimalPlaces.Maximum = 4;
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = (decimal)sensorType.correction;
 
@@ -360,9 +361,8 @@ namespace LedshowYQ.PopView
                     string name = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     borderStyleCmb.SelectedItem = name.Replace("M", "");
                     string broderEffectsStr = "";
-                    // A nonzero flicker grade marks an effect that was stored under a shifted
-                    // index. 62, 63 and 64 are mapped back to 65, 66 and 67 for the lookup. With
-                    // grade 0 the stored index is used as is.
+                    // With a nonzero flicker grade, 62, 63 and 64 are mapped back to 65, 66 and
+                    // 67 for the lookup. Any other stored index is used as is.
                     if (selectBroderUnit.flicker_grade != 0)
                     {
                         if (selectBroderUnit.display_effects == 62)
@@ -1327,9 +1327,12 @@ namespace LedshowYQ.PopView
                 // interface list has more than one entry. Index 0 picks "(down)". Example: device
                 // "X" on the second interface opens "X(up).jpg". A missing file throws, and the
                 // catch below only logs it.
-                using (Stream stream = File.Open(fileName, FileMode.Open))
+                using (Stream stream = File.OpenRead(fileName))
                 {
-                    img = System.Drawing.Image.FromStream(stream);
+                    using (Image source = System.Drawing.Image.FromStream(stream))
+                    {
+                        img = new Bitmap(source);
+                    }
                     stream.Close();
                 }
                 SensorForm.Config(img);
@@ -1346,6 +1349,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = updating;
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int broderEffectstr = 0;
@@ -1358,7 +1362,7 @@ namespace LedshowYQ.PopView
                     showString = GobalData.allcatalog.GetString(item.Value);
                     borderEffectsCmb.Items.Add(showString);
                 }
-                updating = false;
+                updating = wasUpdating;
             }
             catch (Exception ex)
             {
