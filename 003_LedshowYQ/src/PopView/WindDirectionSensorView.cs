@@ -156,18 +156,18 @@ namespace LedshowYQ.PopView
                 Enabled = !pin.Obj.program_share;
 
                 updating = true;
-                // The shared lists are only rebuilt on the first show or after a language change.
-                // Otherwise the items from an earlier configuration are kept.
+                // The shared lists, apart from the device's type and interface lists, are only
+                // rebuilt on the first show or after a language change.
                 if (GobalData.IsFirstInitWindDirection || GobalData.IsChangeLanguage)
                 {
                     YB_Init_GeneralSensor_GeneralUnit();
-                    YB_Init_GeneralSensor_SensorType(screenInfo.Obj.device_type);
                
                     InitBroderDisplayEffects();
                     InitSensorFontName();
                 }
                 GobalData.IsFirstInitWindDirection = false;
                 updating = true;
+                YB_Init_GeneralSensor_SensorType(screenInfo.Obj.device_type);
                 YB_Init_GeneralSensor_SensorAddress(screenInfo.Obj.device_type);
 
                 updating = true;
@@ -227,6 +227,7 @@ namespace LedshowYQ.PopView
                     // pick Down (index 0). Anything else falls back to index 1, when listed.
                     comboBoxSensorAddr.SelectedIndex = sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)") ? 0 : (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0);
                 }
+                numUpDownDecimalPlaces.Maximum = 4;
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = (decimal)sensorType.correction;
 
@@ -1271,9 +1272,12 @@ namespace LedshowYQ.PopView
                 // The image name is the device name, with "(down)" or "(up)" added only when two
                 // ports are offered. For example, port index 0 gives "<device>(down).jpg".
                 string p = GobalData.appPath + "\\image\\sensor\\direc\\" + screenInfo.Obj.device_name + (comboBoxSensorAddr.Items.Count > 1 ? (comboBoxSensorAddr.SelectedIndex == 0 ? "(down)" : "(up)") : "") + ".jpg";
-                using (Stream stream = File.Open(p, FileMode.Open))
+                using (Stream stream = File.OpenRead(p))
                 {
-                    image = Image.FromStream(stream);
+                    using (Image source = Image.FromStream(stream))
+                    {
+                        image = new Bitmap(source);
+                    }
                     stream.Close();
                 }
                 sf.Config( image);
@@ -1292,6 +1296,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = updating;
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int displayEffectType = 0;
@@ -1303,7 +1308,7 @@ namespace LedshowYQ.PopView
                     borderEffectsCmb.Items.Add(strEffect);
                 }
 
-                updating = false;
+                updating = wasUpdating;
             }
             catch (Exception ex)
             {
