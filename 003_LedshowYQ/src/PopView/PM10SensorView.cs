@@ -833,16 +833,16 @@ namespace LedshowYQ.PopView
                 GobalData.MainForm.MiddleView.OnIsShowPictrue(true, this);
 
                 updating = true;
-                // The type, effect and font lists are filled only on first use or after a language
-                // change. Address and unit lists depend on the device and protocol, so they are
-                // refilled every time.
+                // The effect and font lists are filled only on first use or after a language
+                // change. Type, address and unit lists depend on the device and protocol, so they
+                // are refilled every time.
                 if (GobalData.IsFirstInitPM10 || GobalData.IsChangeLanguage)
                 {
-                    YB_Init_GeneralSensor_SensorType(screenInfo.Obj.device_type);
                     InitBroderDisplayEffects();
                     InitSensorFontName();
                 }
                 GobalData.IsFirstInitPM10 = false;
+                YB_Init_GeneralSensor_SensorType(screenInfo.Obj.device_type);
                 YB_Init_GeneralSensor_SensorAddress(screenInfo.Obj.device_type);
                 YB_Init_GeneralSensor_GeneralUnit(screenInfo.Obj.potocol_version);
                 shareProgramLabel.Text = pin.Obj.program_share ? GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
@@ -894,7 +894,7 @@ namespace LedshowYQ.PopView
                 fontUnderLine = FormPublicMethod.OnConvertInt32ToBool(sensorType.font_underline);
 
                 // This assumes the stored sensor_type is a valid position in the type list, which
-                // is refilled only on first load or after a language change.
+                // is refilled for the current device on every call.
                 comboBoxSensorType.SelectedIndex = sensorType.sensor_type;
                 YB_Init_GeneralSensor_GeneralUnit(screenInfo.Obj.potocol_version);
                 // An unknown stored interface falls back by its text: either spelling of the lower
@@ -904,6 +904,7 @@ namespace LedshowYQ.PopView
                 {
                     comboBoxSensorAddr.SelectedIndex = (sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0);
                 }
+                numUpDownDecimalPlaces.Maximum = 4;
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = Convert.ToDecimal(sensorType.correction);
                 //极值
@@ -915,7 +916,7 @@ namespace LedshowYQ.PopView
                 UpdateFontBtnFlatStyle();
 
                 // Protocol 2 shows two unit items, where position 0 means showUnit 1. Other
-                // protocols show three items and always start on position 0.
+                // protocols show three items and restore the stored unit position.
                 if (screenInfo.Obj.potocol_version == 2)
                 {
                     if (sensorType.showUnit == 1)
@@ -1921,9 +1922,12 @@ namespace LedshowYQ.PopView
                 // The help image name is the device name, with "(down)" or "(up)" added when two
                 // interfaces exist. For example, position 0 of two gives "<device>(down).jpg".
                 string filePath = GobalData.appPath + "\\image\\sensor\\pm\\" + screenInfo.Obj.device_name + (comboBoxSensorAddr.Items.Count > 1 ? (comboBoxSensorAddr.SelectedIndex == 0 ? "(down)" : "(up)") : "") + ".jpg";
-                using (FileStream fs = File.Open(filePath, FileMode.Open))
+                using (FileStream fs = File.OpenRead(filePath))
                 {
-                    image = Image.FromStream(fs);
+                    using (Image source = Image.FromStream(fs))
+                    {
+                        image = new Bitmap(source);
+                    }
                     fs.Close();
                 }
                 form.Config(image);
@@ -1940,6 +1944,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = updating;
                 updating = true;
 
                 borderEffectsCmb.Items.Clear();
@@ -1951,7 +1956,7 @@ namespace LedshowYQ.PopView
                     cmdName = GobalData.allcatalog.GetString(dic.Value);
                     borderEffectsCmb.Items.Add(cmdName);
                 }
-                updating = false;
+                updating = wasUpdating;
             }
             catch (Exception ex)
             {
