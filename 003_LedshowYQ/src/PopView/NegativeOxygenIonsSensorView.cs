@@ -216,6 +216,7 @@ namespace LedshowYQ.PopView
 
                 }
 
+                numUpDownDecimalPlaces.Maximum = 4;
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = (decimal)sensorType.correction;
 
@@ -227,17 +228,17 @@ namespace LedshowYQ.PopView
 
                 UpdateFontBtnFlatStyle();
 
-                // Protocol 2 maps showUnit 1 to the first unit and anything else to "/cm³".
+                // Protocol 2 maps showUnit 1 to the stored unit and anything else to "None".
                 // Correction is a whole number from -65535 to 65535, and precision is locked.
                 if (screenInfo.Obj.potocol_version == 2)
                 {
                     if (sensorType.showUnit == 1)
                     {
-                        comboBoxSensorUnit.SelectedIndex = 0;
+                        comboBoxSensorUnit.SelectedIndex = sensorType.unitType == 1 ? 1 : 0;
                     }
                     else
                     {
-                        comboBoxSensorUnit.SelectedIndex = 1;
+                        comboBoxSensorUnit.SelectedIndex = 2;
                     }
 
                     labCorrection.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Correction");
@@ -258,11 +259,11 @@ namespace LedshowYQ.PopView
                     // On other protocols the unit list stays empty.
                     if (sensorType.showUnit == 0)
                     {
-                        comboBoxSensorUnit.SelectedIndex = sensorType.showUnit;
+                        comboBoxSensorUnit.SelectedIndex = comboBoxSensorUnit.Items.Count > 0 ? sensorType.showUnit : -1;
                     }
                     else
                     {
-                        comboBoxSensorUnit.SelectedIndex = 0;
+                        comboBoxSensorUnit.SelectedIndex = comboBoxSensorUnit.Items.Count > 0 ? 0 : -1;
                     }
 
                     labCorrection.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("correction factor");
@@ -1279,7 +1280,7 @@ namespace LedshowYQ.PopView
                 // has two interfaces. For example, "X(up).jpg".
                 string path = GobalData.appPath + @"\image\sensor\negativeoxygen\" + screenInfo.Obj.device_name + (comboBoxSensorAddr.Items.Count > 1 ? (comboBoxSensorAddr.SelectedIndex == 0 ? @"(down)"
                     : @"(up)") : "") + ".jpg";
-                using (Stream fs = System.IO.File.Open(path, FileMode.Open))
+                using (Stream fs = System.IO.File.OpenRead(path))
                 {
                     using (Image streamImage = Image.FromStream(fs))
                     {
@@ -1306,6 +1307,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = this.updating;
                 this.updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int i = 0;
@@ -1316,7 +1318,7 @@ namespace LedshowYQ.PopView
                     str = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(kvp.Value);
                     borderEffectsCmb.Items.Add(str);
                 }
-                this.updating = false;
+                this.updating = wasUpdating;
             }
             catch (Exception ex)
             {
