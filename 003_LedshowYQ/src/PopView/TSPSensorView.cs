@@ -969,6 +969,7 @@ namespace LedshowYQ.PopView
                 // entry this always comes to 0.
                 if (comboBoxSensorAddr.SelectedIndex < 0) comboBoxSensorAddr.SelectedIndex = (sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : Math.Min(1, comboBoxSensorAddr.Items.Count - 1);
 
+                numUpDownDecimalPlaces.Maximum = 4;
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = (decimal)sensorType.correction;
                 comboBoxConditions.SelectedIndex = sensorType.thresh_mode;
@@ -1962,9 +1963,12 @@ namespace LedshowYQ.PopView
                 // only when more than one address is listed.
                 string path = GobalData.appPath + "\\image\\sensor\\pm\\" + screenInfo.Obj.device_name + (comboBoxSensorAddr.Items.Count > 1 ? (comboBoxSensorAddr.SelectedIndex == 0 ? "(down)" : "(up)") : "") + ".jpg";
 
-                using (Stream sm = System.IO.File.Open(path, FileMode.Open))
+                using (Stream sm = System.IO.File.OpenRead(path))
                 {
-                    img = Image.FromStream(sm);
+                    using (Image source = Image.FromStream(sm))
+                    {
+                        img = new Bitmap(source);
+                    }
                     sm.Close();
                 }
                 sensorForm.Config(img);
@@ -1986,6 +1990,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = updating;
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int k = 0;
@@ -1996,7 +2001,7 @@ namespace LedshowYQ.PopView
                     effectStr = GobalData.allcatalog.GetString(item.Value);
                     borderEffectsCmb.Items.Add(effectStr);
                 }
-                updating = false;
+                updating = wasUpdating;
             }
             catch (Exception ex)
             {
