@@ -959,8 +959,8 @@ namespace LedshowYQ.PopView
                     this.borderStyleCmb.SelectedItem = broderName.Replace("M", "");
                     string effects = "";
                     // A border unit stores flicker effects as 62, 63 and 64, while the effect list
-                    // names them by 65, 66 and 67; a non-zero flicker grade marks the stored value
-                    // as one of these and it is mapped back before the name lookup.
+                    // names them by 65, 66 and 67; with a non-zero flicker grade these stored values
+                    // are mapped back before the name lookup, and any other value is used as is.
                     if (selectBroderUnit.flicker_grade != 0)
                     {
                         if (selectBroderUnit.display_effects == 62)
