@@ -263,6 +263,61 @@ namespace LedshowYQ.Tests
             Assert.Equal(speed, unit.display_speed);
         }
 
+        /// <summary>
+        /// "None", the second noise unit, picked in the panel hides the unit the area sends.
+        /// </summary>
+        [Fact]
+        public void NoisePanelHidesTheUnitWhenNoneIsPicked()
+        {
+            ScreenNode screen;
+            SensorNode node = Pm25Area(Program(2, out screen), true);
+            NoiseSensorView view = (NoiseSensorView)GobalData.MainForm.GetPopView("Noise");
+            view.Config(node, screen);
+            GobalData.MainForm.LeftView.treePanelView.SelectNode = node;
+            GobalData.MainForm.LeftView.treePanelView.SelectedPropView = view;
+            GobalData.MainForm.ScreenNode = screen;
+
+            Find<ComboBox>(view, "comboBoxNoiseUnit").SelectedIndex = 1;
+
+            Assert.Equal(0, node.Obj.showUnit);
+            Assert.Equal(1, node.Obj.unitType);
+        }
+
+        /// <summary>
+        /// A negative ions area on a second-generation screen saved with its unit hidden ("None",
+        /// showUnit 0, unitType 2) shows "None" again, so a later edit keeps the unit hidden.
+        /// </summary>
+        [Fact]
+        public void NegativeIonsPanelShowsTheNoneUnitItSaved()
+        {
+            ScreenNode screen;
+            SensorNode node = Pm25Area(Program(2, out screen), true);
+            node.Obj.showUnit = 0;
+            node.Obj.unitType = 2;
+            NegativeOxygenIonsSensorView view = (NegativeOxygenIonsSensorView)GobalData.MainForm.GetPopView("Negative ions");
+            view.Config(node, screen);
+
+            Assert.Equal(2, Find<ComboBox>(view, "comboBoxSensorUnit").SelectedIndex);
+        }
+
+        /// <summary>
+        /// A wind speed area of a first-generation screen with two decimal places, shown after an
+        /// area of a second-generation screen (whose precision is capped at 1), loads its places.
+        /// </summary>
+        [Fact]
+        public void WindSpeedPanelLoadsTwoDecimalPlacesAfterASecondGenerationArea()
+        {
+            ScreenNode screen2, screen1;
+            SensorNode second = Pm25Area(Program(2, out screen2), true);
+            SensorNode first = Pm25Area(Program(1, out screen1), false);
+            first.Obj.significantDigits = 2;
+            WindSpeedSensorView view = (WindSpeedSensorView)GobalData.MainForm.GetPopView("Wind speed");
+            view.Config(second, screen2);
+            view.Config(first, screen1);
+
+            Assert.Equal(2m, Find<NumericUpDown>(view, "numUpDownDecimalPlaces").Value);
+        }
+
         [Fact]
         public void SensorPreviewDrawsTheValueUnitAndTextOfTheArea()
         {
