@@ -1455,11 +1455,14 @@ namespace LedshowYQ.PopView
                 string path = GobalData.appPath + "\\image\\sensor\\atmo\\" + screenInfo.Obj.device_name
                     + (this.comboBoxSensorAddr.Items.Count > 1 ? (this.comboBoxSensorAddr.SelectedIndex == 0 ? "(down)" : "(up)") : "") + ".jpg";
 
-                // The image is read through a stream that is closed right away, so the file is not
+                // The image is copied out of a stream that is closed right away, so the file is not
                 // kept locked while the window is open.
-                using (Stream stream = File.Open(path, FileMode.Open))
+                using (Stream stream = File.OpenRead(path))
                 {
-                    image = Image.FromStream(stream);
+                    using (Image source = Image.FromStream(stream))
+                    {
+                        image = new Bitmap(source);
+                    }
                     stream.Close();
                 }
                 sensor.Config(image);

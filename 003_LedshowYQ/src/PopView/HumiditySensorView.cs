@@ -1276,9 +1276,12 @@ namespace LedshowYQ.PopView
 				Image sensor = null;
 				// The helper picture is chosen by the screen's device name.
 				string sensorGallery = GobalData.appPath + "\\image\\sensor\\humi\\" + this.screenInfo.Obj.device_name + ".jpg";
-				using (Stream stream = File.Open(sensorGallery, FileMode.Open))
+				using (Stream stream = File.OpenRead(sensorGallery))
 				{
-					sensor = Image.FromStream(stream);
+					using (Image source = Image.FromStream(stream))
+					{
+						sensor = new Bitmap(source);
+					}
 					stream.Close();
 				}
 				sr.Config(sensor);
@@ -1295,6 +1298,7 @@ namespace LedshowYQ.PopView
 		{
 			try
 			{
+				bool wasUpdating = this.updating;
 				this.updating = true;
 				this.borderEffectsCmb.Items.Clear();
 				int effect = 0;
@@ -1308,7 +1312,7 @@ namespace LedshowYQ.PopView
 					effectStr = GobalData.allcatalog.GetString(item.Value);
 					this.borderEffectsCmb.Items.Add(effectStr);
 				}
-				this.updating = false;
+				this.updating = wasUpdating;
 			}
 			catch (Exception ex)
 			{

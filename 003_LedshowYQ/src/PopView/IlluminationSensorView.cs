@@ -736,6 +736,7 @@ namespace LedshowYQ.PopView
                     // listed.
                     this.comboBoxSensorAddr.SelectedIndex = ((this.sensorType.sensorAddrType.Equals("USB转485（下）") || this.sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : (this.comboBoxSensorAddr.Items.Count > 1 ? 1 : 0));
                 }
+                this.numUpDownDecimalPlaces.Maximum = 4M;
                 this.numUpDownDecimalPlaces.Value = this.sensorType.significantDigits;
                 this.numUpDownCorrection.Value = (decimal) this.sensorType.correction;
 
@@ -1645,9 +1646,12 @@ namespace LedshowYQ.PopView
                 // when two interfaces are listed. For example, a device named D on interface 0
                 // loads "D(down).jpg".
                 string str = GobalData.appPath + @"\image\sensor\atmo\" + this.screenInfo.Obj.device_name + ((this.comboBoxSensorAddr.Items.Count > 1) ? ((this.comboBoxSensorAddr.SelectedIndex == 0) ? "(down)" : "(up)") : "") + ".jpg";
-                using (FileStream stream = File.Open(str, FileMode.Open))
+                using (FileStream stream = File.OpenRead(str))
                 {
-                    image = Image.FromStream(stream);
+                    using (Image source = Image.FromStream(stream))
+                    {
+                        image = new Bitmap(source);
+                    }
                     stream.Close();
                 }
                 form2.Config(image);
@@ -1664,6 +1668,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = this.updating;
                 this.updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int key = 0;
@@ -1674,7 +1679,7 @@ namespace LedshowYQ.PopView
                     str = GobalData.allcatalog.GetString(pair.Value);
                     this.borderEffectsCmb.Items.Add(str);
                 }
-                this.updating = false;
+                this.updating = wasUpdating;
             }
             catch (Exception exception)
             {

@@ -150,11 +150,11 @@ namespace LedshowYQ.PopView
                 //根据类型模式 初始化各值
                 if (GobalData.IsFirstInitPM25 || GobalData.IsChangeLanguage)
                 {
-                    YB_Init_GeneralSensor_SensorType(screenInfo.Obj.device_type);
                     InitBroderDisplayEffects();
                     InitSensorFontName();
                 }
                 GobalData.IsFirstInitPM25 = false;
+                YB_Init_GeneralSensor_SensorType(screenInfo.Obj.device_type);
                 YB_Init_GeneralSensor_SensorAddress(screenInfo.Obj.device_type);
                 YB_Init_GeneralSensor_GeneralUnit(screenInfo.Obj.potocol_version);
                 updating = true;
@@ -212,6 +212,7 @@ namespace LedshowYQ.PopView
                     comboBoxSensorAddr.SelectedIndex = (sensorType.sensorAddrType.Equals("USB转485（下）") || sensorType.sensorAddrType.Equals("USB-RS485(Down/1)")) ? 0 : (comboBoxSensorAddr.Items.Count > 1 ? 1 : 0);
                 }
 
+                numUpDownDecimalPlaces.Maximum = 4;
                 numUpDownDecimalPlaces.Value = sensorType.significantDigits;
                 numUpDownCorrection.Value = (decimal)sensorType.correction;
                 comboBoxConditions.SelectedIndex = sensorType.thresh_mode;
@@ -1243,9 +1244,12 @@ namespace LedshowYQ.PopView
                 sensorForm.Location = new Point(x, y);
                 Image image = null;
                 string name = GobalData.appPath + "\\image\\sensor\\pm\\" + screenInfo.Obj.device_name + ((this.comboBoxSensorAddr.Items.Count > 1 ? ((this.comboBoxSensorAddr.SelectedIndex == 0) ? "(down)" : "(up)") : "")) + ".jpg";
-                using (Stream stream = File.Open(name,System.IO.FileMode.Open))
+                using (Stream stream = File.OpenRead(name))
                 {
-                    image = Image.FromStream(stream);
+                    using (Image source = Image.FromStream(stream))
+                    {
+                        image = new Bitmap(source);
+                    }
                     stream.Close();
                 }
                 sensorForm.Config(image);
@@ -1264,6 +1268,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = updating;
                 updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int index = 0;
@@ -1274,7 +1279,7 @@ namespace LedshowYQ.PopView
                     name = GobalData.allcatalog.GetString(keyvalue.Value);
                     this.borderEffectsCmb.Items.Add(name);
                 }
-                updating = false;
+                updating = wasUpdating;
             }
             catch (Exception err)
             {

@@ -1233,9 +1233,12 @@ namespace LedshowYQ.PopView
 
                 Image image = null;
                 string path = GobalData.appPath + "\\image\\sensor\\direc\\" + screenInfo.Obj.device_name + ((comboBoxSensorAddr.Items.Count > 1)? (comboBoxSensorAddr.SelectedIndex == 0) ?"(down)":"(up)":"") + ".jpg";
-                using (Stream fs = File.Open(path, FileMode.Open))
+                using (Stream fs = File.OpenRead(path))
                 {
-                    image = Image.FromStream(fs);
+                    using (Image source = Image.FromStream(fs))
+                    {
+                        image = new Bitmap(source);
+                    }
                     fs.Close();
                 }
                 form.Config(image);
@@ -1256,6 +1259,7 @@ namespace LedshowYQ.PopView
         {
             try
             {
+                bool wasUpdating = updating;
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int index = 0;
@@ -1266,7 +1270,7 @@ namespace LedshowYQ.PopView
                     str = GobalData.allcatalog.GetString(pair.Value);
                     borderEffectsCmb.Items.Add(str);
                 }
-                updating = false;
+                updating = wasUpdating;
             }
             catch (Exception ex)
             {
