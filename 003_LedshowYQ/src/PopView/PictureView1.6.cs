@@ -78,10 +78,11 @@ namespace LedshowYQ.PopView
                                 }
                             }
                             // If no candidate exists the handler stops before anything is opened,
-                            // so updating can be left true from the line that set it.
+                            // so updating is reset before it returns.
                             if (!System.IO.File.Exists(filepath))
                             {
                                 System.Windows.Forms.MessageBox.Show(string.Format(GobalData.allcatalog.GetString("File no exists,[{0}]."), item.file_path));
+                                updating = false;
                                 return;
                             }
                             string ext = Path.GetExtension(filepath);
@@ -164,6 +165,7 @@ namespace LedshowYQ.PopView
                                 // The form is kept in a field so that the next double click can
                                 // close it first through CloseAlphaForm.
                                 this.infoForm = infoForm;
+                                updating = false;
                                 return;
                             }
                             if (ext == ".txs" || ext == ".grd")
