@@ -695,8 +695,8 @@ namespace LedshowYQ.PopView
                             retIndex = LedScreen.AddTxtItem(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.pictureNode.Obj.unique_identifier, pt.file_path, UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString()), this.numUpDownDisplaySpeed.SelectedIndex + 1, (int)this.numUpDownStayTime.Value, 0, pt.bg_transparency, 0, 0, 0, 0);
                         }
                     }
-                    // Only the preview index of the last added file is kept.
-                    this.selectedIndex = retIndex;
+                    // The last added file becomes the item the handlers edit.
+                    this.selectedIndex = this.listBoxPicture.SelectedIndex;
                     this.updating = false;
 
                     GobalData.MainForm.programSaved = false;
@@ -705,6 +705,8 @@ namespace LedshowYQ.PopView
             catch (Exception ex)
             {
                 logger.ErrorFormat("OnOpenFile >> ERROR>{0:s}", ex.Message);
+                this.selectedIndex = this.listBoxPicture.SelectedIndex;
+                this.updating = false;
             }
         }
         /// <summary>
@@ -919,7 +921,7 @@ namespace LedshowYQ.PopView
         }
         /// <summary>
         /// Same as OnCreateRText, but opens the editor in layout 3, which is the button labelled
-        /// for Mongolian typography. The model speed is not reset here.
+        /// for Mongolian typography. The model speed is reset to the chosen level, as in OnCreateRText.
         /// </summary>
         private void OnCreateRText3(object sender, EventArgs e)
         {
@@ -960,6 +962,7 @@ namespace LedshowYQ.PopView
                     {
                         this.InitDisplaySpeed(4);
                         this.numUpDownDisplaySpeed.SelectedIndex = 1;
+                        pt.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                         if (pt.display_speed == 1)
                         {
                             selectCmbIdx = 14;
@@ -1051,6 +1054,7 @@ namespace LedshowYQ.PopView
                     {
                         this.InitDisplaySpeed(4);
                         this.numUpDownDisplaySpeed.SelectedIndex = 1;
+                        pt.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                         if (pt.display_speed == 1)
                         {
                             selectCmbIdx = 14;
@@ -1197,7 +1201,7 @@ namespace LedshowYQ.PopView
                 this.checkBoxBackground.Checked = pt.bg_transparency == 1;
                 // The effect combo is set while updating is true, so OnEffectsChanged does not
                 // reset speed and stay time for the item being shown.
-                this.cmbDisplayEffects.SelectedItem = UtiltsHelper.OnDisplayEffectIndexGetEffectName(pt.display_effects);
+                this.cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(pt.display_effects));
 
                 if (screenInfo.Obj.potocol_version == 2)
                 {
@@ -1261,6 +1265,7 @@ namespace LedshowYQ.PopView
             catch (Exception ex)
             {
                 logger.ErrorFormat("OnListBoxClick >> ERROR>{0:s}", ex.Message);
+                this.updating = false;
             }
         }
 
@@ -1769,7 +1774,7 @@ namespace LedshowYQ.PopView
 
         /// <summary>
         /// Swaps the selected item with the one below in the model and in the list box, so indexes
-        /// keep matching. pictureNode.Children and the order fields are not swapped here.
+        /// keep matching. pictureNode.Children is swapped too; the order fields are not swapped here.
         /// </summary>
         private void OnBtnDown(object sender, EventArgs e)
         {
@@ -1781,6 +1786,9 @@ namespace LedshowYQ.PopView
                     PictureUnitType pt = this.pictureType.Items[selItemIndex];
                     this.pictureType.Items[selItemIndex] = this.pictureType.Items[selItemIndex + 1];
                     this.pictureType.Items[selItemIndex + 1] = pt;
+                    var childNode = this.pictureNode.Children[selItemIndex];
+                    this.pictureNode.Children[selItemIndex] = this.pictureNode.Children[selItemIndex + 1];
+                    this.pictureNode.Children[selItemIndex + 1] = childNode;
                     object objItem = this.listBoxPicture.Items[selItemIndex + 1];
                     // The list text is swapped through a temporary object, because writing the
                     // first slot would change SelectedItem.
@@ -1811,6 +1819,9 @@ namespace LedshowYQ.PopView
                     PictureUnitType pt = this.pictureType.Items[selItemIndex];
                     this.pictureType.Items[selItemIndex] = this.pictureType.Items[selItemIndex - 1];
                     this.pictureType.Items[selItemIndex - 1] = pt;
+                    var childNode = this.pictureNode.Children[selItemIndex];
+                    this.pictureNode.Children[selItemIndex] = this.pictureNode.Children[selItemIndex - 1];
+                    this.pictureNode.Children[selItemIndex - 1] = childNode;
                     object objItem = this.listBoxPicture.Items[selItemIndex - 1];
                     this.listBoxPicture.Items[selItemIndex - 1] = this.listBoxPicture.SelectedItem;
                     this.listBoxPicture.Items[selItemIndex] = objItem;
