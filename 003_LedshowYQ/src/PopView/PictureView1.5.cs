@@ -684,6 +684,9 @@ namespace LedshowYQ.PopView
                     item = this.pictureType.Items[this.selectedIndex];
                     this.pictureType.Items[this.selectedIndex] = this.pictureType.Items[this.selectedIndex + 1];
                     this.pictureType.Items[this.selectedIndex + 1] = item;
+                    var itemNode = this.pictureNode.Children[this.selectedIndex];
+                    this.pictureNode.Children[this.selectedIndex] = this.pictureNode.Children[this.selectedIndex + 1];
+                    this.pictureNode.Children[this.selectedIndex + 1] = itemNode;
                     GobalData.MainForm.programSaved = false;
 
                     // The preview moves its own focused item, so its focus must match
@@ -736,6 +739,9 @@ namespace LedshowYQ.PopView
                     item = this.pictureType.Items[this.selectedIndex];
                     this.pictureType.Items[this.selectedIndex] = this.pictureType.Items[this.selectedIndex - 1];
                     this.pictureType.Items[this.selectedIndex - 1] = item;
+                    var itemNode = this.pictureNode.Children[this.selectedIndex];
+                    this.pictureNode.Children[this.selectedIndex] = this.pictureNode.Children[this.selectedIndex - 1];
+                    this.pictureNode.Children[this.selectedIndex - 1] = itemNode;
                     GobalData.MainForm.programSaved = false;
 
                     LedScreen.PushItemUp(this.screenInfo.DisplayKey);
