@@ -189,6 +189,24 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// After a file that reads as no image is refused, the area still takes the user's edits:
+        /// its new name goes into the node.
+        /// </summary>
+        [Fact]
+        public void PictureAreaTakesEditsAfterRefusingAFile()
+        {
+            AbstractTreeNode area;
+            PictureView1 view = AddArea<PictureView1>(main => main.OnAddPictureClick(null, EventArgs.Empty), out area);
+            string broken = Path.Combine(files, Guid.NewGuid() + "broken.png");
+            File.WriteAllText(broken, "no picture");
+            Answering(PickFiles(broken), () => OpenFiles(view));
+
+            Find<TextBox>(view, "txtBoxName").Text = "Renamed";
+
+            Assert.Equal("Renamed", ((PictureNode)area).Obj.name);
+        }
+
+        /// <summary>
         /// A picture of the area's own shape but larger, scaled to fit: a 98x49 picture in a 64x32
         /// area has equal ratios, yet its scaled size rounds down to 63x31. It is still drawn, by the
         /// program's converter and by the 2018 dynamic-area service's alike.
@@ -574,6 +592,64 @@ namespace LedshowYQ.Tests
             {
                 GobalData.AppSoftConfigInfo.ForceVideoTranscoding = force;
             }
+        }
+
+        /// <summary>
+        /// The converter's failure (status 1462) for one clip of two deletes that clip, not the one
+        /// selected (the clip added last).
+        /// </summary>
+        [Fact]
+        public void VideoClipTheConverterFailsOnIsTheOneDeleted()
+        {
+            bool force = GobalData.AppSoftConfigInfo.ForceVideoTranscoding;
+            GobalData.AppSoftConfigInfo.ForceVideoTranscoding = true;
+            try
+            {
+                VideoView1 view = AddArea<VideoView1>(main => main.OnAddHighVideoClick(null, EventArgs.Empty), out AbstractTreeNode area);
+                string first = Path.Combine(files, Guid.NewGuid().ToString("N") + ".mp4"), second = Path.Combine(files, Guid.NewGuid().ToString("N") + ".mp4");
+                Assert.Equal("", Run("ffmpeg", "-loglevel error -f lavfi -i testsrc=size=320x240:rate=25 -t 1 -pix_fmt yuv420p \"" + first + "\""));
+                File.Copy(first, second);
+                Answering(PickFiles(first, second), () => All(view).OfType<ToolStrip>().SelectMany(strip => strip.Items.Find("toolStpBtnOpen", true)).First().PerformClick());
+                VideoNode node = (VideoNode)area;
+                Assert.Equal(2, node.Obj.video_unit.Count);
+                VideoUnitNode failed = (VideoUnitNode)node.Children.Single(unit => ((VideoUnitNode)unit).Obj.src_file_path == first);
+                failed.IsConvertFinish = 1462;
+
+                view.UpdateUI(0, failed);
+
+                Assert.Equal(second, node.Obj.video_unit.Single().src_file_path);
+            }
+            finally
+            {
+                GobalData.AppSoftConfigInfo.ForceVideoTranscoding = force;
+            }
+        }
+
+        /// <summary>
+        /// The dial's text properties opened on a clock whose date part is the chosen one: the
+        /// custom text keeps its own font (the date part's font is another).
+        /// </summary>
+        [Fact]
+        public void DialTextPropertiesShowingTheDateKeepTheCustomTextFont()
+        {
+            AbstractTreeNode area;
+            AddArea<DialView>(main => main.OnAddClockPanelClick(null, EventArgs.Empty), out area);
+            ClockType clock = ((ClockNode)area).Obj;
+            IList<SystemFontsInfo> fonts = GobalData.SystemFont ?? FormPublicMethod.OnGetSystemFontName();
+            // two fonts of this machine, neither the first (the font box's fallback)
+            string custom = fonts[1].ToString(), date = fonts[2].ToString();
+            clock.fixed_enable = clock.ymd_enable = clock.week_enable = 1;
+            clock.clock_unit_style = 1;
+            clock.font = custom;
+            clock.ymd_font = date;
+
+            using (DialTextPropertyForm form = new DialTextPropertyForm(GobalData.MainForm.LeftView.treePanelView))
+            {
+                form.Config((ClockNode)area, (ScreenNode)area.Parent.Parent);
+            }
+
+            Assert.Equal(custom, clock.font);
+            Assert.Equal(date, clock.ymd_font);
         }
 
         /// <summary>The standard output and error of a program of this machine, run to its end.</summary>
