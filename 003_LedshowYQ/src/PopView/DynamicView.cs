@@ -1499,6 +1499,9 @@ namespace LedshowYQ.PopView
                 DynamicUnitType put1 = dynamicType.Items[selectedIndex];
                 dynamicType.Items[selectedIndex] = dynamicType.Items[selectedIndex + 1];
                 dynamicType.Items[selectedIndex + 1] = put1;
+                var node1 = dynamicNode.Children[selectedIndex];
+                dynamicNode.Children[selectedIndex] = dynamicNode.Children[selectedIndex + 1];
+                dynamicNode.Children[selectedIndex + 1] = node1;
                 GobalData.MainForm.programSaved = false;
 
                 LedScreen.PushItemDown(screenInfo.DisplayKey);
@@ -1530,6 +1533,9 @@ namespace LedshowYQ.PopView
                 DynamicUnitType put2 = dynamicType.Items[selectedIndex];
                 dynamicType.Items[selectedIndex] = dynamicType.Items[selectedIndex - 1];
                 dynamicType.Items[selectedIndex - 1] = put2;
+                var node2 = dynamicNode.Children[selectedIndex];
+                dynamicNode.Children[selectedIndex] = dynamicNode.Children[selectedIndex - 1];
+                dynamicNode.Children[selectedIndex - 1] = node2;
                 GobalData.MainForm.programSaved = false;
 
                 LedScreen.PushItemDown(screenInfo.DisplayKey);
