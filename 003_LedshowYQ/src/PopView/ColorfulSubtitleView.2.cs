@@ -433,7 +433,7 @@ namespace LedshowYQ.PopView
                         LedScreen.AddParticleObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, type5.unique_identifier, this.pictureNode.Obj.unique_identifier, this.pictureNode.Obj.x, this.pictureNode.Obj.y, this.pictureNode.Obj.x + this.pictureNode.Obj.w, this.pictureNode.Obj.y + this.pictureNode.Obj.h, (float) (this.pictureNode.Obj.transparency / 100.0), this.pictureNode.Obj.z_order, this.selectBGUnit.display_pic_path, type5.display_effects, type5.display_speed, type5.display_density, type5.display_size, direction);
                     }
                     this.textureCmb.SelectedIndex = this.selectBGUnit.display_pic;
-                    this.bgDisplayEffectsCmb.SelectedItem = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBGUnit.display_effects, 1);
+                    this.bgDisplayEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBGUnit.display_effects, 1));
                     this.bgDisplaySpeedCmb.SelectedIndex = (this.selectBGUnit.display_speed <= 0) ? 0 : (this.selectBGUnit.display_speed - 1);
                     this.bgDisplyDensityCmb.SelectedIndex = (this.selectBGUnit.display_density <= 0) ? 0 : (this.selectBGUnit.display_density - 1);
                     this.bgDisplaySizeCmb.SelectedIndex = (this.selectBGUnit.display_size <= 0) ? 0 : (this.selectBGUnit.display_size - 1);

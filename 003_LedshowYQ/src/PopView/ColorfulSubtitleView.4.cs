@@ -569,7 +569,7 @@ namespace LedshowYQ.PopView
                 {
                     return;
                 }
-                this.cmbDisplayEffects.SelectedItem = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectUnit.display_effects, 0);
+                this.cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectUnit.display_effects, 0));
                 int displayEffectsIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(cmbDisplayEffects.SelectedItem.ToString(), 0);
                 if (displayEffectsIndex == 44 || displayEffectsIndex == 45 || displayEffectsIndex == 3 || displayEffectsIndex == 4)
                 {

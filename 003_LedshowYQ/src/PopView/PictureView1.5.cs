@@ -803,7 +803,7 @@ namespace LedshowYQ.PopView
 
                 updating = true;
                 colorToolStripButton.Visible = false;
-                this.cmbDisplayEffects.SelectedItem = UtiltsHelper.OnDisplayEffectIndexGetEffectName(item.display_effects, 0);
+                this.cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(item.display_effects, 0));
                 var suffix = Path.GetExtension(item.file_path);
                 // The extension check is case-sensitive here, while the Excel check below uses
                 // ToLower.

@@ -791,7 +791,7 @@ namespace LedshowYQ.PopView
                         InitDisplayEffects(!checkBoxBackground.Checked, this.screenInfo.Obj.device_type);
 
                         updating = true;
-                        cmbDisplayEffects.SelectedItem = UtiltsHelper.OnDisplayEffectIndexGetEffectName(item.display_effects);
+                        cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(item.display_effects));
                         // GIF files always use effect 0. Protocol version 2 lets the user set only
                         // the stay time for them, other versions only the speed.
                         if (ext.Equals(".gif"))
