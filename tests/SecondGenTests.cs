@@ -240,6 +240,24 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Set parameters and the multi-screen parameters stop at the same check while the screen is not read
+        /// back, and end the login they made.
+        /// </summary>
+        [Fact]
+        public void TheParametersOfAScreenNotReadBackAreRefusedAndTheLoginEnds()
+        {
+            List<string> notices = new List<string>();
+            GroupSetupUtils setup = CommHelpers.Setup(notices);
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.22") };
+            Assert.False(setup.OnSendScreenParameters(info, 0));
+            Assert.False(setup.OnSendMutilScreenXserParameters(info));
+
+            Assert.Equal(2, notices.Count(notice => notice.Contains("please read the parameters back")));
+            Assert.Equal(2, Log().Count(line => line.StartsWith("net_login(")));
+            Assert.Equal(2, Log().Count(line => line.StartsWith("net_logout(")));
+        }
+
+        /// <summary>
         /// Check the screen state reads back what Turn on/off and Time for switch set on the controller.
         /// </summary>
         [Fact]
