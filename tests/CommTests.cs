@@ -153,6 +153,32 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>Locking the screen ends its session on the controller once the lock is done.</summary>
+        [Fact]
+        public void LockScreenLogsOutOfTheController()
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            {
+                Assert.True(CommHelpers.Setup(notices).OnLock(Screen(), 1));
+
+                Assert.StartsWith("Conf_LockScreen", controller.Received[controller.Received.Count - 2]);
+                Assert.StartsWith("UserLogout", controller.Received.Last());
+            }
+        }
+
+        /// <summary>Locking the current program ends its session on the controller once the lock is done.</summary>
+        [Fact]
+        public void LockProgramLogsOutOfTheController()
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            {
+                Assert.True(CommHelpers.Setup(notices).OnLockUnLockProgram(Screen(), 1, 0));
+
+                Assert.StartsWith("Program_Lock", controller.Received[controller.Received.Count - 2]);
+                Assert.StartsWith("UserLogout", controller.Received.Last());
+            }
+        }
+
         /// <summary>
         /// Reset screen parameters: the controller's ping answer names its model, and the device list's output rule gives
         /// the boot size, which is the screen's.
