@@ -1126,11 +1126,11 @@ namespace LedshowYQ.PopView
                     {
                         filePath = GobalData.ProjectPath + GobalData.projectPath + pt.file_path;
                     }
-                    else if (!File.Exists(filePath))
+                    if (!File.Exists(filePath))
                     {
                         filePath = GobalData.ProjectPath + GobalData.projectResourcePath + pt.file_path;
                     }
-                    else if (!File.Exists(filePath))
+                    if (!File.Exists(filePath))
                     {
                         filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + pt.file_path;
                     }

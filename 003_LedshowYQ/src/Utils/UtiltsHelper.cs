@@ -1019,17 +1019,16 @@ namespace LedshowYQ.Utils
                                 {
                                     string strFileName = item.file_path;
                                     // A path that does not exist as given is tried under the
-                                    // project root first. The else-if chain after that reaches
-                                    // only its first fallback, because the conditions it repeats
-                                    // cannot change between branches.
+                                    // project root first. The other folders are then tried in
+                                    // turn until one of them holds the file.
                                     if (!File.Exists(item.file_path))
                                     {
                                         strFileName = GobalData.ProjectPath + item.file_path;
                                         if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectPath + item.file_path;
-                                        else if (!File.Exists(strFileName))
+                                        if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectResourcePath + item.file_path;
-                                        else if (!File.Exists(strFileName))
+                                        if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectResourcePicPath + item.file_path;
                                     }
                                     if (!File.Exists(strFileName))
@@ -1090,9 +1089,9 @@ namespace LedshowYQ.Utils
                                         strFileName = GobalData.ProjectPath + item.file_path;
                                         if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectPath + item.file_path;
-                                        else if (!File.Exists(strFileName))
+                                        if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectResourcePath + item.file_path;
-                                        else if (!File.Exists(strFileName))
+                                        if (!File.Exists(strFileName))
                                             strFileName = GobalData.ProjectPath + GobalData.projectResourcePicPath + item.file_path;
                                     }
                                     if (!File.Exists(strFileName))

@@ -449,11 +449,11 @@ namespace LedshowYQ.ftp
                             {
                                 fullPhyFname = GobalData.ProjectPath + GobalData.projectPath + p.file_path;
                             }
-                            else if (!System.IO.File.Exists(fullPhyFname))
+                            if (!System.IO.File.Exists(fullPhyFname))
                             {
                                 fullPhyFname = GobalData.ProjectPath + GobalData.projectResourcePath + p.file_path;
                             }
-                            else if (!System.IO.File.Exists(fullPhyFname))
+                            if (!System.IO.File.Exists(fullPhyFname))
                             {
                                 fullPhyFname = GobalData.ProjectPath + GobalData.projectResourcePicPath + p.file_path;
                             }
