@@ -154,6 +154,48 @@ namespace LedshowYQ.Tests
             Assert.Equal("Microsoft YaHei", Assert.Single(fonts.FontTable).FontName);
         }
 
+        /// <summary>
+        /// A weather workbook whose last ForeignCity rows are a foreign country's (no row of another
+        /// country after them): the import gives that country its cities.
+        /// </summary>
+        [Fact]
+        public void WeatherImportGivesTheLastForeignCountryOfTheWorkbookItsCities()
+        {
+            string xls = Path.Combine(NewProjectDir(), "weather.xls");
+            NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            string[][] country = { new[] { "code", "name", "en_name", "cht_name", "continent" }, new[] { "US", "United States", "United States", "United States", "North America" } };
+            string[][] foreign =
+            {
+                new[] { "id", "name", "en_name", "country", "code", "state", "state_en", "city", "city_en", "timezone", "level" },
+                new[] { "newyork", "New York", "New York", "United States", "US", "New York", "New York", "New York", "New York", "GMT-5", "city" },
+            };
+            book.CreateSheet("ChinaCity");
+            foreach (var sheet in new[] { Tuple.Create("Country", country), Tuple.Create("ForeignCity", foreign) })
+            {
+                NPOI.SS.UserModel.ISheet rows = book.CreateSheet(sheet.Item1);
+                for (int r = 0; r < sheet.Item2.Length; r++)
+                {
+                    NPOI.SS.UserModel.IRow row = rows.CreateRow(r);
+                    for (int c = 0; c < sheet.Item2[r].Length; c++)
+                        row.CreateCell(c).SetCellValue(sheet.Item2[r][c]);
+                }
+            }
+            using (FileStream file = File.Create(xls))
+                book.Write(file);
+            var countries = GobalData.WeatherCountrys;
+            GobalData.WeatherCountrys = new System.Collections.Generic.Dictionary<string, Utils.CountryModel>();
+            try
+            {
+                Utils.UtiltsHelper.ImportNPOI(xls);
+                Utils.AreaModel city = GobalData.WeatherCountrys["United States"].AdministrativeBelongings.SelectMany(a => a.Dirests).SelectMany(d => d.Areas).Single();
+                Assert.Equal("newyork", city.CityID);
+            }
+            finally
+            {
+                GobalData.WeatherCountrys = countries;
+            }
+        }
+
         [Fact]
         public void EveryLanguageOfTheMenuNamesACulture()
         {
