@@ -526,6 +526,28 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// More clips of a video file whose conversion is already queued (as a video area's clips of
+        /// one file are): the conversion queue counts each of them as one more repeat of that file.
+        /// </summary>
+        [Fact]
+        public void EveryRepeatedClipOfAQueuedVideoIsCounted()
+        {
+            string clip = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mp4");
+            try
+            {
+                GobalData.Poem.AddRepeatFile(clip);
+                GobalData.Poem.AddRepeatFile(clip);
+                GobalData.Poem.InsertRepeatFile(clip);
+                Assert.Equal(3, Assert.Single(GobalData.Poem.RepeatFileInfos, kv => kv.Key == clip).Value);
+            }
+            finally
+            {
+                foreach (KeyValuePair<string, int> kv in GobalData.Poem.RepeatFileInfos.Where(kv => kv.Key == clip).ToList())
+                    GobalData.Poem.RepeatFileInfos.Remove(kv);
+            }
+        }
+
+        /// <summary>
         /// With Advanced > Convert Video off, a video file that the device's rules do not take as
         /// it is, added to a video area, is converted into ConvertVideo; the unit then plays the
         /// converted file.
