@@ -64,6 +64,21 @@ namespace LedshowYQ.Tests
         }
 
         [Fact]
+        public void MySqlUtilsListsTheColumnNamesOfAQuery()
+        {
+            AbstractUtils utils = new MySqlUtils();
+            utils.OnOpen(Settings(""));
+            try
+            {
+                Assert.Equal(new[] { "id", "name", "made" }, utils.OnSearchColumnsBySql("select 1 as id, 'screen one' as name, now() as made"));
+            }
+            finally
+            {
+                utils.OnClose();
+            }
+        }
+
+        [Fact]
         public void AFailingQueryReachesTheCallerWithTheServersMessage()
         {
             AbstractUtils utils = new MySqlUtils();
