@@ -72,6 +72,20 @@ namespace LedshowYQ.Tests
         }
 
         [Fact]
+        public void ReadJsonForFieldReadsANumberAnArrayElementAndANestedValue()
+        {
+            string json = "{\"temp\": 25, \"days\": [\"mon\", \"tue\"], \"now\": {\"wind\": {\"speed\": 3}}, \"list\": [{\"vals\": [7, 8]}]}";
+            var helper = new RestfulHelper();
+            string error;
+            Assert.Equal("25", helper.ReadJsonForField(json, "temp", out error).ToString());
+            Assert.Equal("", error);
+            Assert.Equal("tue", helper.ReadJsonForField(json, "days\"[1]", out error).ToString());
+            Assert.Equal("3", helper.ReadJsonForField(json, "now\"wind\"speed", out error).ToString());
+            Assert.Equal("8", helper.ReadJsonForField(json, "list\"[0]\"vals\"[1]", out error).ToString());
+            Assert.Equal("", error);
+        }
+
+        [Fact]
         public void DesUtilsDecryptsWhatItEncrypted()
         {
             string secret = DESUtils.Encrypt("controller-0042");
@@ -125,6 +139,23 @@ namespace LedshowYQ.Tests
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void FontIdentificationReadsAChineseFamilyName()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ledshow-font-" + Guid.NewGuid().ToString("N") + ".ttf");
+            File.WriteAllBytes(file, TrueTypeFile("宋体", "常规"));
+            try
+            {
+                IdentifiableFont font = new FontIdentification().Identify(file);
+                Assert.Equal("宋体", font.FamilyName);
+                Assert.Equal("常规", font.Style);
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 
