@@ -67,6 +67,17 @@ namespace LedshowYQ.Tests
         }
 
         [Fact]
+        public void TurkishNotEnoughStorageMessageTakesTheDiskAndSizes()
+        {
+            GettextResourceManager catalogue = CatalogueAsGobalDataMakesIt();
+            UseCulture("tr-TR");
+            // formatted as GroupSetupUtils does when a send finds the disk too small
+            string format = catalogue.GetString("Send play file failed,{0} do not have enough storage,play file szie is {1}MB,storage now is {2}MB!");
+            Assert.Equal("Oynatma dosyası gönderilemedi, SD üzerinde yeterli alan yok, oynatma dosyası 120MB, depolama alanı 64MB!",
+                string.Format(format, "SD", 120, 64));
+        }
+
+        [Fact]
         public void FormLocalizedThenRevertedShowsItsOriginalTexts()
         {
             GettextResourceManager catalogue = CatalogueAsGobalDataMakesIt();
