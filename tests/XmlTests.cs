@@ -49,6 +49,15 @@ namespace LedshowYQ.Tests
         }
 
         [Fact]
+        public void SensorAreaSavedAsUtf8KeepsItsChineseName()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "xmltests", "sensor.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            new SensorType { name = "温度-1" }.SaveToFile(file, System.Text.Encoding.UTF8);
+            Assert.Equal("温度-1", SensorType.LoadFromFile(file, System.Text.Encoding.UTF8).name);
+        }
+
+        [Fact]
         public void TimePanelShowsThePreviewOfItsTimeType()
         {
             TimeType time = new TimeType { w = 64, h = 16, font = "Arial", font_size = 12, ymd_enable = 1, ymd_format = "0", ymd_color = "0xFFFF0000", time_enable = 1, time_format = "0", time_color = "0xFF00FF00" };
