@@ -209,6 +209,31 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Letters pasted into a part of the dialog's address box (its key filter sees only typed
+        /// keys) are refused with the message a part above 255 gets, and the part becomes 255.
+        /// </summary>
+        [Fact]
+        public void AddScreenFormAddressBoxRefusesPastedLetters()
+        {
+            using (AddScreenForm form = new AddScreenForm(false))
+            {
+                IPAddressTextBox box = Field<IPAddressTextBox>(form, "customerInputStaticIPAddressTextBox");
+                box.Text = "192.168.1.10";
+                int shown = 0;
+                OnModal(() => Field<TextBox>(box, "ip3").Text = "1a", open =>
+                {
+                    if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        shown++;
+                        open.Close();
+                    }
+                });
+                Assert.Equal(1, shown);
+                Assert.Equal("192.168.255.10", box.Text);
+            }
+        }
+
+        /// <summary>
         /// Network settings with no screen selected: after the password, the network dialog of
         /// the first-generation screens opens.
         /// </summary>
