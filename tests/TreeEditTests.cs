@@ -168,5 +168,33 @@ namespace LedshowYQ.Tests
             Assert.Equal(1, area.Obj.ymd_enable);
             Assert.Equal("Clock", area.Obj.name);
         }
+
+        /// <summary>
+        /// A picture area with a border that was never converted on this machine (a project
+        /// brought from another one): the program's preview converts the border's picture into the
+        /// converted-border folder, at the border's width.
+        /// </summary>
+        [Fact]
+        public void ProgramPreviewConvertsABorderNotConvertedYet()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            TreeNode programTN = OnSelectNewProgram(tree);
+            ProgramInfoNode program = (ProgramInfoNode)programTN.Tag;
+            PictureType picture = new PictureType { name = "Picture-1", w = 64, h = 32, window_type = 1, unique_identifier = Guid.NewGuid().ToString("N") };
+            program.AddChildNode(new PictureNode(picture) { Parent = program });
+            BroderType border = new BroderType { name = "Broder", association_panel = picture.unique_identifier, unique_identifier = Guid.NewGuid().ToString("N") };
+            border.broder_unit.Add(new BroderUnitType { file_path = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M8_0", border_w = 5 });
+            program.AddChildNode(new BroderNode(border) { Parent = program });
+            string converted = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "image", "border", "convert", "M8_0_5");
+            System.IO.File.Delete(converted);
+
+            GobalData.MainForm.TopView.OnInitDesignForm((ScreenNode)programTN.Parent.Tag);
+            tree.LoadAllPreviewOfProgram(programTN);
+
+            using (System.Drawing.Image image = System.Drawing.Image.FromFile(converted))
+            {
+                Assert.Equal(new System.Drawing.Size(64, 5), image.Size);
+            }
+        }
     }
 }
