@@ -294,6 +294,60 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// With synchronous display on, a program of 12 hours fills the day in two slots, so two
+        /// copies of it go up; the database area of each holds the table's header once: one header
+        /// cell per column and one header row.
+        /// </summary>
+        [Fact]
+        public void SynchronousDisplayUploadsEachCopyOfAProgramWithItsTableHeaderOnce()
+        {
+            string root = Path.Combine(dir, "ftp");
+            int port = FreePort();
+            bool synchronous = GobalData.AppSoftConfigInfo.SynchronousDisplay;
+            using (Process server = FtpServer(root, port))
+            {
+                try
+                {
+                    GobalData.AppSoftConfigInfo.SynchronousDisplay = true;
+                    ScreenNode screen = Screen().ScreenInfo;
+                    screen.Obj.ftp_ip = "127.0.0.1";
+                    screen.Obj.ftp_port = port;
+                    ProgramInfoNode program = GobalData.xmlHelper.OnInsertProgram(ref screen, GobalData.xmlHelper.OnCreateProgram(screen.Obj, 0));
+                    program.Obj.play_second = 12 * 3600;
+                    DatabaseUnitType unit = new DatabaseUnitType { column_count = 3, row_count = 2, row_to_column = "false", display_effects_name = "" };
+                    unit.Items.Add(new DbSpecifyCellType { header_size = 16, content = "item" });
+                    DatabaseType table = new DatabaseType { name = "Database-1", w = 128, h = 64 };
+                    table.db_unit.Add(unit);
+                    program.AddChildNode(new DatabaseNode(table) { Parent = program });
+                    ProgramUploads upload = new ProgramUploads
+                    {
+                        ScreenNode = screen,
+                        WorkSpace = new LedNetPropertyInfo { propertyVal = "emmc" },
+                        CreateTask = 0,
+                    };
+
+                    Assert.True(upload.Execute());
+                    Assert.True(upload.FTPComm.OnUpload(GobalData.UploadCount));
+                    upload.FTPComm.Disconnect();
+
+                    string[] copies = Directory.GetFiles(Path.Combine(root, "emmc", "onbonbx", "programs"), "*.xml", SearchOption.AllDirectories);
+                    Assert.Equal(2, copies.Length);
+                    foreach (string copy in copies)
+                    {
+                        string xml = File.ReadAllText(copy);
+                        Assert.Equal(3, xml.Split(new[] { "<specify_cell" }, StringSplitOptions.None).Length - 1);
+                        Assert.Equal(1, xml.Split(new[] { "<specify_row" }, StringSplitOptions.None).Length - 1);
+                    }
+                }
+                finally
+                {
+                    GobalData.AppSoftConfigInfo.SynchronousDisplay = synchronous;
+                    server.Kill();
+                }
+            }
+        }
+
+        /// <summary>
         /// The send job for a new first-generation screen (DHCP, LAN, 128x64) at the controller stand-in's address (the
         /// screen's model), whose program the areas fill, to pyftpdlib, after Set parameters; its result and what the
         /// controller received in the send.
