@@ -744,6 +744,36 @@ namespace LedshowYQ.Tests
             Assert.Equal(7, border.Obj.broder_unit.Single().border_w);
         }
 
+        /// <summary>
+        /// A subtitle area as wide as its screen, the screen then made half as wide, and a
+        /// quarter-wide subtitle area at its left edge selected: that area keeps its width (the
+        /// width box lowered to the new screen width while the panel loads is not saved into it).
+        /// </summary>
+        [Fact]
+        public void SubtitleAreaKeepsItsWidthAfterAWiderOneOnAScreenMadeNarrower()
+        {
+            SubtitleView view = AddArea<SubtitleView>(main => main.OnAddTextPanelClick(null, EventArgs.Empty), out AbstractTreeNode wide);
+            TreeView tree = GobalData.MainForm.LeftView.treePanelView.programTreeView;
+            TreeNode wideItem = tree.SelectedNode;
+            GobalData.MainForm.OnAddTextPanelClick(null, EventArgs.Empty);
+            TreeNode narrowItem = tree.SelectedNode;
+            PictureNode narrow = (PictureNode)narrowItem.Tag;
+            ScreenNode screen = (ScreenNode)wide.Parent.Parent;
+            int width = screen.Obj.w;
+            ((PictureNode)wide).Obj.x = 0;
+            ((PictureNode)wide).Obj.w = width;
+            narrow.Obj.x = 0;
+            narrow.Obj.w = width / 4;
+            tree.SelectedNode = wideItem;
+            Assert.Equal(width, Find<NumericUpDown>(view, "numUpDownW").Value);
+
+            screen.Obj.w = width / 2;
+            tree.SelectedNode = narrowItem;
+
+            Assert.Equal(width / 4, narrow.Obj.w);
+            Assert.Equal(width / 4, Find<NumericUpDown>(view, "numUpDownW").Value);
+        }
+
         [Fact]
         public void TimeAreaTakesItsSettingsIntoItsNodeAndXml()
         {
