@@ -463,6 +463,39 @@ namespace LedshowYQ.Tests
             Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
         }
 
+        /// <summary>An audio file kept only in the project's resource folder (its path stored relative) goes up with the program.</summary>
+        [Fact]
+        public void TheSendJobPutsAnAudioFileOfTheResourceFolderOnTheControllersFtpServer()
+        {
+            string name = Guid.NewGuid().ToString("N") + ".mp3";
+            string file = (GobalData.ProjectPath + GobalData.projectResourcePath + name).Replace('\\', '/');
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllBytes(file, new byte[] { 0xFF, 0xFB, 0x90, 0x00 });
+            try
+            {
+                Assert.True(OnSendNewScreen(program =>
+                {
+                    PictureType picture = new PictureType { name = "Picture-1", w = 64, h = 32, window_type = 1 };
+                    string png = Path.Combine(dir, "red.png");
+                    using (Bitmap bitmap = new Bitmap(64, 32))
+                    {
+                        bitmap.Save(png, ImageFormat.Png);
+                    }
+                    picture.Items.Add(new PictureUnitType { file_path = png, display_effects = 3, stay_time = 5 });
+                    program.AddChildNode(new PictureNode(picture) { Parent = program });
+                    AudioType audio = new AudioType { name = "Audio-1" };
+                    audio.audio_unit.Add(new AudioUnitType { file_path = name });
+                    program.AddChildNode(new AudioNode(audio) { Parent = program });
+                }, out _));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+
+            Assert.Single(Directory.GetFiles(Share, "*.mp3"));
+        }
+
         /// <summary>pyftpdlib on loopback at port, serving root with the program's FTP account.</summary>
         private static Process FtpServer(string root, int port)
         {
