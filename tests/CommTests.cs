@@ -21,7 +21,7 @@ using Xunit;
 namespace LedshowYQ.Tests
 {
     /// <summary>
-    /// 003's controller jobs, run as the main form runs them, against the controller stand-in
+    /// LedshowYQ's controller jobs, run as the main form runs them, against the controller stand-in
     /// (stubs/ControllerStandIn) on loopback, reached through the LedNetServerLib stand-in, and against
     /// a local FTP server (Debian's pyftpdlib). LEDSHOW_BROADCAST_IP points the search at this machine.
     /// </summary>

@@ -16,7 +16,7 @@ using Xunit;
 namespace LedshowYQ.Tests
 {
     /// <summary>
-    /// The data areas of 003 (database, speech, camera) as a user builds them: the area is added to
+    /// The data areas of LedshowYQ (database, speech, camera) as a user builds them: the area is added to
     /// a program of a new project, the tree shows its panel, and the panel's buttons open the
     /// dialogs, which the tests answer while they are up. The database test needs the MariaDB that
     /// .ci/run starts: database ledshow_test, user ledshow/ledshow on 127.0.0.1.

@@ -15,7 +15,7 @@ using Xunit;
 namespace LedshowYQ.Tests
 {
     /// <summary>
-    /// The 003 data layer: the project tree saved and read back as the program does it, the
+    /// The LedshowYQ data layer: the project tree saved and read back as the program does it, the
     /// settings file, and the language names.
     /// </summary>
     public class DataTests : IDisposable

@@ -19,7 +19,7 @@ using static LedshowYQ.Tests.DialogHelpers;
 namespace LedshowYQ.Tests
 {
     /// <summary>
-    /// 003's dialogs as the main form opens them: the user manager and the login, the work mode dialog
+    /// LedshowYQ's dialogs as the main form opens them: the user manager and the login, the work mode dialog
     /// against the second-generation controller stand-in, the font manager.
     /// </summary>
     public class DialogsTests : IDisposable

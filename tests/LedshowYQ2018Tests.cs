@@ -45,8 +45,8 @@ namespace LedshowYQ2018.Tests
         [Fact]
         public void TheShippedDeviceListIsUnpackedAndSplitByProtocol()
         {
-            // the file 002 ships (the test folder's settings\ may hold 003's list of the same name)
-            GobalData.gdata_yb_appsoft_settings_path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "002_LedshowYQ2018", "settings");
+            // the file LedshowYQ2018 ships (the test folder's settings\ may hold LedshowYQ's list of the same name)
+            GobalData.gdata_yb_appsoft_settings_path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "LedshowYQ2018", "settings");
             GobalData.YB_FmMain_Set_Settings_Folder_Path();
 
             Assert.Equal("1", GobalData.DeviceLists.GetAttribute("protocol_ver"));
@@ -114,7 +114,7 @@ namespace LedshowYQ2018.Tests
         [Fact]
         public void TheProgramSendsAtTheTimeoutGivenOnItsCommandLine()
         {
-            string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "002_LedshowYQ2018", "bin", "Debug");
+            string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "LedshowYQ2018", "bin", "Debug");
             foreach (string file in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
             {
                 string copy = Path.Combine(dir, file.Substring(bin.Length + 1));

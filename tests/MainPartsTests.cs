@@ -17,7 +17,7 @@ using static LedshowYQ.Tests.DialogHelpers;
 namespace LedshowYQ.Tests
 {
     /// <summary>
-    /// 003's main window parts: the tree panel the main form's left dock view holds, the add-screen
+    /// LedshowYQ's main window parts: the tree panel the main form's left dock view holds, the add-screen
     /// dialog, and the preview tiles that post their clicks to the view owning them.
     /// </summary>
     public class MainPartsTests : IDisposable

@@ -9,7 +9,7 @@ namespace LedshowYQ.Tests
     /// <summary>
     /// LedshowYQ's main window as Startup.Start builds it (settings, language, main form, the
     /// property panels of OnInitPropteryView, the start-up project), made once for all the tests of
-    /// the run, in English, with the test output folder (where 003's settings and image files are
+    /// the run, in English, with the test output folder (where LedshowYQ's settings and image files are
     /// copied) as the program's folder.
     /// </summary>
     static class ProgramStart
