@@ -2,7 +2,7 @@ namespace LedshowYQ
 {
     /// <summary>
     /// Device codes: the controllers from 0x2058 to 0xA710 (42768) log in with a per-card password (see
-    /// LedshowYQMain.11, LedshowYQMain.12).
+    /// LedshowYQMain.ControllerConfig, LedshowYQMain.ScreenContextMenu).
     /// </summary>
     public enum ScreenModelEnum
     {
