@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace Alrerel.Utils.Helper.RALLATOR
+namespace Alrerel.Utils.Helper.LedNetServerLib
 {
     class LedNetServerComm
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Alrerel.Utils.Helper.RALLATOR
+namespace Alrerel.Utils.Helper.LedNetServerLib
 {
     /// <summary>
     /// Pack=1 removes padding, so this is exactly 9 bytes (2+2+1+4). That must match the native

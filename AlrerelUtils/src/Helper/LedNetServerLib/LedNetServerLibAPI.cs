@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Alrerel.Utils.Helper.RALLATOR
+namespace Alrerel.Utils.Helper.LedNetServerLib
 {
     /// <summary>
     /// P/Invoke declarations for LedNetServerLib.dll. No parameter is a string, so CharSet.Unicode

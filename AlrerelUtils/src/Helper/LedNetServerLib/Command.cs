@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Collections;
 
-namespace Alrerel.Utils.Helper.RALLATOR
+namespace Alrerel.Utils.Helper.LedNetServerLib
 {
     public class Command
     {
