@@ -21,7 +21,7 @@ using Aspose.Words;
 using log4net;
 using System.Dynamic;
 
-# region Using Geppettp
+# region Using Gettext
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
 using System.Threading;
