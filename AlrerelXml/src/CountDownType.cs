@@ -563,8 +563,7 @@ namespace Alrerel.Xml
 		{
 			get
 			{
-				bool flag = CountDownType.serializer == null;
-				if (flag)
+				if (CountDownType.serializer == null)
 				{
 					CountDownType.serializer = new XmlSerializer(typeof(CountDownType));
 				}
@@ -590,13 +589,11 @@ namespace Alrerel.Xml
 			}
 			finally
 			{
-				bool flag = streamReader != null;
-				if (flag)
+				if (streamReader != null)
 				{
 					streamReader.Dispose();
 				}
-				bool flag2 = memoryStream != null;
-				if (flag2)
+				if (memoryStream != null)
 				{
 					memoryStream.Dispose();
 				}
@@ -691,8 +688,7 @@ namespace Alrerel.Xml
 			}
 			finally
 			{
-				bool flag = streamWriter != null;
-				if (flag)
+				if (streamWriter != null)
 				{
 					streamWriter.Dispose();
 				}
@@ -749,13 +745,11 @@ namespace Alrerel.Xml
 			}
 			finally
 			{
-				bool flag = fileStream != null;
-				if (flag)
+				if (fileStream != null)
 				{
 					fileStream.Dispose();
 				}
-				bool flag2 = streamReader != null;
-				if (flag2)
+				if (streamReader != null)
 				{
 					streamReader.Dispose();
 				}
