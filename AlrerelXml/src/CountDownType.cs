@@ -681,9 +681,9 @@ namespace Alrerel.Xml
 			StreamWriter streamWriter = null;
 			try
 			{
-				string text = this.Serialize(encoding);
+				string xml = this.Serialize(encoding);
 				streamWriter = new StreamWriter(fileName, false, encoding ?? Encoding.ASCII);
-				streamWriter.WriteLine(text);
+				streamWriter.WriteLine(xml);
 				streamWriter.Close();
 			}
 			finally
