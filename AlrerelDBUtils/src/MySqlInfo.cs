@@ -23,9 +23,9 @@ namespace Alrerel.DBUtils
             string tableSql = "select table_name from information_schema.tables where table_schema='csdb' and table_type='base table';";
             string querySql = "select * from employees";
 
-            string sql = "Server=192.168.0.66;Database=adream;Uid=test;Pwd=<password>;Port=3306;";
+            string connectionString = "Server=192.168.0.66;Database=adream;Uid=test;Pwd=<password>;Port=3306;";
             //创建连接
-            var connection = new MySqlConnection(sql);
+            var connection = new MySqlConnection(connectionString);
             //打开连接
             connection.Open();
             //创建命令

@@ -144,22 +144,22 @@ namespace Alrerel.DBUtils
             using (MySqlDataReader reader = cmd.ExecuteReader())
             {
                 // True only for the first row, so names are gathered once. No rows means no names.
-                bool f = true;
+                bool isFirstRow = true;
                 while (reader.Read())
                 {
                     int count = reader.FieldCount;
-                    Object[] obj = new Object[count];
+                    Object[] row = new Object[count];
                     for (int j = 0; j < count; j++)
                     {
-                        if (f)
+                        if (isFirstRow)
                         {
                             string name = reader.GetName(j);
                             columnsName.Add(name);
                         }
-                        obj[j] = reader[j];
+                        row[j] = reader[j];
                     }
-                    f = false;
-                    list.Add(obj);
+                    isFirstRow = false;
+                    list.Add(row);
                 }
             }
             return list;

@@ -143,23 +143,23 @@ namespace Alrerel.DBUtils
             {
                 // True only while reading the first row, so column names are collected once. With
                 // no rows, columnsName stays empty even though the query has columns.
-                bool f = true;
+                bool isFirstRow = true;
                 while (reader.Read())
                 {
                     int count = reader.FieldCount;
-                    object[] objs = new object[count];
+                    object[] row = new object[count];
                     for (int j = 0; j < count; j++)
                     {
-                        if (f)
+                        if (isFirstRow)
                         {
                             string name = reader.GetName(j);
                             columnsName.Add(name);
                         }
                         // Values are kept as returned. Database nulls stay DBNull.Value, not null.
-                        objs[j] = reader[j];
+                        row[j] = reader[j];
                     }
-                    f = false;
-                    list.Add(objs);
+                    isFirstRow = false;
+                    list.Add(row);
                 }
             }
             return list;
