@@ -538,10 +538,10 @@ namespace Alrerel.Utils
                 {
                     isStyleAll = false;
                     lastIndex = 0;
-                    string ltFlag = Strsplit[j];
+                    string paragraph = Strsplit[j];
                     var ty = Info.SpacingSize.Height;
 
-                    for (int i = 1; i <= ltFlag.Length; i++)
+                    for (int i = 1; i <= paragraph.Length; i++)
                     {
                         // On the first page with an icon, ty also counts the icon height plus its
                         // gap, so text pages start their height budget below the icon.
@@ -550,7 +550,7 @@ namespace Alrerel.Utils
                             ty += bmp.Height + Info.DeviationSize.Height;
                         }
 
-                        string current = ltFlag.Substring(lastIndex, i - lastIndex).Replace("\n\n", "\n");
+                        string current = paragraph.Substring(lastIndex, i - lastIndex).Replace("\n\n", "\n");
                         var currentSize = tg.MeasureString(current, Info.DisplayFont);
                         if (addYHeight == 0 && bmp != null && (Info.DisplaySize.Height - ty) < currentSize.Height)
                         {
@@ -579,7 +579,7 @@ namespace Alrerel.Utils
                             if (w >= Info.DisplaySize.Width)
                             {
                                 ty += (int)currentSize.Height;
-                                lastLine += current.Length > 1 ? ltFlag.Substring(lastIndex, i - lastIndex - 1) + "\n" : current + "\n";
+                                lastLine += current.Length > 1 ? paragraph.Substring(lastIndex, i - lastIndex - 1) + "\n" : current + "\n";
                                 lastLine = lastLine.Replace("\n\n", "\n");
                                 if (ty >= Info.DisplaySize.Height)
                                 {
@@ -649,7 +649,7 @@ namespace Alrerel.Utils
 
                                     // The line that would cross the bottom edge ends the current
                                     // page, and the character that overflowed starts the next one.
-                                    string c = (lastLine + (current.Length > 1 ? ltFlag.Substring(lastIndex, i - lastIndex - 1) + "\n" : current + "\n")).Replace("\n\n", "\n");
+                                    string c = (lastLine + (current.Length > 1 ? paragraph.Substring(lastIndex, i - lastIndex - 1) + "\n" : current + "\n")).Replace("\n\n", "\n");
                                     lines.Add(c);
                                     lineYs.Add(y);
                                     lastLine = "";
@@ -666,7 +666,7 @@ namespace Alrerel.Utils
 
                         }
                     }
-                    string line2 = ltFlag.Substring(lastIndex, ltFlag.Length - lastIndex);
+                    string line2 = paragraph.Substring(lastIndex, paragraph.Length - lastIndex);
                     lastLine = lastLine + line2 + "\n";
                     lastLine = lastLine.Replace("\n\n", "\n");
                     var lastLineSize = tg.MeasureString(lastLine, Info.DisplayFont);
@@ -724,7 +724,7 @@ namespace Alrerel.Utils
             }
             else
             {
-                bool isFirstLinel = true;
+                bool isFirstLine = true;
 
                 //带换行
                 content = content.Replace("\n", "");
@@ -740,13 +740,13 @@ namespace Alrerel.Utils
                     var currentSize = tg.MeasureString(current, Info.DisplayFont);
                     // The first line has to share the width with the icon, so the icon's width is
                     // counted only while the first line is being built.
-                    if (((isFirstLinel && bmp != null) ? bmp.Width + (double)currentSize.Width : currentSize.Width) > Info.DisplaySize.Width)
+                    if (((isFirstLine && bmp != null) ? bmp.Width + (double)currentSize.Width : currentSize.Width) > Info.DisplaySize.Width)
                     {
                         string showLine = current.Length > 1 ? content.Substring(lastIndex, i - lastIndex - 1) : current;
                         currentSize = tg.MeasureString(showLine, Info.DisplayFont);
                         lines.Add(showLine);
-                        lineXs.Add(FindX(isFirstLinel && bmp != null ? new Size(Info.DisplaySize.Width - Info.IconSize.Width - Info.DeviationSize.Width, Info.DisplaySize.Height) : Info.DisplaySize, currentSize));
-                        isFirstLinel = false;
+                        lineXs.Add(FindX(isFirstLine && bmp != null ? new Size(Info.DisplaySize.Width - Info.IconSize.Width - Info.DeviationSize.Width, Info.DisplaySize.Height) : Info.DisplaySize, currentSize));
+                        isFirstLine = false;
                         lastIndex = current.Length > 1 ? i - 1 : i;
                     }
                 }
@@ -756,7 +756,7 @@ namespace Alrerel.Utils
                 var lastLine2 = content.Substring(lastIndex, content.Length - lastIndex);
 
                 lines.Add(lastLine2);
-                lineXs.Add(FindX(isFirstLinel && bmp != null ? new Size(Info.DisplaySize.Width - Info.IconSize.Width - Info.DeviationSize.Width, Info.DisplaySize.Height) : Info.DisplaySize, tg.MeasureString(lastLine2, Info.DisplayFont)));
+                lineXs.Add(FindX(isFirstLine && bmp != null ? new Size(Info.DisplaySize.Width - Info.IconSize.Width - Info.DeviationSize.Width, Info.DisplaySize.Height) : Info.DisplaySize, tg.MeasureString(lastLine2, Info.DisplayFont)));
 
                 Bitmap[] bmps2 = new Bitmap[lines.Count];
                 for (int i = 0; i < lines.Count; i++)
@@ -879,15 +879,15 @@ namespace Alrerel.Utils
             string lastLine = "";
 
             content = content.Replace("\n", "");
-            int MeasureHeight = 0;
+            int lineWidth = 0;
             for (int i = 0; i < content.Length; i++)
             {
                 string line = content.Substring(i, 1);
                 SizeF currentlineS = pGraphics.MeasureString(line, Info.DisplayFont);
-                MeasureHeight += (int)currentlineS.Width;
-                bool wrap = MeasureHeight > size.Width;
+                lineWidth += (int)currentlineS.Width;
+                bool wrap = lineWidth > size.Width;
                 if (wrap)
-                    MeasureHeight = (int)currentlineS.Width;
+                    lineWidth = (int)currentlineS.Width;
 
                 lastLine = !wrap ? lastLine + line : lastLine + "\n" + line;
 
