@@ -158,11 +158,10 @@ namespace Alrerel.Utils
 
 
             //创建位图，创建位图画布
-            Bitmap bmpt = this.Info.Horizontal ? new Bitmap(this.Info.DisplaySize.Width, this.Info.DisplaySize.Height) : new Bitmap(this.Info.DisplaySize.Height, this.Info.DisplaySize.Width);
+            Bitmap bmp = this.Info.Horizontal ? new Bitmap(this.Info.DisplaySize.Width, this.Info.DisplaySize.Height) : new Bitmap(this.Info.DisplaySize.Height, this.Info.DisplaySize.Width);
             // A vertical display draws on a canvas with width and height swapped, and the final
             // 270-degree rotation turns it back. Because of that, the returned bitmap is always
             // DisplaySize.Width by DisplaySize.Height.
-            Bitmap bmp = bmpt;
             Graphics g = Graphics.FromImage(bmp);
             g.FillRectangle(new SolidBrush(Color.Black), 0, 0, bmp.Width, bmp.Height);
 
@@ -560,8 +559,7 @@ namespace Alrerel.Utils
                             // lastIndex = 0).
                             if ((Info.DisplaySize.Height - ty) < currentSize.Height)
                             {
-                                string c = "";
-                                lines.Add(c);
+                                lines.Add("");
                                 lineYs.Add(y);
                                 lastLine = "";
                                 //新值置为0
@@ -1225,9 +1223,6 @@ namespace Alrerel.Utils
                 // The icon is drawn as a square, so IconSize.Width also serves as the vertical
                 // space reserved above the text.
                 int heightOffset = widthIconOffset, width = Info.DisplaySize.Width, height = Info.DisplaySize.Height;
-                bool bolUpDown = false;
-                if (isUpDown)
-                    bolUpDown = true;
 
 
                 float heightLineSum = 0;
@@ -1242,7 +1237,7 @@ namespace Alrerel.Utils
                 if (heightLineSum + heightOffset <= Info.DisplaySize.Height + 6) { pageCnt = 1; }
                 else
                 {
-                    if (bolUpDown == true)
+                    if (isUpDown)
                     {
                         // Up-down scrolling splits purely by height: pageCnt is the total height
                         // divided by the display height, rounded up. For example, icon 16 + text
@@ -1311,7 +1306,7 @@ namespace Alrerel.Utils
 
                     }
                 }
-                else if (bolUpDown == true)
+                else if (isUpDown)
                 {
                     for (int j = 0; j < strs.Count; j++)
                     {
