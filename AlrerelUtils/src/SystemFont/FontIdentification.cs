@@ -178,11 +178,11 @@ namespace Alrerel.Utils.SystemFont
                         byte[] tmp = br.ReadBytes(4);   //个数
                         // Header layout: tag, 4-byte version, 4-byte font count, then one 4-byte
                         // offset per font.
-                        int count = (int)ByteUtils.ToInt(tmp, false);
+                        int count = ByteUtils.ToInt(tmp, false);
                         for (int i = 0; i < count; i++)
                         {
                             byte[] tmp1 = br.ReadBytes(4);  //大端，读出来再整大小端
-                            int offset = (int)ByteUtils.ToInt(tmp1, false);
+                            int offset = ByteUtils.ToInt(tmp1, false);
                             fontCountInTTC.Add(offset);
                         }
                     }
@@ -323,11 +323,11 @@ namespace Alrerel.Utils.SystemFont
                     {
                         char[] version = br.ReadChars(4);   //版本无用
                         byte[] tmp = br.ReadBytes(4);   //个数
-                        int count = (int)ByteUtils.ToInt(tmp, false);
+                        int count = ByteUtils.ToInt(tmp, false);
                         for (int i = 0; i < count; i++)
                         {
                             byte[] tmp1 = br.ReadBytes(4);  //大端，读出来再整大小端
-                            int offset = (int)ByteUtils.ToInt(tmp1, false);
+                            int offset = ByteUtils.ToInt(tmp1, false);
                             fontCountInTTC.Add(offset);
                         }
 
