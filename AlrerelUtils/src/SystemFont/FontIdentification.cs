@@ -37,10 +37,10 @@ namespace Alrerel.Utils.SystemFont
             // (subfamily/style), the type and GDI+. Parse errors propagate to the caller; only the
             // GDI+ step swallows them.
             var rt = new IdentifiableFont();
-            var ex = Path.GetExtension(fontFileFullName);
+            var extension = Path.GetExtension(fontFileFullName);
             // Only the extension picks collection parsing. A collection with a .ttf name goes
             // through the single-font path and fails its version check.
-            if (ex.Equals(".ttc", StringComparison.CurrentCultureIgnoreCase))
+            if (extension.Equals(".ttc", StringComparison.CurrentCultureIgnoreCase))
             {
                 rt.FamilyName = GetTTCFontInfo(fontFileFullName, 1);
                 rt.Style = GetTTCFontInfo(fontFileFullName, 2);
@@ -171,31 +171,31 @@ namespace Alrerel.Utils.SystemFont
                     // A file not starting with "ttcf" leaves the offset list empty, skips the loop
                     // and returns "".
                     string ttcTAG = System.Text.Encoding.ASCII.GetString(br.ReadBytes(4));  //ttcf
-                    List<int> fontCountInTTC = new List<int>();
+                    List<int> fontOffsets = new List<int>();
                     if (ttcTAG.Equals("ttcf", StringComparison.CurrentCultureIgnoreCase))
                     {
                         char[] version = br.ReadChars(4);   //版本无用
-                        byte[] tmp = br.ReadBytes(4);   //个数
+                        byte[] countBytes = br.ReadBytes(4);   //个数
                         // Header layout: tag, 4-byte version, 4-byte font count, then one 4-byte
                         // offset per font.
-                        int count = ByteUtils.ToInt(tmp, false);
+                        int count = ByteUtils.ToInt(countBytes, false);
                         for (int i = 0; i < count; i++)
                         {
-                            byte[] tmp1 = br.ReadBytes(4);  //大端，读出来再整大小端
-                            int offset = ByteUtils.ToInt(tmp1, false);
-                            fontCountInTTC.Add(offset);
+                            byte[] offsetBytes = br.ReadBytes(4);  //大端，读出来再整大小端
+                            int offset = ByteUtils.ToInt(offsetBytes, false);
+                            fontOffsets.Add(offset);
                         }
                     }
 
                     // Only the first font of the collection is read, because every pass either
                     // returns or throws.
-                    for (int i = 0; i < fontCountInTTC.Count; i++)
+                    for (int i = 0; i < fontOffsets.Count; i++)
                     {
                         if (ttcTAG.Equals("ttcf", StringComparison.CurrentCultureIgnoreCase))
                         {
                             // Collection offsets count from the start of the file, not from the
                             // current position.
-                            br.BaseStream.Seek(fontCountInTTC[i], SeekOrigin.Begin);
+                            br.BaseStream.Seek(fontOffsets[i], SeekOrigin.Begin);
                         }
                         byte[] offsetTableBuffer = br.ReadBytes(Marshal.SizeOf(offsetTable));
                         //convert the offset table to big endian
@@ -318,25 +318,25 @@ namespace Alrerel.Utils.SystemFont
                 using (var br = new BinaryReader(fs))
                 {
                     string ttcTAG = System.Text.Encoding.ASCII.GetString(br.ReadBytes(4));  //ttcf
-                    List<int> fontCountInTTC = new List<int>();
+                    List<int> fontOffsets = new List<int>();
                     if (ttcTAG.Equals("ttcf", StringComparison.CurrentCultureIgnoreCase))
                     {
                         char[] version = br.ReadChars(4);   //版本无用
-                        byte[] tmp = br.ReadBytes(4);   //个数
-                        int count = ByteUtils.ToInt(tmp, false);
+                        byte[] countBytes = br.ReadBytes(4);   //个数
+                        int count = ByteUtils.ToInt(countBytes, false);
                         for (int i = 0; i < count; i++)
                         {
-                            byte[] tmp1 = br.ReadBytes(4);  //大端，读出来再整大小端
-                            int offset = ByteUtils.ToInt(tmp1, false);
-                            fontCountInTTC.Add(offset);
+                            byte[] offsetBytes = br.ReadBytes(4);  //大端，读出来再整大小端
+                            int offset = ByteUtils.ToInt(offsetBytes, false);
+                            fontOffsets.Add(offset);
                         }
 
                     }
-                    for (int i = 0; i < fontCountInTTC.Count; i++)
+                    for (int i = 0; i < fontOffsets.Count; i++)
                     {
                         if (ttcTAG.Equals("ttcf", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            br.BaseStream.Seek(fontCountInTTC[i], SeekOrigin.Begin);
+                            br.BaseStream.Seek(fontOffsets[i], SeekOrigin.Begin);
                         }
                         //check the length first must equal as the struct
                         byte[] offsetTableBuffer = br.ReadBytes(Marshal.SizeOf(offsetTable));
