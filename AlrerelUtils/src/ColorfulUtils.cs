@@ -92,11 +92,11 @@ namespace Alrerel.Utils
 			GraphicsPath
 			pathRectangle = new GraphicsPath();
 			pathRectangle.AddLines(points);
-			PathGradientBrush pen
+			PathGradientBrush brush
 			 = new PathGradientBrush(pathRectangle);
-			pen.CenterColor = centerColor;
-			pen.SurroundColors = pointColor;
-			graphic.FillPath(pen, pathRectangle);
+			brush.CenterColor = centerColor;
+			brush.SurroundColors = pointColor;
+			graphic.FillPath(brush, pathRectangle);
 			
 			return bmp;
 		}

@@ -124,10 +124,10 @@ namespace Alrerel.Utils.DocumentHelper
                 Spire.Doc.Document doc = new Spire.Doc.Document();
 
                 //Loads a web page to the document. 
-                using (TextReader blank = File.OpenText(htmlFile))
+                using (TextReader htmlReader = File.OpenText(htmlFile))
                 {
                     // Validation is off, so HTML that is not well-formed XHTML is still loaded.
-                    doc.LoadHTML(blank, Spire.Doc.Documents.XHTMLValidationType.None);
+                    doc.LoadHTML(htmlReader, Spire.Doc.Documents.XHTMLValidationType.None);
                 }
                 // The reader has already been closed, so the source file is not held open while
                 // saving.

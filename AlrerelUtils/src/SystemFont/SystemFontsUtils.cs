@@ -91,7 +91,7 @@ namespace Alrerel.Utils.SystemFont
             // Folder errors are outside the try below and propagate to the caller.
             var fileList = GetAllFiles(fontFolder);
 
-            var FileList = new List<FileInfo>();
+            var unreadableFiles = new List<FileInfo>();
             FontIdentification fi = new FontIdentification();
             Dictionary<string, List<IdentifiableFont>> fontDictionary = new Dictionary<string, List<IdentifiableFont> >();
             foreach (var file in fileList)
@@ -137,7 +137,7 @@ namespace Alrerel.Utils.SystemFont
                 catch
                 {
                     // A file that fails to parse is left out of the result without any error.
-                    FileList.Add(file);
+                    unreadableFiles.Add(file);
                     continue;
                 }
 
