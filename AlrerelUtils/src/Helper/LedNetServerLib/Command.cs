@@ -92,10 +92,10 @@ namespace Alrerel.Utils.Helper.LedNetServerLib
         public const String PASSWORD = "guest";
 
         //--------------协议帧参数设置--begin------------------ * 
-        public const byte ProtocolVer = (byte)5;
-        public const byte ProtocolType = (byte)2;
+        public const byte ProtocolVer = 5;
+        public const byte ProtocolType = 2;
         public const short Device_Type = 344;
-        public const byte EncryptionType = (byte)150;//加密关键字，置0时不加密
+        public const byte EncryptionType = 150;//加密关键字，置0时不加密
         //--------------协议帧参数设置--end------------------ * 
 
         public const int ACK_STATUS = 0;
@@ -176,8 +176,8 @@ namespace Alrerel.Utils.Helper.LedNetServerLib
                 short DstAddr_LSB = 0, DstAddr_MSB = 0;
                 LedNetServerComm.YQ_SetDevParam(broadhand, DstAddr_LSB, DstAddr_MSB, Command.ProtocolVer, Command.ProtocolType, device_type, Command.EncryptionType);
                 //登录
-                if (!LedNetServerComm.YQ_UserLogin(broadhand, (int)Command.DEFULT_TIMEOUT_SEC, ref ack, Command.USER, Command.PASSWORD) ||
-                    ack.r_status != (byte)Command.ACK_STATUS)//登录失败
+                if (!LedNetServerComm.YQ_UserLogin(broadhand, Command.DEFULT_TIMEOUT_SEC, ref ack, Command.USER, Command.PASSWORD) ||
+                    ack.r_status != Command.ACK_STATUS)//登录失败
                 {
                     if (ack.r_error == (byte)Command.ERRORTYPE.ERR_CONTROLLER_TYPE)
                         errormessage = "控制器型号不匹配！";
@@ -191,8 +191,8 @@ namespace Alrerel.Utils.Helper.LedNetServerLib
                 errormessage = "正在Ping显示屏......";
                 ArrayList pinginfolist = new ArrayList();
                 int n = 0;
-                bool isok = Send_Ping(broadhand, (int)Command.DEFULT_UDP_BROADCAST_TIMEOUT_SEC, ref ack, ref pinginfolist, ref n);
-                if (!isok || ack.r_status != (byte)Command.ACK_STATUS)
+                bool isok = Send_Ping(broadhand, Command.DEFULT_UDP_BROADCAST_TIMEOUT_SEC, ref ack, ref pinginfolist, ref n);
+                if (!isok || ack.r_status != Command.ACK_STATUS)
                 {
                     errormessage = "Ping显示屏失败！";
                     YB_LedUDP_Logout(broadhand);
