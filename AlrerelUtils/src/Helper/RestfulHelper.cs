@@ -27,8 +27,7 @@ namespace Alrerel.Utils.Helper
             // PostData is still set on this GET request. Whether it is sent depends on RestClient.
             client.PostData = "{postData: value}";
             // locationID and lang are added to the path and query string without escaping.
-            var json = client.MakeRequest(locationID + "?language=" + lang);
-            return json;
+            return client.MakeRequest(locationID + "?language=" + lang);
         }
 
         public string GetAir(string locationID, string lang = "zh-Hans")
@@ -38,8 +37,7 @@ namespace Alrerel.Utils.Helper
             client.ContentType = "application/json";
             client.Method = HttpVerb.GET;
             client.PostData = "{postData: value}";
-            var json = client.MakeRequest(locationID + "?language=" + lang);
-            return json;
+            return client.MakeRequest(locationID + "?language=" + lang);
         }
 
         public Object GetJson(string url)
@@ -49,8 +47,7 @@ namespace Alrerel.Utils.Helper
             client.ContentType = "application/json";
             client.Method = HttpVerb.GET;
             client.PostData = "{postData: value}";
-            var json = client.MakeRequest();
-            return json;
+            return client.MakeRequest();
         }
 
         /// <summary>
@@ -93,8 +90,7 @@ namespace Alrerel.Utils.Helper
             {
                 // Text that is not valid JSON, or that does not fit WeatherRootData, gives null.
                 // Callers need to check for null.
-                WeatherRootData test2 = JsonConvert.DeserializeObject<WeatherRootData>(jsonText);
-                return test2;
+                return JsonConvert.DeserializeObject<WeatherRootData>(jsonText);
             }
             catch (Exception ex)
             {
@@ -107,8 +103,7 @@ namespace Alrerel.Utils.Helper
             try
             {
                 // Failures give null here as well, the same as in ReadJsonToWeather.
-                AirRootData test2 = JsonConvert.DeserializeObject<AirRootData>(jsonText);
-                return test2;
+                return JsonConvert.DeserializeObject<AirRootData>(jsonText);
             }
             catch (Exception ex)
             {
