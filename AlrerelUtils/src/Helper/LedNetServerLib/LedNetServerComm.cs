@@ -42,18 +42,15 @@ namespace Alrerel.Utils.Helper.LedNetServerLib
             int name_len = bytes_name.Length;
             byte[] bytes_pwd = Encoding.ASCII.GetBytes(password);
             int pwd_len = bytes_pwd.Length;
-            bool isOk = LedNetServerLibAPI.UserLogin(dwHand, timeout_sec, ref ack, bytes_name, name_len, bytes_pwd,pwd_len,data);
-            return isOk;
+            return LedNetServerLibAPI.UserLogin(dwHand, timeout_sec, ref ack, bytes_name, name_len, bytes_pwd,pwd_len,data);
         }
         public static bool YQ_UserLogout(uint dwHand, int timeout_sec, ref return_type ack)
         {
-            bool isOk = LedNetServerLibAPI.UserLogout(dwHand, timeout_sec, ref ack);
-            return isOk;
+            return LedNetServerLibAPI.UserLogout(dwHand, timeout_sec, ref ack);
         }
         public static bool YQ_Conf_Ping(uint dwHand, int timeout_sec, ref return_type ack, byte[] pinginfo, ref int count)
         {
-            bool isOk = LedNetServerLibAPI.Conf_Ping(dwHand, timeout_sec, ref ack, pinginfo ,ref count);
-            return isOk;
+            return LedNetServerLibAPI.Conf_Ping(dwHand, timeout_sec, ref ack, pinginfo ,ref count);
         }
         public static bool YQ_Conf_QueryProperty(uint dwHand, int timeout_sec, ref return_type ack,
             string Name, out YQ_LedNet_Property_Info propertyInfo)
