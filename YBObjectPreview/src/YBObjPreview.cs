@@ -51,8 +51,7 @@ namespace YBObjectPreview {
 
                 // The result is read back only after the native call, because that call writes
                 // width, height, length and the string pointers into the buffer.
-                YBPPicInfo ppp = (YBPPicInfo)Marshal.PtrToStructure(pic_info, typeof(YBPPicInfo));
-                picinfo = ppp;
+                picinfo = (YBPPicInfo)Marshal.PtrToStructure(pic_info, typeof(YBPPicInfo));
 
                 if (hbmp != IntPtr.Zero) {
                     // FromHbitmap makes a managed copy, so the GDI handle can be deleted right
@@ -102,8 +101,7 @@ namespace YBObjectPreview {
                 // object does not stay alive.
                 hbmp = YBLedContentData.DecodeMediafile(file, panel_width, panel_height, pic_info, showprogress);
 
-                YBPPicInfo ppp = (YBPPicInfo)Marshal.PtrToStructure(pic_info, typeof(YBPPicInfo));
-                picinfo = ppp;
+                picinfo = (YBPPicInfo)Marshal.PtrToStructure(pic_info, typeof(YBPPicInfo));
 
                 if (hbmp != IntPtr.Zero) {
                     YBSystemObjData.DeleteObject(hbmp); // 释放图像资源
@@ -139,8 +137,7 @@ namespace YBObjectPreview {
 
                 // The caller's ref struct is replaced with whatever the native call wrote, so
                 // fields such as w and h may come back changed.
-                YBPClockInfo pp = (YBPClockInfo)Marshal.PtrToStructure(intptr, typeof(YBPClockInfo));
-                pClockInfo = pp;
+                pClockInfo = (YBPClockInfo)Marshal.PtrToStructure(intptr, typeof(YBPClockInfo));
 
                 if (hbmp != IntPtr.Zero) {
                     bmp = Bitmap.FromHbitmap(hbmp);
@@ -164,10 +161,9 @@ namespace YBObjectPreview {
             try {
                 IntPtr intptr = Marshal.AllocHGlobal(Marshal.SizeOf(clockinfo));
                 Marshal.StructureToPtr(clockinfo, intptr, true);
-                int ret_i = 0;
-                // 0 is passed as show_popbox. The return code is kept but not acted on, so a
-                // failed save raises no error here.
-                ret_i = YBLedContentData.ConvertClockfileResource(intptr, 0); // 保存PNG图层证
+                // 0 is passed as show_popbox. The return code is not acted on, so a failed save
+                // raises no error here.
+                YBLedContentData.ConvertClockfileResource(intptr, 0); // 保存PNG图层证
                 Marshal.FreeHGlobal(intptr);
             }
             catch (Exception) {
@@ -226,8 +222,7 @@ namespace YBObjectPreview {
             try {
                 IntPtr intptr = Marshal.AllocHGlobal(Marshal.SizeOf(timeinfo));
                 Marshal.StructureToPtr(timeinfo, intptr, true);
-                int ret_i = 0;
-                ret_i = YBLedContentData.ConvertTimefileResource(intptr, 0); // 保存PNG图层证
+                YBLedContentData.ConvertTimefileResource(intptr, 0); // 保存PNG图层证
 
                 Marshal.FreeHGlobal(intptr);
             }
@@ -288,8 +283,7 @@ namespace YBObjectPreview {
             try {
                 IntPtr intptr = Marshal.AllocHGlobal(Marshal.SizeOf(luarinfo));
                 Marshal.StructureToPtr(luarinfo, intptr, true);
-                int ret_i = 0;
-                ret_i = YBLedContentData.ConvertLuarfileResource(intptr, 0); // 保存PNG图层证
+                YBLedContentData.ConvertLuarfileResource(intptr, 0); // 保存PNG图层证
 
                 Marshal.FreeHGlobal(intptr);
             }
@@ -304,7 +298,6 @@ namespace YBObjectPreview {
         /// <returns></returns>
         public static string[] YB_Led_Get_TimePanel_YMD_List() {
             try {
-                string[] list = new string[0];
                 ArrayList array = new ArrayList();
 
                 // The count sizes both the native block and the read loop. A count of 0 gives an
@@ -347,7 +340,7 @@ namespace YBObjectPreview {
                 }
 
                 Marshal.FreeHGlobal(intptr2);
-                return list = array.ToArray(typeof(string)) as string[];
+                return array.ToArray(typeof(string)) as string[];
 
             }
             catch (Exception) {
@@ -361,7 +354,6 @@ namespace YBObjectPreview {
         /// <returns></returns>
         public static string[] YB_Led_Get_TimePanel_HMS_List() {
             try {
-                string[] list = new string[0];
                 ArrayList array = new ArrayList();
 
                 int count = YBLedContentData.hnslistcount(); // 取得日期时间列表个数
@@ -395,7 +387,7 @@ namespace YBObjectPreview {
                 }
 
                 Marshal.FreeHGlobal(intptr2);
-                return list = array.ToArray(typeof(string)) as string[];
+                return array.ToArray(typeof(string)) as string[];
 
             }
             catch (Exception) {
@@ -409,7 +401,6 @@ namespace YBObjectPreview {
         /// <returns></returns>
         public static string[] YB_Led_Get_TimePanel_Week_List() {
             try {
-                string[] list = new string[0];
                 ArrayList array = new ArrayList();
 
                 int count = YBLedContentData.weeklistcount(); // 取得日期时间列表个数
@@ -443,7 +434,7 @@ namespace YBObjectPreview {
                 }
 
                 Marshal.FreeHGlobal(intptr2);
-                return list = array.ToArray(typeof(string)) as string[];
+                return array.ToArray(typeof(string)) as string[];
 
             }
             catch (Exception) {
@@ -504,8 +495,7 @@ namespace YBObjectPreview {
             try {
                 IntPtr intptr = Marshal.AllocHGlobal(Marshal.SizeOf(coutdowninfo));
                 Marshal.StructureToPtr(coutdowninfo, intptr, true);
-                int ret_i = 0;
-                ret_i = YBLedContentData.ConvertChrofileResource(intptr, 0); // 保存PNG图层证
+                YBLedContentData.ConvertChrofileResource(intptr, 0); // 保存PNG图层证
 
                 Marshal.FreeHGlobal(intptr);
             }
@@ -622,13 +612,10 @@ namespace YBObjectPreview {
         {
             try
             {
-                int ret_i = 0;
                 IntPtr picpath_ptr = Marshal.StringToHGlobalUni(picpath);
                 IntPtr txtfile_ptr = Marshal.StringToHGlobalUni(txtfile);
                 // The return code is handed back to the caller unchanged.
-                ret_i = YBLedContentData.ConvertFileTopic(picpath_ptr, txtfile_ptr, filestyle, showfunc, width, height, picstyle, blanknum);
-
-                return ret_i;
+                return YBLedContentData.ConvertFileTopic(picpath_ptr, txtfile_ptr, filestyle, showfunc, width, height, picstyle, blanknum);
 
             }
             catch (Exception)
