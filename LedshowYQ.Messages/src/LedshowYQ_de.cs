@@ -1617,8 +1617,7 @@ namespace LedshowYQ
         /// </summary>
         public static System.Collections.Hashtable GetMsgidPluralTable()
         {
-            System.Collections.Hashtable temp = new System.Collections.Hashtable();
-            return temp;
+            return new System.Collections.Hashtable();
         }
 
         #endregion

@@ -1597,7 +1597,6 @@ public class LedshowYQ_es : GNU.Gettext.GettextResourceSet {
 	/// plural lookups find no entries here.
 	/// </summary>
 	public static System.Collections.Hashtable GetMsgidPluralTable () {
-		System.Collections.Hashtable ht = new System.Collections.Hashtable ();
-		return ht;
+		return new System.Collections.Hashtable ();
 	}
 }}

@@ -1588,8 +1588,7 @@ namespace LedshowYQ {
         /// mappings. Entries added to the returned table are not kept.
         /// </summary>
         public static Hashtable GetMsgidPluralTable() {
-            Hashtable t = new Hashtable();
-            return t;
+            return new Hashtable();
         }
     }
 }

@@ -1639,8 +1639,7 @@ namespace LedshowYQ
 		/// pairs, and callers cannot change a shared table through the returned one.
 		/// </summary>
 		public static Hashtable GetMsgidPluralTable() {
-		   Hashtable msgidPluralTable = new Hashtable();
-		   return msgidPluralTable;
+		   return new Hashtable();
 		}
 	}
 }

@@ -1623,9 +1623,7 @@ namespace LedshowYQ
 		/// </summary>
 		public static System.Collections.Hashtable GetMsgidPluralTable()
 		{
-			System.Collections.Hashtable h = new System.Collections.Hashtable ();
-
-			return h;
+			return new System.Collections.Hashtable ();
 		}
 	}
 }

@@ -1587,8 +1587,7 @@ namespace LedshowYQ {
         /// and each caller gets its own table.
         /// </summary>
         public static System.Collections.Hashtable GetMsgidPluralTable() {
-            System.Collections.Hashtable resourceTable = new System.Collections.Hashtable();
-            return resourceTable;
+            return new System.Collections.Hashtable();
         }
     }
 }

@@ -1594,8 +1594,7 @@ namespace LedshowYQ {
         /// language, and a caller that changes the result does not affect later calls.
         /// </summary>
         public static System.Collections.Hashtable GetMsgidPluralTable() {
-            System.Collections.Hashtable Table = new System.Collections.Hashtable();
-            return Table;
+            return new System.Collections.Hashtable();
         }
     }
 }

@@ -1584,8 +1584,7 @@ namespace LedshowYQ {
         /// Builds a new empty table on every call. This set defines no msgid plural pairs.
         /// </summary>
         public static Hashtable GetMsgidPluralTable() {
-            Hashtable resourceTable = new Hashtable();
-            return resourceTable;
+            return new Hashtable();
         }
     }
 }
