@@ -575,7 +575,6 @@ namespace Alrerel.Xml
 		{
 			StreamReader streamReader = null;
 			MemoryStream memoryStream = null;
-			string result;
 			try
 			{
 				memoryStream = new MemoryStream();
@@ -585,7 +584,7 @@ namespace Alrerel.Xml
 				CountDownType.Serializer.Serialize(xmlWriter, this);
 				memoryStream.Seek(0L, SeekOrigin.Begin);
 				streamReader = new StreamReader(memoryStream, encoding);
-				result = streamReader.ReadToEnd();
+				return streamReader.ReadToEnd();
 			}
 			finally
 			{
@@ -598,7 +597,6 @@ namespace Alrerel.Xml
 					memoryStream.Dispose();
 				}
 			}
-			return result;
 		}
 
 		public virtual string Serialize()
@@ -610,18 +608,16 @@ namespace Alrerel.Xml
 		{
 			exception = null;
 			obj = null;
-			bool result;
 			try
 			{
 				obj = CountDownType.Deserialize(xml);
-				result = true;
+				return true;
 			}
 			catch (Exception ex)
 			{
 				exception = ex;
-				result = false;
+				return false;
 			}
-			return result;
 		}
 
 		public static bool Deserialize(string xml, out CountDownType obj)
@@ -633,11 +629,10 @@ namespace Alrerel.Xml
 		public static CountDownType Deserialize(string xml)
 		{
 			StringReader stringReader = null;
-			CountDownType result;
 			try
 			{
 				stringReader = new StringReader(xml);
-				result = (CountDownType)CountDownType.Serializer.Deserialize(XmlReader.Create(stringReader));
+				return (CountDownType)CountDownType.Serializer.Deserialize(XmlReader.Create(stringReader));
 			}
 			finally
 			{
@@ -646,24 +641,21 @@ namespace Alrerel.Xml
 					stringReader.Dispose();
 				}
 			}
-			return result;
 		}
 
 		public virtual bool SaveToFile(string fileName, Encoding encoding, out Exception exception)
 		{
 			exception = null;
-			bool result;
 			try
 			{
 				this.SaveToFile(fileName, encoding);
-				result = true;
+				return true;
 			}
 			catch (Exception ex)
 			{
 				exception = ex;
-				result = false;
+				return false;
 			}
-			return result;
 		}
 
 		public virtual bool SaveToFile(string fileName, out Exception exception)
@@ -699,18 +691,16 @@ namespace Alrerel.Xml
 		{
 			exception = null;
 			obj = null;
-			bool result;
 			try
 			{
 				obj = CountDownType.LoadFromFile(fileName, encoding);
-				result = true;
+				return true;
 			}
 			catch (Exception ex)
 			{
 				exception = ex;
-				result = false;
+				return false;
 			}
-			return result;
 		}
 
 		public static bool LoadFromFile(string fileName, out CountDownType obj, out Exception exception)
@@ -733,7 +723,6 @@ namespace Alrerel.Xml
 		{
 			FileStream fileStream = null;
 			StreamReader streamReader = null;
-			CountDownType result;
 			try
 			{
 				fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
@@ -741,7 +730,7 @@ namespace Alrerel.Xml
 				string xml = streamReader.ReadToEnd();
 				streamReader.Close();
 				fileStream.Close();
-				result = CountDownType.Deserialize(xml);
+				return CountDownType.Deserialize(xml);
 			}
 			finally
 			{
@@ -754,7 +743,6 @@ namespace Alrerel.Xml
 					streamReader.Dispose();
 				}
 			}
-			return result;
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
