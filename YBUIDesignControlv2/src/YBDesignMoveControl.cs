@@ -101,10 +101,6 @@ namespace YBUIDesignControl_v2
                 // MouseUp.
                 this.HideHandles();
                 g_yb_cur_mouse_point = Cursor.Position;
-                int x = g_yb_cur_mouse_point.X;
-                int x1 = g_yb_per_mouse_point.X;
-                int y = g_yb_cur_mouse_point.Y;
-                int y1 = g_yb_per_mouse_point.Y;
 
                 // e is relative to the dragged control, so the press point is subtracted. Pressed
                 // at (10,5) and now at (14,5) moves the control 4 px right. The control follows
@@ -248,10 +244,6 @@ namespace YBUIDesignControl_v2
                 this.HideHandles();
 
                 g_yb_cur_mouse_point = Cursor.Position;
-                int x = g_yb_cur_mouse_point.X;
-                int x1 = g_yb_per_mouse_point.X;
-                int y = g_yb_cur_mouse_point.Y;
-                int y1 = g_yb_per_mouse_point.Y;
 
                 controlUnderDrag.Invalidate();
             }
