@@ -240,15 +240,7 @@ namespace YBUIDesignControl_v2
             // Dispatches one mouse step to the handler for the grip under the mouse. Enum values
             // with no case do nothing. The Move case drops the move helper's result, and
             // yb_mouse_pnt is a copy, so nothing flows back to the caller.
-            int yb_offset_x = yb_offset_pnt.X;
-            int yb_offset_y = yb_offset_pnt.Y;
-
-            int yb_min_width = yb_min_size.Width;
-            int yb_min_height = yb_min_size.Height;
-
-
-            YB_Mouse_PosOnCtrl yb_mouse_pos_on_ctrl = yb_mouse_pos;
-            switch (yb_mouse_pos_on_ctrl)
+            switch (yb_mouse_pos)
             {
                 case YB_Mouse_PosOnCtrl.TOP:
                     YB_DesignCtrl_Mouse_On_Top(yb_ctrl_parent, yb_ctrl, yb_offset_pnt, yb_min_size);
