@@ -199,8 +199,7 @@ namespace YBUIDesignControl_v2
             // 0xFF000000, which is opaque black. Non-hex digits throw FormatException, and more
             // than eight digits throw OverflowException.
             Int32 val = System.Convert.ToInt32(yb_color_hexstring, 16);
-            Color color = Color.FromArgb(val);
-            return color;
+            return Color.FromArgb(val);
         }
 
         private String GetFontName(String fontname)
