@@ -151,8 +151,7 @@ namespace YBUIDesignControl_v2.YBImageView
         {
             int W = this.Width;
             int lableW = lbl_name.Width;
-            int tmpX = (W - lableW)/2;
-            lbl_name.Left = tmpX;
+            lbl_name.Left = (W - lableW)/2;
             lbl_name.Top = this.Height - 22 + 5;
         }
     }
