@@ -164,7 +164,7 @@ namespace DALLANO.SerialComm
 		void OnDataReceived(object sender, SerialDataReceivedEventArgs e)
 		{
 			// Runs on the port's event thread, feeding the monitor byte by byte.
-			for (int num = sp.BytesToRead, j = 0; j < num; j++) monitor.Put((byte)sp.ReadByte());
+			for (int bytesToRead = sp.BytesToRead, j = 0; j < bytesToRead; j++) monitor.Put((byte)sp.ReadByte());
 		}
 
 	}

@@ -11,8 +11,8 @@ namespace Dratarex.Utils
             for (int i = 0; i < bytes.Length; i++)
             {
                 int st = 2 * i;
-                int len = 2 * i + 2;
-                string v16 = data.Substring(st, len - st);
+                int end = 2 * i + 2;
+                string v16 = data.Substring(st, end - st);
                 bytes[i] = Convert.ToByte(v16, 16);
             }
 

@@ -608,14 +608,14 @@ namespace XSer
 		// and nothing is sent.
 		if (xser_threadobject is XSer_ThreadObject)
 		{
-			XSer_ThreadObject obj = (XSer_ThreadObject)xser_threadobject;
-			string strCsGuid = obj.CsGuid;
-			string strScreenName = obj.ScreenName;
-			int MessageHdl = obj.MessageHdl;
-			int SelfHdl = obj.SelfHdl;
-			string strScanPath = obj.ScanPath;
-			int nXSerSendCmd = obj.nXSerSendCmd;
-			string File = obj.File;
+			XSer_ThreadObject threadObject = (XSer_ThreadObject)xser_threadobject;
+			string strCsGuid = threadObject.CsGuid;
+			string strScreenName = threadObject.ScreenName;
+			int MessageHdl = threadObject.MessageHdl;
+			int SelfHdl = threadObject.SelfHdl;
+			string strScanPath = threadObject.ScanPath;
+			int nXSerSendCmd = threadObject.nXSerSendCmd;
+			string File = threadObject.File;
 			srt_Object srt_object;
 			{
 				// Native memory from StringToHGlobalAnsi and StringToHGlobalUni here and in the
