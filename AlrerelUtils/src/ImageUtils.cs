@@ -525,33 +525,33 @@ namespace Alrerel.Utils
 
                 //每一行的高度
 
-                string[] Strsplit = content.Split('\n');
+                string[] paragraphs = content.Split('\n');
 
                 var lineHeight = Info.DeviationSize.Height + Info.SpacingSize.Height;
 
                 bool isStyleAll = false;
 
-                var addYHeight = 0;
+                var closedPageCount = 0;
 
-                for (int j = 0; j < Strsplit.Count(); j++)
+                for (int j = 0; j < paragraphs.Count(); j++)
                 {
                     isStyleAll = false;
                     lastIndex = 0;
-                    string paragraph = Strsplit[j];
+                    string paragraph = paragraphs[j];
                     var ty = Info.SpacingSize.Height;
 
                     for (int i = 1; i <= paragraph.Length; i++)
                     {
                         // On the first page with an icon, ty also counts the icon height plus its
                         // gap, so text pages start their height budget below the icon.
-                        if (addYHeight == 0 && bmp != null && i == 1)
+                        if (closedPageCount == 0 && bmp != null && i == 1)
                         {
                             ty += bmp.Height + Info.DeviationSize.Height;
                         }
 
                         string current = paragraph.Substring(lastIndex, i - lastIndex).Replace("\n\n", "\n");
                         var currentSize = tg.MeasureString(current, Info.DisplayFont);
-                        if (addYHeight == 0 && bmp != null && (Info.DisplaySize.Height - ty) < currentSize.Height)
+                        if (closedPageCount == 0 && bmp != null && (Info.DisplaySize.Height - ty) < currentSize.Height)
                         {
                             // If not even one more line fits under the icon, an empty entry is
                             // emitted. Create then renders that page with the icon alone, and the
@@ -565,7 +565,7 @@ namespace Alrerel.Utils
                                 //新值置为0
                                 ty = 0;
                                 lineHeight = 0;
-                                addYHeight++;
+                                closedPageCount++;
                                 lastIndex = 0;
                                 i--;
 
@@ -602,7 +602,7 @@ namespace Alrerel.Utils
                                         ty = 0;
                                         lineHeight = 0;
 
-                                        addYHeight++;
+                                        closedPageCount++;
                                     }
                                     else
                                     {
@@ -627,7 +627,7 @@ namespace Alrerel.Utils
                                             //新值置为0
                                             ty = 0;
                                             lineHeight = 0;
-                                            addYHeight++;
+                                            closedPageCount++;
                                         }
                                         else
                                         {
@@ -655,7 +655,7 @@ namespace Alrerel.Utils
                                     //新值置为0
                                     ty = 0;
                                     lineHeight = 0;
-                                    addYHeight++;
+                                    closedPageCount++;
 
                                     lastIndex = current.Length > 1 ? i - 1 : i;
                                 }
@@ -671,16 +671,16 @@ namespace Alrerel.Utils
                     lineHeight += (int)lastLineSize.Height;
 
 
-                    // The first page (addYHeight == 0) may exceed the display height by
+                    // The first page (closedPageCount == 0) may exceed the display height by
                     // DeviationSize.Height before it has to close. Every later page must stay
                     // strictly below the display height.
-                    if (!(addYHeight != 0 ? lineHeight < Info.DisplaySize.Height : lineHeight < (Info.DisplaySize.Height + Info.DeviationSize.Height)))
+                    if (!(closedPageCount != 0 ? lineHeight < Info.DisplaySize.Height : lineHeight < (Info.DisplaySize.Height + Info.DeviationSize.Height)))
                     {
                         lineYs.Add(y);
                         lines.Add(lastLine);
                         lastLine = "";
                         lineHeight = 0;
-                        addYHeight++;
+                        closedPageCount++;
                     }
                     else
                     {
@@ -690,7 +690,7 @@ namespace Alrerel.Utils
                             lines.Add(lastLine);
                             lastLine = "";
                             lineHeight = 0;
-                            addYHeight++;
+                            closedPageCount++;
                         }
                         else
                         {
@@ -881,11 +881,11 @@ namespace Alrerel.Utils
             for (int i = 0; i < content.Length; i++)
             {
                 string line = content.Substring(i, 1);
-                SizeF currentlineS = pGraphics.MeasureString(line, Info.DisplayFont);
-                lineWidth += (int)currentlineS.Width;
+                SizeF charSize = pGraphics.MeasureString(line, Info.DisplayFont);
+                lineWidth += (int)charSize.Width;
                 bool wrap = lineWidth > size.Width;
                 if (wrap)
-                    lineWidth = (int)currentlineS.Width;
+                    lineWidth = (int)charSize.Width;
 
                 lastLine = !wrap ? lastLine + line : lastLine + "\n" + line;
 
@@ -1250,15 +1250,15 @@ namespace Alrerel.Utils
                         // Otherwise a line that would cross a page boundary starts the next page
                         // instead of being cut in half. This count must match the placement in the
                         // drawing loop further down.
-                        float height1 = heightOffset;
+                        float pageHeight = heightOffset;
                         for (int i = 0; i < signStrHeight.Count; i++)
                         {
-                            if ((height1 < Info.DisplaySize.Height) && (height1 + signStrHeight[i] > Info.DisplaySize.Height))
+                            if ((pageHeight < Info.DisplaySize.Height) && (pageHeight + signStrHeight[i] > Info.DisplaySize.Height))
                             {
                                 pageCnt++;
-                                height1 = 0;
+                                pageHeight = 0;
                             }
-                            height1 += signStrHeight[i];
+                            pageHeight += signStrHeight[i];
                         }
                     }
                 }
@@ -1364,9 +1364,9 @@ namespace Alrerel.Utils
                 // The 2000-pixel layout width is the upper limit for measuring. Text longer than
                 // that is measured as 2000 wide, which limits how many pages are produced.
                 SizeF sizingStr = graphicsTest.MeasureString(str, Info.DisplayFont, new SizeF(layoutRectangle.Width, layoutRectangle.Height), format);
-                double pageCounter = sizingStr.Width + widthIconOffset;
+                double contentWidth = sizingStr.Width + widthIconOffset;
                 double width = Info.DisplaySize.Width;
-                if (pageCounter > width)
+                if (contentWidth > width)
                 {
                     // The cast applies to the sum before the integer division, so this computes
                     // the pages needed, rounded up. For example, text 150 + icon 16 = 166 on a
