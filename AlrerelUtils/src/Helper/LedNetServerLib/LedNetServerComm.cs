@@ -15,12 +15,12 @@ namespace Alrerel.Utils.Helper.LedNetServerLib
         }
         public static uint YQ_InitBroadCast(string broad_ip, uint broad_port)
         {
-            IntPtr __br_ip = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(broad_ip);
-            uint m_broadhand = LedNetServerLibAPI.InitBroadCast(__br_ip,broad_port);
-            if (m_broadhand == 0)
+            IntPtr broadIpPtr = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(broad_ip);
+            uint broadhand = LedNetServerLibAPI.InitBroadCast(broadIpPtr,broad_port);
+            if (broadhand == 0)
                 return 0;
-            System.Runtime.InteropServices.Marshal.FreeHGlobal(__br_ip);
-            return m_broadhand;
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(broadIpPtr);
+            return broadhand;
         }
         public static void YQ_CloseBroadCast()
         {
@@ -65,9 +65,9 @@ namespace Alrerel.Utils.Helper.LedNetServerLib
                 data_getPropertyInfo[i] = result_getPropertyInfo[i + 1];
             //ASCII
             propertyInfo.propertyType = result_getPropertyInfo[0];
-            string strA = Encoding.ASCII.GetString(data_getPropertyInfo);
-            int idx = strA.IndexOf('\0');
-            propertyInfo.propertyVal = (idx>=0 ? strA.Substring(0,idx) : strA);
+            string propertyText = Encoding.ASCII.GetString(data_getPropertyInfo);
+            int idx = propertyText.IndexOf('\0');
+            propertyInfo.propertyVal = (idx>=0 ? propertyText.Substring(0,idx) : propertyText);
             return isOk;
         }
     }
