@@ -33,34 +33,34 @@ namespace Alrerel.Utils.SystemFont
                 RegistryKey fontKey = reg.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts", false);
                  
                 var fontList = new Dictionary<string, List<IdentifiableFont>>();
-                foreach (string s in fontKey.GetValueNames())
+                foreach (string valueName in fontKey.GetValueNames())
                 {
-                    string fileName = fontKey.GetValue(s).ToString();
+                    string fileName = fontKey.GetValue(valueName).ToString();
                     // Only value names containing "truetype" are kept, and the file name must
                     // contain "ttf" or "ttc" anywhere, not only as the extension.
-                    if (s.ToLower().Contains("truetype") &&
+                    if (valueName.ToLower().Contains("truetype") &&
                         (fileName.ToLower().IndexOf("ttf") > -1 || fileName.ToLower().IndexOf("ttc") > -1))
                     {
                         // The key is the lowercased name cut at the first "bold", "black",
                         // "italic" or "(truetype)". "Arial Black (TrueType)" and "Arial Bold
                         // (TrueType)" both land under "arial".
-                        string fontFamilyName = s.ToLower().Split(new string[] { "bold", "black", "italic", "(truetype)" }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
+                        string fontFamilyName = valueName.ToLower().Split(new string[] { "bold", "black", "italic", "(truetype)" }, StringSplitOptions.RemoveEmptyEntries)[0].Trim();
 
-                        IdentifiableFont f = new IdentifiableFont();
-                       f.FamilyName = fontFamilyName;
+                        IdentifiableFont font = new IdentifiableFont();
+                       font.FamilyName = fontFamilyName;
                        // Style and FontType stay null here because no file is parsed.
-                       f.FamilyChinesName = fontFamilyName;
+                       font.FamilyChinesName = fontFamilyName;
                        // The registry value is taken as a bare file name inside fontFolder.
-                       f.FontFilePath = fontFolder + "\\" + fileName;
+                       font.FontFilePath = fontFolder + "\\" + fileName;
                        
                         if (fontList.ContainsKey(fontFamilyName))
                         {
-                          fontList[fontFamilyName].Add(f);
+                          fontList[fontFamilyName].Add(font);
                         }
                         else
                         {
                             List<IdentifiableFont> values = new List<IdentifiableFont>();
-                            values.Add(f);
+                            values.Add(font);
                             fontList.Add(fontFamilyName, values);
                         }
                     }
@@ -92,13 +92,13 @@ namespace Alrerel.Utils.SystemFont
             var fileList = GetAllFiles(fontFolder);
 
             var unreadableFiles = new List<FileInfo>();
-            FontIdentification fi = new FontIdentification();
+            FontIdentification identifier = new FontIdentification();
             Dictionary<string, List<IdentifiableFont>> fontDictionary = new Dictionary<string, List<IdentifiableFont> >();
             foreach (var file in fileList)
             {
                 try
                 {
-                    IdentifiableFont ft;
+                    IdentifiableFont font;
                     // Unless isAnalyHeader is set, only the nine listed names are parsed, matched
                     // on the text before the first '.'. "simsun.ttc" is kept and "msyh.ttc" is
                     // skipped.
@@ -119,19 +119,19 @@ namespace Alrerel.Utils.SystemFont
                         }
                     }
 
-                    ft = fi.Identify(file.FullName);
+                    font = identifier.Identify(file.FullName);
 
                     // The key is the family name from the name table, compared case-sensitively,
                     // unlike the lowercased registry keys.
-                    if (fontDictionary.ContainsKey(ft.FamilyName))
+                    if (fontDictionary.ContainsKey(font.FamilyName))
                     {
-                        fontDictionary[ft.FamilyName].Add(ft);
+                        fontDictionary[font.FamilyName].Add(font);
                     }
                     else
                     {
-                        List<IdentifiableFont> fts = new List<IdentifiableFont>();
-                        fts.Add(ft);
-                        fontDictionary.Add(ft.FamilyName, fts);
+                        List<IdentifiableFont> fonts = new List<IdentifiableFont>();
+                        fonts.Add(font);
+                        fontDictionary.Add(font.FamilyName, fonts);
                     }
                 }
                 catch
