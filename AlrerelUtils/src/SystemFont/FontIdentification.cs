@@ -36,27 +36,27 @@ namespace Alrerel.Utils.SystemFont
             // The file is opened up to four times: for name ID 1 (family), name ID 2
             // (subfamily/style), the type and GDI+. Parse errors propagate to the caller; only the
             // GDI+ step swallows them.
-            var rt = new IdentifiableFont();
+            var font = new IdentifiableFont();
             var extension = Path.GetExtension(fontFileFullName);
             // Only the extension picks collection parsing. A collection with a .ttf name goes
             // through the single-font path and fails its version check.
             if (extension.Equals(".ttc", StringComparison.CurrentCultureIgnoreCase))
             {
-                rt.FamilyName = GetTTCFontInfo(fontFileFullName, 1);
-                rt.Style = GetTTCFontInfo(fontFileFullName, 2);
-                rt.FontType = GetTTCFontType(fontFileFullName);
+                font.FamilyName = GetTTCFontInfo(fontFileFullName, 1);
+                font.Style = GetTTCFontInfo(fontFileFullName, 2);
+                font.FontType = GetTTCFontType(fontFileFullName);
             }
             else
             {
-                rt.FamilyName = GetFontInfo(fontFileFullName, 1);
-                rt.Style = GetFontInfo(fontFileFullName, 2);
-                rt.FontType = GetFontType(fontFileFullName);
+                font.FamilyName = GetFontInfo(fontFileFullName, 1);
+                font.Style = GetFontInfo(fontFileFullName, 2);
+                font.FontType = GetFontType(fontFileFullName);
             }
-            rt.FontFilePath = fontFileFullName;
+            font.FontFilePath = fontFileFullName;
             // This name comes from GDI+, not from the name table, so it can differ from
             // FamilyName. It is empty when GDI+ rejects the file.
-            rt.FamilyChinesName = GetFontChinesName(fontFileFullName, rt.FamilyName);
-            return rt;
+            font.FamilyChinesName = GetFontChinesName(fontFileFullName, font.FamilyName);
+            return font;
         }
         /// <summary>
         /// type is a name ID. Returns the first record with that ID that yields characters, and
