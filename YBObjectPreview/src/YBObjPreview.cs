@@ -335,8 +335,7 @@ namespace YBObjectPreview {
                     IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt64() + i * addbyte);
                     x_ret = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
                     // Each entry's xname is read as a null-terminated UTF-16 string.
-                    string x = Marshal.PtrToStringUni(x_ret.xname);
-                    array.Add(x);
+                    array.Add(Marshal.PtrToStringUni(x_ret.xname));
                 }
 
                 Marshal.FreeHGlobal(intptr2);
@@ -382,8 +381,7 @@ namespace YBObjectPreview {
                 for (int i = 0; i < count; ++i) {
                     IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt64() + i * addbyte);
                     x_ret = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
-                    string x = Marshal.PtrToStringUni(x_ret.xname);
-                    array.Add(x);
+                    array.Add(Marshal.PtrToStringUni(x_ret.xname));
                 }
 
                 Marshal.FreeHGlobal(intptr2);
@@ -429,8 +427,7 @@ namespace YBObjectPreview {
                 for (int i = 0; i < count; ++i) {
                     IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt64() + i * addbyte);
                     x_ret = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
-                    string x = Marshal.PtrToStringUni(x_ret.xname);
-                    array.Add(x);
+                    array.Add(Marshal.PtrToStringUni(x_ret.xname));
                 }
 
                 Marshal.FreeHGlobal(intptr2);
