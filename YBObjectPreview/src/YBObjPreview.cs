@@ -298,7 +298,7 @@ namespace YBObjectPreview {
         /// <returns></returns>
         public static string[] YB_Led_Get_TimePanel_YMD_List() {
             try {
-                ArrayList array = new ArrayList();
+                ArrayList names = new ArrayList();
 
                 // The count sizes both the native block and the read loop. A count of 0 gives an
                 // empty array.
@@ -325,7 +325,7 @@ namespace YBObjectPreview {
                 // 共享内存
                 YBLedContentData.showymdlist(intptr2);
 
-                YBPtimelist x_ret = new YBPtimelist();
+                YBPtimelist entry = new YBPtimelist();
                 Int32 addbyte = Marshal.SizeOf(typeof(YBPtimelist));
 
                 // 取得数组
@@ -333,13 +333,13 @@ namespace YBObjectPreview {
                     // Entry i sits at base + i * entry size. With 4-byte entries, entry 2 is at
                     // base + 8.
                     IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt64() + i * addbyte);
-                    x_ret = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
+                    entry = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
                     // Each entry's xname is read as a null-terminated UTF-16 string.
-                    array.Add(Marshal.PtrToStringUni(x_ret.xname));
+                    names.Add(Marshal.PtrToStringUni(entry.xname));
                 }
 
                 Marshal.FreeHGlobal(intptr2);
-                return array.ToArray(typeof(string)) as string[];
+                return names.ToArray(typeof(string)) as string[];
 
             }
             catch (Exception) {
@@ -353,7 +353,7 @@ namespace YBObjectPreview {
         /// <returns></returns>
         public static string[] YB_Led_Get_TimePanel_HMS_List() {
             try {
-                ArrayList array = new ArrayList();
+                ArrayList names = new ArrayList();
 
                 int count = YBLedContentData.hnslistcount(); // 取得日期时间列表个数
                 YBPtimelist[] vx = new YBPtimelist[count];
@@ -374,18 +374,18 @@ namespace YBObjectPreview {
                 // 共享内存
                 YBLedContentData.showhnslist(intptr2);
 
-                YBPtimelist x_ret = new YBPtimelist();
+                YBPtimelist entry = new YBPtimelist();
                 Int32 addbyte = Marshal.SizeOf(typeof(YBPtimelist));
 
                 // 取得数组
                 for (int i = 0; i < count; ++i) {
                     IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt64() + i * addbyte);
-                    x_ret = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
-                    array.Add(Marshal.PtrToStringUni(x_ret.xname));
+                    entry = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
+                    names.Add(Marshal.PtrToStringUni(entry.xname));
                 }
 
                 Marshal.FreeHGlobal(intptr2);
-                return array.ToArray(typeof(string)) as string[];
+                return names.ToArray(typeof(string)) as string[];
 
             }
             catch (Exception) {
@@ -399,7 +399,7 @@ namespace YBObjectPreview {
         /// <returns></returns>
         public static string[] YB_Led_Get_TimePanel_Week_List() {
             try {
-                ArrayList array = new ArrayList();
+                ArrayList names = new ArrayList();
 
                 int count = YBLedContentData.weeklistcount(); // 取得日期时间列表个数
                 YBPtimelist[] vx = new YBPtimelist[count];
@@ -420,18 +420,18 @@ namespace YBObjectPreview {
                 // 共享内存
                 YBLedContentData.showweeklist(intptr2);
 
-                YBPtimelist x_ret = new YBPtimelist();
+                YBPtimelist entry = new YBPtimelist();
                 Int32 addbyte = Marshal.SizeOf(typeof(YBPtimelist));
 
                 // 取得数组
                 for (int i = 0; i < count; ++i) {
                     IntPtr ptr = (IntPtr)(Marshal.ReadIntPtr(intptr2).ToInt64() + i * addbyte);
-                    x_ret = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
-                    array.Add(Marshal.PtrToStringUni(x_ret.xname));
+                    entry = (YBPtimelist)Marshal.PtrToStructure(ptr, typeof(YBPtimelist));
+                    names.Add(Marshal.PtrToStringUni(entry.xname));
                 }
 
                 Marshal.FreeHGlobal(intptr2);
-                return array.ToArray(typeof(string)) as string[];
+                return names.ToArray(typeof(string)) as string[];
 
             }
             catch (Exception) {
