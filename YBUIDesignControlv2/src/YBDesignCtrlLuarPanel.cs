@@ -266,8 +266,7 @@ namespace YBUIDesignControl_v2
             // yields 0 makes the Bitmap constructor throw.
             int w = (int)(mBit.Width * yb_zoom_times);
             int h = (int)(mBit.Height * yb_zoom_times);
-            Bitmap newmbit = new Bitmap(mBit, new Size(w, h));
-            this.BackgroundImage = newmbit;
+            this.BackgroundImage = new Bitmap(mBit, new Size(w, h));
             
         }
 

@@ -213,8 +213,7 @@ namespace YBUIDesignControl_v2
 
             // The preview is rescaled to the control's new size, and ImageLayout.None draws it
             // from the top-left, so it covers the control exactly.
-            Bitmap new_temp_map = new Bitmap(temMap, new Size(temp_w, temp_h));
-            this.BackgroundImage = new_temp_map;
+            this.BackgroundImage = new Bitmap(temMap, new Size(temp_w, temp_h));
         }
 
         protected override void Dispose(bool disposing)
