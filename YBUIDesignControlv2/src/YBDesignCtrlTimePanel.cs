@@ -200,20 +200,20 @@ namespace YBUIDesignControl_v2
         public void RefreshTimePanel(TimeType timeType, int firstAdd, double zoomTimes)
         {
             //根据时间类型和添加次序刷新时间预览图
-            Size temSize = new Size(0, 0);
-            Bitmap temMap = PreviewTimePanel(timeType, firstAdd, out temSize);
+            Size panelSize = new Size(0, 0);
+            Bitmap preview = PreviewTimePanel(timeType, firstAdd, out panelSize);
             string path = System.IO.Path.GetTempPath() + 1.ToString() + ".bmp";
 
-            temMap.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
+            preview.Save(path, System.Drawing.Imaging.ImageFormat.Jpeg);
             // The cast truncates. A 64x32 preview at zoom 1.3 becomes 83x41.
-            int temp_w = (int)(temSize.Width * zoomTimes);
-            int temp_h = (int)(temSize.Height * zoomTimes);
-            this.Width = temp_w;
-            this.Height = temp_h;
+            int zoomedWidth = (int)(panelSize.Width * zoomTimes);
+            int zoomedHeight = (int)(panelSize.Height * zoomTimes);
+            this.Width = zoomedWidth;
+            this.Height = zoomedHeight;
 
             // The preview is rescaled to the control's new size, and ImageLayout.None draws it
             // from the top-left, so it covers the control exactly.
-            this.BackgroundImage = new Bitmap(temMap, new Size(temp_w, temp_h));
+            this.BackgroundImage = new Bitmap(preview, new Size(zoomedWidth, zoomedHeight));
         }
 
         protected override void Dispose(bool disposing)
