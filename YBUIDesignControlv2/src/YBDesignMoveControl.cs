@@ -105,17 +105,17 @@ namespace YBUIDesignControl_v2
                 // e is relative to the dragged control, so the press point is subtracted. Pressed
                 // at (10,5) and now at (14,5) moves the control 4 px right. The control follows
                 // the cursor, so e stays near the press point.
-                int x2 = controlUnderDrag.Left + (e.X - this._oPointClicked.X);
-                int y2 = controlUnderDrag.Top + (e.Y - this._oPointClicked.Y);
+                int left = controlUnderDrag.Left + (e.X - this._oPointClicked.X);
+                int top = controlUnderDrag.Top + (e.Y - this._oPointClicked.Y);
                 int width = controlUnderDrag.Width;
                 int height = controlUnderDrag.Height;
                 // Keeps the control inside the parent's client area. Parent width 300, control
-                // width 50 and x2 280 give x2 250. A control wider than the client area comes out
+                // width 50 and left 280 give left 250. A control wider than the client area comes out
                 // with a negative Left.
-                x2 = (x2 < 0 ? 0 : (x2 + width > controlUnderDrag.Parent.ClientRectangle.Width ? controlUnderDrag.Parent.ClientRectangle.Width - width : x2));
-                y2 = (y2 < 0 ? 0 : (y2 + height > controlUnderDrag.Parent.ClientRectangle.Height ? controlUnderDrag.Parent.ClientRectangle.Height - height : y2));
-                controlUnderDrag.Left = x2;
-                controlUnderDrag.Top = y2;
+                left = (left < 0 ? 0 : (left + width > controlUnderDrag.Parent.ClientRectangle.Width ? controlUnderDrag.Parent.ClientRectangle.Width - width : left));
+                top = (top < 0 ? 0 : (top + height > controlUnderDrag.Parent.ClientRectangle.Height ? controlUnderDrag.Parent.ClientRectangle.Height - height : top));
+                controlUnderDrag.Left = left;
+                controlUnderDrag.Top = top;
                 // These checks compare against the parent's outer Width/Height, not its client
                 // area. Any correction they make hides the control until the step is done.
                 if (controlUnderDrag.Location.X < 0)
