@@ -41,7 +41,7 @@ namespace Alrerel.DBUtils
         //显 搜索 指定 表的 字段 列表
         public override IList<string> OnSearchColumns(string tableName)
         {
-            IList<string> list = new List<string>();
+            IList<string> columns = new List<string>();
             MySqlCommand cmd = conn.CreateCommand();
 
             // The caller hands the name already quoted and qualified, as `db`.`table`.
@@ -52,18 +52,18 @@ namespace Alrerel.DBUtils
                 while (reader.Read())
                 {
                     // Only the first column of SHOW COLUMNS is kept, which is the field name.
-                    list.Add(((string)reader[0]));
+                    columns.Add(((string)reader[0]));
                 }
             }
 
 
-            return list;
+            return columns;
         }
 
         //显 搜索 指定 查询语句 的 字段 列表
         public override IList<string> OnSearchColumnsBySql(string sql)
         {
-            IList<string> list = new List<string>();
+            IList<string> columns = new List<string>();
             MySqlCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             using (MySqlDataReader reader = cmd.ExecuteReader())
@@ -71,16 +71,16 @@ namespace Alrerel.DBUtils
                 int count = reader.FieldCount;
                 for (int j = 0; j < count; j++)
                 {
-                    list.Add(reader.GetName(j));
+                    columns.Add(reader.GetName(j));
                 }
             }
-            return list;
+            return columns;
         }
 
         //显 搜索 数据库 列表
         public override IList<string> OnSearchDatabase()
         {
-            IList<string> list = new List<string>();
+            IList<string> databases = new List<string>();
             MySqlCommand cmd = conn.CreateCommand();
 
             cmd.CommandText = "SHOW DATABASES";
@@ -92,17 +92,17 @@ namespace Alrerel.DBUtils
                     int count = reader.FieldCount;
                     for (int j = 0; j < count; j++)
                     {
-                        list.Add((string)reader[j]);
+                        databases.Add((string)reader[j]);
                     }
                 }
             }
-            return list;
+            return databases;
         }
 
         //显 搜索指定 数据库 的 表 列表
         public override IList<string> OnSearchTables(string dbName)
         {
-            IList<string> list = new List<string>();
+            IList<string> tables = new List<string>();
             MySqlCommand cmd = conn.CreateCommand();
 
             // USE changes the default database for the rest of this connection's life, not only
@@ -124,19 +124,19 @@ namespace Alrerel.DBUtils
                     int count = reader.FieldCount;
                     for (int j = 0; j < count; j++)
                     {
-                        list.Add((string)reader[j]);
+                        tables.Add((string)reader[j]);
                     }
                 }
             }
 
-            return list;
+            return tables;
         }
 
         //显 搜索 指定 查询语句   列名 、 结果
         public override IList<IList<object>> Search(out IList<string> columnsName)
         {
             columnsName = new List<string>();
-            IList<IList<object>> list = new List<IList<object>>();
+            IList<IList<object>> rows = new List<IList<object>>();
             MySqlCommand cmd = conn.CreateCommand();
 
             cmd.CommandText = dbObj.SQL;
@@ -159,10 +159,10 @@ namespace Alrerel.DBUtils
                         row[j] = reader[j];
                     }
                     isFirstRow = false;
-                    list.Add(row);
+                    rows.Add(row);
                 }
             }
-            return list;
+            return rows;
         }
 
         //用 反引号 引用 名称

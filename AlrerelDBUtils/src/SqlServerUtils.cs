@@ -40,7 +40,7 @@ namespace Alrerel.DBUtils
         //读取 表 字段
         public override IList<string> OnSearchColumns(string tableName)
         {
-            IList<string> list = new List<string>();
+            IList<string> columns = new List<string>();
             SqlCommand cmd = conn.CreateCommand();
             // The table is looked up in the database given to OnOpen, not the one passed to
             // OnSearchTables. The database name goes through EscapeName so it stays one bracketed
@@ -56,11 +56,11 @@ namespace Alrerel.DBUtils
                     {
                         // Every column must be a non-null string, or the cast throws and the
                         // partly filled list is lost.
-                        list.Add((string)reader[j]);
+                        columns.Add((string)reader[j]);
                     }
                 }
             }
-            return list;
+            return columns;
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Alrerel.DBUtils
         /// </summary>
         public override IList<string> OnSearchColumnsBySql(string sql)
         {
-            IList<string> list = new List<string>();
+            IList<string> columns = new List<string>();
             SqlCommand cmd = conn.CreateCommand();
             // The text runs as given with no parameters. The names of its result columns are
             // listed.
@@ -78,10 +78,10 @@ namespace Alrerel.DBUtils
                 int count = reader.FieldCount;
                 for (int j = 0; j < count; j++)
                 {
-                    list.Add(reader.GetName(j));
+                    columns.Add(reader.GetName(j));
                 }
             }
-            return list;
+            return columns;
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Alrerel.DBUtils
         /// </summary>
         public override IList<string> OnSearchDatabase()
         {
-            IList<string> list = new List<string>();
+            IList<string> databases = new List<string>();
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandText = "SELECT name FROM master.dbo.sysdatabases WHERE status <> 512";
             using (SqlDataReader reader = cmd.ExecuteReader())
@@ -99,11 +99,11 @@ namespace Alrerel.DBUtils
                     int count = reader.FieldCount;
                     for (int j = 0; j < count; j++)
                     {
-                        list.Add((string)reader[j]);
+                        databases.Add((string)reader[j]);
                     }
                 }
             }
-            return list;
+            return databases;
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace Alrerel.DBUtils
         /// </summary>
         public override IList<string> OnSearchTables(string dbName)
         {
-            IList<string> list = new List<string>();
+            IList<string> tables = new List<string>();
             SqlCommand cmd = conn.CreateCommand();
             // XType='U' keeps only user tables. The two dots mean the default schema of dbName.
             cmd.CommandText = "SELECT Name FROM [" + EscapeName(dbName) + "]..sysObjects Where XType='U' AND name <> 'dtproperties'";
@@ -122,11 +122,11 @@ namespace Alrerel.DBUtils
                     int count = reader.FieldCount;
                     for (int j = 0; j < count; j++)
                     {
-                        list.Add((string)reader[j]);
+                        tables.Add((string)reader[j]);
                     }
                 }
             }
-            return list;
+            return tables;
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace Alrerel.DBUtils
         public override IList<IList<object>> Search(out IList<string> columnsName)
         {
             columnsName = new List<string>();
-            IList<IList<object>> list = new List<IList<object>>();
+            IList<IList<object>> rows = new List<IList<object>>();
             SqlCommand cmd = conn.CreateCommand();
             cmd.CommandText = dbObj.SQL;
             using (SqlDataReader reader = cmd.ExecuteReader())
@@ -159,10 +159,10 @@ namespace Alrerel.DBUtils
                         row[j] = reader[j];
                     }
                     isFirstRow = false;
-                    list.Add(row);
+                    rows.Add(row);
                 }
             }
-            return list;
+            return rows;
         }
 
         //转义 方括号 中的 名称
