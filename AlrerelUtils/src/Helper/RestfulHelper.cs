@@ -60,16 +60,16 @@ namespace Alrerel.Utils.Helper
             try
             {
                 var serializer = new JsonSerializer();
-                var tr = new JsonTextReader(new StringReader(str));
+                var reader = new JsonTextReader(new StringReader(str));
                 // A null or empty input gives a null object here, so the original string is
                 // returned unchanged.
-                object obj = serializer.Deserialize(tr);
-                if (obj != null)
+                object parsed = serializer.Deserialize(reader);
+                if (parsed != null)
                 {
                     StringWriter textWriter = new StringWriter();
                     // The output is indented with four spaces per level.
                     var jsonWriter = new JsonTextWriter(textWriter) { Formatting = Formatting.Indented, Indentation = 4, IndentChar = ' ' };
-                    serializer.Serialize(jsonWriter, obj);
+                    serializer.Serialize(jsonWriter, parsed);
                     return textWriter.ToString();
                 }
                 else

@@ -190,8 +190,8 @@ namespace Alrerel.Utils.Helper.LedNetServerLib
                 //读取控制器PING信息
                 errormessage = "正在Ping显示屏......";
                 ArrayList pinginfolist = new ArrayList();
-                int n = 0;
-                bool isok = Send_Ping(broadhand, Command.DEFULT_UDP_BROADCAST_TIMEOUT_SEC, ref ack, ref pinginfolist, ref n);
+                int pingCount = 0;
+                bool isok = Send_Ping(broadhand, Command.DEFULT_UDP_BROADCAST_TIMEOUT_SEC, ref ack, ref pinginfolist, ref pingCount);
                 if (!isok || ack.r_status != Command.ACK_STATUS)
                 {
                     errormessage = "Ping显示屏失败！";
