@@ -3317,7 +3317,7 @@ namespace LedshowYQ.Utils
                         isconnect = OnP2PModeGetVritualIP(screensendinfo.ScreenInfo.Obj, out vipip);
                         if (!isconnect)
                         {
-                            szerrormessage = ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!");
+                            szerrormessage = GobalData.allcatalog.GetString("TCP connection control card failed!");
                             return 0;
                         }
                     }
@@ -3353,7 +3353,7 @@ namespace LedshowYQ.Utils
                 }
                 if (dwhand == 0)
                 {
-                    szerrormessage = ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!");
+                    szerrormessage = GobalData.allcatalog.GetString("TCP connection control card failed!");
                     return 0;
                 }
                 byte[] channelarry = new byte[6];
@@ -3394,7 +3394,7 @@ namespace LedshowYQ.Utils
                         isconnect = OnP2PModeGetVritualIP(screensendinfo.ScreenInfo.Obj, out vipip);
                         if (!isconnect)
                         {
-                            szerrormessage = ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!");
+                            szerrormessage = GobalData.allcatalog.GetString("TCP connection control card failed!");
                             return false;
                         }
                     }
@@ -3430,7 +3430,7 @@ namespace LedshowYQ.Utils
                 }
                 if (dwhand == 0)
                 {
-                    szerrormessage = ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!");
+                    szerrormessage = GobalData.allcatalog.GetString("TCP connection control card failed!");
                     return false;
                 }
                 byte[] channelarry = new byte[6];
@@ -3449,14 +3449,14 @@ namespace LedshowYQ.Utils
                                 OnDestroyClient(dwhand);
 
                             }
-                            szerrormessage = ((ResourceManager)GobalData.allcatalog).GetString("Controller model mismatch!");
+                            szerrormessage = GobalData.allcatalog.GetString("Controller model mismatch!");
                             return false;
                         }
                         if (screensendinfo.ScreenInfo.Obj.network_mode == (int)ConnectType.CONNECT_WAN || screensendinfo.ScreenInfo.Obj.network_mode == (int)ConnectType.CONNECT_P2P || screensendinfo.ScreenInfo.Obj.network_mode == (int)ConnectType.CONNECT_DDNS)
                         {
                             OnDestroyClient(dwhand);
                         }
-                        szerrormessage = ((ResourceManager)GobalData.allcatalog).GetString("Logining control card failed!");
+                        szerrormessage = GobalData.allcatalog.GetString("Logining control card failed!");
                         return false;
                     }
                 }
@@ -3500,7 +3500,7 @@ namespace LedshowYQ.Utils
                 broadhand = OnInitBroadCast("255.255.255.255", 5007);
                 if (broadhand == 0)
                 {
-                    szerrormessage = ((ResourceManager)GobalData.allcatalog).GetString("UDP broadcast initial failed!");
+                    szerrormessage = GobalData.allcatalog.GetString("UDP broadcast initial failed!");
                     return false;
                 }
                 byte[] channelarry = new byte[6];
@@ -3510,11 +3510,11 @@ namespace LedshowYQ.Utils
                 {
                     if (ack.r_error == (byte)r_error_code.DEVICETYPE_NO_MATCH)
                     {
-                        szerrormessage = ((ResourceManager)GobalData.allcatalog).GetString("Controller model mismatch!");
+                        szerrormessage = GobalData.allcatalog.GetString("Controller model mismatch!");
                         OnUDPLogout(broadhand);
                         return false;
                     }
-                    szerrormessage = ((ResourceManager)GobalData.allcatalog).GetString("Logining control card failed!");
+                    szerrormessage = GobalData.allcatalog.GetString("Logining control card failed!");
                     OnUDPLogout(broadhand);
                     return false;
                 }

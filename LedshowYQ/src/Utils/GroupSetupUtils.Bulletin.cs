@@ -35,7 +35,7 @@ namespace LedshowYQ.Utils
             {
 
 
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 //第二代节目发送方式
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
@@ -49,7 +49,7 @@ namespace LedshowYQ.Utils
                         if (mainport == -40)//直连时多个控制卡
                         {
                             //直接连表示局域网只允许接一台屏幕，当前局域网下检测到多个控制卡
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, mainip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, mainip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
                             return false;
                         }
                         else
@@ -75,12 +75,12 @@ namespace LedshowYQ.Utils
                         // van_user is set to "pwd" to mark this screen as having had a password
                         // error.
                         screensendinfo.ScreenInfo.Obj.van_user = "pwd";
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, mainip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Password is error!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, mainip, GobalData.allcatalog.GetString("Password is error!"), 0, null);
                         return false;
                     }
                     else if (ret != 0)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, mainip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, mainip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
 
@@ -93,7 +93,7 @@ namespace LedshowYQ.Utils
                                 , screensendinfo.ScreenInfo.Obj.device_type == 9816 ? 2 : 0);
                     if (tcpHandler2 == IntPtr.Zero)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, mainip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, mainip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
 
@@ -299,7 +299,7 @@ namespace LedshowYQ.Utils
                     }
                     if (flag)
                     {
-                        string imsg2 = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Sending bulletin .....");
+                        string imsg2 = GobalData.allcatalog.GetString("Sending bulletin .....");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg2, 10, null);
                         // For the older controller the order is: disable (0), delete all, send the
                         // items, then enable (1). Any failed step logs out and returns false,
@@ -311,7 +311,7 @@ namespace LedshowYQ.Utils
                             // whatever that call returns.
                             flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
-                            imsg = string.Format(format, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Playing bulletin failed!"));
+                            imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                             return false;
                         }
@@ -321,7 +321,7 @@ namespace LedshowYQ.Utils
                         if (!flag || return_Type.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
-                            imsg = string.Format(format, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Playing bulletin failed!"));
+                            imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                             return false;
                         }
@@ -329,7 +329,7 @@ namespace LedshowYQ.Utils
                         if (!flag || return_Type.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
-                            imsg = string.Format(format, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Playing bulletin failed!"));
+                            imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                             return false;
                         }
@@ -338,7 +338,7 @@ namespace LedshowYQ.Utils
                         if (!flag || return_Type.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
-                            imsg = string.Format(format, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Playing bulletin failed!"));
+                            imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                             return false;
                         }
@@ -346,7 +346,7 @@ namespace LedshowYQ.Utils
                     else
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
-                        imsg = string.Format(format, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Playing bulletin failed!"));
+                        imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                         return false;
                     }
@@ -355,7 +355,7 @@ namespace LedshowYQ.Utils
             catch (Exception ex)
             {
                 // The catch logs out and then still sends an enable (1) on the same handler value.
-                imsg = string.Format(format, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Playing bulletin failed!"));
+                imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                 ErrorMeg = ex.Message;
@@ -365,12 +365,12 @@ namespace LedshowYQ.Utils
             }
             if (flag)
             {
-                imsg = string.Format(format, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Playing bulletin success!"));
+                imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin success!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 100, null);
             }
             else
             {
-                imsg = string.Format(format, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Playing bulletin failed!"));
+                imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
             }
             return flag;
@@ -391,14 +391,14 @@ namespace LedshowYQ.Utils
             LedshowCommand.return_type return_Type = new LedshowCommand.return_type();
             string text = "";
             uint tcpHandler = 0;
-            string msg_DelsAll = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Delete all announcements");
+            string msg_DelsAll = GobalData.allcatalog.GetString("Delete all announcements");
             //删除
-            string msg_Del = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Delete") + " " + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Notice");
+            string msg_Del = GobalData.allcatalog.GetString("Delete") + " " + GobalData.allcatalog.GetString("Notice");
             try
             {
 
 
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 //第二代节目发送方式
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
@@ -410,7 +410,7 @@ namespace LedshowYQ.Utils
                         if (mainport == -40)//直连时多个控制卡
                         {
                             //直接连表示局域网只允许接一台屏幕，当前局域网下检测到多个控制卡
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
                             return false;
                         }
                         else
@@ -430,12 +430,12 @@ namespace LedshowYQ.Utils
                     if (ret == 22)
                     {
                         screensendinfo.ScreenInfo.Obj.van_user = "pwd";
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Password is error!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Password is error!"), 0, null);
                         return false;
                     }
                     else if (ret != 0)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
 
@@ -446,7 +446,7 @@ namespace LedshowYQ.Utils
                                 , screensendinfo.ScreenInfo.Obj.device_type == 9816 ? 2 : 0);
                     if (tcpHandler2 == IntPtr.Zero)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
                     NetCommSecondGeneration.stop_play_bulletin_dwhand(tcpHandler2);
@@ -483,7 +483,7 @@ namespace LedshowYQ.Utils
                         {
                             flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
-                            imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!") : (msg_DelsAll + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!")));
+                            imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                             return false;
                         }
@@ -511,7 +511,7 @@ namespace LedshowYQ.Utils
                         if (!flag || return_Type.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
-                            imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!") : (msg_DelsAll + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!")));
+                            imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                             return false;
                         }
@@ -519,7 +519,7 @@ namespace LedshowYQ.Utils
                     else
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
-                        imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!") : (msg_DelsAll + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!")));
+                        imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                         return false;
                     }
@@ -528,7 +528,7 @@ namespace LedshowYQ.Utils
             }
             catch (Exception ex)
             {
-                imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!") : (msg_DelsAll + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!")));
+                imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                 ErrorMeg = ex.Message;
@@ -537,12 +537,12 @@ namespace LedshowYQ.Utils
             }
             if (flag)
             {
-                imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Success") + "!") : (msg_DelsAll + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Success") + "!")));
+                imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Success") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Success") + "!")));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 100, null);
             }
             else
             {
-                imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!") : (msg_DelsAll + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Failed") + "!")));
+                imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
             }
             return flag;
@@ -563,15 +563,15 @@ namespace LedshowYQ.Utils
             bool flag = false;
             string format = "{0:s}";
             string imsg = "";
-            string msg_SetDelIP = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set screen IP address command");
-            string msg_Failed = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string msg_Sucess = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string msg_SetDelIP = GobalData.allcatalog.GetString("Set screen IP address command");
+            string msg_Failed = GobalData.allcatalog.GetString(" failed!");
+            string msg_Sucess = GobalData.allcatalog.GetString(" successed!");
             uint UDPHandler = 0;
             try
             {
 
                 //连接控制卡
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
                 // This message is replaced before it is shown.
                 imsg = string.Format(format, msg_SetDelIP + " ......");
@@ -579,7 +579,7 @@ namespace LedshowYQ.Utils
                 UDPHandler = GobalData.cmdUtils.OnInitBroadCast("255.255.255.255", 5007);
                 if (UDPHandler == 0)
                 {
-                    imsg = string.Format(format, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("UDP broadcast initial failed!"));
+                    imsg = string.Format(format, GobalData.allcatalog.GetString("UDP broadcast initial failed!"));
                     if (fl != null) fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                     return false;
                 }

@@ -32,8 +32,8 @@ namespace LedshowYQ.Utils
             String cmdInfo = "";
             String showText = "";
             string str_1 = "{0}\r\n";
-            string str_2 = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string str_3 = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string str_2 = GobalData.allcatalog.GetString(" failed!");
+            string str_3 = GobalData.allcatalog.GetString(" successed!");
 
             GobalData.My_lParam objInfo = new GobalData.My_lParam();
 
@@ -46,12 +46,12 @@ namespace LedshowYQ.Utils
                 if (EnabledSchTask)
                 {
                     EnableSchTask = 1;
-                    cmdInfo = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Resume scheduled tasks");
+                    cmdInfo = GobalData.allcatalog.GetString("Resume scheduled tasks");
                 }
                 else
                 {
                     EnableSchTask = 0;
-                    cmdInfo = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Stop scheduled tasks");
+                    cmdInfo = GobalData.allcatalog.GetString("Stop scheduled tasks");
                 }
                 showText = string.Format(str_1, cmdInfo + " ......");
                 objInfo.szShowInfo = cmdInfo + " ......";
@@ -70,11 +70,11 @@ namespace LedshowYQ.Utils
             {
                 if (EnabledBulletin)
                 {
-                    cmdInfo = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Resume bulletin infos");
+                    cmdInfo = GobalData.allcatalog.GetString("Resume bulletin infos");
                 }
                 else
                 {
-                    cmdInfo = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Stop bulletin infos");
+                    cmdInfo = GobalData.allcatalog.GetString("Stop bulletin infos");
                 }
                 showText = string.Format(str_1, cmdInfo + " ......");
 
@@ -103,11 +103,11 @@ namespace LedshowYQ.Utils
             {
                 if (EnabledProgram)
                 {
-                    cmdInfo = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Resume playing program infos");
+                    cmdInfo = GobalData.allcatalog.GetString("Resume playing program infos");
                 }
                 else
                 {
-                    cmdInfo = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Stop playing program infos");
+                    cmdInfo = GobalData.allcatalog.GetString("Stop playing program infos");
                 }
                 showText = string.Format(str_1, cmdInfo + " ......");
                 objInfo.szShowInfo = cmdInfo + " ......";
@@ -165,8 +165,8 @@ namespace LedshowYQ.Utils
             String showText = "";
 
             string sStr = "{0}\r\n";
-            string sError = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sOk = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string sError = GobalData.allcatalog.GetString(" failed!");
+            string sOk = GobalData.allcatalog.GetString(" successed!");
 
             GobalData.My_lParam objInfo = new GobalData.My_lParam();
             return_type sRet = new return_type();
@@ -251,12 +251,12 @@ namespace LedshowYQ.Utils
             string returnValue = "";
 
             string sStr = "{0}\r\n";
-            string sCardCmd = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Switch languages");
-            string sError = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string sOk = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string sCardCmd = GobalData.allcatalog.GetString("Switch languages");
+            string sError = GobalData.allcatalog.GetString(" failed!");
+            string sOk = GobalData.allcatalog.GetString(" successed!");
             try
             {
-                fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
                 // Only DOUBLE protocol controllers are handled. For any other protocol nothing is
                 // sent, result stays false, and an empty message is reported at progress 100.
@@ -272,10 +272,10 @@ namespace LedshowYQ.Utils
                         // failure.
                         if (driverLedCardPort == -40)
                         {
-                            fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);//"直连限制局域网内只允许有一个屏幕,当前局域网检测到多台控制器!"
+                            fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);//"直连限制局域网内只允许有一个屏幕,当前局域网检测到多台控制器!"
                             return false;
                         }
-                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!"), 0, null);
+                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString(" failed!"), 0, null);
                         return false;
                     }
                     // YQ9816 devices log in with AP authentication and all others with STA. A
@@ -284,7 +284,7 @@ namespace LedshowYQ.Utils
                     IntPtr player = NetCommSecondGeneration.net_login(System.Text.Encoding.ASCII.GetBytes(driverLedCardIp), (ushort)driverLedCardPort, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, screensendinfo.ScreenInfo.Obj.device_type == (int)DeviceType.YQ9816 ? (int)NetSecondAuthMode.NET_AUTH_MODE_AP : (int)NetSecondAuthMode.NET_AUTH_MODE_STA);
                     if (player == IntPtr.Zero)
                     {
-                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
                     int nRet = NetCommSecondGeneration.set_screen_language_dwhand(player, flag);
@@ -302,7 +302,7 @@ namespace LedshowYQ.Utils
                         // The message tells the user to wait at least 5 seconds, but the code
                         // sleeps 3.5 seconds, the minimum needed before the new language can be
                         // read back.
-                        returnValue = string.Format(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Restarting controller firmware (at least {0} seconds) ......"), 5);
+                        returnValue = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), 5);
                         fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, returnValue, 10, null);
                        
                         // This call blocks the calling thread for 3.5 seconds.

@@ -31,8 +31,8 @@ namespace LedshowYQ.Utils
             string labelcontent = "{0}\r\n";
 
             string strtitle = "";
-            string erronformat = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string susformat = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string erronformat = GobalData.allcatalog.GetString(" failed!");
+            string susformat = GobalData.allcatalog.GetString(" successed!");
 
             Alrerel.Xml.ScreenType screen_type_dw = screensendinfo.ScreenInfo.Obj;
 
@@ -42,11 +42,11 @@ namespace LedshowYQ.Utils
             try
             {
                 //建立连接
-                strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Establish communication with the controller");
+                strtitle = GobalData.allcatalog.GetString("Establish communication with the controller");
                 sjsname = string.Format(labelcontent, strtitle + " ......");
 
                 string pchMsgOutBuf = "";
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
                 // Protocol version 2 uses the newer handle-based API. Every other value goes
                 // through the first-generation TCP command set.
@@ -62,7 +62,7 @@ namespace LedshowYQ.Utils
                         // on the LAN. Direct-link mode allows only one.
                         if (emc_port_main == -40)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
                             return false;
                         }
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, " failed!", 0, null);
@@ -79,12 +79,12 @@ namespace LedshowYQ.Utils
                     if (iretbb == 22)
                     {
                         screensendinfo.ScreenInfo.Obj.van_user = "pwd";
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Password is error!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Password is error!"), 0, null);
                         return false;
                     }
                     else if (iretbb != 0)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat, 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat, 0, null);
                         return false;
                     }
 
@@ -92,7 +92,7 @@ namespace LedshowYQ.Utils
                     IntPtr login_udp_v2 = LeshowSecondCommand.NetCommSecondGeneration.net_login(Encoding.ASCII.GetBytes(emc_ip_addr_main), (UInt16)emc_port_main, GobalData.AppSoftConfigInfo.SecondLoginUser, String.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, screensendinfo.ScreenInfo.Obj.device_type == 9816 ? 2 : 0);
                     if (login_udp_v2 == IntPtr.Zero)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
 
@@ -103,7 +103,7 @@ namespace LedshowYQ.Utils
                     if (iret == 100 || iret == 101)
                     {
                         LeshowSecondCommand.NetCommSecondGeneration.net_logout(login_udp_v2);
-                        sjsname = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("The screen parameters are not consistent, please read the parameters back!!!");
+                        sjsname = GobalData.allcatalog.GetString("The screen parameters are not consistent, please read the parameters back!!!");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                         return false;
                     }
@@ -133,7 +133,7 @@ namespace LedshowYQ.Utils
                     {
                         LeshowSecondCommand.NetCommSecondGeneration.net_logout(login_udp_v2);
                         bret = false;
-                        strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat;
+                        strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
                         sjsname = strtitle;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                     }
@@ -165,20 +165,20 @@ namespace LedshowYQ.Utils
                             if (trt_tm == 0)
                             {
                                 bret = true;
-                                strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + susformat;
+                                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
                                 sjsname = strtitle;
                             }
                             else
                             {
                                 bret = false;
-                                strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat;
+                                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
                                 sjsname = strtitle;
                             }
                         }
                         else
                         {
                             bret = true;
-                            strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + susformat;
+                            strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
                             sjsname = strtitle;
                         }
                         // Gives the controller 1.5 seconds to apply the new size before reading
@@ -215,26 +215,26 @@ namespace LedshowYQ.Utils
                             if (iret1 != 0)
                             {
                                 bret = false;
-                                sjsname = string.Format(labelcontent, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat);
+                                sjsname = string.Format(labelcontent, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat);
                             }
                             else
                             {
                                 bret = true;
-                                strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + susformat;
+                                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
                                 sjsname = strtitle;
                             }
                         }
                         else
                         {
                             bret = true;
-                            strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + susformat;
+                            strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
                             sjsname = strtitle;
 
                         }
                         if (!size_sent)
                         {
                             bret = false;
-                            strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat;
+                            strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
                             sjsname = strtitle;
                         }
                         if (bret == true)
@@ -287,12 +287,12 @@ namespace LedshowYQ.Utils
                                 if (iret1 != 0 && iret1 != 17)//UDP模式TCP发送无所谓
                                 {
                                     bret = false;
-                                    sjsname = string.Format(labelcontent, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat);
+                                    sjsname = string.Format(labelcontent, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat);
                                 }
                                 else
                                 {
                                     bret = true;
-                                    strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + susformat;
+                                    strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
                                     sjsname = strtitle;
                                 }
                             }
@@ -310,7 +310,7 @@ namespace LedshowYQ.Utils
                     bret = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref hTcp, ref return_, true, ref pchMsgOutBuf, false);
                     if ((bret == false) || (return_.r_status != 0))
                     {
-                        sjsname = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!");
+                        sjsname = GobalData.allcatalog.GetString("TCP connection control card failed!");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                         return false;
                     }
@@ -322,7 +322,7 @@ namespace LedshowYQ.Utils
                     if ((bret == false) || (return_.r_status != 0))
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
-                        sjsname = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Ping control card failed!");
+                        sjsname = GobalData.allcatalog.GetString("Ping control card failed!");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                         return false;
                     }
@@ -341,7 +341,7 @@ namespace LedshowYQ.Utils
                     if (screensendinfo.ScreenInfo.Obj.device_type != dtype)
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
-                        sjsname = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Controller model mismatch!");
+                        sjsname = GobalData.allcatalog.GetString("Controller model mismatch!");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                         return false;
                     }
@@ -377,7 +377,7 @@ namespace LedshowYQ.Utils
                         return bret;
                     }
 
-                    strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set screen parameters");
+                    strtitle = GobalData.allcatalog.GetString("Set screen parameters");
                     sjsname = string.Format(labelcontent, strtitle + " ......");
 
                     int w = screensendinfo.ScreenInfo.Obj.w;
@@ -547,7 +547,7 @@ namespace LedshowYQ.Utils
                             //当ip模式为动态IP或者自动分配时才休眠
                             if (screensendinfo.ScreenInfo.Obj.network_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.DHCP) || screensendinfo.ScreenInfo.Obj.network_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.USEFIRULE_IP) || screensendinfo.ScreenInfo.Obj.network_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.USEFIRULE_IP_2) || screensendinfo.ScreenInfo.Obj.ip_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.DHCP))
                             {
-                                sjsname = string.Format(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Restarting controller firmware (at least {0} seconds) ......"), return_.r_cmd_pcs_stat);
+                                sjsname = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), return_.r_cmd_pcs_stat);
                                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 75, null);
 
                                 System.Threading.Thread.Sleep(return_.r_cmd_pcs_stat * 1000 );//给界面显示时间 睡眠默认重启时间   现在设置修改为动态IP必须重启10秒 非动态IP只要更改参数 就可以让控制卡启动自动重启程序
@@ -558,7 +558,7 @@ namespace LedshowYQ.Utils
                             // 18-second wait and an "at least 18 seconds" message.
                             if (screensendinfo.ScreenInfo.Obj.network_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.AUTO_IP))
                             {
-                                sjsname = string.Format(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Restarting controller firmware (at least {0} seconds) ......"), return_.r_cmd_pcs_stat + 10);
+                                sjsname = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), return_.r_cmd_pcs_stat + 10);
                                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 75, null);
 
                                 int sleep_seconds = return_.r_cmd_pcs_stat + 10;
@@ -608,13 +608,13 @@ namespace LedshowYQ.Utils
 
                     if (blocal_SND_PCS_NEW == true)
                     {
-                        strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat;
+                        strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
                         sjsname = strtitle;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                     }
                     else
                     {
-                        strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + susformat;
+                        strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
                         sjsname = strtitle;
                         bret = true;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 100, null);
@@ -628,7 +628,7 @@ namespace LedshowYQ.Utils
             {
                 bret = false;
                 ErrorMeg = error.Message;
-                strtitle = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Set the screen parameters") + erronformat;
+                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
                 sjsname = strtitle;
                 // The exception path always tries to log out, even if no connection was made. A
                 // failure during the second-generation branch is not undone here.

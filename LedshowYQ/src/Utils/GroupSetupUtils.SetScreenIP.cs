@@ -36,9 +36,9 @@ namespace LedshowYQ.Utils
 
 
             //操作项目
-            strOprator = ((ResourceManager)GobalData.allcatalog).GetString("Set screen IP address command");
-            string strOperatorFail = ((ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string strOperatorSuccess = ((ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            strOprator = GobalData.allcatalog.GetString("Set screen IP address command");
+            string strOperatorFail = GobalData.allcatalog.GetString(" failed!");
+            string strOperatorSuccess = GobalData.allcatalog.GetString(" successed!");
 
             uint hand = 0;
 
@@ -50,7 +50,7 @@ namespace LedshowYQ.Utils
 
 
                 tempMsg = string.Format(sMessageTemple, strOprator + " ......");
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
                 int result = 0;
                 LedNetServerLibAPI.Broad_GetCardList(GobalData.DEFULT_BROADCAST_TIMEOUT_SEC, GobalData.UDPSearchData, ref result);//获取可视设备控制器列表
@@ -64,7 +64,7 @@ namespace LedshowYQ.Utils
                 if (result + result1 > 1)
                 {
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref returnInfo, true);
-                    tempMsg = ((ResourceManager)GobalData.allcatalog).GetString("There are multiple controllers in the LAN, please ensure that there is only one controller in the LAN!");
+                    tempMsg = GobalData.allcatalog.GetString("There are multiple controllers in the LAN, please ensure that there is only one controller in the LAN!");
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 0, "99");
                     return false;
                 }
@@ -205,7 +205,7 @@ namespace LedshowYQ.Utils
                         // read-back.
                         if (password_reset>0)
                         {
-                            tempMsg = string.Format(((ResourceManager)GobalData.allcatalog).GetString("Restarting controller firmware (at least {0} seconds) ......"), password_reset);
+                            tempMsg = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), password_reset);
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 80, null);
                             Thread.Sleep(password_reset * 1000);
                         }
@@ -309,7 +309,7 @@ namespace LedshowYQ.Utils
                     if (hand == 0)
                     {
                         tempMsg = string.Format(sMessageTemple,
-                          ((ResourceManager)GobalData.allcatalog).GetString("UDP broadcast initial failed!"));
+                          GobalData.allcatalog.GetString("UDP broadcast initial failed!"));
                         if (fl != null)
                         {
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 0, null);
@@ -359,7 +359,7 @@ namespace LedshowYQ.Utils
                     if (broadList.Count > 1)
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref returnInfo, true);
-                        tempMsg = ((ResourceManager)GobalData.allcatalog).GetString("There are multiple controllers in the LAN, please ensure that there is only one controller in the LAN!");
+                        tempMsg = GobalData.allcatalog.GetString("There are multiple controllers in the LAN, please ensure that there is only one controller in the LAN!");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 0, "99");
                         return false;
                     }
@@ -379,7 +379,7 @@ namespace LedshowYQ.Utils
                         {
                             //返回卡型号错误
                             tempMsg = string.Format(sMessageTemple,
-                               ((ResourceManager)GobalData.allcatalog).GetString("Controller model mismatch!"));
+                               GobalData.allcatalog.GetString("Controller model mismatch!"));
                             powerOnUserID = tempMsg;
                             if (fl != null)
                             {
@@ -390,7 +390,7 @@ namespace LedshowYQ.Utils
                         }
 
                         tempMsg = string.Format(sMessageTemple,
-                            ((ResourceManager)GobalData.allcatalog).GetString("Logining control card failed!"));
+                            GobalData.allcatalog.GetString("Logining control card failed!"));
                         powerOnUserID = tempMsg;
                         if (fl != null)
                         {
@@ -409,7 +409,7 @@ namespace LedshowYQ.Utils
                         {
                             //不能设置为ip和ap地址同一网段
                             tempMsg = string.Format(sMessageTemple,
-                                ((ResourceManager)GobalData.allcatalog).GetString("IP and the same segment of built-in WiFi!"));
+                                GobalData.allcatalog.GetString("IP and the same segment of built-in WiFi!"));
                             powerOnUserID = tempMsg;
                             if (fl != null)
                             {
@@ -464,13 +464,13 @@ namespace LedshowYQ.Utils
                     }
 
 
-                    tempMsg = string.Format(sMessageTemple, ((ResourceManager)GobalData.allcatalog).GetString("Set screen IP address command")) + "......";
+                    tempMsg = string.Format(sMessageTemple, GobalData.allcatalog.GetString("Set screen IP address command")) + "......";
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 20, null);
 
                     // tourlist is not used again after this point.
                     byte[] tourlist = { 255, 255 };
 
-                    tempMsg = ((ResourceManager)GobalData.allcatalog).GetString("Switching control card for IP mode") + "......";
+                    tempMsg = GobalData.allcatalog.GetString("Switching control card for IP mode") + "......";
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 65, null);
 
 
@@ -591,7 +591,7 @@ namespace LedshowYQ.Utils
                             return false;
                         }
 
-                        tempMsg = string.Format(((ResourceManager)GobalData.allcatalog).GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
+                        tempMsg = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, tempMsg, 80, null);
                         Thread.Sleep(GobalData.DEFULT_APP_RESET * 1000);
 
@@ -620,7 +620,7 @@ namespace LedshowYQ.Utils
                     {
                         // With automatic addressing the new IP is unknown, so a search is started
                         // to find the controller again instead of reading back.
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Wait for getting IP") + " ......", 100, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Wait for getting IP") + " ......", 100, null);
                         GobalData.cmdUtils.OnSearchClientModeAndBoardList(true);
                     }
                 }

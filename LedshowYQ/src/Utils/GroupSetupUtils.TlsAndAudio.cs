@@ -44,15 +44,15 @@ namespace LedshowYQ.Utils
             string log_format = "{0:s}";
             string log = "";
             //设置TLS
-            string tital_type = ((ResourceManager)GobalData.allcatalog).GetString("Settings") + "TLS";
-            string fail_msg = ((ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string success_msg = ((ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string tital_type = GobalData.allcatalog.GetString("Settings") + "TLS";
+            string fail_msg = GobalData.allcatalog.GetString(" failed!");
+            string success_msg = GobalData.allcatalog.GetString(" successed!");
             // A zero timeout is passed to OnTCPLogout when cleaning up after an exception.
             uint socket_timeout = 0;
             LedshowCommand.return_type return_data = new return_type();
             try
             {
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 log = string.Format(log_format, tital_type + " ......");
                 // Only protocol-2 controllers are handled; any other version skips straight to the
                 // failure report.
@@ -67,12 +67,12 @@ namespace LedshowYQ.Utils
                     {
                         if (port == -40)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
                             return false;
                         }
                         else
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                             return false;
                         }
                     }
@@ -82,7 +82,7 @@ namespace LedshowYQ.Utils
                        (Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, (String.IsNullOrEmpty(GobalData.communicationPwd))?GobalData.AppSoftConfigInfo.SecondLoginPwd:GobalData.communicationPwd, ((screensendinfo.ScreenInfo.Obj.device_type == 9816) ? 2 : 0));
                     if (dwhand == IntPtr.Zero)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
                     // Starts at -1 so that no later step counts as successful until a device call
@@ -348,14 +348,14 @@ namespace LedshowYQ.Utils
             bool success =false;
             string log_format = "{0:s}";
             string log = "";
-            string tital_type = ((ResourceManager)GobalData.allcatalog).GetString("Delete") + "TLS";
-            string fail_msg = ((ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string success_msg = ((ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string tital_type = GobalData.allcatalog.GetString("Delete") + "TLS";
+            string fail_msg = GobalData.allcatalog.GetString(" failed!");
+            string success_msg = GobalData.allcatalog.GetString(" successed!");
             uint socket_timeout = 0;
             LedshowCommand.return_type return_data = new return_type();
             try
             {
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 string compileType = "";
                 log = string.Format(log_format, tital_type + " ......");
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
@@ -368,7 +368,7 @@ namespace LedshowYQ.Utils
                     {
                         if (port == -40)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
                             return false;
                         }
                         else
@@ -383,7 +383,7 @@ namespace LedshowYQ.Utils
                        (Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, (string.IsNullOrEmpty(GobalData.communicationPwd)) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, ((screensendinfo.ScreenInfo.Obj.device_type == 9816) ? 2 : 0));
                     if (dwhand == IntPtr.Zero)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
                     // Only a return value of 0 counts as success.
@@ -434,7 +434,7 @@ namespace LedshowYQ.Utils
             string log = "";
             try
             {
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
                     string ip = "";
@@ -444,22 +444,22 @@ namespace LedshowYQ.Utils
                     {
                         if (port == -40)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
                             return false;
                         }
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString(" failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString(" failed!"), 0, null);
                         return false;
                     }
                     IntPtr dwhand = LeshowSecondCommand.NetCommSecondGeneration.net_login
                        (Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, (String.IsNullOrEmpty(GobalData.communicationPwd))?GobalData.AppSoftConfigInfo.SecondLoginPwd: GobalData.communicationPwd, ((screensendinfo.ScreenInfo.Obj.device_type == 9816) ? 2 : 0));
                     if (dwhand == IntPtr.Zero)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
                     // Progress is reported as 5 while the upload runs, 100 on success and 0 on
                     // failure.
-                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("upload file to the control card..."), 5, null);
+                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("upload file to the control card..."), 5, null);
 
                     // Existing material on the controller is cleared before the audio upload.
                     LeshowSecondCommand.NetCommSecondGeneration.only_clear_material_dwhand(dwhand);
@@ -483,7 +483,7 @@ namespace LedshowYQ.Utils
             {
                 // Exceptions are shown to the operator as a failed upload and also logged through
                 // log4net.
-                log = string.Format(log_format, ((ResourceManager)GobalData.allcatalog).GetString("FTP upload play file failed!"));
+                log = string.Format(log_format, GobalData.allcatalog.GetString("FTP upload play file failed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 0, null);
                 ErrorMeg = e.Message;
                 logger.ErrorFormat("OnUploadAudioFile >> ERROR>{0:s}", e.Message);
@@ -493,12 +493,12 @@ namespace LedshowYQ.Utils
             // reported as a failed upload.
             if (success)
             {
-                log = string.Format(log_format, ((ResourceManager)GobalData.allcatalog).GetString("Upload file") + ((ResourceManager)GobalData.allcatalog).GetString(" successed!"));
+                log = string.Format(log_format, GobalData.allcatalog.GetString("Upload file") + GobalData.allcatalog.GetString(" successed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 100, null);
             }
             else
             {
-                log = string.Format(log_format, ((ResourceManager)GobalData.allcatalog).GetString("FTP upload play file failed!"));
+                log = string.Format(log_format, GobalData.allcatalog.GetString("FTP upload play file failed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 0, null);
             }
             return success;
@@ -518,7 +518,7 @@ namespace LedshowYQ.Utils
             string log = "";
             try
             {
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
                     string ip = "";
@@ -528,7 +528,7 @@ namespace LedshowYQ.Utils
                     {
                         if (port == -40)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
                             return false;
                         }
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, " failed!", 0, null);
@@ -538,7 +538,7 @@ namespace LedshowYQ.Utils
                        (Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, (String.IsNullOrEmpty(GobalData.communicationPwd)) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, ((screensendinfo.ScreenInfo.Obj.device_type == 9816) ? 2 : 0));
                     if (dwhand == IntPtr.Zero)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
                     // The result of the stop call is overwritten, so only the play result decides
@@ -558,7 +558,7 @@ namespace LedshowYQ.Utils
             }
             catch (Exception e)
             {
-                log = string.Format(log_format, ((ResourceManager)GobalData.allcatalog).GetString(" failed!"));
+                log = string.Format(log_format, GobalData.allcatalog.GetString(" failed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 0, null);
                 ErrorMeg = e.Message;
                 logger.ErrorFormat("OnPlayAudio >> ERROR>{0:s}", e.Message);
@@ -566,12 +566,12 @@ namespace LedshowYQ.Utils
             }
             if (success)
             {
-                log = string.Format(log_format, ((ResourceManager)GobalData.allcatalog).GetString(" successed!"));
+                log = string.Format(log_format, GobalData.allcatalog.GetString(" successed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 100, null);
             }
             else
             {
-                log = string.Format(log_format, ((ResourceManager)GobalData.allcatalog).GetString(" failed!"));
+                log = string.Format(log_format, GobalData.allcatalog.GetString(" failed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 0, null);
             }
             return success;
@@ -588,7 +588,7 @@ namespace LedshowYQ.Utils
             string log = "";
             try
             {
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
                     string ip = "";
@@ -598,7 +598,7 @@ namespace LedshowYQ.Utils
                     {
                         if (port == -40)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
                             return false;
                         }
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, " failed!", 0, null);
@@ -608,7 +608,7 @@ namespace LedshowYQ.Utils
                        (Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, (String.IsNullOrEmpty(GobalData.communicationPwd)) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, ((screensendinfo.ScreenInfo.Obj.device_type == 9816) ? 2 : 0));
                     if (dwhand == IntPtr.Zero)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
                     int result_loc = LeshowSecondCommand.NetCommSecondGeneration.stop_play_audio(Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, (String.IsNullOrEmpty(GobalData.communicationPwd)) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd);
@@ -625,7 +625,7 @@ namespace LedshowYQ.Utils
             }
             catch (Exception e)
             {
-                log = string.Format(log_format, ((ResourceManager)GobalData.allcatalog).GetString(" failed!"));
+                log = string.Format(log_format, GobalData.allcatalog.GetString(" failed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 0, null);
                 ErrorMeg = e.Message;
                 logger.ErrorFormat("OnStopPlayAudio >> ERROR>{0:s}", e.Message);
@@ -633,12 +633,12 @@ namespace LedshowYQ.Utils
             }
             if (success)
             {
-                log = string.Format(log_format, ((ResourceManager)GobalData.allcatalog).GetString(" successed!"));
+                log = string.Format(log_format, GobalData.allcatalog.GetString(" successed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 100, null);
             }
             else
             {
-                log = string.Format(log_format, ((ResourceManager)GobalData.allcatalog).GetString(" failed!"));
+                log = string.Format(log_format, GobalData.allcatalog.GetString(" failed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, (log), 0, null);
             }
             return success;
@@ -655,12 +655,12 @@ namespace LedshowYQ.Utils
             string log_format = "{0:s}";
             string log = "";
             //设置串口
-            string tital_type = ((ResourceManager)GobalData.allcatalog).GetString("Serial settings");
-            string fail_msg = ((ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string success_msg = ((ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string tital_type = GobalData.allcatalog.GetString("Serial settings");
+            string fail_msg = GobalData.allcatalog.GetString(" failed!");
+            string success_msg = GobalData.allcatalog.GetString(" successed!");
             try
             {
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 log = string.Format(log_format, tital_type + " ......");
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
@@ -679,7 +679,7 @@ namespace LedshowYQ.Utils
                     {
                         if (port == -40)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0, null);
                             return false;
                         }
                         else
@@ -692,7 +692,7 @@ namespace LedshowYQ.Utils
                        (Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, (String.IsNullOrEmpty(GobalData.communicationPwd)) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, ((screensendinfo.ScreenInfo.Obj.device_type == 9816) ? 2 : 0));
                     if (dwhand == IntPtr.Zero)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((ResourceManager)GobalData.allcatalog).GetString("TCP connection control card failed!"), 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
                     int result = -1;

@@ -25,14 +25,14 @@ namespace LedshowYQ.Utils {
             string text2 = "";
             // Localised message parts: the prefix, plus the failure and success suffixes that are
             // appended to it for every result message.
-            string text3 = "WIFI " + ((global::System.Resources.ResourceManager)GobalData.allcatalog).GetString("Connection");
-            string text4 = ((global::System.Resources.ResourceManager)GobalData.allcatalog).GetString(" failed!");
-            string text5 = ((global::System.Resources.ResourceManager)GobalData.allcatalog).GetString(" successed!");
+            string text3 = "WIFI " + GobalData.allcatalog.GetString("Connection");
+            string text4 = GobalData.allcatalog.GetString(" failed!");
+            string text5 = GobalData.allcatalog.GetString(" successed!");
             uint num = 0U;
 
             string text6 = screensendinfo.ScreenInfo.Obj.ip;
             try {
-                this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, ((global::System.Resources.ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...", 0, null);
+                this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 text2 = string.Format(text, text3 + " ......");
                 // Controllers with potocol_version 2 are driven with signed second-generation
                 // commands. All others fall through to the broadcast path further down.
@@ -57,7 +57,7 @@ namespace LedshowYQ.Utils {
                         text2 = text3 + text4;
                     } else {
                         if (off_time > 0) {
-                            text2 = string.Format(((global::System.Resources.ResourceManager)GobalData.allcatalog).GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
+                            text2 = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
                             this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 80, null);
                             // off_time is in seconds, and this thread blocks for the whole
                             // firmware restart before the status query. A value of 0 or less skips
@@ -158,7 +158,7 @@ namespace LedshowYQ.Utils {
                                 // loops further down use it as the latest moment to keep trying.
                                 now = DateTime.Now.AddMinutes(deadline_time / 60.0);
                                 if (off_time > 0) {
-                                    text2 = string.Format(((global::System.Resources.ResourceManager)GobalData.allcatalog).GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
+                                    text2 = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
                                     this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 80, null);
                                     Thread.Sleep(off_time * 1000);
                                 }
@@ -365,7 +365,7 @@ namespace LedshowYQ.Utils {
                                         f = false;
                                     } else {
                                         if (off_time > 0) {
-                                            text2 = string.Format(((global::System.Resources.ResourceManager)GobalData.allcatalog).GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
+                                            text2 = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
                                             this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 80, null);
                                             Thread.Sleep(off_time * 1000);
                                         }
@@ -514,7 +514,7 @@ namespace LedshowYQ.Utils {
                     // means initialisation failed, and the method returns without logging out.
                     num = GobalData.cmdUtils.OnInitBroadCast("255.255.255.255", 5007U);
                     if (num == 0U) {
-                        text2 = string.Format(text, ((global::System.Resources.ResourceManager)GobalData.allcatalog).GetString("UDP broadcast initial failed!"));
+                        text2 = string.Format(text, GobalData.allcatalog.GetString("UDP broadcast initial failed!"));
                         if (this.fl != null) {
                             this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 0, null);
                         }

@@ -135,7 +135,7 @@ namespace LedshowYQ.Utils
             picinfo = new YBPPicInfo();
             bool isSupportVideo = false;
             string strprompt = "";
-            string allcatalog = ((ResourceManager)GobalData.allcatalog).GetString("Prompt");
+            string allcatalog = GobalData.allcatalog.GetString("Prompt");
             string s = Path.GetExtension(videofile);
             // Example: ".MP4" splits to "" and "MP4", so filterstr is "MP4" with case kept; no
             // extension gives an empty filterstr.
@@ -177,7 +177,7 @@ namespace LedshowYQ.Utils
                 // throw and fall into the catch, which returns 0.
                 if (video_encode_str.Equals("unknow", StringComparison.CurrentCultureIgnoreCase) && video_fourcc_str.Equals("unknow", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    strprompt = ((ResourceManager)GobalData.allcatalog).GetString("The zone does not support the file format!");
+                    strprompt = GobalData.allcatalog.GetString("The zone does not support the file format!");
                     MessageBox.Show(strprompt, allcatalog, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return 2;
                 }
