@@ -20,20 +20,20 @@ namespace LedshowYQ.Utils {
         /// </summary>
         public bool OnConnectWifi(ref ScreenSendInfo screensendinfo, int ipMode, string wifiIP, string submark, string gateway, int networkMode, int webFlag, string serverIP, int serverPort, string ftpServerIP, int ftpServerPort, string webUserID) {
 
-            bool f = false;
-            string text = "{0:s}";
-            string text2 = "";
+            bool succeeded = false;
+            string messageFormat = "{0:s}";
+            string message = "";
             // Localised message parts: the prefix, plus the failure and success suffixes that are
             // appended to it for every result message.
-            string text3 = "WIFI " + GobalData.allcatalog.GetString("Connection");
-            string text4 = GobalData.allcatalog.GetString(" failed!");
-            string text5 = GobalData.allcatalog.GetString(" successed!");
-            uint num = 0U;
+            string messagePrefix = "WIFI " + GobalData.allcatalog.GetString("Connection");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
+            uint broadcastHandle = 0U;
 
-            string text6 = screensendinfo.ScreenInfo.Obj.ip;
+            string screenIp = screensendinfo.ScreenInfo.Obj.ip; // read outside the try, so a missing ScreenInfo or Obj throws to the caller
             try {
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                text2 = string.Format(text, text3 + " ......");
+                message = string.Format(messageFormat, messagePrefix + " ......");
                 // Controllers with potocol_version 2 are driven with signed second-generation
                 // commands. All others fall through to the broadcast path further down.
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2) {
@@ -53,12 +53,12 @@ namespace LedshowYQ.Utils {
                     // restart wait and the second is the overall deadline, both in seconds.
                     int iret = NetCommSecondGeneration.connect_wifi(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, screensendinfo.ScreenInfo.Obj.ssid, screensendinfo.ScreenInfo.Obj.psk, ref off_time, ref deadline_time);
                     if (iret != 0) {
-                        f = false;
-                        text2 = text3 + text4;
+                        succeeded = false;
+                        message = messagePrefix + failedSuffix;
                     } else {
                         if (off_time > 0) {
-                            text2 = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
-                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 80, null);
+                            message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
+                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 80, null);
                             // off_time is in seconds, and this thread blocks for the whole
                             // firmware restart before the status query. A value of 0 or less skips
                             // the wait.
@@ -74,12 +74,12 @@ namespace LedshowYQ.Utils {
                         // the leading text is compared. An all-zero buffer yields an empty string,
                         // which matches none of the known states and ends in failure.
                         string stStatus = Encoding.Unicode.GetString(byte_status);
-                        string text7 = stStatus.Split(new char[] { '\0' })[0];
+                        string wifiStatus = stStatus.Split(new char[] { '\0' })[0];
                         DateTime now;
                         // The comparison ignores case under the current culture. "connected" leads
                         // straight to configuration, while "associating" and "scanning" lead to
                         // polling until the deadline. Any other value is a failure.
-                        if (text7.Equals("connected", StringComparison.CurrentCultureIgnoreCase))
+                        if (wifiStatus.Equals("connected", StringComparison.CurrentCultureIgnoreCase))
                         {
                             OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
                             
@@ -100,10 +100,10 @@ namespace LedshowYQ.Utils {
                                 if (webFlag == 1) {
                                     iret = NetCommSecondGeneration.set_web_user_id(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, screensendinfo.ScreenInfo.Obj.web_user);
                                     if (iret != 0) {
-                                        text2 = text3 + text4;
-                                        f = false;
-                                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 0, null);
-                                        return f;
+                                        message = messagePrefix + failedSuffix;
+                                        succeeded = false;
+                                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
+                                        return succeeded;
                                     }
                                     // The server address is sent as ASCII bytes and the port is
                                     // cast to ushort. A port above 65535 wraps around silently.
@@ -112,10 +112,10 @@ namespace LedshowYQ.Utils {
                                     iret = NetCommSecondGeneration.set_screen_server(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, Encoding.ASCII.GetBytes(serverIP), (ushort)serverPort, 1);
                                 }
                                 if (iret != 0) {
-                                    text2 = text3 + text4;
-                                    f = false;
-                                    this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 0, null);
-                                    return f;
+                                    message = messagePrefix + failedSuffix;
+                                    succeeded = false;
+                                    this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
+                                    return succeeded;
                                 }
                                 screensendinfo.ScreenInfo.Obj.server_ip = serverIP;
                                 screensendinfo.ScreenInfo.Obj.server_port = serverPort;
@@ -150,21 +150,21 @@ namespace LedshowYQ.Utils {
                                 iret = NetCommSecondGeneration.restart_app_udp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, ref off_time, ref deadline_time);
                             }
                             if (iret != 0) {
-                                text2 = text3 + text4;
-                                f = false;
+                                message = messagePrefix + failedSuffix;
+                                succeeded = false;
                             } else { 
                                 // The deadline is taken from the deadline_time returned by the IP
                                 // or restart call just above, not by the connect call. The retry
                                 // loops further down use it as the latest moment to keep trying.
                                 now = DateTime.Now.AddMinutes(deadline_time / 60.0);
                                 if (off_time > 0) {
-                                    text2 = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
-                                    this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 80, null);
+                                    message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
+                                    this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 80, null);
                                     Thread.Sleep(off_time * 1000);
                                 }
-                                text2 = text3 + text5;
-                                f = true;
-                                this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 100, null);
+                                message = messagePrefix + succeededSuffix;
+                                succeeded = true;
+                                this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
                                 // 开启数据源（LED5 IP及控制器Wi-Fi IP更改后返回失败，因此需在配置完成后启用数据源）
                                 if (networkMode != 0) {
                                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
@@ -240,7 +240,7 @@ namespace LedshowYQ.Utils {
                                                     }
                                                 }
                                                 if (iret != 0) {
-                                                    f = false;
+                                                    succeeded = false;
                                                 } else {
                                                     // Server settings are saved to the screen object and
                                                     // to the global config only when an enable call has
@@ -252,7 +252,7 @@ namespace LedshowYQ.Utils {
                                                     // 保存数据源配置信息
                                                     GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                                                     GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                                                    f = true;
+                                                    succeeded = true;
                                                 }
 
                                             } else {
@@ -262,7 +262,7 @@ namespace LedshowYQ.Utils {
                                                 // 保存数据源配置信息
                                                 GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                                                 GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                                                f = true;
+                                                succeeded = true;
                                             }
                                         } else {
                                             screensendinfo.ScreenInfo.Obj.network_mode = networkMode;
@@ -271,7 +271,7 @@ namespace LedshowYQ.Utils {
                                             // 保存数据源配置信息
                                             GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                                             GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                                            f = true;
+                                            succeeded = true;
                                         }
                                     }  else {
                                         logger.Info("not waitcount");
@@ -281,25 +281,25 @@ namespace LedshowYQ.Utils {
                                         // 保存数据源配置信息
                                         GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                                         GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                                        f = true;
+                                        succeeded = true;
                                     }
                                    
                                 } else {
-                                    f = true;
+                                    succeeded = true;
                                     screensendinfo.ScreenInfo.Obj.wifi_connection = 1;
                                     screensendinfo.ScreenInfo.Obj.wifi_ip = wifiIP;
-                                    text2 = text3 + text5;
+                                    message = messagePrefix + succeededSuffix;
                                 }
                             }
                             
-                            if (f) {
+                            if (succeeded) {
                                 screensendinfo.ScreenInfo.Obj.wifi_connection = 1;
                                 screensendinfo.ScreenInfo.Obj.wifi_ip = wifiIP;
-                                text2 = text3 + text5;
+                                message = messagePrefix + succeededSuffix;
                             } else {
-                                text2 = text3 + text4;
+                                message = messagePrefix + failedSuffix;
                             }
-                        } else if (text7.Equals("associating", StringComparison.CurrentCultureIgnoreCase) || text7.Equals("scanning", StringComparison.CurrentCultureIgnoreCase)) {
+                        } else if (wifiStatus.Equals("associating", StringComparison.CurrentCultureIgnoreCase) || wifiStatus.Equals("scanning", StringComparison.CurrentCultureIgnoreCase)) {
                             // While the controller is still associating or scanning, the status is
                             // polled every 100 ms or so until it reports connected or the connect
                             // call's deadline_time passes.
@@ -308,7 +308,7 @@ namespace LedshowYQ.Utils {
                             // now.
                             double minute = deadline_time / 60.0;
                             now = DateTime.Now.AddMinutes(minute);
-                            while ((now > DateTime.Now) && (!text7.Equals("connected", StringComparison.CurrentCultureIgnoreCase))) {
+                            while ((now > DateTime.Now) && (!wifiStatus.Equals("connected", StringComparison.CurrentCultureIgnoreCase))) {
                                 OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
                                 
                                 FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
@@ -317,9 +317,9 @@ namespace LedshowYQ.Utils {
                                 iret = NetCommSecondGeneration.query_wifi_status(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, byte_status);
 
                                 stStatus = Encoding.Unicode.GetString(byte_status);
-                                text7 = stStatus.Split(new char[] { '\0' })[0];
+                                wifiStatus = stStatus.Split(new char[] { '\0' })[0];
 
-                                if (text7.Equals("connected", StringComparison.CurrentCultureIgnoreCase)) {
+                                if (wifiStatus.Equals("connected", StringComparison.CurrentCultureIgnoreCase)) {
                                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
                                     
                                     FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
@@ -361,17 +361,17 @@ namespace LedshowYQ.Utils {
                                         iret = NetCommSecondGeneration.restart_app_udp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, ref off_time, ref deadline_time);
                                     }
                                     if (iret != 0) {
-                                        text2 = text3 + text4;
-                                        f = false;
+                                        message = messagePrefix + failedSuffix;
+                                        succeeded = false;
                                     } else {
                                         if (off_time > 0) {
-                                            text2 = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
-                                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 80, null);
+                                            message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), off_time);
+                                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 80, null);
                                             Thread.Sleep(off_time * 1000);
                                         }
-                                        text2 = text3 + text5;
-                                        f = true;
-                                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 100, null);
+                                        message = messagePrefix + succeededSuffix;
+                                        succeeded = true;
+                                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
                                         OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
                                         FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                         NetCommSecondGeneration.set_udp_stamp(source, signature);
@@ -435,7 +435,7 @@ namespace LedshowYQ.Utils {
                                                             }
                                                         }
                                                         if (iret != 0) {
-                                                            f = false;
+                                                            succeeded = false;
                                                         } else {
                                                             screensendinfo.ScreenInfo.Obj.network_mode = networkMode;
                                                             screensendinfo.ScreenInfo.Obj.server_ip = serverIP;
@@ -443,7 +443,7 @@ namespace LedshowYQ.Utils {
                                                             // 保存数据源配置信息
                                                             GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                                                             GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                                                            f = true;
+                                                            succeeded = true;
                                                         }
 
                                                     } else {
@@ -453,7 +453,7 @@ namespace LedshowYQ.Utils {
                                                         // 保存数据源配置信息
                                                         GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                                                         GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                                                        f = true;
+                                                        succeeded = true;
                                                     }
                                                 } else {
                                                     screensendinfo.ScreenInfo.Obj.network_mode = networkMode;
@@ -462,7 +462,7 @@ namespace LedshowYQ.Utils {
                                                     // 保存数据源配置信息
                                                     GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                                                     GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                                                    f = true;
+                                                    succeeded = true;
                                                 }
                                             }  else {
                                                 logger.Info("not waitcount");
@@ -472,86 +472,86 @@ namespace LedshowYQ.Utils {
                                                 // 保存数据源配置信息
                                                 GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                                                 GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                                                f = true;
+                                                succeeded = true;
                                             }
                                            
                                         } else {
-                                            f = true;
+                                            succeeded = true;
                                             screensendinfo.ScreenInfo.Obj.wifi_connection = 1;
                                             screensendinfo.ScreenInfo.Obj.wifi_ip = wifiIP;
-                                            text2 = text3 + text5;
+                                            message = messagePrefix + succeededSuffix;
                                         }
                                     }
-                                    if (f) {
+                                    if (succeeded) {
                                         screensendinfo.ScreenInfo.Obj.wifi_connection = 1;
                                         screensendinfo.ScreenInfo.Obj.wifi_ip = wifiIP;
-                                        text2 = text3 + text5;
+                                        message = messagePrefix + succeededSuffix;
                                     } else {
-                                        text2 = text3 + text4;
+                                        message = messagePrefix + failedSuffix;
                                     }
                                 } else {
-                                    f = false;
-                                    text2 = text3 + text4;
+                                    succeeded = false;
+                                    message = messagePrefix + failedSuffix;
                                 }
                             }
 
                             // If polling ran out without reaching connected, the result is forced
                             // to failure whatever the branches above set.
-                            if (!text7.Equals("connected", StringComparison.CurrentCultureIgnoreCase)) {
-                                f = false;
-                                text2 = text3 + text4;
+                            if (!wifiStatus.Equals("connected", StringComparison.CurrentCultureIgnoreCase)) {
+                                succeeded = false;
+                                message = messagePrefix + failedSuffix;
                             }
                         } else {
-                            f = false;
-                            text2 = text3 + text4;
+                            succeeded = false;
+                            message = messagePrefix + failedSuffix;
                         }
                     }
                     // The final status is always reported at 100 percent progress, whether it is
                     // success or failure.
-                    this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 100, null);
+                    this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
                 } else {
                     // Older controllers are set up over UDP broadcast on port 5007. A handle of 0
                     // means initialisation failed, and the method returns without logging out.
-                    num = GobalData.cmdUtils.OnInitBroadCast("255.255.255.255", 5007U);
-                    if (num == 0U) {
-                        text2 = string.Format(text, GobalData.allcatalog.GetString("UDP broadcast initial failed!"));
+                    broadcastHandle = GobalData.cmdUtils.OnInitBroadCast("255.255.255.255", 5007U);
+                    if (broadcastHandle == 0U) {
+                        message = string.Format(messageFormat, GobalData.allcatalog.GetString("UDP broadcast initial failed!"));
                         if (this.fl != null) {
-                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 0, null);
+                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         }
 
                         return false;
                     }
                     // The broadcast path takes the IP mode, IP, mask and gateway from the screen
                     // object. It ignores the ipMode, wifiIP and server parameters of this method.
-                    f = GobalData.cmdUtils.OnConnectWifi(screensendinfo.ScreenInfo.Obj.ssid, screensendinfo.ScreenInfo.Obj.psk, screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, num, screensendinfo.ScreenInfo.Obj.wifi_mode, screensendinfo.ScreenInfo.Obj.wifi_ip, screensendinfo.ScreenInfo.Obj.wifi_submark, screensendinfo.ScreenInfo.Obj.gateway);
-                    if (f) {
+                    succeeded = GobalData.cmdUtils.OnConnectWifi(screensendinfo.ScreenInfo.Obj.ssid, screensendinfo.ScreenInfo.Obj.psk, screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, broadcastHandle, screensendinfo.ScreenInfo.Obj.wifi_mode, screensendinfo.ScreenInfo.Obj.wifi_ip, screensendinfo.ScreenInfo.Obj.wifi_submark, screensendinfo.ScreenInfo.Obj.gateway);
+                    if (succeeded) {
                         // The broadcast handle is released before the network mode is set, so
-                        // OnSetNetWorkMode does not use num.
-                        GobalData.cmdUtils.OnUDPLogout(num);
-                        f = this.OnSetNetWorkMode(ref screensendinfo);
-                        if (f) {
-                            text2 = text3 + text5;
+                        // OnSetNetWorkMode does not use broadcastHandle.
+                        GobalData.cmdUtils.OnUDPLogout(broadcastHandle);
+                        succeeded = this.OnSetNetWorkMode(ref screensendinfo);
+                        if (succeeded) {
+                            message = messagePrefix + succeededSuffix;
                             screensendinfo.ScreenInfo.Obj.wifi_connection = 1;
-                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 100, null);
+                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
                         } else {
-                            text2 = text3 + text4;
-                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 100, null);
+                            message = messagePrefix + failedSuffix;
+                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
                         }
                     } else {
-                        text2 = text3 + text4;
-                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 100, null);
-                        GobalData.cmdUtils.OnUDPLogout(num);
+                        message = messagePrefix + failedSuffix;
+                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
+                        GobalData.cmdUtils.OnUDPLogout(broadcastHandle);
                     }
                 }
             } catch (Exception ex) {
-                text2 = string.Format(text, text3 + text4);
+                message = string.Format(messageFormat, messagePrefix + failedSuffix);
                 logger.ErrorFormat("OnConnectWifi >> ERROR>{0:s}", ex.Message);
-                f = false;
+                succeeded = false;
                 this.ErrorMeg = ex.Message;
-                GobalData.cmdUtils.OnUDPLogout(num);
-                this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, text2, 0, null);
+                GobalData.cmdUtils.OnUDPLogout(broadcastHandle);
+                this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
             }
-            return f;
+            return succeeded;
         }
     }
 }
