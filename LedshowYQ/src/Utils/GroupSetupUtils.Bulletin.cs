@@ -24,12 +24,12 @@ namespace LedshowYQ.Utils
         /// <returns>true:成功;false:失败</returns>
         public bool OnSendBulletin(ScreenSendInfo screensendinfo)
         {
-            bool flag = false;
+            bool succeeded = false;
             string format = "{0}\r\n";
             string imsg = "";
 
             LedshowCommand.return_type return_Type = new LedshowCommand.return_type();
-            string text = "";
+            string loginMessage = "";
             uint tcpHandler = 0;
             try
             {
@@ -111,9 +111,9 @@ namespace LedshowYQ.Utils
                         NetCommSecondGeneration.add_tts_voice_dwhand(tcpHandler2, " ", 1, 1, 1, 0, 0, 0, 0, 0);
                         NetCommSecondGeneration.stop_play_bulletin_dwhand(tcpHandler2);
                         int retone = NetCommSecondGeneration.delete_bulletin_dwhand(tcpHandler2, "*");
-                        flag = retone == 0;
+                        succeeded = retone == 0;
                         NetCommSecondGeneration.net_logout(tcpHandler2);
-                        return flag;
+                        return succeeded;
                     }
                     // The playlist is sized from the screen's width, height and device type, and
                     // is freed after play.
@@ -276,11 +276,11 @@ namespace LedshowYQ.Utils
 
                     if (retLogin != 0)
                     {
-                        flag = false;
+                        succeeded = false;
                     }
                     else
                     {
-                        flag = true;
+                        succeeded = true;
                     }
                     // The playlist is freed and the session closed whatever play returned.
                     NetCommSecondGeneration.delete_playlist(play_list_handler);
@@ -291,25 +291,25 @@ namespace LedshowYQ.Utils
                     // tcpHandler starts at 0 in this method, so this branch always logs in.
                     if (tcpHandler == 0)
                     {
-                        flag = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref tcpHandler, ref return_Type, true, ref text);
+                        succeeded = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref tcpHandler, ref return_Type, true, ref loginMessage);
                     }
                     else
                     {
-                        flag = true;
+                        succeeded = true;
                     }
-                    if (flag)
+                    if (succeeded)
                     {
                         string imsg2 = GobalData.allcatalog.GetString("Sending bulletin .....");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg2, 10, null);
                         // For the older controller the order is: disable (0), delete all, send the
                         // items, then enable (1). Any failed step logs out and returns false,
                         // which can leave bulletins disabled.
-                        flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || return_Type.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || return_Type.r_status != 0)
                         {
                             // One more disable is tried, and then the send is reported as failed
                             // whatever that call returns.
-                            flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                             imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
@@ -317,16 +317,16 @@ namespace LedshowYQ.Utils
                         }
                         // A count of 255 with a one-byte buffer is the same call the delete method
                         // uses for "delete all".
-                        flag = GobalData.cmdUtils.OnBulletinDelete(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, new byte[1], 255, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || return_Type.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnBulletinDelete(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, new byte[1], 255, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || return_Type.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                             imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                             return false;
                         }
-                        flag = GobalData.cmdUtils.OnBulletinSend(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, screensendinfo.ScreenInfo.Bulletins.Items, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || return_Type.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnBulletinSend(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, screensendinfo.ScreenInfo.Bulletins.Items, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || return_Type.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                             imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
@@ -334,8 +334,8 @@ namespace LedshowYQ.Utils
                             return false;
                         }
                         // Enabling (1) after the send is what makes the new bulletins play.
-                        flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || return_Type.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || return_Type.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                             imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
@@ -360,10 +360,10 @@ namespace LedshowYQ.Utils
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                 ErrorMeg = ex.Message;
                 logger.ErrorFormat("OnSendBulletin >> ERROR>{0:s}", ex.Message);
-                flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                 return false;
             }
-            if (flag)
+            if (succeeded)
             {
                 imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin success!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 100, null);
@@ -373,7 +373,7 @@ namespace LedshowYQ.Utils
                 imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
             }
-            return flag;
+            return succeeded;
         }
         /// <summary>
         /// 删除公告
@@ -385,11 +385,11 @@ namespace LedshowYQ.Utils
             // Removes bulletins. For the older controller, OtherInfoLen 0 deletes only the checked
             // items and 1 deletes all of them. The newer controller always stops playback and
             // deletes everything.
-            bool flag = false;
+            bool succeeded = false;
             string format = "{0}\r\n";
             string imsg = "";
             LedshowCommand.return_type return_Type = new LedshowCommand.return_type();
-            string text = "";
+            string loginMessage = "";
             uint tcpHandler = 0;
             string msg_DelsAll = GobalData.allcatalog.GetString("Delete all announcements");
             //删除
@@ -454,11 +454,11 @@ namespace LedshowYQ.Utils
                     // A delete return of 0 counts as success.
                     if (retone != 0)
                     {
-                        flag = false;
+                        succeeded = false;
                     }
                     else
                     {
-                        flag = true;
+                        succeeded = true;
                     }
                     NetCommSecondGeneration.net_logout(tcpHandler2);
                 }
@@ -466,22 +466,22 @@ namespace LedshowYQ.Utils
                 {
                     if (tcpHandler == 0)
                     {
-                        flag = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref tcpHandler, ref return_Type, true, ref text);
+                        succeeded = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref tcpHandler, ref return_Type, true, ref loginMessage);
                     }
                     else
                     {
-                        flag = true;
+                        succeeded = true;
                     }
-                    if (flag)
+                    if (succeeded)
                     {
                         // Any OtherInfoLen other than 0 uses the "delete all" wording, but only 0
                         // and 1 actually issue a delete.
                         string imsg2 = screensendinfo.OtherInfoLen == 0 ? (msg_Del + " .....") : (msg_DelsAll + " .....");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg2, 10, null);
-                        flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || return_Type.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || return_Type.r_status != 0)
                         {
-                            flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                             imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
@@ -499,16 +499,16 @@ namespace LedshowYQ.Utils
                                     orderarr.Add((byte)item.order);
                                 }
                             }
-                            flag = GobalData.cmdUtils.OnBulletinDelete(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, orderarr.ToArray(), (byte)orderarr.Count, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnBulletinDelete(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, orderarr.ToArray(), (byte)orderarr.Count, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         }
                         else if (screensendinfo.OtherInfoLen == 1)
                         {
-                            flag = GobalData.cmdUtils.OnBulletinDelete(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, new byte[1], 255, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnBulletinDelete(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, new byte[1], 255, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         }
                         // The delete result is overwritten here, so success reflects only the
                         // final enable (1).
-                        flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || return_Type.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || return_Type.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                             imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
@@ -532,10 +532,10 @@ namespace LedshowYQ.Utils
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                 ErrorMeg = ex.Message;
-                flag = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                 return false;
             }
-            if (flag)
+            if (succeeded)
             {
                 imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Success") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Success") + "!")));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 100, null);
@@ -545,7 +545,7 @@ namespace LedshowYQ.Utils
                 imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
             }
-            return flag;
+            return succeeded;
         }
 
         #endregion
@@ -560,7 +560,7 @@ namespace LedshowYQ.Utils
         {
             // Sends a UDP broadcast carrying the Wi-Fi scan marker value in OtherInfoLen. The
             // screen is addressed by barcode and seq_id rather than by IP.
-            bool flag = false;
+            bool succeeded = false;
             string format = "{0:s}";
             string imsg = "";
             string msg_SetDelIP = GobalData.allcatalog.GetString("Set screen IP address command");
@@ -596,7 +596,7 @@ namespace LedshowYQ.Utils
                 // OtherInfoLen is cast to a byte as the marker value. The return of this call is
                 // not checked, so success only means the broadcast was sent.
                 GobalData.cmdUtils.OnSetScanWifiFlag((byte)screensendinfo.OtherInfoLen, screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, UDPHandler);
-                flag = true;
+                succeeded = true;
                 imsg = msg_SetDelIP + msg_Sucess;
 
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 100, null);
@@ -608,12 +608,12 @@ namespace LedshowYQ.Utils
                 //向回调接口返回错误对象   
                 imsg = string.Format(format, msg_SetDelIP + msg_Failed + ex.Message);
                 logger.ErrorFormat("OnSetScanWifiFlag >> ERROR>{0:s}", ex.Message);
-                flag = false;
+                succeeded = false;
                 ErrorMeg = ex.Message;
                 GobalData.cmdUtils.OnUDPLogout(UDPHandler);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
             }
-            return flag;
+            return succeeded;
         }
         #endregion
 

@@ -22,22 +22,22 @@ namespace LedshowYQ.Utils
         /// <returns></returns>
         public bool OnSendMutilScreenXserParameters(ScreenSendInfo screensendinfo)
         {
-            bool flag = false;
-            bool flag2 = false;
+            bool succeeded = false;
+            bool failed = false;
             bool flag3 = false;
             string msg = "";
             string FormatString = "{0}\r\n";
-            string str1 = "";
-            string str2 = GobalData.allcatalog.GetString(" failed!");
-            string str3 = GobalData.allcatalog.GetString(" successed!");
+            string stepMessage = "";
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
             Alrerel.Xml.ScreenType screenTypeInfo = screensendinfo.ScreenInfo.Obj;
             uint dwhandOld = 0;
             return_type return_Type = new return_type();
             try
             {
-                str1 = GobalData.allcatalog.GetString("Establish communication with the controller");
+                stepMessage = GobalData.allcatalog.GetString("Establish communication with the controller");
 
-                msg = string.Format(FormatString, (str1 + " ......"));
+                msg = string.Format(FormatString, (stepMessage + " ......"));
                 string sendInfos = "";
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 //如果是2.0的控制器
@@ -45,8 +45,8 @@ namespace LedshowYQ.Utils
                 {
                     string ip = "";
                     int port = 0;
-                    flag = FormPublicMethod.OnGetMainIPPort(screensendinfo.ScreenInfo, out ip, out port, false, false, false);
-                    if (!flag)
+                    succeeded = FormPublicMethod.OnGetMainIPPort(screensendinfo.ScreenInfo, out ip, out port, false, false, false);
+                    if (!succeeded)
                     {
                         // The port value -40 signals that several controllers answered in
                         // direct-link mode. Only one screen is allowed on the LAN in that mode.
@@ -78,7 +78,7 @@ namespace LedshowYQ.Utils
                     }
                     else if (ret != 0)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Set the screen parameters") + str2, 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix, 0, null);
                         return false;
                     }
                     IntPtr hand = LeshowSecondCommand.NetCommSecondGeneration.net_login(System.Text.Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser
@@ -102,9 +102,9 @@ namespace LedshowYQ.Utils
                     if(ret != 0)
                     {
                         LeshowSecondCommand.NetCommSecondGeneration.net_logout(hand);
-                        flag = false;
-                        str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                        msg = str1;
+                        succeeded = false;
+                        stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                        msg = stepMessage;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                     }
                     else
@@ -141,36 +141,36 @@ namespace LedshowYQ.Utils
                             //只下屏大小
                             if (XSer_YQ.SendScreenSize(stobj, (int)screensendinfo.Hwnd, 0, screensendinfo.ScreenInfo.Obj.w, screensendinfo.ScreenInfo.Obj.h) == 0)
                             {
-                                flag = true;
-                                str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str3;
-                                msg = str1;
+                                succeeded = true;
+                                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
+                                msg = stepMessage;
                             }
                             else
                             {
-                                flag = false;
-                                str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                                msg = str1;
+                                succeeded = false;
+                                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                                msg = stepMessage;
                             }
                         }
                         else
                         {
                             if (XSer_YQ.SendScreenInfo(stobj, (int)screensendinfo.Hwnd, 0, 5, IntPtr.Zero) == 0)
                             {
-                                flag = true;
-                                str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str3;
-                                msg = str1;
+                                succeeded = true;
+                                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
+                                msg = stepMessage;
                             }
                             else
                             {
-                                flag = false;
-                                str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                                msg = str1;
+                                succeeded = false;
+                                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                                msg = stepMessage;
                             }
                         }
                         #endregion
                         // The screen count (9) and then the port count (10) are sent only if the
                         // previous step succeeded. Each send uses a freshly refreshed srt_Object.
-                        if (flag)
+                        if (succeeded)
                         {
                             #region 获取总屏数并发送(查看是否有设置配置中的屏数)
                             XSer_YQ.srt_Object stobj_ScreenCount = new XSer_YQ.srt_Object();
@@ -182,23 +182,23 @@ namespace LedshowYQ.Utils
                                 GobalData.Refresh_Srt_Object(screensendinfo.ScreenInfo, ref stobj_PortCount, true, 0);
                                 if (XSer_YQ.SendScreenInfo(stobj_PortCount, (int)screensendinfo.Hwnd, 0, 10, IntPtr.Zero) == 0)
                                 {
-                                    flag = true;
-                                    str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str3;
-                                    msg = str1;
+                                    succeeded = true;
+                                    stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
+                                    msg = stepMessage;
                                 }
                                 else
                                 {
-                                    flag = false;
-                                    str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                                    msg = str1;
+                                    succeeded = false;
+                                    stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                                    msg = stepMessage;
                                 }
                                 #endregion
                             }
                             else
                             {
-                                flag = false;
-                                str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                                msg = str1;
+                                succeeded = false;
+                                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                                msg = stepMessage;
                             }
                             #endregion
                         }
@@ -213,8 +213,8 @@ namespace LedshowYQ.Utils
                 {
                     // Third-generation controllers use the shared command layer. A nonzero
                     // r_status counts as a failure even when the call returns true.
-                    flag = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhandOld, ref return_Type, true, ref sendInfos, false);
-                    if (!flag || return_Type.r_status != 0)
+                    succeeded = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhandOld, ref return_Type, true, ref sendInfos, false);
+                    if (!succeeded || return_Type.r_status != 0)
                     {
                         msg = GobalData.allcatalog.GetString("TCP connection control card failed!");
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
@@ -223,9 +223,9 @@ namespace LedshowYQ.Utils
 
                     ArrayList pingCtlList = new ArrayList();
                     int onLineSize = 0;
-                    flag = GobalData.cmdUtils.OnSendPing(dwhandOld, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, ref pingCtlList, ref onLineSize);
+                    succeeded = GobalData.cmdUtils.OnSendPing(dwhandOld, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, ref pingCtlList, ref onLineSize);
 
-                    if (!flag || return_Type.r_status != 0)
+                    if (!succeeded || return_Type.r_status != 0)
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhandOld, ref return_Type, true);
                         msg = GobalData.allcatalog.GetString("Ping control card failed!");
@@ -252,17 +252,17 @@ namespace LedshowYQ.Utils
 
                     // Scheduled tasks, bulletins and programs are stopped before the boot
                     // parameters change. OnSetScreenPlayStatus logs out by itself on failure.
-                    flag = OnSetScreenPlayStatus(screensendinfo, dwhandOld, true, false, true, false, true, false);
-                    if (!flag)
+                    succeeded = OnSetScreenPlayStatus(screensendinfo, dwhandOld, true, false, true, false, true, false);
+                    if (!succeeded)
                     {
-                        msg = string.Format(FormatString, (str1 + str2));
+                        msg = string.Format(FormatString, (stepMessage + failedSuffix));
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhandOld, ref return_Type, true);
-                        ErrorMeg = str1 + str2;
+                        ErrorMeg = stepMessage + failedSuffix;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
-                        return flag;
+                        return succeeded;
                     }
-                    str1 = GobalData.allcatalog.GetString("Set screen parameters");
-                    msg = string.Format(FormatString, (str1 + " ......"));
+                    stepMessage = GobalData.allcatalog.GetString("Set screen parameters");
+                    msg = string.Format(FormatString, (stepMessage + " ......"));
                     int dx = screensendinfo.ScreenInfo.Obj.w;
                     int dy = screensendinfo.ScreenInfo.Obj.h;
 
@@ -337,15 +337,15 @@ namespace LedshowYQ.Utils
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 70, null);
                     // OnSetBoot receives both the logical screen size (dx, dy) and the boot
                     // resolution computed above.
-                    flag = GobalData.cmdUtils.OnSetBoot(dwhandOld, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, dx, dy, os_lcdw, os_lcdh, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                    if (!flag || return_Type.r_status != 0)
+                    succeeded = GobalData.cmdUtils.OnSetBoot(dwhandOld, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, dx, dy, os_lcdw, os_lcdh, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                    if (!succeeded || return_Type.r_status != 0)
                     {
-                        msg = string.Format(FormatString, (str1 + str2));
+                        msg = string.Format(FormatString, (stepMessage + failedSuffix));
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhandOld, ref return_Type, true);
-                        ErrorMeg = str1 + str2;
+                        ErrorMeg = stepMessage + failedSuffix;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
-                        flag2 = true;
-                        return flag;
+                        failed = true;
+                        return succeeded;
                     }
                     #endregion
 
@@ -366,22 +366,22 @@ namespace LedshowYQ.Utils
                     int uploadPortNameStyle = 4;
                     // The FPGA update and config reset tells the controller which data line mode
                     // to use. Port name style 4 is passed as is.
-                    flag = OnCommFPGAUpdateParaReset(screensendinfo, dwhandOld, Convert.ToByte(GobalData.FPGA_UpdateSync.UpdateAndConfig), uploadPortNameStyle, isSingle);
-                    if (!flag)
+                    succeeded = OnCommFPGAUpdateParaReset(screensendinfo, dwhandOld, Convert.ToByte(GobalData.FPGA_UpdateSync.UpdateAndConfig), uploadPortNameStyle, isSingle);
+                    if (!succeeded)
                     {
-                        msg = string.Format(FormatString, str1 + str2);
+                        msg = string.Format(FormatString, stepMessage + failedSuffix);
                         // On this failure path and the later ones, the client is destroyed
                         // directly instead of calling OnTCPLogout.
                         LedNetServerLibAPI.DestroyClient(dwhandOld);
-                        ErrorMeg = str1 + str2;
+                        ErrorMeg = stepMessage + failedSuffix;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
-                        flag2 = true;
-                        return flag;
+                        failed = true;
+                        return succeeded;
                     }
                     #endregion
 
                     #region 发送屏大小
-                    // Models with a send_port_count of 0 skip the screen info send. flag then
+                    // Models with a send_port_count of 0 skip the screen info send. succeeded then
                     // keeps its value from the FPGA step.
                     if (GobalData.GetXMLNodeValue(fixNode, ProgramInfoXmlString.YB_Soft_device_list_send_port_count, 0) == 0)
                     {
@@ -393,20 +393,20 @@ namespace LedshowYQ.Utils
                         GobalData.Refresh_Srt_Object(screensendinfo.ScreenInfo, ref stobj, true, dwhandOld);
                         if (XSer_YQ.SendScreenInfo(stobj, (int)screensendinfo.Hwnd, 0, 5, IntPtr.Zero) == 0)
                         {
-                            flag = true;
-                            str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str3;
-                            msg = str1;
+                            succeeded = true;
+                            stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
+                            msg = stepMessage;
                         }
                         else
                         {
-                            flag = false;
-                            str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                            msg = str1;
+                            succeeded = false;
+                            stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                            msg = stepMessage;
                         }
                     }
                     #endregion
 
-                    if (flag)
+                    if (succeeded)
                     {
                         #region 获取总屏数并发送(查看是否有设置配置中的屏数)
                         XSer_YQ.srt_Object stobj_ScreenCount = new XSer_YQ.srt_Object();
@@ -418,23 +418,23 @@ namespace LedshowYQ.Utils
                             GobalData.Refresh_Srt_Object(screensendinfo.ScreenInfo, ref stobj_PortCount, true, dwhandOld);
                             if (XSer_YQ.SendScreenInfo(stobj_PortCount, (int)screensendinfo.Hwnd, 0, 10, IntPtr.Zero) == 0)
                             {
-                                flag = true;
-                                str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str3;
-                                msg = str1;
+                                succeeded = true;
+                                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
+                                msg = stepMessage;
                             }
                             else
                             {
-                                flag = false;
-                                str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                                msg = str1;
+                                succeeded = false;
+                                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                                msg = stepMessage;
                             }
                             #endregion
                         }
                         else
                         {
-                            flag = false;
-                            str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                            msg = str1;
+                            succeeded = false;
+                            stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                            msg = stepMessage;
                         }
                         #endregion
                     }
@@ -446,26 +446,26 @@ namespace LedshowYQ.Utils
                     // the firmware wait below.
                     if (screensendinfo.ScreenInfo.Obj.scan_yq == 1)
                     {
-                        flag = OnSetScreenPlayStatus(screensendinfo, dwhandOld, true, true, true, true, true, true);
-                        if (!flag)
+                        succeeded = OnSetScreenPlayStatus(screensendinfo, dwhandOld, true, true, true, true, true, true);
+                        if (!succeeded)
                         {
-                            msg = string.Format(FormatString, str1 + str2);
+                            msg = string.Format(FormatString, stepMessage + failedSuffix);
                             LedNetServerLibAPI.DestroyClient(dwhandOld);
-                            ErrorMeg = str1 + str2;
+                            ErrorMeg = stepMessage + failedSuffix;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
-                            return flag;
+                            return succeeded;
                         }
                     }
                     else
                     {
                         // The argument 1 selects the restart type. The reply's r_cmd_pcs_stat and
                         // r_timerid drive the wait-and-requery flow.
-                        flag = GobalData.cmdUtils.OnAppRestart(dwhandOld, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || return_Type.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnAppRestart(dwhandOld, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || return_Type.r_status != 0)
                         {
-                            msg = string.Format(FormatString, (str1 + str2));
+                            msg = string.Format(FormatString, (stepMessage + failedSuffix));
                             LedNetServerLibAPI.DestroyClient(dwhandOld);
-                            ErrorMeg = str1 + str2;
+                            ErrorMeg = stepMessage + failedSuffix;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                             return false;
                         }
@@ -501,23 +501,23 @@ namespace LedshowYQ.Utils
                             // The timer id must be read before logging in again. OnTCPAndLogin
                             // writes into the same return_Type and would overwrite r_timerid.
                             uint timerid = return_Type.r_timerid;
-                            flag = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhandOld, ref return_Type, true, ref sendInfos, false);
-                            if (flag)
+                            succeeded = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhandOld, ref return_Type, true, ref sendInfos, false);
+                            if (succeeded)
                             {
                                 byte[] dataParaOut = new byte[4096];
                                 int lenParaOut = 0;
                                 // The command status is queried by the saved timer id on the new
                                 // connection. This confirms that the restart finished the queued
                                 // work.
-                                flag = GobalData.cmdUtils.OnQueryCmdStatus(dwhandOld, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, timerid,
+                                succeeded = GobalData.cmdUtils.OnQueryCmdStatus(dwhandOld, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, timerid,
                                     dataParaOut, ref lenParaOut, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                if (!flag || return_Type.r_status != 0)
+                                if (!succeeded || return_Type.r_status != 0)
                                 {
-                                    msg = string.Format(FormatString, (str1 + str2));
-                                    ErrorMeg = str1 + str2;
+                                    msg = string.Format(FormatString, (stepMessage + failedSuffix));
+                                    ErrorMeg = stepMessage + failedSuffix;
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhandOld, ref return_Type, true);
                                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
-                                    return flag;
+                                    return succeeded;
                                 }
                             }
                             #endregion
@@ -531,19 +531,19 @@ namespace LedshowYQ.Utils
                         GobalData.cmdUtils.OnSearchClientModeAndBoardList(false);
                     }
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhandOld, ref return_Type, true);
-                    // flag2 is set only on failure paths that return early, so here it is always
+                    // failed is set only on failure paths that return early, so here it is always
                     // false and success is reported.
-                    if (flag2)
+                    if (failed)
                     {
-                        str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                        msg = str1;
+                        stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                        msg = stepMessage;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                     }
                     else
                     {
-                        str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str3;
-                        msg = str1;
-                        flag = true;
+                        stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
+                        msg = stepMessage;
+                        succeeded = true;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 100, null);
                     }
                     // Pauses one second after the final report before returning.
@@ -554,10 +554,10 @@ namespace LedshowYQ.Utils
             }
             catch (Exception ex)
             {
-                flag = false;
+                succeeded = false;
                 ErrorMeg = ex.Message;
-                str1 = GobalData.allcatalog.GetString("Set the screen parameters") + str2;
-                msg = str1;
+                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
+                msg = stepMessage;
                 // dwhandOld may still be 0 if the exception occurred before login.
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhandOld, ref return_Type, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
@@ -565,7 +565,7 @@ namespace LedshowYQ.Utils
                 // The log text names OnSendScreenParameters, not this method.
                 logger.ErrorFormat("OnSendScreenParameters >ERROR {0:s}", ex.Message);
             }
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -584,16 +584,16 @@ namespace LedshowYQ.Utils
             , bool SetSchTask, bool EnabledSchTask, bool SetBulletin, bool EnabledBulletin
             , bool SetProgram, bool EnabledProgram)
         {
-            bool flag = false;
+            bool succeeded = false;
             bool flag_return = true;  //返回是否执行正确
             return_type recvinfo = new return_type();
 
             string msg = "";
             string FormatString = "{0}\r\n";
 
-            string str1 = "";
-            string str2 = GobalData.allcatalog.GetString(" failed!");
-            string str3 = GobalData.allcatalog.GetString(" successed!");
+            string actionName = "";
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
 
             GobalData.My_lParam mlparam = new GobalData.My_lParam();
 
@@ -605,23 +605,23 @@ namespace LedshowYQ.Utils
                 if (EnabledSchTask)
                 {
                     EnabledValue = 1;
-                    str1 = GobalData.allcatalog.GetString("Resume scheduled tasks");
+                    actionName = GobalData.allcatalog.GetString("Resume scheduled tasks");
                 }
                 else
                 {
                     EnabledValue = 0;
-                    str1 = GobalData.allcatalog.GetString("Stop scheduled tasks");
+                    actionName = GobalData.allcatalog.GetString("Stop scheduled tasks");
                 }
-                msg = string.Format(FormatString, (str1 + " ......"));
-                mlparam.szShowInfo = str1 + " ......";
-                flag = GobalData.cmdUtils.OnEnableSchTask(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, EnabledValue,
+                msg = string.Format(FormatString, (actionName + " ......"));
+                mlparam.szShowInfo = actionName + " ......";
+                succeeded = GobalData.cmdUtils.OnEnableSchTask(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, EnabledValue,
                     GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                if (!flag || recvinfo.r_status != 0)
+                if (!succeeded || recvinfo.r_status != 0)
                 {
-                    msg = string.Format(FormatString, (str1 + str2));
-                    ErrorMeg = str1 + str2;
+                    msg = string.Format(FormatString, (actionName + failedSuffix));
+                    ErrorMeg = actionName + failedSuffix;
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref recvinfo, true);
-                    mlparam.szShowInfo = str1 + str2;
+                    mlparam.szShowInfo = actionName + failedSuffix;
                     mlparam.enum_SendStatus = GobalData.SendStatus.Send_Failed;
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                     flag_return = false;
@@ -633,31 +633,31 @@ namespace LedshowYQ.Utils
             {
                 if (EnabledBulletin)
                 {
-                    str1 = GobalData.allcatalog.GetString("Resume bulletin infos");
+                    actionName = GobalData.allcatalog.GetString("Resume bulletin infos");
                 }
                 else
                 {
-                    str1 = GobalData.allcatalog.GetString("Stop bulletin infos");
+                    actionName = GobalData.allcatalog.GetString("Stop bulletin infos");
                 }
-                msg = string.Format(FormatString, (str1 + " ......"));
-                mlparam.szShowInfo = str1 + " ......";
+                msg = string.Format(FormatString, (actionName + " ......"));
+                mlparam.szShowInfo = actionName + " ......";
                 // The value passed to OnBulletinSetDisable is 1 when resuming and 0 when stopping.
                 if (EnabledBulletin)
                 {
-                    flag = GobalData.cmdUtils.OnBulletinSetDisable(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, 1,
+                    succeeded = GobalData.cmdUtils.OnBulletinSetDisable(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, 1,
                     GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                 }
                 else
                 {
-                    flag = GobalData.cmdUtils.OnBulletinSetDisable(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, 0,
+                    succeeded = GobalData.cmdUtils.OnBulletinSetDisable(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, 0,
                     GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                 }
-                if (!flag || recvinfo.r_status != 0)
+                if (!succeeded || recvinfo.r_status != 0)
                 {
-                    msg = string.Format(FormatString, (str1 + str2));
-                    ErrorMeg = str1 + str2;
+                    msg = string.Format(FormatString, (actionName + failedSuffix));
+                    ErrorMeg = actionName + failedSuffix;
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref recvinfo, true);
-                    mlparam.szShowInfo = str1 + str2;
+                    mlparam.szShowInfo = actionName + failedSuffix;
                     mlparam.enum_SendStatus = GobalData.SendStatus.Send_Failed;
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                     flag_return = false;
@@ -669,31 +669,31 @@ namespace LedshowYQ.Utils
             {
                 if (EnabledProgram)
                 {
-                    str1 = GobalData.allcatalog.GetString("Resume playing program infos");
+                    actionName = GobalData.allcatalog.GetString("Resume playing program infos");
                 }
                 else
                 {
-                    str1 = GobalData.allcatalog.GetString("Stop playing program infos");
+                    actionName = GobalData.allcatalog.GetString("Stop playing program infos");
                 }
-                msg = string.Format(FormatString, (str1 + " ......"));
-                mlparam.szShowInfo = str1 + " ......";
+                msg = string.Format(FormatString, (actionName + " ......"));
+                mlparam.szShowInfo = actionName + " ......";
                 if (EnabledProgram)
                 {
-                    flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, 
+                    succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, 
                         GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                 }
                 else
                 {
                     // Stop passes 0 as its extra argument. Resume takes no such argument.
-                    flag = GobalData.cmdUtils.OnProgramStop(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, 
+                    succeeded = GobalData.cmdUtils.OnProgramStop(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref recvinfo, 
                         0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                 }
-                if (!flag || recvinfo.r_status != 0)
+                if (!succeeded || recvinfo.r_status != 0)
                 {
                     //when receiver havn't program data, will return error 44 or 45
                     if (recvinfo.r_error == 44 || recvinfo.r_error == 45)
                     {
-                        flag = true;
+                        succeeded = true;
                         recvinfo.r_status = 0;
                         recvinfo.r_error = 0;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
@@ -701,10 +701,10 @@ namespace LedshowYQ.Utils
                         // the caller continues on the same handle.
                         return flag_return;
                     }
-                    msg = string.Format(FormatString, (str1 + str2));
-                    ErrorMeg = str1 + str2;
+                    msg = string.Format(FormatString, (actionName + failedSuffix));
+                    ErrorMeg = actionName + failedSuffix;
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref recvinfo, true);
-                    mlparam.szShowInfo = str1 + str2;
+                    mlparam.szShowInfo = actionName + failedSuffix;
                     mlparam.enum_SendStatus = GobalData.SendStatus.Send_Failed;
                     // Program failures report progress 100, while task and bulletin failures
                     // report 0.

@@ -31,9 +31,9 @@ namespace LedshowYQ.Utils
             return_type sRet = new return_type();
             String cmdInfo = "";
             String showText = "";
-            string str_1 = "{0}\r\n";
-            string str_2 = GobalData.allcatalog.GetString(" failed!");
-            string str_3 = GobalData.allcatalog.GetString(" successed!");
+            string messageFormat = "{0}\r\n";
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
 
             GobalData.My_lParam objInfo = new GobalData.My_lParam();
 
@@ -53,7 +53,7 @@ namespace LedshowYQ.Utils
                     EnableSchTask = 0;
                     cmdInfo = GobalData.allcatalog.GetString("Stop scheduled tasks");
                 }
-                showText = string.Format(str_1, cmdInfo + " ......");
+                showText = string.Format(messageFormat, cmdInfo + " ......");
                 objInfo.szShowInfo = cmdInfo + " ......";
                 result = GobalData.cmdUtils.OnEnableSchTask(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref sRet, EnableSchTask, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                 // The command counts as successful only when the call returns true and the reply
@@ -76,7 +76,7 @@ namespace LedshowYQ.Utils
                 {
                     cmdInfo = GobalData.allcatalog.GetString("Stop bulletin infos");
                 }
-                showText = string.Format(str_1, cmdInfo + " ......");
+                showText = string.Format(messageFormat, cmdInfo + " ......");
 
                 objInfo.szShowInfo = cmdInfo + " ......";
                 {
@@ -109,7 +109,7 @@ namespace LedshowYQ.Utils
                 {
                     cmdInfo = GobalData.allcatalog.GetString("Stop playing program infos");
                 }
-                showText = string.Format(str_1, cmdInfo + " ......");
+                showText = string.Format(messageFormat, cmdInfo + " ......");
                 objInfo.szShowInfo = cmdInfo + " ......";
 
                 if (EnabledProgram)
@@ -133,7 +133,7 @@ namespace LedshowYQ.Utils
                         return returnValue;
                     }
 
-                    showText = string.Format(str_1, cmdInfo + str_2);
+                    showText = string.Format(messageFormat, cmdInfo + failedSuffix);
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref sRet, true);
                     returnValue = false;
                     return returnValue;

@@ -23,10 +23,10 @@ namespace LedshowYQ.Utils
         public bool OnSendFoldScreenParameters(BrireLix.ScreenSendInfo screensendinfo, GobalData.srt_LongDisplayFold foldInfo)
         {
 
-            bool b = false;
+            bool succeeded = false;
             string msg = "";
             string tailMsg = "{0}\r\n";
-            string text = "";
+            string stepMessage = "";
             string faile = GobalData.allcatalog.GetString(" failed!");
             string secceed = GobalData.allcatalog.GetString(" successed!");
 
@@ -36,8 +36,8 @@ namespace LedshowYQ.Utils
 
             try
             {
-                text = GobalData.allcatalog.GetString("Establish communication with the controller");
-                msg = string.Format(tailMsg, text + " ......");
+                stepMessage = GobalData.allcatalog.GetString("Establish communication with the controller");
+                msg = string.Format(tailMsg, stepMessage + " ......");
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
                 #region sync
@@ -46,8 +46,8 @@ namespace LedshowYQ.Utils
                     #region get main ip port  
                     string ip = "";
                     int port = 0;
-                    b = FormPublicMethod.OnGetMainIPPort(screensendinfo.ScreenInfo.Obj, out ip, out port, false, false, false);
-                    if (b == false)
+                    succeeded = FormPublicMethod.OnGetMainIPPort(screensendinfo.ScreenInfo.Obj, out ip, out port, false, false, false);
+                    if (succeeded == false)
                     {
                         // When OnGetMainIPPort fails, the port output carries the error code, so
                         // the multi-controller case is told apart by comparing the port with a
@@ -121,9 +121,9 @@ namespace LedshowYQ.Utils
 
                     if (ret != 0)
                     {
-                        b = false;
-                        text = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
-                        msg = text;
+                        succeeded = false;
+                        stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
+                        msg = stepMessage;
                         NetCommSecondGeneration.net_logout(hand);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                     }
@@ -169,22 +169,22 @@ namespace LedshowYQ.Utils
                             GobalData.Refresh_Srt_Object(screensendinfo.ScreenInfo, ref srt_object, false, 0);
                             if (XSer_YQ.SendScreenSize(srt_object, (int)screensendinfo.Hwnd, 0, screensendinfo.ScreenInfo.Obj.w, screensendinfo.ScreenInfo.Obj.h) == 0)
                             {
-                                b = true;
-                                text = GobalData.allcatalog.GetString("Set the screen parameters") + secceed;
-                                msg = text;
+                                succeeded = true;
+                                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + secceed;
+                                msg = stepMessage;
                             }
                             else
                             {
-                                b = false;
-                                text = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
-                                msg = text;
+                                succeeded = false;
+                                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
+                                msg = stepMessage;
                             }
                         }
                         else
                         {
-                            b = true;
-                            text = GobalData.allcatalog.GetString("Set the screen parameters") + secceed;
-                            msg = text;
+                            succeeded = true;
+                            stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + secceed;
+                            msg = stepMessage;
                         }
 
                         // The session is closed before the final progress report, so the 100%
@@ -199,17 +199,17 @@ namespace LedshowYQ.Utils
             }
             catch (Exception ex)
             {
-                b = false;
+                succeeded = false;
                 ErrorMeg = ex.Message;
-                text = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
-                msg = text;
+                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
+                msg = stepMessage;
                 // The cleanup uses cmdUtils with timerid, which is still 0 here; the handle from
                 // net_login is not logged out on this path.
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, timerid, ref r_data, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                 logger.ErrorFormat("OnSendScreenParameters >ERROR {0:s}", ex.Message);
             }
-            return b;
+            return succeeded;
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace LedshowYQ.Utils
             bool isresend = false;
             string msg = "";
             string tailMsg = "{0}\r\n";
-            string text = "";
+            string stepMessage = "";
             string faile = GobalData.allcatalog.GetString(" failed!");
             string secceed = GobalData.allcatalog.GetString(" successed!");
 
@@ -234,8 +234,8 @@ namespace LedshowYQ.Utils
             try
             {
                
-                text = GobalData.allcatalog.GetString("Establish communication with the controller");
-                msg = string.Format(tailMsg, text + " ......");
+                stepMessage = GobalData.allcatalog.GetString("Establish communication with the controller");
+                msg = string.Format(tailMsg, stepMessage + " ......");
                 string specified_ip = "";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
@@ -307,8 +307,8 @@ namespace LedshowYQ.Utils
                     if (ret != 0)
                     {
                         isok = false;
-                        text = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
-                        msg = text;
+                        stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
+                        msg = stepMessage;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                     }
                     else
@@ -322,8 +322,8 @@ namespace LedshowYQ.Utils
                         ret = NetCommSecondGeneration.set_screen_brightness_dwhand(hand, screensendinfo.ScreenInfo.Obj.light_manual);
                       
                         isok = true;
-                        text = GobalData.allcatalog.GetString("Set the screen parameters") + secceed;
-                        msg = text;
+                        stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + secceed;
+                        msg = stepMessage;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 100, null);
                     }
                     // Logout runs on both the success and failure branches of the protocol 2 path.
@@ -375,15 +375,15 @@ namespace LedshowYQ.Utils
                     isok = OnSetScreenPlayStatus(screensendinfo, timerid, true, false, true, false, true, false);
                     if (!isok)
                     {
-                        msg = string.Format(tailMsg, text + faile);
+                        msg = string.Format(tailMsg, stepMessage + faile);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, timerid, ref r_data, true);
-                        ErrorMeg = text + faile;
+                        ErrorMeg = stepMessage + faile;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                         return isok;
                     }
 
-                    text = GobalData.allcatalog.GetString("Set screen parameters");
-                    msg = string.Format(tailMsg, text + " ......");
+                    stepMessage = GobalData.allcatalog.GetString("Set screen parameters");
+                    msg = string.Format(tailMsg, stepMessage + " ......");
 
                     int nReturnScreenWidth = screensendinfo.ScreenInfo.Obj.w;
                     int nReturnScreenHeight = screensendinfo.ScreenInfo.Obj.h;
@@ -465,9 +465,9 @@ namespace LedshowYQ.Utils
                         GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (isok == false || r_data.r_status != 0)
                     {
-                        msg = string.Format(tailMsg, text + faile);
+                        msg = string.Format(tailMsg, stepMessage + faile);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, timerid, ref r_data, true);
-                        ErrorMeg = text + faile;
+                        ErrorMeg = stepMessage + faile;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                         // Setting this flag has no effect on this path, because the method returns
                         // immediately after.
@@ -497,9 +497,9 @@ namespace LedshowYQ.Utils
                     if (isok == false)
                     {
 
-                        msg = string.Format(tailMsg, text + faile);
+                        msg = string.Format(tailMsg, stepMessage + faile);
                         LedshowCommand.LedNetServerLibAPI.DestroyClient(timerid);
-                        ErrorMeg = text + faile;
+                        ErrorMeg = stepMessage + faile;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                         Is2621Boot = true;
                         return isok;
@@ -514,9 +514,9 @@ namespace LedshowYQ.Utils
                         isok = OnSetScreenPlayStatus(screensendinfo, timerid, true, true, true, true, true, true);
                         if (!isok)
                         {
-                            msg = string.Format(tailMsg, text + faile);
+                            msg = string.Format(tailMsg, stepMessage + faile);
                             LedshowCommand.LedNetServerLibAPI.DestroyClient(timerid);
-                            ErrorMeg = text + faile;
+                            ErrorMeg = stepMessage + faile;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                             return isok;
                         }
@@ -527,9 +527,9 @@ namespace LedshowYQ.Utils
                         isok = GobalData.cmdUtils.OnAppRestart(timerid, GobalData.DEFULT_TIMEOUT_SEC, ref r_data, (int)GobalData.RestartMode.manner, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (isok == false || r_data.r_status != 0)
                         {
-                            msg = string.Format(tailMsg, text + faile);
+                            msg = string.Format(tailMsg, stepMessage + faile);
                             LedshowCommand.LedNetServerLibAPI.DestroyClient(timerid);
-                            ErrorMeg = text + faile;
+                            ErrorMeg = stepMessage + faile;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                             return false;
                         }
@@ -568,8 +568,8 @@ namespace LedshowYQ.Utils
                                     GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 if (isok == false || r_data.r_status != 0)
                                 {
-                                    msg = string.Format(tailMsg, text + faile);
-                                    ErrorMeg = text + faile;
+                                    msg = string.Format(tailMsg, stepMessage + faile);
+                                    ErrorMeg = stepMessage + faile;
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, timerid, ref r_data, true);
                                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                                     return isok;
@@ -593,15 +593,15 @@ namespace LedshowYQ.Utils
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, timerid, ref r_data, true);
                     if (Is2621Boot)
                     {
-                        text = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
-                        msg = text;
+                        stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
+                        msg = stepMessage;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
 
                     }
                     else
                     {
-                        text = GobalData.allcatalog.GetString("Set the screen parameters") + secceed;
-                        msg = text;
+                        stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + secceed;
+                        msg = stepMessage;
                         isok = true;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 100, null);
                     }
@@ -615,8 +615,8 @@ namespace LedshowYQ.Utils
             {
                 isok = false;
                 ErrorMeg = ex.Message;
-                text = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
-                msg = text;
+                stepMessage = GobalData.allcatalog.GetString("Set the screen parameters") + faile;
+                msg = stepMessage;
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, timerid, ref r_data, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), msg, 0, null);
                 logger.ErrorFormat("OnSendScreenParameters >ERROR {0:s}", ex.Message);
