@@ -21,9 +21,9 @@ namespace LedshowYQ.Utils
             bool tempResult = false;
             // Appends a line break so consecutive messages in the screen's log stay on separate
             // lines.
-            string temp = "{0}\r\n";
+            string messageFormat = "{0}\r\n";
             string dispMessage = "";
-            string errrorMsg = GobalData.allcatalog.GetString("install the selected fonts");
+            string actionName = GobalData.allcatalog.GetString("install the selected fonts");
 
             string faileMsg = GobalData.allcatalog.GetString(" failed!");
             string successed = GobalData.allcatalog.GetString(" successed!");
@@ -36,7 +36,7 @@ namespace LedshowYQ.Utils
             {
                 // The progress callback is given the screen's identifier and IP so the operator
                 // sees which controller each message is about.
-                dispMessage = errrorMsg + "...";
+                dispMessage = actionName + "...";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                             dispMessage, 0, null);
                 // Only protocol version 2 controllers do any work here; any other version reports
@@ -88,7 +88,7 @@ namespace LedshowYQ.Utils
                     if (ee != (int)ErrorCodeNumber.NoErrorYB)
                     {
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
-                        screensendinfo.ScreenInfo.Obj.ip, String.Format(temp, errrorMsg + faileMsg),
+                        screensendinfo.ScreenInfo.Obj.ip, String.Format(messageFormat, actionName + faileMsg),
                         0, null);
                         return false;
                     }
@@ -106,7 +106,7 @@ namespace LedshowYQ.Utils
                     if (result != 0)
                     {
                         tempResult = false;
-                        dispMessage = errrorMsg + faileMsg;
+                        dispMessage = actionName + faileMsg;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                         screensendinfo.ScreenInfo.Obj.ip, dispMessage, 100, null);                        
                     }
@@ -139,7 +139,7 @@ namespace LedshowYQ.Utils
                         }
 
                         tempResult = true;
-                        dispMessage = errrorMsg + successed;
+                        dispMessage = actionName + successed;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                         screensendinfo.ScreenInfo.Obj.ip, dispMessage, 100, null);
                     }
@@ -154,7 +154,7 @@ namespace LedshowYQ.Utils
 
                 // The exception text is appended so the operator sees the cause next to the
                 // failure message.
-                dispMessage = String.Format(temp, errrorMsg + faileMsg + err.Message);
+                dispMessage = String.Format(messageFormat, actionName + faileMsg + err.Message);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                 screensendinfo.ScreenInfo.Obj.ip, dispMessage, 0, null);
                 tempResult = false;
@@ -179,9 +179,9 @@ namespace LedshowYQ.Utils
         public bool OnUninstallFont(ScreenSendInfo screensendinfo, IntPtr datas)
         {
             bool tempResult = false;
-            string temp = "{0}\r\n";
+            string messageFormat = "{0}\r\n";
             string dispMessage = "";
-            string errrorMsg = GobalData.allcatalog.GetString("delete the selected fonts");
+            string actionName = GobalData.allcatalog.GetString("delete the selected fonts");
 
             string faileMsg = GobalData.allcatalog.GetString(" failed!");
             string successed = GobalData.allcatalog.GetString(" successed!");
@@ -192,7 +192,7 @@ namespace LedshowYQ.Utils
 
             try
             {
-                dispMessage = errrorMsg + "...";
+                dispMessage = actionName + "...";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                             dispMessage, 0, null);
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
@@ -234,7 +234,7 @@ namespace LedshowYQ.Utils
                     if (ee != (int)ErrorCodeNumber.NoErrorYB)
                     {
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
-                        screensendinfo.ScreenInfo.Obj.ip, String.Format(temp, errrorMsg + faileMsg),
+                        screensendinfo.ScreenInfo.Obj.ip, String.Format(messageFormat, actionName + faileMsg),
                         0, null);
                         return false;
                     }
@@ -246,7 +246,7 @@ namespace LedshowYQ.Utils
                     if (result != 0)
                     {
                         tempResult = false;
-                        dispMessage = errrorMsg + faileMsg;
+                        dispMessage = actionName + faileMsg;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                         screensendinfo.ScreenInfo.Obj.ip, dispMessage, 100, null);
                     }
@@ -254,7 +254,7 @@ namespace LedshowYQ.Utils
                     {
 
                         tempResult = true;
-                        dispMessage = errrorMsg + successed;
+                        dispMessage = actionName + successed;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                         screensendinfo.ScreenInfo.Obj.ip, dispMessage, 100, null);
                     }
@@ -266,7 +266,7 @@ namespace LedshowYQ.Utils
             catch (Exception err)
             {
 
-                dispMessage = String.Format(temp, errrorMsg + faileMsg + err.Message);
+                dispMessage = String.Format(messageFormat, actionName + faileMsg + err.Message);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                 screensendinfo.ScreenInfo.Obj.ip, dispMessage, 0, null);
                 tempResult = false;
@@ -292,9 +292,9 @@ namespace LedshowYQ.Utils
         public bool OnChangePassword(ScreenSendInfo screensendinfo, string oldPwd, string newPwd)
         {
             bool tempResult = false;
-            string str1 = "";
-            string temp = "{0}\r\n";
-            string errrorMsg = GobalData.allcatalog.GetString("Change password");
+            string message = "";
+            string messageFormat = "{0}\r\n";
+            string actionName = GobalData.allcatalog.GetString("Change password");
 
             string faileMsg = GobalData.allcatalog.GetString(" failed!");
             string successed = GobalData.allcatalog.GetString(" successed!");
@@ -338,7 +338,7 @@ namespace LedshowYQ.Utils
                             screensendinfo.ScreenInfo.Obj.van_user = "pwd";
                         }
                         tempResult = false;
-                        str1 = String.Format(temp, errrorMsg + faileMsg);                        
+                        message = String.Format(messageFormat, actionName + faileMsg);                        
                     }
                     else
                     {
@@ -348,39 +348,39 @@ namespace LedshowYQ.Utils
                         if(newPwd.Equals("guest"))
                             screensendinfo.ScreenInfo.Obj.van_user = "";
                         tempResult = true;
-                        str1 = String.Format(temp, errrorMsg + successed);                        
+                        message = String.Format(messageFormat, actionName + successed);                        
                     }
                 }
                 else
                 {
                     UInt32 tcpHandle = 0;
                     LedshowCommand.return_type commandType = new LedshowCommand.return_type();
-                    string str2 = "";
+                    string loginMessage = "";
                     // Older-protocol controllers go through the cmdUtils TCP session, and the
                     // password strings are sent as ASCII bytes with their character counts.
-                    bool tempDelay1 = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref tcpHandle, ref commandType, true, ref str2, false);
-                    if (tempDelay1)
+                    bool succeeded = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref tcpHandle, ref commandType, true, ref loginMessage, false);
+                    if (succeeded)
                     {
-                        tempDelay1 = LedshowCommand.LedNetServerLibAPI.UserChangePassword(tcpHandle, 3, ref commandType, 0, Encoding.ASCII.GetBytes(oldPwd), oldPwd.Length, Encoding.ASCII.GetBytes(newPwd), newPwd.Length);
+                        succeeded = LedshowCommand.LedNetServerLibAPI.UserChangePassword(tcpHandle, 3, ref commandType, 0, Encoding.ASCII.GetBytes(oldPwd), oldPwd.Length, Encoding.ASCII.GetBytes(newPwd), newPwd.Length);
                         
                     }
                     // Logs out whether or not login and the change succeeded, so the session
                     // opened above is always released.
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandle, ref commandType, true);
-                    tempResult = tempDelay1;
-                    str1 = String.Format(temp, errrorMsg + (tempDelay1 ? successed : faileMsg));
+                    tempResult = succeeded;
+                    message = String.Format(messageFormat, actionName + (succeeded ? successed : faileMsg));
                 }
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
-                str1, 100, null);
+                message, 100, null);
                 }
             
             catch (System.Exception ex)
             {
                 tempResult = false;
                 ErrorMeg = ex.Message;
-                str1 = String.Format(temp, errrorMsg + faileMsg);
+                message = String.Format(messageFormat, actionName + faileMsg);
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
-                str1, 0, null);
+                message, 0, null);
                 
             }
             
@@ -397,9 +397,9 @@ namespace LedshowYQ.Utils
             bool tempResult = false;
             // "{0:s}" on a string argument behaves like "{0}", because strings ignore format
             // specifiers. Unlike "{0}\r\n", no line break is added.
-            string temp = "{0:s}";
+            string messageFormat = "{0:s}";
             string dispMessage = "";
-            string errrorMsg = GobalData.allcatalog.GetString("Settings") + "JTC";
+            string actionName = GobalData.allcatalog.GetString("Settings") + "JTC";
             string faileMsg = GobalData.allcatalog.GetString(" failed!");
             string successed = GobalData.allcatalog.GetString(" successed!");
             UInt32 tcpHandle = 0;
@@ -409,7 +409,7 @@ namespace LedshowYQ.Utils
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                    GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                dispMessage = String.Format(temp, errrorMsg + " ......");
+                dispMessage = String.Format(messageFormat, actionName + " ......");
                 
 
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
@@ -479,13 +479,13 @@ namespace LedshowYQ.Utils
                 // message is shown.
                 if (tempResult)
                 {
-                    dispMessage = String.Format(temp, errrorMsg + successed);
+                    dispMessage = String.Format(messageFormat, actionName + successed);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                         dispMessage, 100, null);
                 }
                 else
                 {
-                    dispMessage = String.Format(temp, errrorMsg + faileMsg);
+                    dispMessage = String.Format(messageFormat, actionName + faileMsg);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                         dispMessage, 0, null);
                 }
@@ -494,7 +494,7 @@ namespace LedshowYQ.Utils
             catch (Exception err)
             {
 
-                dispMessage = String.Format(temp, errrorMsg + faileMsg + err.Message);
+                dispMessage = String.Format(messageFormat, actionName + faileMsg + err.Message);
                 ErrorMeg = err.Message; 
                 // Logs out the cmdUtils session. The native handle from net_login is a local in
                 // the try block and is not reached from here.
@@ -515,9 +515,9 @@ namespace LedshowYQ.Utils
         public bool OnSetIO(ScreenSendInfo screensendinfo)
         {
             bool tempResult = false;
-            string temp = "{0:s}";
+            string messageFormat = "{0:s}";
             string dispMessage = "";
-            string errrorMsg = GobalData.allcatalog.GetString("IO configuration");
+            string actionName = GobalData.allcatalog.GetString("IO configuration");
             string faileMsg = GobalData.allcatalog.GetString(" failed!");
             string successed = GobalData.allcatalog.GetString(" successed!");
             UInt32 tcpHandle = 0;
@@ -527,7 +527,7 @@ namespace LedshowYQ.Utils
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                    GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                dispMessage = String.Format(temp, errrorMsg + " ......");
+                dispMessage = String.Format(messageFormat, actionName + " ......");
 
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
@@ -579,7 +579,7 @@ namespace LedshowYQ.Utils
 
                 if (tempResult)
                 {
-                    dispMessage = String.Format(temp, errrorMsg + successed);
+                    dispMessage = String.Format(messageFormat, actionName + successed);
                     // is_binding is set to 1 only after the controller accepted the IO mode; a
                     // failure leaves the field unchanged.
                     screensendinfo.ScreenInfo.Obj.is_binding = 1;
@@ -588,7 +588,7 @@ namespace LedshowYQ.Utils
                 }
                 else
                 {
-                    dispMessage = String.Format(temp, errrorMsg + faileMsg);
+                    dispMessage = String.Format(messageFormat, actionName + faileMsg);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                         dispMessage, 0, null);
                 }
@@ -598,7 +598,7 @@ namespace LedshowYQ.Utils
             {
 
                 // The exception text is appended so the operator sees the cause with the failure.
-                dispMessage = String.Format(temp, errrorMsg + faileMsg + err.Message);
+                dispMessage = String.Format(messageFormat, actionName + faileMsg + err.Message);
                 tempResult = false;
                 ErrorMeg = err.Message;
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandle, ref commandType, true);
