@@ -336,7 +336,7 @@ namespace LedshowYQ.Utils
                 int nDealPacketLen = 0;
                 //发送
                 int nCmdResult = 0;
-                int ret = NetCommSecondGeneration.set_xser_cmd(srt_std_Object.dwhand_2th, (int)nSendCmd, strSendBuff, nSendLen, ReadBuff, ref Result_buff, ref nCmdResult, ref nDealPacketLen);//改为同一发送函数
+                int ret = NetCommSecondGeneration.set_xser_cmd(srt_std_Object.dwhand_2th, nSendCmd, strSendBuff, nSendLen, ReadBuff, ref Result_buff, ref nCmdResult, ref nDealPacketLen);//改为同一发送函数
                 // A wait status (2) means the command went out and only its reply is pending.
                 if (nCmdResult != 0 && nCmdResult != (int)DALLANOResultCode.TCP_READ_WAIT)
                 {
@@ -389,7 +389,7 @@ namespace LedshowYQ.Utils
                 int nDealPacketLen = 0;
                 //发送
                 int nCmdResult = 0;
-                int ret = NetCommSecondGeneration.set_xser_cmd(srt_std_Object.dwhand_2th, (int)nSendCmd, strSend, nSendLen, ReadBuff, ref Result_buff, ref nCmdResult, ref nDealPacketLen);
+                int ret = NetCommSecondGeneration.set_xser_cmd(srt_std_Object.dwhand_2th, nSendCmd, strSend, nSendLen, ReadBuff, ref Result_buff, ref nCmdResult, ref nDealPacketLen);
                 if (nCmdResult != 0)
                 {
                     return ERRORS.FAILED;
@@ -414,7 +414,7 @@ namespace LedshowYQ.Utils
                 bool isSuccessful = LedNetServerLibAPI.SendAndRecvBuff((uint)srt_std_Object.dwhand, GobalData.DEFULT_TIMEOUT_SEC, cmdH, cmdL, SendBuff, (short)nSendLen, ReadBuff, ref outrecvlen);
                 if (isSuccessful)
                 {
-                    System.Runtime.InteropServices.Marshal.Copy(ReadBuff, 0, pReadData, (int)outrecvlen);
+                    System.Runtime.InteropServices.Marshal.Copy(ReadBuff, 0, pReadData, outrecvlen);
                     nReadLen = outrecvlen;
                     nResult = (int)DALLANOResultCode.TCP_READ_SUCCESS;
                     return ERRORS.SUCCESS;
@@ -1877,7 +1877,7 @@ namespace LedshowYQ.Utils
 
                             foreach (KeyValuePair<string, object> dbp in GobalData.MainForm.BroadCastList)
                             {
-                                object db = (object)dbp;
+                                object db = dbp;
                                 if (db is BroadCast2)
                                 {
                                     BroadCast2 db2 = (BroadCast2)db;
@@ -1929,7 +1929,7 @@ namespace LedshowYQ.Utils
                                 }
                                 foreach (BroadCast2 dbp in databroadlist)
                                 {
-                                    object db = (object)dbp;
+                                    object db = dbp;
                                     if (db is BroadCast2)
                                     {
                                         BroadCast2 db2 = (BroadCast2)db;
@@ -2303,7 +2303,7 @@ namespace LedshowYQ.Utils
 
                         foreach (KeyValuePair<string, object> dbp in GobalData.MainForm.BroadCastList)
                         {
-                            object db = (object)dbp;
+                            object db = dbp;
                             if (db is BroadCast2)
                             {
                                 BroadCast2 db2 = (BroadCast2)db;
@@ -2353,7 +2353,7 @@ namespace LedshowYQ.Utils
                             }
                             foreach (BroadCast2 dbp in databroadlist)
                             {
-                                object db = (object)dbp;
+                                object db = dbp;
                                 if (db is BroadCast2)
                                 {
                                     BroadCast2 db2 = (BroadCast2)db;
@@ -2854,7 +2854,7 @@ namespace LedshowYQ.Utils
                 {
                     IList<WifiHost> wifiHosts1 = new List<WifiHost>();
                     IntPtr buff = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WifiHost)));
-                    int num = (int)(lenght / 56);
+                    int num = lenght / 56;
                     for (int i = 0; i < num; i++)
                     {
                         Marshal.Copy(wifiInfoBuff, Marshal.SizeOf(typeof(WifiHost)) * i, buff, Marshal.SizeOf(typeof(WifiHost)));
@@ -2956,7 +2956,7 @@ namespace LedshowYQ.Utils
         }
         public bool OnFPGAUpdateSyncScan(uint dwHand, int timeout_sec, ref LedshowCommand.return_type ack, int updatesync, int updateflag, int resendCount, int resendWaitTime)
         {
-            bool isSuccessful = LedNetServerLibAPI.FPGA_UpdateSyncScanParas(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref ack, (byte)updatesync, (ushort)(byte)updateflag);
+            bool isSuccessful = LedNetServerLibAPI.FPGA_UpdateSyncScanParas(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref ack, (byte)updatesync, (byte)updateflag);
 
             if (ack.r_error == (int)r_error_code.TIMEOUT || ack.r_error == (int)r_error_code.EXCEEDCRCTIMES)
             {

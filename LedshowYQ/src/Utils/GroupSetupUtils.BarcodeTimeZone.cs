@@ -414,7 +414,7 @@ namespace LedshowYQ.Utils
                         {
                             // A whole-hour offset is sent only when it differs from
                             // GobalData.Timezone. Otherwise the default zone string is sent.
-                            if (!GobalData.Timezone.Equals((string)(screensendinfo.ScreenInfo.Obj.timezone)))
+                            if (!GobalData.Timezone.Equals(screensendinfo.ScreenInfo.Obj.timezone))
                             {
                                 // Etc zones use the inverted sign, so the minus is stripped and
                                 // the sign is flipped. For example, 8 becomes "Etc/GMT-8" and -5
@@ -514,7 +514,7 @@ namespace LedshowYQ.Utils
                     // GobalData.Timezone. Skipping the write leaves rBoo true from TimeServEnable.
                     if (!(GobalData.AppSoftConfigInfo.Timezone == 4444))
                     {
-                        if (!GobalData.Timezone.Equals((string)(screensendinfo.ScreenInfo.Obj.timezone)))
+                        if (!GobalData.Timezone.Equals(screensendinfo.ScreenInfo.Obj.timezone))
                         {//如果配置一样，则不修改。控制器存储是quartz: Etc/GMT-8 设置是GMT-8.0
                             rBoo = GobalData.cmdUtils.OnSetProperty(uSocket, GobalData.DEFULT_TIMEOUT_SEC, ref commReturn, 0, "TimeServTimezone", "GMT" + GobalData.AppSoftConfigInfo.Timezone, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         }

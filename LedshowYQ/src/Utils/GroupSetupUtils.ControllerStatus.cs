@@ -35,7 +35,7 @@ namespace LedshowYQ.Utils
             ledcard_app_info.Datetime = System.Text.ASCIIEncoding.ASCII.GetString(buffer, 128 + 8, 20);
             // Byte 156 holds the count of version records. Each record is 9 bytes long, starting
             // at byte 157: one type byte, then 8 ASCII version bytes.
-            byte number = ((Byte)buffer[156]);
+            byte number = buffer[156];
             byte type = 0;
             int offset = 0;
             string ver = "";
@@ -49,7 +49,7 @@ namespace LedshowYQ.Utils
                 // in bytes 176..183. The 4096-byte buffer holds up to the 255 records a byte count
                 // allows (157 + 255 * 9 = 2452).
                 offset = 157 + n * 9;
-                type = (Byte)buffer[offset];
+                type = buffer[offset];
                 ver = System.Text.ASCIIEncoding.ASCII.GetString(buffer, offset+1, 8);
                 // Type 0 fills XSerVersion and type 1 fills AppVersion. Any other type is read but
                 // ignored. If a type appears twice, the later record wins.

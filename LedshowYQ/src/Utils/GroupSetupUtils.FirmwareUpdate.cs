@@ -649,9 +649,9 @@ namespace LedshowYQ.Utils
                     #region 固件文件的路径和大小
 
                     logger.InfoFormat("firmware_file: {0}", firmware_file);
-                    s = (int)GobalData.cmdUtils.OnGetFileSize(firmware_file);
+                    s = GobalData.cmdUtils.OnGetFileSize(firmware_file);
                     logger.InfoFormat("firmware_md5file: {0}", firmware_md5file);
-                    s += (int)GobalData.cmdUtils.OnGetFileSize(firmware_md5file);
+                    s += GobalData.cmdUtils.OnGetFileSize(firmware_md5file);
                     #endregion
 
                     int task_size = 0;
@@ -726,7 +726,7 @@ namespace LedshowYQ.Utils
                         root_ftp_task.SaveToFile(url);
                         // task_size is the size of the task XML, not the firmware; the download
                         // command takes that size.
-                        task_size = (int)GobalData.cmdUtils.OnGetFileSize(url);
+                        task_size = GobalData.cmdUtils.OnGetFileSize(url);
                         long file_size = 0;
                         string md5_value = FormPublicMethod.OnGetMD5HashFromFile(url, out file_size);
 

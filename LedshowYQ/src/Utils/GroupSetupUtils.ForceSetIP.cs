@@ -809,7 +809,7 @@ namespace LedshowYQ.Utils
                         Int16 sendPort = BitConverter.ToInt16(nvalue, 0);
 
                         byte[] sendPortArray = new byte[6];
-                        LedNetServerLibAPI.SetDevParam(dwHand, (short)0, (short)0, (byte)5, (byte)2, sendPort, 150, sendPortArray);
+                        LedNetServerLibAPI.SetDevParam(dwHand, 0, 0, 5, 2, sendPort, 150, sendPortArray);
                         if (ipOriginal != screensendinfo.ScreenInfo.Obj.ip)
                         {
                             screensendinfo.ScreenInfo.Obj.ip = ipOriginal;
@@ -837,7 +837,7 @@ namespace LedshowYQ.Utils
                     // Client mode is reset to 0 (off) first, using the object's current server
                     // settings. After that, only CLIENT_IP turns it back on, with the new server
                     // and FTP settings.
-                    bRes = GobalData.cmdUtils.OnNetworkEnableClientMode(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, (byte)0, screensendinfo.ScreenInfo.Obj.server_ip, (UInt16)screensendinfo.ScreenInfo.Obj.server_port, screensendinfo.ScreenInfo.Obj.web_user, (UInt16)screensendinfo.ScreenInfo.Obj.heartbeat_interval, screensendinfo.ScreenInfo.Obj.network_id, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                    bRes = GobalData.cmdUtils.OnNetworkEnableClientMode(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, 0, screensendinfo.ScreenInfo.Obj.server_ip, (UInt16)screensendinfo.ScreenInfo.Obj.server_port, screensendinfo.ScreenInfo.Obj.web_user, (UInt16)screensendinfo.ScreenInfo.Obj.heartbeat_interval, screensendinfo.ScreenInfo.Obj.network_id, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!bRes || retpkt.r_status != 0)
                     {
                         strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);

@@ -396,8 +396,8 @@ namespace LedshowYQ.Utils
 
                     // The record is marked as bound only after a read-back with a valid size.
                     screensendinfo.ScreenInfo.Obj.is_binding = 1;
-                    screensendinfo.ScreenInfo.Obj.w = (int)screenParameter.ScreenW;
-                    screensendinfo.ScreenInfo.Obj.h = (int)screenParameter.ScreenH;
+                    screensendinfo.ScreenInfo.Obj.w = screenParameter.ScreenW;
+                    screensendinfo.ScreenInfo.Obj.h = screenParameter.ScreenH;
                     bool refreshNew = false;
                     if (screensendinfo.ScreenInfo.Obj.device_type != screenParameter.ControllerType)
                     {
@@ -439,9 +439,9 @@ namespace LedshowYQ.Utils
                     screensendinfo.ScreenInfo.Obj.barcode = barcode;
                     // seq_id is stored as a hex string of the raw controller ID bytes.
                     screensendinfo.ScreenInfo.Obj.seq_id = UtiltsHelper.ToHexString(screenParameter.ControllerID);
-                    screensendinfo.ScreenInfo.Obj.light_manual = (int)screenParameter.Brightness;
-                    screensendinfo.ScreenInfo.Obj.light_mode = (int)screenParameter.BrightnessAdjMode;
-                    screensendinfo.ScreenInfo.Obj.volume = (int)screenParameter.Volume;
+                    screensendinfo.ScreenInfo.Obj.light_manual = screenParameter.Brightness;
+                    screensendinfo.ScreenInfo.Obj.light_mode = screenParameter.BrightnessAdjMode;
+                    screensendinfo.ScreenInfo.Obj.volume = screenParameter.Volume;
                     string place = Encoding.UTF8.GetString(screenParameter.ControllerName);
                     place = place.Replace("\0", "");
                     place = place.Replace("&#x0;", "");

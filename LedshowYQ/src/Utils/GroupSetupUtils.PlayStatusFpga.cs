@@ -363,7 +363,7 @@ namespace LedshowYQ.Utils
                 LedNetPingInfo pingInfo = (LedNetPingInfo)SendRev[0];
                 // The firmware version string is decoded but never used.
                 string szFirmwareVersion = System.Text.Encoding.ASCII.GetString(pingInfo.FirmwareVersion);//字节数据转字符串
-                int type = (int)pingInfo.ControllerType;//小端
+                int type = pingInfo.ControllerType;//小端
                 // The controller type from the ping is written back into the caller's screen
                 // object through the ref parameter.
                 screensendinfo.ScreenInfo.Obj.device_type = type;

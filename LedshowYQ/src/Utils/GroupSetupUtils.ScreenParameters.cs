@@ -332,9 +332,9 @@ namespace LedshowYQ.Utils
                     LedNetPingInfo pingInfo = (LedNetPingInfo)list[0];
 
                     string m_version = Encoding.ASCII.GetString(pingInfo.FirmwareVersion);
-                    int dtype = (int)pingInfo.ControllerType;
-                    int w_fpga = (int)pingInfo.ScreenWidth;
-                    int h_fpga = (int)pingInfo.ScreenHeight;
+                    int dtype = pingInfo.ControllerType;
+                    int w_fpga = pingInfo.ScreenWidth;
+                    int h_fpga = pingInfo.ScreenHeight;
 
                     // The device type the controller reports must match the type stored for the
                     // screen. Otherwise nothing is written and the session is closed.

@@ -357,9 +357,9 @@ namespace LedshowYQ.Utils
                     // stored device type.
                     LedNetPingInfo lpinfo = (LedNetPingInfo)arr_return[0];
                     string nFirmwareVersion = System.Text.Encoding.ASCII.GetString(lpinfo.FirmwareVersion);
-                    int nControllerType = (int)lpinfo.ControllerType;
-                    int nScreenWidth = (int)lpinfo.ScreenWidth;
-                    int nScreenHeight = (int)lpinfo.ScreenHeight;
+                    int nControllerType = lpinfo.ControllerType;
+                    int nScreenWidth = lpinfo.ScreenWidth;
+                    int nScreenHeight = lpinfo.ScreenHeight;
 
                     if ((screensendinfo.ScreenInfo.Obj.device_type != nControllerType))
                     {

@@ -85,13 +85,13 @@ namespace LedshowYQ.Utils
                                               (ushort)ComPort,
                                               GobalData.AppSoftConfigInfo.SecondLoginUser,
                                               string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd,
-                                              screensendinfo.ScreenInfo.Obj.device_type == 0x2658 ? (int)2 : 0);
+                                              screensendinfo.ScreenInfo.Obj.device_type == 0x2658 ? 2 : 0);
                     if (hTcpHandle == IntPtr.Zero)
                     {
                         this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("TCP connection control card failed!"), 0, null);
                         return false;
                     }
-                    int ret = LeshowSecondCommand.NetCommSecondGeneration.set_screen_turnonoff_dwhand(hTcpHandle, (int)screenStatus);
+                    int ret = LeshowSecondCommand.NetCommSecondGeneration.set_screen_turnonoff_dwhand(hTcpHandle, screenStatus);
                     // Logout runs right after the command and before ret is checked, so the handle
                     // is released on both success and failure.
                     LeshowSecondCommand.NetCommSecondGeneration.net_logout(hTcpHandle);
@@ -129,7 +129,7 @@ namespace LedshowYQ.Utils
                     // Connects and logs in, filling _tcpHandle; both the returned flag and
                     // tReturn.r_status must show success before the handle is used.
                     temp = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref _tcpHandle, ref tReturn, true, ref retmsg, false);
-                    if (temp == false || tReturn.r_status != (byte)0)
+                    if (temp == false || tReturn.r_status != 0)
                     {
                         strTemp = string.Format(strformat, retmsg);
                         this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strTemp, 0, null);
@@ -140,7 +140,7 @@ namespace LedshowYQ.Utils
                     // the login.
                     temp = GobalData.cmdUtils.OnForceSwitchScreen(_tcpHandle, GobalData.DEFULT_TIMEOUT_SEC, ref tReturn, screenStatus, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
 
-                    if (temp == false || tReturn.r_status != (byte)0)        //失败
+                    if (temp == false || tReturn.r_status != 0)        //失败
                     {
                         if (screenStatus == 0x00)
                         {

@@ -542,10 +542,10 @@ namespace LedshowYQ.Utils{
 
                         if (screensendinfo.ScreenInfo.Obj.network_mode == 1)
                         {
-                            meg = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), (int)(sndreturn.r_cmd_pcs_stat + 10));
+                            meg = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), sndreturn.r_cmd_pcs_stat + 10);
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, meg, 75, null);
 
-                            int index_ = (int)(sndreturn.r_cmd_pcs_stat + 10);
+                            int index_ = sndreturn.r_cmd_pcs_stat + 10;
                             System.Threading.Thread.Sleep(index_ * 1000);
                         }
                         // rtimerid keeps the timer id from the set reply before the new login

@@ -363,11 +363,11 @@ namespace LedshowYQ.Utils
                     {
                         // The leading 15 is passed unchanged to OnSetAPWifi. The DHCP flag is sent
                         // as 1 or 0.
-                        ret = GobalData.cmdUtils.OnSetAPWifi((byte)15, "   ", "", ip, (isDHCP ? (byte)1 : (byte)0), screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, hUDP);
+                        ret = GobalData.cmdUtils.OnSetAPWifi(15, "   ", "", ip, (isDHCP ? (byte)1 : (byte)0), screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, hUDP);
                     }
                     else
                     {
-                        ret = GobalData.cmdUtils.OnSetAPWifi((byte)15, screensendinfo.ScreenInfo.Obj.ap_ssid, screensendinfo.ScreenInfo.Obj.ap_psk, ip, (isDHCP ? (byte)1 : (byte)0), screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, hUDP);
+                        ret = GobalData.cmdUtils.OnSetAPWifi(15, screensendinfo.ScreenInfo.Obj.ap_ssid, screensendinfo.ScreenInfo.Obj.ap_psk, ip, (isDHCP ? (byte)1 : (byte)0), screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, hUDP);
                     }
 
                     if (ret)

@@ -91,17 +91,17 @@ namespace LedshowYQ.Utils
                     }
                     // The work mode is written as the "WorkMode" property; the meaning of the 1
                     // argument is defined by OnSetProperty.
-                    succeeded = GobalData.cmdUtils.OnSetProperty((uint)hForCmd, GobalData.DEFULT_TIMEOUT_SEC, ref return_type, 1, "WorkMode", flag, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                    succeeded = GobalData.cmdUtils.OnSetProperty(hForCmd, GobalData.DEFULT_TIMEOUT_SEC, ref return_type, 1, "WorkMode", flag, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!succeeded || return_type.r_status != 0)
                     {
                         // Logout is called on both the failure and the success path so the command
                         // session never stays open after the property write.
-                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, (uint)hForCmd, ref return_type);
+                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, hForCmd, ref return_type);
                         message = string.Format(format, actionName + failedSuffix);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
                     }
-                    GobalData.cmdUtils.OnTCPLogout(screensendinfo, (uint)hForCmd, ref return_type);
+                    GobalData.cmdUtils.OnTCPLogout(screensendinfo, hForCmd, ref return_type);
                 }
                 message = string.Format(format, actionName + succeededSuffix);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
@@ -196,7 +196,7 @@ namespace LedshowYQ.Utils
                     succeeded = GobalData.cmdUtils.OnConfQueryProperty(hForCmd, GobalData.DEFULT_TIMEOUT_SEC, ref return_type, "WorkMode", out ledNetPropertyInfo, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!succeeded || return_type.r_status != 0)
                     {
-                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, (uint)hForCmd, ref return_type);
+                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, hForCmd, ref return_type);
                         message = string.Format(format, actionName + failedSuffix);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
@@ -217,7 +217,7 @@ namespace LedshowYQ.Utils
                     }
                     // Logout happens after the value has been interpreted, and on the failure path
                     // above, so the session is always closed.
-                    GobalData.cmdUtils.OnTCPLogout(screensendinfo, (uint)hForCmd, ref return_type);
+                    GobalData.cmdUtils.OnTCPLogout(screensendinfo, hForCmd, ref return_type);
                 }
                 message = string.Format(format, actionName + succeededSuffix);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, screensendinfo.ScreenInfo.Obj.work_mode);
@@ -305,17 +305,17 @@ namespace LedshowYQ.Utils
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
                     }
-                    succeeded = GobalData.cmdUtils.OnSetScreenDebugFlag((uint)hForCmd, GobalData.DEFULT_TIMEOUT_SEC, ref return_type, screenDebugType, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                    succeeded = GobalData.cmdUtils.OnSetScreenDebugFlag(hForCmd, GobalData.DEFULT_TIMEOUT_SEC, ref return_type, screenDebugType, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!succeeded || return_type.r_status != 0)
                     {
                         // The session is logged out before the failure is reported so it is not
                         // left open.
-                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, (uint)hForCmd, ref return_type);
+                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, hForCmd, ref return_type);
                         message = string.Format(format, actionName + failedSuffix);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
                     }
-                    GobalData.cmdUtils.OnTCPLogout(screensendinfo, (uint)hForCmd, ref return_type);
+                    GobalData.cmdUtils.OnTCPLogout(screensendinfo, hForCmd, ref return_type);
                     message = string.Format(format, actionName + succeededSuffix);
                 }
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);

@@ -573,11 +573,11 @@ namespace LedshowYQ.Utils
                 barcode = barcode.Replace("\0", "");
                 barcode = barcode.Replace("&#x0;", "");
 
-                netMode = ClientModeInfo.ClientModeIntToString((int)bccmd.ClientMode);
-                netModeIndex = (int)bccmd.ClientMode;
+                netMode = ClientModeInfo.ClientModeIntToString(bccmd.ClientMode);
+                netModeIndex = bccmd.ClientMode;
 
                 ipMode = bccmd.IPMode == 0 ? GobalData.allcatalog.GetString("DHCP") : GobalData.allcatalog.GetString("Static IP");
-                ipModeIndex = (int)bccmd.IPMode;
+                ipModeIndex = bccmd.IPMode;
 
                 // IP parts are written as decimal bytes, for example 192.168.1.10. The MAC is also
                 // written in decimal, not hex.
@@ -614,7 +614,7 @@ namespace LedshowYQ.Utils
                 var bccmd = (BroadCast2)bc;
 
                 ipMode = bccmd.is_dhcp == 0 ? GobalData.allcatalog.GetString("DHCP") : GobalData.allcatalog.GetString("Static IP");
-                ipModeIndex = (int)bccmd.is_dhcp;
+                ipModeIndex = bccmd.is_dhcp;
                 // BroadCast2 fields are UTF-16 text. Everything after the first NUL is dropped,
                 // and then the marker strings are removed.
                 ip = System.Text.Encoding.Unicode.GetString(bccmd.ip); ip = ip.Split('\0')[0]; ip = ip.Replace("&#x0;",""); ip = ip.Replace("쳌", "");

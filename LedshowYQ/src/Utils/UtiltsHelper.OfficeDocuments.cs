@@ -924,7 +924,7 @@ namespace LedshowYQ.Utils
                 if (OpenClipboard(hWnd))
                 {// クリップボードを開く
 
-                    uint uFormat = (uint)14;  // メタファイルのフォーマット
+                    uint uFormat = 14;  // メタファイルのフォーマット
                     if (IsClipboardFormatAvailable(uFormat))
                     { // クリップボードにメタファイルが存在するかどうか
                         IntPtr hEMF, hEMF2;
@@ -951,7 +951,7 @@ namespace LedshowYQ.Utils
                 if (OpenClipboard(hWnd))
                 { // クリップボードを開く
 
-                    uint uFormat = (uint)14;  // メタファイルのフォーマット
+                    uint uFormat = 14;  // メタファイルのフォーマット
                     if (IsClipboardFormatAvailable(uFormat))
                     { // クリップボードにメタファイルが存在するかどうか
                         CloseClipboard();

@@ -277,13 +277,13 @@ namespace LedshowYQ.Utils
                                 // When rotated, width and height of the area are swapped so the
                                 // text is laid out for the turned screen. cutImageHeight is filled
                                 // by reference and later stored as move_w of every page.
-                                cutImageCount = YBObjPreview.OnPreviewTextToPic2(folderPath, pictureUnit.file_path, nType, (int)pictureUnit.display_effects, rotation? broderH: broderW, rotation ? broderW : broderH, bitMapType, GobalData.pictureUnitDefaultValueSettings.blank_num, potocol_type, ref cutImageHeight);
+                                cutImageCount = YBObjPreview.OnPreviewTextToPic2(folderPath, pictureUnit.file_path, nType, pictureUnit.display_effects, rotation? broderH: broderW, rotation ? broderW : broderH, bitMapType, GobalData.pictureUnitDefaultValueSettings.blank_num, potocol_type, ref cutImageHeight);
                             }
                             else
                             {
                                 // This renderer gives no cut height, so move_w of its pages stays
                                 // 0.
-                                cutImageCount = YBObjPreview.YB_Led_Preview_TextToPic(folderPath, pictureUnit.file_path, nType, (int)pictureUnit.display_effects, rotation ? broderH : broderW, rotation ? broderW : broderH, bitMapType, 0);
+                                cutImageCount = YBObjPreview.YB_Led_Preview_TextToPic(folderPath, pictureUnit.file_path, nType, pictureUnit.display_effects, rotation ? broderH : broderW, rotation ? broderW : broderH, bitMapType, 0);
                             }
 
                             for (int picIndex = 0; picIndex < cutImageCount; picIndex++)
@@ -898,7 +898,7 @@ namespace LedshowYQ.Utils
                             while (nRefuse != 0 && maxTakeNum > 0)
                             {
                                 string imgSvePath = folderPath + "\\" + GlobalHelper.OnCreateGuid() + ".png";
-                                nRefuse = LedScreen.DrawWeatherPic(allocatedMemory, 1, (int)pictureUnit.display_effects, rotation ? broderH : broderW, rotation ? broderW : broderH, picIndex, imgSvePath);
+                                nRefuse = LedScreen.DrawWeatherPic(allocatedMemory, 1, pictureUnit.display_effects, rotation ? broderH : broderW, rotation ? broderW : broderH, picIndex, imgSvePath);
                                 // When no file was written, the item is skipped before picIndex is
                                 // advanced, so the next call asks for the same page index again;
                                 // the call still counts against maxTakeNum, which ends such a run.
