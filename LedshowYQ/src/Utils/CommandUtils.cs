@@ -961,18 +961,16 @@ namespace LedshowYQ.Utils
             if (string.IsNullOrEmpty(barcodeId))
             {
                 byte[] barcodeByte = new byte[20];
-                byte[] temBuff1 = barcodeByte;
                 for (int i = 0; i < 16; i++)
                 {
                     mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
-                    barcodeTemp[temp++] = temBuff1[i];
+                    barcodeTemp[temp++] = barcodeByte[i];
                 }
                 temp = 0;
                 if (string.IsNullOrEmpty(seqId))
                 {
                     byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                    byte[] seqIdTmp1 = seqIdTmp;
-                    mode = BitConverter.ToInt16(seqIdTmp1, 0);
+                    mode = BitConverter.ToInt16(seqIdTmp, 0);
                 }
                 else
                 {
@@ -999,15 +997,13 @@ namespace LedshowYQ.Utils
                 else
                 {
                     byte[] barcodeByte = new byte[20];
-                    byte[] temBuff1 = barcodeByte;
                     for (int i = 0; i < 16; i++)
                     {
                         mode = 0x0;
-                        barcodeTemp[temp++] = temBuff1[i];
+                        barcodeTemp[temp++] = barcodeByte[i];
                     }
                     byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                    byte[] seqIdTmp1 = seqIdTmp;
-                    mode = BitConverter.ToInt16(seqIdTmp1, 0);
+                    mode = BitConverter.ToInt16(seqIdTmp, 0);
                 }
             }
 
@@ -1542,18 +1538,16 @@ namespace LedshowYQ.Utils
                 if (string.IsNullOrEmpty(barcodeId))
                 {
                     byte[] barcodeByte = new byte[20];
-                    byte[] temBuff1 = barcodeByte;
                     for (int j = 0; j < 16; j++)
                     {
                         mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
-                        barcodeTemp[temp++] = temBuff1[j];
+                        barcodeTemp[temp++] = barcodeByte[j];
                     }
                     temp = 0;
                     if (string.IsNullOrEmpty(seqId))
                     {
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                        byte[] seqIdTmp1 = seqIdTmp;
-                        mode = BitConverter.ToInt16(seqIdTmp1, 0);
+                        mode = BitConverter.ToInt16(seqIdTmp, 0);
                     }
                     else
                     {
@@ -1580,15 +1574,13 @@ namespace LedshowYQ.Utils
                     else
                     {
                         byte[] barcodeByte = new byte[20];
-                        byte[] temBuff1 = barcodeByte;
                         for (int j = 0; j < 16; j++)
                         {
                             mode = 0x0;
-                            barcodeTemp[temp++] = temBuff1[j];
+                            barcodeTemp[temp++] = barcodeByte[j];
                         }
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                        byte[] seqIdTmp1 = seqIdTmp;
-                        mode = BitConverter.ToInt16(seqIdTmp1, 0);
+                        mode = BitConverter.ToInt16(seqIdTmp, 0);
                     }
                 }
                 bool isSuccessful = LedNetServerLibAPI.Network_SetIp(dwHand, timeout_sec,
@@ -1706,17 +1698,15 @@ namespace LedshowYQ.Utils
                 if (string.IsNullOrEmpty(barcodeId))
                 {
                     byte[] barcodeByte = new byte[20];
-                    byte[] temBuff1 = barcodeByte;
                     for (int i = 0; i < 16; i++)
                     {
                         mode2 = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
-                        barcodeTemp[i] = temBuff1[i];
+                        barcodeTemp[i] = barcodeByte[i];
                     }
                     if (string.IsNullOrEmpty(seqId))
                     {
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                        byte[] seqIdTmp1 = seqIdTmp;
-                        mode2 = BitConverter.ToInt16(seqIdTmp1, 0);
+                        mode2 = BitConverter.ToInt16(seqIdTmp, 0);
                     }
                     else
                     {
@@ -2575,17 +2565,15 @@ namespace LedshowYQ.Utils
                 if (string.IsNullOrEmpty(barcodeId))
                 {
                     byte[] barcodeByte = new byte[20];
-                    byte[] temBuff1 = barcodeByte;
                     for (int i = 0; i < 16; i++)
                     {
                         mode2 = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
-                        barcodeTemp[i] = temBuff1[i];
+                        barcodeTemp[i] = barcodeByte[i];
                     }
                     if (string.IsNullOrEmpty(seqId))
                     {
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                        byte[] seqIdTmp1 = seqIdTmp;
-                        mode2 = BitConverter.ToInt16(seqIdTmp1, 0);
+                        mode2 = BitConverter.ToInt16(seqIdTmp, 0);
                     }
                     else
                     {
@@ -2633,17 +2621,15 @@ namespace LedshowYQ.Utils
                 if (string.IsNullOrEmpty(barcodeId))
                 {
                     byte[] barcodeByte = new byte[20];
-                    byte[] temBuff1 = barcodeByte;
                     for (int i = 0; i < 16; i++)
                     {
                         mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
-                        barcodeTemp[i] = temBuff1[i];
+                        barcodeTemp[i] = barcodeByte[i];
                     }
                     if (string.IsNullOrEmpty(seqId))
                     {
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                        byte[] seqIdTmp1 = seqIdTmp;
-                        mode = BitConverter.ToInt16(seqIdTmp1, 0);
+                        mode = BitConverter.ToInt16(seqIdTmp, 0);
                     }
                     else
                     {
@@ -2734,17 +2720,15 @@ namespace LedshowYQ.Utils
                 if (string.IsNullOrEmpty(barcodeId))
                 {
                     byte[] barcodeByte = new byte[20];
-                    byte[] temBuff1 = barcodeByte;
                     for (int i = 0; i < 16; i++)
                     {
-                        barcodeTemp[i] = temBuff1[i];
+                        barcodeTemp[i] = barcodeByte[i];
                         mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
                     }
                     if (string.IsNullOrEmpty(seqId))
                     {
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                        byte[] seqIdTmp1 = seqIdTmp;
-                        mode = BitConverter.ToInt16(seqIdTmp1, 0);
+                        mode = BitConverter.ToInt16(seqIdTmp, 0);
                     }
                     else
                     {
@@ -2799,18 +2783,16 @@ namespace LedshowYQ.Utils
                 if (string.IsNullOrEmpty(barcodeId))
                 {
                     byte[] barcodeByte = new byte[20];
-                    byte[] temBuff1 = barcodeByte;
                     for (int i = 0; i < 16; i++)
                     {
                         mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
-                        barcodeTemp[i] = temBuff1[i];
+                        barcodeTemp[i] = barcodeByte[i];
 
                     }
                     if (string.IsNullOrEmpty(seqId))
                     {
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                        byte[] seqIdTmp1 = seqIdTmp;
-                        mode = BitConverter.ToInt16(seqIdTmp1, 0);
+                        mode = BitConverter.ToInt16(seqIdTmp, 0);
                     }
                     else
                     {
@@ -2887,17 +2869,15 @@ namespace LedshowYQ.Utils
                 if (string.IsNullOrEmpty(barcodeId))
                 {
                     byte[] barcodeByte = new byte[20];
-                    byte[] temBuff1 = barcodeByte;
                     for (int i = 0; i < 16; i++)
                     {
                         mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
-                        barcodeTemp[i] = temBuff1[i];
+                        barcodeTemp[i] = barcodeByte[i];
                     }
                     if (string.IsNullOrEmpty(seqId))
                     {
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
-                        byte[] seqIdTmp1 = seqIdTmp;
-                        mode = BitConverter.ToInt16(seqIdTmp1, 0);
+                        mode = BitConverter.ToInt16(seqIdTmp, 0);
                     }
                     else
                     {

@@ -140,8 +140,7 @@ namespace LedshowYQ.Utils
                     if (percent < 9)
                         percent = 9;
 
-                    log4net.ILog log = logger;
-                    log.InfoFormat("taskCount:{0:s}>> completeCount:{1:s}>> rate:{2:s}>> remainsec:{3:s}>> process:{4:s}", taskCount + "", completeCount + "", rate + "", remainsec + "", percent + "");
+                    logger.InfoFormat("taskCount:{0:s}>> completeCount:{1:s}>> rate:{2:s}>> remainsec:{3:s}>> process:{4:s}", taskCount + "", completeCount + "", rate + "", remainsec + "", percent + "");
                     fl(program_send.ScreenNode.Obj.unique_identifier, program_send.ScreenNode.Obj.ip, GobalData.allcatalog.GetString("upload file to the control card...") + " (" + (taskCount - completeCount) + "/ " + taskCount + ") | " + rate + "KB/S | " + FormPublicMethod.OnFormatLongToTimeStr(remainsec / 1000), (int)percent, null);
 
                 }
@@ -161,8 +160,7 @@ namespace LedshowYQ.Utils
                         if (percent < 5)
                             percent = 5;
 
-                        log4net.ILog log = logger;
-                        log.InfoFormat("taskCount:{0:s}>> completeCount:{1:s}>> rate:{2:s}>> remainsec:{3:s}>> process:{4:s} >> cur:{5:s}", taskCount + "", completeCount + "", rate + "", remainsec + "", percent + "", cur + "");
+                        logger.InfoFormat("taskCount:{0:s}>> completeCount:{1:s}>> rate:{2:s}>> remainsec:{3:s}>> process:{4:s} >> cur:{5:s}", taskCount + "", completeCount + "", rate + "", remainsec + "", percent + "", cur + "");
                         // The rate arrives in bytes per second, and shifting right by 10 gives
                         // KB/s (204800 becomes 200). The remaining time is already in seconds
                         // here, unlike the first-generation branch.
@@ -170,8 +168,7 @@ namespace LedshowYQ.Utils
                     }
                     else if (taskCount > 0)
                     {
-                        log4net.ILog log = logger;
-                        log.InfoFormat("taskCount:{0:s}>> completeCount:{1:s}>> rate:{2:s}>> remainsec:{3:s}>> process:{4:s} >> cur:{5:s}", taskCount + "", completeCount + "", rate + "", remainsec + "", "5", cur + "");
+                        logger.InfoFormat("taskCount:{0:s}>> completeCount:{1:s}>> rate:{2:s}>> remainsec:{3:s}>> process:{4:s} >> cur:{5:s}", taskCount + "", completeCount + "", rate + "", remainsec + "", "5", cur + "");
                         fl(program_send.ScreenNode.Obj.unique_identifier, program_send.ScreenNode.Obj.ip, GobalData.allcatalog.GetString("upload file to the control card..."), 5, null);
                     }
                 }

@@ -116,10 +116,9 @@ namespace LedshowYQ.Utils
                                     VideoNode pvideo_node = (VideoNode)pvideo_unit.Parent;
                                     foreach (AbstractTreeNode node in pprogram_node.Children)
                                     {
-                                        object objnode = node;
-                                        if (objnode is VideoNode)
+                                        if (node is VideoNode)
                                         {
-                                            VideoNode video_node = (VideoNode)objnode;
+                                            VideoNode video_node = (VideoNode)node;
                                             if (video_node.Obj.unique_identifier == pvideo_node.Obj.unique_identifier)
                                             {
                                                 // Finished only if the converted unit is still
@@ -175,10 +174,9 @@ namespace LedshowYQ.Utils
                                     finish = false;
                                     foreach (AbstractTreeNode node in sendScreen.Children)
                                     {
-                                        object objnode = node;
-                                        if (objnode is ProgramInfoNode)
+                                        if (node is ProgramInfoNode)
                                         {
-                                            ProgramInfoNode program_node = (ProgramInfoNode)objnode;
+                                            ProgramInfoNode program_node = (ProgramInfoNode)node;
                                             if (pprogram_node.Obj.unique_identifier == program_node.Obj.unique_identifier)
                                             {
                                                 if (program_node.Obj.is_checked == (int)CheckState.Unchecked)
@@ -220,10 +218,9 @@ namespace LedshowYQ.Utils
                                 finish = false;
                                 foreach (AbstractTreeNode node in sendScreen.Children)
                                 {
-                                    object objnode = node;
-                                    if (objnode is ProgramInfoNode)
+                                    if (node is ProgramInfoNode)
                                     {
-                                        ProgramInfoNode program_node = (ProgramInfoNode)objnode;
+                                        ProgramInfoNode program_node = (ProgramInfoNode)node;
                                         if (programnode.Obj.unique_identifier == program_node.Obj.unique_identifier)
                                         {
                                             if (program_node.Obj.is_checked == (int)CheckState.Unchecked)
@@ -247,16 +244,14 @@ namespace LedshowYQ.Utils
                                 bool isHavePro = false;
                                 foreach (AbstractTreeNode node in sendScreen.Children)
                                 {
-                                    object objnode = node;
-                                    if (objnode is ProgramInfoNode)
+                                    if (node is ProgramInfoNode)
                                     {
-                                        ProgramInfoNode program_node = (ProgramInfoNode)objnode;
+                                        ProgramInfoNode program_node = (ProgramInfoNode)node;
                                         foreach (AbstractTreeNode pnode in program_node.Children)
                                         {
-                                            object obji = pnode;
-                                            if (obji is VideoNode)
+                                            if (pnode is VideoNode)
                                             {
-                                                VideoNode video_node = (VideoNode)obji;
+                                                VideoNode video_node = (VideoNode)pnode;
                                                 foreach (VideoUnitType vu in video_node.Obj.video_unit)
                                                 {
                                                     // Source paths are compared by exact string

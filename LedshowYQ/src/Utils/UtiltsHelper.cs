@@ -219,22 +219,21 @@ namespace LedshowYQ.Utils
                                         // to the same list as result after the first assignment,
                                         // so removing from it during this enumeration is safe only
                                         // because of the break that follows.
-                                        foreach (Object objTmp in sentDevice)
+                                        foreach (Object device in sentDevice)
                                         {
-                                            Object obj2 = objTmp;
-                                            if (obj2 is BroadCast)
+                                            if (device is BroadCast)
                                             {
-                                                BroadCast bc = (BroadCast)obj2;
+                                                BroadCast bc = (BroadCast)device;
                                                 string pidTmp = ToHexString(bc.PID);
                                                 if (pidTmp == pid)
                                                 {
-                                                    result.Remove(obj2);
+                                                    result.Remove(device);
                                                     break;
                                                 }
                                             }
-                                            else if (obj2 is BroadCast2)
+                                            else if (device is BroadCast2)
                                             {
-                                                BroadCast2 bc = (BroadCast2)obj2;
+                                                BroadCast2 bc = (BroadCast2)device;
                                                 string pidTmp = System.Text.Encoding.Unicode.GetString(bc.pid);
                                                 pidTmp = pidTmp.Split('\0')[0];
                                                 pidTmp = pidTmp.Replace("\0", "");
@@ -242,7 +241,7 @@ namespace LedshowYQ.Utils
                                                 pidTmp = pidTmp.Replace("쳌", "");
                                                 if (pidTmp == pid)
                                                 {
-                                                    result.Remove(obj2);
+                                                    result.Remove(device);
                                                     break;
                                                 }
                                             }
@@ -258,12 +257,11 @@ namespace LedshowYQ.Utils
                                         // one entry per PID even though it is compared against
                                         // many screens.
                                         IList<Object> searchTemp = new List<Object>();
-                                        foreach (Object objTmp1 in result)
+                                        foreach (Object device in result)
                                         {
-                                            Object obj1 = objTmp1;
-                                            if (obj1 is BroadCast)
+                                            if (device is BroadCast)
                                             {
-                                                BroadCast bc = (BroadCast)obj1;
+                                                BroadCast bc = (BroadCast)device;
                                                 string pidTmp = ToHexString(bc.PID);
                                                 if (pidTmp.Equals(pid))
                                                 {
@@ -271,9 +269,9 @@ namespace LedshowYQ.Utils
                                                     continue;
                                                 }
                                             }
-                                            else if (obj1 is BroadCast2)
+                                            else if (device is BroadCast2)
                                             {
-                                                BroadCast2 bc = (BroadCast2)obj1;
+                                                BroadCast2 bc = (BroadCast2)device;
                                                 string pidTmp = System.Text.Encoding.Unicode.GetString(bc.pid);
                                                 pidTmp = pidTmp.Split('\0')[0];
                                                 pidTmp = pidTmp.Replace("\0", "");
@@ -301,22 +299,21 @@ namespace LedshowYQ.Utils
                                 {
                                     if (sn.Obj.seq_id == pid && sn.Obj.barcode == barCode)
                                     {
-                                        foreach (Object objTmp in sentDevice)
+                                        foreach (Object device in sentDevice)
                                         {
-                                            Object obj2 = objTmp;
-                                            if (obj2 is BroadCast)
+                                            if (device is BroadCast)
                                             {
-                                                BroadCast bc = (BroadCast)obj2;
+                                                BroadCast bc = (BroadCast)device;
                                                 string pidTmp = ToHexString(bc.PID);
                                                 if (pidTmp == pid)
                                                 {
-                                                    result.Remove(obj2);
+                                                    result.Remove(device);
                                                     break;
                                                 }
                                             }
-                                            else if (obj2 is BroadCast2)
+                                            else if (device is BroadCast2)
                                             {
-                                                BroadCast2 bc = (BroadCast2)obj2;
+                                                BroadCast2 bc = (BroadCast2)device;
                                                 string pidTmp = System.Text.Encoding.Unicode.GetString(bc.pid);
                                                 pidTmp = pidTmp.Split('\0')[0];
                                                 pidTmp = pidTmp.Replace("\0", "");
@@ -324,7 +321,7 @@ namespace LedshowYQ.Utils
                                                 pidTmp = pidTmp.Replace("쳌", "");
                                                 if (pidTmp == pid)
                                                 {
-                                                    result.Remove(obj2);
+                                                    result.Remove(device);
                                                     break;
                                                 }
                                             }
@@ -336,12 +333,11 @@ namespace LedshowYQ.Utils
                                     else
                                     {
                                         IList<Object> searchTemp = new List<Object>();
-                                        foreach (Object objTmp1 in result)
+                                        foreach (Object device in result)
                                         {
-                                            Object obj1 = objTmp1;
-                                            if (obj1 is BroadCast)
+                                            if (device is BroadCast)
                                             {
-                                                BroadCast bc = (BroadCast)obj1;
+                                                BroadCast bc = (BroadCast)device;
                                                 string pidTmp = ToHexString(bc.PID);
                                                 if (pidTmp.Equals(pid))
                                                 {
@@ -349,9 +345,9 @@ namespace LedshowYQ.Utils
                                                     continue;
                                                 }
                                             }
-                                            else if (obj1 is BroadCast2)
+                                            else if (device is BroadCast2)
                                             {
-                                                BroadCast2 bc = (BroadCast2)obj1;
+                                                BroadCast2 bc = (BroadCast2)device;
                                                 string pidTmp = System.Text.Encoding.Unicode.GetString(bc.pid);
                                                 pidTmp = pidTmp.Split('\0')[0];
                                                 pidTmp = pidTmp.Replace("\0", "");
