@@ -25,14 +25,14 @@ namespace LedshowYQ.Utils
         /// </summary>
         public bool OnPlayInsertProgram(ScreenSendInfo screensendinfo, LedNetPropertyInfo propertyInfo, int playCount, int playDuration, uint dwhand = 0)
         {
-            // flag holds the result of the last step. At the end it is the return value, unless an
+            // succeeded holds the result of the last step. At the end it is the return value, unless an
             // earlier return skips that.
-            bool flag = false;
+            bool succeeded = false;
             // Failure and success texts are wrapped in this format, so each one ends with a line
             // break in the message list.
             string strFormat = "{0}\r\n";
             string message = "";
-            long Itemp = 0L;
+            long programSize = 0L;
             return_type rt = new return_type();
             string strErrInfo = "";
             try
@@ -113,8 +113,8 @@ namespace LedshowYQ.Utils
                     addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 2, playUploadChild);
                     // Execute builds the play list and checks the medium. The upload below sends
                     // playUploadChild.PlayList, so this must succeed first.
-                    flag = playUploadChild.Execute();
-                    if (!flag)
+                    succeeded = playUploadChild.Execute();
+                    if (!succeeded)
                     {
                         message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                         playUploadChild.QuitImmediately(true);
@@ -147,14 +147,14 @@ namespace LedshowYQ.Utils
                             // The free space is shown in whole MB, so 10 485 759 bytes displays as
                             // 9MB.
                             long remainingSizem = remainingSize / (1024 * 1024);
-                            // A result of -1 marks a failed size query. flag is set to false here,
+                            // A result of -1 marks a failed size query. succeeded is set to false here,
                             // but the prompt below is still shown and the value is divided as is.
-                            Itemp = UtiltsHelper.GetProgramSize(screensendinfo.ScreenInfo);
-                            if (Itemp == -1)
+                            programSize = UtiltsHelper.GetProgramSize(screensendinfo.ScreenInfo);
+                            if (programSize == -1)
                             {
-                                flag = false;
+                                succeeded = false;
                             }
-                            Itemp = Itemp / (1024 * 1024);
+                            programSize = programSize / (1024 * 1024);
                             string dialogMsg = GobalData.allcatalog.GetString("Prompt"),
                                 PromptMegFormat = GobalData.allcatalog.GetString("{0} Do not have enough storage,play file szie is {1}MB,storage now is {2}MB!Delete the old program?"),
                                 PromptMeg = "";
@@ -163,15 +163,15 @@ namespace LedshowYQ.Utils
                             // dialog shows no text.
                             if (propertyInfo.propertyVal == "sd")
                             {
-                                PromptMeg = string.Format(PromptMegFormat, "SD", Itemp, remainingSizem);
+                                PromptMeg = string.Format(PromptMegFormat, "SD", programSize, remainingSizem);
                             }
                             else if (propertyInfo.propertyVal.Contains("usb"))
                             {
-                                PromptMeg = string.Format(PromptMegFormat, "USB", Itemp, remainingSizem);
+                                PromptMeg = string.Format(PromptMegFormat, "USB", programSize, remainingSizem);
                             }
                             else if (propertyInfo.propertyVal == "emmc")
                             {
-                                PromptMeg = string.Format(PromptMegFormat, GobalData.allcatalog.GetString("EMMC"), Itemp, remainingSizem);
+                                PromptMeg = string.Format(PromptMegFormat, GobalData.allcatalog.GetString("EMMC"), programSize, remainingSizem);
                             }
                             if (MessageBox.Show(PromptMeg, dialogMsg, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
                             {
@@ -185,8 +185,8 @@ namespace LedshowYQ.Utils
                                 playUploadChild.ScreenNode = screensendinfo.ScreenInfo;
                                 message = GobalData.allcatalog.GetString("Is checking control card storage medium...");
                                 addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 5, playUploadChild);
-                                flag = playUploadChild.Execute();
-                                if (!flag)
+                                succeeded = playUploadChild.Execute();
+                                if (!succeeded)
                                 {
                                     message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                                     playUploadChild.QuitImmediately(true);
@@ -201,7 +201,7 @@ namespace LedshowYQ.Utils
                                 if (iret != 0)
                                 {
                                     message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
-                                    flag = false;
+                                    succeeded = false;
                                     if (iret == 50)
                                     {
                                         PromptMegFormat = GobalData.allcatalog.GetString("Send play file failed,{0} do not have enough storage,play file szie is {1}MB,storage now is {2}MB!");
@@ -211,15 +211,15 @@ namespace LedshowYQ.Utils
                                         remainingSizem = totalSize / (1024 * 1024) - 16;
                                         if (propertyInfo.propertyVal == "sd")
                                         {
-                                            PromptMeg = string.Format(PromptMegFormat, "SD", Itemp, remainingSizem);
+                                            PromptMeg = string.Format(PromptMegFormat, "SD", programSize, remainingSizem);
                                         }
                                         else if (propertyInfo.propertyVal == "usb1")
                                         {
-                                            PromptMeg = string.Format(PromptMegFormat, "USB", Itemp, remainingSizem);
+                                            PromptMeg = string.Format(PromptMegFormat, "USB", programSize, remainingSizem);
                                         }
                                         else if (propertyInfo.propertyVal == "emmc")
                                         {
-                                            PromptMeg = string.Format(PromptMegFormat, GobalData.allcatalog.GetString("EMMC"), Itemp, remainingSizem);
+                                            PromptMeg = string.Format(PromptMegFormat, GobalData.allcatalog.GetString("EMMC"), programSize, remainingSizem);
                                         }
                                         MessageBox.Show(PromptMeg, dialogMsg, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                     }
@@ -230,33 +230,33 @@ namespace LedshowYQ.Utils
                                     // released so the new content can play.
                                     NetCommSecondGeneration.lock_screen_dwhand(dwhand_second, 0);
                                     NetCommSecondGeneration.lock_program_dwhand(dwhand_second, 0, "");
-                                    flag = true;
+                                    succeeded = true;
                                 }
                             }
                             else
                             {
                                 message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
-                                flag = false;
+                                succeeded = false;
                             }
                         }
                         else if (iret == -10)
                         {
                             message = GobalData.allcatalog.GetString("User cancel operation");
-                            flag = false;
+                            succeeded = false;
                         }
                         else
                         {
                             message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
-                            flag = false;
+                            succeeded = false;
                         }
                     }
                     else
                     {
-                        flag = true;
+                        succeeded = true;
                     }
                     // A cancellation that arrives after a successful upload still makes the method
                     // return false.
-                    if (flag)
+                    if (succeeded)
                     {
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
@@ -277,13 +277,13 @@ namespace LedshowYQ.Utils
                     // login may replace screensendinfo and dwhand.
                     if (dwhand == 0)
                     {
-                        flag = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhand, ref rt, true, ref strErrInfo);
+                        succeeded = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhand, ref rt, true, ref strErrInfo);
                     }
                     else
                     {
-                        flag = true;
+                        succeeded = true;
                     }
-                    if (flag)
+                    if (succeeded)
                     {
                         LedNetPropertyInfo randProp = new LedNetPropertyInfo();
                         ArrayList parrNetPingInfo = new ArrayList();
@@ -297,8 +297,8 @@ namespace LedshowYQ.Utils
                             bret = GobalData.cmdUtils.OnSendPing(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, ref parrNetPingInfo, ref lit_status);
                             try_cnt--;
                         }
-                        flag = bret;
-                        if (!flag || rt.r_status != 0)
+                        succeeded = bret;
+                        if (!succeeded || rt.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             message = GobalData.allcatalog.GetString("Ping control card failed!");
@@ -343,14 +343,14 @@ namespace LedshowYQ.Utils
                         // Reads the controller's current work path. If it differs from the chosen
                         // medium, the system is initialized onto that medium further down, which
                         // restarts the controller.
-                        flag = GobalData.cmdUtils.OnConfQueryProperty(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, "work_path_at", out randProp, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || rt.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnConfQueryProperty(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, "work_path_at", out randProp, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || rt.r_status != 0)
                         {
                             // This resume-and-unlock pair is repeated on most failure paths. It
                             // leaves the screen playing and unlocked before logout. Both results
                             // are ignored.
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -358,19 +358,19 @@ namespace LedshowYQ.Utils
                         }
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("User cancel operation"), 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             return false;
                         }
                         // Locks the screen while the content is replaced. Every exit after this
                         // point must unlock it again.
-                        flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || rt.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || rt.r_status != 0)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -378,8 +378,8 @@ namespace LedshowYQ.Utils
                         }
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("User cancel operation"), 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             return false;
@@ -388,36 +388,36 @@ namespace LedshowYQ.Utils
                         LedNetDiskInfo DiskInfo = new LedNetDiskInfo();
                         // Reads the free and total space of the chosen medium before uploading. If
                         // this query fails, the send stops.
-                        flag = GobalData.cmdUtils.OnRMQueryDiskInfo(dwhand, propertyInfo.propertyVal, GobalData.DEFULT_TIMEOUT_SEC, ref rt, out DiskInfo, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (flag)
+                        succeeded = GobalData.cmdUtils.OnRMQueryDiskInfo(dwhand, propertyInfo.propertyVal, GobalData.DEFULT_TIMEOUT_SEC, ref rt, out DiskInfo, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (succeeded)
                         {
                             string dialogMsg = GobalData.allcatalog.GetString("Prompt");
-                            Itemp = UtiltsHelper.GetProgramSize(screensendinfo.ScreenInfo);
+                            programSize = UtiltsHelper.GetProgramSize(screensendinfo.ScreenInfo);
                             // When the program size is unknown, the send stops. This exit does not
                             // log out and adds no message.
-                            if (Itemp == -1)
+                            if (programSize == -1)
                             {
-                                flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 return false;
                             }
                             // Adds 1 MB of headroom to the program size. For example, a 5 242
                             // 880-byte program is checked as 6 291 456 bytes and shown as 6MB.
-                            Itemp += 1 * 1024 * 1024;
-                            message = string.Format(GobalData.allcatalog.GetString("play file szie is {0}MB"), Itemp / (1024 * 1024));
+                            programSize += 1 * 1024 * 1024;
+                            message = string.Format(GobalData.allcatalog.GetString("play file szie is {0}MB"), programSize / (1024 * 1024));
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 5, null);
                             // The disk info reports sizes in KB, so they are converted to bytes to
-                            // compare with Itemp. For example, a FreeSize of 2048 becomes 2 097
+                            // compare with programSize. For example, a FreeSize of 2048 becomes 2 097
                             // 152.
                             long remainingSize = (long)DiskInfo.FreeSize * 1024;
                             long totalSize = (long)DiskInfo.TotalSize * 1024;
                             // A program larger than the whole medium can never fit, so the user
                             // only gets a notice. There is no option to delete old content.
-                            if (Itemp > totalSize)
+                            if (programSize > totalSize)
                             {
                                 string PromptMegFormat = GobalData.allcatalog.GetString("Send play file failed,{0} Do not have enough storage,play file szie is {1}MB,total storage is {2}MB!"),
                                     PromptMeg = "";
-                                int PSizeMb = (int)(Itemp / (1024 * 1024)),
+                                int PSizeMb = (int)(programSize / (1024 * 1024)),
                                     TSizeMb = (int)(totalSize / (1024 * 1024));
                                 if (propertyInfo.propertyVal == "sd")
                                 {
@@ -437,10 +437,10 @@ namespace LedshowYQ.Utils
                                 addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, PromptMeg, 0, null);
                                 return false;
                             }
-                            else if (Itemp > remainingSize)
+                            else if (programSize > remainingSize)
                             {
                                 string PromptMegFormat = GobalData.allcatalog.GetString("{0} Do not have enough storage,play file szie is {1}MB,storage now is {2}MB!Delete the old program?");
-                                int PSizeMb = (int)(Itemp / (1024 * 1024)),
+                                int PSizeMb = (int)(programSize / (1024 * 1024)),
                                     TSizeMb = (int)(remainingSize / (1024 * 1024));
                                 string PromptMeg = "";
                                 if (propertyInfo.propertyVal == "sd")
@@ -457,11 +457,11 @@ namespace LedshowYQ.Utils
                                 }
                                 if (MessageBox.Show(PromptMeg, dialogMsg, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
                                 {
-                                    flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    if (!flag)
+                                    succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    if (!succeeded)
                                     {
-                                        flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                        flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                        succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                        succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                         message = string.Format(strFormat, GobalData.allcatalog.GetString("File send failed!"));
                                         addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -469,28 +469,28 @@ namespace LedshowYQ.Utils
                                     }
                                     // Playback is stopped before OnRemoveProgram, so that no
                                     // program being played is deleted.
-                                    flag = GobalData.cmdUtils.OnProgramStop(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    if (!flag)
+                                    succeeded = GobalData.cmdUtils.OnProgramStop(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    if (!succeeded)
                                     {
-                                        flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                        flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                        succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                        succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                         message = string.Format(strFormat, GobalData.allcatalog.GetString("File send failed!"));
                                         addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                                         return false;
                                     }
-                                    flag = GobalData.cmdUtils.OnRemoveProgram(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, 0, null, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnRemoveProgram(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, 0, null, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     DiskInfo = new LedNetDiskInfo();
                                     // The space is queried again after the removal. If the program
                                     // still does not fit the free or total space, the screen is
                                     // unlocked and the send stops.
-                                    flag = GobalData.cmdUtils.OnRMQueryDiskInfo(dwhand, propertyInfo.propertyVal, GobalData.DEFULT_TIMEOUT_SEC, ref rt, out DiskInfo, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnRMQueryDiskInfo(dwhand, propertyInfo.propertyVal, GobalData.DEFULT_TIMEOUT_SEC, ref rt, out DiskInfo, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     remainingSize = (long)DiskInfo.FreeSize * 1024;
                                     totalSize = (long)DiskInfo.TotalSize * 1024;
-                                    if (Itemp > remainingSize || Itemp > totalSize)
+                                    if (programSize > remainingSize || programSize > totalSize)
                                     {
                                         PromptMegFormat = GobalData.allcatalog.GetString("Send play file failed,{0} Do not have enough storage,play file szie is {1}MB,total storage is {2}MB!");
-                                        PSizeMb = (int)(Itemp / (1024 * 1024));
+                                        PSizeMb = (int)(programSize / (1024 * 1024));
                                         TSizeMb = (int)(totalSize / (1024 * 1024));
                                         PromptMeg = "";
                                         if (propertyInfo.propertyVal == "sd")
@@ -505,7 +505,7 @@ namespace LedshowYQ.Utils
                                         {
                                             PromptMeg = string.Format(PromptMegFormat, GobalData.allcatalog.GetString("EMMC"), PSizeMb, TSizeMb);
                                         }
-                                        flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                        succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                         MessageBox.Show(PromptMeg, dialogMsg, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                         addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, PromptMeg, 0, null);
@@ -514,8 +514,8 @@ namespace LedshowYQ.Utils
                                 }
                                 else
                                 {
-                                    flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                     message = string.Format(strFormat, GobalData.allcatalog.GetString("File send failed!"));
                                     addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -528,8 +528,8 @@ namespace LedshowYQ.Utils
                         }
                         else
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             message = string.Format(strFormat, GobalData.allcatalog.GetString("File send failed!"));
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -544,11 +544,11 @@ namespace LedshowYQ.Utils
                         {
                             if (propertyInfo.propertyVal == "sd")
                             {
-                                flag = GobalData.cmdUtils.OnSystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, LedNetStorageMedia.SD, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                if (!flag || rt.r_status != 0)
+                                succeeded = GobalData.cmdUtils.OnSystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, LedNetStorageMedia.SD, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                if (!succeeded || rt.r_status != 0)
                                 {
-                                    flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                     message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                                     addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -557,11 +557,11 @@ namespace LedshowYQ.Utils
                             }
                             else if (propertyInfo.propertyVal == "usb1")
                             {
-                                flag = GobalData.cmdUtils.OnSystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, LedNetStorageMedia.USB, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                if (!flag || rt.r_status != 0)
+                                succeeded = GobalData.cmdUtils.OnSystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, LedNetStorageMedia.USB, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                if (!succeeded || rt.r_status != 0)
                                 {
-                                    flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                     message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                                     addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -570,11 +570,11 @@ namespace LedshowYQ.Utils
                             }
                             else if (propertyInfo.propertyVal == "emmc")
                             {
-                                flag = GobalData.cmdUtils.OnSystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, LedNetStorageMedia.EMMC, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                if (!flag || rt.r_status != 0)
+                                succeeded = GobalData.cmdUtils.OnSystemInitialize(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, LedNetStorageMedia.EMMC, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                if (!succeeded || rt.r_status != 0)
                                 {
-                                    flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                     message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                                     addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -594,8 +594,8 @@ namespace LedshowYQ.Utils
                                 int try_num = 2;
                                 while (try_num > 0)
                                 {
-                                    flag = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhand, ref rt, true, ref strErrInfo);
-                                    if (!flag)
+                                    succeeded = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhand, ref rt, true, ref strErrInfo);
+                                    if (!succeeded)
                                     {
                                         System.Threading.Thread.Sleep(500);
                                         try_num--;
@@ -609,8 +609,8 @@ namespace LedshowYQ.Utils
                                 int try_num = 30;
                                 while (try_num > 0)
                                 {
-                                    flag = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhand, ref rt, true, ref strErrInfo);
-                                    if (!flag)
+                                    succeeded = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref dwhand, ref rt, true, ref strErrInfo);
+                                    if (!succeeded)
                                     {
                                         System.Threading.Thread.Sleep(500);
                                         try_num--;
@@ -626,8 +626,8 @@ namespace LedshowYQ.Utils
                         }
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("User cancel operation"), 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             return false;
@@ -643,11 +643,11 @@ namespace LedshowYQ.Utils
                         addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 5, null);
                         // Playback is stopped again on the new session before the old shared
                         // material is cleared and the upload begins.
-                        flag = GobalData.cmdUtils.OnProgramStop(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || rt.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnProgramStop(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || rt.r_status != 0)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -655,18 +655,18 @@ namespace LedshowYQ.Utils
                         }
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("User cancel operation"), 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             return false;
                         }
                         // The argument 2 passed to OnCleanShareMaterial is given as is.
-                        flag = GobalData.cmdUtils.OnCleanShareMaterial(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 2, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || rt.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnCleanShareMaterial(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 2, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || rt.r_status != 0)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -674,11 +674,11 @@ namespace LedshowYQ.Utils
                         }
                         // The controller's FTP server is reset before the files are uploaded to
                         // it.
-                        flag = GobalData.cmdUtils.OnFtpServerReset(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || rt.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnFtpServerReset(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || rt.r_status != 0)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -686,8 +686,8 @@ namespace LedshowYQ.Utils
                         }
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("User cancel operation"), 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             return false;
@@ -711,11 +711,11 @@ namespace LedshowYQ.Utils
                         addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 7, playUpload);
                         // Execute prepares the FTP upload. A failure here is reported as a
                         // cancellation if the worker was asked to stop.
-                        flag = playUpload.Execute();
-                        if (!flag)
+                        succeeded = playUpload.Execute();
+                        if (!succeeded)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             message = string.Format(strFormat, GobalData.allcatalog.GetString("File send failed!"));
                             if (GobalData.MainForm.bgWorker.CancellationPending)
                             {
@@ -730,22 +730,22 @@ namespace LedshowYQ.Utils
                         System.Threading.Timer aTimer = new System.Threading.Timer(new TimerCallback(OnQueryRate), playUpload, 2000, 1000);
                         if (screensendinfo.ScreenInfo.Obj.network_mode == 1)
                         {
-                            flag = playUpload.FTPComm.OnUpload(GobalData.UploadCount, GobalData.AppSoftConfigInfo.LocalPCISFTPServer);
+                            succeeded = playUpload.FTPComm.OnUpload(GobalData.UploadCount, GobalData.AppSoftConfigInfo.LocalPCISFTPServer);
                         }
                         else
                         {
-                            flag = playUpload.FTPComm.OnUpload(GobalData.UploadCount);
+                            succeeded = playUpload.FTPComm.OnUpload(GobalData.UploadCount);
                         }
                         aTimer.Dispose();
                         playUpload.FTPComm.Disconnect();
                         playUpload.QuitImmediately();
-                        if (flag)
+                        if (succeeded)
                         {
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 8, null);
                             if (GobalData.MainForm.bgWorker.CancellationPending)
                             {
-                                flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("User cancel operation"), 0, null);
                                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                 return false;
@@ -754,12 +754,12 @@ namespace LedshowYQ.Utils
                             {
                                 // In network mode 1, the controller is told to download the task
                                 // file from the FTP server. Its progress is then polled below.
-                                flag = GobalData.cmdUtils.OnRMDownloadFileFromServer(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, screensendinfo.ScreenInfo.Obj.ftp_ip, playUpload.TaskPath, "task", GobalData.FtpUser, GobalData.FtpPwd, screensendinfo.ScreenInfo.Obj.ftp_port, playUpload.TaskXmlSize, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                if (!flag)
+                                succeeded = GobalData.cmdUtils.OnRMDownloadFileFromServer(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, screensendinfo.ScreenInfo.Obj.ftp_ip, playUpload.TaskPath, "task", GobalData.FtpUser, GobalData.FtpPwd, screensendinfo.ScreenInfo.Obj.ftp_port, playUpload.TaskXmlSize, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                if (!succeeded)
                                 {
-                                    flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    flag = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, playUpload.TaskID, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, playUpload.TaskID, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     message = string.Format(strFormat, GobalData.allcatalog.GetString("File send failed!"));
                                     addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
@@ -778,15 +778,15 @@ namespace LedshowYQ.Utils
                                 {
                                     if (GobalData.MainForm.bgWorker.CancellationPending)
                                     {
-                                        flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                        flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                        flag = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, playUpload.TaskID, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                        succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                        succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                        succeeded = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, playUpload.TaskID, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                         addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("User cancel operation"), 0, null);
                                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                         return false;
                                     }
                                     int ret = 0;
-                                    flag = LedNetServerLibAPI.RMQueryFtpTaskStatus(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, playUpload.TaskID, ref btaskstatus, ref btaskpretype, ref ret, ref progress);
+                                    succeeded = LedNetServerLibAPI.RMQueryFtpTaskStatus(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, playUpload.TaskID, ref btaskstatus, ref btaskpretype, ref ret, ref progress);
                                     if (btaskstatus != 0)
                                     {
                                         // Setting i_retry above the limit ends the loop after this
@@ -809,9 +809,9 @@ namespace LedshowYQ.Utils
                                 }
                                 if (!bresultstatus || btaskpretype < 100)
                                 {
-                                    flag = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, playUpload.TaskID, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                    flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, playUpload.TaskID, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                    succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                     message = string.Format(strFormat, GobalData.allcatalog.GetString("File send failed!"));
                                     addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
@@ -821,11 +821,11 @@ namespace LedshowYQ.Utils
 
                             // Syncs the controller's data before the new play list is set and
                             // played.
-                            flag = GobalData.cmdUtils.OnRMSyncData(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            if (!flag || rt.r_status != 0)
+                            succeeded = GobalData.cmdUtils.OnRMSyncData(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            if (!succeeded || rt.r_status != 0)
                             {
-                                flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                 message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                                 addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -834,21 +834,21 @@ namespace LedshowYQ.Utils
                             // The play list path is sent as ASCII bytes along with its length.
                             byte[] byPath = System.Text.Encoding.ASCII.GetBytes(playUpload.ListPath);
                             int nLen = byPath.Length;
-                            flag = LedNetServerLibAPI.Program_Setplaylist(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, byPath, nLen);
-                            if (!flag || rt.r_status != 0)
+                            succeeded = LedNetServerLibAPI.Program_Setplaylist(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, byPath, nLen);
+                            if (!succeeded || rt.r_status != 0)
                             {
-                                flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                 message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                                 addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                                 return false;
                             }
-                            flag = LedNetServerLibAPI.Program_Playlist(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, byPath, nLen);
-                            if (!flag || rt.r_status != 0)
+                            succeeded = LedNetServerLibAPI.Program_Playlist(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, byPath, nLen);
+                            if (!succeeded || rt.r_status != 0)
                             {
-                                flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                                flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                                 message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                                 addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -857,8 +857,8 @@ namespace LedshowYQ.Utils
                         }
                         else
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                            flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             if (GobalData.MainForm.bgWorker.CancellationPending)
                             {
                                 addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("User cancel operation"), 0, null);
@@ -873,10 +873,10 @@ namespace LedshowYQ.Utils
                         }
                         // Unlocks the screen after a successful start, so the new play list stays
                         // showing.
-                        flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!flag || rt.r_status != 0)
+                        succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        if (!succeeded || rt.r_status != 0)
                         {
-                            flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                            succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                             message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files failed!"));
                             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
@@ -884,7 +884,7 @@ namespace LedshowYQ.Utils
                         }
                         // The result of this program-lock call is overwritten. Reaching this point
                         // counts as success whatever it returns.
-                        flag = GobalData.cmdUtils.OnLockUnLockProgram(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 8, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                        succeeded = GobalData.cmdUtils.OnLockUnLockProgram(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 8, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     }
                     else
                     {
@@ -893,7 +893,7 @@ namespace LedshowYQ.Utils
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                         return false;
                     }
-                    flag = true;
+                    succeeded = true;
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                     message = string.Format(strFormat, GobalData.allcatalog.GetString("Play " + (propertyInfo.propertyVal.ToLower().Contains("usb") ? "U disk" : propertyInfo.propertyVal.ToLower()) + " files successfully!"));
                 }
@@ -912,14 +912,14 @@ namespace LedshowYQ.Utils
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                 addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                 ErrorMeg = e.Message;
-                flag = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                flag = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                 return false;
             }
             // Code 100 posts the final message for this screen. Early returns skip it because they
             // post their own message with code 0.
             addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
-            return flag;
+            return succeeded;
         }
 
     }

@@ -20,7 +20,7 @@ namespace LedshowYQ.Utils
         /// </summary>
         public bool OnScreenTurnOnOff(ScreenSendInfo screensendinfo, byte screenStatus)
         {
-            bool temp = false;
+            bool succeeded = false;
             string strTemp = "";
             string strformat = "{0}\r\n";
             try
@@ -42,8 +42,8 @@ namespace LedshowYQ.Utils
                     int ComPort = 0;
                     // On failure ComPort carries an error code instead of a port; -40 is the one
                     // case given its own message.
-                    temp = FormPublicMethod.OnGetMainIPPort(screensendinfo.ScreenInfo, out ComIp, out ComPort, false, false, false);
-                    if (temp == false)
+                    succeeded = FormPublicMethod.OnGetMainIPPort(screensendinfo.ScreenInfo, out ComIp, out ComPort, false, false, false);
+                    if (succeeded == false)
                     {
                         //获取主卡IP和端口失败
                         if (-40 == ComPort)
@@ -100,7 +100,7 @@ namespace LedshowYQ.Utils
                     // a failure of the requested direction.
                     if (ret != 0x0)   //失败
                     {
-                        temp = false;
+                        succeeded = false;
                         // screenStatus 0x00 means off; any other value is reported as turning on.
                         if (screenStatus == 0x00)
                         {
@@ -113,7 +113,7 @@ namespace LedshowYQ.Utils
                     }
                     else                                             //成功
                     {
-                        temp = true;
+                        succeeded = true;
                         if (screenStatus == 0x00)
                         {
                             strTemp = string.Format(strformat, GobalData.allcatalog.GetString("Turn off the screen success!"));
@@ -128,8 +128,8 @@ namespace LedshowYQ.Utils
                 {
                     // Connects and logs in, filling _tcpHandle; both the returned flag and
                     // tReturn.r_status must show success before the handle is used.
-                    temp = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref _tcpHandle, ref tReturn, true, ref retmsg, false);
-                    if (temp == false || tReturn.r_status != 0)
+                    succeeded = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref _tcpHandle, ref tReturn, true, ref retmsg, false);
+                    if (succeeded == false || tReturn.r_status != 0)
                     {
                         strTemp = string.Format(strformat, retmsg);
                         this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strTemp, 0, null);
@@ -138,9 +138,9 @@ namespace LedshowYQ.Utils
 
                     // tReturn is reused, so r_status now reflects the switch command rather than
                     // the login.
-                    temp = GobalData.cmdUtils.OnForceSwitchScreen(_tcpHandle, GobalData.DEFULT_TIMEOUT_SEC, ref tReturn, screenStatus, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                    succeeded = GobalData.cmdUtils.OnForceSwitchScreen(_tcpHandle, GobalData.DEFULT_TIMEOUT_SEC, ref tReturn, screenStatus, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
 
-                    if (temp == false || tReturn.r_status != 0)        //失败
+                    if (succeeded == false || tReturn.r_status != 0)        //失败
                     {
                         if (screenStatus == 0x00)
                         {
@@ -175,14 +175,14 @@ namespace LedshowYQ.Utils
             }
             catch (Exception e)
             {
-                temp = false;
+                succeeded = false;
                 this.ErrorMeg = e.Message;
                 // The catch always reports a turn-off failure, whatever screenStatus asked for;
                 // the exception text is kept in ErrorMeg.
                 strTemp = string.Format(strformat, GobalData.allcatalog.GetString("Turn off the screen failed!"));//关屏失败
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strTemp, 0, null);
             }
-            return temp;
+            return succeeded;
         }
     }
 }
