@@ -263,21 +263,21 @@ namespace LedshowYQ.Utils
             // The attribute string starts with "normal". Bold replaces it, and italic or underline
             // are appended with '&'. Bold plus italic gives "bold&italic", and italic alone gives
             // "normal&italic".
-            string str = "normal";
+            string fontAttributes = "normal";
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(unit.font_bold)))
             {
-                str = "bold";
+                fontAttributes = "bold";
             }
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(unit.font_italic)))
             {
-                str += string.IsNullOrEmpty(str) ? "italic" : "&italic";
+                fontAttributes += string.IsNullOrEmpty(fontAttributes) ? "italic" : "&italic";
             }
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(unit.font_underline)))
             {
-                str += string.IsNullOrEmpty(str) ? "underline" : "&underline";
+                fontAttributes += string.IsNullOrEmpty(fontAttributes) ? "underline" : "&underline";
             }
 
-            dn_unit.fontAttributes = OnGetPtr(str);
+            dn_unit.fontAttributes = OnGetPtr(fontAttributes);
             dn_unit.autoLF = FormPublicMethod.OnConvertStringToBool(unit.auto_lf) == true ? 1 : 0;
             dn_unit.rowToColumn = FormPublicMethod.OnConvertStringToBool(unit.row_to_column) == true ? 1 : 0;
 
@@ -327,20 +327,20 @@ namespace LedshowYQ.Utils
                     spc.fontColor = OnGetPtr(unit.text_oddLines_color);
                 }
             }
-            string str = "normal";
+            string fontAttributes = "normal";
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(row.font_bold)))
             {
-                str = "bold";
+                fontAttributes = "bold";
             }
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(row.font_italic)))
             {
-                str += string.IsNullOrEmpty(str) ? "italic" : "&italic";
+                fontAttributes += string.IsNullOrEmpty(fontAttributes) ? "italic" : "&italic";
             }
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(row.font_underline)))
             {
-                str += string.IsNullOrEmpty(str) ? "underline" : "&underline";
+                fontAttributes += string.IsNullOrEmpty(fontAttributes) ? "underline" : "&underline";
             }
-            spc.fontAttributes = OnGetPtr(str);
+            spc.fontAttributes = OnGetPtr(fontAttributes);
             // An empty font name or a size of 0 or less falls back to the unit's setting.
             spc.fontName = string.IsNullOrEmpty(row.font_name) ? OnGetPtr(unit.font_name) : OnGetPtr(row.font_name);
             spc.fontSize = row.font_size <= 0 ? unit.font_size : row.font_size;
@@ -370,20 +370,20 @@ namespace LedshowYQ.Utils
                 spr.bgColor = OnGetPtr("");
                 spr.fontColor = OnGetPtr("");
             }
-            string str = "normal";
+            string fontAttributes = "normal";
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(row.font_bold)))
             {
-                str = "bold";
+                fontAttributes = "bold";
             }
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(row.font_italic)))
             {
-                str += string.IsNullOrEmpty(str) ? "italic" : "&italic";
+                fontAttributes += string.IsNullOrEmpty(fontAttributes) ? "italic" : "&italic";
             }
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(row.font_underline)))
             {
-                str += string.IsNullOrEmpty(str) ? "underline" : "&underline";
+                fontAttributes += string.IsNullOrEmpty(fontAttributes) ? "underline" : "&underline";
             }
-            spr.fontAttributes = OnGetPtr(str);
+            spr.fontAttributes = OnGetPtr(fontAttributes);
             // An empty font name falls back to 宋体 here, not to the unit's font.
             spr.fontName = string.IsNullOrEmpty(row.font_name) ? OnGetPtr("宋体") : OnGetPtr(row.font_name);
             spr.fontSize = row.font_size;
@@ -402,20 +402,20 @@ namespace LedshowYQ.Utils
             spc.bgColor = OnGetPtr(cell.bg_color);
             spc.column = cell.column_id;
             spc.content = OnGetPtr(cell.content);
-            string str = "normal";
+            string fontAttributes = "normal";
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(cell.font_bold)))
             {
-                str = "bold";
+                fontAttributes = "bold";
             }
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(cell.font_italic)))
             {
-                str += string.IsNullOrEmpty(str) ? "italic" : "&italic";
+                fontAttributes += string.IsNullOrEmpty(fontAttributes) ? "italic" : "&italic";
             }
             if (FormPublicMethod.OnConvertStringToBool(Convert.ToString(cell.font_underline)))
             {
-                str += string.IsNullOrEmpty(str) ? "underline" : "&underline";
+                fontAttributes += string.IsNullOrEmpty(fontAttributes) ? "underline" : "&underline";
             }
-            spc.fontAttributes = OnGetPtr(str);
+            spc.fontAttributes = OnGetPtr(fontAttributes);
             spc.fontName = string.IsNullOrEmpty(cell.font_name) ? OnGetPtr("宋体") : OnGetPtr(cell.font_name);
             spc.fontColor = OnGetPtr(cell.text_color);
             spc.fontSize = cell.font_size;
@@ -518,14 +518,14 @@ namespace LedshowYQ.Utils
         static IntPtr OnGetPtr(string str)
         {
             byte[] item = Encoding.Unicode.GetBytes(str);
-            // temp equals item.Length, so temp / str.Length is the bytes per char, which is 2 for
+            // byteCount equals item.Length, so byteCount / str.Length is the bytes per char, which is 2 for
             // UTF-16.
-            int temp = item.Count();
+            int byteCount = item.Count();
             //新增结构体需要的地址  char
-            IntPtr ptr = Marshal.AllocHGlobal(item.Length + (str.Length == 0 ? 2 : temp / str.Length));
+            IntPtr ptr = Marshal.AllocHGlobal(item.Length + (str.Length == 0 ? 2 : byteCount / str.Length));
             // A zeroed buffer of the same size is copied first, because AllocHGlobal memory is not
             // cleared. Without it the terminator bytes would hold leftover memory.
-            byte[] arrPtr = new byte[item.Length + (str.Length == 0 ? 2 : temp / str.Length)];
+            byte[] arrPtr = new byte[item.Length + (str.Length == 0 ? 2 : byteCount / str.Length)];
             Marshal.Copy(arrPtr, 0, ptr, arrPtr.Length);
             // The text overwrites only the leading bytes, so the trailing zero bytes stay as the
             // terminator.
@@ -561,7 +561,7 @@ namespace LedshowYQ.Utils
         {
             try
             {
-                string str = "";
+                string weatherText = "";
                 iconPath = null;
                 drawFont = null;
                 if (GobalData.weatherThread == null)
@@ -598,47 +598,47 @@ namespace LedshowYQ.Utils
 
                 if (FormPublicMethod.OnConvertInt32ToBool(pictureType.city_enable))
                 {
-                    str = (string.IsNullOrEmpty(wa.WeatherInfo.results[0].location.name) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].location.name)) + "\n";
+                    weatherText = (string.IsNullOrEmpty(wa.WeatherInfo.results[0].location.name) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].location.name)) + "\n";
                 }
                 if (FormPublicMethod.OnConvertInt32ToBool(pictureType.weather_enable))
                 {
-                    str += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].text_day) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].text_day)) + "\n";
+                    weatherText += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].text_day) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].text_day)) + "\n";
                 }
                 if (FormPublicMethod.OnConvertInt32ToBool(pictureType.temperature_enable))
                 {
-                    str += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].high) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].high)) + "\n";
+                    weatherText += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].high) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].high)) + "\n";
                 }
                 if (FormPublicMethod.OnConvertInt32ToBool(pictureType.weather_quality_enable))
                 {
-                    str += (string.IsNullOrEmpty(wa.AirInfo.results[0].air.city.aqi) ? "" : GobalData.allcatalog.GetString(wa.AirInfo.results[0].air.city.aqi)) + "\n";
+                    weatherText += (string.IsNullOrEmpty(wa.AirInfo.results[0].air.city.aqi) ? "" : GobalData.allcatalog.GetString(wa.AirInfo.results[0].air.city.aqi)) + "\n";
                 }
                 if (FormPublicMethod.OnConvertInt32ToBool(pictureType.wind_direction_enable))
                 {
-                    str = str +
+                    weatherText = weatherText +
                         (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].wind_direction) ?
                         "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].wind_direction)) +
                         "  " + wa.WeatherInfo.results[0].daily[0].wind_direction + "\n";
                 }
                 if (FormPublicMethod.OnConvertInt32ToBool(pictureType.comfort_index_enable))
                 {
-                    str += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].wind_direction_degree) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].wind_direction_degree)) + "\n";
+                    weatherText += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].wind_direction_degree) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].wind_direction_degree)) + "\n";
                 }
                 if (FormPublicMethod.OnConvertInt32ToBool(pictureType.morning_exercise_index_enable))
                 {
-                    str += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].wind_direction_degree) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].wind_direction_degree)) + "\n";
+                    weatherText += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].wind_direction_degree) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].wind_direction_degree)) + "\n";
                 }
                 if (FormPublicMethod.OnConvertInt32ToBool(pictureType.dressing_index_enable))
                 {
-                    str += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].wind_direction_degree) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].wind_direction_degree)) + "\n";
+                    weatherText += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].wind_direction_degree) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].wind_direction_degree)) + "\n";
                 }
                 // Style "3" adds two forecast lines, for daily[1] and daily[2], so the data must
                 // hold at least three days.
                 if (pictureType.display_style == "3")
                 {
-                    str = str + GobalData.allcatalog.GetString("Tomorrow") + ":" +
+                    weatherText = weatherText + GobalData.allcatalog.GetString("Tomorrow") + ":" +
                         (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[1].text_day) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[1].text_day)) + " " +
                         (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[1].high) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[1].high)) + "\n";
-                    str = str + GobalData.allcatalog.GetString("Third Day") + ":" +
+                    weatherText = weatherText + GobalData.allcatalog.GetString("Third Day") + ":" +
                         (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[2].text_day) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[2].text_day)) + " " +
                         (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[2].high) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[2].high));
                 }
@@ -648,7 +648,7 @@ namespace LedshowYQ.Utils
                     // "4" gives 4_64.png, and a non-numeric code throws.
                     iconPath = GobalData.appPath + @"\image\weather\" + Convert.ToString(Convert.ToInt32(wa.WeatherInfo.results[0].daily[0].code_day)) + "_" + 64 + ".png";
                 }
-                return str;
+                return weatherText;
             }
             catch (Exception)
             {

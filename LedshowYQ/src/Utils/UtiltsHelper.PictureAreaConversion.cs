@@ -32,12 +32,12 @@ namespace LedshowYQ.Utils
         /// </summary>
         public static void ConvertSensorPanel(ref SensorType st)
         {
-            string str = "";
+            string sensorAddress = "";
             string visiualName = "";
             string serial = "";
             if (st.physicalType == 0 && st.sensor_type == 0)
             {
-                str = "0x";
+                sensorAddress = "0x";
                 visiualName = GobalData.allcatalog.GetString("Temperature Port");
                 // The last two characters hold the port number, so "Temperature Port 1" splits
                 // into the label and " 1".
@@ -45,82 +45,82 @@ namespace LedshowYQ.Utils
                 serial = st.sensorAddrType.Substring(st.sensorAddrType.Length - 2);
                 if (visiual == visiualName)
                 {
-                    str = str + "07";
+                    sensorAddress = sensorAddress + "07";
                     // Only " 1" selects the first address; every other port suffix takes the
                     // second.
                     if (serial == " 1")
                     {
-                        str = str + "01";
+                        sensorAddress = sensorAddress + "01";
                     }
                     else
                     {
-                        str = str + "02";
+                        sensorAddress = sensorAddress + "02";
                     }
                     // The field is rewritten only when the label matches the localised name;
                     // otherwise it keeps the original text.
-                    st.sensorAddrType = str;
+                    st.sensorAddrType = sensorAddress;
                 }
             }
             else if (st.physicalType == 0)
             {
-                str = "0x";
+                sensorAddress = "0x";
                 visiualName = GobalData.allcatalog.GetString("Humiture Port");
                 string visiual = st.sensorAddrType.Substring(0, st.sensorAddrType.Length - 2);
                 serial = st.sensorAddrType.Substring(st.sensorAddrType.Length - 2);
                 if (visiual == visiualName)
                 {
-                    str = str + "01";
+                    sensorAddress = sensorAddress + "01";
                     if (serial == " 1")
                     {
-                        str = str + "03";
+                        sensorAddress = sensorAddress + "03";
                     }
                     else
                     {
-                        str = str + "04";
+                        sensorAddress = sensorAddress + "04";
                     }
                 }
-                st.sensorAddrType = str;
+                st.sensorAddrType = sensorAddress;
             }
             else if (st.physicalType == 1)
             {
-                str = "0x";
+                sensorAddress = "0x";
                 visiualName = GobalData.allcatalog.GetString("Humiture Port");
                 string visiual = st.sensorAddrType.Substring(0, st.sensorAddrType.Length - 2);
                 serial = st.sensorAddrType.Substring(st.sensorAddrType.Length - 2);
                 if (visiual == visiualName)
                 {
-                    str = str + "01";
+                    sensorAddress = sensorAddress + "01";
                     if (serial == " 1")
                     {
-                        str = str + "03";
+                        sensorAddress = sensorAddress + "03";
                     }
                     else
                     {
-                        str = str + "04";
+                        sensorAddress = sensorAddress + "04";
                     }
-                    st.sensorAddrType = str;
+                    st.sensorAddrType = sensorAddress;
                 }
             }
             else if (st.physicalType == 2)
             {
-                str = "0x";
+                sensorAddress = "0x";
                 // Sensor types 0 to 2 give 03, 04 and 05 and type 3 gives 0C; other types add no
                 // byte.
                 if (st.sensor_type == 0)
                 {//PM25
-                    str = str + "03";
+                    sensorAddress = sensorAddress + "03";
                 }
                 else if (st.sensor_type == 1)
                 {//PM10
-                    str = str + "04";
+                    sensorAddress = sensorAddress + "04";
                 }
                 else if (st.sensor_type == 2)
                 {//TSP
-                    str = str + "05";
+                    sensorAddress = sensorAddress + "05";
                 }
                 else if (st.sensor_type == 3)
                 {
-                    str = str + "0C";
+                    sensorAddress = sensorAddress + "0C";
                 }
                 visiualName = GobalData.allcatalog.GetString("Noise Port");
                 string visiual = st.sensorAddrType.Substring(0, st.sensorAddrType.Length - 2);
@@ -130,41 +130,41 @@ namespace LedshowYQ.Utils
                 {
                     if (serial == " 1")
                     {
-                        str = str + "06";
+                        sensorAddress = sensorAddress + "06";
                     }
-                    st.sensorAddrType = str;
+                    st.sensorAddrType = sensorAddress;
                 }
             }
             else if (st.physicalType == 5)
             {
-                str = "0x";
+                sensorAddress = "0x";
                 visiualName = GobalData.allcatalog.GetString("Water Port");
                 string visiual = st.sensorAddrType.Substring(0, st.sensorAddrType.Length - 2);
                 serial = st.sensorAddrType.Substring(st.sensorAddrType.Length - 2);
                 if (visiual == visiualName)
                 {
-                    str = str + "09";
+                    sensorAddress = sensorAddress + "09";
                     if (serial == " 1")
                     {
-                        str = str + "0B";
+                        sensorAddress = sensorAddress + "0B";
                     }
-                    st.sensorAddrType = str;
+                    st.sensorAddrType = sensorAddress;
                 }
             }
             else if (st.physicalType == 6)
             {
-                str = "0x";
+                sensorAddress = "0x";
                 visiualName = GobalData.allcatalog.GetString("Liquid Port");
                 string visiual = st.sensorAddrType.Substring(0, st.sensorAddrType.Length - 2);
                 serial = st.sensorAddrType.Substring(st.sensorAddrType.Length - 2);
                 if (visiual == visiualName)
                 {
-                    str = str + "0A";
+                    sensorAddress = sensorAddress + "0A";
                     if (serial == " 1")
                     {
-                        str = str + "0B";
+                        sensorAddress = sensorAddress + "0B";
                     }
-                    st.sensorAddrType = str;
+                    st.sensorAddrType = sensorAddress;
                 }
             }
             else

@@ -135,7 +135,7 @@ namespace LedshowYQ.Utils
             picinfo = new YBPPicInfo();
             bool isSupportVideo = false;
             string strprompt = "";
-            string allcatalog = GobalData.allcatalog.GetString("Prompt");
+            string promptCaption = GobalData.allcatalog.GetString("Prompt");
             string s = Path.GetExtension(videofile);
             // Example: ".MP4" splits to "" and "MP4", so filterstr is "MP4" with case kept; no
             // extension gives an empty filterstr.
@@ -178,7 +178,7 @@ namespace LedshowYQ.Utils
                 if (video_encode_str.Equals("unknow", StringComparison.CurrentCultureIgnoreCase) && video_fourcc_str.Equals("unknow", StringComparison.CurrentCultureIgnoreCase))
                 {
                     strprompt = GobalData.allcatalog.GetString("The zone does not support the file format!");
-                    MessageBox.Show(strprompt, allcatalog, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(strprompt, promptCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return 2;
                 }
                 if (noVideoCodeList.Count<string>() > 0 && !string.IsNullOrEmpty(video_fourcc_str))
