@@ -37,15 +37,15 @@ namespace LedshowYQ.Utils {
                 // Controllers with potocol_version 2 are driven with signed second-generation
                 // commands. All others fall through to the broadcast path further down.
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2) {
-                    string str;
+                    string udpStamp;
                     // Before every command the code requests a fresh UDP stamp, signs it with the
                     // communication certificate, and installs it with set_udp_stamp. Each command
                     // below keeps this order, so a new command needs the same three steps before
                     // it.
-                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
+                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp, true);
 
                     string source, signature;
-                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                     NetCommSecondGeneration.set_udp_stamp(source, signature);
                     int off_time = 0;
                     int deadline_time = 0;
@@ -65,8 +65,8 @@ namespace LedshowYQ.Utils {
                             Thread.Sleep(off_time * 1000);
                         }
 
-                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
-                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp);
+                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                         NetCommSecondGeneration.set_udp_stamp(source, signature);
                         byte[] byte_status = new byte[1024];
                         iret = NetCommSecondGeneration.query_wifi_status(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, byte_status);
@@ -81,9 +81,9 @@ namespace LedshowYQ.Utils {
                         // polling until the deadline. Any other value is a failure.
                         if (wifiStatus.Equals("connected", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
+                            OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp);
                             
-                            FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                            FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                             NetCommSecondGeneration.set_udp_stamp(source, signature);
 
                             // The IP mode is stored on the screen object before any command is
@@ -124,8 +124,8 @@ namespace LedshowYQ.Utils {
                                 GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
                             }
                             
-                            OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
-                            FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                            OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp);
+                            FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                             NetCommSecondGeneration.set_udp_stamp(source, signature);
                             if (ipMode == 1) {
                                 
@@ -143,9 +143,9 @@ namespace LedshowYQ.Utils {
                             // UDP application and uses that call's result instead. Failure is
                             // reported only when both calls fail.
                             if (iret != 0) {
-                                OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
+                                OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp);
                                 
-                                FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                 NetCommSecondGeneration.set_udp_stamp(source, signature);
                                 iret = NetCommSecondGeneration.restart_app_udp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, ref off_time, ref deadline_time);
                             }
@@ -167,8 +167,8 @@ namespace LedshowYQ.Utils {
                                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
                                 // 开启数据源（LED5 IP及控制器Wi-Fi IP更改后返回失败，因此需在配置完成后启用数据源）
                                 if (networkMode != 0) {
-                                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
-                                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp);
+                                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                     NetCommSecondGeneration.set_udp_stamp(source, signature);
                                   
                                     // Short pause before the first enable attempt after the
@@ -184,8 +184,8 @@ namespace LedshowYQ.Utils {
                                     // single retry, then a loop bounded by the deadline. Each
                                     // stage runs only if the previous one failed.
                                     if (iret != 0) {
-                                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
-                                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp);
+                                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                         NetCommSecondGeneration.set_udp_stamp(source, signature);
                                         // Integer ceiling division of the window left after the
                                         // restart, in steps of three, plus one extra attempt. With
@@ -211,8 +211,8 @@ namespace LedshowYQ.Utils {
                                             }
                                         }
                                         if (iret != 0) {
-                                            OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
-                                            FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                            OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp);
+                                            FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                             NetCommSecondGeneration.set_udp_stamp(source, signature);
                                             if (webFlag == 1) {
                                                 iret = NetCommSecondGeneration.enable_screen_server(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, 2);
@@ -221,8 +221,8 @@ namespace LedshowYQ.Utils {
                                             }
                                             logger.Info("last: " + iret);
                                             if (iret != 0) {
-                                                OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
-                                                FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                                OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp);
+                                                FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                                 NetCommSecondGeneration.set_udp_stamp(source, signature);
                                                 // This is the last retry stage. It repeats
                                                 // enable_screen_server with no pause until it
@@ -309,9 +309,9 @@ namespace LedshowYQ.Utils {
                             double minute = deadline_time / 60.0;
                             now = DateTime.Now.AddMinutes(minute);
                             while ((now > DateTime.Now) && (!wifiStatus.Equals("connected", StringComparison.CurrentCultureIgnoreCase))) {
-                                OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
+                                OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp, true);
                                 
-                                FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                 NetCommSecondGeneration.set_udp_stamp(source, signature);
                                 Thread.Sleep(100);
                                 iret = NetCommSecondGeneration.query_wifi_status(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, byte_status);
@@ -320,9 +320,9 @@ namespace LedshowYQ.Utils {
                                 wifiStatus = stStatus.Split(new char[] { '\0' })[0];
 
                                 if (wifiStatus.Equals("connected", StringComparison.CurrentCultureIgnoreCase)) {
-                                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
+                                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp, true);
                                     
-                                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                     NetCommSecondGeneration.set_udp_stamp(source, signature);
                                     // Once connected, the existing server settings stored on the
                                     // screen object are applied by network_mode. Mode 4 registers
@@ -338,8 +338,8 @@ namespace LedshowYQ.Utils {
                                         NetCommSecondGeneration.Start_Native_Server((ushort)screensendinfo.ScreenInfo.Obj.server_port);
                                     } else { /* 网络模式异常 */}
 
-                                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
-                                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp, true);
+                                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                     NetCommSecondGeneration.set_udp_stamp(source, signature);
                                     if (ipMode == 1) {
                                         
@@ -354,9 +354,9 @@ namespace LedshowYQ.Utils {
                                     // in effect by a restart_app_udp request, and only its result
                                     // counts.
                                     if (iret != 0) {
-                                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str);
+                                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp);
                                         
-                                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                         NetCommSecondGeneration.set_udp_stamp(source, signature);
                                         iret = NetCommSecondGeneration.restart_app_udp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, ref off_time, ref deadline_time);
                                     }
@@ -372,8 +372,8 @@ namespace LedshowYQ.Utils {
                                         message = messagePrefix + succeededSuffix;
                                         succeeded = true;
                                         this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
-                                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
-                                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp, true);
+                                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                         NetCommSecondGeneration.set_udp_stamp(source, signature);
                                         // 开启数据源（LED5 IP及控制器Wi-Fi IP更改后返回失败，因此需在配置完成后启用数据源）
                                         if (networkMode != 0) {
@@ -385,8 +385,8 @@ namespace LedshowYQ.Utils {
                                             }
                                             logger.Info("first: " + iret);
                                             if (iret != 0) {
-                                                OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
-                                                FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                                OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp, true);
+                                                FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                                 NetCommSecondGeneration.set_udp_stamp(source, signature);
                                                 // Same attempt count as the first branch: integer
                                                 // ceiling of (deadline_time - off_time) / 3, plus
@@ -407,8 +407,8 @@ namespace LedshowYQ.Utils {
                                                     }
                                                 }
                                                 if (iret != 0) {
-                                                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
-                                                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                                    OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp, true);
+                                                    FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                                     NetCommSecondGeneration.set_udp_stamp(source, signature);
                                                     if (webFlag == 1) {
                                                         iret = NetCommSecondGeneration.enable_screen_server(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, 2);
@@ -417,8 +417,8 @@ namespace LedshowYQ.Utils {
                                                     }
                                                     logger.Info("last: " + iret);
                                                     if (iret != 0) {
-                                                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out str, true);
-                                                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, str , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
+                                                        OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udpStamp, true);
+                                                        FormPublicMethod.OnSign(screensendinfo.ScreenInfo.Obj.unique_identifier, udpStamp , GobalData.AppSoftConfigInfo.CommunicationCeritificatePath, GobalData.AppSoftConfigInfo.CommunicationCeritificatePwd, out source, out signature);
                                                         NetCommSecondGeneration.set_udp_stamp(source, signature);
                                                         // Final busy retry until the deadline in now. Here
                                                         // now was set from the connect call's deadline_time
