@@ -60,11 +60,11 @@ namespace LedshowYQ.Utils
                             return false;
                         }
                     }
-                    byte[] stationConfig = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int rt = -1;
                     rt = LeshowSecondCommand.NetCommSecondGeneration.get_barcode(System.Text.Encoding.ASCII.GetBytes(mainIP), (ushort)mainPort
                         , GobalData.AppSoftConfigInfo.SecondLoginUser
-                        , string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, stationConfig);
+                        , string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
                     // get_barcode runs before net_login as a credential check: a return of 22
                     // means the password was rejected. The screen's van_user is then marked "pwd"
                     // and the method stops without logging in.
@@ -221,11 +221,11 @@ namespace LedshowYQ.Utils
                             return false;
                         }
                     }
-                    byte[] stationConfig = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int rt = -1;
                     rt = LeshowSecondCommand.NetCommSecondGeneration.get_barcode(System.Text.Encoding.ASCII.GetBytes(mainIP), (ushort)mainPort
                         , GobalData.AppSoftConfigInfo.SecondLoginUser
-                        , string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, stationConfig);
+                        , string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
                     if (rt == 22)
                     {
                         screensendinfo.ScreenInfo.Obj.van_user = "pwd";
@@ -442,11 +442,11 @@ namespace LedshowYQ.Utils
                             return false;
                         }
                     }
-                    byte[] stationConfig = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int rt = -1;
                     rt = LeshowSecondCommand.NetCommSecondGeneration.get_barcode(System.Text.Encoding.ASCII.GetBytes(ipAddress), (ushort)port
                         , GobalData.AppSoftConfigInfo.SecondLoginUser,
-                        string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, stationConfig);
+                        string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
                     if (rt == 22)
                     {
                         screensendinfo.ScreenInfo.Obj.van_user = "pwd";

@@ -129,7 +129,7 @@ namespace LedshowYQ.Utils
                     int ret = -1;
                     // Receives the barcode. Only the return code matters here; the buffer is not
                     // read afterwards.
-                    byte[] text = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     // Checks the credentials before login so a wrong password can be told apart
                     // from other failures. When communicationPwd is empty, the configured login
                     // password is used instead, the same rule as at every net_login below.
@@ -138,7 +138,7 @@ namespace LedshowYQ.Utils
                       (ushort)port,
                       GobalData.AppSoftConfigInfo.SecondLoginUser,
                       string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd,
-                      text
+                      barcodeBuffer
                       );
                     // Return code 22 is the wrong-password case. van_user is set to "pwd" on the
                     // screen object before returning.

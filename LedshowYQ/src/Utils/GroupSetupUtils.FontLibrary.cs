@@ -66,14 +66,14 @@ namespace LedshowYQ.Utils
                     }
                     // Buffer that get_barcode fills. The call serves as a credential check before
                     // the install is attempted.
-                    byte[] check_code_array = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
 
                     int ee = -1;
                     // Uses the communication password entered for this session when one is set,
                     // otherwise the password from the application config. Every protocol-2 call in
                     // this file follows the same rule.
                     ee = LeshowSecondCommand.NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(login_ip), (UInt16)(login_port), GobalData.AppSoftConfigInfo.SecondLoginUser,
-                        string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, check_code_array);
+                        string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
                     if (ee == (int)ErrorCodeNumber.ERR_PasswordError)
                     {
                         // Marks the screen as needing a password so later operations can prompt
@@ -213,13 +213,13 @@ namespace LedshowYQ.Utils
                         screensendinfo.ScreenInfo.Obj.ip, " failed!", 0, null);
                         return false;
                     }
-                    byte[] check_code_array = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
 
                     int ee = -1;
                     // Credential check before deleting, with the same password fallback as the
                     // install path.
                     ee = LeshowSecondCommand.NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(login_ip), (UInt16)(login_port), GobalData.AppSoftConfigInfo.SecondLoginUser,
-                        string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, check_code_array);
+                        string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
                     if (ee == (int)ErrorCodeNumber.ERR_PasswordError)
                     {
                         // Marks the screen as needing a password so later operations can prompt

@@ -367,14 +367,14 @@ namespace LedshowYQ.Utils
                         return false;
                     }
                      //检测是否连接和合法！
-                    byte[] query_rs = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int ret_exe = -1;
                     // get_barcode is a credentials check done before logging in; return code 0x16
                     // means a wrong password and is told apart from other errors.
                     ret_exe = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(ip), (ushort)port,
                                                                       GobalData.AppSoftConfigInfo.SecondLoginUser,
                                                                       string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd,
-                                                                      query_rs);
+                                                                      barcodeBuffer);
                     if (ret_exe == 0x16)//密码错误
                     {
                         // van_user is set to "pwd" to mark the screen as having a password error,
@@ -476,12 +476,12 @@ namespace LedshowYQ.Utils
                         return false;
                     }
                     //检测是否连接和合法！
-                    byte[] query_rs = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int ret_exe = -1;
                     ret_exe = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(ip), (ushort)port,
                                                                       GobalData.AppSoftConfigInfo.SecondLoginUser,
                                                                       string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd,
-                                                                      query_rs);
+                                                                      barcodeBuffer);
                     if (ret_exe == 0x16)//密码错误
                     {
                         screensendinfo.ScreenInfo.Obj.van_user = "pwd";

@@ -58,12 +58,12 @@ namespace LedshowYQ.Utils
                         }
                         return false;
                     }
-                    byte[] pBuf = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int ret = -1;
                     // get_barcode is used as a connection and password probe before logging in. A
                     // stored communication password takes precedence over the configured login
                     // password.
-                    ret = NetCommSecondGeneration.get_barcode(System.Text.Encoding.ASCII.GetBytes(strip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, pBuf);
+                    ret = NetCommSecondGeneration.get_barcode(System.Text.Encoding.ASCII.GetBytes(strip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
                     // The value 22 from the probe is treated as a wrong password. van_user is set
                     // to "pwd" so that other code can see this screen failed on its password.
                     if (ret == 22)

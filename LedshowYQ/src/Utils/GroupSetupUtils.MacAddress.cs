@@ -52,12 +52,12 @@ namespace LedshowYQ.Utils
                         return false;
                     }
 
-                    byte[] temp = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int rr = -1;
                     // A password set for this communication session takes precedence over the one
                     // in the application configuration. An empty one falls back to the configured
                     // value.
-                    rr = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(mainip), (ushort)mainport, GobalData.AppSoftConfigInfo.SecondLoginUser, (string.IsNullOrEmpty(GobalData.communicationPwd)) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, temp);
+                    rr = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(mainip), (ushort)mainport, GobalData.AppSoftConfigInfo.SecondLoginUser, (string.IsNullOrEmpty(GobalData.communicationPwd)) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
                     // A return of 22 is treated as a wrong password. The screen is marked with
                     // van_user "pwd" so it can be told apart from a plain connection failure.
                     if (rr == 22)

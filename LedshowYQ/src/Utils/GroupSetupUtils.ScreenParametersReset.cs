@@ -65,14 +65,14 @@ namespace LedshowYQ.Utils
                     }
 
                     #endregion
-                    byte[] diskinfo = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int ret = -1;
 
                     // Reading the barcode first checks reachability and password before a session
                     // is opened. A password error is reported on its own and not counted as a
                     // general failure. A non-empty communicationPwd takes precedence over the
                     // configured login password.
-                    ret = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(ip), (UInt16)port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) == true ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, diskinfo);
+                    ret = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(ip), (UInt16)port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) == true ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
 
                     if (ret == ((int)DWHand_CommunicationReturnCode.S_GetcmdTimePwdErr))
                     {
@@ -262,10 +262,10 @@ namespace LedshowYQ.Utils
                     }
 
                     #endregion
-                    byte[] diskinfo = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int ret = -1;
 
-                    ret = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(ip), (UInt16)port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) == true ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, diskinfo);
+                    ret = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(ip), (UInt16)port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) == true ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
 
                     if (ret == ((int)DWHand_CommunicationReturnCode.S_GetcmdTimePwdErr))
                     {

@@ -58,13 +58,13 @@ namespace LedshowYQ.Utils
                         }
                     }
 
-                    byte[] rv = new byte[LCDW_MIN];            //128
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];            //128
                     // The barcode request doubles as a password check before logging in, so a
                     // wrong password is reported separately from a connection failure.
                     int retValue = LeshowSecondCommand.NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(ComIp), (ushort)ComPort,
                                                         GobalData.AppSoftConfigInfo.SecondLoginUser,
                                                         string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd,
-                                                        rv);
+                                                        barcodeBuffer);
                     // 0x16 is treated as a password rejection; van_user is set to "pwd" so the
                     // screen's record shows that state.
                     if (retValue == 0x16)

@@ -549,11 +549,11 @@ namespace LedshowYQ.Utils
                         }
 
                     }
-                    byte[] by_customCode = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
                     int rtn = -1;
                     // The barcode read logs in separately and acts as a credential check before
                     // the session login. The returned barcode itself is not used afterwards.
-                    rtn = LeshowSecondCommand.NetCommSecondGeneration.get_barcode(System.Text.Encoding.ASCII.GetBytes(netip), (ushort)netport, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, by_customCode);
+                    rtn = LeshowSecondCommand.NetCommSecondGeneration.get_barcode(System.Text.Encoding.ASCII.GetBytes(netip), (ushort)netport, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
 
 
                     // Code 22 means the password was rejected. van_user is set to "pwd" to mark

@@ -660,11 +660,11 @@ namespace LedshowYQ.Utils
 
                     // get_barcode is used here as a login check before the font query. Its output
                     // buffer is not read afterwards.
-                    byte[] values = new byte[LCDW_MIN];
+                    byte[] barcodeBuffer = new byte[LCDW_MIN];
 
                     int yzbarcode = -1;
 
-                    yzbarcode = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(connected_ip), (ushort)connected_port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, values);
+                    yzbarcode = NetCommSecondGeneration.get_barcode(Encoding.ASCII.GetBytes(connected_ip), (ushort)connected_port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, barcodeBuffer);
                     // Return code 22 is treated as a wrong password. van_user is set to "pwd" so
                     // that state is kept on the screen object.
                     if (yzbarcode == 22)
