@@ -956,7 +956,7 @@ namespace LedshowYQ.Utils
         {
             short mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
             byte[] barcodeTemp = new byte[16];
-            int temp = 0;
+            int barcodeIndex = 0;
 
             if (string.IsNullOrEmpty(barcodeId))
             {
@@ -964,9 +964,9 @@ namespace LedshowYQ.Utils
                 for (int i = 0; i < 16; i++)
                 {
                     mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
-                    barcodeTemp[temp++] = barcodeByte[i];
+                    barcodeTemp[barcodeIndex++] = barcodeByte[i];
                 }
-                temp = 0;
+                barcodeIndex = 0;
                 if (string.IsNullOrEmpty(seqId))
                 {
                     byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
@@ -977,20 +977,20 @@ namespace LedshowYQ.Utils
                     byte[] seqIdTmp = UtiltsHelper.ToBytes(seqId);
                     for (int i = 0; i < 16; i++)
                     {
-                        barcodeTemp[temp++] = seqIdTmp[i];
+                        barcodeTemp[barcodeIndex++] = seqIdTmp[i];
                     }
                     mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_BAR_CODE;
                 }
             }
             else
             {
-                temp = 0;
+                barcodeIndex = 0;
                 byte[] barcodeIdBuff = Encoding.Default.GetBytes(barcodeId);
                 if (barcodeIdBuff.Length >= 16)
                 {
                     for (int i = 0; i < 16; i++)
                     {
-                        barcodeTemp[temp++] = barcodeIdBuff[i];
+                        barcodeTemp[barcodeIndex++] = barcodeIdBuff[i];
                     }
                     mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
                 }
@@ -1000,7 +1000,7 @@ namespace LedshowYQ.Utils
                     for (int i = 0; i < 16; i++)
                     {
                         mode = 0x0;
-                        barcodeTemp[temp++] = barcodeByte[i];
+                        barcodeTemp[barcodeIndex++] = barcodeByte[i];
                     }
                     byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
                     mode = BitConverter.ToInt16(seqIdTmp, 0);
@@ -1533,7 +1533,7 @@ namespace LedshowYQ.Utils
 
                 short mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
                 byte[] barcodeTemp = new byte[16];
-                int temp = 0;
+                int barcodeIndex = 0;
 
                 if (string.IsNullOrEmpty(barcodeId))
                 {
@@ -1541,9 +1541,9 @@ namespace LedshowYQ.Utils
                     for (int j = 0; j < 16; j++)
                     {
                         mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
-                        barcodeTemp[temp++] = barcodeByte[j];
+                        barcodeTemp[barcodeIndex++] = barcodeByte[j];
                     }
-                    temp = 0;
+                    barcodeIndex = 0;
                     if (string.IsNullOrEmpty(seqId))
                     {
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
@@ -1554,20 +1554,20 @@ namespace LedshowYQ.Utils
                         byte[] seqIdTmp = UtiltsHelper.ToBytes(seqId);
                         for (int j = 0; j < 16; j++)
                         {
-                            barcodeTemp[temp++] = seqIdTmp[j];
+                            barcodeTemp[barcodeIndex++] = seqIdTmp[j];
                         }
                         mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_BAR_CODE;
                     }
                 }
                 else
                 {
-                    temp = 0;
+                    barcodeIndex = 0;
                     byte[] barcodeIdBuff = Encoding.Default.GetBytes(barcodeId);
                     if (barcodeIdBuff.Length >= 16)
                     {
                         for (int j = 0; j < 16; j++)
                         {
-                            barcodeTemp[temp++] = barcodeIdBuff[j];
+                            barcodeTemp[barcodeIndex++] = barcodeIdBuff[j];
                         }
                         mode = (short)DALLANO.LED.PacketResolve.BarCodeMode.CM_USING_SEQ_ID;
                     }
@@ -1577,7 +1577,7 @@ namespace LedshowYQ.Utils
                         for (int j = 0; j < 16; j++)
                         {
                             mode = 0x0;
-                            barcodeTemp[temp++] = barcodeByte[j];
+                            barcodeTemp[barcodeIndex++] = barcodeByte[j];
                         }
                         byte[] seqIdTmp = new byte[] { 0xFF, 0xFF };
                         mode = BitConverter.ToInt16(seqIdTmp, 0);
@@ -2836,8 +2836,8 @@ namespace LedshowYQ.Utils
                 {
                     IList<WifiHost> wifiHosts1 = new List<WifiHost>();
                     IntPtr buff = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WifiHost)));
-                    int num = lenght / 56;
-                    for (int i = 0; i < num; i++)
+                    int hostCount = lenght / 56;
+                    for (int i = 0; i < hostCount; i++)
                     {
                         Marshal.Copy(wifiInfoBuff, Marshal.SizeOf(typeof(WifiHost)) * i, buff, Marshal.SizeOf(typeof(WifiHost)));
                         WifiHost wifiHost = (WifiHost)Marshal.PtrToStructure(buff, typeof(WifiHost));

@@ -937,7 +937,7 @@ namespace LedshowYQ.Utils
                 // The timer polls TransVideo progress every 3 s after a 1 s delay, and is disposed
                 // only when no exception is thrown.
                 Timer timer = new Timer(new TimerCallback(OnGetVideoConvertProgress), encodeconvert_info.dstname, 0x3e8, 0xbb8);
-                int num = LedScreen.TransVideo(encodeconvert_info.srcname,
+                int convertResult = LedScreen.TransVideo(encodeconvert_info.srcname,
                                                encodeconvert_info.dstname,
                                                encodeconvert_info.ChangeVideoSize ? 1 : 0,
                                                encodeconvert_info.Video_w,
@@ -951,7 +951,7 @@ namespace LedshowYQ.Utils
                 // ignored and the queue moves on.
                 if (this.converting)
                 {
-                    if (num == 0)
+                    if (convertResult == 0)
                     {
                         if (this.convertVideoUnitNode != null)
                         {
@@ -1055,8 +1055,8 @@ namespace LedshowYQ.Utils
             try
             {
                 Timer timer = new Timer(new TimerCallback(OnGetVideoConvertProgress), encodeconvert_info.dstname, 0x3e8, 0xbb8);
-                int num = LedScreen.TransAudio(encodeconvert_info.srcname, encodeconvert_info.dstname);
-                if (num == 0)
+                int convertResult = LedScreen.TransAudio(encodeconvert_info.srcname, encodeconvert_info.dstname);
+                if (convertResult == 0)
                 {
                     if (this.convertVideoUnitNode != null)
                     {
