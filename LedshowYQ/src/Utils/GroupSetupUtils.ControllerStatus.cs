@@ -72,7 +72,7 @@ namespace LedshowYQ.Utils
         public bool OnQueryCurFirmwareInfo(ScreenSendInfo screensendinfo)
         {
             bool result = false;
-            string line = "{0}\r\n";
+            string messageFormat = "{0}\r\n";
             string msg = "";
             string viewID = "";
             string subMsg = GobalData.allcatalog.GetString(" failed!");
@@ -124,7 +124,7 @@ namespace LedshowYQ.Utils
                     }
                     if (timer0_out != 0)
                     {
-                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(line, viewID + subMsg), 0, null);
+                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(messageFormat, viewID + subMsg), 0, null);
                         return false;
                     }
 
@@ -147,7 +147,7 @@ namespace LedshowYQ.Utils
                     if (ret != 0)
                     {
                         result = false;
-                        msg = String.Format(line, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + subMsg);
                     }
                     else
                     {
@@ -162,7 +162,7 @@ namespace LedshowYQ.Utils
                         // separate record is read for it.
                         ledcard_app_info.XSerVersion = ledcard_app_info.Version;
                         result = true;
-                        msg = String.Format(line, viewID + resultMsg);
+                        msg = String.Format(messageFormat, viewID + resultMsg);
                     }
                     // Logout runs after both success and failure of the version query, so the
                     // second-generation handle is released on every path after a successful login.
@@ -179,7 +179,7 @@ namespace LedshowYQ.Utils
                         fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                         return false;
                     }
-                    msg = String.Format(line, viewID + " ......");
+                    msg = String.Format(messageFormat, viewID + " ......");
                     // Progress is reported at 90 before the query and at 100 only when the whole
                     // call succeeds.
                     fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 90, null);
@@ -187,13 +187,13 @@ namespace LedshowYQ.Utils
                     result = OnAppQueryCurrInfo(hand, GobalData.DEFULT_TIMEOUT_SEC, ref ledcard_app_info);
                     if (!result)
                     {
-                        msg = String.Format(line, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + subMsg);
                         fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                         return result;
                     }
 
-                    msg = String.Format(line, viewID + resultMsg);
+                    msg = String.Format(messageFormat, viewID + resultMsg);
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                 }
 
@@ -203,7 +203,7 @@ namespace LedshowYQ.Utils
             }
             catch (Exception err)
             {
-                msg = String.Format(line, viewID + subMsg + err.Message);
+                msg = String.Format(messageFormat, viewID + subMsg + err.Message);
                 result = false;
                 this.ErrorMeg = err.Message;
                 // The catch block logs out the older-path hand even when the exception came from
@@ -221,7 +221,7 @@ namespace LedshowYQ.Utils
         public bool OnQueryControllerStatus(ScreenSendInfo screensendinfo, out ScreenParameter cs, out IList<string> workStatus)
         {
             bool result = false;
-            string line = "{0}\r\n";
+            string messageFormat = "{0}\r\n";
             string msg = "";
             string viewID = "";
             string subMsg = GobalData.allcatalog.GetString(" failed!");
@@ -265,7 +265,7 @@ namespace LedshowYQ.Utils
                     }
                     if (timer0_out != 0)
                     {
-                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(line, viewID + subMsg), 0, null);
+                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(messageFormat, viewID + subMsg), 0, null);
                         return false;
                     }
 
@@ -298,7 +298,7 @@ namespace LedshowYQ.Utils
                     if (ret != 0)
                     {
                         result = false;
-                        msg = String.Format(line, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + subMsg);
                     }
                     else
                     {
@@ -362,7 +362,7 @@ namespace LedshowYQ.Utils
                             workStatus.Add(GobalData.allcatalog.GetString("Synchronization mode(DVI/HDMI)"));
                         }
 
-                        msg = String.Format(line, viewID + resultMsg);
+                        msg = String.Format(messageFormat, viewID + resultMsg);
                     }
 
                     LeshowSecondCommand.NetCommSecondGeneration.net_logout(dwHand_p);
@@ -376,7 +376,7 @@ namespace LedshowYQ.Utils
                         fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                         return false;
                     }
-                    msg = String.Format(line, viewID + " ......");
+                    msg = String.Format(messageFormat, viewID + " ......");
                     fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 90, null);
 
                     // On the older path cs is replaced by the controller reply here, so the object
@@ -384,7 +384,7 @@ namespace LedshowYQ.Utils
                     result = GobalData.cmdUtils.OnQueryControllerStatus(hand, GobalData.DEFULT_TIMEOUT_SEC, ref return_status, out cs, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!result)
                     {
-                        msg = String.Format(line, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + subMsg);
                         fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                         return result;
@@ -398,7 +398,7 @@ namespace LedshowYQ.Utils
                         result = GobalData.cmdUtils.OnConfQueryProperty(hand, GobalData.DEFULT_TIMEOUT_SEC, ref return_status, "OutputType", out ledshow_property, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!result)
                         {
-                            msg = String.Format(line, viewID + subMsg);
+                            msg = String.Format(messageFormat, viewID + subMsg);
                             fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                             return result;
@@ -420,7 +420,7 @@ namespace LedshowYQ.Utils
                     result = GobalData.cmdUtils.OnConfQueryProperty(hand, GobalData.DEFULT_TIMEOUT_SEC, ref return_status, "WorkMode", out ledshow_property1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!result)
                     {
-                        msg = String.Format(line, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + subMsg);
                         fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                         return result;
@@ -440,7 +440,7 @@ namespace LedshowYQ.Utils
                     }
 
 
-                    msg = String.Format(line, viewID + resultMsg);
+                    msg = String.Format(messageFormat, viewID + resultMsg);
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                 }
 
@@ -457,7 +457,7 @@ namespace LedshowYQ.Utils
             }
             catch (Exception err)
             {
-                msg = String.Format(line, viewID + subMsg + err.Message);
+                msg = String.Format(messageFormat, viewID + subMsg + err.Message);
                 result = false;
                 this.ErrorMeg = err.Message;
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);

@@ -45,7 +45,7 @@ namespace LedshowYQ.Utils
             //判断变量
             bool bres = false;
             //日志输出文字
-            string message = "{0}\r\n";
+            string messageFormat = "{0}\r\n";
             // Every message shown to the user goes through the "{0}\r\n" template, so each one
             // ends in a line break.
             string this_message = "";
@@ -83,7 +83,7 @@ namespace LedshowYQ.Utils
                 if (bres == false)
                 {
                     notice = GobalData.allcatalog.GetString("Unable to open an invalid file, please try again!");
-                    this_message = string.Format(message, notice);
+                    this_message = string.Format(messageFormat, notice);
                     invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                     ErrorMeg = notice;
                     return bres;
@@ -99,7 +99,7 @@ namespace LedshowYQ.Utils
                 // failure or a plain message.
                 invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 notice = GobalData.allcatalog.GetString("Establish communication with the controller");
-                this_message = string.Format(message, notice + " ......");
+                this_message = string.Format(messageFormat, notice + " ......");
 
                 // Protocol version 2 talks to the controller through a login handle (dwhand).
                 // Every other version uses the socket command session and an FTP upload.
@@ -150,7 +150,7 @@ namespace LedshowYQ.Utils
                     }
                     else if (ret != 0)
                     {
-                        invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(message, GobalData.allcatalog.GetString("Controller firmware update") + updatetxt), 0, null);
+                        invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(messageFormat, GobalData.allcatalog.GetString("Controller firmware update") + updatetxt), 0, null);
                         return false;
                     }
                     IntPtr dwhand = NetCommSecondGeneration.net_login(System.Text.Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser,
@@ -202,7 +202,7 @@ namespace LedshowYQ.Utils
                         // version already match the header. That case counts as success.
                         if (ver.Equals(tmp_firmware_rel_headedr.FirmwareVersion) && fver.Equals(tmp_firmware_rel_headedr.FPGAVersion))
                         {
-                            this_message = string.Format(message, GobalData.allcatalog.GetString("The current controller firmware version is consistent with the pre upgraded version, no upgrade!"));
+                            this_message = string.Format(messageFormat, GobalData.allcatalog.GetString("The current controller firmware version is consistent with the pre upgraded version, no upgrade!"));
                             invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
                             return true;
@@ -297,7 +297,7 @@ namespace LedshowYQ.Utils
                         // during the upgrade; every later check logs in again.
                         NetCommSecondGeneration.net_logout(dwhand);
                         time = notice + "(" + time + ")";
-                        this_message = string.Format(message, time + " ......");
+                        this_message = string.Format(messageFormat, time + " ......");
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 90, null);
                         // tmout_1 is the fixed minimum wait. tmout_2 is the deadline for the final
                         // polling loop. Both are counted from now, after the update call has
@@ -542,14 +542,14 @@ namespace LedshowYQ.Utils
 
                     #region 判断固件版本升级兼容性 1.0有判断 2.0没有判断
                     notice = GobalData.allcatalog.GetString("Detect the compatibility of firmware version");
-                    this_message = string.Format(message, notice + " ......");
+                    this_message = string.Format(messageFormat, notice + " ......");
                     invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 20, null);
 
                     // bres is still true after the successful ping, so this branch is not taken
                     // here.
                     if (bres == false)
                     {
-                        this_message = string.Format(message, notice + updatetxt);
+                        this_message = string.Format(messageFormat, notice + updatetxt);
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
 
@@ -560,7 +560,7 @@ namespace LedshowYQ.Utils
                     // needed" counts as success.
                     if (tmp_ReadVersion == tmp_firmware_rel_headedr.FirmwareVersion)
                     {
-                        this_message = string.Format(message, GobalData.allcatalog.GetString("The current controller firmware version is consistent with the pre upgraded version, no upgrade!"));
+                        this_message = string.Format(messageFormat, GobalData.allcatalog.GetString("The current controller firmware version is consistent with the pre upgraded version, no upgrade!"));
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
                         return bres;
@@ -591,7 +591,7 @@ namespace LedshowYQ.Utils
                         {
                             if (tmp_int_readversion < int.Parse(GobalData.AppSoftConfigInfo.MainVersion) && tmp_int_headversion > int.Parse(GobalData.AppSoftConfigInfo.MainVersion))
                             {
-                                this_message = string.Format(message, string.Format(GobalData.allcatalog.GetString("Current controller's version is V{0}, Please upgrade to V{1}"), tmp_ReadVersion, GobalData.AppSoftConfigInfo.MainVersion));
+                                this_message = string.Format(messageFormat, string.Format(GobalData.allcatalog.GetString("Current controller's version is V{0}, Please upgrade to V{1}"), tmp_ReadVersion, GobalData.AppSoftConfigInfo.MainVersion));
                                 invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
                                 return bres;
@@ -599,7 +599,7 @@ namespace LedshowYQ.Utils
                         }
                         if (tmp_int_readversion > int.Parse(GobalData.AppSoftConfigInfo.MainVersion) && tmp_int_headversion <= int.Parse(GobalData.AppSoftConfigInfo.MainVersion))
                         {
-                            this_message = string.Format(message, string.Format(GobalData.allcatalog.GetString("Current controller's version is V{0}, Can't fallback to V{1}"), tmp_ReadVersion, GobalData.AppSoftConfigInfo.MainVersion));
+                            this_message = string.Format(messageFormat, string.Format(GobalData.allcatalog.GetString("Current controller's version is V{0}, Can't fallback to V{1}"), tmp_ReadVersion, GobalData.AppSoftConfigInfo.MainVersion));
                             invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
                             return bres;
@@ -622,7 +622,7 @@ namespace LedshowYQ.Utils
                                                             "work_path_at", out tmpnetwork, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!bres || rettype.r_status != 0)
                         {
-                            this_message = string.Format(message, notice + updatetxt);
+                            this_message = string.Format(messageFormat, notice + updatetxt);
                             invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
 
@@ -669,7 +669,7 @@ namespace LedshowYQ.Utils
                     {
                         notice = GobalData.allcatalog.GetString("Upload firmware to the FTP server");
                     }
-                    this_message = string.Format(message, notice + " ......");
+                    this_message = string.Format(messageFormat, notice + " ......");
                     invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 60, null);
 
                     #region 创建FTP目录
@@ -794,7 +794,7 @@ namespace LedshowYQ.Utils
 
                         if (!bres)
                         {
-                            this_message = string.Format(message, GobalData.allcatalog.GetString("FTP upload play file failed!"));
+                            this_message = string.Format(messageFormat, GobalData.allcatalog.GetString("FTP upload play file failed!"));
                             invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                             return bres;
                         }
@@ -811,7 +811,7 @@ namespace LedshowYQ.Utils
                             notice = GobalData.allcatalog.GetString("Is synchronous FTP server data to the controller({0}%)");
                             notice = string.Format(notice, page);
 
-                            this_message = string.Format(message, notice + " ......");
+                            this_message = string.Format(messageFormat, notice + " ......");
                             int getoptcount = 0;
                             Int16 TaskStatus = 0;
                             timeout = LedshowCommand.LedNetServerLibAPI.RMQueryFtpTaskStatus(r, GobalData.DEFULT_TIMEOUT_SEC, ref rettype, ack, ref cpres, ref page, ref getoptcount, ref TaskStatus);
@@ -887,7 +887,7 @@ namespace LedshowYQ.Utils
                         time = string.Format(time, timeout_min);
                         time = notice + "(" + time + ")";
 
-                        this_message = string.Format(message, time + " ......");
+                        this_message = string.Format(messageFormat, time + " ......");
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 90, null);
                         DateTime now = DateTime.Now;
                         DateTime tmout_1 = now.AddMinutes(0.5);
@@ -929,16 +929,16 @@ namespace LedshowYQ.Utils
                             if (appinfo.Version != tmp_firmware_rel_headedr.FirmwareVersion)
                             {
                                 bres = false;
-                                this_message = string.Format(message, notice + updatetxt);
+                                this_message = string.Format(messageFormat, notice + updatetxt);
                             }
                             else
                             {
-                                this_message = string.Format(message, notice + successedtxt);
+                                this_message = string.Format(messageFormat, notice + successedtxt);
                             }
                         }
                         else
                         {
-                            this_message = string.Format(message, notice + updatetxt);
+                            this_message = string.Format(messageFormat, notice + updatetxt);
                         }
 
                     }
@@ -956,7 +956,7 @@ namespace LedshowYQ.Utils
                         time = string.Format(time, timeout_min);
                         time = notice + "(" + time + ")";
 
-                        this_message = string.Format(message, time + " ......");
+                        this_message = string.Format(messageFormat, time + " ......");
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 90, null);
                         DateTime tmout_1 = DateTime.Now.AddMinutes(timeout_min);
                         while (tmout_1 > DateTime.Now)
@@ -988,14 +988,14 @@ namespace LedshowYQ.Utils
                                         forceexec = true;
                                         tmp_repeat_count--;
                                         bres = false;
-                                        this_message = string.Format(message, notice + updatetxt);
+                                        this_message = string.Format(messageFormat, notice + updatetxt);
                                     }
                                     else
                                     {
                                         forceexec = false;
                                         tmp_repeat_count = -1;
                                         bres = true;
-                                        this_message = string.Format(message, notice + successedtxt);
+                                        this_message = string.Format(messageFormat, notice + successedtxt);
                                     }
                                 }
                                 else
@@ -1003,7 +1003,7 @@ namespace LedshowYQ.Utils
                                     forceexec = true;
                                     tmp_repeat_count--;
                                     bres = false;
-                                    this_message = string.Format(message, notice + updatetxt);
+                                    this_message = string.Format(messageFormat, notice + updatetxt);
                                 }
                             }
 
@@ -1036,13 +1036,13 @@ namespace LedshowYQ.Utils
                 // failure sends 0 and null.
                 if (bres)
                 {
-                    this_message = string.Format(message, notice + successedtxt);
+                    this_message = string.Format(messageFormat, notice + successedtxt);
                     invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                          this_message, 100, appinfo);
                 }
                 else
                 {
-                    this_message = string.Format(message, notice + updatetxt);
+                    this_message = string.Format(messageFormat, notice + updatetxt);
                     invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                          this_message, 0, null);
                 }
@@ -1054,7 +1054,7 @@ namespace LedshowYQ.Utils
                 // to the user, and stores it in ErrorMeg.
                 ftp.Disconnect();
                 ftp.QuitImmediately();
-                this_message = string.Format(message, notice + updatetxt + ex.Message);
+                this_message = string.Format(messageFormat, notice + updatetxt + ex.Message);
                 invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                      this_message, 0, null);
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);

@@ -36,7 +36,7 @@ namespace LedshowYQ.Utils
         {
             bool ret = false;
 
-            string strSuccess = "{0:s}";
+            string messageFormat = "{0:s}";
             string strInfo = "";
 
             string upFile = GobalData.allcatalog.GetString("Upload file");
@@ -45,7 +45,7 @@ namespace LedshowYQ.Utils
             try
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
-                strInfo = string.Format(strSuccess, upFile + " ......");
+                strInfo = string.Format(messageFormat, upFile + " ......");
                 // Only protocol version 2 does any work; for other versions ret stays false and
                 // the method reports failure without touching the controller.
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
@@ -120,18 +120,18 @@ namespace LedshowYQ.Utils
 
                 if (ret)
                 {
-                    strInfo = string.Format(strSuccess, upFile + operateSuccess);
+                    strInfo = string.Format(messageFormat, upFile + operateSuccess);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 100);
                 }
                 else
                 {
-                    strInfo = string.Format(strSuccess, upFile + operateFailure);
+                    strInfo = string.Format(messageFormat, upFile + operateFailure);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 }
             }
             catch (Exception ex)
             {
-                strInfo = string.Format(strSuccess, upFile + operateFailure + ex.Message);
+                strInfo = string.Format(messageFormat, upFile + operateFailure + ex.Message);
                 ErrorMeg = ex.Message;
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 return false;
@@ -148,7 +148,7 @@ namespace LedshowYQ.Utils
         {
             bool ret = false;
             string strInfo = "";
-            string strSuccess = "{0:s}";
+            string messageFormat = "{0:s}";
             string verify = GobalData.allcatalog.GetString("Check");
             string operateFailure = GobalData.allcatalog.GetString(" failed!");
             string operateSuccess = GobalData.allcatalog.GetString(" successed!");
@@ -157,7 +157,7 @@ namespace LedshowYQ.Utils
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
                 string fileList = "";
 
-                strInfo = string.Format(strSuccess, verify+ " ......");
+                strInfo = string.Format(messageFormat, verify+ " ......");
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
                     String udp_time_stamp;
@@ -227,18 +227,18 @@ namespace LedshowYQ.Utils
 
                 if (ret)
                 {
-                    strInfo = string.Format(strSuccess, verify + operateSuccess);
+                    strInfo = string.Format(messageFormat, verify + operateSuccess);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 100, fileList); 
                 }
                 else
                 {
-                    strInfo = string.Format(strSuccess,verify  + operateFailure);
+                    strInfo = string.Format(messageFormat,verify  + operateFailure);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 }
             }
             catch (Exception ex)
             {
-                strInfo = string.Format(strSuccess, verify + operateFailure + ex.Message);
+                strInfo = string.Format(messageFormat, verify + operateFailure + ex.Message);
                 ErrorMeg = ex.Message;
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 return false;
@@ -253,7 +253,7 @@ namespace LedshowYQ.Utils
         public bool OnGalleryDelete(ScreenSendInfo screensendinfo, string deleateFiles)
         {
             bool ret = false;
-            string strSuccess = "{0:s}";
+            string messageFormat = "{0:s}";
             string strInfo = "";
             string dwonload = GobalData.allcatalog.GetString("Delete");
             string operateFailure = GobalData.allcatalog.GetString(" failed!");
@@ -261,7 +261,7 @@ namespace LedshowYQ.Utils
             try
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
-                strInfo = string.Format(strSuccess, dwonload + " ......");
+                strInfo = string.Format(messageFormat, dwonload + " ......");
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
                     String udp_time_stamp;
@@ -307,18 +307,18 @@ namespace LedshowYQ.Utils
 
                 if (ret)
                 {
-                    strInfo = string.Format(strSuccess, dwonload + operateSuccess);
+                    strInfo = string.Format(messageFormat, dwonload + operateSuccess);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 100);
                 }
                 else
                 {
-                    strInfo = string.Format(strSuccess, dwonload + operateFailure);
+                    strInfo = string.Format(messageFormat, dwonload + operateFailure);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 }
             }
             catch (Exception ex)
             {
-                strInfo = string.Format(strSuccess, dwonload+ operateFailure + ex.Message);
+                strInfo = string.Format(messageFormat, dwonload+ operateFailure + ex.Message);
                 ErrorMeg = ex.Message;
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 return false;
@@ -333,7 +333,7 @@ namespace LedshowYQ.Utils
         public bool OnSetProxy(ScreenSendInfo screensendinfo, string flag)
         {
               bool ret = false;
-            string strSuccess = "{0:s}";
+            string messageFormat = "{0:s}";
             string strInfo = "";
             string dwonload = GobalData.allcatalog.GetString("Settings");
             string operateFailure = GobalData.allcatalog.GetString(" failed!");
@@ -341,7 +341,7 @@ namespace LedshowYQ.Utils
             try
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
-                strInfo = string.Format(strSuccess, dwonload + " ......");
+                strInfo = string.Format(messageFormat, dwonload + " ......");
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
                     String udp_time_stamp;
@@ -385,7 +385,7 @@ namespace LedshowYQ.Utils
                     }
                     else if (ret_exe != 0)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(strSuccess, dwonload + operateFailure), 0);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(messageFormat, dwonload + operateFailure), 0);
                         return false;
                     }
                     //连接卡
@@ -417,18 +417,18 @@ namespace LedshowYQ.Utils
 
                 if (ret)
                 {
-                    strInfo = string.Format(strSuccess, dwonload + operateSuccess);
+                    strInfo = string.Format(messageFormat, dwonload + operateSuccess);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 100);
                 }
                 else
                 {
-                    strInfo = string.Format(strSuccess, dwonload + operateFailure);
+                    strInfo = string.Format(messageFormat, dwonload + operateFailure);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 }
             }
             catch (Exception ex)
             {
-                strInfo = string.Format(strSuccess, dwonload+ operateFailure + ex.Message);
+                strInfo = string.Format(messageFormat, dwonload+ operateFailure + ex.Message);
                 ErrorMeg = ex.Message;
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 return false;
@@ -442,7 +442,7 @@ namespace LedshowYQ.Utils
         public bool OnQueryDB(ScreenSendInfo screensendinfo,DatabaseUnitType dbInfo)
         {
             bool ret = false;
-            string strSuccess = "{0:s}";
+            string messageFormat = "{0:s}";
             string strInfo = "";
             string query = GobalData.allcatalog.GetString("Query");
             string operateFailure = GobalData.allcatalog.GetString(" failed!");
@@ -450,7 +450,7 @@ namespace LedshowYQ.Utils
             try
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
-                strInfo = string.Format(strSuccess, query + " ......");
+                strInfo = string.Format(messageFormat, query + " ......");
                 if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
                 {
                     String udp_time_stamp;
@@ -490,7 +490,7 @@ namespace LedshowYQ.Utils
                     }
                     else if (ret_exe != 0)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(strSuccess, query + operateFailure), 0);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(messageFormat, query + operateFailure), 0);
                         return false;
                     }
                      //.校验信息解码
@@ -522,18 +522,18 @@ namespace LedshowYQ.Utils
 
                 if (ret)
                 {
-                    strInfo = string.Format(strSuccess, query + operateSuccess);
+                    strInfo = string.Format(messageFormat, query + operateSuccess);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 100);
                 }
                 else
                 {
-                    strInfo = string.Format(strSuccess, query + operateFailure);
+                    strInfo = string.Format(messageFormat, query + operateFailure);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 }
             }
             catch (Exception ex)
             {
-                strInfo = string.Format(strSuccess, query+ operateFailure + ex.Message);
+                strInfo = string.Format(messageFormat, query+ operateFailure + ex.Message);
                 ErrorMeg = ex.Message;
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strInfo, 0);
                 return false;

@@ -28,7 +28,7 @@ namespace LedshowYQ.Utils
             bool blocal_SND_PCS_NEW = false;
             bool blocal_SND_PCS_NEW_DW2 = false;
             string sjsname = "";
-            string labelcontent = "{0}\r\n";
+            string messageFormat = "{0}\r\n";
 
             string strtitle = "";
             string erronformat = GobalData.allcatalog.GetString(" failed!");
@@ -43,7 +43,7 @@ namespace LedshowYQ.Utils
             {
                 //建立连接
                 strtitle = GobalData.allcatalog.GetString("Establish communication with the controller");
-                sjsname = string.Format(labelcontent, strtitle + " ......");
+                sjsname = string.Format(messageFormat, strtitle + " ......");
 
                 string pchMsgOutBuf = "";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
@@ -215,7 +215,7 @@ namespace LedshowYQ.Utils
                             if (iret1 != 0)
                             {
                                 bret = false;
-                                sjsname = string.Format(labelcontent, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat);
+                                sjsname = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat);
                             }
                             else
                             {
@@ -287,7 +287,7 @@ namespace LedshowYQ.Utils
                                 if (iret1 != 0 && iret1 != 17)//UDP模式TCP发送无所谓
                                 {
                                     bret = false;
-                                    sjsname = string.Format(labelcontent, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat);
+                                    sjsname = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat);
                                 }
                                 else
                                 {
@@ -354,7 +354,7 @@ namespace LedshowYQ.Utils
                     bret = GobalData.cmdUtils.OnSetProperty(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, 0/*地址*/, "ControllerName"/*属性名称*/, screensendinfo.ScreenInfo.Obj.place /*属性值*/, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (bret == false)
                     {
-                        sjsname = string.Format(labelcontent, strtitle + erronformat);
+                        sjsname = string.Format(messageFormat, strtitle + erronformat);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
 
                         GobalData.cmdUtils.OnUDPLogout(hTcp);
@@ -370,7 +370,7 @@ namespace LedshowYQ.Utils
                     bret = OnSetScreenPlayStatus(screensendinfo, hTcp, true, false, true, false, true, false);
                     if (bret == false)
                     {
-                        sjsname = string.Format(labelcontent, strtitle + erronformat);
+                        sjsname = string.Format(messageFormat, strtitle + erronformat);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
                         ErrorMeg = strtitle + erronformat;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
@@ -378,7 +378,7 @@ namespace LedshowYQ.Utils
                     }
 
                     strtitle = GobalData.allcatalog.GetString("Set screen parameters");
-                    sjsname = string.Format(labelcontent, strtitle + " ......");
+                    sjsname = string.Format(messageFormat, strtitle + " ......");
 
                     int w = screensendinfo.ScreenInfo.Obj.w;
                     int h = screensendinfo.ScreenInfo.Obj.h;
@@ -469,7 +469,7 @@ namespace LedshowYQ.Utils
                     bret = GobalData.cmdUtils.OnSetBoot(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, w, h, w_out, h_out, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if ((bret == false) || (return_.r_status != 0))
                     {
-                        sjsname = string.Format(labelcontent, strtitle + erronformat);
+                        sjsname = string.Format(messageFormat, strtitle + erronformat);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
                         ErrorMeg = strtitle + erronformat;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
@@ -495,7 +495,7 @@ namespace LedshowYQ.Utils
                     bret = OnCommFPGAUpdateParaReset(screensendinfo, hTcp, System.Convert.ToByte((int)GobalData.FPGA_UpdateSync.UpdateAndConfig), srt_timer_elaps_t, is_Exe_SND_PCS);
                     if (bret == false)
                     {
-                        sjsname = string.Format(labelcontent, strtitle + erronformat);
+                        sjsname = string.Format(messageFormat, strtitle + erronformat);
                         // From this point, failures destroy the client handle directly instead of
                         // logging out.
                         LedNetServerLibAPI.DestroyClient(hTcp);
@@ -516,7 +516,7 @@ namespace LedshowYQ.Utils
                         bret = OnSetScreenPlayStatus(screensendinfo, hTcp, true, true, true, true, true, true);
                         if (bret == false)
                         {
-                            sjsname = string.Format(labelcontent, strtitle + erronformat);
+                            sjsname = string.Format(messageFormat, strtitle + erronformat);
                             LedNetServerLibAPI.DestroyClient(hTcp);
                             ErrorMeg = strtitle + erronformat;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
@@ -531,7 +531,7 @@ namespace LedshowYQ.Utils
                         bret = GobalData.cmdUtils.OnAppRestart(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if ((bret == false) || (return_.r_status != 0))
                         {
-                            sjsname = string.Format(labelcontent, strtitle + erronformat);
+                            sjsname = string.Format(messageFormat, strtitle + erronformat);
                             LedNetServerLibAPI.DestroyClient(hTcp);
                             ErrorMeg = strtitle + erronformat;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
@@ -584,7 +584,7 @@ namespace LedshowYQ.Utils
                                 bret = GobalData.cmdUtils.OnQueryCmdStatus(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, order_id, outBuff3, ref outCount3, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 if ((bret == false) || (return_.r_status != 0))
                                 {
-                                    sjsname = string.Format(labelcontent, strtitle + erronformat);
+                                    sjsname = string.Format(messageFormat, strtitle + erronformat);
                                     ErrorMeg = strtitle + erronformat;
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
                                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);

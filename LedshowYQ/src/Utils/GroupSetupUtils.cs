@@ -68,7 +68,7 @@ namespace LedshowYQ.Utils
         public bool OnGetLedCardStorage(ScreenSendInfo screensendinfo, string propertyname, out LedNetPropertyInfo propertyinfo, out string[] disklist, out string error,out uint dwhand)
         {            
             string message = "";
-            string m = "{0}\r\n";
+            string messageFormat = "{0}\r\n";
 
             propertyinfo = new LedNetPropertyInfo();
             disklist = new string[] { };
@@ -165,7 +165,7 @@ namespace LedshowYQ.Utils
                     if (!backBool)
                     {
                         backMessage = GobalData.allcatalog.GetString("TCP connection control card failed!");
-                        message = string.Format(m, backMessage);
+                        message = string.Format(messageFormat, backMessage);
                         CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
                     }                    
@@ -244,7 +244,7 @@ namespace LedshowYQ.Utils
         {
             // Starts false so any path that neither succeeds nor fails explicitly reports failure.
             bool backBool = false;
-            string m = "{0}\r\n";
+            string messageFormat = "{0}\r\n";
             string backMessage = "";
             // Created before the try so the catch block can always disconnect it, even if no
             // connection was made.
@@ -306,12 +306,12 @@ namespace LedshowYQ.Utils
                     if (backresulut != 0)
                     {
                         backBool = false;
-                        backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo failed!"));
+                        backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo failed!"));
                     }
                     else
                     {
                         backBool = true;
-                        backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo Successed!"));
+                        backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo Successed!"));
                     }
                     // The handle is logged out on both the success and the failure result of the
                     // set-logo call.
@@ -327,7 +327,7 @@ namespace LedshowYQ.Utils
                     // returned true. The message from the login attempt is shown to the user.
                     if (!backBool || backValue.r_status != 0)
                     {
-                        backMessage = string.Format(m, backMessage2);
+                        backMessage = string.Format(messageFormat, backMessage2);
                         CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                         return false;
                     }
@@ -353,7 +353,7 @@ namespace LedshowYQ.Utils
                         // the operation stops and logs out.
                         if (work_path == "")
                         {
-                            backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo failed!"));
+                            backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo failed!"));
                             CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
                             return false;
@@ -362,7 +362,7 @@ namespace LedshowYQ.Utils
                         // "/data" gives "/data".
                         aimpath = string.Format(aimpath, work_path);
 
-                        backMessage = string.Format(m, GobalData.allcatalog.GetString("upload file to the control card..."));
+                        backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("upload file to the control card..."));
                         CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                         #region 新固件设置
                         // network_mode 1 means the card pulls the file from an FTP server through
@@ -409,7 +409,7 @@ namespace LedshowYQ.Utils
                             // above stays open.
                             if (!backBool)
                             {
-                                backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo failed!"));
+                                backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo failed!"));
                                 CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                                 return backBool;
                             }
@@ -426,7 +426,7 @@ namespace LedshowYQ.Utils
                                 dirXml + fileXmlName, "task", GobalData.FtpUser, GobalData.FtpPwd, screensendinfo.ScreenInfo.Obj.ftp_port, nLogoLength, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             if (!backBool)
                             {
-                                backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo failed!"));
+                                backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo failed!"));
                                 CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                                 return backBool;
                             }
@@ -456,7 +456,7 @@ namespace LedshowYQ.Utils
                                     nTry = 501;
                                 }
                                 backBool = isAllComplte;
-                                backMessage = string.Format(m, GobalData.allcatalog.GetString("Controller downloading task file ......") + nCompletePercent + "%");
+                                backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Controller downloading task file ......") + nCompletePercent + "%");
                                 // Progress is reported at a fixed 85 while the card downloads, and
                                 // 100 is sent only after the whole operation succeeds.
                                 CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 85, null);
@@ -470,7 +470,7 @@ namespace LedshowYQ.Utils
                             {
                                 backBool = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref backValue, nTaskId, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
-                                backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo failed!"));
+                                backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo failed!"));
                                 CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                                 return false;
                             }
@@ -489,7 +489,7 @@ namespace LedshowYQ.Utils
                             backBool = ftp.OnUpload(GobalData.UploadCount, false);
                             if (!backBool)
                             {
-                                backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo failed!"));
+                                backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo failed!"));
                                 CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                                 return false;
                             }
@@ -505,7 +505,7 @@ namespace LedshowYQ.Utils
                     if (!backBool || backValue.r_status != 0)
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
-                        backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo failed!"));
+                        backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo failed!"));
                         CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                         return false;
                     }
@@ -513,7 +513,7 @@ namespace LedshowYQ.Utils
                     // disable path.
                     ftp.Disconnect();
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
-                    backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo Successed!"));
+                    backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo Successed!"));
                     #endregion
                 }               
                 
@@ -527,7 +527,7 @@ namespace LedshowYQ.Utils
                 ftp.Disconnect();
                 backBool = false;
                 ErrorMeg = ex.Message;
-                backMessage = string.Format(m, GobalData.allcatalog.GetString("Set Logo failed!"));
+                backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Set Logo failed!"));
                 CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
             }
             return backBool;
@@ -544,7 +544,7 @@ namespace LedshowYQ.Utils
         {
             bool backBool = false;
             string backMessage = "";
-            string m = "{0}\r\n";
+            string messageFormat = "{0}\r\n";
             FtpUtils ftp = new FtpUtils();            
             try
             {                             
@@ -620,7 +620,7 @@ namespace LedshowYQ.Utils
                     #region 多部切换控制命令
                     if (!backBool || backValue.r_status != 0)
                     {
-                        backMessage = string.Format(m, backMessage2);
+                        backMessage = string.Format(messageFormat, backMessage2);
                         CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                         return false;
                     }
@@ -638,7 +638,7 @@ namespace LedshowYQ.Utils
                     string work_path = propertyinfo.propertyVal;
                     if (work_path == "")
                     {
-                        backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch failed!"));
+                        backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Screen switch failed!"));
                         CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);                        
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
                         return false;
@@ -647,7 +647,7 @@ namespace LedshowYQ.Utils
                     // For network mode 1 the connect result is checked before any folder work.
                     // Otherwise a failed connect shows up through the upload call that follows.
                     backBool = ftp.Connect(screensendinfo.ScreenInfo.Obj.ftp_ip, screensendinfo.ScreenInfo.Obj.ftp_port, GobalData.FtpUser, GobalData.FtpPwd, GobalData.ConnectCount);
-                    backMessage = string.Format(m, GobalData.allcatalog.GetString("Uploading switch screen file to control card..."));
+                    backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Uploading switch screen file to control card..."));
                     CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null); 
                     #region 新固件下载任务控制
                     if (screensendinfo.ScreenInfo.Obj.network_mode == 1)
@@ -657,7 +657,7 @@ namespace LedshowYQ.Utils
                         {
                             ftp.Disconnect();
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
-                            backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch failed!"));
+                            backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Screen switch failed!"));
                             CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                             return false;
                         }
@@ -699,7 +699,7 @@ namespace LedshowYQ.Utils
                         {
                             ftp.Disconnect();
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref backValue, true);
-                            backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch failed!"));
+                            backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Screen switch failed!"));
                             CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null);
                             return false;
                         }
@@ -718,7 +718,7 @@ namespace LedshowYQ.Utils
                         // This failure returns without logging out or disconnecting FTP.
                         if (!backBool)
                         {
-                            backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch failed!"));
+                            backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Screen switch failed!"));
                             CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null); 
                             return backBool;
                         }                        
@@ -739,7 +739,7 @@ namespace LedshowYQ.Utils
                         backBool = ftp.UploadFile(filepath, aimpath + "/", "screen_switch.sch", GobalData.UploadCount);
                         if (!backBool)
                         {
-                            backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch failed!"));
+                            backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Screen switch failed!"));
                             CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null); 
                             return false;
                         }
@@ -757,12 +757,12 @@ namespace LedshowYQ.Utils
                 // 100.
                 if (backBool)
                 {
-                    backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch success!"));
+                    backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Screen switch success!"));
                     CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 100, null); 
                 }
                 else
                 {
-                    backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch failed!"));
+                    backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Screen switch failed!"));
                     CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null); 
                 }
             }
@@ -771,7 +771,7 @@ namespace LedshowYQ.Utils
                 ftp.Disconnect();
                 backBool = false;
                 ErrorMeg = ex.Message;
-                backMessage = string.Format(m, GobalData.allcatalog.GetString("Screen switch failed!"));
+                backMessage = string.Format(messageFormat, GobalData.allcatalog.GetString("Screen switch failed!"));
                 CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, backMessage, 0, null); 
             }
             return backBool;
