@@ -75,8 +75,8 @@ namespace LedshowYQ.Utils
             string messageFormat = "{0}\r\n";
             string msg = "";
             string viewID = "";
-            string subMsg = GobalData.allcatalog.GetString(" failed!");
-            string resultMsg = GobalData.allcatalog.GetString(" successed!");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
 
             UInt32 hand = 0;
             LedshowCommand.return_type return_status = new LedshowCommand.return_type();
@@ -124,7 +124,7 @@ namespace LedshowYQ.Utils
                     }
                     if (timer0_out != 0)
                     {
-                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(messageFormat, viewID + subMsg), 0, null);
+                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(messageFormat, viewID + failedSuffix), 0, null);
                         return false;
                     }
 
@@ -147,7 +147,7 @@ namespace LedshowYQ.Utils
                     if (ret != 0)
                     {
                         result = false;
-                        msg = String.Format(messageFormat, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + failedSuffix);
                     }
                     else
                     {
@@ -162,7 +162,7 @@ namespace LedshowYQ.Utils
                         // separate record is read for it.
                         ledcard_app_info.XSerVersion = ledcard_app_info.Version;
                         result = true;
-                        msg = String.Format(messageFormat, viewID + resultMsg);
+                        msg = String.Format(messageFormat, viewID + succeededSuffix);
                     }
                     // Logout runs after both success and failure of the version query, so the
                     // second-generation handle is released on every path after a successful login.
@@ -187,13 +187,13 @@ namespace LedshowYQ.Utils
                     result = OnAppQueryCurrInfo(hand, GobalData.DEFULT_TIMEOUT_SEC, ref ledcard_app_info);
                     if (!result)
                     {
-                        msg = String.Format(messageFormat, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + failedSuffix);
                         fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                         return result;
                     }
 
-                    msg = String.Format(messageFormat, viewID + resultMsg);
+                    msg = String.Format(messageFormat, viewID + succeededSuffix);
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                 }
 
@@ -203,7 +203,7 @@ namespace LedshowYQ.Utils
             }
             catch (Exception err)
             {
-                msg = String.Format(messageFormat, viewID + subMsg + err.Message);
+                msg = String.Format(messageFormat, viewID + failedSuffix + err.Message);
                 result = false;
                 this.ErrorMeg = err.Message;
                 // The catch block logs out the older-path hand even when the exception came from
@@ -224,8 +224,8 @@ namespace LedshowYQ.Utils
             string messageFormat = "{0}\r\n";
             string msg = "";
             string viewID = "";
-            string subMsg = GobalData.allcatalog.GetString(" failed!");
-            string resultMsg = GobalData.allcatalog.GetString(" successed!");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
             UInt32 hand = 0;
             LedshowCommand.return_type return_status = new LedshowCommand.return_type();
 
@@ -265,7 +265,7 @@ namespace LedshowYQ.Utils
                     }
                     if (timer0_out != 0)
                     {
-                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(messageFormat, viewID + subMsg), 0, null);
+                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(messageFormat, viewID + failedSuffix), 0, null);
                         return false;
                     }
 
@@ -298,7 +298,7 @@ namespace LedshowYQ.Utils
                     if (ret != 0)
                     {
                         result = false;
-                        msg = String.Format(messageFormat, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + failedSuffix);
                     }
                     else
                     {
@@ -362,7 +362,7 @@ namespace LedshowYQ.Utils
                             workStatus.Add(GobalData.allcatalog.GetString("Synchronization mode(DVI/HDMI)"));
                         }
 
-                        msg = String.Format(messageFormat, viewID + resultMsg);
+                        msg = String.Format(messageFormat, viewID + succeededSuffix);
                     }
 
                     LeshowSecondCommand.NetCommSecondGeneration.net_logout(dwHand_p);
@@ -384,7 +384,7 @@ namespace LedshowYQ.Utils
                     result = GobalData.cmdUtils.OnQueryControllerStatus(hand, GobalData.DEFULT_TIMEOUT_SEC, ref return_status, out cs, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!result)
                     {
-                        msg = String.Format(messageFormat, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + failedSuffix);
                         fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                         return result;
@@ -398,7 +398,7 @@ namespace LedshowYQ.Utils
                         result = GobalData.cmdUtils.OnConfQueryProperty(hand, GobalData.DEFULT_TIMEOUT_SEC, ref return_status, "OutputType", out ledshow_property, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!result)
                         {
-                            msg = String.Format(messageFormat, viewID + subMsg);
+                            msg = String.Format(messageFormat, viewID + failedSuffix);
                             fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                             return result;
@@ -420,7 +420,7 @@ namespace LedshowYQ.Utils
                     result = GobalData.cmdUtils.OnConfQueryProperty(hand, GobalData.DEFULT_TIMEOUT_SEC, ref return_status, "WorkMode", out ledshow_property1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!result)
                     {
-                        msg = String.Format(messageFormat, viewID + subMsg);
+                        msg = String.Format(messageFormat, viewID + failedSuffix);
                         fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, msg, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                         return result;
@@ -440,7 +440,7 @@ namespace LedshowYQ.Utils
                     }
 
 
-                    msg = String.Format(messageFormat, viewID + resultMsg);
+                    msg = String.Format(messageFormat, viewID + succeededSuffix);
                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
                 }
 
@@ -457,7 +457,7 @@ namespace LedshowYQ.Utils
             }
             catch (Exception err)
             {
-                msg = String.Format(messageFormat, viewID + subMsg + err.Message);
+                msg = String.Format(messageFormat, viewID + failedSuffix + err.Message);
                 result = false;
                 this.ErrorMeg = err.Message;
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, hand, ref return_status, true);
@@ -515,8 +515,8 @@ namespace LedshowYQ.Utils
             try
             {
                 bool result = false;
-                string subMsg = GobalData.allcatalog.GetString(" failed!");
-                string resultMsg = GobalData.allcatalog.GetString(" successed!");
+                string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+                string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
 
                 fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
@@ -548,7 +548,7 @@ namespace LedshowYQ.Utils
                     }
                     if (timer0_out != 0)
                     {
-                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, subMsg, 0, null);
+                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, failedSuffix, 0, null);
                         return false;
                     }
 
@@ -646,8 +646,8 @@ namespace LedshowYQ.Utils
             try
             {
                 bool result = false;
-                string subMsg = GobalData.allcatalog.GetString(" failed!");
-                string resultMsg = GobalData.allcatalog.GetString(" successed!");
+                string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+                string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
 
                 string viewID = GobalData.allcatalog.GetString("Check") + GobalData.allcatalog.GetString("Log Info");
                 fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
@@ -679,7 +679,7 @@ namespace LedshowYQ.Utils
                     }
                     if (timer0_out != 0)
                     {
-                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, viewID + subMsg, 0, null);
+                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, viewID + failedSuffix, 0, null);
                         return false;
                     }
 
@@ -700,7 +700,7 @@ namespace LedshowYQ.Utils
                     if (ret == 0)
                     {
                         result = true;
-                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, viewID + resultMsg, 100, null);
+                        fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, viewID + succeededSuffix, 100, null);
                     }
                 }
 

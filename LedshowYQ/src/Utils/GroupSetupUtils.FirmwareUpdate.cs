@@ -53,7 +53,7 @@ namespace LedshowYQ.Utils
             string allnotice = "";
             // Both suffixes are translated once and appended to whichever step name is current in
             // notice.
-            string updatetxt = GobalData.allcatalog.GetString(" failed!");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
             string successedtxt = GobalData.allcatalog.GetString(" successed!");
 
             // r identifies the socket session for the non-protocol-2 branch; OnTCPAndLogin fills
@@ -150,7 +150,7 @@ namespace LedshowYQ.Utils
                     }
                     else if (ret != 0)
                     {
-                        invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(messageFormat, GobalData.allcatalog.GetString("Controller firmware update") + updatetxt), 0, null);
+                        invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, string.Format(messageFormat, GobalData.allcatalog.GetString("Controller firmware update") + failedSuffix), 0, null);
                         return false;
                     }
                     IntPtr dwhand = NetCommSecondGeneration.net_login(System.Text.Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser,
@@ -549,11 +549,11 @@ namespace LedshowYQ.Utils
                     // here.
                     if (bres == false)
                     {
-                        this_message = string.Format(messageFormat, notice + updatetxt);
+                        this_message = string.Format(messageFormat, notice + failedSuffix);
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
 
-                        ErrorMeg = notice + updatetxt;
+                        ErrorMeg = notice + failedSuffix;
                         return bres;
                     }
                     // A matching version returns bres, which is true at this point, so "no upgrade
@@ -622,11 +622,11 @@ namespace LedshowYQ.Utils
                                                             "work_path_at", out tmpnetwork, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!bres || rettype.r_status != 0)
                         {
-                            this_message = string.Format(messageFormat, notice + updatetxt);
+                            this_message = string.Format(messageFormat, notice + failedSuffix);
                             invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
 
-                            ErrorMeg = notice + updatetxt;
+                            ErrorMeg = notice + failedSuffix;
                             return bres;
                         }
                         #endregion
@@ -769,7 +769,7 @@ namespace LedshowYQ.Utils
                     }
                     if (!bres)
                     {
-                        this_message = notice + updatetxt;
+                        this_message = notice + failedSuffix;
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                         return bres;
                     }
@@ -838,7 +838,7 @@ namespace LedshowYQ.Utils
                         {
                             bres = GobalData.cmdUtils.OnRMCancelDownloadFileFromUrlList(r, GobalData.DEFULT_TIMEOUT_SEC, ref rettype, ack, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
-                            this_message = notice + updatetxt;
+                            this_message = notice + failedSuffix;
                             invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                             return false;
                         }
@@ -851,7 +851,7 @@ namespace LedshowYQ.Utils
                     || rettype.r_status != 0)
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
-                        this_message = notice + updatetxt;
+                        this_message = notice + failedSuffix;
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                         return bres;
                     }
@@ -865,7 +865,7 @@ namespace LedshowYQ.Utils
                         || rettype.r_status != 0)
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
-                        this_message = notice + updatetxt;
+                        this_message = notice + failedSuffix;
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                         return bres;
                     }
@@ -913,7 +913,7 @@ namespace LedshowYQ.Utils
                             }
                             if (!bres || rettype.r_status != 0)
                             {
-                                this_message = notice + updatetxt;
+                                this_message = notice + failedSuffix;
                                 invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0,
                                        null);
                                 return false;
@@ -929,7 +929,7 @@ namespace LedshowYQ.Utils
                             if (appinfo.Version != tmp_firmware_rel_headedr.FirmwareVersion)
                             {
                                 bres = false;
-                                this_message = string.Format(messageFormat, notice + updatetxt);
+                                this_message = string.Format(messageFormat, notice + failedSuffix);
                             }
                             else
                             {
@@ -938,7 +938,7 @@ namespace LedshowYQ.Utils
                         }
                         else
                         {
-                            this_message = string.Format(messageFormat, notice + updatetxt);
+                            this_message = string.Format(messageFormat, notice + failedSuffix);
                         }
 
                     }
@@ -975,7 +975,7 @@ namespace LedshowYQ.Utils
                                 forceexec = true;
                                 tmp_repeat_count--;
                                 bres = false;
-                                this_message = notice + updatetxt;
+                                this_message = notice + failedSuffix;
                             }
                             else
                             {
@@ -988,7 +988,7 @@ namespace LedshowYQ.Utils
                                         forceexec = true;
                                         tmp_repeat_count--;
                                         bres = false;
-                                        this_message = string.Format(messageFormat, notice + updatetxt);
+                                        this_message = string.Format(messageFormat, notice + failedSuffix);
                                     }
                                     else
                                     {
@@ -1003,7 +1003,7 @@ namespace LedshowYQ.Utils
                                     forceexec = true;
                                     tmp_repeat_count--;
                                     bres = false;
-                                    this_message = string.Format(messageFormat, notice + updatetxt);
+                                    this_message = string.Format(messageFormat, notice + failedSuffix);
                                 }
                             }
 
@@ -1042,7 +1042,7 @@ namespace LedshowYQ.Utils
                 }
                 else
                 {
-                    this_message = string.Format(messageFormat, notice + updatetxt);
+                    this_message = string.Format(messageFormat, notice + failedSuffix);
                     invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                          this_message, 0, null);
                 }
@@ -1054,7 +1054,7 @@ namespace LedshowYQ.Utils
                 // to the user, and stores it in ErrorMeg.
                 ftp.Disconnect();
                 ftp.QuitImmediately();
-                this_message = string.Format(messageFormat, notice + updatetxt + ex.Message);
+                this_message = string.Format(messageFormat, notice + failedSuffix + ex.Message);
                 invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                      this_message, 0, null);
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);

@@ -32,8 +32,8 @@ namespace LedshowYQ.Utils
             string strMessage = "";
 
             string strSetScreenICommand = GobalData.allcatalog.GetString("Set screen IP address command");
-            string strSetScreenICF = GobalData.allcatalog.GetString(" failed!");
-            string strSetScreenICS = GobalData.allcatalog.GetString(" successed!");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
 
             UInt32 dwHand = 0;
             LedshowCommand.return_type retpkt = new LedshowCommand.return_type();
@@ -200,7 +200,7 @@ namespace LedshowYQ.Utils
                         if (tempValue != 0)
                         {
                             LeshowSecondCommand.NetCommSecondGeneration.net_logout(tempHand);
-                            strMessage = strSetScreenICommand + strSetScreenICF;
+                            strMessage = strSetScreenICommand + failedSuffix;
                             bRes = false;
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                                 strMessage, 0, null);
@@ -270,7 +270,7 @@ namespace LedshowYQ.Utils
                             if (tempValue != 0)
                             {
                                 LeshowSecondCommand.NetCommSecondGeneration.net_logout(tempHand);
-                                strMessage = strSetScreenICommand + strSetScreenICF;
+                                strMessage = strSetScreenICommand + failedSuffix;
                                 LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, ip, strMessage, 0, null);
                                 return false;
                             }
@@ -278,7 +278,7 @@ namespace LedshowYQ.Utils
                             screensendinfo.ScreenInfo.Obj.server_port = serverPort;
                             GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                             GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                            strMessage = strSetScreenICommand + strSetScreenICS;
+                            strMessage = strSetScreenICommand + succeededSuffix;
                             bRes = true;
                             LeshowSecondCommand.NetCommSecondGeneration.net_logout(tempHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, ip, strMessage, 100, null);
@@ -382,7 +382,7 @@ namespace LedshowYQ.Utils
                     }
                     if (tempValue != 0)
                     {
-                        strMessage = strSetScreenICommand + strSetScreenICF;
+                        strMessage = strSetScreenICommand + failedSuffix;
                         bRes = false;
                         LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                             strMessage, 0, null);
@@ -414,7 +414,7 @@ namespace LedshowYQ.Utils
                                 screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, screensendinfo.ScreenInfo.Obj.web_user);
                             if (tempValue != 0)
                             {
-                                strMessage = strSetScreenICommand + strSetScreenICF;
+                                strMessage = strSetScreenICommand + failedSuffix;
                                 bRes = false;
                                 LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                                     strMessage, 0, null);
@@ -435,7 +435,7 @@ namespace LedshowYQ.Utils
                         }
                         if (tempValue != 0)
                         {
-                            strMessage = strSetScreenICommand + strSetScreenICF;
+                            strMessage = strSetScreenICommand + failedSuffix;
                             bRes = false;
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                                 strMessage, 0, null);
@@ -481,7 +481,7 @@ namespace LedshowYQ.Utils
                         tempValue = LeshowSecondCommand.NetCommSecondGeneration.restart_app_udp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, ref min, ref sec);
                         if (tempValue != 0)
                         {
-                            strMessage = strSetScreenICommand + strSetScreenICF;
+                            strMessage = strSetScreenICommand + failedSuffix;
                             bRes = false;
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                                 strMessage, 0, null);
@@ -690,7 +690,7 @@ namespace LedshowYQ.Utils
                     // success also marks the controller as bound.
                     if (tempValue != 0)
                     {
-                        strMessage = strSetScreenICommand + strSetScreenICF;
+                        strMessage = strSetScreenICommand + failedSuffix;
                         bRes = false;
                         LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                             strMessage, 0, null);
@@ -698,7 +698,7 @@ namespace LedshowYQ.Utils
                     else
                     {
                         bRes = true;
-                        strMessage = strSetScreenICommand + strSetScreenICS;
+                        strMessage = strSetScreenICommand + succeededSuffix;
                         screensendinfo.ScreenInfo.Obj.is_binding = (int)IS_BINDING.IS_BINDING_TRUE;
                         LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                             strMessage, 100, null);
@@ -771,7 +771,7 @@ namespace LedshowYQ.Utils
                     bRes = GobalData.cmdUtils.OnSetProperty(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, 0, "ControllerName", screensendinfo.ScreenInfo.Obj.place, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!bRes)
                     {
-                        strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                        strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                         LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
                         GobalData.cmdUtils.OnUDPLogout(dwHand);
                         return false;
@@ -781,7 +781,7 @@ namespace LedshowYQ.Utils
                         bRes = GobalData.cmdUtils.OnSetProperty(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, 0, "WebUserID", webUserID, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!bRes)
                         {
-                            strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                            strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             return false;
@@ -791,7 +791,7 @@ namespace LedshowYQ.Utils
                     bRes = GobalData.cmdUtils.OnNetworkSetIpMode((byte)ipMode, screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, dwHand, ref retpkt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!bRes || retpkt.r_status != 0)
                     {
-                        strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                        strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                         GobalData.cmdUtils.OnUDPLogout(dwHand);
                         LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, ip, strMessage, 0, null);
                         return false;
@@ -822,7 +822,7 @@ namespace LedshowYQ.Utils
                         bRes = GobalData.cmdUtils.OnNetworkForceSetIPAddress(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, ip, submark, gateway, screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!bRes || retpkt.r_status != 0)
                         {
-                            strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                            strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, ip, strMessage, 0, null);
                             return false;
@@ -840,7 +840,7 @@ namespace LedshowYQ.Utils
                     bRes = GobalData.cmdUtils.OnNetworkEnableClientMode(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, 0, screensendinfo.ScreenInfo.Obj.server_ip, (UInt16)screensendinfo.ScreenInfo.Obj.server_port, screensendinfo.ScreenInfo.Obj.web_user, (UInt16)screensendinfo.ScreenInfo.Obj.heartbeat_interval, screensendinfo.ScreenInfo.Obj.network_id, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!bRes || retpkt.r_status != 0)
                     {
-                        strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                        strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                         GobalData.cmdUtils.OnUDPLogout(dwHand);
                         LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
                         return false;
@@ -851,7 +851,7 @@ namespace LedshowYQ.Utils
                         bRes = GobalData.cmdUtils.OnNetworkEnableClientMode(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, (byte)networkMode, serverIP, (UInt16)serverPort, screensendinfo.ScreenInfo.Obj.web_user, (UInt16)screensendinfo.ScreenInfo.Obj.heartbeat_interval, screensendinfo.ScreenInfo.Obj.network_id, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!bRes || retpkt.r_status != 0)
                         {
-                            strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                            strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
                             return false;
@@ -862,7 +862,7 @@ namespace LedshowYQ.Utils
                         bRes = GobalData.cmdUtils.OnNetworkSetRemoteFtpServer(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, sendid, GobalData.FtpUser, GobalData.FtpPwd, ftpServerIP, (UInt16)ftpServerPort, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!bRes || retpkt.r_status != 0)
                         {
-                            strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                            strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
                             return false;
@@ -873,7 +873,7 @@ namespace LedshowYQ.Utils
                         bRes = GobalData.cmdUtils.OnAppRestart(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!bRes || retpkt.r_status != 0)
                         {
-                            strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                            strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
                             return false;
@@ -895,7 +895,7 @@ namespace LedshowYQ.Utils
                         bRes = GobalData.cmdUtils.OnAppRestart(dwHand, GobalData.DEFULT_TIMEOUT_SEC, ref retpkt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if (!bRes || retpkt.r_status != 0)
                         {
-                            strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                            strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                             GobalData.cmdUtils.OnUDPLogout(dwHand);
                             LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 0, null);
                             return false;
@@ -927,7 +927,7 @@ namespace LedshowYQ.Utils
                     // The controller list is searched again so the new address shows up.
                     GobalData.cmdUtils.OnSearchClientModeAndBoardList(true);
 
-                    strMessage = strSetScreenICommand + strSetScreenICS;
+                    strMessage = strSetScreenICommand + succeededSuffix;
                     screensendinfo.ScreenInfo.Obj.is_binding = (int)IS_BINDING.IS_BINDING_TRUE;
                     LogHandle(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, strMessage, 100, null);
                     System.Threading.Thread.Sleep(1000);
@@ -935,7 +935,7 @@ namespace LedshowYQ.Utils
             }
             catch (Exception ex)
             {
-                strMessage = string.Format(strOutput, strSetScreenICommand + strSetScreenICF);
+                strMessage = string.Format(strOutput, strSetScreenICommand + failedSuffix);
                 logger.ErrorFormat(@"OnForceSetIPAddress >> ERROR>{0:s}", ex.Message);
                 bRes = false;
                 ErrorMeg = ex.Message;

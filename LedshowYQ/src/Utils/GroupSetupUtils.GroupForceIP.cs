@@ -41,17 +41,17 @@ namespace LedshowYQ.Utils
         {
             bool isSuccess = false;
             string formatString = "{0:s}";
-            string titleData = "";
-            string titleData1 = GobalData.allcatalog.GetString("Set screen IP address command");
-            string titleData2 = GobalData.allcatalog.GetString(" failed!");
-            string titleData3 = GobalData.allcatalog.GetString(" successed!");
+            string message = "";
+            string actionName = GobalData.allcatalog.GetString("Set screen IP address command");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
             maxtime_tick = DateTime.Now;
             string _guid = Alrerel.Utils.Helper.GlobalHelper.OnCreateGuid();
             try
             {
                 // The protocol 2 branch is the only one handled. Other protocol values fall
                 // through and return false without a final status.
-                titleData = string.Format(formatString, titleData1 + " ......");
+                message = string.Format(formatString, actionName + " ......");
                 this.fl(seqId, ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
                 if (potocol == 2)
                 {
@@ -85,9 +85,9 @@ namespace LedshowYQ.Utils
                         ret = LeshowSecondCommand.NetCommSecondGeneration.set_screen_ip(barcode, seqId, Encoding.ASCII.GetBytes(ip), Encoding.ASCII.GetBytes(submark), Encoding.ASCII.GetBytes(gateway), string.IsNullOrEmpty(ddns) ? new Byte[] { } : Encoding.ASCII.GetBytes(ddns), ref networktime, ref totaltime);
                         if (ret != 0)
                         {
-                            titleData = titleData1 + titleData2;
+                            message = actionName + failedSuffix;
                             isSuccess = false;
-                            this.fl(seqId, ip, titleData, 0);
+                            this.fl(seqId, ip, message, 0);
                             return isSuccess;
                         }
                         // The deadline comes from the controller's reported totaltime. The fixed
@@ -96,8 +96,8 @@ namespace LedshowYQ.Utils
                         maxtime_tick = DateTime.Now.AddSeconds(totaltime);
                         if (networktime > 0)
                         {
-                            titleData = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), networktime);
-                            this.fl(seqId, ip, titleData, 80);
+                            message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), networktime);
+                            this.fl(seqId, ip, message, 80);
                             // Blocks the calling thread for the whole firmware restart, which is
                             // networktime seconds.
                             Thread.Sleep(networktime * 1000);
@@ -146,9 +146,9 @@ namespace LedshowYQ.Utils
                         GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                         GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
 
-                        titleData = titleData1 + titleData3;
+                        message = actionName + succeededSuffix;
                         isSuccess = true;
-                        this.fl(seqId, ip, titleData, 100);
+                        this.fl(seqId, ip, message, 100);
                         return isSuccess;
                     }
                     // The install address is sent before the server and IP steps. Its return value
@@ -183,9 +183,9 @@ namespace LedshowYQ.Utils
                     }
                     if (ret != 0)
                     {
-                        titleData = titleData1 + titleData2;
+                        message = actionName + failedSuffix;
                         isSuccess = false;
-                        this.fl(seqId, ip, titleData, 0);
+                        this.fl(seqId, ip, message, 0);
                         return isSuccess;
                     }
                     if (networkMode != 0)
@@ -201,9 +201,9 @@ namespace LedshowYQ.Utils
                             ret = LeshowSecondCommand.NetCommSecondGeneration.set_web_user_id(barcode, seqId, webUserID);
                             if (ret != 0)
                             {
-                                titleData = titleData1 + titleData2;
+                                message = actionName + failedSuffix;
                                 isSuccess = false;
-                                this.fl(seqId, ip, titleData, 0);
+                                this.fl(seqId, ip, message, 0);
                                 return isSuccess;
                             }
                             OnGetUdpStamp(barcode, seqId, out first_step_stamp);
@@ -217,9 +217,9 @@ namespace LedshowYQ.Utils
                         }
                         if (ret != 0)
                         {
-                            titleData = titleData1 + titleData2;
+                            message = actionName + failedSuffix;
                             isSuccess = false;
-                            this.fl(seqId, ip, titleData, 0);
+                            this.fl(seqId, ip, message, 0);
                             return isSuccess;
                         }
                         GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
@@ -251,32 +251,32 @@ namespace LedshowYQ.Utils
                         if (ret != 0)
                         {
                             logger.Info("sign restart_app_udp: " + ret);
-                            titleData = titleData1 + titleData2;
+                            message = actionName + failedSuffix;
                             isSuccess = false;
-                            this.fl(seqId, ip, titleData, 0);
+                            this.fl(seqId, ip, message, 0);
                             return isSuccess;
                         }
                         maxtime_tick = DateTime.Now.AddSeconds(totaltime);
                         if (networktime > 0)
                         {
-                            titleData = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), networktime);
-                            this.fl(seqId, ip, titleData, 80);
+                            message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), networktime);
+                            this.fl(seqId, ip, message, 80);
                             Thread.Sleep(networktime * 1000);
                         }
                         isSuccess = true;
-                        this.fl(seqId, ip, titleData, 90);
+                        this.fl(seqId, ip, message, 90);
                     }
                     else
                     {
                         maxtime_tick = DateTime.Now.AddSeconds(totaltime);
                         if (networktime > 0)
                         {
-                            titleData = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), networktime);
-                            this.fl(seqId, ip, titleData, 80);
+                            message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), networktime);
+                            this.fl(seqId, ip, message, 80);
                             Thread.Sleep(networktime * 1000);
                         }
                         isSuccess = true;
-                        this.fl(seqId, ip, titleData, 90);
+                        this.fl(seqId, ip, message, 90);
                     }
                     // After the restart, the server connection is switched back on in three
                     // widening phases: a counted retry loop, then a loop up to maxtime_tick, then
@@ -440,15 +440,15 @@ namespace LedshowYQ.Utils
                     // is the result of the IP or restart command.
                     if (ret != 0)
                     {
-                        titleData = titleData1 + titleData2;
+                        message = actionName + failedSuffix;
                         isSuccess = false;
-                        this.fl(seqId, ip, titleData, 0);
+                        this.fl(seqId, ip, message, 0);
                     }
                     else
                     {
                         isSuccess = true;
-                        titleData = titleData1 + titleData3;
-                        this.fl(seqId, ip, titleData, 100);
+                        message = actionName + succeededSuffix;
+                        this.fl(seqId, ip, message, 100);
                     }
                 }
             }
@@ -457,11 +457,11 @@ namespace LedshowYQ.Utils
 
                 // Any exception reports failure through the callback and keeps the message in
                 // ErrorMeg. maxtime_tick then keeps whatever value it had reached.
-                titleData = string.Format(formatString, titleData1 + titleData2);
+                message = string.Format(formatString, actionName + failedSuffix);
                 logger.ErrorFormat("OnGroupForceSetIPAddress >> ERROR>{0:s}", ex.Message);
                 isSuccess = false;
                 this.ErrorMeg = ex.Message;
-                this.fl(seqId, ip, titleData, 0);
+                this.fl(seqId, ip, message, 0);
             }
 
             return isSuccess;
@@ -475,14 +475,14 @@ namespace LedshowYQ.Utils
         {
             bool isSuccess = false;
             string formatString = "{0:s}";
-            string titleData = "";
-            string titleData1 = GobalData.allcatalog.GetString("Set screen IP address command");
-            string titleData2 = GobalData.allcatalog.GetString(" failed!");
-            string titleData3 = GobalData.allcatalog.GetString(" successed!");
+            string message = "";
+            string actionName = GobalData.allcatalog.GetString("Set screen IP address command");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
             DateTime maxtime_tick = DateTime.Now;
             try
             {
-                titleData = string.Format(formatString, titleData1 + " ......");
+                message = string.Format(formatString, actionName + " ......");
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
                 // Only protocol version 2 is handled. For any other version, false is returned and
                 // no status is reported.
@@ -541,20 +541,20 @@ namespace LedshowYQ.Utils
                         else
                         {
                             LeshowSecondCommand.NetCommSecondGeneration.net_logout(userid);
-                            titleData = titleData1 + titleData2;
+                            message = actionName + failedSuffix;
                             isSuccess = false;
                             // On a mismatch, the values read back are passed to the callback so
                             // the caller can show what the controller actually holds.
-                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, titleData, 0, s_ip + ";" + s_port);
+                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, s_ip + ";" + s_port);
                             return isSuccess;
                         }
                     }
                     if (ret != 0)
                     {
                         LeshowSecondCommand.NetCommSecondGeneration.net_logout(userid);
-                        titleData = titleData1 + titleData2;
+                        message = actionName + failedSuffix;
                         isSuccess = false;
-                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, titleData, 0);
+                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0);
                         return isSuccess;
                     }
                     // After the restart, fixed values are used: a 5 second sleep and a 16 second
@@ -563,8 +563,8 @@ namespace LedshowYQ.Utils
                     maxtime_tick = DateTime.Now.AddSeconds(maxsec);
                     if (restartsec > 0)
                     {
-                        titleData = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), restartsec);
-                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, titleData, 80);
+                        message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), restartsec);
+                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 80);
                         Thread.Sleep(restartsec * 1000);
                     }
                     // The screen object and the global server address are updated only after the
@@ -573,7 +573,7 @@ namespace LedshowYQ.Utils
                     screensendinfo.ScreenInfo.Obj.server_port = serverPort;
                     GobalData.AppSoftConfigInfo.ServerSecondIP = serverIP;
                     GobalData.AppSoftConfigInfo.ServerSecondPort = serverPort;
-                    titleData = titleData1 + titleData3;
+                    message = actionName + succeededSuffix;
                     while (maxtime_tick > DateTime.Now)
                     {
                         Thread.Sleep(500);
@@ -585,17 +585,17 @@ namespace LedshowYQ.Utils
                     }
                     isSuccess = true;
                     LeshowSecondCommand.NetCommSecondGeneration.net_logout(userid);
-                    this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, titleData, 100);
+                    this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100);
                     return isSuccess;
                 }
             }
             catch (Exception ex)
             {
-                titleData = string.Format(formatString, titleData1 + titleData2);
+                message = string.Format(formatString, actionName + failedSuffix);
                 logger.ErrorFormat("OnForceSetIPAddress >> ERROR>{0:s}", ex.Message);
                 isSuccess = false;
                 this.ErrorMeg = ex.Message;
-                this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, titleData, 0);
+                this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0);
             }
             return isSuccess;
         }

@@ -27,8 +27,8 @@ namespace LedshowYQ.Utils
             string formatStr = "{0}\r\n";
             String errormsg = "";
             string cmdname = "Parameters read-back";
-            string resultfalse = GobalData.allcatalog.GetString(" failed!");
-            string resulttrue = GobalData.allcatalog.GetString(" successed!");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
             uint cmdHand = 0;
             LedshowCommand.return_type returnType = new LedshowCommand.return_type();
             try
@@ -53,7 +53,7 @@ namespace LedshowYQ.Utils
                         if (port == -40)
                             this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Direct link only one screen is allowed in the LAN, and multiple controllers are detected in the current LAN!"), 0);
                         else
-                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, cmdname + resultfalse, 0);
+                            this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, cmdname + failedSuffix, 0);
                         return false;
                     }
 
@@ -72,7 +72,7 @@ namespace LedshowYQ.Utils
                     }
                     else if (opRet != 0)
                     {
-                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(formatStr, cmdname + resultfalse), 0);
+                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(formatStr, cmdname + failedSuffix), 0);
                         return false;
                     }
 
@@ -81,7 +81,7 @@ namespace LedshowYQ.Utils
                     IntPtr cmdHand_1 = LeshowSecondCommand.NetCommSecondGeneration.net_login(System.Text.Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, String.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, screensendinfo.ScreenInfo.Obj.device_type == 9816 ? 2 : 0);
                     if (cmdHand_1 == IntPtr.Zero)
                     {
-                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, cmdname + resultfalse, 0);
+                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, cmdname + failedSuffix, 0);
                         return false;
                     }
 
@@ -94,7 +94,7 @@ namespace LedshowYQ.Utils
 
                     if (opRet1 != 0)
                     {
-                        errormsg = String.Format(formatStr, cmdname + resultfalse);
+                        errormsg = String.Format(formatStr, cmdname + failedSuffix);
                         status = false;
                     }
                     else
@@ -119,20 +119,20 @@ namespace LedshowYQ.Utils
                             cinfo.screen_type < 0 || cinfo.screen_type > 65535 ||
                             seqid.Length != 32)
                         {
-                            errormsg = String.Format(formatStr, cmdname + resultfalse);
+                            errormsg = String.Format(formatStr, cmdname + failedSuffix);
                             status = false;
                         }
                         else
                         {
                             status = true;
-                            errormsg = String.Format(formatStr, cmdname + resulttrue);
+                            errormsg = String.Format(formatStr, cmdname + succeededSuffix);
                         }
 
                         // A zero or negative size counts as a failed read-back. In that case none
                         // of the record fields are changed.
                         if (!status || cinfo.screen_w <= 0 || cinfo.screen_h <= 0)
                         {
-                            errormsg = String.Format(formatStr, cmdname + resultfalse);
+                            errormsg = String.Format(formatStr, cmdname + failedSuffix);
                             status = false;
                         }
                         else
@@ -276,17 +276,17 @@ namespace LedshowYQ.Utils
                                 if (over == 0)
                                 {
                                     status = true;
-                                    errormsg = String.Format(formatStr, cmdname + resulttrue);
+                                    errormsg = String.Format(formatStr, cmdname + succeededSuffix);
                                 }
                                 else if (over == 13)
                                 {
-                                    errormsg = GobalData.allcatalog.GetString("Did not find the receiving card!") + cmdname + resultfalse;
+                                    errormsg = GobalData.allcatalog.GetString("Did not find the receiving card!") + cmdname + failedSuffix;
                                     errormsg = String.Format(errormsg);
                                     status = false;
                                 }
                                 else
                                 {
-                                    errormsg = String.Format(formatStr, cmdname + resultfalse);
+                                    errormsg = String.Format(formatStr, cmdname + failedSuffix);
                                     status = false;
                                 }
                             }
@@ -335,7 +335,7 @@ namespace LedshowYQ.Utils
                         else
                         {
                             GobalData.DWHAND_PORT.Remove(screensendinfo.ScreenInfo.Obj.ip);
-                            errormsg = String.Format(formatStr, cmdname + resultfalse);
+                            errormsg = String.Format(formatStr, cmdname + failedSuffix);
                             this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, errormsg, 0);
                             return false;
                         }
@@ -376,7 +376,7 @@ namespace LedshowYQ.Utils
                         }
                         else
                         {
-                            errormsg = String.Format(formatStr, cmdname + resultfalse);
+                            errormsg = String.Format(formatStr, cmdname + failedSuffix);
                             if (repCount >= 0)
                                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, errormsg, 0);
                             return status;
@@ -388,7 +388,7 @@ namespace LedshowYQ.Utils
                     // from the read-back call.
                     if (screenParameter.ScreenW == 0 || screenParameter.ScreenH == 0)
                     {
-                        errormsg = String.Format(formatStr, cmdname + resultfalse);
+                        errormsg = String.Format(formatStr, cmdname + failedSuffix);
                         if (repCount >= 0)
                             this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, errormsg, 0);
                         return status;
@@ -447,7 +447,7 @@ namespace LedshowYQ.Utils
                     place = place.Replace("&#x0;", "");
                     screensendinfo.ScreenInfo.Obj.place = place;
 
-                    errormsg = String.Format(formatStr, cmdname + resulttrue);
+                    errormsg = String.Format(formatStr, cmdname + succeededSuffix);
                 }
 
 
@@ -463,7 +463,7 @@ namespace LedshowYQ.Utils
 
             catch (Exception ex)
             {
-                errormsg = String.Format(formatStr, cmdname + resultfalse + ex.Message);
+                errormsg = String.Format(formatStr, cmdname + failedSuffix + ex.Message);
                 status = false;
                 ErrorMeg = ex.Message;
                 // On any exception the cached handle for this IP is removed and a logout is
@@ -493,8 +493,8 @@ namespace LedshowYQ.Utils
             String formatStr = "{0:s}";
             String errormsg = "";
             string cmdname = GobalData.allcatalog.GetString("Get Barcode");
-            string resultfalse = GobalData.allcatalog.GetString(" failed!");
-            string resulttrue = GobalData.allcatalog.GetString(" successed!");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
             try
             {
                 LedNetPropertyInfo propertyValInfo = new LedNetPropertyInfo();
@@ -524,7 +524,7 @@ namespace LedshowYQ.Utils
                     }
                     else if (opRet != 0)
                     {
-                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(formatStr, cmdname + resultfalse), 0);
+                        this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, String.Format(formatStr, cmdname + failedSuffix), 0);
                         return false;
                     }
                     // Everything after the first NUL is dropped, which leaves the UTF-16 barcode
@@ -560,7 +560,7 @@ namespace LedshowYQ.Utils
             catch (Exception ex)
             {
                 // Exceptions are turned into false. The message is built but not shown.
-                errormsg = String.Format(formatStr, cmdname + resultfalse + ex.Message);
+                errormsg = String.Format(formatStr, cmdname + failedSuffix + ex.Message);
                 return false;
             }
         }

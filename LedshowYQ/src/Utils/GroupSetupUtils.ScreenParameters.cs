@@ -31,8 +31,8 @@ namespace LedshowYQ.Utils
             string messageFormat = "{0}\r\n";
 
             string strtitle = "";
-            string erronformat = GobalData.allcatalog.GetString(" failed!");
-            string susformat = GobalData.allcatalog.GetString(" successed!");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
+            string succeededSuffix = GobalData.allcatalog.GetString(" successed!");
 
             Alrerel.Xml.ScreenType screen_type_dw = screensendinfo.ScreenInfo.Obj;
 
@@ -84,7 +84,7 @@ namespace LedshowYQ.Utils
                     }
                     else if (iretbb != 0)
                     {
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat, 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix, 0, null);
                         return false;
                     }
 
@@ -133,7 +133,7 @@ namespace LedshowYQ.Utils
                     {
                         LeshowSecondCommand.NetCommSecondGeneration.net_logout(login_udp_v2);
                         bret = false;
-                        strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
+                        strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
                         sjsname = strtitle;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                     }
@@ -165,20 +165,20 @@ namespace LedshowYQ.Utils
                             if (trt_tm == 0)
                             {
                                 bret = true;
-                                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
+                                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
                                 sjsname = strtitle;
                             }
                             else
                             {
                                 bret = false;
-                                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
+                                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
                                 sjsname = strtitle;
                             }
                         }
                         else
                         {
                             bret = true;
-                            strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
+                            strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
                             sjsname = strtitle;
                         }
                         // Gives the controller 1.5 seconds to apply the new size before reading
@@ -215,26 +215,26 @@ namespace LedshowYQ.Utils
                             if (iret1 != 0)
                             {
                                 bret = false;
-                                sjsname = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat);
+                                sjsname = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix);
                             }
                             else
                             {
                                 bret = true;
-                                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
+                                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
                                 sjsname = strtitle;
                             }
                         }
                         else
                         {
                             bret = true;
-                            strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
+                            strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
                             sjsname = strtitle;
 
                         }
                         if (!size_sent)
                         {
                             bret = false;
-                            strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
+                            strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
                             sjsname = strtitle;
                         }
                         if (bret == true)
@@ -287,12 +287,12 @@ namespace LedshowYQ.Utils
                                 if (iret1 != 0 && iret1 != 17)//UDP模式TCP发送无所谓
                                 {
                                     bret = false;
-                                    sjsname = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + erronformat);
+                                    sjsname = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix);
                                 }
                                 else
                                 {
                                     bret = true;
-                                    strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
+                                    strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
                                     sjsname = strtitle;
                                 }
                             }
@@ -354,7 +354,7 @@ namespace LedshowYQ.Utils
                     bret = GobalData.cmdUtils.OnSetProperty(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, 0/*地址*/, "ControllerName"/*属性名称*/, screensendinfo.ScreenInfo.Obj.place /*属性值*/, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (bret == false)
                     {
-                        sjsname = string.Format(messageFormat, strtitle + erronformat);
+                        sjsname = string.Format(messageFormat, strtitle + failedSuffix);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
 
                         GobalData.cmdUtils.OnUDPLogout(hTcp);
@@ -370,9 +370,9 @@ namespace LedshowYQ.Utils
                     bret = OnSetScreenPlayStatus(screensendinfo, hTcp, true, false, true, false, true, false);
                     if (bret == false)
                     {
-                        sjsname = string.Format(messageFormat, strtitle + erronformat);
+                        sjsname = string.Format(messageFormat, strtitle + failedSuffix);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
-                        ErrorMeg = strtitle + erronformat;
+                        ErrorMeg = strtitle + failedSuffix;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                         return bret;
                     }
@@ -469,9 +469,9 @@ namespace LedshowYQ.Utils
                     bret = GobalData.cmdUtils.OnSetBoot(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, w, h, w_out, h_out, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if ((bret == false) || (return_.r_status != 0))
                     {
-                        sjsname = string.Format(messageFormat, strtitle + erronformat);
+                        sjsname = string.Format(messageFormat, strtitle + failedSuffix);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
-                        ErrorMeg = strtitle + erronformat;
+                        ErrorMeg = strtitle + failedSuffix;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                         blocal_SND_PCS_NEW = true;
                         return bret;
@@ -495,11 +495,11 @@ namespace LedshowYQ.Utils
                     bret = OnCommFPGAUpdateParaReset(screensendinfo, hTcp, System.Convert.ToByte((int)GobalData.FPGA_UpdateSync.UpdateAndConfig), srt_timer_elaps_t, is_Exe_SND_PCS);
                     if (bret == false)
                     {
-                        sjsname = string.Format(messageFormat, strtitle + erronformat);
+                        sjsname = string.Format(messageFormat, strtitle + failedSuffix);
                         // From this point, failures destroy the client handle directly instead of
                         // logging out.
                         LedNetServerLibAPI.DestroyClient(hTcp);
-                        ErrorMeg = strtitle + erronformat;
+                        ErrorMeg = strtitle + failedSuffix;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                         blocal_SND_PCS_NEW = true;
                         return bret;
@@ -516,9 +516,9 @@ namespace LedshowYQ.Utils
                         bret = OnSetScreenPlayStatus(screensendinfo, hTcp, true, true, true, true, true, true);
                         if (bret == false)
                         {
-                            sjsname = string.Format(messageFormat, strtitle + erronformat);
+                            sjsname = string.Format(messageFormat, strtitle + failedSuffix);
                             LedNetServerLibAPI.DestroyClient(hTcp);
-                            ErrorMeg = strtitle + erronformat;
+                            ErrorMeg = strtitle + failedSuffix;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
 
                             return bret;
@@ -531,9 +531,9 @@ namespace LedshowYQ.Utils
                         bret = GobalData.cmdUtils.OnAppRestart(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if ((bret == false) || (return_.r_status != 0))
                         {
-                            sjsname = string.Format(messageFormat, strtitle + erronformat);
+                            sjsname = string.Format(messageFormat, strtitle + failedSuffix);
                             LedNetServerLibAPI.DestroyClient(hTcp);
-                            ErrorMeg = strtitle + erronformat;
+                            ErrorMeg = strtitle + failedSuffix;
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
 
                             return false;
@@ -584,8 +584,8 @@ namespace LedshowYQ.Utils
                                 bret = GobalData.cmdUtils.OnQueryCmdStatus(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, order_id, outBuff3, ref outCount3, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 if ((bret == false) || (return_.r_status != 0))
                                 {
-                                    sjsname = string.Format(messageFormat, strtitle + erronformat);
-                                    ErrorMeg = strtitle + erronformat;
+                                    sjsname = string.Format(messageFormat, strtitle + failedSuffix);
+                                    ErrorMeg = strtitle + failedSuffix;
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
                                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
 
@@ -608,13 +608,13 @@ namespace LedshowYQ.Utils
 
                     if (blocal_SND_PCS_NEW == true)
                     {
-                        strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
+                        strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
                         sjsname = strtitle;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
                     }
                     else
                     {
-                        strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + susformat;
+                        strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
                         sjsname = strtitle;
                         bret = true;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 100, null);
@@ -628,7 +628,7 @@ namespace LedshowYQ.Utils
             {
                 bret = false;
                 ErrorMeg = error.Message;
-                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + erronformat;
+                strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
                 sjsname = strtitle;
                 // The exception path always tries to log out, even if no connection was made. A
                 // failure during the second-generation branch is not undone here.
