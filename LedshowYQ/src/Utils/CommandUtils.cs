@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Net;
 using System.Net.Sockets;
-using System.Resources;
 using System.Security.Cryptography;
 using System.Text;
 using System.IO;

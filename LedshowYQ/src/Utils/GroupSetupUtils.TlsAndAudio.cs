@@ -14,7 +14,6 @@ using LeshowSecondCommand;
 using Alrerel.DBUtils;
 using Alrerel.Xml;
 using System.Security.Cryptography.X509Certificates;
-using System.Resources;
 
 namespace LedshowYQ.Utils
 {

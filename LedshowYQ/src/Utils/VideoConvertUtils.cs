@@ -13,7 +13,6 @@ namespace LedshowYQ.Utils
     using LedshowYQ.BrireLix;
     using System.Runtime.InteropServices;
     using System.Linq;
-    using System.Resources;
 
     public class VideoConvertUtils
     {
