@@ -25,9 +25,9 @@ namespace LedshowYQ.Utils
         {
             bool bFlag = false;
             string sformat = "{0:s}";
-            string sformat1 = "";
+            string message = "";
             string sSetIP = GobalData.allcatalog.GetString("Set screen IP address command");
-            string sTip = GobalData.allcatalog.GetString(" failed!");
+            string failedSuffix = GobalData.allcatalog.GetString(" failed!");
             string sSuccess = GobalData.allcatalog.GetString(" successed!");
             uint hand = 0;
             LedshowCommand.return_type re = new LedshowCommand.return_type();
@@ -35,7 +35,7 @@ namespace LedshowYQ.Utils
             try
             {
                 string sErrorMeg = "";
-                sformat1 = string.Format(sformat, sSetIP + " ......");
+                message = string.Format(sformat, sSetIP + " ......");
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
                 // Tries the broadcast init up to three times in all. A handle of 0 means the init
@@ -50,17 +50,17 @@ namespace LedshowYQ.Utils
                     }
                     if (hand == 0)
                     {
-                        sformat1 = string.Format(sformat, GobalData.allcatalog.GetString("UDP broadcast initial failed!"));
+                        message = string.Format(sformat, GobalData.allcatalog.GetString("UDP broadcast initial failed!"));
                         if (fl != null)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sformat1, 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         }
                         return false;
                     }
                 }
                 if (fl != null)
                 {
-                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sformat1, 0, null);
+                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                 }
 
                 short device_type = (short)screensendinfo.ScreenInfo.Obj.device_type;
@@ -84,22 +84,22 @@ namespace LedshowYQ.Utils
                     // plain login failure.
                     if (re.r_error == 17L)//机型不匹配
                     {
-                        sformat1 = string.Format(sformat, GobalData.allcatalog.GetString("Controller model mismatch!"));
-                        sErrorMeg = sformat1;
+                        message = string.Format(sformat, GobalData.allcatalog.GetString("Controller model mismatch!"));
+                        sErrorMeg = message;
                         if (fl != null)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sformat1, 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         }
                         GobalData.cmdUtils.OnUDPLogout(hand);
                         return false;
                     }
                     else
                     {
-                        sformat1 = string.Format(sformat, GobalData.allcatalog.GetString("Logining control card failed!"));
-                        sErrorMeg = sformat1;
+                        message = string.Format(sformat, GobalData.allcatalog.GetString("Logining control card failed!"));
+                        sErrorMeg = message;
                         if (fl != null)
                         {
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sformat1, 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         }
                         GobalData.cmdUtils.OnUDPLogout(hand);
 
@@ -121,19 +121,19 @@ namespace LedshowYQ.Utils
 
 
 
-                sformat1 = string.Format(sformat, sSetIP) + "......";
+                message = string.Format(sformat, sSetIP) + "......";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                                          screensendinfo.ScreenInfo.Obj.ip,
-                                         sformat1,
+                                         message,
                                          20, null);
 
                 // Two 0xFF bytes read as Int16 give -1.
                 byte[] newip = { 0xFF, 0xFF };
                 short newnum = BitConverter.ToInt16(newip, 0);
-                sformat1 = GobalData.allcatalog.GetString("Switching control card for IP mode") + "......";
+                message = GobalData.allcatalog.GetString("Switching control card for IP mode") + "......";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                                  screensendinfo.ScreenInfo.Obj.ip,
-                                 sformat1,
+                                 message,
                                  65, null);
 
                 string user = screensendinfo.ScreenInfo.Obj.user;
@@ -169,11 +169,11 @@ namespace LedshowYQ.Utils
                     GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (!bFlag || re.r_status != 0L)
                     {
-                        sformat1 = string.Format(sformat, sSetIP + sTip);
+                        message = string.Format(sformat, sSetIP + failedSuffix);
                         GobalData.cmdUtils.OnUDPLogout(hand);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                                          screensendinfo.ScreenInfo.Obj.ip,
-                                         sformat1,
+                                         message,
                                          0, null);
 
                         // A nonzero r_status counts as a failure even when the call itself
@@ -188,20 +188,20 @@ namespace LedshowYQ.Utils
 
                     if (!bFlag || re.r_status != 0L)
                     {
-                        sformat1 = string.Format(sformat, sSetIP + sTip);
+                        message = string.Format(sformat, sSetIP + failedSuffix);
                         GobalData.cmdUtils.OnUDPLogout(hand);
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                                          screensendinfo.ScreenInfo.Obj.ip,
-                                         sformat1,
+                                         message,
                                          0, null);
 
                         return false;
                     }
 
-                    sformat1 = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
+                    message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), GobalData.DEFULT_APP_RESET);
                     fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                                      screensendinfo.ScreenInfo.Obj.ip,
-                                     sformat1,
+                                     message,
                                      80, null);
 
                     // Blocks the calling thread for DEFULT_APP_RESET seconds, for example 10
@@ -210,12 +210,12 @@ namespace LedshowYQ.Utils
                     Thread.Sleep(GobalData.DEFULT_APP_RESET * 1000);
                 }
 
-                sformat1 = sSetIP + sSuccess;
+                message = sSetIP + sSuccess;
                 // The screen is marked bound even when no mode change was sent.
                 screensendinfo.ScreenInfo.Obj.is_binding = 1;
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                                  screensendinfo.ScreenInfo.Obj.ip,
-                                 sformat1,
+                                 message,
                                  100, null);
                 // The handle is logged out here only when the mode was not changed. After a mode
                 // change and restart it is left open and DWHAND_PORT is not touched.
@@ -231,7 +231,7 @@ namespace LedshowYQ.Utils
             {
 
                 // The exception text is added to the screen message and also kept in ErrorMeg.
-                sformat1 = string.Format(sformat, sSetIP + sTip + exception.Message);
+                message = string.Format(sformat, sSetIP + failedSuffix + exception.Message);
 
 
                 bFlag = false;
@@ -240,7 +240,7 @@ namespace LedshowYQ.Utils
 
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier,
                                   screensendinfo.ScreenInfo.Obj.ip,
-                                 sformat1,
+                                 message,
                                  0, null);
             }
             return bFlag;

@@ -445,8 +445,8 @@ namespace LedshowYQ.Utils
             try
             {
                 ScreenNode other;
-                bool flag = GobalData.OnDetermineIPInfoNoConflict(uniqueidentifier, tmp_ip, GobalData.ScreenNodes,null, out other, "");
-                while (!flag)
+                bool noConflict = GobalData.OnDetermineIPInfoNoConflict(uniqueidentifier, tmp_ip, GobalData.ScreenNodes,null, out other, "");
+                while (!noConflict)
                 {
                     string[] arrIp = tmp_ip.Split(new char[] { '.' });
 
@@ -459,7 +459,7 @@ namespace LedshowYQ.Utils
                         ip4 = 2;
                     }
                     tmp_ip = "192.168." + ip3.ToString() + "." + ip4.ToString();
-                    flag = GobalData.OnDetermineIPInfoNoConflict(uniqueidentifier, tmp_ip, GobalData.ScreenNodes,  null, out other, "");
+                    noConflict = GobalData.OnDetermineIPInfoNoConflict(uniqueidentifier, tmp_ip, GobalData.ScreenNodes,  null, out other, "");
 
 
 
