@@ -2110,7 +2110,7 @@ namespace LedshowYQ
                         MaterialInfoData = SetDataBuffer(ref MaterialInfoData, headernum, MaterialInfo);
                         headernum += MaterialInfo.Length;
 
-                        matrixFileStream.Write(MaterialInfoData, 0, (int)total_header_len);
+                        matrixFileStream.Write(MaterialInfoData, 0, total_header_len);
                         matrixFileStream.Flush();
 
                         // Both streams are closed before the temporary file is deleted, because
@@ -2179,7 +2179,7 @@ namespace LedshowYQ
                         fontStyle = fontStyle | FontStyle.Underline;
 
                     // A font size of 0 means 26.
-                    Font font_ = new Font(fontFamily, pt.font_size == 0 ? 26 : (float)pt.font_size, fontStyle);
+                    Font font_ = new Font(fontFamily, pt.font_size == 0 ? 26 : pt.font_size, fontStyle);
 
                     Color font_color = GlobalHelper.OnConvertStringToColor(pt.font_color);
                     // Text is read with the system ANSI code page. A read failure gives an empty

@@ -1248,7 +1248,7 @@ namespace LedshowYQ
                 GobalData.MainForm.LeftView.treePanelView.OnGetSelectTNByCsguid(s,false);
                 // The raw pointer and length go on to TopView in a posted message, so the native
                 // memory has to stay valid until that message is handled.
-                Win32API.PostMessage(GobalData.MainForm.TopView.Handle, GobalData.WM_AREA_ACTIVE, (uint)len, str);
+                Win32API.PostMessage(GobalData.MainForm.TopView.Handle, GobalData.WM_AREA_ACTIVE, len, str);
             }
             catch (System.Exception ex)
 			{
@@ -1272,7 +1272,7 @@ namespace LedshowYQ
 
             uint dwsize = (uint)(w + (h << 16));
 
-            Win32API.PostMessage(GobalData.MainForm.TopView.Handle, GobalData.WM_AREA_MOVE, (uint)dwPoint, (uint)dwsize);
+            Win32API.PostMessage(GobalData.MainForm.TopView.Handle, GobalData.WM_AREA_MOVE, dwPoint, dwsize);
         }
         /// <summary>
         /// 修改节目
@@ -2225,7 +2225,7 @@ namespace LedshowYQ
                                             else
                                             {
                                                 nConvertType = convertInfo.IsConvert;
-                                                picInfo = (YBPPicInfo)convertInfo.Info;
+                                                picInfo = convertInfo.Info;
                                             }
                                         }
                                         else if (extension.ToLower().Equals(".gif"))

@@ -329,13 +329,13 @@ namespace LedshowYQ {
             yb_luarInfo.usetxt = Convert.ToInt32(yb_luarpanel.dispaly_fixed_text);
             yb_luarInfo.inputtxt = Marshal.StringToHGlobalUni(FormPublicMethod.OnConvertTextToHexString(yb_luarpanel.fixed_text));
             yb_luarInfo.inputtxtcolor = GlobalHelper.OnConvertStringToColor(yb_luarpanel.fixed_text_color).ToArgb();
-            // These enable flags are cast straight to int, so any non-zero value counts as set on
+            // These enable flags are passed on as they are, so any non-zero value counts as set on
             // the native side.
-            yb_luarInfo.useymd = (int)yb_luarpanel.tian_gan_enable;
+            yb_luarInfo.useymd = yb_luarpanel.tian_gan_enable;
             yb_luarInfo.ymdcolor = GlobalHelper.OnConvertStringToColor(yb_luarpanel.tian_gan_color).ToArgb();
-            yb_luarInfo.usemonth = (int)yb_luarpanel.lunar_calendar_enable;
+            yb_luarInfo.usemonth = yb_luarpanel.lunar_calendar_enable;
             yb_luarInfo.monthcolor = GlobalHelper.OnConvertStringToColor(yb_luarpanel.lunar_calendar_color).ToArgb();
-            yb_luarInfo.usesolar = (int)yb_luarpanel.solar_term_enable;
+            yb_luarInfo.usesolar = yb_luarpanel.solar_term_enable;
             yb_luarInfo.solarcolor = GlobalHelper.OnConvertStringToColor(yb_luarpanel.solar_term_color).ToArgb();
             yb_luarInfo.reslt_w = 0;
             yb_luarInfo.reslt_h = 0;
@@ -693,7 +693,7 @@ namespace LedshowYQ {
                 editorFontSty |= FontStyle.Underline;
             }
 
-            Font editorFont = new Font(editorFontFam, (float)sensorType.font_size, editorFontSty);
+            Font editorFont = new Font(editorFontFam, sensorType.font_size, editorFontSty);
             Color drawColor = GlobalHelper.OnConvertStringToColor(sensorType.normal_color);
 
             string strvaltext = sensorType.fixed_text;
@@ -850,7 +850,7 @@ namespace LedshowYQ {
                     editorFontSty |= FontStyle.Underline;
                 }
 
-                Font editorFont = new Font(editorFontFam, (float)sensorpanel.font_size, editorFontSty);
+                Font editorFont = new Font(editorFontFam, sensorpanel.font_size, editorFontSty);
                 // A glyph's width is found by measuring this sample string, then measuring it
                 // again with the glyph removed, and taking the difference. For example, 300 px
                 // minus 288 px gives 12 px.
@@ -896,7 +896,7 @@ namespace LedshowYQ {
                     // Units are drawn smaller, at font_size × unit_scale / 100. For example, size
                     // 16 at scale 75 gives 12.
                     int unit_width = (int)(sensorpanel.font_size * (sensorpanel.unit_scale / 100.0));
-                    editorFont = new Font(editorFontFam, (float)unit_width, editorFontSty);
+                    editorFont = new Font(editorFontFam, unit_width, editorFontSty);
                     // For languages other than English and Simplified Chinese, the unit text is
                     // passed through ToDBC before drawing.
                     if(GobalData.languageTypeEnum != LanguageTypeEnum.English && GobalData.languageTypeEnum != LanguageTypeEnum.SimplifiedChinese) {

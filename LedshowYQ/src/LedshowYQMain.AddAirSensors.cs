@@ -35,14 +35,14 @@ namespace LedshowYQ
                     if (selectedNode.Level == 2)
                     {
                         refreshTreeNode = selectedNode;
-                        sNode = (ScreenNode)(((TreeNode)selectedNode.Parent).Tag);
-                        pNode = (ProgramInfoNode)(((TreeNode)selectedNode).Tag);
+                        sNode = (ScreenNode)selectedNode.Parent.Tag;
+                        pNode = (ProgramInfoNode)selectedNode.Tag;
                     }
                     else if (selectedNode.Level == 3)
                     {
                         refreshTreeNode = selectedNode.Parent;
-                        sNode = (ScreenNode)(((TreeNode)selectedNode.Parent.Parent).Tag);
-                        pNode = (ProgramInfoNode)(((TreeNode)selectedNode.Parent).Tag);
+                        sNode = (ScreenNode)selectedNode.Parent.Parent.Tag;
+                        pNode = (ProgramInfoNode)selectedNode.Parent.Tag;
                     }
                     else
                     {
@@ -204,14 +204,14 @@ namespace LedshowYQ
                     if (selectedNode.Level == 2)
                     {
                         refreshTreeNode = selectedNode;
-                        sNode = (ScreenNode)(((TreeNode)selectedNode.Parent).Tag);
-                        pNode = (ProgramInfoNode)(((TreeNode)selectedNode).Tag);
+                        sNode = (ScreenNode)selectedNode.Parent.Tag;
+                        pNode = (ProgramInfoNode)selectedNode.Tag;
                     }
                     else if (selectedNode.Level == 3)
                     {
                         refreshTreeNode = selectedNode.Parent;
-                        sNode = (ScreenNode)(((TreeNode)selectedNode.Parent.Parent).Tag);
-                        pNode = (ProgramInfoNode)(((TreeNode)selectedNode.Parent).Tag);
+                        sNode = (ScreenNode)selectedNode.Parent.Parent.Tag;
+                        pNode = (ProgramInfoNode)selectedNode.Parent.Tag;
                     }
                     else
                     {
@@ -357,14 +357,14 @@ namespace LedshowYQ
                     if (selectedNode.Level == 2)
                     {
                         refreshTreeNode = selectedNode;
-                        sNode = (ScreenNode)(((TreeNode)selectedNode.Parent).Tag);
-                        pNode = (ProgramInfoNode)(((TreeNode)selectedNode).Tag);
+                        sNode = (ScreenNode)selectedNode.Parent.Tag;
+                        pNode = (ProgramInfoNode)selectedNode.Tag;
                     }
                     else if (selectedNode.Level == 3)
                     {
                         refreshTreeNode = selectedNode.Parent;
-                        sNode = (ScreenNode)(((TreeNode)selectedNode.Parent.Parent).Tag);
-                        pNode = (ProgramInfoNode)(((TreeNode)selectedNode.Parent).Tag);
+                        sNode = (ScreenNode)selectedNode.Parent.Parent.Tag;
+                        pNode = (ProgramInfoNode)selectedNode.Parent.Tag;
                     }
                     else
                     {

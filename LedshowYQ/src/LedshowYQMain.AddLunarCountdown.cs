@@ -502,7 +502,7 @@ namespace LedshowYQ
                 sensorNode.Obj.unit_scale = GobalData.sensorDefaultValueSettings.unit_scale;//温度单位 （0摄氏度，1华氏度，2开氏度）
                 // The coefficient passes through int before float, so any fractional part is
                 // dropped; 1.8 becomes 1.0f.
-                sensorNode.Obj.unitCoefficient = (float)((int)GobalData.sensorDefaultValueSettings.unitCoefficient);
+                sensorNode.Obj.unitCoefficient = (int)GobalData.sensorDefaultValueSettings.unitCoefficient;
                 sensorNode.Obj.unitType = GobalData.sensorDefaultValueSettings.unitType;
                 sensorNode.Obj.updateFrequency = GobalData.sensorDefaultValueSettings.updateFrequency;
                 sensorNode.Obj.z_order = z_order;

@@ -559,26 +559,26 @@ namespace LedshowYQ
                 // The hand lengths are fixed, not read from settings. They grow from hour (0.6) to
                 // minute (0.7) to second (0.8).
                 clockNode.Obj.hourhand_length = 0.6;
-                clockNode.Obj.hourhand_width = (int)GobalData.clockPanelDefaultValueSettings.hourhand_width;
+                clockNode.Obj.hourhand_width = GobalData.clockPanelDefaultValueSettings.hourhand_width;
                 clockNode.Obj.minhand_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.minhand_color, "#ff00FF00");
                 clockNode.Obj.minhand_length = 0.7;
-                clockNode.Obj.minhand_width = (int)GobalData.clockPanelDefaultValueSettings.minhand_width;
+                clockNode.Obj.minhand_width = GobalData.clockPanelDefaultValueSettings.minhand_width;
                 clockNode.Obj.secondhand_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.secondhand_color, "#ffff0000");
                 clockNode.Obj.secondhand_length = 0.8;
-                clockNode.Obj.secondhand_width = (int)GobalData.clockPanelDefaultValueSettings.secondhand_width;
+                clockNode.Obj.secondhand_width = GobalData.clockPanelDefaultValueSettings.secondhand_width;
                 clockNode.Obj.integral_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.integral_color, "#FFFFFFFF");
                 clockNode.Obj.integral_shape = GobalData.clockPanelDefaultValueSettings.integral_shape;
-                clockNode.Obj.integral_width = (int)GobalData.clockPanelDefaultValueSettings.integral_width;
+                clockNode.Obj.integral_width = GobalData.clockPanelDefaultValueSettings.integral_width;
                 clockNode.Obj.minute_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.minute_color, "#FF00FF00");
                 clockNode.Obj.minute_shape = GobalData.clockPanelDefaultValueSettings.minute_shape;
-                clockNode.Obj.minute_width = (int)GobalData.clockPanelDefaultValueSettings.minute_width;
+                clockNode.Obj.minute_width = GobalData.clockPanelDefaultValueSettings.minute_width;
                 clockNode.Obj.rightangle_color = GlobalHelper.OnConvertColorToString(GobalData.clockPanelDefaultValueSettings.rightangle_color, "#FFFFFFFF");
                 clockNode.Obj.rightangle_shape = GobalData.clockPanelDefaultValueSettings.rightangle_shape;
-                clockNode.Obj.rightangle_width = (int)GobalData.clockPanelDefaultValueSettings.rightangle_width;
+                clockNode.Obj.rightangle_width = GobalData.clockPanelDefaultValueSettings.rightangle_width;
 
                 clockNode.Obj.timediff_flag = Convert.ToInt32(GobalData.clockPanelDefaultValueSettings.timediff_flag);
-                clockNode.Obj.timediff_hour = (int)GobalData.clockPanelDefaultValueSettings.timediff_hour;
-                clockNode.Obj.timediff_min = (int)GobalData.clockPanelDefaultValueSettings.timediff_min;
+                clockNode.Obj.timediff_hour = GobalData.clockPanelDefaultValueSettings.timediff_hour;
+                clockNode.Obj.timediff_min = GobalData.clockPanelDefaultValueSettings.timediff_min;
 
                 clockNode.Obj.ymd_enable = Convert.ToInt32(GobalData.clockPanelDefaultValueSettings.date_enable);
                 // The date and week text start at offset 0,0 with text "0". Only their fonts and

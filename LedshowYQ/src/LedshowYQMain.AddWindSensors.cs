@@ -30,7 +30,7 @@ namespace LedshowYQ
                 // Tree levels: level 1 is a screen, level 2 a program and level 3 an item inside a
                 // program. A selected level-3 item resolves to its parent program, so the new
                 // sensor goes next to it.
-                TreeNode tn = this.LeftView.treePanelView.programTreeView.SelectedNode as TreeNode;
+                TreeNode tn = this.LeftView.treePanelView.programTreeView.SelectedNode;
                 TreeNode snode = new TreeNode();
                 TreeNode ptn = null;
                 ScreenNode screenN = null;
@@ -142,7 +142,7 @@ namespace LedshowYQ
                 sn.Obj.transparency = GobalData.sensorDefaultValueSettings.transparency;
                 sn.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                 sn.Obj.unit_scale = GobalData.sensorDefaultValueSettings.unit_scale;
-                sn.Obj.unitCoefficient = (float)GobalData.sensorDefaultValueSettings.unitCoefficient;
+                sn.Obj.unitCoefficient = GobalData.sensorDefaultValueSettings.unitCoefficient;
                 sn.Obj.unitType = GobalData.sensorDefaultValueSettings.unitType;
                 sn.Obj.updateFrequency = GobalData.sensorDefaultValueSettings.updateFrequency;
                 sn.Obj.z_order = (maxz);
@@ -216,7 +216,7 @@ namespace LedshowYQ
         {
             try
             {
-                TreeNode tn = this.LeftView.treePanelView.programTreeView.SelectedNode as TreeNode;
+                TreeNode tn = this.LeftView.treePanelView.programTreeView.SelectedNode;
                 TreeNode snode = new TreeNode();
                 TreeNode ptn = null;
                 ScreenNode screenN = null;
@@ -312,7 +312,7 @@ namespace LedshowYQ
                 sn.Obj.transparency = GobalData.sensorDefaultValueSettings.transparency;
                 sn.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                 sn.Obj.unit_scale = GobalData.sensorDefaultValueSettings.unit_scale;
-                sn.Obj.unitCoefficient = (float)GobalData.sensorDefaultValueSettings.unitCoefficient;
+                sn.Obj.unitCoefficient = GobalData.sensorDefaultValueSettings.unitCoefficient;
                 sn.Obj.unitType = GobalData.sensorDefaultValueSettings.unitType;
                 sn.Obj.updateFrequency = GobalData.sensorDefaultValueSettings.updateFrequency;
                 sn.Obj.z_order = (maxz);
@@ -372,7 +372,7 @@ namespace LedshowYQ
         {
             try
             {
-                TreeNode tn = this.LeftView.treePanelView.programTreeView.SelectedNode as TreeNode;
+                TreeNode tn = this.LeftView.treePanelView.programTreeView.SelectedNode;
                 TreeNode snode = new TreeNode();
                 TreeNode ptn = null;
                 ScreenNode screenN = null;
@@ -458,7 +458,7 @@ namespace LedshowYQ
                 sn.Obj.transparency = GobalData.sensorDefaultValueSettings.transparency;
                 sn.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                 sn.Obj.unit_scale = GobalData.sensorDefaultValueSettings.unit_scale;
-                sn.Obj.unitCoefficient = (float)GobalData.sensorDefaultValueSettings.unitCoefficient;
+                sn.Obj.unitCoefficient = GobalData.sensorDefaultValueSettings.unitCoefficient;
                 sn.Obj.unitType = GobalData.sensorDefaultValueSettings.unitType;
                 sn.Obj.updateFrequency = GobalData.sensorDefaultValueSettings.updateFrequency;
                 sn.Obj.z_order = (maxz);
@@ -519,7 +519,7 @@ namespace LedshowYQ
         {
             try
             {
-                TreeNode tn = this.LeftView.treePanelView.programTreeView.SelectedNode as TreeNode;
+                TreeNode tn = this.LeftView.treePanelView.programTreeView.SelectedNode;
                 TreeNode snode = new TreeNode();
                 TreeNode ptn = null;
                 ScreenNode screenN = null;
@@ -616,7 +616,7 @@ namespace LedshowYQ
                 sn.Obj.transparency = GobalData.sensorDefaultValueSettings.transparency;
                 sn.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                 sn.Obj.unit_scale = GobalData.sensorDefaultValueSettings.unit_scale;
-                sn.Obj.unitCoefficient = (float)GobalData.sensorDefaultValueSettings.unitCoefficient;
+                sn.Obj.unitCoefficient = GobalData.sensorDefaultValueSettings.unitCoefficient;
                 sn.Obj.unitType = GobalData.sensorDefaultValueSettings.unitType;
                 sn.Obj.updateFrequency = GobalData.sensorDefaultValueSettings.updateFrequency;
                 sn.Obj.z_order = (maxz);

@@ -58,7 +58,7 @@ namespace LedshowYQ
                     return;
                 }
 
-                TreeNode node = LeftView.treePanelView.programTreeView.SelectedNode as TreeNode;
+                TreeNode node = LeftView.treePanelView.programTreeView.SelectedNode;
                 TreeNode screenNode = GobalData.GetScreenNode(node);
                 LedshowYQ.Model.ScreenNode screenInfo = null;
                 if (screenNode != null)
@@ -705,7 +705,7 @@ namespace LedshowYQ
                     UtiltsHelper.OnDeleteTmpFiles(GobalData.ProjectPath + GobalData.projectFtpPath);
                 }
 
-                TreeNode selectedNode = LeftView.treePanelView.programTreeView.SelectedNode as TreeNode;
+                TreeNode selectedNode = LeftView.treePanelView.programTreeView.SelectedNode;
                 TreeNode screenNode = GobalData.GetScreenNode(selectedNode);
                 if (screenNode == null)
                 {

@@ -30,7 +30,7 @@ namespace LedshowYQ
 					return;
 				}
 				ScreenNode objScreenNode = (ScreenNode)screenTreeNode.Tag;
-				Alrerel.Xml.ScreenType screentype = (ScreenType)objScreenNode.Obj;
+				Alrerel.Xml.ScreenType screentype = objScreenNode.Obj;
 				// Screens in the Counst network mode are reached through the cloud server, so
 				// without a login nothing can be sent.
 				if (screentype.network_mode == (int)LedNetWorkMode.Counst)

@@ -422,7 +422,7 @@ namespace LedshowYQ
                 myFontCollection.AddFontFile(GobalData.gdata_yb_appsoft_settings_path + "/Dengb.ttf");
                 // The font comes from the first family in Dengb.ttf at 7.8 pt. Charset 134 is the
                 // GDI GB2312 charset byte, so Chinese menu text renders.
-                System.Drawing.Font font = new System.Drawing.Font(myFontCollection.Families[0].Name, 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+                System.Drawing.Font font = new System.Drawing.Font(myFontCollection.Families[0].Name, 7.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
                 this.MainMenuStrip.Font = font;
                 this.toolStrip1.Font = font;
             }

@@ -108,8 +108,8 @@ namespace LedshowYQ {
                             // A match asks the user to choose. No skips this screen entirely; Yes
                             // sets needDelete and the import goes on.
                             if (isMatch) {
-                                string str = ((ResourceManager)GobalData.allcatalog).GetString("Choose");
-                                System.Resources.ResourceManager resourceManager1 = (System.Resources.ResourceManager)GobalData.allcatalog;
+                                string str = GobalData.allcatalog.GetString("Choose");
+                                System.Resources.ResourceManager resourceManager1 = GobalData.allcatalog;
                                 string text = resourceManager1.GetString("Yes to overwrite, No to continue.");
                                 DialogResult dialog = MessageBox.Show(text, str, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                                 if (dialog == DialogResult.Yes) {
@@ -448,7 +448,7 @@ namespace LedshowYQ {
                 // partial output, saves the settings and ends the process. Cancel keeps the
                 // application open.
                 if (GobalData.Poem.converting || GobalData.Poem.FileInfos.Count > 0) {
-                    result = MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("Video is converting ,weather to quit?"), ((ResourceManager)GobalData.allcatalog).GetString("Prompt"), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                    result = MessageBox.Show(GobalData.allcatalog.GetString("Video is converting ,weather to quit?"), GobalData.allcatalog.GetString("Prompt"), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     if (result == DialogResult.OK) {
                         int stpmedia = YBLedContentData.stopMediaFile();
                         if (File.Exists(GobalData.Poem.convertDestName)) {
@@ -481,7 +481,7 @@ namespace LedshowYQ {
                 // programSaved chooses the prompt. When saved, the user only confirms the exit.
                 // When unsaved, Yes saves first and No quits without saving.
                 if (this.programSaved) {
-                    result = MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("Are you sure you exit the program?"), ((ResourceManager)GobalData.allcatalog).GetString("Prompt"), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                    result = MessageBox.Show(GobalData.allcatalog.GetString("Are you sure you exit the program?"), GobalData.allcatalog.GetString("Prompt"), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     if (result == DialogResult.OK) {
                         if (GobalData.RestartApp) {
                             using (StreamWriter writer = new StreamWriter(appPath)) {
@@ -497,7 +497,7 @@ namespace LedshowYQ {
                         return;
                     }
                 } else {
-                    result = MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("Save the program before exist?"), ((ResourceManager)GobalData.allcatalog).GetString("Prompt"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
+                    result = MessageBox.Show(GobalData.allcatalog.GetString("Save the program before exist?"), GobalData.allcatalog.GetString("Prompt"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
                     if (result == DialogResult.Yes) {
                         OnSaveConfigSettingsXmlDoc();
                         if (GobalData.RestartApp) {
@@ -540,7 +540,7 @@ namespace LedshowYQ {
                 }
                 DialogResult result;
                 if (GobalData.Poem.converting || GobalData.Poem.FileInfos.Count > 0) {
-                    result = MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("Video is converting ,weather to quit?"), ((ResourceManager)GobalData.allcatalog).GetString("Prompt"), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                    result = MessageBox.Show(GobalData.allcatalog.GetString("Video is converting ,weather to quit?"), GobalData.allcatalog.GetString("Prompt"), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     if (result == DialogResult.OK) {
                         OnSaveConfigSettingsXmlDoc();
                         int ret = YBLedContentData.stopMediaFile();
@@ -559,7 +559,7 @@ namespace LedshowYQ {
                 // Unsaved design edits in TopView also count as unsaved work, so the save prompt
                 // is shown for them.
                 if (this.programSaved && !this.TopView.designCtrlChanged) {
-                    result = MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("Are you sure you exit the program?"), ((ResourceManager)GobalData.allcatalog).GetString("Prompt"), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
+                    result = MessageBox.Show(GobalData.allcatalog.GetString("Are you sure you exit the program?"), GobalData.allcatalog.GetString("Prompt"), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     if (result == DialogResult.OK) {
                         YBConvert.com_excel_Free_thread(GobalData.ExcelIndex);
                         Process.GetCurrentProcess().Kill();
@@ -567,7 +567,7 @@ namespace LedshowYQ {
                         e.Cancel = true;
                     }
                 } else if (!this.programSaved || this.TopView.designCtrlChanged) {
-                    result = MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("Save the program before exist?"), ((ResourceManager)GobalData.allcatalog).GetString("Prompt"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
+                    result = MessageBox.Show(GobalData.allcatalog.GetString("Save the program before exist?"), GobalData.allcatalog.GetString("Prompt"), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
                     if (result == DialogResult.Yes) {
                         // Program files queued for deletion are only removed when the user chooses
                         // to save.

@@ -43,13 +43,13 @@ namespace LedshowYQ
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Tag;
                     initZ_Order = this.OnGetTreeNodeName(selectTN, 3, "Colorful words", out dynamicCount);
-                    str = ((ResourceManager)GobalData.allcatalog).GetString("Colorful words") + "-" + dynamicCount;
+                    str = GobalData.allcatalog.GetString("Colorful words") + "-" + dynamicCount;
                 }
                 else if (selectTN.Level == 3)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Parent.Tag;
                     initZ_Order = this.OnGetTreeNodeName(selectTN.Parent, 3, "Colorful words", out dynamicCount);
-                    str = ((ResourceManager)GobalData.allcatalog).GetString("Colorful words") + "-" + dynamicCount;
+                    str = GobalData.allcatalog.GetString("Colorful words") + "-" + dynamicCount;
                 }
                 if (!this.OnCheckAddPanel(programInfoNode, this.ScreenNode.Obj.device_type, false))
                 {
@@ -142,7 +142,7 @@ namespace LedshowYQ
                 {
                     selectTN.Parent.Nodes.Add(treeNode);
                 }
-                LedScreen.AddPicObj(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelColorful.Obj.unique_identifier, panelColorful.Obj.x, panelColorful.Obj.y, panelColorful.Obj.x + panelColorful.Obj.w, panelColorful.Obj.y + panelColorful.Obj.h, (float)((double)panelColorful.Obj.transparency / 100.0), panelColorful.Obj.z_order, panelColorful.Obj.name);
+                LedScreen.AddPicObj(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelColorful.Obj.unique_identifier, panelColorful.Obj.x, panelColorful.Obj.y, panelColorful.Obj.x + panelColorful.Obj.w, panelColorful.Obj.y + panelColorful.Obj.h, (float)(panelColorful.Obj.transparency / 100.0), panelColorful.Obj.z_order, panelColorful.Obj.name);
                 for (int index = 0; index < panelColorful.Obj.Items.Count; index++)
                 {
                     if (panelColorful.Obj.Items[index] is PictureColorfulUnitType)
@@ -172,8 +172,8 @@ namespace LedshowYQ
                                 speed = 17;
                             }
                         }
-                        int num = (pictureColorfulUnitType2.wave_amplitude == 1) ? 1 : ((int)((double)pictureColorfulUnitType2.wave_amplitude * 2.5));
-                        LedScreen.AddTxtItem(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelColorful.Obj.unique_identifier, pictureColorfulUnitType2.file, pictureColorfulUnitType2.display_effects, speed, pictureColorfulUnitType2.stay_time, panelColorful.Obj.layout, panelColorful.Obj.bg_transparency, pictureColorfulUnitType2.wave_effects, pictureColorfulUnitType2.wave_count, pictureColorfulUnitType2.wave_speed, (float)num / 1000f);
+                        int num = (pictureColorfulUnitType2.wave_amplitude == 1) ? 1 : ((int)(pictureColorfulUnitType2.wave_amplitude * 2.5));
+                        LedScreen.AddTxtItem(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelColorful.Obj.unique_identifier, pictureColorfulUnitType2.file, pictureColorfulUnitType2.display_effects, speed, pictureColorfulUnitType2.stay_time, panelColorful.Obj.layout, panelColorful.Obj.bg_transparency, pictureColorfulUnitType2.wave_effects, pictureColorfulUnitType2.wave_count, pictureColorfulUnitType2.wave_speed, num / 1000f);
                     }
                     else if (panelColorful.Obj.Items[index] is PictureColorfulStyleUnitType)
                     {
@@ -287,13 +287,13 @@ namespace LedshowYQ
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Tag;
                     initZ_Order = this.OnGetTreeNodeName(selectTN, 3, "Dynamic", out dynamicCount);
-                    str = ((ResourceManager)GobalData.allcatalog).GetString("Dynamic") + "-" + dynamicCount;
+                    str = GobalData.allcatalog.GetString("Dynamic") + "-" + dynamicCount;
                 }
                 else if (selectTN.Level == 3)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Parent.Tag;
                     initZ_Order = this.OnGetTreeNodeName(selectTN.Parent, 3, "Dynamic", out dynamicCount);
-                    str = ((ResourceManager)GobalData.allcatalog).GetString("Dynamic") + "-" + dynamicCount;
+                    str = GobalData.allcatalog.GetString("Dynamic") + "-" + dynamicCount;
                 }
                 if (!this.OnCheckAddPanel(programInfoNode, this.ScreenNode.Obj.device_type, true))
                 {
@@ -342,7 +342,7 @@ namespace LedshowYQ
                 {
                     selectTN.Parent.Nodes.Add(treeNode);
                 }
-                LedScreen.AddPicObj(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, areaNode.Obj.unique_identifier, areaNode.Obj.x, areaNode.Obj.y, areaNode.Obj.x + areaNode.Obj.w, areaNode.Obj.y + areaNode.Obj.h, (float)((double)areaNode.Obj.transparency / 100.0), areaNode.Obj.z_order, areaNode.Obj.name);
+                LedScreen.AddPicObj(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, areaNode.Obj.unique_identifier, areaNode.Obj.x, areaNode.Obj.y, areaNode.Obj.x + areaNode.Obj.w, areaNode.Obj.y + areaNode.Obj.h, (float)(areaNode.Obj.transparency / 100.0), areaNode.Obj.z_order, areaNode.Obj.name);
                 foreach (DynamicUnitType dynamicUnitType2 in areaNode.Obj.Items)
                 {
                     DynamicUnitType dynamicUnitType3 = dynamicUnitType2;
@@ -459,13 +459,13 @@ namespace LedshowYQ
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Tag;
                     initZ_Order = this.OnGetTreeNodeName(selectTN, 3, "Network data", out dynamicCount);
-                    str = ((ResourceManager)GobalData.allcatalog).GetString("Network data") + "-" + dynamicCount;
+                    str = GobalData.allcatalog.GetString("Network data") + "-" + dynamicCount;
                 }
                 else if (selectTN.Level == 3)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Parent.Tag;
                     initZ_Order = this.OnGetTreeNodeName(selectTN.Parent, 3, "Network data", out dynamicCount);
-                    str = ((ResourceManager)GobalData.allcatalog).GetString("Network data") + "-" + dynamicCount;
+                    str = GobalData.allcatalog.GetString("Network data") + "-" + dynamicCount;
                 }
                 if (!this.OnCheckAddPanel(programInfoNode, this.ScreenNode.Obj.device_type, true))
                 {
@@ -489,7 +489,7 @@ namespace LedshowYQ
                 {
                     selectTN.Parent.Nodes.Add(treeNode);
                 }
-                LedScreen.AddPicObj(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, areaNode.Obj.unique_identifier, areaNode.Obj.x, areaNode.Obj.y, areaNode.Obj.x + areaNode.Obj.w, areaNode.Obj.y + areaNode.Obj.h, (float)((double)areaNode.Obj.transparency / 100.0), areaNode.Obj.z_order, areaNode.Obj.name);
+                LedScreen.AddPicObj(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, areaNode.Obj.unique_identifier, areaNode.Obj.x, areaNode.Obj.y, areaNode.Obj.x + areaNode.Obj.w, areaNode.Obj.y + areaNode.Obj.h, (float)(areaNode.Obj.transparency / 100.0), areaNode.Obj.z_order, areaNode.Obj.name);
                 DynamicUnitType dynamicUnitType = new DynamicUnitType();
                 dynamicUnitType.alignment_h = areaNode.Obj.font_align.ToString();
                 dynamicUnitType.font_size = areaNode.Obj.font_size;
@@ -673,17 +673,17 @@ namespace LedshowYQ
 			{
 				if (programNode.Obj.program_share)
 				{
-					System.Windows.Forms.MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("The program sharing has been locked, for editing,Please right click to cancel sharing"));
+					System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing"));
 					return false;
 				}
 				if (!FormPublicMethod.OnCheckProgramAddPanel(programNode, deviceType, out num2, out num))
 				{
-                    System.Windows.Forms.MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("Maximum support zones") + num2);
+                    System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("Maximum support zones") + num2);
                     return false;
 				}
 				if (isDynamic && num > 31)
 				{
-                    System.Windows.Forms.MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("Dynamic Zone") + " " + ((ResourceManager)GobalData.allcatalog).GetString("Maximum number of support") + 32);
+                    System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("Dynamic Zone") + " " + GobalData.allcatalog.GetString("Maximum number of support") + 32);
                     return false;
 				}
 				return true;

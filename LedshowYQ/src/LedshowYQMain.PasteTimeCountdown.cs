@@ -35,14 +35,14 @@ namespace LedshowYQ
 					{
 						num = OnGetTreeNodeName(selectTN, 3, "Time", out num2);
 						object text2 = text;
-						ResourceManager allcatalog = (ResourceManager)GobalData.allcatalog;
+						ResourceManager allcatalog = GobalData.allcatalog;
 						text = string.Concat(text2, allcatalog.GetString("Time"), "-", num2);
 					}
 					else if (panelTime.Obj.window_type == 1)
 					{
 						num = OnGetTreeNodeName(selectTN, 3, "Lunar", out num2);
                         object text3 = text;
-                        ResourceManager allcatalog2 = (ResourceManager)GobalData.allcatalog;
+                        ResourceManager allcatalog2 = GobalData.allcatalog;
                         text = string.Concat(text3, allcatalog2.GetString("Lunar"), "-", num2);
 					}
 				}
@@ -53,14 +53,14 @@ namespace LedshowYQ
 					{
 						num = OnGetTreeNodeName(selectTN.Parent, 3, "Time", out num2);
                         object text4 = text;
-                        ResourceManager allcatalog3 = (ResourceManager)GobalData.allcatalog;
+                        ResourceManager allcatalog3 = GobalData.allcatalog;
                         text = string.Concat(text4, allcatalog3.GetString("Time"), "-", num2);
 					}
 					else if (panelTime.Obj.window_type == 1)
 					{
 						num = OnGetTreeNodeName(selectTN.Parent, 3, "Lunar", out num2);
                         object text5 = text;
-                        ResourceManager allcatalog4 = (ResourceManager)GobalData.allcatalog;
+                        ResourceManager allcatalog4 = GobalData.allcatalog;
                         text = string.Concat(text5, allcatalog4.GetString("Lunar"), "-", num2);
 					}
 				}
@@ -147,7 +147,7 @@ namespace LedshowYQ
 					TimeAreaData timeAreaData = UtiltsHelper.OnCreateTimeStruct(panelTime);
 					IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(TimeAreaData)));
 					Marshal.StructureToPtr(timeAreaData, intPtr, false);
-					LedScreen.AddTimeObj(ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelTime.Obj.unique_identifier, panelTime.Obj.x, panelTime.Obj.y, panelTime.Obj.x + panelTime.Obj.w, panelTime.Obj.y + panelTime.Obj.h, (float)((double)panelTime.Obj.transparency / 100.0), panelTime.Obj.z_order, intPtr);
+					LedScreen.AddTimeObj(ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelTime.Obj.unique_identifier, panelTime.Obj.x, panelTime.Obj.y, panelTime.Obj.x + panelTime.Obj.w, panelTime.Obj.y + panelTime.Obj.h, (float)(panelTime.Obj.transparency / 100.0), panelTime.Obj.z_order, intPtr);
 					Marshal.FreeHGlobal(intPtr);
 				}
 				else if (panelTime.Obj.window_type == 1)
@@ -155,7 +155,7 @@ namespace LedshowYQ
 					LunarAreaData lunarAreaData = UtiltsHelper.OnCreateLunarStruct(panelTime);
 					IntPtr intPtr2 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(LunarAreaData)));
 					Marshal.StructureToPtr(lunarAreaData, intPtr2, false);
-					LedScreen.AddLunarObj(ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelTime.Obj.unique_identifier, panelTime.Obj.x, panelTime.Obj.y, panelTime.Obj.x + panelTime.Obj.w, panelTime.Obj.y + panelTime.Obj.h, (float)((double)panelTime.Obj.transparency / 100.0), panelTime.Obj.z_order, intPtr2);
+					LedScreen.AddLunarObj(ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelTime.Obj.unique_identifier, panelTime.Obj.x, panelTime.Obj.y, panelTime.Obj.x + panelTime.Obj.w, panelTime.Obj.y + panelTime.Obj.h, (float)(panelTime.Obj.transparency / 100.0), panelTime.Obj.z_order, intPtr2);
 					Marshal.FreeHGlobal(intPtr2);
 				}
 				if (broderType.broder_unit != null && broderType.broder_unit.Count > 0)
@@ -239,7 +239,7 @@ namespace LedshowYQ
 					programInfoNode = ((ProgramInfoNode)selectTN.Tag);
 					num = OnGetTreeNodeName(selectTN, 3, "Timer", out num2);
                     object text2 = text;
-                    ResourceManager allcatalog = (ResourceManager)GobalData.allcatalog;
+                    ResourceManager allcatalog = GobalData.allcatalog;
                     text = string.Concat(text2, allcatalog.GetString("Timer"), "-", num2);
 				}
 				else if (selectTN.Level == 3)
@@ -247,7 +247,7 @@ namespace LedshowYQ
 					programInfoNode = ((ProgramInfoNode)selectTN.Parent.Tag);
 					num = OnGetTreeNodeName(selectTN.Parent, 3, "Timer", out num2);
                     object text3 = text;
-                    ResourceManager allcatalog2 = (ResourceManager)GobalData.allcatalog;
+                    ResourceManager allcatalog2 = GobalData.allcatalog;
                     text = string.Concat(text3, allcatalog2.GetString("Timer"), "-", num2);
 				}
 				if (!OnCheckAddPanel(programInfoNode, ScreenNode.Obj.device_type, false))
@@ -322,7 +322,7 @@ namespace LedshowYQ
 				CounterAreaData counterAreaData = UtiltsHelper.OnCreateCountDownStruct(panelCountDown);
 				IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(CounterAreaData)));
 				Marshal.StructureToPtr(counterAreaData, intPtr, false);
-				LedScreen.AddCounterObj(ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelCountDown.Obj.unique_identifier, panelCountDown.Obj.x, panelCountDown.Obj.y, panelCountDown.Obj.x + panelCountDown.Obj.w, panelCountDown.Obj.y + panelCountDown.Obj.h, (float)((double)panelCountDown.Obj.transparency / 100.0), panelCountDown.Obj.z_order, intPtr);
+				LedScreen.AddCounterObj(ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelCountDown.Obj.unique_identifier, panelCountDown.Obj.x, panelCountDown.Obj.y, panelCountDown.Obj.x + panelCountDown.Obj.w, panelCountDown.Obj.y + panelCountDown.Obj.h, (float)(panelCountDown.Obj.transparency / 100.0), panelCountDown.Obj.z_order, intPtr);
 				Marshal.FreeHGlobal(intPtr);
 				if (broderType.broder_unit != null && broderType.broder_unit.Count > 0)
 				{

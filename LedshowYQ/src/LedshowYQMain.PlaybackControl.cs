@@ -139,9 +139,9 @@ namespace LedshowYQ
                                         }
                                         args[6] = videoNode.Children[m];
                                         args[7] = sendScreen;
-                                        args[8] = (int)0;
-                                        args[9] = (int)1;
-                                        args[10] = (int)0;//is_videoconvert
+                                        args[8] = 0;
+                                        args[9] = 1;
+                                        args[10] = 0;//is_videoconvert
 
                                         GobalData.Poem.InsertFile(unit.unique_identifier, unit.src_file_path, args);
                                         m++;

@@ -180,13 +180,13 @@ namespace LedshowYQ
                         if (findNode.Level == 1 && this.ScreenNode.DisplayKey != 0)
                         {
                             LedScreen.PlayObj(GobalData.ScreenHandle, ScreenNode.DisplayKey, "", "");
-                            logger.Info((object)("PlayObj2: " + this.ScreenNode.DisplayKey + " " + this.ScreenNode.Obj.name));
+                            logger.Info("PlayObj2: " + this.ScreenNode.DisplayKey + " " + this.ScreenNode.Obj.name);
                         }
                         else if (findNode.Level == 2 && this.ScreenNode.DisplayKey != 0)
                         {
                             ProgramInfoNode programInfoNode = (ProgramInfoNode)findNode.Tag;
                             LedScreen.PlayObj(GobalData.ScreenHandle, ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, "");
-                            logger.Info((object)("PlayObj3: " + this.ScreenNode.DisplayKey + " " + this.ScreenNode.Obj.name));
+                            logger.Info("PlayObj3: " + this.ScreenNode.DisplayKey + " " + this.ScreenNode.Obj.name);
                         }
                     }
                 }
@@ -379,8 +379,8 @@ namespace LedshowYQ
                             ipAddr = bcInfo.IP[0] + "." + bcInfo.IP[1] + "." + bcInfo.IP[2] + "." + bcInfo.IP[3];
                             pID = LedshowYQ.Utils.UtiltsHelper.ToHexString(bcInfo.PID);
                             mainIP = Encoding.Default.GetString(bcInfo.NetWorkIP);
-                            w = (int)bcInfo.ScreenWidth;
-                            h = (int)bcInfo.ScreenHeight;
+                            w = bcInfo.ScreenWidth;
+                            h = bcInfo.ScreenHeight;
                             screentype = bcInfo.ControllerType;
                             apIP = bcInfo.ApIPAddress[0] == 0 ? "" : bcInfo.ApIPAddress[0] + "." + bcInfo.ApIPAddress[1] + "." + bcInfo.ApIPAddress[2] + "." + bcInfo.ApIPAddress[3];
                         }
@@ -412,8 +412,8 @@ namespace LedshowYQ
                             mainIP = mainIP.Replace("쳌", "");
                             mainIP = mainIP.TrimStart();
                             mainIP = mainIP.Trim();
-                            w = (int)bcInfo.screen_w;
-                            h = (int)bcInfo.screen_h;
+                            w = bcInfo.screen_w;
+                            h = bcInfo.screen_h;
                             screentype = bcInfo.screen_type;
                             apIP = Encoding.Unicode.GetString(bcInfo.ap_wifi_ip);
                             apIP = apIP.Split('\0')[0];

@@ -473,7 +473,7 @@ namespace LedshowYQ
                 LedScreen.AddProgram(GobalData.MainForm.ScreenNode.DisplayKey, newProgramNode.Obj.unique_identifier);
                 // The play mode must be set after AddProgram, because it refers to the program's
                 // unique_identifier on the display.
-                LedScreen.SetProgramPlayMode(GobalData.MainForm.ScreenNode.DisplayKey, newProgramNode.Obj.unique_identifier, (int)newProgramNode.Obj.play_mode, newProgramNode.Obj.play_time, newProgramNode.Obj.play_second);
+                LedScreen.SetProgramPlayMode(GobalData.MainForm.ScreenNode.DisplayKey, newProgramNode.Obj.unique_identifier, newProgramNode.Obj.play_mode, newProgramNode.Obj.play_time, newProgramNode.Obj.play_second);
 
                 TreeNode parentListNode = new TreeNode(newProgramNode.Obj.name);
                 parentListNode.ImageIndex = (int)ImageType.Program; //定义图标
@@ -593,7 +593,7 @@ namespace LedshowYQ
                                         LedScreen.AddProgram(pItem.DisplayKey, program.Obj.unique_identifier);
                                         // Play mode follows AddProgram for each program, in model
                                         // order.
-                                        LedScreen.SetProgramPlayMode(pItem.DisplayKey, program.Obj.unique_identifier, (int)program.Obj.play_mode, program.Obj.play_time, program.Obj.play_second);
+                                        LedScreen.SetProgramPlayMode(pItem.DisplayKey, program.Obj.unique_identifier, program.Obj.play_mode, program.Obj.play_time, program.Obj.play_second);
                                     }
                                 }
                             }

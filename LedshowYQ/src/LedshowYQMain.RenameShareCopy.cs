@@ -253,8 +253,8 @@ namespace LedshowYQ
                 {
                     ScreenNode screenNode = (ScreenNode)selectedNode.Parent.Tag;
                     ProgramInfoNode programNode = (ProgramInfoNode)selectedNode.Tag;
-                    string YB_Name = ((ResourceManager)GobalData.allcatalog).GetString("Share Program") + "-" + (programNode.Obj.order + 1);
-                    string Yb_Name = ((ResourceManager)GobalData.allcatalog).GetString("Share Program") + "-" + ((ResourceManager)GobalData.allcatalog).GetString("Select Screen");
+                    string YB_Name = GobalData.allcatalog.GetString("Share Program") + "-" + (programNode.Obj.order + 1);
+                    string Yb_Name = GobalData.allcatalog.GetString("Share Program") + "-" + GobalData.allcatalog.GetString("Select Screen");
                     ScreenForm ProgramNameDlg = new ScreenForm(GobalData.ScreenNodes, screenNode, 1);
                     ProgramNameDlg.Icon = this.Icon;
                     ProgramNameDlg.Text = Yb_Name;
@@ -311,7 +311,7 @@ namespace LedshowYQ
                     int order, yblNumber;
 
                     yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                    string name = ((ResourceManager)GobalData.allcatalog).GetString("Program") + "-" + order;
+                    string name = GobalData.allcatalog.GetString("Program") + "-" + order;
 
                     programNode.Obj.name = name;
                     selectedNode.Text = name;
@@ -406,7 +406,7 @@ namespace LedshowYQ
                     int order, yblNumber;
 
                     yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                    string name = ((ResourceManager)GobalData.allcatalog).GetString("Program") + "-" + order;
+                    string name = GobalData.allcatalog.GetString("Program") + "-" + order;
 
                     programNode.Obj.name = name;
                     selectedNode.Text = name;
@@ -493,17 +493,17 @@ namespace LedshowYQ
                     int order, yblNumber;
 
                     yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                    string name = ((ResourceManager)GobalData.allcatalog).GetString("Program") + "-" + order;
+                    string name = GobalData.allcatalog.GetString("Program") + "-" + order;
 
 
                     RenameForm ProgramNameDlg = new RenameForm(name);
-                    ProgramNameDlg.Text = ((ResourceManager)GobalData.allcatalog).GetString("Copy program to ...");
+                    ProgramNameDlg.Text = GobalData.allcatalog.GetString("Copy program to ...");
                     ProgramNameDlg.Icon = this.Icon;
 
                     if (ProgramNameDlg.ShowDialog() == DialogResult.OK)
                     {
                         name = ProgramNameDlg.YB_Name;
-                        string Yb_Name = ((ResourceManager)GobalData.allcatalog).GetString("Copy program to ...") + "-" + ((ResourceManager)GobalData.allcatalog).GetString("Select Screen");
+                        string Yb_Name = GobalData.allcatalog.GetString("Copy program to ...") + "-" + GobalData.allcatalog.GetString("Select Screen");
                         ScreenForm SelectDlg = new ScreenForm(GobalData.ScreenNodes, screenNode, 1);
                         SelectDlg.Icon = this.Icon;
 
@@ -668,7 +668,7 @@ namespace LedshowYQ
                     { //点击屏幕，粘贴节目
                         ScreenNode screenselect = (ScreenNode)selectedNode.Tag;
                         yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                        text = ((ResourceManager)GobalData.allcatalog).GetString("Program") + "-" + order;
+                        text = GobalData.allcatalog.GetString("Program") + "-" + order;
 
                         programNode.Obj.order = yblNumber;
                         programName = text;
@@ -682,7 +682,7 @@ namespace LedshowYQ
                     {
                         ProgramInfoNode thisprogram = (ProgramInfoNode)selectedNode.Tag;
                         yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                        text = ((ResourceManager)GobalData.allcatalog).GetString("Program") + "-" + order;
+                        text = GobalData.allcatalog.GetString("Program") + "-" + order;
 
                         programNode.Obj.order = yblNumber;
                         programName = text;

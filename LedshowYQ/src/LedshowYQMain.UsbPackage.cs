@@ -211,7 +211,7 @@ namespace LedshowYQ{
 					var program_num=0;
 					// Throws DivideByZeroException when the screen has no children. The catch
 					// block then turns that into a return of 2.
-					var programPregress=(int)(100 / node.Children.Count);
+					var programPregress=100 / node.Children.Count;
 					bw.ReportProgress(20,GobalData.allcatalog.GetString("Save program to USB....."));
 					foreach(var o in node.Children){
 						// Progress is based on program_num, which only advances for programs that

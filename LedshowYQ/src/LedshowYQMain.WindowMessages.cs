@@ -1103,7 +1103,7 @@ namespace LedshowYQ
                             string MessageStr = Marshal.PtrToStringAnsi(strucA.pCsGuid);
                             Console.WriteLine(MessageStr);
                             if (strucA.bShowProgress == 1)
-                                statusTotalProgress.Value = (int)strucA.nPercentValue; //显示进度条
+                                statusTotalProgress.Value = strucA.nPercentValue; //显示进度条
                             else
                                 statusTotalProgress.Value = 0;
 
@@ -1112,7 +1112,7 @@ namespace LedshowYQ
                             // nMessagestrLen can be shorter than the decoded string, and only that
                             // many characters are shown.
                             if (strucA.nMessagestrLen < strMessageStr1.Length)
-                                strMessageStr2 = strMessageStr1.Substring(0, (int)strucA.nMessagestrLen);
+                                strMessageStr2 = strMessageStr1.Substring(0, strucA.nMessagestrLen);
                             else
                                 strMessageStr2 = strMessageStr1;
                             statusInfoLabel.Text = strMessageStr2;
@@ -1130,14 +1130,14 @@ namespace LedshowYQ
                             string MessageStr = Marshal.PtrToStringAnsi(strucA.pCsGuid);
                             Console.WriteLine(MessageStr);
                             if (strucA.bShowProgress == 1)
-                                statusTotalProgress.Value = (int)strucA.nPercentValue; //显示进度条
+                                statusTotalProgress.Value = strucA.nPercentValue; //显示进度条
                             else
                                 statusTotalProgress.Value = 0;
 
                             string strMessageStr1 = Marshal.PtrToStringUni(strucA.pMessagestr);
                             string strMessageStr2 = "";
                             if (strucA.nMessagestrLen < strMessageStr1.Length)
-                                strMessageStr2 = strMessageStr1.Substring(0, (int)strucA.nMessagestrLen);
+                                strMessageStr2 = strMessageStr1.Substring(0, strucA.nMessagestrLen);
                             else
                                 strMessageStr2 = strMessageStr1;
                             statusInfoLabel.Text = strMessageStr2;

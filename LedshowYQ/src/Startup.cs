@@ -669,7 +669,7 @@ namespace LedshowYQ
             // with code 1.
             if (!OneInstance.IsFirst(Application.ProductName))
             {
-                MessageBox.Show(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("It has a software running."), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(GobalData.allcatalog.GetString("It has a software running."), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Environment.Exit(1);
             }
 
