@@ -1352,7 +1352,6 @@ namespace LedshowYQ
         /// <returns></returns>
         public static bool OnCheckAreaOverLapInfo(Control controller, Control ctrl)
         {
-            bool flag = false;
             int _totalCount = 0;
             foreach (Control control in controller.Controls)
             {
@@ -1430,7 +1429,7 @@ namespace LedshowYQ
                     }
                 }
             }
-            return flag;
+            return false;
         }
 
         /// <summary>

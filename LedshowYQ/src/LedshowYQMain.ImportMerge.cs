@@ -109,8 +109,7 @@ namespace LedshowYQ {
                             // sets needDelete and the import goes on.
                             if (isMatch) {
                                 string str = GobalData.allcatalog.GetString("Choose");
-                                System.Resources.ResourceManager resourceManager1 = GobalData.allcatalog;
-                                string text = resourceManager1.GetString("Yes to overwrite, No to continue.");
+                                string text = GobalData.allcatalog.GetString("Yes to overwrite, No to continue.");
                                 DialogResult dialog = MessageBox.Show(text, str, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                                 if (dialog == DialogResult.Yes) {
                                     needDelete = true;

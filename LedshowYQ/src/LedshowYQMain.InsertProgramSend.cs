@@ -178,8 +178,7 @@ namespace LedshowYQ
                 int port = 0;
 
 
-                bool result2 = FormPublicMethod.OnGetMainIPPort(selectScreenNode.Obj, out ipaddress, out port, false, false);
-                if (!result2)
+                if (!FormPublicMethod.OnGetMainIPPort(selectScreenNode.Obj, out ipaddress, out port, false, false))
                 {
                     // A port of -40 is the failure code for "several controllers on a LAN that
                     // only allows one direct link". Any other failure is reported as a plain TCP

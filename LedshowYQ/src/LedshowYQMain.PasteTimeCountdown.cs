@@ -34,16 +34,12 @@ namespace LedshowYQ
 					if (panelTime.Obj.window_type == 0)
 					{
 						num = OnGetTreeNodeName(selectTN, 3, "Time", out num2);
-						object text2 = text;
-						ResourceManager allcatalog = GobalData.allcatalog;
-						text = string.Concat(text2, allcatalog.GetString("Time"), "-", num2);
+						text = string.Concat(text, GobalData.allcatalog.GetString("Time"), "-", num2);
 					}
 					else if (panelTime.Obj.window_type == 1)
 					{
 						num = OnGetTreeNodeName(selectTN, 3, "Lunar", out num2);
-                        object text3 = text;
-                        ResourceManager allcatalog2 = GobalData.allcatalog;
-                        text = string.Concat(text3, allcatalog2.GetString("Lunar"), "-", num2);
+                        text = string.Concat(text, GobalData.allcatalog.GetString("Lunar"), "-", num2);
 					}
 				}
 				else if (selectTN.Level == 3)
@@ -52,16 +48,12 @@ namespace LedshowYQ
 					if (panelTime.Obj.window_type == 0)
 					{
 						num = OnGetTreeNodeName(selectTN.Parent, 3, "Time", out num2);
-                        object text4 = text;
-                        ResourceManager allcatalog3 = GobalData.allcatalog;
-                        text = string.Concat(text4, allcatalog3.GetString("Time"), "-", num2);
+                        text = string.Concat(text, GobalData.allcatalog.GetString("Time"), "-", num2);
 					}
 					else if (panelTime.Obj.window_type == 1)
 					{
 						num = OnGetTreeNodeName(selectTN.Parent, 3, "Lunar", out num2);
-                        object text5 = text;
-                        ResourceManager allcatalog4 = GobalData.allcatalog;
-                        text = string.Concat(text5, allcatalog4.GetString("Lunar"), "-", num2);
+                        text = string.Concat(text, GobalData.allcatalog.GetString("Lunar"), "-", num2);
 					}
 				}
 				if (!OnCheckAddPanel(programInfoNode, ScreenNode.Obj.device_type, false))
@@ -238,17 +230,13 @@ namespace LedshowYQ
 				{
 					programInfoNode = ((ProgramInfoNode)selectTN.Tag);
 					num = OnGetTreeNodeName(selectTN, 3, "Timer", out num2);
-                    object text2 = text;
-                    ResourceManager allcatalog = GobalData.allcatalog;
-                    text = string.Concat(text2, allcatalog.GetString("Timer"), "-", num2);
+                    text = string.Concat(text, GobalData.allcatalog.GetString("Timer"), "-", num2);
 				}
 				else if (selectTN.Level == 3)
 				{
 					programInfoNode = ((ProgramInfoNode)selectTN.Parent.Tag);
 					num = OnGetTreeNodeName(selectTN.Parent, 3, "Timer", out num2);
-                    object text3 = text;
-                    ResourceManager allcatalog2 = GobalData.allcatalog;
-                    text = string.Concat(text3, allcatalog2.GetString("Timer"), "-", num2);
+                    text = string.Concat(text, GobalData.allcatalog.GetString("Timer"), "-", num2);
 				}
 				if (!OnCheckAddPanel(programInfoNode, ScreenNode.Obj.device_type, false))
 				{

@@ -384,8 +384,7 @@ namespace LedshowYQ
                 TreeNode selectedNode = LeftView.treePanelView.programTreeView.SelectedNode;
                 VideoNode videoNode = (VideoNode)selectedNode.Tag;
                 string unique_identifier = videoNode.Obj.unique_identifier;
-                bool flag = false;
-                flag = ((videoNode.Obj.clone_mode != 1) ? true : false);
+                bool flag = videoNode.Obj.clone_mode != 1;
                 if (flag)
                 {
                     videoNode.Obj.clone_mode = 1;
