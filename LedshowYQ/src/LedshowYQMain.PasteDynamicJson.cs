@@ -34,22 +34,22 @@ namespace LedshowYQ
             try
             {
                 ProgramInfoNode programInfoNode = null;
-                string str = "";
-                int initZ_Order = 0;
+                string panelName = "";
+                int zOrder = 0;
                 string oldID = panelColorful.Obj.unique_identifier;
                 panelColorful.Obj.unique_identifier = Alrerel.Utils.Helper.GlobalHelper.OnCreateGuid();
-                int dynamicCount = 0;
+                int nameIndex = 0;
                 if (selectTN.Level == 2)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Tag;
-                    initZ_Order = this.OnGetTreeNodeName(selectTN, 3, "Colorful words", out dynamicCount);
-                    str = GobalData.allcatalog.GetString("Colorful words") + "-" + dynamicCount;
+                    zOrder = this.OnGetTreeNodeName(selectTN, 3, "Colorful words", out nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Colorful words") + "-" + nameIndex;
                 }
                 else if (selectTN.Level == 3)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Parent.Tag;
-                    initZ_Order = this.OnGetTreeNodeName(selectTN.Parent, 3, "Colorful words", out dynamicCount);
-                    str = GobalData.allcatalog.GetString("Colorful words") + "-" + dynamicCount;
+                    zOrder = this.OnGetTreeNodeName(selectTN.Parent, 3, "Colorful words", out nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Colorful words") + "-" + nameIndex;
                 }
                 if (!this.OnCheckAddPanel(programInfoNode, this.ScreenNode.Obj.device_type, false))
                 {
@@ -64,24 +64,24 @@ namespace LedshowYQ
                         {
                             PictureColorfulUnitType pictureColorfulUnitType = (PictureColorfulUnitType)panelColorful.Obj.Items[i];
                             pictureColorfulUnitType.unique_identifier = Alrerel.Utils.Helper.GlobalHelper.OnCreateGuid();
-                            string str2 = pictureColorfulUnitType.file;
-                            if (!File.Exists(str2))
+                            string filePath = pictureColorfulUnitType.file;
+                            if (!File.Exists(filePath))
                             {
-                                str2 = GobalData.ProjectPath + pictureColorfulUnitType.file;
+                                filePath = GobalData.ProjectPath + pictureColorfulUnitType.file;
                             }
-                            if (!File.Exists(str2))
+                            if (!File.Exists(filePath))
                             {
-                                str2 = GobalData.ProjectPath + GobalData.projectResourcePicPath + pictureColorfulUnitType.file;
+                                filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + pictureColorfulUnitType.file;
                             }
-                            if (File.Exists(str2))
+                            if (File.Exists(filePath))
                             {
-                                pictureColorfulUnitType.file = this.OnCopyTxsTxfFile(str2);
+                                pictureColorfulUnitType.file = this.OnCopyTxsTxfFile(filePath);
                             }
                         }
                     }
                 }
-                panelColorful.Obj.name = str;
-                panelColorful.Obj.z_order = initZ_Order;
+                panelColorful.Obj.name = panelName;
+                panelColorful.Obj.z_order = zOrder;
                 BroderType broderType = new BroderType();
                 LedshowYQ.Model.ProgramInfoNode programInfoNode2 = (LedshowYQ.Model.ProgramInfoNode)panelColorful.Parent;
                 List<object> items = programInfoNode2.Obj.Items;
@@ -172,8 +172,8 @@ namespace LedshowYQ
                                 speed = 17;
                             }
                         }
-                        int num = (pictureColorfulUnitType2.wave_amplitude == 1) ? 1 : ((int)(pictureColorfulUnitType2.wave_amplitude * 2.5));
-                        LedScreen.AddTxtItem(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelColorful.Obj.unique_identifier, pictureColorfulUnitType2.file, pictureColorfulUnitType2.display_effects, speed, pictureColorfulUnitType2.stay_time, panelColorful.Obj.layout, panelColorful.Obj.bg_transparency, pictureColorfulUnitType2.wave_effects, pictureColorfulUnitType2.wave_count, pictureColorfulUnitType2.wave_speed, num / 1000f);
+                        int waveAmplitude = (pictureColorfulUnitType2.wave_amplitude == 1) ? 1 : ((int)(pictureColorfulUnitType2.wave_amplitude * 2.5));
+                        LedScreen.AddTxtItem(this.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, panelColorful.Obj.unique_identifier, pictureColorfulUnitType2.file, pictureColorfulUnitType2.display_effects, speed, pictureColorfulUnitType2.stay_time, panelColorful.Obj.layout, panelColorful.Obj.bg_transparency, pictureColorfulUnitType2.wave_effects, pictureColorfulUnitType2.wave_count, pictureColorfulUnitType2.wave_speed, waveAmplitude / 1000f);
                     }
                     else if (panelColorful.Obj.Items[index] is PictureColorfulStyleUnitType)
                     {
@@ -279,21 +279,21 @@ namespace LedshowYQ
             try
             {
                 ProgramInfoNode programInfoNode = null;
-                string str = "";
-                int initZ_Order = 0;
+                string panelName = "";
+                int zOrder = 0;
                 areaNode.Obj.unique_identifier = Alrerel.Utils.Helper.GlobalHelper.OnCreateGuid();
-                int dynamicCount = 0;
+                int nameIndex = 0;
                 if (selectTN.Level == 2)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Tag;
-                    initZ_Order = this.OnGetTreeNodeName(selectTN, 3, "Dynamic", out dynamicCount);
-                    str = GobalData.allcatalog.GetString("Dynamic") + "-" + dynamicCount;
+                    zOrder = this.OnGetTreeNodeName(selectTN, 3, "Dynamic", out nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Dynamic") + "-" + nameIndex;
                 }
                 else if (selectTN.Level == 3)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Parent.Tag;
-                    initZ_Order = this.OnGetTreeNodeName(selectTN.Parent, 3, "Dynamic", out dynamicCount);
-                    str = GobalData.allcatalog.GetString("Dynamic") + "-" + dynamicCount;
+                    zOrder = this.OnGetTreeNodeName(selectTN.Parent, 3, "Dynamic", out nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Dynamic") + "-" + nameIndex;
                 }
                 if (!this.OnCheckAddPanel(programInfoNode, this.ScreenNode.Obj.device_type, true))
                 {
@@ -308,24 +308,24 @@ namespace LedshowYQ
                         {
                             DynamicUnitType dynamicUnitType = areaNode.Obj.Items[i];
                             dynamicUnitType.unique_identifier = Alrerel.Utils.Helper.GlobalHelper.OnCreateGuid();
-                            string str2 = dynamicUnitType.file;
-                            if (!File.Exists(str2))
+                            string filePath = dynamicUnitType.file;
+                            if (!File.Exists(filePath))
                             {
-                                str2 = GobalData.ProjectPath + dynamicUnitType.file;
+                                filePath = GobalData.ProjectPath + dynamicUnitType.file;
                             }
-                            if (!File.Exists(str2))
+                            if (!File.Exists(filePath))
                             {
-                                str2 = GobalData.ProjectPath + GobalData.projectResourcePicPath + dynamicUnitType.file;
+                                filePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + dynamicUnitType.file;
                             }
-                            if (File.Exists(str2))
+                            if (File.Exists(filePath))
                             {
-                                dynamicUnitType.file = this.OnCopyTxsTxfFile(str2);
+                                dynamicUnitType.file = this.OnCopyTxsTxfFile(filePath);
                             }
                         }
                     }
                 }
-                areaNode.Obj.name = str;
-                areaNode.Obj.z_order = initZ_Order;
+                areaNode.Obj.name = panelName;
+                areaNode.Obj.z_order = zOrder;
                 areaNode.Parent = programInfoNode;
                 programInfoNode.Children.Add(areaNode);
                 programInfoNode.Obj.Items.Add(areaNode.Obj);
@@ -371,19 +371,19 @@ namespace LedshowYQ
                         }
                     }
                     string extension = System.IO.Path.GetExtension(dynamicUnitType3.file_path);
-                    string text = UtiltsHelper.OnCheckFileExist(dynamicUnitType3.file_path);
+                    string itemFile = UtiltsHelper.OnCheckFileExist(dynamicUnitType3.file_path);
                     if (extension.Equals(".txt"))
                     {
                         LedAreaInfo.PlainTxtData plainTxtData = UtiltsHelper.OnCreateDynamicTextStruct(dynamicUnitType3);
                         int cb = Marshal.SizeOf(typeof(LedAreaInfo.PlainTxtData));
                         IntPtr intPtr = Marshal.AllocHGlobal(cb);
                         Marshal.StructureToPtr(plainTxtData, intPtr, fDeleteOld: false);
-                        LedScreen.AddDynamicTextItem(GobalData.MainForm.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, areaNode.Obj.unique_identifier, text, intPtr, dynamicUnitType3.display_effects, speed, dynamicUnitType3.stay_time, dynamicUnitType3.bg_transparency);
+                        LedScreen.AddDynamicTextItem(GobalData.MainForm.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, areaNode.Obj.unique_identifier, itemFile, intPtr, dynamicUnitType3.display_effects, speed, dynamicUnitType3.stay_time, dynamicUnitType3.bg_transparency);
                         Marshal.FreeHGlobal(intPtr);
                     }
                     else
                     {
-                        LedScreen.AddPicItem(GobalData.MainForm.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, areaNode.Obj.unique_identifier, text, dynamicUnitType3.display_effects, speed, dynamicUnitType3.stay_time);
+                        LedScreen.AddPicItem(GobalData.MainForm.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, areaNode.Obj.unique_identifier, itemFile, dynamicUnitType3.display_effects, speed, dynamicUnitType3.stay_time);
                     }
                 }
                 this.LeftView.treePanelView.programTreeView.SelectedNode = treeNode;
@@ -451,28 +451,28 @@ namespace LedshowYQ
             try
             {
                 ProgramInfoNode programInfoNode = null;
-                string str = "";
-                int initZ_Order = 0;
+                string panelName = "";
+                int zOrder = 0;
                 areaNode.Obj.unique_identifier = Alrerel.Utils.Helper.GlobalHelper.OnCreateGuid();
-                int dynamicCount = 0;
+                int nameIndex = 0;
                 if (selectTN.Level == 2)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Tag;
-                    initZ_Order = this.OnGetTreeNodeName(selectTN, 3, "Network data", out dynamicCount);
-                    str = GobalData.allcatalog.GetString("Network data") + "-" + dynamicCount;
+                    zOrder = this.OnGetTreeNodeName(selectTN, 3, "Network data", out nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Network data") + "-" + nameIndex;
                 }
                 else if (selectTN.Level == 3)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Parent.Tag;
-                    initZ_Order = this.OnGetTreeNodeName(selectTN.Parent, 3, "Network data", out dynamicCount);
-                    str = GobalData.allcatalog.GetString("Network data") + "-" + dynamicCount;
+                    zOrder = this.OnGetTreeNodeName(selectTN.Parent, 3, "Network data", out nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Network data") + "-" + nameIndex;
                 }
                 if (!this.OnCheckAddPanel(programInfoNode, this.ScreenNode.Obj.device_type, true))
                 {
                     return;
                 }
-                areaNode.Obj.name = str;
-                areaNode.Obj.z_order = initZ_Order;
+                areaNode.Obj.name = panelName;
+                areaNode.Obj.z_order = zOrder;
                 areaNode.Parent = programInfoNode;
                 programInfoNode.Children.Add(areaNode);
                 programInfoNode.Obj.Items.Add(areaNode.Obj);
@@ -667,8 +667,8 @@ namespace LedshowYQ
 
 		private bool OnCheckAddPanel(ProgramInfoNode programNode, int deviceType, bool isDynamic = false)
 		{
-			int num = 0;
-			int num2 = 0;
+			int dynamicCount = 0;
+			int maxPanelCount = 0;
 			try
 			{
 				if (programNode.Obj.program_share)
@@ -676,12 +676,12 @@ namespace LedshowYQ
 					System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing"));
 					return false;
 				}
-				if (!FormPublicMethod.OnCheckProgramAddPanel(programNode, deviceType, out num2, out num))
+				if (!FormPublicMethod.OnCheckProgramAddPanel(programNode, deviceType, out maxPanelCount, out dynamicCount))
 				{
-                    System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("Maximum support zones") + num2);
+                    System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("Maximum support zones") + maxPanelCount);
                     return false;
 				}
-				if (isDynamic && num > 31)
+				if (isDynamic && dynamicCount > 31)
 				{
                     System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("Dynamic Zone") + " " + GobalData.allcatalog.GetString("Maximum number of support") + 32);
                     return false;
@@ -699,9 +699,9 @@ namespace LedshowYQ
 		{
             try
             {
-                int num = this.OnGetPanelInitXY(node);
-                x += num;
-                y += num;
+                int offset = this.OnGetPanelInitXY(node);
+                x += offset;
+                y += offset;
                 if (x > this.ScreenNode.Obj.w)
                 {
                     x = 0;

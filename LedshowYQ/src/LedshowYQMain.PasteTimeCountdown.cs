@@ -23,23 +23,23 @@ namespace LedshowYQ
 			try
 			{
 				ProgramInfoNode programInfoNode = null;
-				string text = "";
-				int num = 0;
+				string panelName = "";
+				int zOrder = 0;
 				string unique_identifier = panelTime.Obj.unique_identifier;
 				panelTime.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
-				int num2;
+				int nameIndex;
 				if (selectTN.Level == 2)
 				{
 					programInfoNode = ((ProgramInfoNode)selectTN.Tag);
 					if (panelTime.Obj.window_type == 0)
 					{
-						num = OnGetTreeNodeName(selectTN, 3, "Time", out num2);
-						text = string.Concat(text, GobalData.allcatalog.GetString("Time"), "-", num2);
+						zOrder = OnGetTreeNodeName(selectTN, 3, "Time", out nameIndex);
+						panelName = string.Concat(panelName, GobalData.allcatalog.GetString("Time"), "-", nameIndex);
 					}
 					else if (panelTime.Obj.window_type == 1)
 					{
-						num = OnGetTreeNodeName(selectTN, 3, "Lunar", out num2);
-                        text = string.Concat(text, GobalData.allcatalog.GetString("Lunar"), "-", num2);
+						zOrder = OnGetTreeNodeName(selectTN, 3, "Lunar", out nameIndex);
+                        panelName = string.Concat(panelName, GobalData.allcatalog.GetString("Lunar"), "-", nameIndex);
 					}
 				}
 				else if (selectTN.Level == 3)
@@ -47,21 +47,21 @@ namespace LedshowYQ
 					programInfoNode = ((ProgramInfoNode)selectTN.Parent.Tag);
 					if (panelTime.Obj.window_type == 0)
 					{
-						num = OnGetTreeNodeName(selectTN.Parent, 3, "Time", out num2);
-                        text = string.Concat(text, GobalData.allcatalog.GetString("Time"), "-", num2);
+						zOrder = OnGetTreeNodeName(selectTN.Parent, 3, "Time", out nameIndex);
+                        panelName = string.Concat(panelName, GobalData.allcatalog.GetString("Time"), "-", nameIndex);
 					}
 					else if (panelTime.Obj.window_type == 1)
 					{
-						num = OnGetTreeNodeName(selectTN.Parent, 3, "Lunar", out num2);
-                        text = string.Concat(text, GobalData.allcatalog.GetString("Lunar"), "-", num2);
+						zOrder = OnGetTreeNodeName(selectTN.Parent, 3, "Lunar", out nameIndex);
+                        panelName = string.Concat(panelName, GobalData.allcatalog.GetString("Lunar"), "-", nameIndex);
 					}
 				}
 				if (!OnCheckAddPanel(programInfoNode, ScreenNode.Obj.device_type, false))
 				{
 					return;
 				}
-				panelTime.Obj.name = text;
-				panelTime.Obj.z_order = num;
+				panelTime.Obj.name = panelName;
+				panelTime.Obj.z_order = zOrder;
 				BroderType broderType = new BroderType();
 				ProgramInfoNode programInfoNode2 = (ProgramInfoNode)panelTime.Parent;
 				List<object> items = programInfoNode2.Obj.Items;
@@ -221,29 +221,29 @@ namespace LedshowYQ
 			try
 			{
 				ProgramInfoNode programInfoNode = null;
-				string text = "";
-				int num = 0;
+				string panelName = "";
+				int zOrder = 0;
 				string unique_identifier = panelCountDown.Obj.unique_identifier;
 				panelCountDown.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
-				int num2;
+				int nameIndex;
 				if (selectTN.Level == 2)
 				{
 					programInfoNode = ((ProgramInfoNode)selectTN.Tag);
-					num = OnGetTreeNodeName(selectTN, 3, "Timer", out num2);
-                    text = string.Concat(text, GobalData.allcatalog.GetString("Timer"), "-", num2);
+					zOrder = OnGetTreeNodeName(selectTN, 3, "Timer", out nameIndex);
+                    panelName = string.Concat(panelName, GobalData.allcatalog.GetString("Timer"), "-", nameIndex);
 				}
 				else if (selectTN.Level == 3)
 				{
 					programInfoNode = ((ProgramInfoNode)selectTN.Parent.Tag);
-					num = OnGetTreeNodeName(selectTN.Parent, 3, "Timer", out num2);
-                    text = string.Concat(text, GobalData.allcatalog.GetString("Timer"), "-", num2);
+					zOrder = OnGetTreeNodeName(selectTN.Parent, 3, "Timer", out nameIndex);
+                    panelName = string.Concat(panelName, GobalData.allcatalog.GetString("Timer"), "-", nameIndex);
 				}
 				if (!OnCheckAddPanel(programInfoNode, ScreenNode.Obj.device_type, false))
 				{
 					return;
 				}
-				panelCountDown.Obj.name = text;
-				panelCountDown.Obj.z_order = num;
+				panelCountDown.Obj.name = panelName;
+				panelCountDown.Obj.z_order = zOrder;
 				BroderType broderType = new BroderType();
 				ProgramInfoNode programInfoNode2 = (ProgramInfoNode)panelCountDown.Parent;
 				List<object> items = programInfoNode2.Obj.Items;

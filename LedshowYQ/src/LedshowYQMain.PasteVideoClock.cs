@@ -25,35 +25,35 @@ namespace LedshowYQ
             try
             {
                 ProgramInfoNode programInfoNode = null;
-                string text = "";
-                int num = 0;
-                string str = panelWeather.Obj.unique_identifier;
+                string panelName = "";
+                int zOrder = 0;
+                string oldIdentifier = panelWeather.Obj.unique_identifier;
                 panelWeather.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                 if (selectTN.Level == 2)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Tag;
-                    num = OnGetTreeNodeName(selectTN, 3, "Weather", out int num2);
-                    text = GobalData.allcatalog.GetString("Weather") + "-" + num2;
+                    zOrder = OnGetTreeNodeName(selectTN, 3, "Weather", out int nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Weather") + "-" + nameIndex;
                 }
                 else if (selectTN.Level == 3)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Parent.Tag;
-                    num = OnGetTreeNodeName(selectTN.Parent, 3, "Weather", out int num2);
-                    text = GobalData.allcatalog.GetString("Weather") + "-" + num2;
+                    zOrder = OnGetTreeNodeName(selectTN.Parent, 3, "Weather", out int nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Weather") + "-" + nameIndex;
                 }
                 if (!OnCheckAddPanel(programInfoNode, ScreenNode.Obj.device_type, false))
                 {
                     return;
                 }
-                panelWeather.Obj.name = text;
-                panelWeather.Obj.z_order = num;
+                panelWeather.Obj.name = panelName;
+                panelWeather.Obj.z_order = zOrder;
                 BroderType broderItemType = new BroderType();
                 ProgramInfoNode programInfoNode2 = (ProgramInfoNode)panelWeather.Parent;
                 IList<object> items = programInfoNode2.Obj.Items;
                 for (int i = 0; i < items.Count; i++)
                 {
                     BroderType broderType;
-                    if (items[i] is BroderType && (broderType = (BroderType)items[i]).association_panel == str)
+                    if (items[i] is BroderType && (broderType = (BroderType)items[i]).association_panel == oldIdentifier)
                     {
                         broderItemType.association_panel = panelWeather.Obj.unique_identifier;
                         broderItemType.name = "Broder";
@@ -215,22 +215,22 @@ namespace LedshowYQ
                 ProgramInfoNode programInfoNode = null;
                 string oldFile = "";
                 string newFile = "";
-                string str = "";
-                int num = 0;
+                string panelName = "";
+                int zOrder = 0;
                 string format = appsoftProjectPreviewPicPath + "\\{0}.bmp";
-                string str2 = panelVideo.Obj.unique_identifier;
+                string oldIdentifier = panelVideo.Obj.unique_identifier;
                 panelVideo.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                 if (selectTN.Level == 2)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Tag;
-                    num = OnGetTreeNodeName(selectTN, 3, "Video", out int num3);
-                    str = GobalData.allcatalog.GetString("Video") + "-" + num3;
+                    zOrder = OnGetTreeNodeName(selectTN, 3, "Video", out int nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Video") + "-" + nameIndex;
                 }
                 else if (selectTN.Level == 3)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Parent.Tag;
-                    num = OnGetTreeNodeName(selectTN.Parent, 3, "Video", out int num3);
-                    str = GobalData.allcatalog.GetString("Video") + "-" + num3;
+                    zOrder = OnGetTreeNodeName(selectTN.Parent, 3, "Video", out int nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Video") + "-" + nameIndex;
                 }
                 if (!OnCheckAddPanel(programInfoNode, ScreenNode.Obj.device_type, false))
                 {
@@ -241,21 +241,21 @@ namespace LedshowYQ
                     System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("Only support one video zone !"));
                     return;
                 }
-                panelVideo.Obj.name = str;
-                panelVideo.Obj.z_order = num;
-                string text = "";
-                string text2 = "";
+                panelVideo.Obj.name = panelName;
+                panelVideo.Obj.z_order = zOrder;
+                string newUnitId = "";
+                string oldUnitId = "";
                 int count;
                 if (panelVideo.Obj.video_unit != null)
                 {
                     count = panelVideo.Obj.video_unit.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        text2 = panelVideo.Obj.video_unit[i].unique_identifier;
-                        text = GlobalHelper.OnCreateGuid();
-                        panelVideo.Obj.video_unit[i].unique_identifier = text;
-                        oldFile = string.Format(format, text2);
-                        newFile = string.Format(format, text);
+                        oldUnitId = panelVideo.Obj.video_unit[i].unique_identifier;
+                        newUnitId = GlobalHelper.OnCreateGuid();
+                        panelVideo.Obj.video_unit[i].unique_identifier = newUnitId;
+                        oldFile = string.Format(format, oldUnitId);
+                        newFile = string.Format(format, newUnitId);
                         if (System.IO.File.Exists(oldFile))
                         {
                             System.IO.File.Copy(oldFile, newFile);
@@ -267,7 +267,7 @@ namespace LedshowYQ
                 IList<object> items = programInfoNode2.Obj.Items;
                 for (int i = 0; i < items.Count; i++)
                 {
-                    if (items[i] is BroderType broderType && broderType.association_panel == str2)
+                    if (items[i] is BroderType broderType && broderType.association_panel == oldIdentifier)
                     {
                         broderItemType.association_panel = panelVideo.Obj.unique_identifier;
                         broderItemType.name = "Broder";
@@ -384,23 +384,23 @@ namespace LedshowYQ
                 TreeNode selectedNode = LeftView.treePanelView.programTreeView.SelectedNode;
                 VideoNode videoNode = (VideoNode)selectedNode.Tag;
                 string unique_identifier = videoNode.Obj.unique_identifier;
-                bool flag = videoNode.Obj.clone_mode != 1;
-                if (flag)
+                bool isFirstClone = videoNode.Obj.clone_mode != 1;
+                if (isFirstClone)
                 {
                     videoNode.Obj.clone_mode = 1;
                 }
                 OnCopyVideoToClipboard(videoNode);
-                VideoNode videoNode2 = OnGetVideoFromClipboard();
+                VideoNode cloneNode = OnGetVideoFromClipboard();
                 ProgramInfoNode programInfoNode = null;
                 string oldFile = "";
                 string newFile = "";
-                string str = "";
+                string cloneName = "";
                 string format = appsoftProjectPreviewPicPath + "\\{0}.bmp";
-                string text = GlobalHelper.OnCreateGuid();
-                videoNode2.Obj.unique_identifier = unique_identifier + "+" + text;
-                videoNode2.Obj.clone_mode = 2;
-                int num = 1;
-                int num2 = 0;
+                string cloneGuid = GlobalHelper.OnCreateGuid();
+                cloneNode.Obj.unique_identifier = unique_identifier + "+" + cloneGuid;
+                cloneNode.Obj.clone_mode = 2;
+                int cloneNumber = 1;
+                int cloneCount = 0;
                 if (selectedNode.Level == 2)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectedNode.Tag;
@@ -409,103 +409,103 @@ namespace LedshowYQ
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectedNode.Parent.Tag;
                 }
-                string text2 = videoNode.Obj.name.Split('-')[1];
-                if (!flag)
+                string nameSuffix = videoNode.Obj.name.Split('-')[1];
+                if (!isFirstClone)
                 {
-                    IList<string> list = new List<string>();
+                    IList<string> cloneSuffixes = new List<string>();
                     for (int i = 0; i < programInfoNode.Children.Count; i++)
                     {
                         if (programInfoNode.Children[i] is VideoNode)
                         {
-                            VideoNode videoNode3 = (VideoNode)programInfoNode.Children[i];
-                            if (videoNode3.Obj.clone_mode == 2)
+                            VideoNode siblingVideo = (VideoNode)programInfoNode.Children[i];
+                            if (siblingVideo.Obj.clone_mode == 2)
                             {
-                                string[] array = videoNode3.Obj.unique_identifier.Split('+');
-                                if (array[0].Equals(unique_identifier))
+                                string[] identifierParts = siblingVideo.Obj.unique_identifier.Split('+');
+                                if (identifierParts[0].Equals(unique_identifier))
                                 {
-                                    if (videoNode3.Obj.name.Contains("-"))
+                                    if (siblingVideo.Obj.name.Contains("-"))
                                     {
-                                        string[] array2 = videoNode3.Obj.name.Split('-');
-                                        list.Add(array2[1]);
+                                        string[] nameParts = siblingVideo.Obj.name.Split('-');
+                                        cloneSuffixes.Add(nameParts[1]);
                                     }
-                                    num++;
-                                    num2++;
+                                    cloneNumber++;
+                                    cloneCount++;
                                 }
                             }
                         }
                     }
-                    if (num2 >= 3)
+                    if (cloneCount >= 3)
                     {
                         System.Windows.Forms.MessageBox.Show(string.Format(GobalData.allcatalog.GetString("Clones are allowed only {0} times!"), 3));
                         return;
                     }
-                    bool flag2 = false;
-                    bool flag3 = false;
-                    bool flag4 = false;
-                    for (int i = 0; i < list.Count; i++)
+                    bool hasClone1 = false;
+                    bool hasClone2 = false;
+                    bool hasClone3 = false;
+                    for (int i = 0; i < cloneSuffixes.Count; i++)
                     {
-                        if (list[i].Equals("1"))
+                        if (cloneSuffixes[i].Equals("1"))
                         {
-                            flag2 = true;
+                            hasClone1 = true;
                         }
-                        else if (list[i].Equals("2"))
+                        else if (cloneSuffixes[i].Equals("2"))
                         {
-                            flag3 = true;
+                            hasClone2 = true;
                         }
-                        else if (list[i].Equals("3"))
+                        else if (cloneSuffixes[i].Equals("3"))
                         {
-                            flag4 = true;
+                            hasClone3 = true;
                         }
                     }
-                    if (!flag2)
+                    if (!hasClone1)
                     {
-                        num = 1;
+                        cloneNumber = 1;
                     }
-                    else if (!flag3)
+                    else if (!hasClone2)
                     {
-                        num = 2;
+                        cloneNumber = 2;
                     }
-                    else if (!flag4)
+                    else if (!hasClone3)
                     {
-                        num = 3;
+                        cloneNumber = 3;
                     }
                 }
                 else
                 {
-                    num = 1;
+                    cloneNumber = 1;
                 }
-                str = GobalData.allcatalog.GetString("Clone") + GobalData.allcatalog.GetString("Video") + text2 + "-" + num;
-                videoNode2.Obj.name = str;
-                string text3 = "";
-                string text4 = "";
-                if (videoNode2.Obj.video_unit != null)
+                cloneName = GobalData.allcatalog.GetString("Clone") + GobalData.allcatalog.GetString("Video") + nameSuffix + "-" + cloneNumber;
+                cloneNode.Obj.name = cloneName;
+                string newUnitId = "";
+                string oldUnitId = "";
+                if (cloneNode.Obj.video_unit != null)
                 {
-                    int count = videoNode2.Obj.video_unit.Count;
+                    int count = cloneNode.Obj.video_unit.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        text4 = videoNode2.Obj.video_unit[i].unique_identifier;
-                        text3 = GlobalHelper.OnCreateGuid();
-                        videoNode2.Obj.video_unit[i].unique_identifier = text3;
-                        oldFile = string.Format(format, text4);
-                        newFile = string.Format(format, text3);
+                        oldUnitId = cloneNode.Obj.video_unit[i].unique_identifier;
+                        newUnitId = GlobalHelper.OnCreateGuid();
+                        cloneNode.Obj.video_unit[i].unique_identifier = newUnitId;
+                        oldFile = string.Format(format, oldUnitId);
+                        newFile = string.Format(format, newUnitId);
                         if (System.IO.File.Exists(oldFile))
                         {
                             System.IO.File.Copy(oldFile, newFile);
                         }
                     }
                 }
-                videoNode2.Parent = programInfoNode;
-                programInfoNode.Children.Add(videoNode2);
-                programInfoNode.Obj.Items.Add(videoNode2.Obj);
+                cloneNode.Parent = programInfoNode;
+                programInfoNode.Children.Add(cloneNode);
+                programInfoNode.Obj.Items.Add(cloneNode.Obj);
                 TreeNode treeNode = new TreeNode();
-                treeNode.Text = videoNode2.Obj.name;
-                treeNode.Tag = videoNode2;
-                if (videoNode2.Obj.video_type == 1)
+                treeNode.Text = cloneNode.Obj.name;
+                treeNode.Tag = cloneNode;
+                if (cloneNode.Obj.video_type == 1)
                 {
                     treeNode.ImageIndex = 26;
                     treeNode.SelectedImageIndex = 26;
                 }
-                else if (videoNode2.Obj.video_type == 2)
+                else if (cloneNode.Obj.video_type == 2)
                 {
                     treeNode.ImageIndex = 25;
                     treeNode.SelectedImageIndex = 25;
@@ -523,7 +523,7 @@ namespace LedshowYQ
                 {
                     selectedNode.Parent.Nodes.Add(treeNode);
                 }
-                LedScreen.AddCloneObj(ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, videoNode2.Obj.unique_identifier, videoNode2.Obj.x, videoNode2.Obj.y, videoNode2.Obj.x + videoNode2.Obj.w, videoNode2.Obj.y + videoNode2.Obj.h, (float)(videoNode2.Obj.transparency / 100.0), videoNode2.Obj.z_order, videoNode2.Obj.name, unique_identifier);
+                LedScreen.AddCloneObj(ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier, cloneNode.Obj.unique_identifier, cloneNode.Obj.x, cloneNode.Obj.y, cloneNode.Obj.x + cloneNode.Obj.w, cloneNode.Obj.y + cloneNode.Obj.h, (float)(cloneNode.Obj.transparency / 100.0), cloneNode.Obj.z_order, cloneNode.Obj.name, unique_identifier);
                 LeftView.treePanelView.programTreeView.SelectedNode = treeNode;
                 programSaved = false;
             }
@@ -591,27 +591,27 @@ namespace LedshowYQ
             try
             {
                 ProgramInfoNode programInfoNode = null;
-                string text = "";
-                int num = 0;
+                string panelName = "";
+                int zOrder = 0;
                 panelClock.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                 if (selectTN.Level == 2)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Tag;
-                    num = OnGetTreeNodeName(selectTN, 3, "Dial", out int num2);
-                    text = GobalData.allcatalog.GetString("Dial") + "-" + num2;
+                    zOrder = OnGetTreeNodeName(selectTN, 3, "Dial", out int nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Dial") + "-" + nameIndex;
                 }
                 else if (selectTN.Level == 3)
                 {
                     programInfoNode = (LedshowYQ.Model.ProgramInfoNode)selectTN.Parent.Tag;
-                    num = OnGetTreeNodeName(selectTN.Parent, 3, "Dial", out int num2);
-                    text = GobalData.allcatalog.GetString("Dial") + "-" + num2;
+                    zOrder = OnGetTreeNodeName(selectTN.Parent, 3, "Dial", out int nameIndex);
+                    panelName = GobalData.allcatalog.GetString("Dial") + "-" + nameIndex;
                 }
                 if (!OnCheckAddPanel(programInfoNode, ScreenNode.Obj.device_type, false))
                 {
                     return;
                 }
-                panelClock.Obj.name = text;
-                panelClock.Obj.z_order = num;
+                panelClock.Obj.name = panelName;
+                panelClock.Obj.z_order = zOrder;
                 panelClock.Parent = programInfoNode;
                 programInfoNode.Children.Add(panelClock);
                 programInfoNode.Obj.Items.Add(panelClock.Obj);
