@@ -49,15 +49,15 @@ namespace LedshowYQ
                 ////对于单节目在编辑界面紫色边框错误显示触发条件检查
                 for (int j = 0; j < n; ++j)
                 {
-                    object obj = pin.Obj.Items[j];
+                    object child = pin.Obj.Items[j];
 
                     // A picture child counts as one problem when it has no units. Otherwise each
                     // unit's file is looked up as given, then under ProjectPath, then under
                     // ProjectPath plus projectPath, then under ProjectPath plus
                     // projectResourcePicPath.
-                    if (obj is Model.PictureNode)	//判断当前子节点是不是图片类型
+                    if (child is Model.PictureNode)	//判断当前子节点是不是图片类型
                     {
-                        Model.PictureNode pn = (Model.PictureNode)obj;
+                        Model.PictureNode pn = (Model.PictureNode)child;
                         // List windows are directory nodes and add no problems.
                         if (pn.Obj.window_type == (int)WindowType.LIST_WINDOW)
                         {
@@ -101,15 +101,15 @@ namespace LedshowYQ
 
 
                     }
-                    else if (obj is Model.WeatherNode)          //判断当前是否为天气预报节点
+                    else if (child is Model.WeatherNode)          //判断当前是否为天气预报节点
                     {
                         // Only sets the flag. It decides the return code only when the program
                         // passes as a whole.
                         isForce = true;						//天气预报节点是强制双分区样式
                     }
-                    else if (obj is Model.VideoNode)            //判断当前是否为视频类型
+                    else if (child is Model.VideoNode)            //判断当前是否为视频类型
                     {
-                        Model.VideoNode vn = (Model.VideoNode)obj;
+                        Model.VideoNode vn = (Model.VideoNode)child;
                         if (vn.Obj.video_type == (int)VideoTypeEnum.VIDEO_DAT || vn.Obj.video_type == (int)VideoTypeEnum.VIDEO_MOVIE)
                         {
                             if (vn.Obj.video_unit == null || vn.Obj.video_unit.Count == 0)
@@ -177,9 +177,9 @@ namespace LedshowYQ
                             }
                         }
                     }
-                    else if (obj is Model.ColorTextNode)   //判断当前是否为彩文类型
+                    else if (child is Model.ColorTextNode)   //判断当前是否为彩文类型
                     {
-                        Model.ColorTextNode ctn = (Model.ColorTextNode)obj;
+                        Model.ColorTextNode ctn = (Model.ColorTextNode)child;
                         if (ctn.Obj.Items == null || ctn.Obj.Items.Count == 0)	//判断彩文节点是不是有样式
                         {
                             i++;
@@ -239,13 +239,13 @@ namespace LedshowYQ
                             }
                         }
                     }
-                    else if (obj is Model.AnimationNode)								//判断当前是否为动画类型
+                    else if (child is Model.AnimationNode)								//判断当前是否为动画类型
                     {
-                        Model.AnimationNode an = (Model.AnimationNode)obj;
+                        Model.AnimationNode an = (Model.AnimationNode)child;
                     }
-                    else if (obj is Model.DatabaseNode)          //判断当前是否为数据库类型
+                    else if (child is Model.DatabaseNode)          //判断当前是否为数据库类型
                     {
-                        Model.DatabaseNode dn = (Model.DatabaseNode)obj;
+                        Model.DatabaseNode dn = (Model.DatabaseNode)child;
                         // A database child is a problem only when it has no db_unit entries.
                         // Unlike the picture and colour-text branches, db_unit is not checked for
                         // null before Count.
@@ -258,9 +258,9 @@ namespace LedshowYQ
                             continue;
                         }
                     }
-                    else if (obj is Model.DynamicNode)          //动态节点
+                    else if (child is Model.DynamicNode)          //动态节点
                     {
-                        Model.DynamicNode DL = (Model.DynamicNode)obj;
+                        Model.DynamicNode DL = (Model.DynamicNode)child;
                         if ((DL.Obj.Items.Count <= 0))					//判断动态节点是不是有样式
                         {
                             i++;
@@ -290,9 +290,9 @@ namespace LedshowYQ
                             }
                         }
                     }
-                    else if (obj is Model.TTSNode)          //合成语音节点
+                    else if (child is Model.TTSNode)          //合成语音节点
                     {
-                        Model.TTSNode DL = (Model.TTSNode)obj;
+                        Model.TTSNode DL = (Model.TTSNode)child;
                         if ((DL.Obj.Items.Count <= 0))					//判断合成语音节点是不是有样式
                         {
                             i++;
@@ -639,9 +639,9 @@ namespace LedshowYQ
         private void OnGroupSendProgramToolStripMenuItemClick(object sender, System.EventArgs e)
         {
             GobalData.communicationPwd = "";
-            string text = GobalData.allcatalog.GetString("Group send program") + "-" + GobalData.allcatalog.GetString("Select Screen");
+            string title = GobalData.allcatalog.GetString("Group send program") + "-" + GobalData.allcatalog.GetString("Select Screen");
             LedshowYQ.GlobalView.ScreenForm screen_form = new LedshowYQ.GlobalView.ScreenForm(GobalData.ScreenNodes);
-            screen_form.Text = text;
+            screen_form.Text = title;
             screen_form.Icon = this.Icon;
             if (screen_form.ShowDialog() == DialogResult.OK)
             {
@@ -668,11 +668,11 @@ namespace LedshowYQ
         {
             GobalData.communicationPwd = "";
             string caption = GobalData.allcatalog.GetString("Prompt");
-            string text = GobalData.allcatalog.GetString("After setup parameters,the program and timer switch will be cleared,brightness will restore to the max ,continue?") 
+            string message = GobalData.allcatalog.GetString("After setup parameters,the program and timer switch will be cleared,brightness will restore to the max ,continue?") 
                 + "(" + GobalData.allcatalog.GetString("If the screen parameter is not modified, the program is not deleted") + ")";
             // Parameters are reset only after the user confirms, because the warning says programs
             // and switch timers are cleared. Cancel does nothing further.
-            if (MessageBox.Show(text,
+            if (MessageBox.Show(message,
                     caption,
                     MessageBoxButtons.OKCancel,
                     MessageBoxIcon.Exclamation) != DialogResult.OK)
@@ -710,12 +710,12 @@ namespace LedshowYQ
                 screen_form.Icon = this.Icon;
                 if (screen_form.ShowDialog() == DialogResult.OK)
                 {
-                    string text = GobalData.allcatalog.GetString("Group adjust brightness");
+                    string title = GobalData.allcatalog.GetString("Group adjust brightness");
                     // The brightness dialog opens on this.ScreenNode. Its results are copied into
                     // GroupForm before ShowDialog, which runs the job.
                     LedshowYQ.CommView.BrightnessForm brightness_form = new LedshowYQ.CommView.BrightnessForm(this.ScreenNode, true);
                     brightness_form.Icon = this.Icon;
-                    brightness_form.Text = text;
+                    brightness_form.Text = title;
                     brightness_form.ScreenNodes = GobalData.ScreenNodes;
                     if (brightness_form.ShowDialog() == DialogResult.OK)
                     {
@@ -725,7 +725,7 @@ namespace LedshowYQ
                         }
                         this.GroupForm.ScreenTreeNodes = screen_form.ScreenTreeNodes;
                         this.GroupForm.Config(screen_form.Screens, LedCommThreadType.Brightness);
-                        this.GroupForm.Text = text;
+                        this.GroupForm.Text = title;
                         this.GroupForm.SendValue = brightness_form.ligth;
                         this.GroupForm.ThreadTypeMode = brightness_form.mode;
                         this.GroupForm.ThreadTypeData = brightness_form.lightVal;
@@ -758,11 +758,11 @@ namespace LedshowYQ
                     Model.ScreenNode sn = (Model.ScreenNode)screenTreeNode.Tag;
                     ScreenType screen_obj = sn.Obj;
 
-                    string text = GobalData.allcatalog.GetString("Group time for switch");
+                    string title = GobalData.allcatalog.GetString("Group time for switch");
                     LedshowYQ.CommView.ScreenDisplayForm form = new LedshowYQ.CommView.ScreenDisplayForm(sn, true);
                     form.ScreenNodes = screen_form.Screens;
                     form.Icon = this.Icon;
-                    form.Text = text;
+                    form.Text = title;
                     if (form.ShowDialog() == DialogResult.OK)
                     {
                         if (this.GroupForm == null)
@@ -772,7 +772,7 @@ namespace LedshowYQ
                         // Unlike the other group jobs, ScreenTreeNodes is not assigned here, so
                         // GroupForm keeps whatever value it already holds.
                         this.GroupForm.Config(screen_form.Screens, LedCommThreadType.ScreenSwitch);
-                        this.GroupForm.Text = text;
+                        this.GroupForm.Text = title;
                         this.GroupForm.Icon = this.Icon;
                         this.GroupForm.ShowDialog();
                     }
@@ -796,10 +796,10 @@ namespace LedshowYQ
                     MessageBox.Show(GobalData.allcatalog.GetString("Please Select a Screen Node!"));
                     return;
                 }
-                string text = GobalData.allcatalog.GetString("Group volume") + "-" + GobalData.allcatalog.GetString("Select Screen");
+                string title = GobalData.allcatalog.GetString("Group volume") + "-" + GobalData.allcatalog.GetString("Select Screen");
                 LedshowYQ.GlobalView.ScreenForm screen_form = new LedshowYQ.GlobalView.ScreenForm(GobalData.ScreenNodes);
                 screen_form.Icon = this.Icon;
-                screen_form.Text = text;
+                screen_form.Text = title;
                 if (screen_form.ShowDialog() == DialogResult.OK)
                 {
                     Model.ScreenNode sn = (Model.ScreenNode)screenTreeNode.Tag;
@@ -840,9 +840,9 @@ namespace LedshowYQ
         private void OnGroupCorrectionTimeToolStripMenuItemClick(object sender, System.EventArgs e)
         {
             GobalData.communicationPwd = "";
-            string text = GobalData.allcatalog.GetString("Group correction time") + "-" + GobalData.allcatalog.GetString("Select Screen");
+            string title = GobalData.allcatalog.GetString("Group correction time") + "-" + GobalData.allcatalog.GetString("Select Screen");
             LedshowYQ.GlobalView.ScreenForm screen_form = new LedshowYQ.GlobalView.ScreenForm(GobalData.ScreenNodes);
-            screen_form.Text = text;
+            screen_form.Text = title;
             screen_form.Icon = this.Icon;
             if (screen_form.ShowDialog() == DialogResult.OK)
             {
@@ -861,9 +861,9 @@ namespace LedshowYQ
         private void OnGroupTurnOnToolStripMenuItemClick(object sender, System.EventArgs e)
         {
             GobalData.communicationPwd = "";
-            string text = GobalData.allcatalog.GetString("Group turn on") + "-" + GobalData.allcatalog.GetString("Select Screen");
+            string title = GobalData.allcatalog.GetString("Group turn on") + "-" + GobalData.allcatalog.GetString("Select Screen");
             LedshowYQ.GlobalView.ScreenForm screen_form = new LedshowYQ.GlobalView.ScreenForm(GobalData.ScreenNodes);
-            screen_form.Text = text;
+            screen_form.Text = title;
             screen_form.Icon = this.Icon;
             if (screen_form.ShowDialog() == DialogResult.OK)
             {
@@ -886,9 +886,9 @@ namespace LedshowYQ
         private void OnGroupTurnOffToolStripMenuItemClick(object sender, System.EventArgs e)
         {
             GobalData.communicationPwd = "";
-            string text = GobalData.allcatalog.GetString("Group turn off") + "-" + GobalData.allcatalog.GetString("Select Screen");
+            string title = GobalData.allcatalog.GetString("Group turn off") + "-" + GobalData.allcatalog.GetString("Select Screen");
             LedshowYQ.GlobalView.ScreenForm screen_form = new LedshowYQ.GlobalView.ScreenForm(GobalData.ScreenNodes);
-            screen_form.Text = text;
+            screen_form.Text = title;
             screen_form.Icon = this.Icon;
             if (screen_form.ShowDialog() == DialogResult.OK)
             {
@@ -909,9 +909,9 @@ namespace LedshowYQ
         {
             GobalData.communicationPwd = "";
 
-            string text = GobalData.allcatalog.GetString("Group query firmware") + "-" + GobalData.allcatalog.GetString("Select Screen");
+            string title = GobalData.allcatalog.GetString("Group query firmware") + "-" + GobalData.allcatalog.GetString("Select Screen");
             LedshowYQ.GlobalView.ScreenForm screen_form = new LedshowYQ.GlobalView.ScreenForm(GobalData.ScreenNodes);
-            screen_form.Text = text;
+            screen_form.Text = title;
             screen_form.Icon = this.Icon;
             if (screen_form.ShowDialog() == DialogResult.OK)
             {
