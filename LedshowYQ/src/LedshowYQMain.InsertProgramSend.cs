@@ -127,8 +127,7 @@ namespace LedshowYQ
                             {
                                 OnCommShowNoticeMessage("", "", GobalData.allcatalog.GetString("Screen is not relational"));
                                 BindingForm b = new BindingForm();
-                                BindingForm form = b;
-                                form.Text += "   (" + selectScreenNode.Parent.Name + " / " + selectScreenNode.Obj.name + ")";
+                                b.Text += "   (" + selectScreenNode.Parent.Name + " / " + selectScreenNode.Obj.name + ")";
                                 b.Icon = this.Icon;
                                 b.Config(ref screenNodes, list, selectScreenNode, true);
                                 b.TopMost = true;
@@ -550,8 +549,7 @@ namespace LedshowYQ
                         this.statusInfoLabel.Text = "";
                         OnCommShowNoticeMessage("","",GobalData.allcatalog.GetString("Screen is not relational"));
                         BindingForm b = new BindingForm();
-                        BindingForm form = b;
-                        form.Text += "   (" + selectScreenNode.Parent.Name + " / " + selectScreenNode.Obj.name + ")";
+                        b.Text += "   (" + selectScreenNode.Parent.Name + " / " + selectScreenNode.Obj.name + ")";
                         b.Icon = this.Icon;
                         b.Config(ref screenNodes, list, selectScreenNode, true);
                         b.TopMost = true;
