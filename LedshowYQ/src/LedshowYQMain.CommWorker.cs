@@ -132,7 +132,7 @@ namespace LedshowYQ
                     BrireLix.ProgramInfoXmlString.SO_DefScan_Mode, 1);
                 int scan = GobalData.GetXMLNodeValue(ApDeviceListdDeviceCardXmlElm,
                     BrireLix.ProgramInfoXmlString.SO_DefScan, 16);
-                int num = GobalData.GetXMLNodeValue(ApDeviceListdDeviceCardXmlElm,
+                int confNum = GobalData.GetXMLNodeValue(ApDeviceListdDeviceCardXmlElm,
                     BrireLix.ProgramInfoXmlString.SO_DefConf_Num, 0);
 
                 XSer.XSer_YQ.srt_Object WifiApScreenInfo = new XSer.XSer_YQ.srt_Object();
@@ -142,7 +142,7 @@ namespace LedshowYQ
                 // in this order.
                 GobalData.Refresh_Srt_Object(screenInfo, ref WifiApScreenInfo, false, 0u);
                 XSer.XSer_YQ.RefreshScreenInfo(WifiApScreenInfo, devtype, usctype, screenInfo.Obj.w, 
-                    screenInfo.Obj.h, usbMode, screenInfo.Obj.fold_type, scanMode, scan, num, 1);
+                    screenInfo.Obj.h, usbMode, screenInfo.Obj.fold_type, scanMode, scan, confNum, 1);
   
                 // The shared ScreenNode is set to this screen before the pop view is configured,
                 // so other views read the screen whose AP was just changed.
@@ -152,7 +152,7 @@ namespace LedshowYQ
 
                 GobalData.Refresh_Srt_Object(screenInfo, ref WifiApScreenInfo, false, 0u);
                 XSer.XSer_YQ.RefreshScreenInfo(WifiApScreenInfo, devtype, usctype, screenInfo.Obj.w, 
-                    screenInfo.Obj.h, usbMode, screenInfo.Obj.fold_type, scanMode, scan, num, 1);
+                    screenInfo.Obj.h, usbMode, screenInfo.Obj.fold_type, scanMode, scan, confNum, 1);
             }
             catch (Exception ex)
             {

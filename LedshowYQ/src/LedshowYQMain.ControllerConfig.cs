@@ -190,10 +190,10 @@ namespace LedshowYQ
 				// it reflects the changed volume.
 				if (LeftView.treePanelView.SelectedPropView is VideoView1 && LeftView.treePanelView.programTreeView.SelectedNode.Tag is VideoNode)
 				{
-					VideoNode obj = (VideoNode)LeftView.treePanelView.programTreeView.SelectedNode.Tag;
+					VideoNode videoNode = (VideoNode)LeftView.treePanelView.programTreeView.SelectedNode.Tag;
 					TreeNode node = LeftView.treePanelView.programTreeView.SelectedNode;
 					VideoView1 pop = (VideoView1)GobalData.MainForm.GetPopView("Video");
-					pop.Config(obj, GobalData.MainForm.ScreenNode);
+					pop.Config(videoNode, GobalData.MainForm.ScreenNode);
 				}
 
 				// The volume form is closed after every attempt, whether it succeeds or throws, so

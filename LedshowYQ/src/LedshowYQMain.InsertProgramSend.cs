@@ -126,12 +126,12 @@ namespace LedshowYQ
                             if (needCheck && list != null && list.Count > 0)
                             {
                                 OnCommShowNoticeMessage("", "", GobalData.allcatalog.GetString("Screen is not relational"));
-                                BindingForm b = new BindingForm();
-                                b.Text += "   (" + selectScreenNode.Parent.Name + " / " + selectScreenNode.Obj.name + ")";
-                                b.Icon = this.Icon;
-                                b.Config(ref screenNodes, list, selectScreenNode, true);
-                                b.TopMost = true;
-                                if (b.ShowDialog() != DialogResult.OK)
+                                BindingForm bindingForm = new BindingForm();
+                                bindingForm.Text += "   (" + selectScreenNode.Parent.Name + " / " + selectScreenNode.Obj.name + ")";
+                                bindingForm.Icon = this.Icon;
+                                bindingForm.Config(ref screenNodes, list, selectScreenNode, true);
+                                bindingForm.TopMost = true;
+                                if (bindingForm.ShowDialog() != DialogResult.OK)
                                 {
                                     this.statusInfoLabel.Text = "";
                                     return;
@@ -485,7 +485,7 @@ namespace LedshowYQ
                 }
                 // The background worker depends on this order: thread type, send info, disk,
                 // connect id, play count, play time.
-                object[] obj = new object[]
+                object[] workerArgs = new object[]
                     {
                         sendInfo.ThreadType,
                         sendInfo,
@@ -501,7 +501,7 @@ namespace LedshowYQ
                 {
                     return;
                 }
-                this.bgWorker.RunWorkerAsync(obj);
+                this.bgWorker.RunWorkerAsync(workerArgs);
             }
             catch (Exception ex)
             {
@@ -548,13 +548,13 @@ namespace LedshowYQ
                     {
                         this.statusInfoLabel.Text = "";
                         OnCommShowNoticeMessage("","",GobalData.allcatalog.GetString("Screen is not relational"));
-                        BindingForm b = new BindingForm();
-                        b.Text += "   (" + selectScreenNode.Parent.Name + " / " + selectScreenNode.Obj.name + ")";
-                        b.Icon = this.Icon;
-                        b.Config(ref screenNodes, list, selectScreenNode, true);
-                        b.TopMost = true;
+                        BindingForm bindingForm = new BindingForm();
+                        bindingForm.Text += "   (" + selectScreenNode.Parent.Name + " / " + selectScreenNode.Obj.name + ")";
+                        bindingForm.Icon = this.Icon;
+                        bindingForm.Config(ref screenNodes, list, selectScreenNode, true);
+                        bindingForm.TopMost = true;
                         
-                        if (b.ShowDialog() != DialogResult.OK)
+                        if (bindingForm.ShowDialog() != DialogResult.OK)
                         {
                             this.statusInfoLabel.Text = "";
                             return;

@@ -727,14 +727,14 @@ namespace LedshowYQ
                 OnResetButtonEnable(false, ScreenNode.Obj.potocol_version);
                 screensendinfo.ScreenInfo = screenNode;
                 screensendinfo.ThreadType = LedCommThreadType.CancelPlayInsertProgram;
-                object[] obj = new object[] { screensendinfo.ThreadType, screensendinfo };
+                object[] workerArgs = new object[] { screensendinfo.ThreadType, screensendinfo };
                 if (bgWorker.IsBusy)
                 {
                     return;
                 }
                 else
                 {
-                    bgWorker.RunWorkerAsync(obj);
+                    bgWorker.RunWorkerAsync(workerArgs);
                 }
 
             }
@@ -841,12 +841,12 @@ namespace LedshowYQ
                 LedshowYQ.Model.ProgramInfoNode pin = (LedshowYQ.Model.ProgramInfoNode)selectedNode.Tag;
                 // Index 2 carries the program order, and the worker uses it to address the program
                 // on the controller.
-                object[] obj = new object[] { screensendinfo.ThreadType, screensendinfo, pin.Obj.order };
+                object[] workerArgs = new object[] { screensendinfo.ThreadType, screensendinfo, pin.Obj.order };
                 if (bgWorker.IsBusy)
                 {
                     return;
                 }
-                bgWorker.RunWorkerAsync(obj);
+                bgWorker.RunWorkerAsync(workerArgs);
             }
             catch (System.Exception ex)
             {
@@ -948,12 +948,12 @@ namespace LedshowYQ
                 screensendinfo.ScreenInfo = screenNode;
                 screensendinfo.ThreadType = LedCommThreadType.UnLockProgram;
                 LedshowYQ.Model.ProgramInfoNode pin = (LedshowYQ.Model.ProgramInfoNode)selectedNode.Tag;
-                object[] obj = new object[] { screensendinfo.ThreadType, screensendinfo, pin.Obj.order };
+                object[] workerArgs = new object[] { screensendinfo.ThreadType, screensendinfo, pin.Obj.order };
                 if (bgWorker.IsBusy)
                 {
                     return;
                 }
-                bgWorker.RunWorkerAsync(obj);
+                bgWorker.RunWorkerAsync(workerArgs);
             }
             catch (System.Exception ex)
             {

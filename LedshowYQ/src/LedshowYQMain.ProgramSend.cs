@@ -359,41 +359,41 @@ namespace LedshowYQ
                         string apip = "";
                         if (recvTemp is BroadCast)
                         {
-                            BroadCast b = (BroadCast)recvTemp;
+                            BroadCast broadcast = (BroadCast)recvTemp;
 
-                            barcode = System.Text.Encoding.Default.GetString(b.BarcodeID);
+                            barcode = System.Text.Encoding.Default.GetString(broadcast.BarcodeID);
                             barcode = barcode.Replace("\0", "");
                             barcode = barcode.Replace("&#x0;", "");
 
-                            localsellip = b.IP[0] + "." + b.IP[1] + "." + b.IP[2] + "." + b.IP[3];
-                            pid = UtiltsHelper.ToHexString(b.PID);
-                            localip = System.Text.Encoding.Default.GetString(b.NetWorkIP);
+                            localsellip = broadcast.IP[0] + "." + broadcast.IP[1] + "." + broadcast.IP[2] + "." + broadcast.IP[3];
+                            pid = UtiltsHelper.ToHexString(broadcast.PID);
+                            localip = System.Text.Encoding.Default.GetString(broadcast.NetWorkIP);
 
-                            sw = b.ScreenWidth;
-                            sh = b.ScreenHeight;
-                            stype = b.ControllerType;
-                            apip = b.ApIPAddress[0] == 0 ? "" : b.ApIPAddress[0] + "." + b.ApIPAddress[1] + "." + b.ApIPAddress[2] + "." + b.ApIPAddress[3];
+                            sw = broadcast.ScreenWidth;
+                            sh = broadcast.ScreenHeight;
+                            stype = broadcast.ControllerType;
+                            apip = broadcast.ApIPAddress[0] == 0 ? "" : broadcast.ApIPAddress[0] + "." + broadcast.ApIPAddress[1] + "." + broadcast.ApIPAddress[2] + "." + broadcast.ApIPAddress[3];
                         }
                         else if (recvTemp is BroadCast2)
                         {
-                            BroadCast2 b = (BroadCast2)recvTemp;
+                            BroadCast2 broadcast = (BroadCast2)recvTemp;
 
                             // Second-generation fields are UTF-16 buffers. Each one is cut at the
                             // first NUL, and then the listed placeholder characters are stripped.
-                            localsellip = System.Text.Encoding.Unicode.GetString(b.ip);
+                            localsellip = System.Text.Encoding.Unicode.GetString(broadcast.ip);
                             localsellip = localsellip.Split('\0')[0];
                             localsellip = localsellip.Replace("&#x0;", "");
                             localsellip = localsellip.Replace("쳌", "");
 
-                            pid = System.Text.Encoding.Unicode.GetString(b.pid).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
-                            barcode = System.Text.Encoding.Unicode.GetString(b.barcode).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
+                            pid = System.Text.Encoding.Unicode.GetString(broadcast.pid).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
+                            barcode = System.Text.Encoding.Unicode.GetString(broadcast.barcode).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
                             // A second-generation barcode of 15 characters or fewer is discarded.
                             // This stops the "-YY" check below from reading a short value.
                             if (barcode.Length <= 15)
                             {
                                 barcode = "";
                             }
-                            localip = System.Text.Encoding.Unicode.GetString(b.local_ip);
+                            localip = System.Text.Encoding.Unicode.GetString(broadcast.local_ip);
                             localip = localip.Split('\0')[0];
                             localip = localip.Split('भ')[0];
                             localip = localip.Replace("&#x0;", "");
@@ -401,10 +401,10 @@ namespace LedshowYQ
                             localip = localip.TrimStart(new char[0]);
                             localip = localip.Trim();
 
-                            sw = b.screen_w;
-                            sh = b.screen_h;
-                            stype = b.screen_type;
-                            apip = System.Text.Encoding.Unicode.GetString(b.ap_wifi_ip);
+                            sw = broadcast.screen_w;
+                            sh = broadcast.screen_h;
+                            stype = broadcast.screen_type;
+                            apip = System.Text.Encoding.Unicode.GetString(broadcast.ap_wifi_ip);
                             apip = apip.Split('\0')[0];
                             apip = apip.Replace("&#x0;", "");
                             apip = apip.Replace("쳌", "");
@@ -528,10 +528,10 @@ namespace LedshowYQ
                     SendInfo.ScreenInfo = ScreenNodeInfo;
                     SendInfo.ThreadType = LedCommThreadType.PlayBulletin;
 
-                    object[] obj = new object[] { SendInfo.ThreadType, SendInfo };
+                    object[] workerArgs = new object[] { SendInfo.ThreadType, SendInfo };
                     if (!bgWorker.IsBusy)
                     {
-                        bgWorker.RunWorkerAsync(obj);
+                        bgWorker.RunWorkerAsync(workerArgs);
                     }
                 }
                 else
@@ -748,12 +748,12 @@ namespace LedshowYQ
                     // Local playback on the preview handle is stopped before the worker starts.
                     LedScreen.PlayObj(GobalData.ScreenHandle, 0, "", "");
                     //BackgroundWorker.RunWorkerAsync() 调用 BackgroundWorker.DoWork 事件处理程序进行异步操作。作为此操作的一部分，可以单独调用 ReportProgress 方法或 CancelAsync 方法或者在调用这两个方法之一之后进行调用。
-                    object[] obj = new object[] { SendInfo.ThreadType, SendInfo, LedNetProperty, UseWorkPath_DiskParitionIndex };
+                    object[] workerArgs = new object[] { SendInfo.ThreadType, SendInfo, LedNetProperty, UseWorkPath_DiskParitionIndex };
                     // If the worker is already busy, this request is dropped without any message.
                     // The timers and buttons stay disabled.
                     if (!bgWorker.IsBusy)
                     {
-                        bgWorker.RunWorkerAsync(obj);
+                        bgWorker.RunWorkerAsync(workerArgs);
                     }
                 }
                 #endregion

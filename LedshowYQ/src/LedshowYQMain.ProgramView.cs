@@ -227,76 +227,76 @@ namespace LedshowYQ
                         // The active object is removed from the preview before the type-specific
                         // delete handler runs.
                         LedScreen.DeleteActiveObj(GobalData.MainForm.ScreenNode.DisplayKey);
-                        object obj = selectNode.Tag;
-                        if (obj is PictureNode)
+                        object selectedItem = selectNode.Tag;
+                        if (selectedItem is PictureNode)
                         {
                             //执行删除图片操作
                             OnDeletePictureClick(null, null);
                         }
-                        else if (obj is WeatherNode)
+                        else if (selectedItem is WeatherNode)
                         {
                             //删除天气
                             OnDeleteWeatherClick(null, null);
                         }
-                        else if (obj is VideoNode)
+                        else if (selectedItem is VideoNode)
                         {
                             //删除视频
                             OnDeleteVideoClick(null, null);
                         }
-                        else if (obj is AudioNode)
+                        else if (selectedItem is AudioNode)
                         {
                         }
-                        else if (obj is ClockNode)
+                        else if (selectedItem is ClockNode)
                         {
                             //删除时间
                             OnDeleteClockPanelClick(null, null);
                         }
-                        else if (obj is TimeNode)
+                        else if (selectedItem is TimeNode)
                         {
                             //删除时间
                             OnDeleteTimePanelClick(null, null);
                         }
-                        else if (obj is CountDownNode)
+                        else if (selectedItem is CountDownNode)
                         {
                             //删除计时器
                             OnDeleteCountDownPanelClick(null, null);
                         }
-                        else if (obj is SensorNode)
+                        else if (selectedItem is SensorNode)
                         {
                             //删除传感器
                             OnDeleteSensorPanelClick(null, null);
                         }
-                        else if (obj is DatabaseNode)
+                        else if (selectedItem is DatabaseNode)
                         {
                             //删除数据库
                             OnDeleteDBPanelClick(null, null);
                         }
-                        else if (obj is AnimationNode)
+                        else if (selectedItem is AnimationNode)
                         {
                             //删除动画
                             OnDeleteAnimationPanelClick(null, null);
                         }
-                        else if (obj is ColorTextNode)
+                        else if (selectedItem is ColorTextNode)
                         {
                             //删除彩色文本
                             OnDeleteColorTextPanelClick(null, null);
                         }
-                        else if (obj is DynamicNode)
+                        else if (selectedItem is DynamicNode)
                         {
                             //删除动态文本
                             OnDeleteDynamicPanelClick(null, null);
                         }
-                        else if (obj is TTSNode)
+                        else if (selectedItem is TTSNode)
                         {
                             //删除语音播报
                             OnDeleteTTSPanelClick(null, null);
                         }
-                        else if (obj is JsonNode)
+                        else if (selectedItem is JsonNode)
                         {
                             //删除外部数据源
                             OnDeleteJsonPanelClick(null, null);
                         }
-                        else if (obj is NvrNode)
+                        else if (selectedItem is NvrNode)
                         {
                             //删除NVR
                             OnDeleteNvrPanelClick(null, null);

@@ -663,15 +663,15 @@ namespace LedshowYQ
                     programNode.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
 
                     int order, yblNumber;
-                    string text;
+                    string pastedName;
                     if (selectedNode.Tag is ScreenNode)
                     { //点击屏幕，粘贴节目
                         ScreenNode screenselect = (ScreenNode)selectedNode.Tag;
                         yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                        text = GobalData.allcatalog.GetString("Program") + "-" + order;
+                        pastedName = GobalData.allcatalog.GetString("Program") + "-" + order;
 
                         programNode.Obj.order = yblNumber;
-                        programName = text;
+                        programName = pastedName;
                         programNode.Obj.name = programName;
                         programNode.Parent = (ScreenNode)selectedNode.Tag;
                         programNode.Obj.DeviceType = screenselect.Obj.device_type.ToString();
@@ -682,10 +682,10 @@ namespace LedshowYQ
                     {
                         ProgramInfoNode thisprogram = (ProgramInfoNode)selectedNode.Tag;
                         yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                        text = GobalData.allcatalog.GetString("Program") + "-" + order;
+                        pastedName = GobalData.allcatalog.GetString("Program") + "-" + order;
 
                         programNode.Obj.order = yblNumber;
-                        programName = text;
+                        programName = pastedName;
                         programNode.Obj.name = programName;
                         programNode.Parent = (ScreenNode)selectedNode.Parent.Tag;
                         programNode.Obj.DeviceType = thisprogram.Obj.DeviceType;

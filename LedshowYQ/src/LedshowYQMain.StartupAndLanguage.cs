@@ -271,11 +271,11 @@ namespace LedshowYQ
                                                 ownerIPExists = true;
                                                 if (MainIPList.ContainsKey(key))
                                                 {
-                                                    string str;
+                                                    string removedIp;
                                                     // Remove followed by the indexer is a plain
                                                     // overwrite. The end state is the same as assigning
                                                     // the indexer alone.
-                                                    MainIPList.TryRemove(key, out str);
+                                                    MainIPList.TryRemove(key, out removedIp);
                                                     MainIPList[key] = ownerIP;
                                                 }
                                                 else
@@ -293,8 +293,8 @@ namespace LedshowYQ
                                     {
                                         if (MainIPList.ContainsKey(key))
                                         {
-                                            string str;
-                                            MainIPList.TryRemove(key, out str);
+                                            string removedIp;
+                                            MainIPList.TryRemove(key, out removedIp);
                                             MainIPList[key] = address;
                                         }
                                         else
@@ -308,8 +308,8 @@ namespace LedshowYQ
                                 {
                                     if (MainIPList.ContainsKey(key))
                                     {
-                                        string str;
-                                        MainIPList.TryRemove(key, out str);
+                                        string removedIp;
+                                        MainIPList.TryRemove(key, out removedIp);
                                         MainIPList[key] = ownerIP;
                                     }
                                     else
@@ -321,8 +321,8 @@ namespace LedshowYQ
                                 {
                                     if (MainIPList.ContainsKey(key))
                                     {
-                                        string str;
-                                        MainIPList.TryRemove(key, out str);
+                                        string removedIp;
+                                        MainIPList.TryRemove(key, out removedIp);
                                         MainIPList[key] = ownerIP;
                                     }
                                     else
@@ -346,8 +346,8 @@ namespace LedshowYQ
                                     {
                                         if (MainIPList.ContainsKey(key))
                                         {
-                                            string str;
-                                            MainIPList.TryRemove(key, out str);
+                                            string removedIp;
+                                            MainIPList.TryRemove(key, out removedIp);
                                             MainIPList[key] = ownerIP;
                                         }
                                         else
@@ -359,8 +359,8 @@ namespace LedshowYQ
                                     {
                                         if (MainIPList.ContainsKey(key))
                                         {
-                                            string str;
-                                            MainIPList.TryRemove(key, out str);
+                                            string removedIp;
+                                            MainIPList.TryRemove(key, out removedIp);
                                             MainIPList[key] = ownerIP;
                                         }
                                         else
