@@ -108,9 +108,9 @@ namespace LedshowYQ {
                             // A match asks the user to choose. No skips this screen entirely; Yes
                             // sets needDelete and the import goes on.
                             if (isMatch) {
-                                string str = GobalData.allcatalog.GetString("Choose");
-                                string text = GobalData.allcatalog.GetString("Yes to overwrite, No to continue.");
-                                DialogResult dialog = MessageBox.Show(text, str, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+                                string caption = GobalData.allcatalog.GetString("Choose");
+                                string question = GobalData.allcatalog.GetString("Yes to overwrite, No to continue.");
+                                DialogResult dialog = MessageBox.Show(question, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
                                 if (dialog == DialogResult.Yes) {
                                     needDelete = true;
                                 } else {

@@ -42,16 +42,16 @@ namespace LedshowYQ
                 // 0, so every report shows 0.
                 int step = 100 / childCount;
                 int index = 0;
-                foreach (object obj in pin.Children)
+                foreach (object child in pin.Children)
                 {
                     // Progress is taken before the index moves on, so the first child always
                     // reports 0 and the last never reports 100.
                     int progress = step * index;
                     index++;
                     string copiedPath;
-                    if (obj is PictureNode)
+                    if (child is PictureNode)
                     {
-                        PictureNode pictureNode = (PictureNode)obj;
+                        PictureNode pictureNode = (PictureNode)child;
                         PictureType picture = pictureNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(picture.name));
                         // The picture's items are replaced by the units the converter returns for
@@ -86,9 +86,9 @@ namespace LedshowYQ
                             picture.window_type = 1;
                         }
                     }
-                    else if (obj is VideoNode)
+                    else if (child is VideoNode)
                     {
-                        VideoNode videoNode = (VideoNode)obj;
+                        VideoNode videoNode = (VideoNode)child;
                         VideoType video = videoNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(video.name));
                         if (string.IsNullOrEmpty(video.unique_identifier))
@@ -126,9 +126,9 @@ namespace LedshowYQ
                             k++;
                         }
                     }
-                    else if (obj is AudioNode)
+                    else if (child is AudioNode)
                     {
-                        AudioNode audioNode = (AudioNode)obj;
+                        AudioNode audioNode = (AudioNode)child;
                         AudioType audio = audioNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(audio.name));
                         if (string.IsNullOrEmpty(audio.unique_identifier))
@@ -161,9 +161,9 @@ namespace LedshowYQ
                             audioOrder--;
                         }
                     }
-                    else if (obj is TimeNode)
+                    else if (child is TimeNode)
                     {
-                        TimeNode timeNode = (TimeNode)obj;
+                        TimeNode timeNode = (TimeNode)child;
                         TimeType time = timeNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(time.name));
                         if (string.IsNullOrEmpty(time.unique_identifier))
@@ -191,9 +191,9 @@ namespace LedshowYQ
                             time.matrix_path = "/share" + matrix.Replace("\\", "/");
                         }
                     }
-                    else if (obj is ClockNode)
+                    else if (child is ClockNode)
                     {
-                        ClockNode clockNode = (ClockNode)obj;
+                        ClockNode clockNode = (ClockNode)child;
                         ClockType clock = clockNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(clock.name));
                         if (string.IsNullOrEmpty(clock.unique_identifier))
@@ -214,9 +214,9 @@ namespace LedshowYQ
                             clock.matrix_path = "/share" + matrix.Replace("\\", "/");
                         }
                     }
-                    else if (obj is CountDownNode)
+                    else if (child is CountDownNode)
                     {
-                        CountDownNode countDownNode = (CountDownNode)obj;
+                        CountDownNode countDownNode = (CountDownNode)child;
                         CountDownType countDown = countDownNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(countDown.name));
                         if (string.IsNullOrEmpty(countDown.unique_identifier))
@@ -237,9 +237,9 @@ namespace LedshowYQ
                         string matrix = OnCopyFile(matrixFile, sharePath, "", null);
                         countDown.matrix_path = "/share" + matrix.Replace("\\", "/");
                     }
-                    else if (obj is SensorNode)
+                    else if (child is SensorNode)
                     {
-                        SensorNode sensorNode = (SensorNode)obj;
+                        SensorNode sensorNode = (SensorNode)child;
                         SensorType sensor = sensorNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(sensor.name));
                         if (string.IsNullOrEmpty(sensor.unique_identifier))
@@ -274,9 +274,9 @@ namespace LedshowYQ
                         string matrix = OnCopyFile(matrixFile, sharePath, "", null);
                         sensor.matrix_path = "/share" + matrix.Replace("\\", "/");
                     }
-                    else if (obj is DatabaseNode)
+                    else if (child is DatabaseNode)
                     {
-                        DatabaseNode databaseNode = (DatabaseNode)obj;
+                        DatabaseNode databaseNode = (DatabaseNode)child;
                         DatabaseType database = databaseNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(database.name));
                         if (string.IsNullOrEmpty(database.unique_identifier))
@@ -303,9 +303,9 @@ namespace LedshowYQ
                             }
                         }
                     }
-                    else if (obj is AnimationNode)
+                    else if (child is AnimationNode)
                     {
-                        AnimationNode animationNode = (AnimationNode)obj;
+                        AnimationNode animationNode = (AnimationNode)child;
                         AnimationType animation = animationNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(animation.name));
                         if (string.IsNullOrEmpty(animation.unique_identifier))
@@ -313,9 +313,9 @@ namespace LedshowYQ
                             animation.unique_identifier = GlobalHelper.OnCreateGuid();
                         }
                     }
-                    else if (obj is ColorTextNode)
+                    else if (child is ColorTextNode)
                     {
-                        ColorTextNode colorTextNode = (ColorTextNode)obj;
+                        ColorTextNode colorTextNode = (ColorTextNode)child;
                         ColorTextType colorText = colorTextNode.Obj;
                         bw.ReportProgress(progress, GobalData.allcatalog.GetString(colorText.name));
                         if (string.IsNullOrEmpty(colorText.unique_identifier))
@@ -379,12 +379,12 @@ namespace LedshowYQ
                             }
                         }
                     }
-                    else if (obj is DynamicNode)
+                    else if (child is DynamicNode)
                     {
                         // Dynamic and TTS windows send no progress report. Their units get no
                         // order, and units with missing files are skipped, keeping their old file
                         // value.
-                        DynamicNode dynamicNode = (DynamicNode)obj;
+                        DynamicNode dynamicNode = (DynamicNode)child;
                         DynamicType dynamic = dynamicNode.Obj;
                         if (string.IsNullOrEmpty(dynamic.unique_identifier))
                         {
@@ -410,9 +410,9 @@ namespace LedshowYQ
                             dynamicUnitType.file = "/share" + copiedPath.Replace("\\", "/");
                         }
                     }
-                    else if (obj is TTSNode)
+                    else if (child is TTSNode)
                     {
-                        TTSNode tTSNode = (TTSNode)obj;
+                        TTSNode tTSNode = (TTSNode)child;
                         TTSType tts = tTSNode.Obj;
                         if (string.IsNullOrEmpty(tts.unique_identifier))
                         {

@@ -202,26 +202,26 @@ namespace LedshowYQ
                 GobalData.MainForm = null;
                 GobalData.MainForm = new LedshowYQMain();
                 GobalData.MainForm.TopView.OnInitScreenHandle();
-                string text = Application.ExecutablePath;
-                string text2 = Application.StartupPath + "\\DogForm\\appPath.txt";
+                string executablePath = Application.ExecutablePath;
+                string appPathFile = Application.StartupPath + "\\DogForm\\appPath.txt";
                 if (GobalData.AppSoftConfigInfo.FirstRun)
                 {
                     GobalData.AppSoftConfigInfo.FirstRun = false;
                 }
                 // The file is overwritten, not appended, so it only ever holds the current
                 // executable path.
-                using (StreamWriter streamWriter = new StreamWriter(text2))
+                using (StreamWriter streamWriter = new StreamWriter(appPathFile))
                 {
                     streamWriter.Write("");
-                    streamWriter.Write(text);
+                    streamWriter.Write(executablePath);
                 }
                 Process process = new Process();
                 // The text file itself is started, so the shell opens it with its associated
                 // program. Startup waits until that program closes before launching the watchdog.
-                process.StartInfo.FileName = text2;
+                process.StartInfo.FileName = appPathFile;
                 process.Start();
                 process.WaitForExit();
-                Process.Start(GobalData.appPath + "\\DogForm\\WatchdogForm.exe", text);
+                Process.Start(GobalData.appPath + "\\DogForm\\WatchdogForm.exe", executablePath);
                 // Kill ends the process immediately, so the finally block does not run on this
                 // path.
                 Process.GetCurrentProcess().Kill();
