@@ -63,36 +63,36 @@ namespace LedshowYQ
 				panelTime.Obj.name = panelName;
 				panelTime.Obj.z_order = zOrder;
 				BroderType broderType = new BroderType();
-				ProgramInfoNode programInfoNode2 = (ProgramInfoNode)panelTime.Parent;
-				List<object> items = programInfoNode2.Obj.Items;
+				ProgramInfoNode sourceProgram = (ProgramInfoNode)panelTime.Parent;
+				List<object> items = sourceProgram.Obj.Items;
 				for (int i = 0; i < items.Count; i++)
 				{
 					if (items[i] is BroderType)
 					{
-						BroderType broderType2 = (BroderType)items[i];
-						if (broderType2.association_panel == unique_identifier)
+						BroderType sourceBorder = (BroderType)items[i];
+						if (sourceBorder.association_panel == unique_identifier)
 						{
 							broderType.association_panel = panelTime.Obj.unique_identifier;
 							broderType.name = "Broder";
 							broderType.unique_identifier = GlobalHelper.OnCreateGuid();
 							broderType.transparency = 100;
-							for (int j = 0; j < broderType2.broder_unit.Count; j++)
+							for (int j = 0; j < sourceBorder.broder_unit.Count; j++)
 							{
-								BroderUnitType broderUnitType = broderType2.broder_unit[j];
-								BroderUnitType broderUnitType2 = new BroderUnitType();
-								broderUnitType2.unique_identifier = GlobalHelper.OnCreateGuid();
-								broderUnitType2.texture_w = broderUnitType.texture_w;
-								broderUnitType2.order = j;
-								broderUnitType2.flickerfile_path = broderUnitType.flickerfile_path;
-								broderUnitType2.flicker_grade = broderUnitType.flicker_grade;
-								broderUnitType2.flicker_file = broderUnitType.flicker_file;
-								broderUnitType2.file_path = broderUnitType.file_path;
-								broderUnitType2.file = broderUnitType.file;
-								broderUnitType2.duration = broderUnitType.duration;
-								broderUnitType2.display_speed = broderUnitType.display_speed;
-								broderUnitType2.display_effects = broderUnitType.display_effects;
-								broderUnitType2.border_w = broderUnitType.border_w;
-								broderType.broder_unit.Add(broderUnitType2);
+								BroderUnitType broderUnitType = sourceBorder.broder_unit[j];
+								BroderUnitType unitCopy = new BroderUnitType();
+								unitCopy.unique_identifier = GlobalHelper.OnCreateGuid();
+								unitCopy.texture_w = broderUnitType.texture_w;
+								unitCopy.order = j;
+								unitCopy.flickerfile_path = broderUnitType.flickerfile_path;
+								unitCopy.flicker_grade = broderUnitType.flicker_grade;
+								unitCopy.flicker_file = broderUnitType.flicker_file;
+								unitCopy.file_path = broderUnitType.file_path;
+								unitCopy.file = broderUnitType.file;
+								unitCopy.duration = broderUnitType.duration;
+								unitCopy.display_speed = broderUnitType.display_speed;
+								unitCopy.display_effects = broderUnitType.display_effects;
+								unitCopy.border_w = broderUnitType.border_w;
+								broderType.broder_unit.Add(unitCopy);
 							}
 							panelTime.Obj.broder_key = broderType.unique_identifier;
 							break;
@@ -245,36 +245,36 @@ namespace LedshowYQ
 				panelCountDown.Obj.name = panelName;
 				panelCountDown.Obj.z_order = zOrder;
 				BroderType broderType = new BroderType();
-				ProgramInfoNode programInfoNode2 = (ProgramInfoNode)panelCountDown.Parent;
-				List<object> items = programInfoNode2.Obj.Items;
+				ProgramInfoNode sourceProgram = (ProgramInfoNode)panelCountDown.Parent;
+				List<object> items = sourceProgram.Obj.Items;
 				for (int i = 0; i < items.Count; i++)
 				{
 					if (items[i] is BroderType)
 					{
-						BroderType broderType2 = (BroderType)items[i];
-						if (broderType2.association_panel == unique_identifier)
+						BroderType sourceBorder = (BroderType)items[i];
+						if (sourceBorder.association_panel == unique_identifier)
 						{
 							broderType.association_panel = panelCountDown.Obj.unique_identifier;
 							broderType.name = "Broder";
 							broderType.unique_identifier = GlobalHelper.OnCreateGuid();
 							broderType.transparency = 100;
-							for (int j = 0; j < broderType2.broder_unit.Count; j++)
+							for (int j = 0; j < sourceBorder.broder_unit.Count; j++)
 							{
-								BroderUnitType broderUnitType = broderType2.broder_unit[j];
-								BroderUnitType broderUnitType2 = new BroderUnitType();
-								broderUnitType2.unique_identifier = GlobalHelper.OnCreateGuid();
-								broderUnitType2.texture_w = broderUnitType.texture_w;
-								broderUnitType2.order = j;
-								broderUnitType2.flickerfile_path = broderUnitType.flickerfile_path;
-								broderUnitType2.flicker_grade = broderUnitType.flicker_grade;
-								broderUnitType2.flicker_file = broderUnitType.flicker_file;
-								broderUnitType2.file_path = broderUnitType.file_path;
-								broderUnitType2.file = broderUnitType.file;
-								broderUnitType2.duration = broderUnitType.duration;
-								broderUnitType2.display_speed = broderUnitType.display_speed;
-								broderUnitType2.display_effects = broderUnitType.display_effects;
-								broderUnitType2.border_w = broderUnitType.border_w;
-								broderType.broder_unit.Add(broderUnitType2);
+								BroderUnitType broderUnitType = sourceBorder.broder_unit[j];
+								BroderUnitType unitCopy = new BroderUnitType();
+								unitCopy.unique_identifier = GlobalHelper.OnCreateGuid();
+								unitCopy.texture_w = broderUnitType.texture_w;
+								unitCopy.order = j;
+								unitCopy.flickerfile_path = broderUnitType.flickerfile_path;
+								unitCopy.flicker_grade = broderUnitType.flicker_grade;
+								unitCopy.flicker_file = broderUnitType.flicker_file;
+								unitCopy.file_path = broderUnitType.file_path;
+								unitCopy.file = broderUnitType.file;
+								unitCopy.duration = broderUnitType.duration;
+								unitCopy.display_speed = broderUnitType.display_speed;
+								unitCopy.display_effects = broderUnitType.display_effects;
+								unitCopy.border_w = broderUnitType.border_w;
+								broderType.broder_unit.Add(unitCopy);
 							}
 							panelCountDown.Obj.broder_key = broderType.unique_identifier;
 							break;

@@ -48,8 +48,8 @@ namespace LedshowYQ
                 panelWeather.Obj.name = panelName;
                 panelWeather.Obj.z_order = zOrder;
                 BroderType broderItemType = new BroderType();
-                ProgramInfoNode programInfoNode2 = (ProgramInfoNode)panelWeather.Parent;
-                IList<object> items = programInfoNode2.Obj.Items;
+                ProgramInfoNode sourceProgram = (ProgramInfoNode)panelWeather.Parent;
+                IList<object> items = sourceProgram.Obj.Items;
                 for (int i = 0; i < items.Count; i++)
                 {
                     BroderType broderType;
@@ -62,20 +62,20 @@ namespace LedshowYQ
                         for (int j = 0; j < broderType.broder_unit.Count; j++)
                         {
                             BroderUnitType broderUnitType = broderType.broder_unit[j];
-                            BroderUnitType broderUnitType2 = new BroderUnitType();
-                            broderUnitType2.unique_identifier = GlobalHelper.OnCreateGuid();
-                            broderUnitType2.texture_w = broderUnitType.texture_w;
-                            broderUnitType2.order = j;
-                            broderUnitType2.flickerfile_path = broderUnitType.flickerfile_path;
-                            broderUnitType2.flicker_grade = broderUnitType.flicker_grade;
-                            broderUnitType2.flicker_file = broderUnitType.flicker_file;
-                            broderUnitType2.file_path = broderUnitType.file_path;
-                            broderUnitType2.file = broderUnitType.file;
-                            broderUnitType2.duration = broderUnitType.duration;
-                            broderUnitType2.display_speed = broderUnitType.display_speed;
-                            broderUnitType2.display_effects = broderUnitType.display_effects;
-                            broderUnitType2.border_w = broderUnitType.border_w;
-                            broderItemType.broder_unit.Add(broderUnitType2);
+                            BroderUnitType unitCopy = new BroderUnitType();
+                            unitCopy.unique_identifier = GlobalHelper.OnCreateGuid();
+                            unitCopy.texture_w = broderUnitType.texture_w;
+                            unitCopy.order = j;
+                            unitCopy.flickerfile_path = broderUnitType.flickerfile_path;
+                            unitCopy.flicker_grade = broderUnitType.flicker_grade;
+                            unitCopy.flicker_file = broderUnitType.flicker_file;
+                            unitCopy.file_path = broderUnitType.file_path;
+                            unitCopy.file = broderUnitType.file;
+                            unitCopy.duration = broderUnitType.duration;
+                            unitCopy.display_speed = broderUnitType.display_speed;
+                            unitCopy.display_effects = broderUnitType.display_effects;
+                            unitCopy.border_w = broderUnitType.border_w;
+                            broderItemType.broder_unit.Add(unitCopy);
                         }
                         panelWeather.Obj.broder_key = broderItemType.unique_identifier;
                         break;
@@ -263,8 +263,8 @@ namespace LedshowYQ
                     }
                 }
                 BroderType broderItemType = new BroderType();
-                ProgramInfoNode programInfoNode2 = (ProgramInfoNode)panelVideo.Parent;
-                IList<object> items = programInfoNode2.Obj.Items;
+                ProgramInfoNode sourceProgram = (ProgramInfoNode)panelVideo.Parent;
+                IList<object> items = sourceProgram.Obj.Items;
                 for (int i = 0; i < items.Count; i++)
                 {
                     if (items[i] is BroderType broderType && broderType.association_panel == oldIdentifier)
@@ -276,20 +276,20 @@ namespace LedshowYQ
                         for (int j = 0; j < broderType.broder_unit.Count; j++)
                         {
                             BroderUnitType broderUnitType = broderType.broder_unit[j];
-                            BroderUnitType broderUnitType2 = new BroderUnitType();
-                            broderUnitType2.unique_identifier = GlobalHelper.OnCreateGuid();
-                            broderUnitType2.texture_w = broderUnitType.texture_w;
-                            broderUnitType2.order = j;
-                            broderUnitType2.flickerfile_path = broderUnitType.flickerfile_path;
-                            broderUnitType2.flicker_grade = broderUnitType.flicker_grade;
-                            broderUnitType2.flicker_file = broderUnitType.flicker_file;
-                            broderUnitType2.file_path = broderUnitType.file_path;
-                            broderUnitType2.file = broderUnitType.file;
-                            broderUnitType2.duration = broderUnitType.duration;
-                            broderUnitType2.display_speed = broderUnitType.display_speed;
-                            broderUnitType2.display_effects = broderUnitType.display_effects;
-                            broderUnitType2.border_w = broderUnitType.border_w;
-                            broderItemType.broder_unit.Add(broderUnitType2);
+                            BroderUnitType unitCopy = new BroderUnitType();
+                            unitCopy.unique_identifier = GlobalHelper.OnCreateGuid();
+                            unitCopy.texture_w = broderUnitType.texture_w;
+                            unitCopy.order = j;
+                            unitCopy.flickerfile_path = broderUnitType.flickerfile_path;
+                            unitCopy.flicker_grade = broderUnitType.flicker_grade;
+                            unitCopy.flicker_file = broderUnitType.flicker_file;
+                            unitCopy.file_path = broderUnitType.file_path;
+                            unitCopy.file = broderUnitType.file;
+                            unitCopy.duration = broderUnitType.duration;
+                            unitCopy.display_speed = broderUnitType.display_speed;
+                            unitCopy.display_effects = broderUnitType.display_effects;
+                            unitCopy.border_w = broderUnitType.border_w;
+                            broderItemType.broder_unit.Add(unitCopy);
                         }
                         panelVideo.Obj.broder_key = broderItemType.unique_identifier;
                         break;
