@@ -622,8 +622,8 @@ namespace LedshowYQ
                                     if (currentAbstractTreeNode is PictureNode && abstractTreeNodeSelect is PictureNode)
                                     {
                                         PictureNode currentNode = (PictureNode)currentAbstractTreeNode;
-                                        PictureNode selectNode1 = (PictureNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        PictureNode selectedPanel = (PictureNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
@@ -633,8 +633,8 @@ namespace LedshowYQ
                                     else if (currentAbstractTreeNode is VideoNode && abstractTreeNodeSelect is VideoNode)
                                     {
                                         VideoNode currentNode = (VideoNode)currentAbstractTreeNode;
-                                        VideoNode selectNode1 = (VideoNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        VideoNode selectedPanel = (VideoNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
@@ -644,8 +644,8 @@ namespace LedshowYQ
                                     else if (currentAbstractTreeNode is TimeNode && abstractTreeNodeSelect is TimeNode)
                                     {
                                         TimeNode currentNode = (TimeNode)currentAbstractTreeNode;
-                                        TimeNode selectNode1 = (TimeNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        TimeNode selectedPanel = (TimeNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
@@ -655,8 +655,8 @@ namespace LedshowYQ
                                     else if (currentAbstractTreeNode is ClockNode && abstractTreeNodeSelect is ClockNode)
                                     {
                                         ClockNode currentNode = (ClockNode)currentAbstractTreeNode;
-                                        ClockNode selectNode1 = (ClockNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        ClockNode selectedPanel = (ClockNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
@@ -666,8 +666,8 @@ namespace LedshowYQ
                                     else if (currentAbstractTreeNode is CountDownNode && abstractTreeNodeSelect is CountDownNode)
                                     {
                                         CountDownNode currentNode = (CountDownNode)currentAbstractTreeNode;
-                                        CountDownNode selectNode1 = (CountDownNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        CountDownNode selectedPanel = (CountDownNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
@@ -677,8 +677,8 @@ namespace LedshowYQ
                                     else if (currentAbstractTreeNode is SensorNode && abstractTreeNodeSelect is SensorNode)
                                     {
                                         SensorNode currentNode = (SensorNode)currentAbstractTreeNode;
-                                        SensorNode selectNode1 = (SensorNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        SensorNode selectedPanel = (SensorNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
@@ -688,8 +688,8 @@ namespace LedshowYQ
                                     else if (currentAbstractTreeNode is DatabaseNode && abstractTreeNodeSelect is DatabaseNode)
                                     {
                                         DatabaseNode currentNode = (DatabaseNode)currentAbstractTreeNode;
-                                        DatabaseNode selectNode1 = (DatabaseNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        DatabaseNode selectedPanel = (DatabaseNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
@@ -699,8 +699,8 @@ namespace LedshowYQ
                                     else if (currentAbstractTreeNode is ColorTextNode && abstractTreeNodeSelect is ColorTextNode)
                                     {
                                         ColorTextNode currentNode = (ColorTextNode)currentAbstractTreeNode;
-                                        ColorTextNode selectNode1 = (ColorTextNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        ColorTextNode selectedPanel = (ColorTextNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
@@ -710,8 +710,8 @@ namespace LedshowYQ
                                     else if (currentAbstractTreeNode is DynamicNode && abstractTreeNodeSelect is DynamicNode)
                                     {
                                         DynamicNode currentNode = (DynamicNode)currentAbstractTreeNode;
-                                        DynamicNode selectNode1 = (DynamicNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        DynamicNode selectedPanel = (DynamicNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
@@ -721,8 +721,8 @@ namespace LedshowYQ
                                     else if (currentAbstractTreeNode is AnimationNode && abstractTreeNodeSelect is AnimationNode)
                                     {
                                         AnimationNode currentNode = (AnimationNode)currentAbstractTreeNode;
-                                        AnimationNode selectNode1 = (AnimationNode)abstractTreeNodeSelect;
-                                        if (currentNode.Obj.unique_identifier.Equals(selectNode1.Obj.unique_identifier))
+                                        AnimationNode selectedPanel = (AnimationNode)abstractTreeNodeSelect;
+                                        if (currentNode.Obj.unique_identifier.Equals(selectedPanel.Obj.unique_identifier))
                                         {
                                             index = i;
                                             PreIndex = i - 1;
