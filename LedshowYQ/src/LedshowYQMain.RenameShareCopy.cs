@@ -253,19 +253,19 @@ namespace LedshowYQ
                 {
                     ScreenNode screenNode = (ScreenNode)selectedNode.Parent.Tag;
                     ProgramInfoNode programNode = (ProgramInfoNode)selectedNode.Tag;
-                    string YB_Name = GobalData.allcatalog.GetString("Share Program") + "-" + (programNode.Obj.order + 1);
-                    string Yb_Name = GobalData.allcatalog.GetString("Share Program") + "-" + GobalData.allcatalog.GetString("Select Screen");
+                    string sharedName = GobalData.allcatalog.GetString("Share Program") + "-" + (programNode.Obj.order + 1);
+                    string dialogTitle = GobalData.allcatalog.GetString("Share Program") + "-" + GobalData.allcatalog.GetString("Select Screen");
                     ScreenForm ProgramNameDlg = new ScreenForm(GobalData.ScreenNodes, screenNode, 1);
                     ProgramNameDlg.Icon = this.Icon;
-                    ProgramNameDlg.Text = Yb_Name;
+                    ProgramNameDlg.Text = dialogTitle;
                     if (ProgramNameDlg.ShowDialog() == DialogResult.OK)
                     {
                         programSaved = false;
                         selectedNode.ImageIndex = 24;
                         selectedNode.SelectedImageIndex = 24;
                         programNode.Obj.program_share = true;
-                        selectedNode.Text = YB_Name;
-                        programNode.Obj.name = YB_Name;
+                        selectedNode.Text = sharedName;
+                        programNode.Obj.name = sharedName;
                         selectedNode.Tag = programNode;
                         foreach (ScreenNode item in ProgramNameDlg.Screens)
                         {
@@ -308,10 +308,10 @@ namespace LedshowYQ
 
                     programNode.Obj.program_share = false;
 
-                    int order, yblNumber;
+                    int nameIndex, programOrder;
 
-                    yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                    string name = GobalData.allcatalog.GetString("Program") + "-" + order;
+                    programOrder = OnGetTreeNodeName(selectedNode, 2, "Program", out nameIndex);
+                    string name = GobalData.allcatalog.GetString("Program") + "-" + nameIndex;
 
                     programNode.Obj.name = name;
                     selectedNode.Text = name;
@@ -403,10 +403,10 @@ namespace LedshowYQ
 
                     programNode.Obj.program_share = false;
 
-                    int order, yblNumber;
+                    int nameIndex, programOrder;
 
-                    yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                    string name = GobalData.allcatalog.GetString("Program") + "-" + order;
+                    programOrder = OnGetTreeNodeName(selectedNode, 2, "Program", out nameIndex);
+                    string name = GobalData.allcatalog.GetString("Program") + "-" + nameIndex;
 
                     programNode.Obj.name = name;
                     selectedNode.Text = name;
@@ -490,10 +490,10 @@ namespace LedshowYQ
                     ScreenNode screenNode = (ScreenNode)selectedNode.Parent.Tag;
                     ProgramInfoNode programNode = (ProgramInfoNode)selectedNode.Tag;
 
-                    int order, yblNumber;
+                    int nameIndex, programOrder;
 
-                    yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                    string name = GobalData.allcatalog.GetString("Program") + "-" + order;
+                    programOrder = OnGetTreeNodeName(selectedNode, 2, "Program", out nameIndex);
+                    string name = GobalData.allcatalog.GetString("Program") + "-" + nameIndex;
 
 
                     RenameForm ProgramNameDlg = new RenameForm(name);
@@ -503,11 +503,11 @@ namespace LedshowYQ
                     if (ProgramNameDlg.ShowDialog() == DialogResult.OK)
                     {
                         name = ProgramNameDlg.YB_Name;
-                        string Yb_Name = GobalData.allcatalog.GetString("Copy program to ...") + "-" + GobalData.allcatalog.GetString("Select Screen");
+                        string dialogTitle = GobalData.allcatalog.GetString("Copy program to ...") + "-" + GobalData.allcatalog.GetString("Select Screen");
                         ScreenForm SelectDlg = new ScreenForm(GobalData.ScreenNodes, screenNode, 1);
                         SelectDlg.Icon = this.Icon;
 
-                        SelectDlg.Text = Yb_Name;
+                        SelectDlg.Text = dialogTitle;
                         if (SelectDlg.ShowDialog() == DialogResult.OK)
                         {
                             programSaved = false;
@@ -662,15 +662,15 @@ namespace LedshowYQ
                     ProgramInfoNode programNode = OnGetProgramFromClipboard();
                     programNode.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
 
-                    int order, yblNumber;
+                    int nameIndex, programOrder;
                     string pastedName;
                     if (selectedNode.Tag is ScreenNode)
                     { //点击屏幕，粘贴节目
                         ScreenNode screenselect = (ScreenNode)selectedNode.Tag;
-                        yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                        pastedName = GobalData.allcatalog.GetString("Program") + "-" + order;
+                        programOrder = OnGetTreeNodeName(selectedNode, 2, "Program", out nameIndex);
+                        pastedName = GobalData.allcatalog.GetString("Program") + "-" + nameIndex;
 
-                        programNode.Obj.order = yblNumber;
+                        programNode.Obj.order = programOrder;
                         programName = pastedName;
                         programNode.Obj.name = programName;
                         programNode.Parent = (ScreenNode)selectedNode.Tag;
@@ -681,10 +681,10 @@ namespace LedshowYQ
                     else if (selectedNode.Tag is ProgramInfoNode)
                     {
                         ProgramInfoNode thisprogram = (ProgramInfoNode)selectedNode.Tag;
-                        yblNumber = OnGetTreeNodeName(selectedNode, 2, "Program", out order);
-                        pastedName = GobalData.allcatalog.GetString("Program") + "-" + order;
+                        programOrder = OnGetTreeNodeName(selectedNode, 2, "Program", out nameIndex);
+                        pastedName = GobalData.allcatalog.GetString("Program") + "-" + nameIndex;
 
-                        programNode.Obj.order = yblNumber;
+                        programNode.Obj.order = programOrder;
                         programName = pastedName;
                         programNode.Obj.name = programName;
                         programNode.Parent = (ScreenNode)selectedNode.Parent.Tag;
