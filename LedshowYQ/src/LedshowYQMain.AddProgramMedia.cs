@@ -574,8 +574,8 @@ namespace LedshowYQ
 
                 nChild.Text = name;
 
-                nChild.ImageIndex = 5;
-                nChild.SelectedImageIndex = 5;
+                nChild.ImageIndex = (int)ImageType.Program;
+                nChild.SelectedImageIndex = (int)ImageType.Program;
                 nChild.StateImageIndex = 4;
                 nChild.Tag = pn;
                 nParent.Nodes.Add(nChild);

@@ -470,8 +470,8 @@ namespace LedshowYQ
                     {
                         TreeNode treeNode = new TreeNode();
                         treeNode.Text = pin.Obj.name;
-                        treeNode.ImageIndex = 5;
-                        treeNode.SelectedImageIndex = 5;
+                        treeNode.ImageIndex = (int)ImageType.Program;
+                        treeNode.SelectedImageIndex = (int)ImageType.Program;
                         treeNode.StateImageIndex = 4;
                         treeNode.Tag = pin;
                         if (selectTreeNode.Tag is ScreenNode)

@@ -302,8 +302,8 @@ namespace LedshowYQ
                 {
                     programSaved = false;
                     ScreenNode screenNode = (ScreenNode)selectedNode.Parent.Tag;
-                    selectedNode.ImageIndex = 5;
-                    selectedNode.SelectedImageIndex = 5;
+                    selectedNode.ImageIndex = (int)ImageType.Program;
+                    selectedNode.SelectedImageIndex = (int)ImageType.Program;
                     ProgramInfoNode programNode = (ProgramInfoNode)selectedNode.Tag;
 
                     programNode.Obj.program_share = false;
@@ -397,8 +397,8 @@ namespace LedshowYQ
                 {
                     programSaved = false;
                     ScreenNode screenNode = (ScreenNode)selectedNode.Parent.Tag;
-                    selectedNode.ImageIndex = 5;
-                    selectedNode.SelectedImageIndex = 5;
+                    selectedNode.ImageIndex = (int)ImageType.Program;
+                    selectedNode.SelectedImageIndex = (int)ImageType.Program;
                     ProgramInfoNode programNode = (ProgramInfoNode)selectedNode.Tag;
 
                     programNode.Obj.program_share = false;
@@ -511,8 +511,8 @@ namespace LedshowYQ
                         if (SelectDlg.ShowDialog() == DialogResult.OK)
                         {
                             programSaved = false;
-                            selectedNode.ImageIndex = 5;
-                            selectedNode.SelectedImageIndex = 5;
+                            selectedNode.ImageIndex = (int)ImageType.Program;
+                            selectedNode.SelectedImageIndex = (int)ImageType.Program;
                             programNode.Obj.program_share = false;
                             selectedNode.Tag = programNode;
                             // the typed name is the copy's; the source keeps its own, and the source screen may be chosen too
@@ -696,8 +696,8 @@ namespace LedshowYQ
                     {
                         TreeNode node = new TreeNode();
                         node.Text = programNode.Obj.name;
-                        node.ImageIndex = 5;
-                        node.SelectedImageIndex = 5;
+                        node.ImageIndex = (int)ImageType.Program;
+                        node.SelectedImageIndex = (int)ImageType.Program;
                         node.StateImageIndex = 4;//状态试图
                         node.Tag = programNode;
 
