@@ -34,12 +34,12 @@ namespace LedshowYQ.Model
 
         /// <summary>
         /// Keeps the tree and the program data in step: the node goes into Children and its
-        /// DataType into Obj.Items. Items must be a List&lt;object&gt;, or the cast throws.
+        /// DataType into Obj.Items.
         /// </summary>
         public override void AddChildNode(AbstractTreeNode node)
         {
             this.Children.Add(node);
-            ((List<object>)Obj.Items).Add(node.DataType);
+            Obj.Items.Add(node.DataType);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace LedshowYQ.Model
         public override void RemoveChildNode(AbstractTreeNode node)
         {
             this.Children.Remove(node);
-            ((List<object>)Obj.Items).Remove(node.DataType);
+            Obj.Items.Remove(node.DataType);
         }
 
         public override string ToString()
@@ -79,7 +79,7 @@ namespace LedshowYQ.Model
         }
 
         /// <summary>
-        /// Wraps the given ProgramType as it is. Its Items must already be a List&lt;object&gt;
+        /// Wraps the given ProgramType as it is. Its Items must already be non-null
         /// before children are added or removed.
         /// </summary>
         public ProgramNode(ProgramType pt)

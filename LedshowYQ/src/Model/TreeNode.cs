@@ -66,11 +66,11 @@ namespace LedshowYQ.Model
             // therefore leaves the model still holding the item.
             this.Children.Remove(node);
             SensorType sensor = this.Obj;
-            // The node's parent must carry a ProgramType, and that program's Items must really be
-            // a List<object>. Otherwise this cast throws InvalidCastException after the tree child
-            // has already been removed, leaving the tree and the data out of step.
+            // The node's parent must carry a ProgramType. Otherwise this cast throws
+            // InvalidCastException after the tree child has already been removed, leaving the
+            // tree and the data out of step.
             ProgramType program = (ProgramType)node.Parent.DataType;
-            ((List<object>)program.Items).Remove(sensor);
+            program.Items.Remove(sensor);
         }
 
         

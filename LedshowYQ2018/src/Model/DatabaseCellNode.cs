@@ -66,12 +66,11 @@ namespace LedshowYQ2018.Model
         /// <param name="node">The node to remove.</param>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
-            // The parent's DataType must be a DatabaseUnitType whose Items is a List<object>, or
-            // the casts throw.
+            // The parent's DataType must be a DatabaseUnitType, or the cast throws.
             Children.Remove(node);
             DbSpecifyCellType temp = Obj;
             DatabaseUnitType lpt = (DatabaseUnitType)node.Parent.DataType;
-            ((List<object>)lpt.Items).Remove(temp);
+            lpt.Items.Remove(temp);
 
         }
 

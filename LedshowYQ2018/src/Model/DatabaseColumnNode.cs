@@ -66,12 +66,11 @@ namespace LedshowYQ2018.Model
         /// <param name="node">The node to remove.</param>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
-            // The parent's items must really be a List<object>, or this cast throws.
             Children.Remove(node);
             DbSpecifyColumnType temp = Obj;
             // node.Parent must be set and its DataType must be a DatabaseUnitType.
             DatabaseUnitType lpt = (DatabaseUnitType)node.Parent.DataType;
-            ((List<object>)lpt.Items).Remove(temp);
+            lpt.Items.Remove(temp);
 
         }
 

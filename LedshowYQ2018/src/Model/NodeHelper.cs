@@ -387,25 +387,23 @@ namespace LedshowYQ2018.Model {
             ColorTextNode current = new ColorTextNode(picture);
             current.Parent = parent;
             parent.Children.Add(current);
-            // Items is cast to List<object> on every access, so it must hold a List<object> or the
-            // cast throws.
-            for (int i = 0; i < ((List<object>)current.Obj.Items).Count; i++)
+            for (int i = 0; i < current.Obj.Items.Count; i++)
             {
-                if (((List<object>)current.Obj.Items)[i] is PictureColorfulUnitType)
+                if (current.Obj.Items[i] is PictureColorfulUnitType)
                 {
-                    PictureColorfulUnitType unit = ((PictureColorfulUnitType)((List<object>)current.Obj.Items)[i]);
+                    PictureColorfulUnitType unit = ((PictureColorfulUnitType)current.Obj.Items[i]);
                     ColorTextUnitNode un = PrintPicColorfulUnit(unit, current);
                     un.CanDeleteNode = true;
                 }
-                else if (((List<object>)current.Obj.Items)[i] is PictureColorfulStyleUnitType)
+                else if (current.Obj.Items[i] is PictureColorfulStyleUnitType)
                 {
-                    PictureColorfulStyleUnitType unit = ((PictureColorfulStyleUnitType)((List<object>)current.Obj.Items)[i]);
+                    PictureColorfulStyleUnitType unit = ((PictureColorfulStyleUnitType)current.Obj.Items[i]);
                     ColorTextHollowUnitNode un = PrintPicColorfulBGUnit(unit, current);
                     un.CanDeleteNode = true;
                 }
-                else if (((List<object>)current.Obj.Items)[i] is PictureColorfulBGType)
+                else if (current.Obj.Items[i] is PictureColorfulBGType)
                 {
-                    PictureColorfulBGType unit = ((PictureColorfulBGType)((List<object>)current.Obj.Items)[i]);
+                    PictureColorfulBGType unit = ((PictureColorfulBGType)current.Obj.Items[i]);
                     ColorTextBgUnitNode un = PrintPicColorfulBG(unit, current);
                     un.CanDeleteNode = true;
                 }

@@ -108,7 +108,7 @@ namespace LedshowYQ2018.Model
             // tree and the saved project out of step.
             this.Children.Add(node);
             ProgramType gt = this.Obj;
-            (gt.Items as List<object>).Add(node.DataType);
+            gt.Items.Add(node.DataType);
 
         }
         
@@ -124,7 +124,7 @@ namespace LedshowYQ2018.Model
             // The value read here is not used by the removal below; it only throws if the node has
             // no parent.
             ScreenType st = node.Parent.DataType as ScreenType;
-            (gt.Items as List<object>).Remove(node.DataType);
+            gt.Items.Remove(node.DataType);
         }
         public override string ToString()
         {
@@ -416,12 +416,11 @@ namespace LedshowYQ2018.Model
         public override void RemoveChildNode(AbstractTreeNode node)
         {
             // Removes this node's own data object from the parent DatabaseUnitType, not the
-            // child's; node.Parent must hold a DatabaseUnitType whose Items is a List<object>, or
-            // this throws.
+            // child's; node.Parent must hold a DatabaseUnitType, or this throws.
             this.Children.Remove(node);
             ConditionDisplayType cty = this.Obj;
             DatabaseUnitType gt = node.Parent.DataType as DatabaseUnitType;
-            (gt.Items as List<object>).Remove(cty);
+            gt.Items.Remove(cty);
         }
 
         public override string ToString()
@@ -566,8 +565,8 @@ namespace LedshowYQ2018.Model
     }
 
     /// <summary>
-    /// Coloured text node; child data objects go into Items, which must be a List&lt;object&gt; or
-    /// the cast fails with a null reference.
+    /// Coloured text node; child data objects go into Items, which must be set or the add and
+    /// remove fail with a null reference.
     /// </summary>
     [Serializable]
     public class ColorTextNode : AbstractTreeNode
@@ -622,7 +621,7 @@ namespace LedshowYQ2018.Model
         {
             this.Children.Add(node);
             ColorTextType gt = this.Obj;
-            (gt.Items as List<object>).Add(node.DataType);
+            gt.Items.Add(node.DataType);
 
         }
 
@@ -633,7 +632,7 @@ namespace LedshowYQ2018.Model
         {
             this.Children.Remove(node);
             ColorTextType gt = this.Obj;
-            (gt.Items as List<object>).Remove(node.DataType);
+            gt.Items.Remove(node.DataType);
         }
         public override string ToString()
         {
