@@ -325,7 +325,7 @@ namespace LedshowYQ.Model
                 {
                     // 从文件中读取信息
                     ProgramType pt = ProgramHelper.Load(programPath);
-                    ProgramInfoNode node_2 = new ProgramInfoNode();
+                    ProgramInfoNode programNode = new ProgramInfoNode();
                     // The schedule, border, share and identity fields come from the screen's entry
                     // (unit). name, order, play_mode, w, h, the week days and bgmusic_enable come
                     // from the program file (pt). A value saved in only one of the two files is
@@ -373,7 +373,7 @@ namespace LedshowYQ.Model
                     // The ProgramInfo shares the same Items list instance as pt. The content nodes
                     // built below wrap those same item objects.
                     programinfo.Items = pt.Items;
-                    node_2.Obj = programinfo;
+                    programNode.Obj = programinfo;
                     // The list is seeded with "0".."n-1", one slot per item. Each layered item
                     // then overwrites the slot at its z_order with its unique_identifier. For 3
                     // items where a picture has z_order 2, the list becomes ["0","1",<picture
@@ -394,41 +394,41 @@ namespace LedshowYQ.Model
                             if (item is PictureType)
                             {
                                 PictureType pic = (PictureType)item;
-                                PrintPicture(pic, node_2);
+                                PrintPicture(pic, programNode);
 
                                 // z_order must lie in 0..Count-1. Any other value throws
                                 // ArgumentOutOfRangeException, and the catch then drops the whole
-                                // program, because node_2 is attached only after this loop.
+                                // program, because programNode is attached only after this loop.
                                 itemArray.RemoveAt(pic.z_order);
                                 itemArray.Insert(pic.z_order, pic.unique_identifier);
                             }
                             else if (item is WeatherType)
                             {
                                 WeatherType weather = (WeatherType)item;
-                                PrintWeather(weather, node_2);
+                                PrintWeather(weather, programNode);
 
                                 itemArray.RemoveAt(weather.z_order);
                                 itemArray.Insert(weather.z_order, weather.unique_identifier);
                             }
                             else if (item is VideoType)
                             {
-                                VideoType seq = (VideoType)item;
-                                PrintVideo(seq, node_2);
+                                VideoType video = (VideoType)item;
+                                PrintVideo(video, programNode);
 
-                                itemArray.RemoveAt(seq.z_order);
-                                itemArray.Insert(seq.z_order, seq.unique_identifier);
+                                itemArray.RemoveAt(video.z_order);
+                                itemArray.Insert(video.z_order, video.unique_identifier);
                             }
                             else if (item is AudioType)
                             {
                                 // Audio and border items take no z_order slot. Their seeded index
                                 // strings stay in the list.
-                                AudioType seq = (AudioType)item;
-                                PrintAudio(seq, node_2);
+                                AudioType audio = (AudioType)item;
+                                PrintAudio(audio, programNode);
                             }
                             else if (item is TimeType)
                             {
                                 TimeType time = (TimeType)item;
-                                PrintTime(time, node_2);
+                                PrintTime(time, programNode);
 
                                 itemArray.RemoveAt(time.z_order);
                                 itemArray.Insert(time.z_order, time.unique_identifier);
@@ -436,7 +436,7 @@ namespace LedshowYQ.Model
                             else if (item is ClockType)
                             {
                                 ClockType clock = (ClockType)item;
-                                PrintClock(clock, node_2);
+                                PrintClock(clock, programNode);
 
                                 itemArray.RemoveAt(clock.z_order);
                                 itemArray.Insert(clock.z_order, clock.unique_identifier);
@@ -444,7 +444,7 @@ namespace LedshowYQ.Model
                             else if (item is SensorType)
                             {
                                 SensorType sensor = (SensorType)item;
-                                PrintSensor(sensor, node_2);
+                                PrintSensor(sensor, programNode);
 
                                 itemArray.RemoveAt(sensor.z_order);
                                 itemArray.Insert(sensor.z_order, sensor.unique_identifier);
@@ -452,7 +452,7 @@ namespace LedshowYQ.Model
                             else if (item is CountDownType)
                             {
                                 CountDownType countDown = (CountDownType)item;
-                                PrintCountDown(countDown, node_2);
+                                PrintCountDown(countDown, programNode);
 
                                 itemArray.RemoveAt(countDown.z_order);
                                 itemArray.Insert(countDown.z_order, countDown.unique_identifier);
@@ -460,7 +460,7 @@ namespace LedshowYQ.Model
                             else if (item is DatabaseType)
                             {
                                 DatabaseType Database = (DatabaseType)item;
-                                PrintDB(Database, node_2);
+                                PrintDB(Database, programNode);
 
                                 itemArray.RemoveAt(Database.z_order);
                                 itemArray.Insert(Database.z_order, Database.unique_identifier);
@@ -468,18 +468,18 @@ namespace LedshowYQ.Model
                             else if (item is AnimationType)
                             {
                                 AnimationType animation = (AnimationType)item;
-                                PrintAnimation(animation, node_2);
+                                PrintAnimation(animation, programNode);
 
                                 itemArray.RemoveAt(animation.z_order);
                                 itemArray.Insert(animation.z_order, animation.unique_identifier);
                             }
                             else if (item is ColorTextType)
                             {
-                                ColorTextType picture = (ColorTextType)item;
-                                PrintColorText(picture, node_2);
+                                ColorTextType colorText = (ColorTextType)item;
+                                PrintColorText(colorText, programNode);
 
-                                itemArray.RemoveAt(picture.z_order);
-                                itemArray.Insert(picture.z_order, picture.unique_identifier);
+                                itemArray.RemoveAt(colorText.z_order);
+                                itemArray.Insert(colorText.z_order, colorText.unique_identifier);
                             }
                             else if (item is BroderType)
                             {
@@ -487,12 +487,12 @@ namespace LedshowYQ.Model
                                 // PrintBroder puts the border at index 0 of the program's
                                 // children, so it ends up first regardless of its place in the
                                 // file.
-                                PrintBroder(broder, node_2);
+                                PrintBroder(broder, programNode);
                             }
                             else if (item is DynamicType)
                             {
                                 DynamicType dynamic = (DynamicType)item;
-                                PrintDynamic(dynamic, node_2);
+                                PrintDynamic(dynamic, programNode);
 
                                 itemArray.RemoveAt(dynamic.z_order);
                                 itemArray.Insert(dynamic.z_order, dynamic.unique_identifier);
@@ -500,7 +500,7 @@ namespace LedshowYQ.Model
                             else if (item is JsonType)
                             {
                                 JsonType json = (JsonType)item;
-                                PrintJson(json, node_2);
+                                PrintJson(json, programNode);
 
                                 itemArray.RemoveAt(json.z_order);
                                 itemArray.Insert(json.z_order, json.unique_identifier);
@@ -508,7 +508,7 @@ namespace LedshowYQ.Model
                             else if (item is NvrType)
                             {
                                 NvrType nvr = (NvrType)item;
-                                PrintNvr(nvr, node_2);
+                                PrintNvr(nvr, programNode);
 
                                 itemArray.RemoveAt(nvr.z_order);
                                 itemArray.Insert(nvr.z_order, nvr.unique_identifier);
@@ -516,7 +516,7 @@ namespace LedshowYQ.Model
                             else if (item is TTSType)
                             {
                                 TTSType tts = (TTSType)item;
-                                PrintTTS(tts, node_2);
+                                PrintTTS(tts, programNode);
 
                                 itemArray.RemoveAt(tts.z_order);
                                 itemArray.Insert(tts.z_order, tts.unique_identifier);
@@ -525,8 +525,8 @@ namespace LedshowYQ.Model
                     }
                     // The program node is attached only after every item was built. A failure in
                     // any item leaves the screen without this program.
-                    node_2.Parent = parent;
-                    parent.Children.Add(node_2);
+                    programNode.Parent = parent;
+                    parent.Children.Add(programNode);
                 }
                 return node;
             }
@@ -618,11 +618,11 @@ namespace LedshowYQ.Model
         /// <summary>
         /// 将音频业务存储
         /// </summary>
-        /// <param name="seq">包含的音频业务对象</param>
+        /// <param name="audio">包含的音频业务对象</param>
         /// <param name="parent">给定的上级节点</param>
-        private AudioNode PrintAudio(AudioType seq, AbstractTreeNode parent)
+        private AudioNode PrintAudio(AudioType audio, AbstractTreeNode parent)
         {
-            AudioNode node = new AudioNode(seq);
+            AudioNode node = new AudioNode(audio);
             node.Parent = parent;
             parent.Children.Add(node);
             foreach (AudioUnitType p in node.Obj.audio_unit)
@@ -733,9 +733,9 @@ namespace LedshowYQ.Model
         /// <summary>
         /// 将数据库业务存储
         /// </summary>
-        private DatabaseNode PrintDB(DatabaseType countDown, AbstractTreeNode parent)
+        private DatabaseNode PrintDB(DatabaseType database, AbstractTreeNode parent)
         {
-            DatabaseNode node = new DatabaseNode(countDown);
+            DatabaseNode node = new DatabaseNode(database);
             node.Parent = parent;
             parent.Children.Add(node);
             foreach (DatabaseUnitType p in node.Obj.db_unit)
@@ -826,11 +826,11 @@ namespace LedshowYQ.Model
         /// <summary>
         /// 将彩色文字业务存储
         /// </summary>
-        /// <param name="picture">包含的彩色文字业务对象</param>
+        /// <param name="colorText">包含的彩色文字业务对象</param>
         /// <param name="parent">给定的上级节点</param>
-        private ColorTextNode PrintColorText(ColorTextType picture, AbstractTreeNode parent)
+        private ColorTextNode PrintColorText(ColorTextType colorText, AbstractTreeNode parent)
         {
-            ColorTextNode node = new ColorTextNode(picture);
+            ColorTextNode node = new ColorTextNode(colorText);
             node.Parent = parent;
             parent.Children.Add(node);
             // Only the three colourful unit types become children. Other entries, including nulls,
@@ -918,11 +918,11 @@ namespace LedshowYQ.Model
         /// <summary>
         /// 将动态业务存储
         /// </summary>
-        /// <param name="picture">包含的动态业务对象</param>
+        /// <param name="dynamic">包含的动态业务对象</param>
         /// <param name="parent">给定的上级节点</param>
-        private DynamicNode PrintDynamic(DynamicType picture, AbstractTreeNode parent)
+        private DynamicNode PrintDynamic(DynamicType dynamic, AbstractTreeNode parent)
         {
-            DynamicNode node = new DynamicNode(picture);
+            DynamicNode node = new DynamicNode(dynamic);
             node.Parent = parent;
             parent.Children.Add(node);
             // Null dynamic units are skipped in the tree but remain in Items.
@@ -1072,8 +1072,8 @@ namespace LedshowYQ.Model
                 }
                 else if (o is ColorTextNode)
                 {
-                    ColorTextNode pictureNode = (ColorTextNode)o;
-                    pt.Items.Add(pictureNode.Obj);
+                    ColorTextNode colorTextNode = (ColorTextNode)o;
+                    pt.Items.Add(colorTextNode.Obj);
                 }
                 else if (o is BroderNode)
                 {
@@ -1191,8 +1191,8 @@ namespace LedshowYQ.Model
                     }
                     else if (o is ColorTextNode)
                     {
-                        ColorTextNode pictureNode = (ColorTextNode)o;
-                        pt.Items.Add(pictureNode.Obj);
+                        ColorTextNode colorTextNode = (ColorTextNode)o;
+                        pt.Items.Add(colorTextNode.Obj);
                     }
                     else if (o is BroderNode)
                     {
@@ -1457,8 +1457,8 @@ namespace LedshowYQ.Model
                                             }
                                             else if (o_pt is ColorTextNode)
                                             {
-                                                ColorTextNode pictureNode = (ColorTextNode)o_pt;
-                                                pt.Items.Add(pictureNode.Obj);
+                                                ColorTextNode colorTextNode = (ColorTextNode)o_pt;
+                                                pt.Items.Add(colorTextNode.Obj);
                                             }
                                             else if (o_pt is BroderNode)
                                             {

@@ -306,9 +306,9 @@ namespace LedshowYQ2018.Model {
 
 
         //Database
-        private DatabaseNode PrintDB(DatabaseType countDown, AbstractTreeNode parent)
+        private DatabaseNode PrintDB(DatabaseType database, AbstractTreeNode parent)
         {
-            DatabaseNode current = new DatabaseNode(countDown);
+            DatabaseNode current = new DatabaseNode(database);
             current.Parent = parent;
             parent.Children.Add(current);
             foreach (DatabaseUnitType unit in current.Obj.db_unit)
@@ -382,9 +382,9 @@ namespace LedshowYQ2018.Model {
         }
 
         //ColorTextNode
-        private ColorTextNode PrintColorText(ColorTextType picture, AbstractTreeNode parent)
+        private ColorTextNode PrintColorText(ColorTextType colorText, AbstractTreeNode parent)
         {
-            ColorTextNode current = new ColorTextNode(picture);
+            ColorTextNode current = new ColorTextNode(colorText);
             current.Parent = parent;
             parent.Children.Add(current);
             for (int i = 0; i < current.Obj.Items.Count; i++)
@@ -459,9 +459,9 @@ namespace LedshowYQ2018.Model {
         }
 
         //DynamicNode
-        private DynamicNode PrintDynamic(DynamicType picture, AbstractTreeNode parent)
+        private DynamicNode PrintDynamic(DynamicType dynamic, AbstractTreeNode parent)
         {
-            DynamicNode current = new DynamicNode(picture);
+            DynamicNode current = new DynamicNode(dynamic);
             current.Parent = parent;
             parent.Children.Add(current);
             for (int i = 0; i < current.Obj.Items.Count; i++)
@@ -546,8 +546,8 @@ namespace LedshowYQ2018.Model {
                 }
                 else if (node is DynamicNode)
                 {
-                    DynamicNode pic = (DynamicNode)node;
-                    pt.Items.Add(pic.Obj);
+                    DynamicNode dynamic = (DynamicNode)node;
+                    pt.Items.Add(dynamic.Obj);
                 }
             }
             WriteProgramTypeToFile(xmlFile, pt);
