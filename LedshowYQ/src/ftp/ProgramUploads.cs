@@ -912,7 +912,7 @@ namespace LedshowYQ.ftp
                             int index1 = 0;
                             int index2 = 0;
 
-                            foreach (object obj in (p.Items as System.Collections.Generic.List<object>))
+                            foreach (object obj in p.Items)
                             {
                                 if (obj is Alrerel.Xml.DbSpecifyCellType)
                                 {
@@ -1063,7 +1063,7 @@ namespace LedshowYQ.ftp
                                     }
                                 }
                             }
-                            (p.Items as System.Collections.Generic.List<object>).Clear();
+                            p.Items.Clear();
                             p.Items = header_buffer;
                         }
                     }

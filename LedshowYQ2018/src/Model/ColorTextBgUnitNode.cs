@@ -58,14 +58,14 @@ namespace LedshowYQ2018.Model
 
         /// <summary>
         /// Removes this node's own background Obj from the parent's ColorTextType item list. The
-        /// parent's DataType must be a ColorTextType whose Items is a List&lt;Object&gt;.
+        /// parent's DataType must be a ColorTextType.
         /// </summary>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
             Children.Remove(node);
             PictureColorfulBGType pt = this.Obj;
             ColorTextType cText = (ColorTextType)node.Parent.DataType;
-            ((List<Object>)cText.Items).Remove(pt);
+            cText.Items.Remove(pt);
         }
 
         /// <summary>

@@ -62,16 +62,16 @@ namespace LedshowYQ2018.Model
 
         /// <summary>
         /// Removes the node from the tree and then removes this node's own Obj from the parent's
-        /// ColorTextType item list. It relies on node.Parent.DataType being a ColorTextType whose
-        /// Items is a List&lt;Object&gt;, otherwise the casts throw. The Obj removed is the one on
-        /// this node, not the one on the argument.
+        /// ColorTextType item list. It relies on node.Parent.DataType being a ColorTextType,
+        /// otherwise the cast throws. The Obj removed is the one on this node, not the one on the
+        /// argument.
         /// </summary>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
             Children.Remove(node);
             PictureColorfulStyleUnitType pt = this.Obj;
             ColorTextType cText = (ColorTextType)node.Parent.DataType;
-            ((List<Object>)cText.Items).Remove(pt);
+            cText.Items.Remove(pt);
         }
 
         public override string ToString()

@@ -57,16 +57,15 @@ namespace LedshowYQ2018.Model
 
         /// <summary>
         /// Removes the node from the tree and then removes this row's own Obj from the parent's
-        /// DatabaseUnitType item list. The cast throws if the parent's DataType is any other type,
-        /// or if Items is not a List&lt;Object&gt;.
+        /// DatabaseUnitType item list. The cast throws if the parent's DataType is any other type.
         /// </summary>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
 
             Children.Remove(node);
             DbSpecifyRowType pt = this.Obj;
-            DatabaseUnitType cText = (DatabaseUnitType)node.Parent.DataType;
-            ((List<Object>)cText.Items).Remove(pt);
+            DatabaseUnitType dbUnit = (DatabaseUnitType)node.Parent.DataType;
+            dbUnit.Items.Remove(pt);
         }
 
         public override string ToString()
