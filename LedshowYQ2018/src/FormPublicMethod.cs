@@ -176,11 +176,10 @@ namespace LedshowYQ2018
         {
             // Reads a little-endian 32-bit value. For example, the bytes 01 00 00 00 give 1. The
             // caller must supply at least offset+4 bytes.
-            int value = (int)(((ary[offset] & 0xFF)
+            return (int)(((ary[offset] & 0xFF)
                     | ((ary[offset + 1] << 8) & 0xFF00)
                     | ((ary[offset + 2] << 16) & 0xFF0000)
                     | ((ary[offset + 3] << 24) & 0xFF000000)));
-            return value;
         }
 
         /// <summary>
@@ -244,12 +243,8 @@ namespace LedshowYQ2018
 
         public static int YB_ClockPanel_Convert_Len_String_To_Int(double strLen)
         {
-            int len = 0;
-
             // Truncates toward zero. For example, 1.25 becomes 12.
-            len = (int)(strLen * 10);
-
-            return len;
+            return (int)(strLen * 10);
         }
 
         /// <summary>

@@ -319,15 +319,13 @@ namespace LedshowYQ2018 {
         /// <returns></returns>
         public bool ResolverMFBInfo(byte[] revdata, ref SensorMainBoardInfo mainBoardInfo) {
             try {
-                byte[] dataw = revdata;
-
-                if (dataw.Length > 0 && dataw.Length == 73) {
+                if (revdata.Length > 0 && revdata.Length == 73) {
                     byte[] puredata = new byte[15];
                     byte[] orgdata = new byte[58];
 
-                    Array.Copy(dataw, 0, puredata, 0, puredata.Length);
+                    Array.Copy(revdata, 0, puredata, 0, puredata.Length);
 
-                    Array.Copy(dataw, puredata.Length, orgdata, 0, orgdata.Length);
+                    Array.Copy(revdata, puredata.Length, orgdata, 0, orgdata.Length);
 
                     byte cmdtag = orgdata[0];
 

@@ -59,8 +59,7 @@ namespace LedshowYQ.BrireLix
                     XmlNode xcnodelist = deviceListXml.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_root);
                     if (xcnodelist != null)
                     {
-                        XmlNodeList result = deviceListXml.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_root).ChildNodes;
-                        return result;
+                        return deviceListXml.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_root).ChildNodes;
                     }
                     else
                     {

@@ -35,8 +35,7 @@ namespace LedshowYQ.BrireLix
 			{
 				// Runs the same root query a second time; the result is every child node,
 				// including text nodes, so an element cast downstream can fail on mixed content.
-				System.Xml.XmlNodeList rootList =	temp_rc_type_list_xml.SelectSingleNode(ProgramInfoXmlString.YB_Soft_rctype_list_root).ChildNodes;
-				return rootList;				
+				return temp_rc_type_list_xml.SelectSingleNode(ProgramInfoXmlString.YB_Soft_rctype_list_root).ChildNodes;				
 			}
 			else
 			{

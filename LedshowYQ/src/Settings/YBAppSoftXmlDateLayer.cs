@@ -79,11 +79,7 @@ namespace LedshowYQ.Settings
         public bool YB_AppSoft_Writer_Xml_Doc(Object yb_appsoft_obj_class, string yb_appsoft_xml_path)
         {
             
-            System.Boolean yb_boo = YB_Xml_Serialize_Object(yb_appsoft_obj_class, yb_appsoft_xml_path);
-            if (yb_boo)
-                return true;
-            else
-                return false;
+            return YB_Xml_Serialize_Object(yb_appsoft_obj_class, yb_appsoft_xml_path);
         }
 
         /// <summary>
@@ -92,9 +88,7 @@ namespace LedshowYQ.Settings
         /// </summary>
         public Object YB_AppSoft_Reader_Xml_Doc(Object yb_appsoft_obj_class, String yb_appsoft_path)
         {
-            System.Object yb_return_obj = null;
-            yb_return_obj = YB_Xml_Deserializer_Object(yb_appsoft_obj_class.GetType(), yb_appsoft_path);
-            return yb_return_obj;
+            return YB_Xml_Deserializer_Object(yb_appsoft_obj_class.GetType(), yb_appsoft_path);
         }
     }
 }

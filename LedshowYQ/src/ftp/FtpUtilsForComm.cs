@@ -303,8 +303,7 @@ namespace LedshowYQ.ftp
                 {
                     return false;
                 }
-                bool isTaskEmpty= LedNetServerLibAPI.TaskEmpty(client);
-                return isTaskEmpty;
+                return LedNetServerLibAPI.TaskEmpty(client);
             }
             catch (Exception e)
             {

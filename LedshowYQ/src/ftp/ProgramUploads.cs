@@ -1202,11 +1202,10 @@ namespace LedshowYQ.ftp
 
                     foreach (LedshowYQ.Model.AbstractTreeNode n in ScreenNode.Children)
                     {
-                        object obj = n;
                         string taskID = "program_" + lint;
-                        if (obj is LedshowYQ.Model.ProgramInfoNode)
+                        if (n is LedshowYQ.Model.ProgramInfoNode)
                         {
-                            LedshowYQ.Model.ProgramInfoNode pin = (LedshowYQ.Model.ProgramInfoNode)obj;
+                            LedshowYQ.Model.ProgramInfoNode pin = (LedshowYQ.Model.ProgramInfoNode)n;
 
                             if (string.IsNullOrEmpty(pin.Obj.unique_identifier))
                             {
@@ -1373,11 +1372,10 @@ namespace LedshowYQ.ftp
                             DateTime roundStart = start;
                             foreach (LedshowYQ.Model.AbstractTreeNode n in ScreenNode.Children)
                             {
-                                object obj = n;
                                 string taskID = "program_" + lint;
-                                if (obj is LedshowYQ.Model.ProgramInfoNode)
+                                if (n is LedshowYQ.Model.ProgramInfoNode)
                                 {
-                                    LedshowYQ.Model.ProgramInfoNode pin = (LedshowYQ.Model.ProgramInfoNode)obj;
+                                    LedshowYQ.Model.ProgramInfoNode pin = (LedshowYQ.Model.ProgramInfoNode)n;
 
                                     if (string.IsNullOrEmpty(pin.Obj.unique_identifier))
                                     {

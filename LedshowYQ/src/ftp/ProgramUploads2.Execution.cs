@@ -117,12 +117,11 @@ namespace LedshowYQ.ftp
 
                 foreach (AbstractTreeNode item in ScreenNode.Children)
                 {
-                    var obj = item;
                     var fileName = "program_" + index;
 
-                    if (obj is ProgramInfoNode)
+                    if (item is ProgramInfoNode)
                     {
-                        ProgramInfoNode fileProgramInfoNode = (ProgramInfoNode)obj;
+                        ProgramInfoNode fileProgramInfoNode = (ProgramInfoNode)item;
 
                         // The identifier is filled in on the original node so that later runs keep
                         // it. The clone's identifier is replaced further down.

@@ -193,8 +193,7 @@ namespace LedshowYQ2018.BrireLix
                                         
                         if (deviceName.ToUpper().Equals(type))
                         {
-                            int endType = Convert.ToInt32(ele.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_type).InnerText);
-                            return endType;
+                            return Convert.ToInt32(ele.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_type).InnerText);
                         }
                     }
                 }
@@ -209,8 +208,7 @@ namespace LedshowYQ2018.BrireLix
 
                         if (deviceName.ToUpper().Equals(type))
                         {
-                            int endType = Convert.ToInt32(ele.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_type).InnerText);
-                            return endType;
+                            return Convert.ToInt32(ele.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_type).InnerText);
                         }
                     }
                 }

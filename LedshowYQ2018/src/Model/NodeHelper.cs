@@ -30,10 +30,9 @@ namespace LedshowYQ2018.Model {
             
             try
             {
-                bool fileExist = File.Exists(xmlFile);
                 // A missing index gives null rather than an empty tree. Callers must tell this
                 // apart from an empty collection.
-                if (!fileExist)
+                if (!File.Exists(xmlFile))
                 {
                     return null;
                 }

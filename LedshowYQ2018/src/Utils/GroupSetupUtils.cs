@@ -54,8 +54,7 @@ namespace LedshowYQ2018.Utils
                     int port = 0;
                     // Resolves the device address first; when it cannot be resolved, nothing is
                     // uploaded and false is returned.
-                    bool flag = FormPublicMethod.OnGetMainIPPort(screensendinfo.ScreenInfo, out ip, out port, false, false);
-                    if(!flag)
+                    if(!FormPublicMethod.OnGetMainIPPort(screensendinfo.ScreenInfo, out ip, out port, false, false))
                     {
                         return false;
                     }

@@ -55,8 +55,6 @@ namespace LedshowYQ2018.Utils
 
         public XmlElement OnGetXmlForDeviceType(int deviceType)
         {
-            XmlDocument xml = GobalData.DeviceListXml;
-
             int displayHeight = -1;
             int displayWidth = -1;
             // Display height and width are filled by reference but not used here; only the device
