@@ -344,13 +344,13 @@ namespace LedshowYQ.BrireLix
                         if (list != null)
                         {
                             ndeivc_index = 0;
-                            foreach (XmlNode var2 in list)
+                            foreach (XmlNode deviceNode in list)
                             {
-                                xc = (XmlElement)var2;
+                                xc = (XmlElement)deviceNode;
                                 if (xc != null)
                                 {
-                                    int type3 = Convert.ToInt32(xc.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_type).InnerText);
-                                    if (type3 == device_type)
+                                    int type = Convert.ToInt32(xc.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_type).InnerText);
+                                    if (type == device_type)
                                     {
                                         result = xc;
                                         break;
@@ -409,8 +409,8 @@ namespace LedshowYQ.BrireLix
             nprotocol_ver_index = -1;
             ndevice_index = -1;
             XmlElement xcnode = null;
-            int nprotocol_index = 0;
-            int ndeivc_index = 0;
+            int deviceIndex = 0;
+            int protocolVersion = 0;
             if (temp_device_list_xml != null)
             {
                 XmlNodeList xn = DeviceListXmlTools.OnGetProtocolVersionXmlNodeList(temp_device_list_xml);
@@ -419,28 +419,26 @@ namespace LedshowYQ.BrireLix
                     foreach (XmlNode var in xn)
                     {
                         xcnode = (XmlElement)var;
-                        // Despite its name, this variable holds the protocol version parsed from
-                        // the attribute. A missing or non-numeric attribute throws to the caller.
-                        ndeivc_index = Convert.ToInt32(xcnode.Attributes[ProgramInfoXmlString.YB_Soft_device_list_protocol_ver].Value);
+                        // A missing or non-numeric protocol_ver attribute throws to the caller.
+                        protocolVersion = Convert.ToInt32(xcnode.Attributes[ProgramInfoXmlString.YB_Soft_device_list_protocol_ver].Value);
                         XmlNodeList list = xcnode.ChildNodes;
                         if (list != null)
                         {
-                            nprotocol_index = 0;
-                            foreach (XmlNode var2 in list)
+                            deviceIndex = 0;
+                            foreach (XmlNode deviceNode in list)
                             {
-                                xc = (XmlElement)var2;
+                                xc = (XmlElement)deviceNode;
                                 if (xc != null)
                                 {
-                                    int type3 = Convert.ToInt32(xc.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_type).InnerText);
-                                    if (type3 == device_type)
+                                    int type = Convert.ToInt32(xc.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_type).InnerText);
+                                    if (type == device_type)
                                     {
                                         result = xc;
                                         break;
                                     }
                                 }
-                                // Despite its name, this counter holds the device's zero-based
-                                // position within the current node.
-                                nprotocol_index++;
+                                // The device's zero-based position within the current node.
+                                deviceIndex++;
                             }
                         }
                         else
@@ -467,8 +465,8 @@ namespace LedshowYQ.BrireLix
                 return result;
             }
 
-            nprotocol_ver_index = ndeivc_index;
-            ndevice_index = nprotocol_index;
+            nprotocol_ver_index = protocolVersion;
+            ndevice_index = deviceIndex;
             return result;
         }
 
