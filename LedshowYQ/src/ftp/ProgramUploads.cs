@@ -545,23 +545,23 @@ namespace LedshowYQ.ftp
                             tt.Items.Add(GobalData.xmlHelper.CreateParaType(path, "share", fileName, screen.Obj, 0));
 
                             //matrix md5
-                            long size2 = 0;
-                            string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
-                            if (!MD5List.ContainsKey(md52))
+                            long matrixSize = 0;
+                            string matrixMd5 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out matrixSize);
+                            if (!MD5List.ContainsKey(matrixMd5))
                             {
-                                MD5List.Add(md52, size2);
+                                MD5List.Add(matrixMd5, matrixSize);
                             }
                             if (GobalData.MainForm.bgWorker.CancellationPending)
                             {
                                 return false;
                             }
-                            FTPComm.OnAddFile(matrixFName, addPath + md52 + ".matrix", false);
+                            FTPComm.OnAddFile(matrixFName, addPath + matrixMd5 + ".matrix", false);
 
-                            pt.matrix_path = @"/share/" + md52 + ".matrix";
+                            pt.matrix_path = @"/share/" + matrixMd5 + ".matrix";
 
                             if (CreateTask == 1)
                             {
-                                path = addPath + md52 + ".matrix";
+                                path = addPath + matrixMd5 + ".matrix";
                             }
                             else
                             {
@@ -598,22 +598,22 @@ namespace LedshowYQ.ftp
                             tt.Items.Add(GobalData.xmlHelper.CreateParaType(path, "share", fileName, screen.Obj, 0));
 
                             //matrix md5
-                            long size2 = 0;
-                            string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
-                            if (!MD5List.ContainsKey(md52))
+                            long matrixSize = 0;
+                            string matrixMd5 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out matrixSize);
+                            if (!MD5List.ContainsKey(matrixMd5))
                             {
-                                MD5List.Add(md52, size2);
+                                MD5List.Add(matrixMd5, matrixSize);
                             }
                             if (GobalData.MainForm.bgWorker.CancellationPending)
                             {
                                 return false;
                             }
-                            FTPComm.OnAddFile(matrixFName, addPath + md52 + ".matrix", false);
+                            FTPComm.OnAddFile(matrixFName, addPath + matrixMd5 + ".matrix", false);
 
-                            pt.matrix_path = @"/share/" + md52 + ".matrix";
+                            pt.matrix_path = @"/share/" + matrixMd5 + ".matrix";
                             if (CreateTask == 1)
                             {
-                                path = addPath + md52 + ".matrix";
+                                path = addPath + matrixMd5 + ".matrix";
                             }
                             else
                             {
@@ -671,23 +671,23 @@ namespace LedshowYQ.ftp
                         if (pt.ymd_enable == 1 || pt.week_enable == 1)
                         {
                             //matrix md5
-                            long size2 = 0;
-                            string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
-                            if (!MD5List.ContainsKey(md52))
+                            long matrixSize = 0;
+                            string matrixMd5 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out matrixSize);
+                            if (!MD5List.ContainsKey(matrixMd5))
                             {
-                                MD5List.Add(md52, size2);
+                                MD5List.Add(matrixMd5, matrixSize);
                             }
                             if (GobalData.MainForm.bgWorker.CancellationPending)
                             {
                                 return false;
                             }
-                            FTPComm.OnAddFile(matrixFName, addPath + md52 + ".matrix", false);
+                            FTPComm.OnAddFile(matrixFName, addPath + matrixMd5 + ".matrix", false);
 
-                            pt.matrix_path = @"/share/" + md52 + ".matrix";
+                            pt.matrix_path = @"/share/" + matrixMd5 + ".matrix";
 
                             if (CreateTask == 1)
                             {
-                                path = addPath + md52 + ".matrix";
+                                path = addPath + matrixMd5 + ".matrix";
                             }
                             else
                             {
@@ -744,22 +744,22 @@ namespace LedshowYQ.ftp
                         tt.Items.Add(GobalData.xmlHelper.CreateParaType(path, "share", fileName, screen.Obj, 0));
 
                         //matrix md5
-                        long size2 = 0;
-                        string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
-                        if (!MD5List.ContainsKey(md52))
+                        long matrixSize = 0;
+                        string matrixMd5 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out matrixSize);
+                        if (!MD5List.ContainsKey(matrixMd5))
                         {
-                            MD5List.Add(md52, size2);
+                            MD5List.Add(matrixMd5, matrixSize);
                         }
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
                             return false;
                         }
-                        FTPComm.OnAddFile(matrixFName, addPath + md52 + ".matrix", false);
+                        FTPComm.OnAddFile(matrixFName, addPath + matrixMd5 + ".matrix", false);
 
-                        pt.matrix_path = @"/share/" + md52 + ".matrix";
+                        pt.matrix_path = @"/share/" + matrixMd5 + ".matrix";
                         if (CreateTask == 1)
                         {
-                            path = addPath + md52 + ".matrix";
+                            path = addPath + matrixMd5 + ".matrix";
                         }
                         else
                         {
@@ -809,22 +809,22 @@ namespace LedshowYQ.ftp
                         tt.Items.Add(GobalData.xmlHelper.CreateParaType(path, "share", matrixFName, screen.Obj, 0));
 
                         //matrix md5
-                        long size2 = 0;
-                        string md52 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out size2);
-                        if (!MD5List.ContainsKey(md52))
+                        long matrixSize = 0;
+                        string matrixMd5 = FormPublicMethod.OnGetMD5HashFromFile(matrixFName, out matrixSize);
+                        if (!MD5List.ContainsKey(matrixMd5))
                         {
-                            MD5List.Add(md52, size2);
+                            MD5List.Add(matrixMd5, matrixSize);
                         }
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
                             return false;
                         }
-                        FTPComm.OnAddFile(matrixFName, addPath + md52 + ".matrix", false);
+                        FTPComm.OnAddFile(matrixFName, addPath + matrixMd5 + ".matrix", false);
 
-                        pt.matrix_path = @"/share/" + md52 + ".matrix";
+                        pt.matrix_path = @"/share/" + matrixMd5 + ".matrix";
                         if (CreateTask == 1)
                         {
-                            path = addPath + md52 + ".matrix";
+                            path = addPath + matrixMd5 + ".matrix";
                         }
                         else
                         {
@@ -906,11 +906,11 @@ namespace LedshowYQ.ftp
 
                             // The items are rebuilt into header_buffer: the header cell is copied
                             // to every column (or row), and each row or column that is shown gets
-                            // the next index. index1 counts rows and index2 counts columns.
+                            // the next index. rowIndex counts rows and columnIndex counts columns.
                             List<object> header_buffer = new List<object>();
 
-                            int index1 = 0;
-                            int index2 = 0;
+                            int rowIndex = 0;
+                            int columnIndex = 0;
 
                             foreach (object obj in p.Items)
                             {
@@ -931,7 +931,7 @@ namespace LedshowYQ.ftp
 
                                         // The header row uses index 0, so the rows of data begin
                                         // at 1.
-                                        index1++;
+                                        rowIndex++;
 
                                         for (int j = 1; j < p.column_count; j++)
                                         {
@@ -969,7 +969,7 @@ namespace LedshowYQ.ftp
 
                                         header_buffer.Add(dbSpColumnType);
 
-                                        index2++;
+                                        columnIndex++;
                                         for (int j = 1; j < p.row_count; j++)
                                         {
                                             Alrerel.Xml.DbSpecifyCellType cell = new Alrerel.Xml.DbSpecifyCellType();
@@ -1013,17 +1013,17 @@ namespace LedshowYQ.ftp
                                         {
                                             if (FormPublicMethod.OnConvertStringToBool(p.row_to_column))
                                             {
-                                                index1++;
+                                                rowIndex++;
                                             }
                                             else
                                             {
-                                                index2++;
+                                                columnIndex++;
                                             }
                                         }
                                         else
                                         {
-                                            dbSpRowType.row_id = index1;
-                                            dbSpRowType.column_id = index2;
+                                            dbSpRowType.row_id = rowIndex;
+                                            dbSpRowType.column_id = columnIndex;
 
                                             if (!FormPublicMethod.OnConvertStringToBool(p.row_to_column))
                                             {
@@ -1036,7 +1036,7 @@ namespace LedshowYQ.ftp
                                                 if (FormPublicMethod.OnConvertStringToBool(dbSpRowType.display))
                                                 {
                                                     header_buffer.Add(dbSpColumnType);
-                                                    index2++;
+                                                    columnIndex++;
                                                 }
                                             }
                                             else
@@ -1044,7 +1044,7 @@ namespace LedshowYQ.ftp
                                                 if (FormPublicMethod.OnConvertStringToBool(dbSpRowType.display))
                                                 {
                                                     header_buffer.Add(dbSpRowType);
-                                                    index1++;
+                                                    rowIndex++;
                                                 }
                                             }
                                         }
@@ -1057,9 +1057,9 @@ namespace LedshowYQ.ftp
 
                                     if (FormPublicMethod.OnConvertStringToBool(dbSpColumnType.display))
                                     {
-                                        dbSpColumnType.column_id = index2;
+                                        dbSpColumnType.column_id = columnIndex;
                                         header_buffer.Add(dbSpColumnType);
-                                        index2++;
+                                        columnIndex++;
                                     }
                                 }
                             }
@@ -1072,12 +1072,12 @@ namespace LedshowYQ.ftp
 
                 // Any older XML of this program is deleted first so the file holds only what the
                 // current write produces.
-                string pinPath1 = pinPath + pin.Obj.unique_identifier + ".xml";
-                if (System.IO.File.Exists(pinPath1))
+                string programXmlPath = pinPath + pin.Obj.unique_identifier + ".xml";
+                if (System.IO.File.Exists(programXmlPath))
                 {
-                    System.IO.File.Delete(pinPath1);
+                    System.IO.File.Delete(programXmlPath);
                 }
-                helper.WriteSingleProgramToFile(pinPath1, pin);
+                helper.WriteSingleProgramToFile(programXmlPath, pin);
                 return true;
             }
             catch (Exception e)
@@ -1120,16 +1120,15 @@ namespace LedshowYQ.ftp
                     string batchPath = "";
 
                     // The barcode names the root folder when there is one, otherwise seq_id.
-                    // Despite its name, datetime holds no time; it is passed to Analysis as its
-                    // fileNamePK.
-                    string datetime = (string.IsNullOrEmpty(ScreenNode.Obj.barcode) ? ScreenNode.Obj.seq_id:ScreenNode.Obj.barcode);
+                    // It is passed to Analysis as its fileNamePK.
+                    string deviceId = (string.IsNullOrEmpty(ScreenNode.Obj.barcode) ? ScreenNode.Obj.seq_id:ScreenNode.Obj.barcode);
 
                     // With CreateTask 1 the tree sits under a folder named for the device;
                     // otherwise it sits under the workspace value. Both give the same
                     // onbonbx/task, lists, programs, share and batchs subfolders.
                     if (CreateTask == 1)
                     {
-                        mainDir = mainDir + datetime;
+                        mainDir = mainDir + deviceId;
 
                         taskPath = mainDir + "/onbonbx/task/";
                         listsPath = mainDir + "/onbonbx/lists/";
@@ -1192,7 +1191,7 @@ namespace LedshowYQ.ftp
                         tt.Items.Add(GobalData.xmlHelper.CreateParaType(tPath, "share", path, ScreenNode.Obj, 0));
                     }
 
-                    int lint = 0;
+                    int programIndex = 0;
 
                     // start and end are built from three separate reads of DateTime.Now; they only
                     // serve to supply a time of day, so only the HH:mm:ss part of them is ever
@@ -1202,7 +1201,7 @@ namespace LedshowYQ.ftp
 
                     foreach (LedshowYQ.Model.AbstractTreeNode n in ScreenNode.Children)
                     {
-                        string taskID = "program_" + lint;
+                        string taskID = "program_" + programIndex;
                         if (n is LedshowYQ.Model.ProgramInfoNode)
                         {
                             LedshowYQ.Model.ProgramInfoNode pin = (LedshowYQ.Model.ProgramInfoNode)n;
@@ -1249,9 +1248,9 @@ namespace LedshowYQ.ftp
                             program.Obj.period_offtime = string.IsNullOrEmpty(program.Obj.period_offtime) ? program.Obj.period_offtime : System.DateTime.Parse(program.Obj.period_offtime).ToString("HH:mm:ss");
                             program.Obj.aging_start_time = string.IsNullOrEmpty(program.Obj.aging_start_time) ? program.Obj.aging_start_time : DateTime.Parse(program.Obj.aging_start_time).ToString("yyyy-MM-dd");
                             program.Obj.aging_stop_time = string.IsNullOrEmpty(program.Obj.aging_stop_time) ? program.Obj.aging_stop_time : DateTime.Parse(program.Obj.aging_stop_time).ToString("yyyy-MM-dd");
-                            // lint counts only the programs that are sent, in tree order, so order
+                            // programIndex counts only the programs that are sent, in tree order, so order
                             // and the program_N folder name always match each other.
-                            program.Obj.order = lint;//将行序记录到节目XML里
+                            program.Obj.order = programIndex;//将行序记录到节目XML里
                             // The tree node gets the device type in decimal above, but the
                             // uploaded clone gets it in hexadecimal.
                             program.Obj.DeviceType = ScreenNode.Obj.device_type.ToString("X");
@@ -1283,7 +1282,7 @@ namespace LedshowYQ.ftp
                                 program.Obj.period_offtime = start.ToString("HH:mm:ss");
                             }
 
-                            if (!Analysis(program, datetime, taskID, programPath))
+                            if (!Analysis(program, deviceId, taskID, programPath))
                             {
                                 return false;
                             }
@@ -1313,25 +1312,25 @@ namespace LedshowYQ.ftp
 
                             // The playlist file is shared by every program of this screen and
                             // grows with each call, so it is deleted once, before the first
-                            // program, then only added to. lint keeps counting into the second
+                            // program, then only added to. programIndex keeps counting into the second
                             // pass, so the file is not cleared again there.
-                            if (lint == 0 && System.IO.File.Exists(xmlNamePK))
+                            if (programIndex == 0 && System.IO.File.Exists(xmlNamePK))
                             {
                                 System.IO.File.Delete(xmlNamePK);
                             }
 
                             GobalData.xmlHelper.OnCreateProgramPlayListXml(xmlNamePK, taskID, md5 + ".xml", "/programs/" + taskID + "/" + md5 + ".xml", program);
 
-                            long size1 = 0;
-                            string md51 = FormPublicMethod.OnGetMD5HashFromFile(xmlNamePK, out size1);
-                            if (!MD5List.ContainsKey(md51))
+                            long listSize = 0;
+                            string listMd5 = FormPublicMethod.OnGetMD5HashFromFile(xmlNamePK, out listSize);
+                            if (!MD5List.ContainsKey(listMd5))
                             {
-                                MD5List.Add(md51, size1);
+                                MD5List.Add(listMd5, listSize);
                             }
                             else
                             {
-                                MD5List.Remove(md51);
-                                MD5List.Add(md51, size1);
+                                MD5List.Remove(listMd5);
+                                MD5List.Add(listMd5, listSize);
                             }
 
                             if (GobalData.MainForm.bgWorker.CancellationPending)
@@ -1343,21 +1342,21 @@ namespace LedshowYQ.ftp
                             // Each version of the growing playlist is uploaded under its own hash;
                             // ListPath is left holding the name of the last one, which is the
                             // complete list.
-                            FTPComm.OnAddFile(xmlNamePK, listsPath + md51 + ".xml", true);
+                            FTPComm.OnAddFile(xmlNamePK, listsPath + listMd5 + ".xml", true);
                             string path = "";
                             // ListPath is always the device-relative name, even when CreateTask is
                             // 1; only the task entry below uses the full FTP path.
-                            ListPath = "/lists/" + md51 + ".xml";
+                            ListPath = "/lists/" + listMd5 + ".xml";
                             if (CreateTask == 1)
                             {
-                                path = listsPath + md51 + ".xml";
+                                path = listsPath + listMd5 + ".xml";
                             }
                             else
                             {
                                 path = ListPath;
                             }
                             tt.Items.Add(GobalData.xmlHelper.CreateParaType(path, "lists", xmlNamePK, ScreenNode.Obj, 0));
-                            lint++;
+                            programIndex++;
                         }
                     }
 
@@ -1372,7 +1371,7 @@ namespace LedshowYQ.ftp
                             DateTime roundStart = start;
                             foreach (LedshowYQ.Model.AbstractTreeNode n in ScreenNode.Children)
                             {
-                                string taskID = "program_" + lint;
+                                string taskID = "program_" + programIndex;
                                 if (n is LedshowYQ.Model.ProgramInfoNode)
                                 {
                                     LedshowYQ.Model.ProgramInfoNode pin = (LedshowYQ.Model.ProgramInfoNode)n;
@@ -1409,7 +1408,7 @@ namespace LedshowYQ.ftp
                                     program.Obj.period_offtime = string.IsNullOrEmpty(program.Obj.period_offtime) ? program.Obj.period_offtime : System.DateTime.Parse(program.Obj.period_offtime).ToString("HH:mm:ss");
                                     program.Obj.aging_start_time = string.IsNullOrEmpty(program.Obj.aging_start_time) ? program.Obj.aging_start_time : DateTime.Parse(program.Obj.aging_start_time).ToString("yyyy-MM-dd");
                                     program.Obj.aging_stop_time = string.IsNullOrEmpty(program.Obj.aging_stop_time) ? program.Obj.aging_stop_time : DateTime.Parse(program.Obj.aging_stop_time).ToString("yyyy-MM-dd");
-                                    program.Obj.order = lint;//将行序记录到节目XML里
+                                    program.Obj.order = programIndex;//将行序记录到节目XML里
                                     program.Obj.DeviceType = ScreenNode.Obj.device_type.ToString("X");
 
                                     logger.InfoFormat("Analysis >> DeviceType>{0:s} >> unique_identifier>{1:s}", program.Obj.DeviceType, program.Obj.unique_identifier);
@@ -1442,7 +1441,7 @@ namespace LedshowYQ.ftp
                                     }
                                     program.Obj.period_offtime = start.ToString("HH:mm:ss");
 
-                                    if (!Analysis(program, datetime, taskID, programPath))
+                                    if (!Analysis(program, deviceId, taskID, programPath))
                                     {
                                         return false;
                                     }
@@ -1470,23 +1469,23 @@ namespace LedshowYQ.ftp
                                     FTPComm.OnAddFile(programName, programPath + taskID + "/" + md5 + ".xml", true);
                                     tt.Items.Add(GobalData.xmlHelper.CreateParaType(programPath + taskID + "/" + md5 + ".xml", "programs/" + taskID + "/", programName, ScreenNode.Obj, 0));
 
-                                    if (lint == 0  && File.Exists(xmlNamePK))
+                                    if (programIndex == 0  && File.Exists(xmlNamePK))
                                     {
                                         File.Delete(xmlNamePK);
                                     }
 
                                     GobalData.xmlHelper.OnCreateProgramPlayListXml(xmlNamePK, taskID, md5 + ".xml", "/programs/" + taskID + "/" + md5 + ".xml", program);
 
-                                    long size1 = 0;
-                                    string md51 = FormPublicMethod.OnGetMD5HashFromFile(xmlNamePK, out size1);
-                                    if (!MD5List.ContainsKey(md51))
+                                    long listSize = 0;
+                                    string listMd5 = FormPublicMethod.OnGetMD5HashFromFile(xmlNamePK, out listSize);
+                                    if (!MD5List.ContainsKey(listMd5))
                                     {
-                                        MD5List.Add(md51, size1);
+                                        MD5List.Add(listMd5, listSize);
                                     }
                                     else
                                     {
-                                        MD5List.Remove(md51);
-                                        MD5List.Add(md51, size1);
+                                        MD5List.Remove(listMd5);
+                                        MD5List.Add(listMd5, listSize);
                                     }
 
                                     if (GobalData.MainForm.bgWorker.CancellationPending)
@@ -1495,19 +1494,19 @@ namespace LedshowYQ.ftp
                                         return false;
                                     }
 
-                                    FTPComm.OnAddFile(xmlNamePK, listsPath + md51 + ".xml", true);
+                                    FTPComm.OnAddFile(xmlNamePK, listsPath + listMd5 + ".xml", true);
                                     string path = "";
-                                    ListPath = "/lists/" + md51 + ".xml";
+                                    ListPath = "/lists/" + listMd5 + ".xml";
                                     if (CreateTask == 1)
                                     {
-                                        path = listsPath + md51 + ".xml";
+                                        path = listsPath + listMd5 + ".xml";
                                     }
                                     else
                                     {
                                         path = ListPath;
                                     }
                                     tt.Items.Add(GobalData.xmlHelper.CreateParaType(path, "lists", xmlNamePK, ScreenNode.Obj, 0));
-                                    lint++;
+                                    programIndex++;
                                 }
                             }
                             // If a whole round moved start forward by zero seconds (no checked
@@ -1551,10 +1550,10 @@ namespace LedshowYQ.ftp
 
                         long size = 0;
 
-                        string md5Path1 = FormPublicMethod.OnGetMD5HashFromFile(xmlName, out size);
-                        if (!MD5List.ContainsKey(md5Path1))
+                        string taskMd5 = FormPublicMethod.OnGetMD5HashFromFile(xmlName, out size);
+                        if (!MD5List.ContainsKey(taskMd5))
                         {
-                            MD5List.Add(md5Path1, size);
+                            MD5List.Add(taskMd5, size);
                         }
 
                         // The byte length of the saved task file is kept in TaskXmlSize so callers
@@ -1564,8 +1563,8 @@ namespace LedshowYQ.ftp
                             TaskXmlSize = fs.Length;
                         }
 
-                        FTPComm.OnAddFile(xmlName, taskPath + md5Path1 + ".xml", true);
-                        TaskPath = taskPath + md5Path1 + ".xml";
+                        FTPComm.OnAddFile(xmlName, taskPath + taskMd5 + ".xml", true);
+                        TaskPath = taskPath + taskMd5 + ".xml";
                     }
 
                     return true;
