@@ -2020,7 +2020,7 @@ namespace LedshowYQ.ftp
                         {
                             fontStyle = "underline";
                         }
-                        string bgPath1 = clockType.bg_pic;
+                        string clockBgPath = clockType.bg_pic;
 
 
 
@@ -2030,29 +2030,29 @@ namespace LedshowYQ.ftp
                         if (clockType.clock_style > 10) //自定义
                         {
                             string clockPath = GobalData.AppPath + @"image\clock\Y\";
-                            bgPath1 = Convert.ToString(clockType.clock_style) + "_1.png";
-                            bgPath1 = clockPath + bgPath1;
+                            clockBgPath = Convert.ToString(clockType.clock_style) + "_1.png";
+                            clockBgPath = clockPath + clockBgPath;
 
-                            string hourPath1 = Convert.ToString(clockType.clock_style) + "_2.png";
-                            hourPath1 = clockPath + hourPath1;
+                            string hourPath = Convert.ToString(clockType.clock_style) + "_2.png";
+                            hourPath = clockPath + hourPath;
 
-                            string minPath1 = Convert.ToString(clockType.clock_style) + "_3.png";
-                            minPath1 = clockPath + minPath1;
+                            string minPath = Convert.ToString(clockType.clock_style) + "_3.png";
+                            minPath = clockPath + minPath;
 
-                            string secPath1 = Convert.ToString(clockType.clock_style) + "_4.png";
-                            secPath1 = clockPath + secPath1;
+                            string secPath = Convert.ToString(clockType.clock_style) + "_4.png";
+                            secPath = clockPath + secPath;
 
                             if (PrivateVerify)
                             {
                                 long fileSize = 0;
-                                string md5Check = FormPublicMethod.OnGetMD5HashFromFile(hourPath1, out fileSize);
+                                string md5Check = FormPublicMethod.OnGetMD5HashFromFile(hourPath, out fileSize);
                                 int low = 0;
                                 int high = 0;
                                 string verifyNumber = "";
-                                int result = UtiltsHelper.OnVerifyFileData(hourPath1, PrivateKeyFile, PrivateKewPwd, out high, out low, out verifyNumber, false, false);
+                                int result = UtiltsHelper.OnVerifyFileData(hourPath, PrivateKeyFile, PrivateKewPwd, out high, out low, out verifyNumber, false, false);
                                 if (result == 0)
                                 {
-                                    string[] datass = { PrivateKey + ",sha1,share/" + md5Check + Path.GetExtension(hourPath1) + "," + low + "," + high + "," + verifyNumber };
+                                    string[] datass = { PrivateKey + ",sha1,share/" + md5Check + Path.GetExtension(hourPath) + "," + low + "," + high + "," + verifyNumber };
                                     FormPublicMethod.OnWriteFile(verifyFilePath, datass);
                                 }
                                 var tls = UtiltsHelper.OnCreateTLS(low, high, PrivateKey, verifyNumber, "sha1");
@@ -2063,11 +2063,11 @@ namespace LedshowYQ.ftp
                                 NetCommSecondGeneration.add_tls_md5(PlayList, md5Check, pTls);
 
 
-                                md5Check = FormPublicMethod.OnGetMD5HashFromFile(minPath1, out fileSize);
-                                result = UtiltsHelper.OnVerifyFileData(minPath1, PrivateKeyFile, PrivateKewPwd, out high, out low, out verifyNumber, false, false);
+                                md5Check = FormPublicMethod.OnGetMD5HashFromFile(minPath, out fileSize);
+                                result = UtiltsHelper.OnVerifyFileData(minPath, PrivateKeyFile, PrivateKewPwd, out high, out low, out verifyNumber, false, false);
                                 if (result == 0)
                                 {
-                                    string[] datass = { PrivateKey + ",sha1,share/" + md5Check + Path.GetExtension(minPath1) + "," + low + "," + high + "," + verifyNumber };
+                                    string[] datass = { PrivateKey + ",sha1,share/" + md5Check + Path.GetExtension(minPath) + "," + low + "," + high + "," + verifyNumber };
                                     FormPublicMethod.OnWriteFile(verifyFilePath, datass);
                                 }
                                 tls = UtiltsHelper.OnCreateTLS(low, high, PrivateKey, verifyNumber, "sha1");
@@ -2078,11 +2078,11 @@ namespace LedshowYQ.ftp
                                 NetCommSecondGeneration.add_tls_md5(PlayList, md5Check, pTls);
 
 
-                                md5Check = FormPublicMethod.OnGetMD5HashFromFile(secPath1, out fileSize);
-                                result = UtiltsHelper.OnVerifyFileData(secPath1, PrivateKeyFile, PrivateKewPwd, out high, out low, out verifyNumber, false, false);
+                                md5Check = FormPublicMethod.OnGetMD5HashFromFile(secPath, out fileSize);
+                                result = UtiltsHelper.OnVerifyFileData(secPath, PrivateKeyFile, PrivateKewPwd, out high, out low, out verifyNumber, false, false);
                                 if (result == 0)
                                 {
-                                    string[] datass = { PrivateKey + ",sha1,share/" + md5Check + Path.GetExtension(secPath1) + "," + low + "," + high + "," + verifyNumber };
+                                    string[] datass = { PrivateKey + ",sha1,share/" + md5Check + Path.GetExtension(secPath) + "," + low + "," + high + "," + verifyNumber };
                                     FormPublicMethod.OnWriteFile(verifyFilePath, datass);
                                 }
                                 tls = UtiltsHelper.OnCreateTLS(low, high, PrivateKey, verifyNumber, "sha1");
@@ -2094,9 +2094,9 @@ namespace LedshowYQ.ftp
                             }
 
 
-                            NetCommSecondGeneration.add_clock_hour(pClock, hourPath1, "0xFFFF44AA", clockType.w, clockType.w);
-                            NetCommSecondGeneration.add_clock_minute(pClock, minPath1, "0xFFFF7744", clockType.w, clockType.w);
-                            NetCommSecondGeneration.add_clock_second(pClock, secPath1, "0xFF33FFDD", clockType.w, clockType.w);
+                            NetCommSecondGeneration.add_clock_hour(pClock, hourPath, "0xFFFF44AA", clockType.w, clockType.w);
+                            NetCommSecondGeneration.add_clock_minute(pClock, minPath, "0xFFFF7744", clockType.w, clockType.w);
+                            NetCommSecondGeneration.add_clock_second(pClock, secPath, "0xFF33FFDD", clockType.w, clockType.w);
                         }
 
 
@@ -2105,14 +2105,14 @@ namespace LedshowYQ.ftp
                         if (PrivateVerify)
                         {
                             long fileSize = 0;
-                            string md5Check = FormPublicMethod.OnGetMD5HashFromFile(bgPath1, out fileSize);
+                            string md5Check = FormPublicMethod.OnGetMD5HashFromFile(clockBgPath, out fileSize);
                             int low = 0;
                             int high = 0;
                             string verifyNumber = "";
-                            int result = UtiltsHelper.OnVerifyFileData(bgPath1, PrivateKeyFile, PrivateKewPwd, out high, out low, out verifyNumber, false, false);
+                            int result = UtiltsHelper.OnVerifyFileData(clockBgPath, PrivateKeyFile, PrivateKewPwd, out high, out low, out verifyNumber, false, false);
                             if (result == 0)
                             {
-                                string[] datass = { PrivateKey + ",sha1,share/" + md5Check + Path.GetExtension(bgPath1) + "," + low + "," + high + "," + verifyNumber };
+                                string[] datass = { PrivateKey + ",sha1,share/" + md5Check + Path.GetExtension(clockBgPath) + "," + low + "," + high + "," + verifyNumber };
                                 FormPublicMethod.OnWriteFile(verifyFilePath, datass);
                             }
                             var tls = UtiltsHelper.OnCreateTLS(low, high, PrivateKey, verifyNumber, "sha1");
@@ -2129,7 +2129,7 @@ namespace LedshowYQ.ftp
                         NetCommSecondGeneration.add_clock(programList, pClock, clockType.x, clockType.y, clockType.w, clockType.h, clockType.transparency,
                          clockType.timediff_hour + ":" + clockType.timediff_min + ":00", clockType.timediff_flag == (int)TimeTypeEnum.TIMEDIFF_WEST ? "+" : "-",
                          (clockType.timediff_flag == (int)TimeTypeEnum.TIMEDIFF_WEST ? "" : "-") + "00:" + clockType.timediff_hour + ":" + clockType.timediff_min + ":00",
-                             clockType.hourhand_color, clockType.minhand_color, clockType.secondhand_color, bgPath1);
+                             clockType.hourhand_color, clockType.minhand_color, clockType.secondhand_color, clockBgPath);
 
                         // Clocks other than style 0 draw their fixed text as a separate time area
                         // over the same rectangle, placed just below the fixed-text box.
@@ -2497,16 +2497,16 @@ namespace LedshowYQ.ftp
                             sensorPort = 1;
                             if (sensorType.sensor_type == 0)
                             {
-                                string subStr1 = GobalData.allcatalog.GetString("Temperature Port");
+                                string portLabel = GobalData.allcatalog.GetString("Temperature Port");
                                 // Splits the port label into its text part and its last two
                                 // characters. A label shorter than two characters throws here. A
                                 // match on the temperature port label selects port 1 or port 2
                                 // from the suffix " 1".
-                                string subStr2 = sensorType.sensorAddrType.Substring(0, sensorType.sensorAddrType.Length - 2);
-                                string subStr3 = sensorType.sensorAddrType.Substring(sensorType.sensorAddrType.Length - 2);
-                                if (subStr2 == subStr1)
+                                string addrLabel = sensorType.sensorAddrType.Substring(0, sensorType.sensorAddrType.Length - 2);
+                                string portSuffix = sensorType.sensorAddrType.Substring(sensorType.sensorAddrType.Length - 2);
+                                if (addrLabel == portLabel)
                                 {
-                                    if (subStr3 == " 1")
+                                    if (portSuffix == " 1")
                                     {
                                         sensorMs = "0x02";
                                     }
@@ -2579,12 +2579,12 @@ namespace LedshowYQ.ftp
                             }
                             else if (sensorType.sensor_type == 1)
                             {
-                                string subStr1 = GobalData.allcatalog.GetString("Humiture Port");
-                                string subStr2 = sensorType.sensorAddrType.Substring(0, sensorType.sensorAddrType.Length - 2);
-                                string subStr3 = sensorType.sensorAddrType.Substring(sensorType.sensorAddrType.Length - 2);
-                                if (subStr2 == subStr1)
+                                string portLabel = GobalData.allcatalog.GetString("Humiture Port");
+                                string addrLabel = sensorType.sensorAddrType.Substring(0, sensorType.sensorAddrType.Length - 2);
+                                string portSuffix = sensorType.sensorAddrType.Substring(sensorType.sensorAddrType.Length - 2);
+                                if (addrLabel == portLabel)
                                 {
-                                    if (subStr3 == " 1")
+                                    if (portSuffix == " 1")
                                     {
                                         sensorMs = "0x04";
                                     }
@@ -2725,15 +2725,15 @@ namespace LedshowYQ.ftp
 
                             // Computed before the sensor_type branch, so an address label shorter
                             // than two characters throws even when it is not needed.
-                            string subStr1 = GobalData.allcatalog.GetString("Humiture Port");
-                            string subStr2 = sensorType.sensorAddrType.Substring(0, sensorType.sensorAddrType.Length - 2);
-                            string subStr3 = sensorType.sensorAddrType.Substring(sensorType.sensorAddrType.Length - 2);
+                            string portLabel = GobalData.allcatalog.GetString("Humiture Port");
+                            string addrLabel = sensorType.sensorAddrType.Substring(0, sensorType.sensorAddrType.Length - 2);
+                            string portSuffix = sensorType.sensorAddrType.Substring(sensorType.sensorAddrType.Length - 2);
 
                             if (sensorType.sensor_type == 0)
                             {
-                                if (subStr2 == subStr1)
+                                if (addrLabel == portLabel)
                                 {
-                                    if (subStr3 == " 1")
+                                    if (portSuffix == " 1")
                                     {
                                         sensorMs = "0x04";
                                     }
