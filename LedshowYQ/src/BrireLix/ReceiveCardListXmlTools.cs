@@ -49,7 +49,7 @@ namespace LedshowYQ.BrireLix
 		/// </summary>
 		public static System.Xml.XmlElement Get_rc_type_list_Def_rc_type(System.Xml.XmlDocument temp_rc_type_list_xml, ref int nrc_type_index)
 		{
-			int def_rc_type_index = (int)(0);
+			int def_rc_type_index = 0;
 			System.Xml.XmlElement rc_type = null;
 			// Cleared up front so a null return always leaves the out index at 0.
 			nrc_type_index = 0;
@@ -96,7 +96,7 @@ namespace LedshowYQ.BrireLix
 		{
 			System.Xml.XmlElement temp_rc_type = null;
 			nrc_type_index = -1;
-			int index_temp_rc_type = (int)(0);
+			int index_temp_rc_type = 0;
 			if (temp_rc_type_list_xml != null)
 			{
                 System.Xml.XmlNodeList temp_rc_type_list = Get_rc_type_List(temp_rc_type_list_xml);

@@ -4068,9 +4068,9 @@ namespace LedshowYQ.ftp
                         IntPtr pColorText = NetCommSecondGeneration.create_colortext();
                         for (int i = 0; i < colorTextType.Items.Count; i++)
                         {
-                            if ((object)colorTextType.Items[i] is PictureColorfulUnitType)
+                            if (colorTextType.Items[i] is PictureColorfulUnitType)
                             {
-                                PictureColorfulUnitType curPic = (PictureColorfulUnitType)(object)colorTextType.Items[i];
+                                PictureColorfulUnitType curPic = (PictureColorfulUnitType)colorTextType.Items[i];
                                 if (string.IsNullOrEmpty(curPic.unique_identifier))
                                 {
                                     curPic.unique_identifier = GlobalHelper.OnCreateGuid();
@@ -4317,9 +4317,9 @@ namespace LedshowYQ.ftp
 
 
                             }
-                            else if ((object)colorTextType.Items[i] is PictureColorfulStyleUnitType)//图案
+                            else if (colorTextType.Items[i] is PictureColorfulStyleUnitType)//图案
                             {
-                                PictureColorfulStyleUnitType unitConfig = (PictureColorfulStyleUnitType)(object)colorTextType.Items[i];
+                                PictureColorfulStyleUnitType unitConfig = (PictureColorfulStyleUnitType)colorTextType.Items[i];
                                 if (string.IsNullOrEmpty(unitConfig.unique_identifier))
                                 {
                                     unitConfig.unique_identifier = GlobalHelper.OnCreateGuid();
@@ -4374,9 +4374,9 @@ namespace LedshowYQ.ftp
 
 
                             }
-                            else if ((object)colorTextType.Items[i] is PictureColorfulBGType)
+                            else if (colorTextType.Items[i] is PictureColorfulBGType)
                             {
-                                PictureColorfulBGType clUnitConfig = (PictureColorfulBGType)(object)colorTextType.Items[i];
+                                PictureColorfulBGType clUnitConfig = (PictureColorfulBGType)colorTextType.Items[i];
                                 if (string.IsNullOrEmpty(clUnitConfig.unique_identifier))
                                 {
                                     clUnitConfig.unique_identifier = GlobalHelper.OnCreateGuid();
