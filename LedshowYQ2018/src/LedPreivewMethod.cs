@@ -49,7 +49,7 @@ namespace LedshowYQ2018
                 {
                     ftstyle |= System.Drawing.FontStyle.Underline;
                 }
-                var ft = new Font(ftf, (float)sensorpanel.font_size, ftstyle);
+                var ft = new Font(ftf, sensorpanel.font_size, ftstyle);
                 // Reference string holding every glyph a sensor can show. A glyph's width is the
                 // full string's width minus the width with that glyph removed.
                 string allValue = "0123456789.+-℃℉%RHdBnitcmmug/m3m/skpa";
@@ -96,7 +96,7 @@ namespace LedshowYQ2018
                 if (text == "℃" || text == "℉" || text == "%RH" || text == "dB" || text == "nit" || text == "cm" || text == "m" || text == "ug/m3" || text == "m/s" || text == "kpa")
                 {
                     var unit_font = (int)(sensorpanel.font_size * ((double)sensorpanel.unit_scale / 100));
-                    ft = new Font(ftf, (int)unit_font, ftstyle);
+                    ft = new Font(ftf, unit_font, ftstyle);
 
                     TextRenderer.DrawText(gfx
                    , text
