@@ -122,8 +122,8 @@ namespace LedshowYQ2018
                                         // equal, the picture is centred horizontally.
                                         if (WidthPercent < HeightPercent)
                                         {
-                                            int xx = (panelsize.Height - h) / 2;
-                                            g.DrawImage(imgNewSize, 0, xx);
+                                            int yy = (panelsize.Height - h) / 2;
+                                            g.DrawImage(imgNewSize, 0, yy);
                                         }
                                         else
                                         {

@@ -181,12 +181,12 @@ namespace LedshowYQ2018
                 }
 
                 NodeHelper nh = new NodeHelper();
-                var s1 = nh.ReadScreenProgramFromFile(startupXmlPath, ProjectPath);
-                for (int i = 0; i < s1[0].Children.Count; i++)
+                var rootNodes = nh.ReadScreenProgramFromFile(startupXmlPath, ProjectPath);
+                for (int i = 0; i < rootNodes[0].Children.Count; i++)
                 {
                     // Every child of the first root must be a GroupNode or the cast throws. The
                     // break leaves only the inner loop, so a later group's match replaces SendSN.
-                    var sGroup = (GroupNode) s1[0].Children[i];
+                    var sGroup = (GroupNode) rootNodes[0].Children[i];
                     foreach (var s in sGroup.Children)
                     {
                         if (s is ScreenNode)

@@ -134,8 +134,8 @@ namespace LedshowYQ2018
                 //读取文件
                 FileStream pFileStream = new FileStream(tmpFile, FileMode.Open, FileAccess.Read);
                 long length = pFileStream.Length;
-                Byte[] arrBy1 = new Byte[length];
-                Int32 result = pFileStream.Read(arrBy1, 0, (int)length);
+                Byte[] fileBytes = new Byte[length];
+                Int32 result = pFileStream.Read(fileBytes, 0, (int)length);
                 pFileStream.Close();
                 pFileStream.Dispose();
                 pFileStream = null;
@@ -146,7 +146,7 @@ namespace LedshowYQ2018
                     logger.InfoFormat("OnGetSensorFontModelMaxtriInfo >> Delete tmpFile>{0:s}", tmpFile);
                     System.IO.File.Delete(tmpFile);
                 }
-                return arrBy1;
+                return fileBytes;
             }
             catch (Exception ex)
             {

@@ -147,7 +147,7 @@ namespace LedshowYQ2018.Utils
             int count = tv.Nodes.Count;
 
             string name = "";
-            Hashtable hastName = new Hashtable();
+            Hashtable groupNumbers = new Hashtable();
 
             for (int i = 0; i < count; i++)
             {
@@ -157,14 +157,14 @@ namespace LedshowYQ2018.Utils
                     // A name with several dashes keeps only its second piece; for "A-2-x" that is
                     // "2".
                     name = name.Split('-')[1];
-                    hastName.Add(i, name);
+                    groupNumbers.Add(i, name);
                 }
             }
 
 
             for (int i = 0; i < count; i++)
             {
-                if (!hastName.ContainsValue((i + 1).ToString()))
+                if (!groupNumbers.ContainsValue((i + 1).ToString()))
                 {
                     result = "Group-" + (i + 1).ToString();
                     return result;

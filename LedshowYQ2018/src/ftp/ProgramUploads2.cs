@@ -258,21 +258,21 @@ namespace LedshowYQ2018.ftp
         {
             try
             {
-                int i = 0;
-                int j = 0;
+                int packedIndex = 0;
+                int programIndex = 0;
                 foreach (var item in ScreenNode.Children)
                 {
                     // The index counts every ProgramInfoNode, skipped ones too, so a name keeps
                     // its tree position: with the second program unchecked, the third is still
                     // "program_2".
-                    string ProgramIndex = "program_" + j;
+                    string programName = "program_" + programIndex;
                     if (item is ProgramInfoNode)
                     {
                         //节目
                         ProgramInfoNode pin = (ProgramInfoNode) item;
                         if (string.IsNullOrEmpty(pin.Obj.unique_identifier))
                             pin.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
-                        j++;
+                        programIndex++;
                         if (pin.Obj.is_checked == 0)
                         {
                             continue;
@@ -288,44 +288,44 @@ namespace LedshowYQ2018.ftp
                         pin.Obj.w = ScreenNode.Obj.w;
                         pin.Obj.h = ScreenNode.Obj.h;
                         pin.Obj.DeviceType = ScreenNode.Obj.device_type.ToString();
-                        ProgramInfoNode pin1 = new ProgramInfoNode();
+                        ProgramInfoNode programCopy = new ProgramInfoNode();
                         // Later edits go to a clone, so the fresh guid, the time formats and the
                         // order stay off the saved model.
-                        pin1 = (ProgramInfoNode) pin.Clone();
-                        pin1.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
+                        programCopy = (ProgramInfoNode) pin.Clone();
+                        programCopy.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                         // Times are reduced to the device formats, e.g. "2020-01-01 08:30:00"
                         // becomes "08:30:00" and a start date becomes "2020-01-01". Null or empty
                         // is passed on unchanged; a string DateTime cannot read throws.
-                        pin1.Obj.period_ontime = string.IsNullOrEmpty(pin1.Obj.period_ontime) ? pin1.Obj.period_ontime : DateTime.Parse(pin1.Obj.period_ontime).ToString("HH:mm:ss");
-                        pin1.Obj.period_offtime = string.IsNullOrEmpty(pin1.Obj.period_offtime) ? pin1.Obj.period_offtime :DateTime.Parse(pin1.Obj.period_offtime).ToString("HH:mm:ss");
-                        pin1.Obj.aging_start_time = string.IsNullOrEmpty(pin1.Obj.aging_start_time) ? pin1.Obj.aging_start_time : DateTime.Parse(pin1.Obj.aging_start_time).ToString("yyyy-MM-dd");
-                        pin1.Obj.aging_stop_time = string.IsNullOrEmpty(pin1.Obj.aging_stop_time) ? pin1.Obj.aging_stop_time : DateTime.Parse(pin1.Obj.aging_stop_time).ToString("yyyy-MM-dd");
-                        pin1.Obj.bgmusic_enable = pin1.Obj.bgmusic_enable;
+                        programCopy.Obj.period_ontime = string.IsNullOrEmpty(programCopy.Obj.period_ontime) ? programCopy.Obj.period_ontime : DateTime.Parse(programCopy.Obj.period_ontime).ToString("HH:mm:ss");
+                        programCopy.Obj.period_offtime = string.IsNullOrEmpty(programCopy.Obj.period_offtime) ? programCopy.Obj.period_offtime :DateTime.Parse(programCopy.Obj.period_offtime).ToString("HH:mm:ss");
+                        programCopy.Obj.aging_start_time = string.IsNullOrEmpty(programCopy.Obj.aging_start_time) ? programCopy.Obj.aging_start_time : DateTime.Parse(programCopy.Obj.aging_start_time).ToString("yyyy-MM-dd");
+                        programCopy.Obj.aging_stop_time = string.IsNullOrEmpty(programCopy.Obj.aging_stop_time) ? programCopy.Obj.aging_stop_time : DateTime.Parse(programCopy.Obj.aging_stop_time).ToString("yyyy-MM-dd");
+                        programCopy.Obj.bgmusic_enable = programCopy.Obj.bgmusic_enable;
                         // order counts only packed programs: with three checked and one skipped,
                         // they get 0, 1, 2 without a gap.
-                        pin1.Obj.order = i;
+                        programCopy.Obj.order = packedIndex;
                         // Hex text here, e.g. 255 becomes "FF", replacing the decimal string set
                         // on the original above.
-                        pin1.Obj.DeviceType = ScreenNode.Obj.device_type.ToString("X");
-                        if (!Analysis(pin1, ProgramIndex))
+                        programCopy.Obj.DeviceType = ScreenNode.Obj.device_type.ToString("X");
+                        if (!Analysis(programCopy, programName))
                         {
                             return false;
                         }
 
                         // play_mode 0 takes play_second; any other mode takes play_time.
-                        int playCount = pin1.Obj.play_mode == 0 ? pin1.Obj.play_second : pin1.Obj.play_time;
+                        int playCount = programCopy.Obj.play_mode == 0 ? programCopy.Obj.play_second : programCopy.Obj.play_time;
                         // A program with no dynamic areas leaves the playlist Zero, so it is
                         // packed but never added.
                         if (dynamicAreaPlayList != IntPtr.Zero && dynamicProgramList != IntPtr.Zero)
                         {
                             NetCommSecondGeneration.add_program_in_playlist(dynamicAreaPlayList, dynamicProgramList,
-                                pin1.Obj.play_mode, playCount, pin1.Obj.aging_start_time,
-                                pin1.Obj.aging_stop_time, pin1.Obj.period_ontime,
-                                pin1.Obj.period_offtime, pin1.Obj.play_week);
+                                programCopy.Obj.play_mode, playCount, programCopy.Obj.aging_start_time,
+                                programCopy.Obj.aging_stop_time, programCopy.Obj.period_ontime,
+                                programCopy.Obj.period_offtime, programCopy.Obj.play_week);
                         }
 
 
-                        i++;
+                        packedIndex++;
                     }
                 }
 
