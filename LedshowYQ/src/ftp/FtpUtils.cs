@@ -290,12 +290,12 @@ namespace LedshowYQ.ftp
                     client.Resume();
                     client.Put(localPath, remoteFileName, true);
                     //判断服务器端文件大小是否与本地文件大小一致
-                    long sourceSize = client.Size(remoteFileName);
+                    long remoteSize = client.Size(remoteFileName);
                     FileInfo fi = new FileInfo(localPath);
-                    long destinationSize = fi.Length;
+                    long localSize = fi.Length;
                     // A size mismatch returns false without retrying here; only exceptions and
                     // lost connections use up the retry count.
-                    if (sourceSize == destinationSize)
+                    if (remoteSize == localSize)
                     {
                         return true;
                     }
@@ -368,10 +368,10 @@ namespace LedshowYQ.ftp
                     client.Resume();
                     client.Put(localPath, remoteFileName, true);
                     //判断服务器端文件大小是否与本地文件大小一致
-                    long sourceSize = client.Size(remoteFileName);
+                    long remoteSize = client.Size(remoteFileName);
                     FileInfo fi = new FileInfo(localPath);
-                    long destinationSize = fi.Length;
-                    if (sourceSize == destinationSize)
+                    long localSize = fi.Length;
+                    if (remoteSize == localSize)
                     {
                         return true;
                     }
