@@ -200,7 +200,7 @@ namespace LedshowYQ.ftp
                         // For window type 5 with effect 45 or 4, and for types 101 and 100 with
                         // effect 47 or 6, the units are added in reverse order. Any other case
                         // keeps the original order.
-                        if (pt.window_type == 5 && (pus[0].display_effects == 45 || pus[0].display_effects == 4))
+                        if (pt.window_type == 5 && (pus[0].display_effects == (int)PictureDisplayType.DISPLAY_LEFT_TIGHT || pus[0].display_effects == (int)PictureDisplayType.HORIZONTAL_SHIFT))
                         {
                             for (int j = (pus.Count - 1); j >= 0; j--)
                             {
@@ -212,7 +212,7 @@ namespace LedshowYQ.ftp
                                 pt.Items.Add(pus[j]);
                             }
                         }
-                        else if (pt.window_type == 101 && (pus[0].display_effects == 47 || pus[0].display_effects == 6))
+                        else if (pt.window_type == (int)WindowTypeEnum.WINDOW_STUDY && (pus[0].display_effects == (int)PictureDisplayType.DISPLAY_LOOP_LEFT || pus[0].display_effects == (int)PictureDisplayType.DISPLAY_SUB_PAGE_LEFT))
                         {
                             for (int j = (pus.Count - 1); j >= 0; j--)
                             {
@@ -227,7 +227,7 @@ namespace LedshowYQ.ftp
                             // conversion, since the conversion may have changed it.
                             pt.window_type = window_type;
                         }
-                        else if (pt.window_type == 100 && (pus[0].display_effects == 47 || pus[0].display_effects == 6))
+                        else if (pt.window_type == (int)WindowTypeEnum.WINDOW_FREEZE && (pus[0].display_effects == (int)PictureDisplayType.DISPLAY_LOOP_LEFT || pus[0].display_effects == (int)PictureDisplayType.DISPLAY_SUB_PAGE_LEFT))
                         {
                             for (int j = (pus.Count - 1); j >= 0; j--)
                             {
@@ -306,7 +306,7 @@ namespace LedshowYQ.ftp
                         // A type 5 window is uploaded as type 1 once its units are built.
                         if (pt.window_type == 5)
                         {
-                            pt.window_type = 1;
+                            pt.window_type = (int)WindowTypeEnum.WINDOW_PIC;
                         }
                     }
                     else if (child is LedshowYQ.Model.VideoNode)
@@ -514,7 +514,7 @@ namespace LedshowYQ.ftp
 
                         // Only time windows of type 0 and 1 produce files; any other type is left
                         // without bg_pic or matrix.
-                        if (pt.window_type == 0)
+                        if (pt.window_type == (int)WindowTypeEnum.WINDOW_COUNT)
                         {
                             GobalData.PreviewMethod.OnGetTimePanelMatrixPNG(pt, fileName, matrixFName); //预览图片
 
@@ -569,7 +569,7 @@ namespace LedshowYQ.ftp
                             }
                             tt.Items.Add(GobalData.xmlHelper.CreateParaType(path, "share", matrixFName, screen.Obj, 0));
                         }
-                        else if (pt.window_type == 1)
+                        else if (pt.window_type == (int)WindowTypeEnum.WINDOW_ECLIPSE)
                         {
                             GobalData.PreviewMethod.OnGetLuarPanelMatrixPNG(pt, fileName, matrixFName);
                             //bg_pic md5
