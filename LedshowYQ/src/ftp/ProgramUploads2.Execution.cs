@@ -218,47 +218,47 @@ namespace LedshowYQ.ftp
                                     BroderNode broderNode = (BroderNode)fileProgramInfoNode.Children[i];
                                     if (broderNode.Obj.association_panel.Equals(fileProgramInfoNode.Obj.unique_identifier))
                                     {
-                                        foreach (var item1 in broderNode.Obj.broder_unit)
+                                        foreach (var unit in broderNode.Obj.broder_unit)
                                         {
                                             // A GUID file name keeps copies of the same source
                                             // image from colliding in destDir.
                                             string destfile = destDir + "\\"
                                                               + GlobalHelper.OnCreateGuid() + ".png";
-                                            File.Copy(item1.file_path, destfile);
+                                            File.Copy(unit.file_path, destfile);
 
-                                            int velocity = item1.display_speed;
+                                            int velocity = unit.display_speed;
 
                                             // Speeds 1–8 are mapped to 9–16 for the border call.
                                             // Any other value is passed through unchanged.
-                                            if (item1.display_speed == 1)
+                                            if (unit.display_speed == 1)
                                             {
                                                 velocity = 9;
                                             }
-                                            else if (item1.display_speed == 2)
+                                            else if (unit.display_speed == 2)
                                             {
                                                 velocity = 10;
                                             }
-                                            else if (item1.display_speed == 3)
+                                            else if (unit.display_speed == 3)
                                             {
                                                 velocity = 11;
                                             }
-                                            else if (item1.display_speed == 4)
+                                            else if (unit.display_speed == 4)
                                             {
                                                 velocity = 12;
                                             }
-                                            else if (item1.display_speed == 5)
+                                            else if (unit.display_speed == 5)
                                             {
                                                 velocity = 13;
                                             }
-                                            else if (item1.display_speed == 6)
+                                            else if (unit.display_speed == 6)
                                             {
                                                 velocity = 14;
                                             }
-                                            else if (item1.display_speed == 7)
+                                            else if (unit.display_speed == 7)
                                             {
                                                 velocity = 15;
                                             }
-                                            else if (item1.display_speed == 8)
+                                            else if (unit.display_speed == 8)
                                             {
                                                 velocity = 16;
                                             }
@@ -279,17 +279,17 @@ namespace LedshowYQ.ftp
                                                 }
                                                 TLSInfo tlsInfo = LedshowYQ.Utils.UtiltsHelper.OnCreateTLS(vsize, vsign, PrivateKey, vdate, "sha1");
 
-                                                int size1 = Marshal.SizeOf(typeof(TLSInfo));
+                                                int tlsSize = Marshal.SizeOf(typeof(TLSInfo));
                                                 // This unmanaged block is handed to add_tls_md5 and
                                                 // is not freed here.
-                                                IntPtr intPtr = Marshal.AllocHGlobal(size1);
+                                                IntPtr intPtr = Marshal.AllocHGlobal(tlsSize);
                                                 Marshal.StructureToPtr(tlsInfo, intPtr, false);
                                                 NetCommSecondGeneration.add_tls_md5(PlayList, md5, intPtr);
                                             }
 
-                                            NetCommSecondGeneration.add_broder_unit(broderunit, item1.duration, item1.border_w,
-                                                item1.texture_w, item1.display_effects, velocity, item1.flicker_grade,
-                                                destfile, item1.flickerfile_path);
+                                            NetCommSecondGeneration.add_broder_unit(broderunit, unit.duration, unit.border_w,
+                                                unit.texture_w, unit.display_effects, velocity, unit.flicker_grade,
+                                                destfile, unit.flickerfile_path);
                                         }
 
                                         // The border covers the whole screen, from (0,0) to (w,h),
@@ -393,8 +393,8 @@ namespace LedshowYQ.ftp
                                 }
                                 TLSInfo tlsInfo = LedshowYQ.Utils.UtiltsHelper.OnCreateTLS(vsize, vsign, PrivateKey, vdate, "sha1");
 
-                                int size1 = Marshal.SizeOf(typeof(TLSInfo));
-                                IntPtr intPtr = Marshal.AllocHGlobal(size1);
+                                int tlsSize = Marshal.SizeOf(typeof(TLSInfo));
+                                IntPtr intPtr = Marshal.AllocHGlobal(tlsSize);
                                 Marshal.StructureToPtr(tlsInfo, intPtr, false);
                                 NetCommSecondGeneration.add_tls_md5(PlayList, md5, intPtr);
 
@@ -422,8 +422,8 @@ namespace LedshowYQ.ftp
 
                             TLSInfo tlsInfo = LedshowYQ.Utils.UtiltsHelper.OnCreateTLS(vsize, vsign, PrivateKey, vdate, "sha1");
 
-                            int size1 = Marshal.SizeOf(typeof(TLSInfo));
-                            IntPtr intPtr = Marshal.AllocHGlobal(size1);
+                            int tlsSize = Marshal.SizeOf(typeof(TLSInfo));
+                            IntPtr intPtr = Marshal.AllocHGlobal(tlsSize);
                             Marshal.StructureToPtr(tlsInfo, intPtr, false);
                             NetCommSecondGeneration.add_tls_md5(PlayList, md5, intPtr);
                         }

@@ -1692,8 +1692,8 @@ namespace LedshowYQ.ftp
                             int structSize = Marshal.SizeOf(typeof(LedAreaInfo.TimeAreaData));
                             var pTimeStruct = Marshal.AllocHGlobal(structSize);
                             Marshal.StructureToPtr(timeStruct, pTimeStruct, false);
-                            int size2 = 8 * 8;
-                            var pSizeStruct = Marshal.AllocHGlobal(size2);
+                            int sizeBufferLength = 8 * 8;
+                            var pSizeStruct = Marshal.AllocHGlobal(sizeBufferLength);
                             Marshal.Copy(reSize, 0, pSizeStruct, reSize.Length);
                             // Native measurement of the unit layout, given the border width and
                             // the full area size. The result is copied back into reSize.
@@ -1878,8 +1878,8 @@ namespace LedshowYQ.ftp
                             int structSize = Marshal.SizeOf(typeof(LedAreaInfo.LunarAreaData));
                             var pTimeStruct = Marshal.AllocHGlobal(structSize);
                             Marshal.StructureToPtr(lunarStruct, pTimeStruct, false);
-                            int size2 = 8 * 8;
-                            var pSizeStruct = Marshal.AllocHGlobal(size2);
+                            int sizeBufferLength = 8 * 8;
+                            var pSizeStruct = Marshal.AllocHGlobal(sizeBufferLength);
                             Marshal.Copy(reSize, 0, pSizeStruct, reSize.Length);
                             LedScreen.MeasureLunar(pTimeStruct, broder_border_w, timeNode.Obj.w, timeNode.Obj.h, pSizeStruct);
                             Marshal.Copy(pSizeStruct, reSize, 0, reSize.Length);
@@ -2056,8 +2056,8 @@ namespace LedshowYQ.ftp
                                     FormPublicMethod.OnWriteFile(verifyFilePath, datass);
                                 }
                                 var tls = UtiltsHelper.OnCreateTLS(low, high, PrivateKey, verifyNumber, "sha1");
-                                var size1 = Marshal.SizeOf(typeof(TLSInfo));
-                                var pTls = Marshal.AllocHGlobal(size1);
+                                var tlsSize = Marshal.SizeOf(typeof(TLSInfo));
+                                var pTls = Marshal.AllocHGlobal(tlsSize);
                                 Marshal.StructureToPtr(tls, pTls, false);
 
                                 NetCommSecondGeneration.add_tls_md5(PlayList, md5Check, pTls);
@@ -2071,8 +2071,8 @@ namespace LedshowYQ.ftp
                                     FormPublicMethod.OnWriteFile(verifyFilePath, datass);
                                 }
                                 tls = UtiltsHelper.OnCreateTLS(low, high, PrivateKey, verifyNumber, "sha1");
-                                size1 = Marshal.SizeOf(typeof(TLSInfo));
-                                pTls = Marshal.AllocHGlobal(size1);
+                                tlsSize = Marshal.SizeOf(typeof(TLSInfo));
+                                pTls = Marshal.AllocHGlobal(tlsSize);
                                 Marshal.StructureToPtr(tls, pTls, false);
 
                                 NetCommSecondGeneration.add_tls_md5(PlayList, md5Check, pTls);
@@ -2086,8 +2086,8 @@ namespace LedshowYQ.ftp
                                     FormPublicMethod.OnWriteFile(verifyFilePath, datass);
                                 }
                                 tls = UtiltsHelper.OnCreateTLS(low, high, PrivateKey, verifyNumber, "sha1");
-                                size1 = Marshal.SizeOf(typeof(TLSInfo));
-                                pTls = Marshal.AllocHGlobal(size1);
+                                tlsSize = Marshal.SizeOf(typeof(TLSInfo));
+                                pTls = Marshal.AllocHGlobal(tlsSize);
                                 Marshal.StructureToPtr(tls, pTls, false);
 
                                 NetCommSecondGeneration.add_tls_md5(PlayList, md5Check, pTls);
@@ -2116,8 +2116,8 @@ namespace LedshowYQ.ftp
                                 FormPublicMethod.OnWriteFile(verifyFilePath, datass);
                             }
                             var tls = UtiltsHelper.OnCreateTLS(low, high, PrivateKey, verifyNumber, "sha1");
-                            var size1 = Marshal.SizeOf(typeof(TLSInfo));
-                            var pTls = Marshal.AllocHGlobal(size1);
+                            var tlsSize = Marshal.SizeOf(typeof(TLSInfo));
+                            var pTls = Marshal.AllocHGlobal(tlsSize);
                             Marshal.StructureToPtr(tls, pTls, false);
 
                             NetCommSecondGeneration.add_tls_md5(PlayList, md5Check, pTls);
@@ -2378,8 +2378,8 @@ namespace LedshowYQ.ftp
                         int structSize = Marshal.SizeOf(typeof(LedAreaInfo.CounterAreaData));
                         var pTimeStruct = Marshal.AllocHGlobal(structSize);
                         Marshal.StructureToPtr(timeStruct, pTimeStruct, false);
-                        int size2 = 8 * 8;
-                        var pSizeStruct = Marshal.AllocHGlobal(size2);
+                        int sizeBufferLength = 8 * 8;
+                        var pSizeStruct = Marshal.AllocHGlobal(sizeBufferLength);
                         Marshal.Copy(reSize, 0, pSizeStruct, reSize.Length);
                         LedScreen.MeasureCounter(pTimeStruct, broder_border_w, countDownNode.Obj.w, countDownNode.Obj.h, pSizeStruct);
                         Marshal.Copy(pSizeStruct, reSize, 0, reSize.Length);
@@ -3523,8 +3523,8 @@ namespace LedshowYQ.ftp
                         int structSize = Marshal.SizeOf(typeof(LedAreaInfo.SensorAreaData));
                         var pSensorStruct = Marshal.AllocHGlobal(structSize);
                         Marshal.StructureToPtr(sensorStruct, pSensorStruct, false);
-                        int size2 = 8 * 8;
-                        var pSizeStruct = Marshal.AllocHGlobal(size2);
+                        int sizeBufferLength = 8 * 8;
+                        var pSizeStruct = Marshal.AllocHGlobal(sizeBufferLength);
                         Marshal.Copy(reSize, 0, pSizeStruct, reSize.Length);
                         LedScreen.MeasureSensor(pSensorStruct, broder_border_w, sensorNode.Obj.w, sensorNode.Obj.h, pSizeStruct);
                         Marshal.Copy(pSizeStruct, reSize, 0, reSize.Length);
