@@ -444,12 +444,12 @@ namespace LedshowYQ2018
                     }
                 }
             }
-            int dow = -1;
-            int level = -1;
+            int protocolVersion = -1;
+            int deviceIndex = -1;
             // Reads the device limits from the device list XML. A device type missing from the
             // list, or a missing node, throws a NullReferenceException here.
             XmlElement xl = DeviceListXmlTools.Get_device_list_device_from_device_type(GobalData.DeviceListXml, devicetype,
-                ref dow, ref level);
+                ref protocolVersion, ref deviceIndex);
             XmlNodeList listNode = xl.SelectSingleNode(ProgramInfoXmlString.YB_Soft_Support_video_rules).ChildNodes;
             int videopanel = Convert.ToInt32(xl.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_support_videopanel).InnerText);
             int inputVideopanel = Convert.ToInt32(xl.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_support_input_videopanel).InnerText);

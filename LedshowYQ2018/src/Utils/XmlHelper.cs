@@ -55,11 +55,11 @@ namespace LedshowYQ2018.Utils
 
         public XmlElement OnGetXmlForDeviceType(int deviceType)
         {
-            int displayHeight = -1;
-            int displayWidth = -1;
-            // Display height and width are filled by reference but not used here; only the device
-            // element is returned.
-            XmlElement eleTemp = DeviceListXmlTools.Get_device_list_device_from_device_type(GobalData.DeviceListXml, deviceType, ref displayHeight, ref displayWidth);
+            int protocolVersion = -1;
+            int deviceIndex = -1;
+            // The protocol version and device index are filled by reference but not used here;
+            // only the device element is returned.
+            XmlElement eleTemp = DeviceListXmlTools.Get_device_list_device_from_device_type(GobalData.DeviceListXml, deviceType, ref protocolVersion, ref deviceIndex);
             // Null means no device entry matches deviceType, and callers get null too.
             if (eleTemp == null)
             {
