@@ -18,11 +18,11 @@ namespace LedshowYQ2018.Model
         /// <summary>
         /// Text area unit node. It holds one PictureColorfulUnitType and cannot take children.
         /// </summary>
-        private PictureColorfulUnitType cb;
+        private PictureColorfulUnitType obj;
         internal PictureColorfulUnitType Obj
         {
-            get { return cb; }
-            set { cb = value; }
+            get { return obj; }
+            set { obj = value; }
         }
         public override string Name
         {

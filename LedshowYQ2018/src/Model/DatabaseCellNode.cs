@@ -9,8 +9,8 @@ namespace LedshowYQ2018.Model
     {
         internal DbSpecifyCellType Obj
         {
-            get { return this.br; }
-            set { this.br = value; }
+            get { return this.obj; }
+            set { this.obj = value; }
         }
         #region Overidden methods
 
@@ -85,7 +85,7 @@ namespace LedshowYQ2018.Model
 
         #endregion
 
-        private DbSpecifyCellType br;
+        private DbSpecifyCellType obj;
 
         #region Initialization
 

@@ -9,8 +9,8 @@ namespace LedshowYQ2018.Model
     {
         internal DbSpecifyColumnType Obj
         {
-            get { return this.bq; }
-            set { this.bq = value; }
+            get { return this.obj; }
+            set { this.obj = value; }
         }
         #region Overidden methods
 
@@ -85,7 +85,7 @@ namespace LedshowYQ2018.Model
 
         #endregion
 
-        private DbSpecifyColumnType bq;
+        private DbSpecifyColumnType obj;
 
         #region Initialization
 

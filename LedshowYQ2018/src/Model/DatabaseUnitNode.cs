@@ -18,11 +18,11 @@ namespace LedshowYQ2018.Model
         /// <summary>
         /// Database unit node under the playlist's shared database settings.
         /// </summary>
-        private DatabaseUnitType ch;
+        private DatabaseUnitType obj;
         internal DatabaseUnitType Obj
         {
-            get { return ch; }
-            set { ch = value; }
+            get { return obj; }
+            set { obj = value; }
         }
         public override string Name
         {

@@ -22,11 +22,11 @@ namespace LedshowYQ2018.Model
         /// Program node. Child nodes are display areas, and adding or removing one also changes
         /// ProgramInfo.Items, keeping the tree and the data in step.
         /// </summary>
-        private ProgramInfo cg;
+        private ProgramInfo obj;
         internal ProgramInfo Obj
         {
-            get { return cg; }
-            set { cg = value; }
+            get { return obj; }
+            set { obj = value; }
         }
         public override string Name
         {

@@ -18,28 +18,28 @@ namespace LedshowYQ2018.Model
     {
         internal ScreenType Obj
         {
-            get { return bl; }
-            set { bl = value; }
+            get { return screenType; }
+            set { screenType = value; }
         }
         public bool IsSend
         {
-            get { return this.bm; }
-            set { this.bm = value; }
+            get { return this.isSend; }
+            set { this.isSend = value; }
         }
         public RootBulletin Bulletins
         {
-            get { return this.bn; }
-            set { this.bn = value; }
+            get { return this.bulletins; }
+            set { this.bulletins = value; }
         }
         public uint DisplayKey
         {
-            get { return this.bo; }
-            set { this.bo = value; }
+            get { return this.displayKey; }
+            set { this.displayKey = value; }
         }
         public IntPtr SendHandle
         {
-            get { return this.bp; }
-            set { this.bp = value; }
+            get { return this.sendHandle; }
+            set { this.sendHandle = value; }
         }
         /// <summary>
         /// This property must be overrided.
@@ -53,7 +53,7 @@ namespace LedshowYQ2018.Model
             }
         }
 
-        private ScreenType bl;
+        private ScreenType screenType;
 
         #region Overidden methods
 
@@ -185,10 +185,10 @@ namespace LedshowYQ2018.Model
         #endregion
 
         #region private variable
-        private bool bm;
-        private RootBulletin bn;
-        private uint bo;
-        private IntPtr bp;
+        private bool isSend;
+        private RootBulletin bulletins;
+        private uint displayKey;
+        private IntPtr sendHandle;
         #endregion
     }
 }
