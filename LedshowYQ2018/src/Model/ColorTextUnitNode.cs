@@ -63,7 +63,7 @@ namespace LedshowYQ2018.Model
         {
             this.Children.Remove( node );
             //删除节目下的文本框区域中的‘模块’数据，如：日期数据/天气数据/文本模块数据 等。
-            PictureColorfulUnitType pu = (PictureColorfulUnitType)this.Obj;
+            PictureColorfulUnitType pu = this.Obj;
             // The ColorTextType is taken from the removed node's parent, not from this node.
             ColorTextType ct = (ColorTextType)( (AbstractTreeNode)node.Parent).DataType;
             //从文本块ColorTextType对象中的Items中删除指定的对象

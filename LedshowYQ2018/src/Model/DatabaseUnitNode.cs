@@ -52,7 +52,7 @@ namespace LedshowYQ2018.Model
         {
             this.Children.Add( node );
             //添加当前的数据
-            DatabaseUnitType su = (DatabaseUnitType)this.Obj;
+            DatabaseUnitType su = this.Obj;
             su.Items.Add( node.DataType );
         }
         /// <summary>
@@ -62,7 +62,7 @@ namespace LedshowYQ2018.Model
         public override void RemoveChildNode( AbstractTreeNode node )
         {
             this.Children.Remove( node );
-            DatabaseUnitType su = (DatabaseUnitType)this.Obj;
+            DatabaseUnitType su = this.Obj;
             su.Items.Remove( node.DataType );
 
             // The cast expects node.Parent's DataType to be a DatabaseType; any other parent

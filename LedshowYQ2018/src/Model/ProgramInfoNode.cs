@@ -51,7 +51,7 @@ namespace LedshowYQ2018.Model
         {
             this.Children.Add(node);
             //添加显示区域
-            ProgramInfo pi = (ProgramInfo)this.Obj;
+            ProgramInfo pi = this.Obj;
             pi.Items.Add(node.DataType);
         }
 
@@ -63,7 +63,7 @@ namespace LedshowYQ2018.Model
         {
             this.Children.Remove(node);
             //删除显示区域
-            ProgramInfo pi = (ProgramInfo)this.Obj;
+            ProgramInfo pi = this.Obj;
             pi.Items.Remove(node.DataType);
         }
 
