@@ -40,9 +40,9 @@ namespace LedshowYQ.Model
                 return ReadFromFile(GobalData.StartUpXmlPath);
             }
         }
-        private GroupNode PrintGroup(GroupType screen, AbstractTreeNode parent)
+        private GroupNode PrintGroup(GroupType group, AbstractTreeNode parent)
         {
-            GroupNode groupNode = new GroupNode(screen);
+            GroupNode groupNode = new GroupNode(group);
             // The parent link is set before the child is added, so the node already knows its
             // parent when the collection reports the change.
             groupNode.Parent = parent;

@@ -40,8 +40,8 @@ namespace LedshowYQ2018.Model {
         /// Builds a GroupNode, attaches it to the parent both ways (Parent and Children), then
         /// recurses into its screens.
         /// </summary>
-        private GroupNode PrintGroup(GroupType screen, AbstractTreeNode parent) {
-            GroupNode groupNode = new GroupNode(screen);
+        private GroupNode PrintGroup(GroupType group, AbstractTreeNode parent) {
+            GroupNode groupNode = new GroupNode(group);
             groupNode.Parent = parent;
             parent.Children.Add(groupNode);
 
