@@ -137,25 +137,25 @@ namespace LedshowYQ.Model
             if (Parent != null)
             {
                 //父级信息
-                ProgramType advPayline = (ProgramType)Parent.DataType;
+                ProgramType program = (ProgramType)Parent.DataType;
                 // These casts assume the parent holds a ProgramType and this node a PictureType;
                 // any other pairing throws InvalidCastException.
-                PictureType advPic = ((PictureType)DataType);
+                PictureType picture = ((PictureType)DataType);
 
                 //树节点中上移
-                int ids = Parent.Children.IndexOf(this);
-                int isdx = advPayline.Items.IndexOf(advPic);
+                int nodeIndex = Parent.Children.IndexOf(this);
+                int itemIndex = program.Items.IndexOf(picture);
                 // The first child cannot move up. The move only keys off the tree index, so the
                 // entity index is expected to sit at the same position.
-                if (ids > 0)
+                if (nodeIndex > 0)
                 {
-                    Parent.Children.RemoveAt(ids);
-                    advPayline.Items.RemoveAt(isdx);
+                    Parent.Children.RemoveAt(nodeIndex);
+                    program.Items.RemoveAt(itemIndex);
 
                     // Pre-decrement is used so the item is reinserted one slot earlier. For
                     // example, a node at index 2 is removed and then inserted at 1.
-                    Parent.Children.Insert(--ids, this);
-                    advPayline.Items.Insert(--isdx, advPic);
+                    Parent.Children.Insert(--nodeIndex, this);
+                    program.Items.Insert(--itemIndex, picture);
                 }
                 // This runs even when no move happened. It fires before IsSelected is set, so
                 // handlers and SelectedNode still see the old selection state.
@@ -171,23 +171,23 @@ namespace LedshowYQ.Model
             if (Parent != null)
             {
                 //父级信息
-                ProgramType advPayline = (ProgramType)Parent.DataType;
-                PictureType advPic = ((PictureType)DataType);
+                ProgramType program = (ProgramType)Parent.DataType;
+                PictureType picture = ((PictureType)DataType);
 
                 //树节点中下移
-                int ids = Parent.Children.IndexOf(this);
-                int isdx = advPayline.Items.IndexOf(advPic);
+                int nodeIndex = Parent.Children.IndexOf(this);
+                int itemIndex = program.Items.IndexOf(picture);
                 // The last child cannot move down.
-                if (ids < Parent.Children.Count - 1)
+                if (nodeIndex < Parent.Children.Count - 1)
                 {
-                    Parent.Children.RemoveAt(ids);
-                    advPayline.Items.RemoveAt(isdx);
+                    Parent.Children.RemoveAt(nodeIndex);
+                    program.Items.RemoveAt(itemIndex);
 
-                    // After RemoveAt, index ids+1 in the shortened list is the slot just past the
+                    // After RemoveAt, index nodeIndex+1 in the shortened list is the slot just past the
                     // old neighbour. For example, in a list of four, a node at 1 is removed and
                     // inserted at 2.
-                    Parent.Children.Insert(++ids, this);
-                    advPayline.Items.Insert(++isdx, advPic);
+                    Parent.Children.Insert(++nodeIndex, this);
+                    program.Items.Insert(++itemIndex, picture);
                 }
                 OnIsSelectedChanged();
                 IsSelected = true;

@@ -80,18 +80,18 @@ namespace LedshowYQ2018.Model
                 ProgramType pt = (ProgramType)this.Parent.DataType;
                 PictureType dt = (PictureType)this.DataType;
 
-                int ixn = this.Parent.Children.IndexOf(this);
+                int nodeIndex = this.Parent.Children.IndexOf(this);
 
-                int ix = pt.Items.IndexOf(dt);
+                int itemIndex = pt.Items.IndexOf(dt);
                 // The first node stays where it is, but it is still reselected below.
-                if (ixn > 0)
+                if (nodeIndex > 0)
                 {
-                    this.Parent.Children.RemoveAt(ixn);
+                    this.Parent.Children.RemoveAt(nodeIndex);
                     // The model index is looked up on its own because it may differ from the view
-                    // index; if dt is missing from Items, ix is -1 and RemoveAt throws.
-                    pt.Items.RemoveAt(ix);
-                    this.Parent.Children.Insert(--ixn, this);
-                    pt.Items.Insert(--ix, dt);
+                    // index; if dt is missing from Items, itemIndex is -1 and RemoveAt throws.
+                    pt.Items.RemoveAt(itemIndex);
+                    this.Parent.Children.Insert(--nodeIndex, this);
+                    pt.Items.Insert(--itemIndex, dt);
                 }
                 // The event fires before IsSelected is set, so on an unselected node, SelectedNode
                 // is not updated by this call.
@@ -106,16 +106,16 @@ namespace LedshowYQ2018.Model
                 ProgramType pt = (ProgramType)this.Parent.DataType;
                 PictureType dt = (PictureType)this.DataType;
 
-                int ixn = this.Parent.Children.IndexOf(this);
+                int nodeIndex = this.Parent.Children.IndexOf(this);
 
-                int ix = pt.Items.IndexOf(dt);
+                int itemIndex = pt.Items.IndexOf(dt);
                 // The last node cannot move down, so only the reselection runs.
-                if (ixn < this.Parent.Children.Count - 1)
+                if (nodeIndex < this.Parent.Children.Count - 1)
                 {
-                    this.Parent.Children.RemoveAt(ixn);
-                    pt.Items.RemoveAt(ix);
-                    this.Parent.Children.Insert(++ixn, this);
-                    pt.Items.Insert(++ix, dt);
+                    this.Parent.Children.RemoveAt(nodeIndex);
+                    pt.Items.RemoveAt(itemIndex);
+                    this.Parent.Children.Insert(++nodeIndex, this);
+                    pt.Items.Insert(++itemIndex, dt);
                 }
                 OnIsSelectedChanged();
                 this.IsSelected = true;
