@@ -1020,8 +1020,7 @@ namespace LedshowYQ.ftp
                         // 0xFF0000 becomes #FF0000FF.
                         string fontColor = wxType.font_color.Replace("0x", "#");
                         var outColor = System.Drawing.ColorTranslator.FromHtml(fontColor);
-                        string qstr = String.Format("#{0:X2}{1:X2}{2:X2}{3:X2}", outColor.R, outColor.G, outColor.B, outColor.A);
-                        fontColor = qstr;
+                        fontColor = String.Format("#{0:X2}{1:X2}{2:X2}{3:X2}", outColor.R, outColor.G, outColor.B, outColor.A);
 
 
                         if (FormPublicMethod.OnConvertStringToBool(wxType.broder_enable.ToString()) && ScreenNode.Obj.potocol_version == (int)PotocolVersion2Enum.POTOCOL_VERSION_TWO)
