@@ -838,31 +838,31 @@ namespace LedshowYQ.ftp
                         // codes. Every other language takes its enum description, and falls back
                         // to "en" when the weather service returns no data for that city and
                         // language.
-                        string laguge = "en";
+                        string language = "en";
                         // Set to true only for the non-Chinese UI languages. It picks the
                         // week-bearing styles for display styles 0 and 5 below.
                         bool isChinaCity = false;
                         if (GobalData.languageTypeEnum == LanguageTypeEnum.SimplifiedChinese)
                         {
                             isChinaCity = false;
-                            laguge = "zh-Hans";
+                            language = "zh-Hans";
                         }
                         else if (GobalData.languageTypeEnum == LanguageTypeEnum.TraditionalChinese)
                         {
                             isChinaCity = false;
-                            laguge = "zh-Hant";
+                            language = "zh-Hant";
                         }
                         else
                         {
                             isChinaCity = true;
-                            laguge = testread.GetDescription(GobalData.languageTypeEnum);
+                            language = testread.GetDescription(GobalData.languageTypeEnum);
                             // Blocks on the weather thread for a lookup. A null WeatherInfo means
                             // the language is not served for this area_id.
-                            WeatherAirInfo chineseCityInfo = GobalData.weatherThread.GetCityWeather(wxType.area_id, laguge);
+                            WeatherAirInfo chineseCityInfo = GobalData.weatherThread.GetCityWeather(wxType.area_id, language);
 
                             if(chineseCityInfo.WeatherInfo==null)
                             {
-                                laguge = "en";
+                                language = "en";
                             }
 
                         }
@@ -1031,7 +1031,7 @@ namespace LedshowYQ.ftp
                             // bad input.
                             NetCommSecondGeneration.add_weather(programList, weatherPart, wxType.x + broder_border_w, wxType.y + broder_border_w, wxType.w - broder_border_w - broder_border_w,
                          wxType.h - broder_border_w - broder_border_w, wxType.transparency, stayTime, displayEffect,
-                         wxType.display_speed, GobalData.AddressSite, wxType.area_id, laguge, wxType.font, fontColor, wxType.font_size * 2,
+                         wxType.display_speed, GobalData.AddressSite, wxType.area_id, language, wxType.font, fontColor, wxType.font_size * 2,
                           wxType.font_size, string.IsNullOrEmpty(wxType.city_alias) ? wxType.area : wxType.city_alias, display_style,
                           int.Parse(wxType.display_mode), temperature_unit,
                           wxType.temperature_unit, wxType.city_enable, wxType.icon_enable,
@@ -1042,7 +1042,7 @@ namespace LedshowYQ.ftp
                         {
                             NetCommSecondGeneration.add_weather(programList, weatherPart, wxType.x , wxType.y, wxType.w ,
                         wxType.h , wxType.transparency, stayTime, displayEffect,
-                        wxType.display_speed, GobalData.AddressSite, wxType.area_id, laguge, wxType.font, fontColor, wxType.font_size * 2,
+                        wxType.display_speed, GobalData.AddressSite, wxType.area_id, language, wxType.font, fontColor, wxType.font_size * 2,
                          wxType.font_size, string.IsNullOrEmpty(wxType.city_alias) ? wxType.area : wxType.city_alias, display_style,
                          int.Parse(wxType.display_mode), temperature_unit,
                          wxType.temperature_unit, wxType.city_enable, wxType.icon_enable,
@@ -4796,7 +4796,7 @@ namespace LedshowYQ.ftp
                                 stayTime = 0;
                             }
 
-                            int xumpPData = NetCommSecondGeneration.add_dynamic_unit(pDynData, file_type, effectIndex, dynItem.display_speed
+                            int unitResult = NetCommSecondGeneration.add_dynamic_unit(pDynData, file_type, effectIndex, dynItem.display_speed
                                 , stayTime, data_share, int.Parse(dynItem.gif_flag),
                                 dynItem.bg_transparency == 1 ? "0x00000000" : (string.IsNullOrEmpty(dynItem.bg_color) ? "0x00000000" : dynItem.bg_color),
                                 dynItem.font_size, dyFontUnitType.SysFont.FamilyName, dynItem.font_color, fontStyleDy,
