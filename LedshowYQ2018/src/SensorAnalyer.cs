@@ -178,16 +178,16 @@ namespace LedshowYQ2018 {
         /// <returns></returns>
         private byte[] CheckSensorSendDataConnotation(byte[] senddata) {
             byte[] resultbuff = new byte[0];
-            byte checkbyte1 = 0xA5;
-            byte checkbyte2 = 0xA6;
-            byte checkbyte3 = 0x5A;
-            byte checkbyte4 = 0x5B;
+            byte headByte = 0xA5;
+            byte headEscapeByte = 0xA6;
+            byte endByte = 0x5A;
+            byte endEscapeByte = 0x5B;
 
             int orgbufflen = senddata.Length;
             int totalcount = 0;
 
             for (int i = 1; i < orgbufflen - 1; i++) {
-                if (senddata[i] == checkbyte1 || senddata[i] == checkbyte2 || senddata[i] == checkbyte3 || senddata[i] == checkbyte4) {
+                if (senddata[i] == headByte || senddata[i] == headEscapeByte || senddata[i] == endByte || senddata[i] == endEscapeByte) {
                     totalcount++;
                 }
             }
@@ -205,17 +205,17 @@ namespace LedshowYQ2018 {
                 resultbuff[j++] = senddata[0];
 
                 for (int i = 1; i < orgbufflen - 1; i++) {
-                    if (senddata[i] == checkbyte1 || senddata[i] == checkbyte2 || senddata[i] == checkbyte3 || senddata[i] == checkbyte4) {
-                        if (senddata[i] == checkbyte1) {
+                    if (senddata[i] == headByte || senddata[i] == headEscapeByte || senddata[i] == endByte || senddata[i] == endEscapeByte) {
+                        if (senddata[i] == headByte) {
                             resultbuff[j++] = 0xA6;
                             resultbuff[j++] = 2;
-                        } else if (senddata[i] == checkbyte2) {
+                        } else if (senddata[i] == headEscapeByte) {
                             resultbuff[j++] = 0xA6;
                             resultbuff[j++] = 1;
-                        } else if (senddata[i] == checkbyte3) {
+                        } else if (senddata[i] == endByte) {
                             resultbuff[j++] = 0x5B;
                             resultbuff[j++] = 2;
-                        } else if (senddata[i] == checkbyte4) {
+                        } else if (senddata[i] == endEscapeByte) {
                             resultbuff[j++] = 0x5B;
                             resultbuff[j++] = 1;
                         }
@@ -238,10 +238,10 @@ namespace LedshowYQ2018 {
         /// <param name="recvdata"></param>
         /// <returns></returns>
         private byte[] CheckSensorSendDataReverseConnotation(byte[] recvdata) {
-            string chkHex = "A602";
-            string chkHex2 = "A601";
-            string chkHex3 = "5B02";
-            string chkHex4 = "5B01";
+            string escapedHead = "A602";
+            string escapedHeadEscape = "A601";
+            string escapedEnd = "5B02";
+            string escapedEndEscape = "5B01";
 
             string orgdataString = "";
             string reverseString = "";
@@ -260,10 +260,10 @@ namespace LedshowYQ2018 {
             string unescaped = "";
             for (int i = 0; i < orgdataString.Length; i += 2) {
                 string pair = i + 4 <= orgdataString.Length ? orgdataString.Substring(i, 4) : "";
-                if (pair == chkHex) { unescaped += "A5"; i += 2; }
-                else if (pair == chkHex2) { unescaped += "A6"; i += 2; }
-                else if (pair == chkHex3) { unescaped += "5A"; i += 2; }
-                else if (pair == chkHex4) { unescaped += "5B"; i += 2; }
+                if (pair == escapedHead) { unescaped += "A5"; i += 2; }
+                else if (pair == escapedHeadEscape) { unescaped += "A6"; i += 2; }
+                else if (pair == escapedEnd) { unescaped += "5A"; i += 2; }
+                else if (pair == escapedEndEscape) { unescaped += "5B"; i += 2; }
                 else unescaped += orgdataString.Substring(i, 2);
             }
             orgdataString = unescaped;
