@@ -470,13 +470,13 @@ namespace LedshowYQ
         /// exception occurs. Returns 0 when it is usable, or 2 when it is usable and contains a
         /// weather window.
         /// </summary>
-        private int CheckProgramValid(TreeNode brirelix_node)
+        private int CheckProgramValid(TreeNode programNode)
         {
             int result = 1;
             bool hasWeather = false;
             try
             {
-                int count = brirelix_node.Nodes.Count;
+                int count = programNode.Nodes.Count;
                 if (count == 0)
                 {
                     return 1;
@@ -487,7 +487,7 @@ namespace LedshowYQ
                 for (int i = 0; i < count; i++)
                 {
                     int invalidBefore = invalidCount;
-                    TreeNode treeNode = brirelix_node.Nodes[i];
+                    TreeNode treeNode = programNode.Nodes[i];
                     if (treeNode.Tag is PictureNode)
                     {
                         PictureNode pictureNode = (PictureNode)treeNode.Tag;

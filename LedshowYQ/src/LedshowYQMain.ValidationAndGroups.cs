@@ -118,53 +118,53 @@ namespace LedshowYQ
                             }
                             else
                             {
-                                foreach (VideoUnitType vartut in vn.Obj.video_unit)
+                                foreach (VideoUnitType videoUnitType in vn.Obj.video_unit)
                                 {
                                     // TV-source units have no file, so they are neither looked up
                                     // nor counted.
-                                    if (vartut.source == (int)VideoSourceType.MEDIA_TV)
+                                    if (videoUnitType.source == (int)VideoSourceType.MEDIA_TV)
                                     {
                                         continue;
                                     }
                                     // src_file_path is tried first and file_path only if no src
                                     // path was found. The unit counts as one problem only when the
                                     // final path does not exist either.
-                                    string path = vartut.src_file_path;
+                                    string path = videoUnitType.src_file_path;
                                     if (!File.Exists(path))
                                     {
-                                        path = GobalData.ProjectPath + vartut.src_file_path;
+                                        path = GobalData.ProjectPath + videoUnitType.src_file_path;
                                         if (!File.Exists(path))
                                         {
-                                            path = GobalData.ProjectPath + GobalData.projectPath + vartut.src_file_path;
+                                            path = GobalData.ProjectPath + GobalData.projectPath + videoUnitType.src_file_path;
                                         }
                                         if (!File.Exists(path))
                                         {
-                                            path = GobalData.ProjectPath + GobalData.projectResourcePath + vartut.src_file_path;
+                                            path = GobalData.ProjectPath + GobalData.projectResourcePath + videoUnitType.src_file_path;
                                         }
                                         if (!File.Exists(path))
                                         {
-                                            path = GobalData.ProjectPath + GobalData.projectResourcePicPath + vartut.src_file_path;
+                                            path = GobalData.ProjectPath + GobalData.projectResourcePicPath + videoUnitType.src_file_path;
                                         }
 
                                     }
                                     if (!File.Exists(path))
                                     {
-                                        path = vartut.file_path;
+                                        path = videoUnitType.file_path;
                                         if (!File.Exists(path))
                                         {
-                                            path = GobalData.ProjectPath + vartut.file_path;
+                                            path = GobalData.ProjectPath + videoUnitType.file_path;
                                         }
                                         if (!File.Exists(path))
                                         {
-                                            path = GobalData.ProjectPath + GobalData.projectPath + vartut.file_path;
+                                            path = GobalData.ProjectPath + GobalData.projectPath + videoUnitType.file_path;
                                         }
                                         if (!File.Exists(path))
                                         {
-                                            path = GobalData.ProjectPath + GobalData.projectResourcePath + vartut.file_path;
+                                            path = GobalData.ProjectPath + GobalData.projectResourcePath + videoUnitType.file_path;
                                         }
                                         if (!File.Exists(path))
                                         {
-                                            path = GobalData.ProjectPath + GobalData.projectResourcePicPath + vartut.file_path;
+                                            path = GobalData.ProjectPath + GobalData.projectResourcePicPath + videoUnitType.file_path;
                                         }
 
                                     }

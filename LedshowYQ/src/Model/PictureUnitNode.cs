@@ -44,8 +44,8 @@ namespace LedshowYQ.Model
             PictureUnitType ls = Obj;
             // The node passed in must have a parent whose DataType is a PictureType, or the cast
             // throws.
-            PictureType lsxtybjj = (PictureType)node.Parent.DataType;
-            lsxtybjj.Items.Remove(ls);
+            PictureType pictureType = (PictureType)node.Parent.DataType;
+            pictureType.Items.Remove(ls);
         }
 
         public override string ToString()

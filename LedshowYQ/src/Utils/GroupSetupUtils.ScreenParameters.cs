@@ -27,7 +27,7 @@ namespace LedshowYQ.Utils
 
             bool blocal_SND_PCS_NEW = false;
             bool blocal_SND_PCS_NEW_DW2 = false;
-            string sjsname = "";
+            string message = "";
             string messageFormat = "{0}\r\n";
 
             string strtitle = "";
@@ -43,7 +43,7 @@ namespace LedshowYQ.Utils
             {
                 //建立连接
                 strtitle = GobalData.allcatalog.GetString("Establish communication with the controller");
-                sjsname = string.Format(messageFormat, strtitle + " ......");
+                message = string.Format(messageFormat, strtitle + " ......");
 
                 string pchMsgOutBuf = "";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
@@ -103,8 +103,8 @@ namespace LedshowYQ.Utils
                     if (iret == 100 || iret == 101)
                     {
                         LeshowSecondCommand.NetCommSecondGeneration.net_logout(login_udp_v2);
-                        sjsname = GobalData.allcatalog.GetString("The screen parameters are not consistent, please read the parameters back!!!");
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        message = GobalData.allcatalog.GetString("The screen parameters are not consistent, please read the parameters back!!!");
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
                     }
                     // The place name goes through a UTF-8 round trip before being set as the
@@ -134,8 +134,8 @@ namespace LedshowYQ.Utils
                         LeshowSecondCommand.NetCommSecondGeneration.net_logout(login_udp_v2);
                         bret = false;
                         strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
-                        sjsname = strtitle;
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        message = strtitle;
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                     }
                     else
                     {
@@ -166,20 +166,20 @@ namespace LedshowYQ.Utils
                             {
                                 bret = true;
                                 strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
-                                sjsname = strtitle;
+                                message = strtitle;
                             }
                             else
                             {
                                 bret = false;
                                 strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
-                                sjsname = strtitle;
+                                message = strtitle;
                             }
                         }
                         else
                         {
                             bret = true;
                             strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
-                            sjsname = strtitle;
+                            message = strtitle;
                         }
                         // Gives the controller 1.5 seconds to apply the new size before reading
                         // its status back.
@@ -215,27 +215,27 @@ namespace LedshowYQ.Utils
                             if (iret1 != 0)
                             {
                                 bret = false;
-                                sjsname = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix);
+                                message = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix);
                             }
                             else
                             {
                                 bret = true;
                                 strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
-                                sjsname = strtitle;
+                                message = strtitle;
                             }
                         }
                         else
                         {
                             bret = true;
                             strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
-                            sjsname = strtitle;
+                            message = strtitle;
 
                         }
                         if (!size_sent)
                         {
                             bret = false;
                             strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
-                            sjsname = strtitle;
+                            message = strtitle;
                         }
                         if (bret == true)
                         {
@@ -287,13 +287,13 @@ namespace LedshowYQ.Utils
                                 if (iret1 != 0 && iret1 != 17)//UDP模式TCP发送无所谓
                                 {
                                     bret = false;
-                                    sjsname = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix);
+                                    message = string.Format(messageFormat, GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix);
                                 }
                                 else
                                 {
                                     bret = true;
                                     strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
-                                    sjsname = strtitle;
+                                    message = strtitle;
                                 }
                             }
                         }
@@ -301,7 +301,7 @@ namespace LedshowYQ.Utils
                         // failure paths of the settings block. The early returns above happen
                         // before or right at login.
                         NetCommSecondGeneration.net_logout(login_udp_v2);
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 100, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
                     }
                 }
                 else
@@ -310,8 +310,8 @@ namespace LedshowYQ.Utils
                     bret = GobalData.cmdUtils.OnTCPAndLogin(ref screensendinfo, ref hTcp, ref return_, true, ref pchMsgOutBuf, false);
                     if ((bret == false) || (return_.r_status != 0))
                     {
-                        sjsname = GobalData.allcatalog.GetString("TCP connection control card failed!");
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        message = GobalData.allcatalog.GetString("TCP connection control card failed!");
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
                     }
 
@@ -322,8 +322,8 @@ namespace LedshowYQ.Utils
                     if ((bret == false) || (return_.r_status != 0))
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
-                        sjsname = GobalData.allcatalog.GetString("Ping control card failed!");
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        message = GobalData.allcatalog.GetString("Ping control card failed!");
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
                     }
 
@@ -341,12 +341,12 @@ namespace LedshowYQ.Utils
                     if (screensendinfo.ScreenInfo.Obj.device_type != dtype)
                     {
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
-                        sjsname = GobalData.allcatalog.GetString("Controller model mismatch!");
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        message = GobalData.allcatalog.GetString("Controller model mismatch!");
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return false;
                     }
 
-                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 20, null);
+                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 20, null);
 
 
 
@@ -354,8 +354,8 @@ namespace LedshowYQ.Utils
                     bret = GobalData.cmdUtils.OnSetProperty(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, 0/*地址*/, "ControllerName"/*属性名称*/, screensendinfo.ScreenInfo.Obj.place /*属性值*/, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if (bret == false)
                     {
-                        sjsname = string.Format(messageFormat, strtitle + failedSuffix);
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        message = string.Format(messageFormat, strtitle + failedSuffix);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
 
                         GobalData.cmdUtils.OnUDPLogout(hTcp);
                         return false;
@@ -370,15 +370,15 @@ namespace LedshowYQ.Utils
                     bret = OnSetScreenPlayStatus(screensendinfo, hTcp, true, false, true, false, true, false);
                     if (bret == false)
                     {
-                        sjsname = string.Format(messageFormat, strtitle + failedSuffix);
+                        message = string.Format(messageFormat, strtitle + failedSuffix);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
                         ErrorMeg = strtitle + failedSuffix;
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         return bret;
                     }
 
                     strtitle = GobalData.allcatalog.GetString("Set screen parameters");
-                    sjsname = string.Format(messageFormat, strtitle + " ......");
+                    message = string.Format(messageFormat, strtitle + " ......");
 
                     int w = screensendinfo.ScreenInfo.Obj.w;
                     int h = screensendinfo.ScreenInfo.Obj.h;
@@ -463,16 +463,16 @@ namespace LedshowYQ.Utils
 
                     }
 
-                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 70, null);
+                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 70, null);
                     // Sends both the logical screen size and the computed output size. The
                     // controller's return status must be 0 as well as the call succeeding.
                     bret = GobalData.cmdUtils.OnSetBoot(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, w, h, w_out, h_out, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                     if ((bret == false) || (return_.r_status != 0))
                     {
-                        sjsname = string.Format(messageFormat, strtitle + failedSuffix);
+                        message = string.Format(messageFormat, strtitle + failedSuffix);
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
                         ErrorMeg = strtitle + failedSuffix;
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         blocal_SND_PCS_NEW = true;
                         return bret;
                     }
@@ -495,12 +495,12 @@ namespace LedshowYQ.Utils
                     bret = OnCommFPGAUpdateParaReset(screensendinfo, hTcp, System.Convert.ToByte((int)GobalData.FPGA_UpdateSync.UpdateAndConfig), srt_timer_elaps_t, is_Exe_SND_PCS);
                     if (bret == false)
                     {
-                        sjsname = string.Format(messageFormat, strtitle + failedSuffix);
+                        message = string.Format(messageFormat, strtitle + failedSuffix);
                         // From this point, failures destroy the client handle directly instead of
                         // logging out.
                         LedNetServerLibAPI.DestroyClient(hTcp);
                         ErrorMeg = strtitle + failedSuffix;
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                         blocal_SND_PCS_NEW = true;
                         return bret;
                     }
@@ -516,10 +516,10 @@ namespace LedshowYQ.Utils
                         bret = OnSetScreenPlayStatus(screensendinfo, hTcp, true, true, true, true, true, true);
                         if (bret == false)
                         {
-                            sjsname = string.Format(messageFormat, strtitle + failedSuffix);
+                            message = string.Format(messageFormat, strtitle + failedSuffix);
                             LedNetServerLibAPI.DestroyClient(hTcp);
                             ErrorMeg = strtitle + failedSuffix;
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
 
                             return bret;
                         }
@@ -531,10 +531,10 @@ namespace LedshowYQ.Utils
                         bret = GobalData.cmdUtils.OnAppRestart(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         if ((bret == false) || (return_.r_status != 0))
                         {
-                            sjsname = string.Format(messageFormat, strtitle + failedSuffix);
+                            message = string.Format(messageFormat, strtitle + failedSuffix);
                             LedNetServerLibAPI.DestroyClient(hTcp);
                             ErrorMeg = strtitle + failedSuffix;
-                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                            fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
 
                             return false;
                         }
@@ -547,8 +547,8 @@ namespace LedshowYQ.Utils
                             //当ip模式为动态IP或者自动分配时才休眠
                             if (screensendinfo.ScreenInfo.Obj.network_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.DHCP) || screensendinfo.ScreenInfo.Obj.network_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.USEFIRULE_IP) || screensendinfo.ScreenInfo.Obj.network_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.USEFIRULE_IP_2) || screensendinfo.ScreenInfo.Obj.ip_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.DHCP))
                             {
-                                sjsname = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), return_.r_cmd_pcs_stat);
-                                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 75, null);
+                                message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), return_.r_cmd_pcs_stat);
+                                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 75, null);
 
                                 System.Threading.Thread.Sleep(return_.r_cmd_pcs_stat * 1000 );//给界面显示时间 睡眠默认重启时间   现在设置修改为动态IP必须重启10秒 非动态IP只要更改参数 就可以让控制卡启动自动重启程序
                             }
@@ -558,8 +558,8 @@ namespace LedshowYQ.Utils
                             // 18-second wait and an "at least 18 seconds" message.
                             if (screensendinfo.ScreenInfo.Obj.network_mode == Convert.ToInt32(GobalData.NetWorkConfigMode.AUTO_IP))
                             {
-                                sjsname = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), return_.r_cmd_pcs_stat + 10);
-                                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 75, null);
+                                message = string.Format(GobalData.allcatalog.GetString("Restarting controller firmware (at least {0} seconds) ......"), return_.r_cmd_pcs_stat + 10);
+                                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 75, null);
 
                                 int sleep_seconds = return_.r_cmd_pcs_stat + 10;
 
@@ -584,10 +584,10 @@ namespace LedshowYQ.Utils
                                 bret = GobalData.cmdUtils.OnQueryCmdStatus(hTcp, GobalData.DEFULT_TIMEOUT_SEC, ref return_, order_id, outBuff3, ref outCount3, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 if ((bret == false) || (return_.r_status != 0))
                                 {
-                                    sjsname = string.Format(messageFormat, strtitle + failedSuffix);
+                                    message = string.Format(messageFormat, strtitle + failedSuffix);
                                     ErrorMeg = strtitle + failedSuffix;
                                     GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
-                                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                                    fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
 
                                     return bret;
                                 }
@@ -609,15 +609,15 @@ namespace LedshowYQ.Utils
                     if (blocal_SND_PCS_NEW == true)
                     {
                         strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
-                        sjsname = strtitle;
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                        message = strtitle;
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                     }
                     else
                     {
                         strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + succeededSuffix;
-                        sjsname = strtitle;
+                        message = strtitle;
                         bret = true;
-                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 100, null);
+                        fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 100, null);
                     }
                     // The one-second pause after the final report keeps the message on screen
                     // before the caller moves on.
@@ -629,11 +629,11 @@ namespace LedshowYQ.Utils
                 bret = false;
                 ErrorMeg = error.Message;
                 strtitle = GobalData.allcatalog.GetString("Set the screen parameters") + failedSuffix;
-                sjsname = strtitle;
+                message = strtitle;
                 // The exception path always tries to log out, even if no connection was made. A
                 // failure during the second-generation branch is not undone here.
                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, hTcp, ref return_, true);
-                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sjsname, 0, null);
+                fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                 logger.ErrorFormat("OnSendScreenParameters >ERROR {0:s}", error.Message);
             }
 

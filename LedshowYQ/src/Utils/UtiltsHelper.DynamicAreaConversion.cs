@@ -447,17 +447,17 @@ namespace LedshowYQ.Utils
                                 // file_type 100 selects rich-text kind 0; every other value
                                 // selects kind 1.
                                 int t = pictureUnit.file_type == 100 ? 0 : 1;
-                                int elephant = 1;
+                                int cutPage = 1;
                                 // 0x65 is 101 and 0x2E/0x2F are 46/47. The flag is cleared only
                                 // for kind 101 with effect 44 or 45, or for kind 100 with effect
                                 // 46 or 47.
                                 if (pictureUnit.file_type == 0x65 && (pictureUnit.display_effects == 44 || pictureUnit.display_effects == 45))
                                 {
-                                    elephant = 0;
+                                    cutPage = 0;
                                 }
                                 else if (pictureUnit.file_type == 100 && (pictureUnit.display_effects == 0x2E || pictureUnit.display_effects == 0x2F))
                                 {
-                                    elephant = 0;
+                                    cutPage = 0;
                                 }
                                 // This overwrites the programme's window_type with the item's
                                 // file_type. Later items in the same loop then test window_type ==
@@ -465,7 +465,7 @@ namespace LedshowYQ.Utils
                                 // item order affects the result.
                                 pt.window_type = pictureUnit.file_type;
 
-                                RTXINFO info = OnCreateColorTextStruct(t, broderW, broderH, elephant);
+                                RTXINFO info = OnCreateColorTextStruct(t, broderW, broderH, cutPage);
                                 int structSize = Marshal.SizeOf(typeof(RTXINFO));
                                 IntPtr structPtr = Marshal.AllocHGlobal(structSize);
                                 Marshal.StructureToPtr(info, structPtr, false);

@@ -151,7 +151,7 @@ namespace LedshowYQ.ftp
                         fileProgramInfoNode.Obj.w = ScreenNode.Obj.w;
                         fileProgramInfoNode.Obj.h = ScreenNode.Obj.h;
                         fileProgramInfoNode.Obj.DeviceType = DeviceType > -1 ? DeviceType.ToString() : ScreenNode.Obj.device_type.ToString();
-                        ProgramInfoNode obidaib = new ProgramInfoNode();
+                        ProgramInfoNode programClone = new ProgramInfoNode();
 
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
@@ -160,27 +160,27 @@ namespace LedshowYQ.ftp
                         }
                         // Later edits are made on the clone, so the period and aging strings
                         // reformatted for the device never overwrite the user's stored values.
-                        obidaib = (ProgramInfoNode)fileProgramInfoNode.Clone();
+                        programClone = (ProgramInfoNode)fileProgramInfoNode.Clone();
 
                         //时
-                        obidaib.Obj.period_ontime = string.IsNullOrEmpty(obidaib.Obj.period_ontime) ? obidaib.Obj.period_ontime : DateTime.Parse(obidaib.Obj.period_ontime).ToString("HH:mm:ss");
+                        programClone.Obj.period_ontime = string.IsNullOrEmpty(programClone.Obj.period_ontime) ? programClone.Obj.period_ontime : DateTime.Parse(programClone.Obj.period_ontime).ToString("HH:mm:ss");
                         // Empty times are passed through unchanged. A non-empty time that cannot
                         // be parsed throws and ends the whole run.
-                        obidaib.Obj.period_offtime = string.IsNullOrEmpty(obidaib.Obj.period_offtime) ? obidaib.Obj.period_offtime : DateTime.Parse(obidaib.Obj.period_offtime).ToString("HH:mm:ss");
+                        programClone.Obj.period_offtime = string.IsNullOrEmpty(programClone.Obj.period_offtime) ? programClone.Obj.period_offtime : DateTime.Parse(programClone.Obj.period_offtime).ToString("HH:mm:ss");
                         //年月日
-                        obidaib.Obj.aging_start_time = string.IsNullOrEmpty(obidaib.Obj.aging_start_time) ? obidaib.Obj.aging_start_time : DateTime.Parse(obidaib.Obj.aging_start_time).ToString("yyyy-MM-dd");
-                        obidaib.Obj.aging_stop_time = string.IsNullOrEmpty(obidaib.Obj.aging_stop_time) ? obidaib.Obj.aging_stop_time : DateTime.Parse(obidaib.Obj.aging_stop_time).ToString("yyyy-MM-dd");
+                        programClone.Obj.aging_start_time = string.IsNullOrEmpty(programClone.Obj.aging_start_time) ? programClone.Obj.aging_start_time : DateTime.Parse(programClone.Obj.aging_start_time).ToString("yyyy-MM-dd");
+                        programClone.Obj.aging_stop_time = string.IsNullOrEmpty(programClone.Obj.aging_stop_time) ? programClone.Obj.aging_stop_time : DateTime.Parse(programClone.Obj.aging_stop_time).ToString("yyyy-MM-dd");
 
-                        obidaib.Obj.bgmusic_enable = obidaib.Obj.bgmusic_enable;
-                        obidaib.Obj.order = order;
-                        obidaib.Obj.w = ScreenNode.Obj.w;
-                        obidaib.Obj.h = ScreenNode.Obj.h;
+                        programClone.Obj.bgmusic_enable = programClone.Obj.bgmusic_enable;
+                        programClone.Obj.order = order;
+                        programClone.Obj.w = ScreenNode.Obj.w;
+                        programClone.Obj.h = ScreenNode.Obj.h;
                         // The clone carries the device type in hex, for example 0x2A becomes "2A".
                         // The original node keeps it in decimal.
-                        obidaib.Obj.DeviceType = DeviceType > -1 ? DeviceType.ToString("X") : ScreenNode.Obj.device_type.ToString("X");
+                        programClone.Obj.DeviceType = DeviceType > -1 ? DeviceType.ToString("X") : ScreenNode.Obj.device_type.ToString("X");
 
                         logger.InfoFormat("IP >{0:s}>>  Analysis >> DeviceType>{1:s} >> unique_identifier>{2:s}",
-                            ScreenNode.Obj.ip, obidaib.Obj.DeviceType, obidaib.Obj.unique_identifier);
+                            ScreenNode.Obj.ip, programClone.Obj.DeviceType, programClone.Obj.unique_identifier);
 
                         if (GobalData.MainForm.bgWorker.CancellationPending)
                         {
@@ -194,14 +194,14 @@ namespace LedshowYQ.ftp
                         // 00:00:30–00:01:15.
                         if (GobalData.AppSoftConfigInfo.SynchronousDisplay)
                         {
-                            obidaib.Obj.period_ontime = begin.ToString("HH:mm:ss");
-                            begin = begin.AddSeconds(obidaib.Obj.play_second);
-                            obidaib.Obj.period_offtime = begin.ToString("HH:mm:ss");
+                            programClone.Obj.period_ontime = begin.ToString("HH:mm:ss");
+                            begin = begin.AddSeconds(programClone.Obj.play_second);
+                            programClone.Obj.period_offtime = begin.ToString("HH:mm:ss");
                         }
                         #endregion
 
                         //分析主节目
-                        if (!Analysis(obidaib, fileName, out IntPtr program))
+                        if (!Analysis(programClone, fileName, out IntPtr program))
                         {
                             logger.InfoFormat("IP >{0:s}>> Analysis false", ScreenNode.Obj.ip);
                             return false;
@@ -310,18 +310,18 @@ namespace LedshowYQ.ftp
 
                         // Each upload gets a fresh identifier on the clone, so the generated
                         // program does not share its id with the stored node.
-                        obidaib.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
+                        programClone.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
 
                         //添加到节目播放表
-                        int playTime = obidaib.Obj.play_mode == 0 ? obidaib.Obj.play_second : obidaib.Obj.play_time;
+                        int playTime = programClone.Obj.play_mode == 0 ? programClone.Obj.play_second : programClone.Obj.play_time;
 
                         // Dates and periods are passed only when their enable flags are on.
                         // Otherwise empty strings are sent, which means no limit.
-                        string startDate = FormPublicMethod.OnConvertStringToBool(obidaib.Obj.play_aging) ? obidaib.Obj.aging_start_time : "";
-                        string stopDate = FormPublicMethod.OnConvertStringToBool(obidaib.Obj.play_aging) ? obidaib.Obj.aging_stop_time : "";
-                        string startTime = FormPublicMethod.OnConvertStringToBool(obidaib.Obj.play_peroid) ? obidaib.Obj.period_ontime : "";
-                        string stopTime = FormPublicMethod.OnConvertStringToBool(obidaib.Obj.play_peroid) ? obidaib.Obj.period_offtime : "";
-                        NetCommSecondGeneration.add_program_in_playlist(PlayList, program, obidaib.Obj.play_mode, playTime, startDate, stopDate, startTime, stopTime, obidaib.Obj.play_week);
+                        string startDate = FormPublicMethod.OnConvertStringToBool(programClone.Obj.play_aging) ? programClone.Obj.aging_start_time : "";
+                        string stopDate = FormPublicMethod.OnConvertStringToBool(programClone.Obj.play_aging) ? programClone.Obj.aging_stop_time : "";
+                        string startTime = FormPublicMethod.OnConvertStringToBool(programClone.Obj.play_peroid) ? programClone.Obj.period_ontime : "";
+                        string stopTime = FormPublicMethod.OnConvertStringToBool(programClone.Obj.play_peroid) ? programClone.Obj.period_offtime : "";
+                        NetCommSecondGeneration.add_program_in_playlist(PlayList, program, programClone.Obj.play_mode, playTime, startDate, stopDate, startTime, stopTime, programClone.Obj.play_week);
 
                         //动态
                         if (DynamicAreaPlayList != IntPtr.Zero && dynamicProgramList != IntPtr.Zero)
@@ -329,7 +329,7 @@ namespace LedshowYQ.ftp
 
                             // The dynamic-area list gets the raw aging and period values, without
                             // the enable-flag gating used for the main list.
-                            NetCommSecondGeneration.add_program_in_playlist(DynamicAreaPlayList, dynamicProgramList, obidaib.Obj.play_mode, playTime, obidaib.Obj.aging_start_time, obidaib.Obj.aging_stop_time, obidaib.Obj.period_ontime, obidaib.Obj.period_offtime, obidaib.Obj.play_week);
+                            NetCommSecondGeneration.add_program_in_playlist(DynamicAreaPlayList, dynamicProgramList, programClone.Obj.play_mode, playTime, programClone.Obj.aging_start_time, programClone.Obj.aging_stop_time, programClone.Obj.period_ontime, programClone.Obj.period_offtime, programClone.Obj.play_week);
                         }
 
 
