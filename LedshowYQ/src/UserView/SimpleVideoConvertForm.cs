@@ -70,7 +70,7 @@ namespace LedshowYQ.UserView
             // With no source selected, only a message is shown and nothing is started.
             if (info.srcname == "")
             {
-                MessageBox.Show(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Please select a video file!"));
+                MessageBox.Show(GobalData.allcatalog.GetString("Please select a video file!"));
 
             }
             else

@@ -114,7 +114,7 @@ namespace LedshowYQ.UserView
                 userlist1.Add(users[i]);
             }
 
-            string userstr = ((ResourceManager)GobalData.allcatalog).GetString("User") + ("-");
+            string userstr = GobalData.allcatalog.GetString("User") + ("-");
 
             //规定用户名:"user-"用户自增;
             string strMsg = "";//临时用户名
@@ -197,7 +197,7 @@ namespace LedshowYQ.UserView
             }
             else
             {
-                MessageBox.Show(((ResourceManager)GobalData.allcatalog).GetString("Please select an username!"));
+                MessageBox.Show(GobalData.allcatalog.GetString("Please select an username!"));
             }
         }
 

@@ -186,25 +186,25 @@ namespace LedshowYQ.UtilsView
         {
             //3.6.9的初始化
             this.comboBox369Attri.Items.Clear();
-            this.comboBox369Attri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Linear"));
-            this.comboBox369Attri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Round"));
-            this.comboBox369Attri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Square"));
-            this.comboBox369Attri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Figure"));
-            this.comboBox369Attri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Roman"));
+            this.comboBox369Attri.Items.Add(GobalData.allcatalog.GetString("Linear"));
+            this.comboBox369Attri.Items.Add(GobalData.allcatalog.GetString("Round"));
+            this.comboBox369Attri.Items.Add(GobalData.allcatalog.GetString("Square"));
+            this.comboBox369Attri.Items.Add(GobalData.allcatalog.GetString("Figure"));
+            this.comboBox369Attri.Items.Add(GobalData.allcatalog.GetString("Roman"));
 
             //时钟初始化数据
             this.comboBoxHourAttri.Items.Clear();
-            this.comboBoxHourAttri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Linear"));
-            this.comboBoxHourAttri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Round"));
-            this.comboBoxHourAttri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Square"));
-            this.comboBoxHourAttri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Figure"));
-            this.comboBoxHourAttri.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Roman"));
+            this.comboBoxHourAttri.Items.Add(GobalData.allcatalog.GetString("Linear"));
+            this.comboBoxHourAttri.Items.Add(GobalData.allcatalog.GetString("Round"));
+            this.comboBoxHourAttri.Items.Add(GobalData.allcatalog.GetString("Square"));
+            this.comboBoxHourAttri.Items.Add(GobalData.allcatalog.GetString("Figure"));
+            this.comboBoxHourAttri.Items.Add(GobalData.allcatalog.GetString("Roman"));
 
             //分钟初始化数据
             this.comboBoxMinute.Items.Clear();
-            this.comboBoxMinute.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Linear"));
-            this.comboBoxMinute.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Round"));
-            this.comboBoxMinute.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Square"));
+            this.comboBoxMinute.Items.Add(GobalData.allcatalog.GetString("Linear"));
+            this.comboBoxMinute.Items.Add(GobalData.allcatalog.GetString("Round"));
+            this.comboBoxMinute.Items.Add(GobalData.allcatalog.GetString("Square"));
         }
     }
 }
