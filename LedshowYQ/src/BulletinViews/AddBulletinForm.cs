@@ -163,22 +163,22 @@ namespace LedshowYQ.BulletinViews
                 if (screenInfo.Obj.potocol_version == 2)
                 {
                     String model = screenInfo.Obj.barcode;
-                    bool b = false;
+                    bool supportsVoice = false;
                     // Length > 12 ensures that Substring(4, 5), which needs at least 9 characters,
                     // cannot throw.
                     if (!string.IsNullOrEmpty(model) && model.Length > 12 && model.Substring(4, 5).Contains("Y"))
                     {
-                        b = true;
+                        supportsVoice = true;
                     }
                     // These device types enable voice broadcast even when the barcode test fails.
                     if(screenInfo.Obj.device_type == 11608 || screenInfo.Obj.device_type == 10328 || screenInfo.Obj.device_type == 11352)
                     {
-                        b = true;
+                        supportsVoice = true;
                     }
                     // Index 15 is speed 16, because the speed list built by InitDisplaySpeed(16)
                     // runs 1..16.
                     numUpDownDisplaySpeed.SelectedIndex = 15;
-                    this.ttsCheckGroupBox.Enabled = b;
+                    this.ttsCheckGroupBox.Enabled = supportsVoice;
                 }
                 else
                 {
@@ -1363,12 +1363,12 @@ namespace LedshowYQ.BulletinViews
                     if (enable)
                     {
                         String model = screenInfo.Obj.barcode;
-                        bool b = false; ;
+                        bool supportsVoice = false;
                         if (!string.IsNullOrEmpty(model) && model.Length > 12 && model.Substring(4, 5).Contains("Y"))
                         {
-                            b = true;
+                            supportsVoice = true;
                         }
-                        this.ttsCheckGroupBox.Enabled = b;
+                        this.ttsCheckGroupBox.Enabled = supportsVoice;
                     }
                 }
 

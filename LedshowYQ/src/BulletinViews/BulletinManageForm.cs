@@ -538,10 +538,10 @@ namespace LedshowYQ.BulletinViews {
 				BulletinType m = sn.Bulletins.Items[selectRowIdx];
 				if (m == null) { return; }
 
-				bool flag = chkBox_program_PlayAging.Checked;
-				OnSetPlayAgingEnable(flag);
+				bool playAging = chkBox_program_PlayAging.Checked;
+				OnSetPlayAgingEnable(playAging);
 
-				if (flag) {
+				if (playAging) {
 					m.play_aging = "1";
 					m.start_date = dtPik_program_PlayAging_Start.Value.ToString();
 					m.stop_date = dtPik_program_PlayAging_End.Value.ToString();
@@ -619,10 +619,10 @@ namespace LedshowYQ.BulletinViews {
 				BulletinType m = sn.Bulletins.Items[selectRowIdx];
 				if (m == null) { return; }
 
-				bool flag = chkBox_program_PlayPeriod.Checked;
-				OnSetPlayPeriodEnable(flag);
+				bool playPeriod = chkBox_program_PlayPeriod.Checked;
+				OnSetPlayPeriodEnable(playPeriod);
 
-				if (flag) {
+				if (playPeriod) {
 					m.play_peroid = "1";
 					m.ontime = dtPik_program_PlayPeriod_Start.Value.ToString();
 					m.offtime = dtPik_program_PlayPeriod_End.Value.ToString();
@@ -710,14 +710,14 @@ namespace LedshowYQ.BulletinViews {
 			if (!(sn.Bulletins.Items.Count > 0)) { return; }
 
 			// Sending needs at least one checked bulletin.
-			bool flag = false;
+			bool anyChecked = false;
 			foreach (BulletinType m in sn.Bulletins.Items) {
 				if (m.is_checked == 1) {
-					flag = true;
+					anyChecked = true;
 					break;
 				}
 			}
-			if (!flag) {
+			if (!anyChecked) {
 				MessageBox.Show(GobalData.allcatalog.GetString("Please check bulletin"), GobalData.allcatalog.GetString("Prompt"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
@@ -762,14 +762,14 @@ namespace LedshowYQ.BulletinViews {
 			if (null == sn || null == sn.Bulletins || null == sn.Bulletins.Items) { return; }
 			if (!(sn.Bulletins.Items.Count > 0)) { return; }
 
-			bool flag = false;
+			bool anyChecked = false;
 			foreach (BulletinType m in sn.Bulletins.Items) {
 				if (m.is_checked == 1) {
-					flag = true;
+					anyChecked = true;
 					break;
 				}
 			}
-			if (!flag) {
+			if (!anyChecked) {
 				MessageBox.Show(GobalData.allcatalog.GetString("Please check bulletin"), GobalData.allcatalog.GetString("Prompt"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
