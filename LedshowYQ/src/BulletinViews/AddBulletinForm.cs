@@ -1197,8 +1197,7 @@ namespace LedshowYQ.BulletinViews
                 BackgroundWorker worker = sender as BackgroundWorker;
 
                 worker.ReportProgress(5, GobalData.allcatalog.GetString("Connection card") + "...");
-                var str = ((object[])e.Argument)[0];
-                LedCommThreadType ledThreadType = (LedCommThreadType)str;
+                LedCommThreadType ledThreadType = (LedCommThreadType)((object[])e.Argument)[0];
                 if (ledThreadType == LedCommThreadType.PlayBulletin)
                 {
                     setupUtils.OnSendBulletin(this.m_screensendinfo);

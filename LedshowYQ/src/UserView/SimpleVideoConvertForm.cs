@@ -176,7 +176,6 @@ namespace LedshowYQ.UserView
 
 
             String str_append = "";
-            String res_name = "";
 
             // The cases must follow the item order of cbx_videoformat. The index is also sent as
             // Video_Container.
@@ -218,9 +217,7 @@ namespace LedshowYQ.UserView
 
             // With "C:\v\clip.avi", format index 2 and middle quality selected, the result is
             // "C:\v\clip_Convert_M.mp4". An index outside 0..8 leaves the name with no extension.
-            res_name = Path.GetDirectoryName(s) + "\\" + Path.GetFileNameWithoutExtension(s) + "_Convert_" + strlevel + str_append;
-
-            return res_name;
+            return Path.GetDirectoryName(s) + "\\" + Path.GetFileNameWithoutExtension(s) + "_Convert_" + strlevel + str_append;
         }
 
         private void cbx_size_SelectedIndexChanged(object sender, EventArgs e)

@@ -157,7 +157,6 @@ namespace LedshowYQ.UserView
         public string convertfilename(int n, string s)
         {
             string str = "";
-            string str2 = "";
             // The case order must match the items in cbx_videoformat, because the selected index
             // is passed in here.
             switch (n)
@@ -201,8 +200,7 @@ namespace LedshowYQ.UserView
             // Builds the output path in the source folder with "_Convert" and the container's
             // extension added. For example, "C:\v\clip.avi" with index 2 becomes
             // "C:\v\clip_Convert.mp4". An index outside 0–8 leaves the extension empty.
-            str2 = Path.GetDirectoryName(s) + @"\" + Path.GetFileNameWithoutExtension(s) + "_Convert" + str;
-            return str2;
+            return Path.GetDirectoryName(s) + @"\" + Path.GetFileNameWithoutExtension(s) + "_Convert" + str;
         }
 
 
