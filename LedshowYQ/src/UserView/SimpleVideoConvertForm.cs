@@ -241,21 +241,21 @@ namespace LedshowYQ.UserView
 
         private void btn_save_dir_Click(object sender, EventArgs e)
         {
-            String s = tb_video_filepath.Text.Trim();
+            String sourcePath = tb_video_filepath.Text.Trim();
             // A target folder is chosen only once a source is set, because the output name is
             // built from the source name.
-            if (s == "")
+            if (sourcePath == "")
                 return;
 
-            FolderBrowserDialog path = new FolderBrowserDialog();
-            if (path.ShowDialog() == DialogResult.OK)
+            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+            if (folderDialog.ShowDialog() == DialogResult.OK)
             {
-                string savepath = path.SelectedPath;
+                string savepath = folderDialog.SelectedPath;
 
                 // Keep only the source file name, then place it in the chosen folder.
                 // convertfilename then swaps the extension and adds the level suffix.
-                int n = s.LastIndexOf('\\');
-                string filename = s.Substring(n + 1);
+                int lastSlash = sourcePath.LastIndexOf('\\');
+                string filename = sourcePath.Substring(lastSlash + 1);
 
                 string combine = Path.Combine(savepath, filename);
 

@@ -156,51 +156,51 @@ namespace LedshowYQ.UserView
 
         public string convertfilename(int n, string s)
         {
-            string str = "";
+            string extension = "";
             // The case order must match the items in cbx_videoformat, because the selected index
             // is passed in here.
             switch (n)
             {
                 case 0:
-                    str = ".avi";
+                    extension = ".avi";
                     break;
 
                 case 1:
-                    str = ".mpeg";
+                    extension = ".mpeg";
                     break;
 
                 case 2:
-                    str = ".mp4";
+                    extension = ".mp4";
                     break;
 
                 case 3:
-                    str = ".mov";
+                    extension = ".mov";
                     break;
 
                 case 4:
-                    str = ".mkv";
+                    extension = ".mkv";
                     break;
 
                 case 5:
-                    str = ".flv";
+                    extension = ".flv";
                     break;
 
                 case 6:
-                    str = ".wmv";
+                    extension = ".wmv";
                     break;
 
                 case 7:
-                    str = ".webm";
+                    extension = ".webm";
                     break;
 
                 case 8:
-                    str = ".3gp";
+                    extension = ".3gp";
                     break;
             }
             // Builds the output path in the source folder with "_Convert" and the container's
             // extension added. For example, "C:\v\clip.avi" with index 2 becomes
             // "C:\v\clip_Convert.mp4". An index outside 0–8 leaves the extension empty.
-            return Path.GetDirectoryName(s) + @"\" + Path.GetFileNameWithoutExtension(s) + "_Convert" + str;
+            return Path.GetDirectoryName(s) + @"\" + Path.GetFileNameWithoutExtension(s) + "_Convert" + extension;
         }
 
 

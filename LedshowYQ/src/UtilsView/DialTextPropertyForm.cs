@@ -1078,8 +1078,8 @@ namespace LedshowYQ.UtilsView
 			timeArea = UtiltsHelper.OnCreateClockStruct(clockNode, screenInfo.Obj.potocol_version);
 			// The structure is marshalled into unmanaged memory for the native call and freed
 			// right after. The callee must not keep the pointer.
-			int num3 = Marshal.SizeOf(typeof(Alrerel.DynamicallyPre.LedAreaInfo.ClockAreaData));
-			IntPtr intPtr = Marshal.AllocHGlobal(num3);
+			int structSize = Marshal.SizeOf(typeof(Alrerel.DynamicallyPre.LedAreaInfo.ClockAreaData));
+			IntPtr intPtr = Marshal.AllocHGlobal(structSize);
 			Marshal.StructureToPtr(timeArea, intPtr, false);
 			LedScreen.ChangeClockObj(screenInfo.DisplayKey, intPtr);
 			Marshal.FreeHGlobal(intPtr);

@@ -336,8 +336,8 @@ namespace LedshowYQ.UtilsView
 					// The struct is copied into a fresh unmanaged block of its marshalled size.
 					// The block is freed right after the call, so ChangePlainTx must not keep the
 					// pointer.
-					int num = Marshal.SizeOf(typeof(Alrerel.DynamicallyPre.LedAreaInfo.PlainTxtData));
-					IntPtr intPtr = Marshal.AllocHGlobal(num);
+					int structSize = Marshal.SizeOf(typeof(Alrerel.DynamicallyPre.LedAreaInfo.PlainTxtData));
+					IntPtr intPtr = Marshal.AllocHGlobal(structSize);
 					Marshal.StructureToPtr(this.dynamicArea, intPtr, false);
 					LedScreen.ChangePlainTx(this.screenInfo.DisplayKey, intPtr);
 					Marshal.FreeHGlobal(intPtr);

@@ -352,9 +352,9 @@ namespace LedshowYQ.UtilsView
                         GroupNode ybGroupNode = (GroupNode)treeNode.Tag;
                         string strUI = ybGroupNode.Obj.unique_identifier;
                         #region 删除分组
-                        string str = GobalData.allcatalog.GetString("Prompt");
-                        string str2 = GobalData.allcatalog.GetString("Continue to delete the group and all the screens in this group?");
-                        if (MessageBox.Show(str2, str, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
+                        string caption = GobalData.allcatalog.GetString("Prompt");
+                        string message = GobalData.allcatalog.GetString("Continue to delete the group and all the screens in this group?");
+                        if (MessageBox.Show(message, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
                         {
                             PasswordForm pasw = new PasswordForm();
                             pasw.Icon = GobalData.MainForm.Icon;
@@ -421,10 +421,10 @@ namespace LedshowYQ.UtilsView
                             // node, keeping the model and the view in step.
                             GobalData.ScreenNodes[0].Children.Remove(selectedTreeItem);
                             this.programTreeView.Nodes.Remove(treeNode);
-                            int tmp = programTreeView.Nodes.Count;
+                            int remainingGroupCount = programTreeView.Nodes.Count;
                             if (iIndex == 0)
                             {
-                                for (int gNode = 0; gNode < tmp; gNode++)
+                                for (int gNode = 0; gNode < remainingGroupCount; gNode++)
                                 {
                                     if (programTreeView.Nodes[gNode].Nodes.Count > 0)
                                     {
@@ -434,7 +434,7 @@ namespace LedshowYQ.UtilsView
                             }
                             else if (iIndex - 1 == 0)
                             {
-                                for (int gNode = 0; gNode < tmp; gNode++)
+                                for (int gNode = 0; gNode < remainingGroupCount; gNode++)
                                 {
                                     if (programTreeView.Nodes[gNode].Nodes.Count > 0)
                                     {
@@ -442,9 +442,9 @@ namespace LedshowYQ.UtilsView
                                     }
                                 }
                             }
-                            else if (iIndex + 1 == tmp)
+                            else if (iIndex + 1 == remainingGroupCount)
                             {
-                                for (int gNode = tmp - 1; gNode > 0; gNode--)
+                                for (int gNode = remainingGroupCount - 1; gNode > 0; gNode--)
                                 {
                                     if (programTreeView.Nodes[gNode].Nodes.Count > 0)
                                     {
@@ -459,14 +459,14 @@ namespace LedshowYQ.UtilsView
                             // Selection falls back to the first screen of the group just above, or
                             // else just below, the removed position, when such a group exists and
                             // has screens.
-                            if (iIndex - 1 > 0 && iIndex - 1 < tmp)
+                            if (iIndex - 1 > 0 && iIndex - 1 < remainingGroupCount)
                             {
                                 if (programTreeView.Nodes[iIndex - 1].Nodes.Count > 0)
                                 {
                                     programTreeView.SelectedNode = programTreeView.Nodes[iIndex - 1].Nodes[0];
                                 }
                             }
-                            else if (iIndex + 1 < tmp)
+                            else if (iIndex + 1 < remainingGroupCount)
                             {
                                 if (programTreeView.Nodes[iIndex + 1].Nodes.Count > 0)
                                 {
@@ -488,9 +488,9 @@ namespace LedshowYQ.UtilsView
                         ScreenNode screenNode = (ScreenNode)treeNode.Tag;
                         string strSN = screenNode.Obj.unique_identifier;
                         #region 删除分组中及分组下的screen
-                        string str = GobalData.allcatalog.GetString("Prompt");
-                        string str2 = GobalData.allcatalog.GetString("Continue to delete the screen?");
-                        if (MessageBox.Show(str2, str, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
+                        string caption = GobalData.allcatalog.GetString("Prompt");
+                        string message = GobalData.allcatalog.GetString("Continue to delete the screen?");
+                        if (MessageBox.Show(message, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
                         {
                             PasswordForm pasw = new PasswordForm();
                             pasw.Icon = GobalData.MainForm.Icon;
@@ -558,7 +558,7 @@ namespace LedshowYQ.UtilsView
                             // node loses its parent once it is removed.
                             int iIndex = treeNode.Parent.Index;
                             treeNode.Remove();
-                            int tmp = programTreeView.Nodes.Count;
+                            int remainingGroupCount = programTreeView.Nodes.Count;
                             // The screen's group keeps its index after the screen is removed, so a
                             // screen in the same group is preferred, then one in the next group,
                             // then one in the previous group.
@@ -567,7 +567,7 @@ namespace LedshowYQ.UtilsView
                                 programTreeView.SelectedNode = programTreeView.Nodes[iIndex].Nodes[0];
                             }
                             else
-                                if (iIndex + 1 < tmp)
+                                if (iIndex + 1 < remainingGroupCount)
                                 {
                                     if (programTreeView.Nodes[iIndex + 1].Nodes.Count > 0)
                                     {
@@ -575,7 +575,7 @@ namespace LedshowYQ.UtilsView
                                     }
                                 }
                                 else
-                                    if (iIndex - 1 > 0 && iIndex - 1 < tmp)
+                                    if (iIndex - 1 > 0 && iIndex - 1 < remainingGroupCount)
                                 {
                                     if (programTreeView.Nodes[iIndex - 1].Nodes.Count > 0)
                                     {
