@@ -95,8 +95,8 @@ namespace LedshowYQ.WIFIView
             wifiDataTable.Columns.Add("WIFI", typeof(Image));
             wifiDataTable.Columns.Add("Name", typeof(string));
 
-            serverConfigCheckGroupBox.Text = (string)GobalData.allcatalog.GetString("Server mode");
-            oneServerCheckGroupBox.Text = (string)GobalData.allcatalog.GetString("iLEDCloud");
+            serverConfigCheckGroupBox.Text = GobalData.allcatalog.GetString("Server mode");
+            oneServerCheckGroupBox.Text = GobalData.allcatalog.GetString("iLEDCloud");
             #region BackgroundWorker事件
             bgWorker = new BackgroundWorker();
             bgWorker.WorkerReportsProgress = true;
@@ -174,7 +174,7 @@ namespace LedshowYQ.WIFIView
                 apIPAddressTextBox.Enabled = true;
                 apSubnetMaskTextBox.Enabled = true;
                 apEnableDHCPCheckBox.Enabled = true;
-                apStatusLabel.Text = (string)GobalData.allcatalog.GetString("Open");
+                apStatusLabel.Text = GobalData.allcatalog.GetString("Open");
             }
             else
             {
@@ -184,7 +184,7 @@ namespace LedshowYQ.WIFIView
                 apIPAddressTextBox.Enabled = false;
                 apSubnetMaskTextBox.Enabled = false;
                 apEnableDHCPCheckBox.Enabled = false;
-                apStatusLabel.Text = (string)GobalData.allcatalog.GetString("Close");
+                apStatusLabel.Text = GobalData.allcatalog.GetString("Close");
             }
         }
 
@@ -498,7 +498,7 @@ namespace LedshowYQ.WIFIView
                         barcode = barcode.Replace("\0", "");
                         barcode = barcode.Replace("&#x0;", "");
                         clientModeStr = ClientModeInfo.ClientModeIntToString(broadCast1.ClientMode);
-                        ipMode = broadCast1.IPMode == 0 ? (string)GobalData.allcatalog.GetString("DHCP") : (string)GobalData.allcatalog.GetString("Static IP");
+                        ipMode = broadCast1.IPMode == 0 ? GobalData.allcatalog.GetString("DHCP") : GobalData.allcatalog.GetString("Static IP");
                         ip = broadCast1.IP[0] + "." + broadCast1.IP[1] + "." + broadCast1.IP[2] + "." + broadCast1.IP[3];
                         gateway = broadCast1.EthGateway[0] + "." + broadCast1.EthGateway[1] + "." + broadCast1.EthGateway[2] + "." + broadCast1.EthGateway[3];
                         submark = broadCast1.EthSubNetmask[0] + "." + broadCast1.EthSubNetmask[1] + "." + broadCast1.EthSubNetmask[2] + "." + broadCast1.EthSubNetmask[3];
@@ -538,7 +538,7 @@ namespace LedshowYQ.WIFIView
                     {
                         BroadCast2 broadCast2 = (BroadCast2)screenList.SearchObject;
 
-                        ipMode = broadCast2.is_dhcp == 0 ? (string)GobalData.allcatalog.GetString("DHCP") : (string)GobalData.allcatalog.GetString("Static IP");
+                        ipMode = broadCast2.is_dhcp == 0 ? GobalData.allcatalog.GetString("DHCP") : GobalData.allcatalog.GetString("Static IP");
                         ip = System.Text.Encoding.Unicode.GetString(broadCast2.ip);
                         ip = ip.Split('\0')[0];
                         ip = ip.Replace("&#x0;", "");
@@ -631,7 +631,7 @@ namespace LedshowYQ.WIFIView
                     ipAddressTextBox.SelectScreenNodeKey = selectScreen.SeqID;
                     // DHCP is detected by comparing against the translated label built above, so
                     // both must use the same catalog string.
-                    if (ipMode == (string)GobalData.allcatalog.GetString("DHCP"))
+                    if (ipMode == GobalData.allcatalog.GetString("DHCP"))
                     {
                         dhcpRadioBtn.Checked = true;
                     }
@@ -642,7 +642,7 @@ namespace LedshowYQ.WIFIView
 
                     gatewayAddressTextBox.Text = gateway;
                     subMaskAddressTextBox.Text = submark;
-                    this.Text = (string)GobalData.allcatalog.GetString("WIFI configuration") +  "   (" + (String.IsNullOrEmpty(barcode) ? pid : barcode) + " / " + place + ")";
+                    this.Text = GobalData.allcatalog.GetString("WIFI configuration") +  "   (" + (String.IsNullOrEmpty(barcode) ? pid : barcode) + " / " + place + ")";
                     #endregion
                 }
             }
@@ -973,20 +973,20 @@ namespace LedshowYQ.WIFIView
                 }
                 else
                 {
-                    MessageBox.Show((string)GobalData.allcatalog.GetString("A controller has been set for the IP address, please re-set!"));
+                    MessageBox.Show(GobalData.allcatalog.GetString("A controller has been set for the IP address, please re-set!"));
                     return;
                 }
 
                 if (String.IsNullOrEmpty(ssidText.Text))
                 {
-                    MessageBox.Show((string)GobalData.allcatalog.GetString("Ssid") + (string)GobalData.allcatalog.GetString(" can't be null!"));
+                    MessageBox.Show(GobalData.allcatalog.GetString("Ssid") + GobalData.allcatalog.GetString(" can't be null!"));
                     return;
                 }
 
                 // An empty WiFi password is rejected, so open networks cannot be joined from here.
                 if (String.IsNullOrEmpty(pwdText.Text))
                 {
-                    MessageBox.Show((string)GobalData.allcatalog.GetString("Password") + (string)GobalData.allcatalog.GetString(" can't be null!"));
+                    MessageBox.Show(GobalData.allcatalog.GetString("Password") + GobalData.allcatalog.GetString(" can't be null!"));
                     return;
                 }
                 OnResetButtonEnable(false);
@@ -1008,7 +1008,7 @@ namespace LedshowYQ.WIFIView
                 // with the separate button after reconnecting.
                 if (serverConfigCheckGroupBox.Checked)
                 {
-                    MessageBox.Show((string)GobalData.allcatalog.GetString("Configure server mode under AP WiFi, reconnect WiFi, and then click the \"Start Server\" button to set it up successfully!"));
+                    MessageBox.Show(GobalData.allcatalog.GetString("Configure server mode under AP WiFi, reconnect WiFi, and then click the \"Start Server\" button to set it up successfully!"));
 
                     tempScreenNode.Obj.network_mode = 1;
 
@@ -1030,7 +1030,7 @@ namespace LedshowYQ.WIFIView
                 }
                 else if (oneServerCheckGroupBox.Checked)
                 {
-                    MessageBox.Show((string)GobalData.allcatalog.GetString("Configure server mode under AP WiFi, reconnect WiFi, and then click the \"Start Server\" button to set it up successfully!"));
+                    MessageBox.Show(GobalData.allcatalog.GetString("Configure server mode under AP WiFi, reconnect WiFi, and then click the \"Start Server\" button to set it up successfully!"));
 
                     tempScreenNode.Obj.network_mode = 1;
 
@@ -1185,13 +1185,13 @@ namespace LedshowYQ.WIFIView
                 {
                     if (String.IsNullOrEmpty(appSsidText.Text))
                     {
-                        MessageBox.Show((string)GobalData.allcatalog.GetString("Ssid") + (string)GobalData.allcatalog.GetString(" can't be null!"));
+                        MessageBox.Show(GobalData.allcatalog.GetString("Ssid") + GobalData.allcatalog.GetString(" can't be null!"));
                         return;
                     }
 
                     if (String.IsNullOrEmpty(apSsidPwdText.Text))
                     {
-                        MessageBox.Show((string)GobalData.allcatalog.GetString("Password") + (string)GobalData.allcatalog.GetString(" can't be null!"));
+                        MessageBox.Show(GobalData.allcatalog.GetString("Password") + GobalData.allcatalog.GetString(" can't be null!"));
                         return;
                     }
 
@@ -1199,7 +1199,7 @@ namespace LedshowYQ.WIFIView
                     // 32 hint on the form.
                     if (apSsidPwdText.Text.Length < 8)
                     {
-                        MessageBox.Show((string)GobalData.allcatalog.GetString("Password") + (string)GobalData.allcatalog.GetString("Error") + "!");
+                        MessageBox.Show(GobalData.allcatalog.GetString("Password") + GobalData.allcatalog.GetString("Error") + "!");
                         return;
                     }
                     string[] ipvalues = string.IsNullOrEmpty(apIPAddressTextBox.Text) ? null : apIPAddressTextBox.Text.Split('.');
@@ -1207,7 +1207,7 @@ namespace LedshowYQ.WIFIView
                     // 10.0.1.y for Ethernet is still reported as a conflict.
                     if (tempScreenNode != null && ipvalues != null && ipvalues[2] == tempScreenNode.Obj.ip.Split('.')[2])
                     {
-                        MessageBox.Show((string)GobalData.allcatalog.GetString("Conflict hotspots and Ethernet network segment!"));
+                        MessageBox.Show(GobalData.allcatalog.GetString("Conflict hotspots and Ethernet network segment!"));
                         return;
                     }
                     tempScreenNode.Obj.ap_wifi_ip = apIPAddressTextBox.Text;
@@ -1257,7 +1257,7 @@ namespace LedshowYQ.WIFIView
                     apIPAddressTextBox.Enabled = true;
                     apSubnetMaskTextBox.Enabled = true;
                     apEnableDHCPCheckBox.Enabled = true;
-                    apStatusLabel.Text = (string)GobalData.allcatalog.GetString("Open");
+                    apStatusLabel.Text = GobalData.allcatalog.GetString("Open");
                 }
                 else
                 {
@@ -1267,7 +1267,7 @@ namespace LedshowYQ.WIFIView
                     apIPAddressTextBox.Enabled = false;
                     apSubnetMaskTextBox.Enabled = false;
                     apEnableDHCPCheckBox.Enabled = false;
-                    apStatusLabel.Text = (string)GobalData.allcatalog.GetString("Close");
+                    apStatusLabel.Text = GobalData.allcatalog.GetString("Close");
                 }
             }
             catch (Exception ex)
@@ -1291,7 +1291,7 @@ namespace LedshowYQ.WIFIView
                 // texts it requests are translated.
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(GobalData.CurrentLanguage.Replace('_', '-'));
                 BackgroundWorker worker = sender as BackgroundWorker;
-                worker.ReportProgress(1, (string)GobalData.allcatalog.GetString("Connection card") + "...");
+                worker.ReportProgress(1, GobalData.allcatalog.GetString("Connection card") + "...");
 
                 if (screensendinfo.ThreadType == LedCommThreadType.GetScanWifis)
                 {
@@ -1555,7 +1555,7 @@ namespace LedshowYQ.WIFIView
                     // differs from the controller's, so several adapters give several messages.
                     if (ipvalues == null || ipvalues[2] != tempScreenNode.Obj.ip.Split('.')[2])
                     {
-                        MessageBox.Show((string)GobalData.allcatalog.GetString("Please unplug the card, otherwise they will be automatically set to the current computer IP the same segment!"));
+                        MessageBox.Show(GobalData.allcatalog.GetString("Please unplug the card, otherwise they will be automatically set to the current computer IP the same segment!"));
                     }
                 }
             }
