@@ -339,8 +339,8 @@ namespace LedshowYQ.WIFIView
                         for (int i = 0; i < multiColumnComboBox.Items.Count; i++)
                         {
                             DataRowView drv = (DataRowView)(multiColumnComboBox.Items[i]);
-                            ScreenLists temp1 = (ScreenLists)drv[1];
-                            string idd = temp1.SeqID;
+                            ScreenLists listedScreen = (ScreenLists)drv[1];
+                            string idd = listedScreen.SeqID;
                             // A broadcast counts as already listed when either its dictionary key
                             // or its decoded barcode matches the row's SeqID, so a controller seen
                             // under a new key is not added twice.
@@ -389,17 +389,17 @@ namespace LedshowYQ.WIFIView
                     {
                         bool isExist = true;
                         DataRowView drv = (DataRowView)(multiColumnComboBox.Items[i]);
-                        ScreenLists temp1 = (ScreenLists)drv[1];
+                        ScreenLists listedScreen = (ScreenLists)drv[1];
                         string barcode = "";
-                        if (temp1.SearchObject is BroadCast)
+                        if (listedScreen.SearchObject is BroadCast)
                         {
-                            BroadCast broadCast1 = (BroadCast)temp1.SearchObject;
+                            BroadCast broadCast1 = (BroadCast)listedScreen.SearchObject;
                             barcode = System.Text.Encoding.Default.GetString(broadCast1.BarcodeID);
                             barcode = barcode.Replace("\0", "").Replace("&#x0;", "");
                         }
-                        else if (temp1.SearchObject is BroadCast2)
+                        else if (listedScreen.SearchObject is BroadCast2)
                         {
-                            BroadCast2 broadCast2 = (BroadCast2)temp1.SearchObject;
+                            BroadCast2 broadCast2 = (BroadCast2)listedScreen.SearchObject;
                             barcode = System.Text.Encoding.Unicode.GetString(broadCast2.barcode);
                             barcode = barcode.Split('\0')[0].Replace("\0", "").Replace("&#x0;", "").Replace("쳌", "");
                         }
@@ -422,7 +422,7 @@ namespace LedshowYQ.WIFIView
                             // A row survives if its SeqID matches a key or its barcode matches a
                             // current barcode; isExist is inverted here, meaning "should be
                             // removed" when it stays true.
-                            if (temp1.SeqID.Equals(bc.Key, StringComparison.CurrentCultureIgnoreCase) ||
+                            if (listedScreen.SeqID.Equals(bc.Key, StringComparison.CurrentCultureIgnoreCase) ||
                (!String.IsNullOrEmpty(curId) && barcode.Equals(curId, StringComparison.CurrentCultureIgnoreCase)))
                             {
                                 isExist = false;
@@ -487,8 +487,8 @@ namespace LedshowYQ.WIFIView
                     string place = "";
                     int width = 0;
                     int height = 0;
-                    int st = 0;
-                    int dt = 0;
+                    int netDeviceFlag = 0;
+                    int deviceType = 0;
                     string apip = "";
                     string wifip = "";
                     if (screenList.SearchObject is BroadCast)
@@ -514,12 +514,12 @@ namespace LedshowYQ.WIFIView
                         place = place.Replace("&#x0;", "");
                         width = broadCast1.ScreenWidth;
                         height = broadCast1.ScreenHeight;
-                        st = broadCast1.NetDeviceFlag;
-                        dt = broadCast1.ControllerType;
+                        netDeviceFlag = broadCast1.NetDeviceFlag;
+                        deviceType = broadCast1.ControllerType;
                         apip = broadCast1.ApIPAddress[0] == 0 ? "" : broadCast1.ApIPAddress[0] + "." + broadCast1.ApIPAddress[1] + "." + broadCast1.ApIPAddress[2] + "." + broadCast1.ApIPAddress[3];
                         // A device flagged 5 that reports no hotspot address is shown with a fixed
                         // fallback hotspot address.
-                        if (st == 5 && string.IsNullOrEmpty(apip))
+                        if (netDeviceFlag == 5 && string.IsNullOrEmpty(apip))
                         {
                             apip = "192.168.22.1";
                         }
@@ -581,7 +581,7 @@ namespace LedshowYQ.WIFIView
                         netip = netip.Trim();
                         width = broadCast2.screen_w;
                         height = broadCast2.screen_h;
-                        dt = broadCast2.screen_type;
+                        deviceType = broadCast2.screen_type;
                         apip = System.Text.Encoding.Unicode.GetString(broadCast2.ap_wifi_ip);
                         apip = apip.Split('\0')[0];
                         apip = apip.Replace("&#x0;", "");
@@ -598,7 +598,7 @@ namespace LedshowYQ.WIFIView
                         oneServerCheckGroupBox.Visible = false;
                     }
 
-                    temp.device_type = dt;
+                    temp.device_type = deviceType;
                     // the login of a controller found by the search, as UtiltsHelper.CmdScreenNode gives it
                     temp.user = GobalData.LoginUser;
                     temp.pwd = GobalData.LoginPwd;
@@ -617,14 +617,14 @@ namespace LedshowYQ.WIFIView
                     // otherwise a temporary node built from the broadcast is used.
                     tempScreenNode = (screenList.ScreenObj == null) ? tempScreen : screenList.ScreenObj;
 
-                    int pid1 = -1;
-                    int idx1 = -1;
+                    int protocolIndex = -1;
+                    int deviceIndex = -1;
                     // The device entry for the reported type is looked up in the device list; a
                     // type not found there makes the SelectSingleNode call throw and the handler
                     // only logs it.
-                    System.Xml.XmlElement xmlE = DeviceListXmlTools.Get_device_list_device_from_device_type(GobalData.DeviceListXml, dt, ref pid1, ref idx1);
-                    string tt1 = xmlE.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
-                    string tt2 = xmlE.SelectSingleNode(ProgramInfoXmlString.BarcodeDeviceType).InnerText;
+                    System.Xml.XmlElement xmlE = DeviceListXmlTools.Get_device_list_device_from_device_type(GobalData.DeviceListXml, deviceType, ref protocolIndex, ref deviceIndex);
+                    string deviceName = xmlE.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
+                    string barcodeDeviceType = xmlE.SelectSingleNode(ProgramInfoXmlString.BarcodeDeviceType).InnerText;
                     
                     #region 更新界面
                     ipAddressTextBox.Text = wifip;
@@ -1346,8 +1346,8 @@ namespace LedshowYQ.WIFIView
                 // updates are posted.
                 if (method.Target is WIFIForm)
                 {
-                    WIFIForm ss = (WIFIForm)method.Target;
-                    if (ss.DialogResult == DialogResult.Cancel)
+                    WIFIForm form = (WIFIForm)method.Target;
+                    if (form.DialogResult == DialogResult.Cancel)
                     {
                         return;
                     }
@@ -1392,8 +1392,8 @@ namespace LedshowYQ.WIFIView
                 };
                 if (method.Target is WIFIForm)
                 {
-                    WIFIForm ss = (WIFIForm)method.Target;
-                    if (ss.DialogResult == DialogResult.Cancel)
+                    WIFIForm form = (WIFIForm)method.Target;
+                    if (form.DialogResult == DialogResult.Cancel)
                     {
                         return;
                     }
