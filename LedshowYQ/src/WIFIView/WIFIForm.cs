@@ -311,7 +311,6 @@ namespace LedshowYQ.WIFIView
                     broadCasts = GobalData.MainForm.BroadCastList;
                     foreach (KeyValuePair<string, object> bc in broadCasts)
                     {
-                        KeyValuePair<string, object> temp = bc;
                         bool isMatch = false;
                         ScreenLists screenList = new ScreenLists();
                         screenList.SearchObject = bc.Value;
@@ -405,17 +404,16 @@ namespace LedshowYQ.WIFIView
                         }
                         foreach (KeyValuePair<string, object> bc in broadCasts)
                         {
-                            KeyValuePair<string, object> temp = bc;
                             string curId = "";
-                            if (temp.Value is BroadCast)
+                            if (bc.Value is BroadCast)
                             {
-                                BroadCast broadCast1 = (BroadCast)temp.Value;
+                                BroadCast broadCast1 = (BroadCast)bc.Value;
                                 curId = System.Text.Encoding.Default.GetString(broadCast1.BarcodeID);
                                 curId = curId.Replace("\0", "").Replace("&#x0;", "");
                             }
-                            else if (temp.Value is BroadCast2)
+                            else if (bc.Value is BroadCast2)
                             {
-                                BroadCast2 broadCast2 = (BroadCast2)temp.Value;
+                                BroadCast2 broadCast2 = (BroadCast2)bc.Value;
                                 curId = System.Text.Encoding.Unicode.GetString(broadCast2.barcode);
                                 curId = curId.Split('\0')[0].Replace("\0", "").Replace("&#x0;", "").Replace("쳌", "");
                             }
