@@ -105,13 +105,13 @@ namespace LedshowYQ.UtilsView
         /// </summary>
         private void MaskIPAddr(TextBox textBox, KeyPressEventArgs e)
         {
-            if (Char.IsDigit(e.KeyChar) || e.KeyChar == 8)
+            if (Char.IsDigit(e.KeyChar) || e.KeyChar == AsciiChars.Backspace)
             {
-                if (e.KeyChar != 8 && textBox.Text.Length == 2)
+                if (e.KeyChar != AsciiChars.Backspace && textBox.Text.Length == 2)
                 {
                     string s1 = textBox.Text + e.KeyChar;
                 }
-                else if (e.KeyChar == 8)
+                else if (e.KeyChar == AsciiChars.Backspace)
                 {
                     // Backspace in an already empty part steps back to the previous part; ip1 has
                     // no previous part.

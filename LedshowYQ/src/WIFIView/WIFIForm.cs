@@ -1484,7 +1484,7 @@ namespace LedshowYQ.WIFIView
             try
             {
                 // Only ASCII letters, digits and backspace are accepted for the hotspot SSID.
-                if ((e.KeyChar >= 97 && e.KeyChar <= 122) || (e.KeyChar >= 65 && e.KeyChar <= 90) || (e.KeyChar >= 48 && e.KeyChar <= 57) || e.KeyChar == 8)
+                if ((e.KeyChar >= 97 && e.KeyChar <= 122) || (e.KeyChar >= 65 && e.KeyChar <= 90) || (e.KeyChar >= AsciiChars.Zero && e.KeyChar <= AsciiChars.Nine) || e.KeyChar == AsciiChars.Backspace)
                 {
                     e.Handled = false;
                 }
