@@ -141,15 +141,15 @@ namespace LedshowYQ.UtilsView
         /// </summary>
         private static void JobDown(AbstractTreeNode node, ProgramInfoNode pin, ScreenNode screenSN)
         {
-            LedshowYQ.Model.CountDownNode timeSN = (LedshowYQ.Model.CountDownNode)node;
-            Alrerel.DynamicallyPre.LedAreaInfo.CounterAreaData data = LedshowYQ.Utils.UtiltsHelper.OnCreateCountDownStruct(timeSN);
+            LedshowYQ.Model.CountDownNode countDownNode = (LedshowYQ.Model.CountDownNode)node;
+            Alrerel.DynamicallyPre.LedAreaInfo.CounterAreaData data = LedshowYQ.Utils.UtiltsHelper.OnCreateCountDownStruct(countDownNode);
             int ptrSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(Alrerel.DynamicallyPre.LedAreaInfo.CounterAreaData));
             IntPtr ptrRet = System.Runtime.InteropServices.Marshal.AllocHGlobal(ptrSize);
             System.Runtime.InteropServices.Marshal.StructureToPtr(data, ptrRet, false);
 
-            Alrerel.DynamicallyPre.LedScreen.AddCounterObj(screenSN.DisplayKey, pin.Obj.unique_identifier, timeSN.Obj.unique_identifier,
-                timeSN.Obj.x, timeSN.Obj.y, timeSN.Obj.x + timeSN.Obj.w, timeSN.Obj.y + timeSN.Obj.h, (float)(timeSN.Obj.transparency / 100.0),
-                timeSN.Obj.z_order, ptrRet);
+            Alrerel.DynamicallyPre.LedScreen.AddCounterObj(screenSN.DisplayKey, pin.Obj.unique_identifier, countDownNode.Obj.unique_identifier,
+                countDownNode.Obj.x, countDownNode.Obj.y, countDownNode.Obj.x + countDownNode.Obj.w, countDownNode.Obj.y + countDownNode.Obj.h, (float)(countDownNode.Obj.transparency / 100.0),
+                countDownNode.Obj.z_order, ptrRet);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrRet);
 
             for (int i = 0; i < pin.Children.Count; i++)
@@ -157,7 +157,7 @@ namespace LedshowYQ.UtilsView
                 if (pin.Children[i] is LedshowYQ.Model.BroderNode)
                 {
                     LedshowYQ.Model.BroderNode brodernode = (LedshowYQ.Model.BroderNode)pin.Children[i];
-                    if (brodernode.Obj.association_panel.Equals(timeSN.Obj.unique_identifier))
+                    if (brodernode.Obj.association_panel.Equals(countDownNode.Obj.unique_identifier))
                     {
                         foreach (Alrerel.Xml.BroderUnitType item in brodernode.Obj.broder_unit)
                         {
@@ -174,8 +174,8 @@ namespace LedshowYQ.UtilsView
                                 converBitmap.Dispose();
                                 converBitmap = null;
                             }
-                            Alrerel.DynamicallyPre.LedScreen.AddBolderObj(screenSN.DisplayKey, pin.Obj.unique_identifier, timeSN.Obj.unique_identifier,
-                                convertpicDir, "", item.display_effects, item.display_speed + 8, 4, timeSN.Obj.broder_enable);
+                            Alrerel.DynamicallyPre.LedScreen.AddBolderObj(screenSN.DisplayKey, pin.Obj.unique_identifier, countDownNode.Obj.unique_identifier,
+                                convertpicDir, "", item.display_effects, item.display_speed + 8, 4, countDownNode.Obj.broder_enable);
                         }
                     }
                 }

@@ -608,13 +608,13 @@ namespace LedshowYQ.UtilsView
         {
             // A standalone weather window keeps effect, speed and stay time on the window itself,
             // not on a unit.
-            WeatherNode pic2 = (WeatherNode)node;
+            WeatherNode weatherNode = (WeatherNode)node;
             bool weatherIsMetro = false;
 
             // Metro is off only when the interface language is Chinese and the data source is
             // China, matching the weather branch of JobPic.
             if ((GobalData.languageTypeEnum == LanguageTypeEnum.SimplifiedChinese || GobalData.languageTypeEnum == LanguageTypeEnum.TraditionalChinese) &&
-                    (pic2.Obj.data_source.Equals("China") || pic2.Obj.data_source.Equals("中国")))//Chinese
+                    (weatherNode.Obj.data_source.Equals("China") || weatherNode.Obj.data_source.Equals("中国")))//Chinese
             {
                 weatherIsMetro = false;
             }
@@ -623,46 +623,46 @@ namespace LedshowYQ.UtilsView
                 weatherIsMetro = true;
             }
 
-            LedAreaInfo.WeathterAreaData dataPara = UtiltsHelper.OnCreateWeaterStruct(pic2.Obj, weatherIsMetro);
+            LedAreaInfo.WeathterAreaData dataPara = UtiltsHelper.OnCreateWeaterStruct(weatherNode.Obj, weatherIsMetro);
             int size = Marshal.SizeOf(typeof(LedAreaInfo.WeathterAreaData));
             IntPtr p = Marshal.AllocHGlobal(size);//分配非托管内存空间
             Marshal.StructureToPtr(dataPara, p, false);//将结构体a 从托管内存复制到 分配的非托管内存p所指的地方
 
             // Old protocol adds 15, so speed 2 becomes 17. On protocol 2 the 14 to 17 remap
             // applies here to effects 3 to 6 and 44 to 47. Effect 2 keeps its raw speed.
-            int speed = pic2.Obj.display_speed;
+            int speed = weatherNode.Obj.display_speed;
             if (screenSN.Obj.potocol_version != 2)//old protocol
             {
-                speed = 15 + pic2.Obj.display_speed;
+                speed = 15 + weatherNode.Obj.display_speed;
             }
             else
             {
                 //FixHoldDefect
-                if ((pic2.Obj.display_effects >= 3 && pic2.Obj.display_effects <= 6) 
-                    || (pic2.Obj.display_effects >= 44 && pic2.Obj.display_effects <= 47))
+                if ((weatherNode.Obj.display_effects >= 3 && weatherNode.Obj.display_effects <= 6) 
+                    || (weatherNode.Obj.display_effects >= 44 && weatherNode.Obj.display_effects <= 47))
                 {
-                    if (pic2.Obj.display_speed == 1)
+                    if (weatherNode.Obj.display_speed == 1)
                     {
                         speed = 14;
                     }
-                    else if (pic2.Obj.display_speed == 2)
+                    else if (weatherNode.Obj.display_speed == 2)
                     {
                         speed = 15;
                     }
-                    else if (pic2.Obj.display_speed == 3)
+                    else if (weatherNode.Obj.display_speed == 3)
                     {
                         speed = 16;
                     }
-                    else if (pic2.Obj.display_speed == 4)
+                    else if (weatherNode.Obj.display_speed == 4)
                     {
                         speed = 17;
                     }
                 }
             }
 
-            LedScreen.AddWeatherObj(screenSN.DisplayKey, pin.Obj.unique_identifier, pic2.Obj.unique_identifier, pic2.Obj.x, pic2.Obj.y, pic2.Obj.x + pic2.Obj.w, pic2.Obj.y + pic2.Obj.h,
-            (float)(pic2.Obj.transparency / 100.0), pic2.Obj.z_order, p,
-                    pic2.Obj.display_effects, speed, pic2.Obj.stay_time);
+            LedScreen.AddWeatherObj(screenSN.DisplayKey, pin.Obj.unique_identifier, weatherNode.Obj.unique_identifier, weatherNode.Obj.x, weatherNode.Obj.y, weatherNode.Obj.x + weatherNode.Obj.w, weatherNode.Obj.y + weatherNode.Obj.h,
+            (float)(weatherNode.Obj.transparency / 100.0), weatherNode.Obj.z_order, p,
+                    weatherNode.Obj.display_effects, speed, weatherNode.Obj.stay_time);
 
             // The pointer is released once AddWeatherObj returns. An exception thrown by that call
             // skips the release.
@@ -672,7 +672,7 @@ namespace LedshowYQ.UtilsView
                 if (pin.Children[j] is BroderNode)
                 {
                     BroderNode broder = (BroderNode)pin.Children[j];
-                    if (broder.Obj.association_panel.Equals(pic2.Obj.unique_identifier))
+                    if (broder.Obj.association_panel.Equals(weatherNode.Obj.unique_identifier))
                     {
                         foreach (BroderUnitType item in broder.Obj.broder_unit)
                         {
@@ -686,8 +686,8 @@ namespace LedshowYQ.UtilsView
                                 photo.Dispose();
                                 photo = null;
                             }
-                            LedScreen.AddBolderObj(screenSN.DisplayKey, pin.Obj.unique_identifier, pic2.Obj.unique_identifier, 
-                                fileFullPath, "", item.display_effects, item.display_speed + 8, 4, pic2.Obj.broder_enable);
+                            LedScreen.AddBolderObj(screenSN.DisplayKey, pin.Obj.unique_identifier, weatherNode.Obj.unique_identifier, 
+                                fileFullPath, "", item.display_effects, item.display_speed + 8, 4, weatherNode.Obj.broder_enable);
                         }
                     }
                 }
@@ -702,27 +702,27 @@ namespace LedshowYQ.UtilsView
         /// <param name="screenSN"></param>
         private static void JobVideo(AbstractTreeNode node, ProgramInfoNode pin, ScreenNode screenSN)
         {
-            VideoNode pic2 = (VideoNode)node;
+            VideoNode videoNode = (VideoNode)node;
 
             // A clone window takes its source from the part of its identifier before the first
             // '+'. For example, "abc+1" clones "abc". It gets no items and no borders.
-            if (pic2.Obj.clone_mode == 2)
+            if (videoNode.Obj.clone_mode == 2)
             {
-                string[] parentArry = pic2.Obj.unique_identifier.Split('+');
-                LedScreen.AddCloneObj(screenSN.DisplayKey, pin.Obj.unique_identifier, pic2.Obj.unique_identifier, pic2.Obj.x, pic2.Obj.y, 
-                    pic2.Obj.x + pic2.Obj.w, pic2.Obj.y + pic2.Obj.h, (float)(pic2.Obj.transparency / 100.0),
-                     pic2.Obj.z_order, pic2.Obj.name, parentArry[0]);
+                string[] parentArry = videoNode.Obj.unique_identifier.Split('+');
+                LedScreen.AddCloneObj(screenSN.DisplayKey, pin.Obj.unique_identifier, videoNode.Obj.unique_identifier, videoNode.Obj.x, videoNode.Obj.y, 
+                    videoNode.Obj.x + videoNode.Obj.w, videoNode.Obj.y + videoNode.Obj.h, (float)(videoNode.Obj.transparency / 100.0),
+                     videoNode.Obj.z_order, videoNode.Obj.name, parentArry[0]);
             }
             else
             {
-                LedScreen.AddVideoObj(screenSN.DisplayKey, pin.Obj.unique_identifier, pic2.Obj.unique_identifier, pic2.Obj.x, pic2.Obj.y, pic2.Obj.x + pic2.Obj.w, pic2.Obj.y + pic2.Obj.h,
-               (float)(pic2.Obj.transparency / 100.0), pic2.Obj.z_order, pic2.Obj.name, pic2.Obj.rotation_mode, pic2.Obj.volume_mode);
+                LedScreen.AddVideoObj(screenSN.DisplayKey, pin.Obj.unique_identifier, videoNode.Obj.unique_identifier, videoNode.Obj.x, videoNode.Obj.y, videoNode.Obj.x + videoNode.Obj.w, videoNode.Obj.y + videoNode.Obj.h,
+               (float)(videoNode.Obj.transparency / 100.0), videoNode.Obj.z_order, videoNode.Obj.name, videoNode.Obj.rotation_mode, videoNode.Obj.volume_mode);
                 string fileFullPath;
                 // Only video types 0 and 2 add items. Other types publish an empty video object,
                 // and its borders are still added below.
-                if (pic2.Obj.video_type == 0 || pic2.Obj.video_type == 2)
+                if (videoNode.Obj.video_type == 0 || videoNode.Obj.video_type == 2)
                 {
-                    foreach (VideoUnitType item in pic2.Obj.video_unit)
+                    foreach (VideoUnitType item in videoNode.Obj.video_unit)
                     {
                         fileFullPath = item.src_file_path;
                         // Source 10 items pass item.file straight to the library with no existence
@@ -730,7 +730,7 @@ namespace LedshowYQ.UtilsView
                         if (item.source == 10)
                         {
                             fileFullPath = item.file;
-                            LedScreen.AddVideoItem(screenSN.DisplayKey, pin.Obj.unique_identifier, pic2.Obj.unique_identifier, fileFullPath, item.unique_identifier, item.scale_mode);
+                            LedScreen.AddVideoItem(screenSN.DisplayKey, pin.Obj.unique_identifier, videoNode.Obj.unique_identifier, fileFullPath, item.unique_identifier, item.scale_mode);
                         }
                         else
                         {
@@ -747,7 +747,7 @@ namespace LedshowYQ.UtilsView
                                 continue;
                             }
 
-                            LedScreen.AddVideoItem(screenSN.DisplayKey, pin.Obj.unique_identifier, pic2.Obj.unique_identifier, fileFullPath, item.unique_identifier, item.scale_mode);
+                            LedScreen.AddVideoItem(screenSN.DisplayKey, pin.Obj.unique_identifier, videoNode.Obj.unique_identifier, fileFullPath, item.unique_identifier, item.scale_mode);
                         }
                     }
                 }
@@ -757,7 +757,7 @@ namespace LedshowYQ.UtilsView
                     if (pin.Children[j] is BroderNode)
                     {
                         BroderNode broder = (BroderNode)pin.Children[j];
-                        if (broder.Obj.association_panel.Equals(pic2.Obj.unique_identifier))
+                        if (broder.Obj.association_panel.Equals(videoNode.Obj.unique_identifier))
                         {
                             foreach (BroderUnitType item in broder.Obj.broder_unit)
                             {
@@ -775,8 +775,8 @@ namespace LedshowYQ.UtilsView
                                     photo = null;
                                 }
 
-                                LedScreen.AddBolderObj(screenSN.DisplayKey, pin.Obj.unique_identifier, pic2.Obj.unique_identifier,
-                                    borderFullPath, "", item.display_effects, item.display_speed + 8, 4, pic2.Obj.broder_enable);
+                                LedScreen.AddBolderObj(screenSN.DisplayKey, pin.Obj.unique_identifier, videoNode.Obj.unique_identifier,
+                                    borderFullPath, "", item.display_effects, item.display_speed + 8, 4, videoNode.Obj.broder_enable);
                             }
                         }
                     }

@@ -271,40 +271,40 @@ namespace LedshowYQ.UtilsView
                         {
                             continue;
                         }
-                        ScreenNode spn2 = (ScreenNode)sn;
-                        if (string.IsNullOrEmpty(spn2.Obj.unique_identifier))
-                            spn2.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
+                        ScreenNode screenNode = (ScreenNode)sn;
+                        if (string.IsNullOrEmpty(screenNode.Obj.unique_identifier))
+                            screenNode.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                         // When file checks are on, a screen whose scan_path exists neither under
                         // ProjectPath nor under ProjectPath plus projectPath is skipped:
                         // remaining screens and groups are still added.
                         if (isCheckFileExist)
                         {
-                            if (!File.Exists(GobalData.ProjectPath + spn2.Obj.scan_path))
+                            if (!File.Exists(GobalData.ProjectPath + screenNode.Obj.scan_path))
                             {
-                                if (!File.Exists(GobalData.ProjectPath + GobalData.projectPath + spn2.Obj.scan_path))
+                                if (!File.Exists(GobalData.ProjectPath + GobalData.projectPath + screenNode.Obj.scan_path))
                                 {
                                     continue;
                                 }
                             }
                         }
-                        TreeNode tn = new TreeNode(spn2.Name);
+                        TreeNode tn = new TreeNode(screenNode.Name);
 
                         // Image choice for screens: cross_flag 1 wins (39), else binding_status
                         // 1000 (36), else 1; the offline variants below are each one higher (40,
                         // 37, 2).
-                        tn.ImageIndex = spn2.Obj.cross_flag == 1 ? 39 : spn2.Obj.binding_status == 1000 ? 36 : 1;
-                        tn.SelectedImageIndex = spn2.Obj.cross_flag == 1 ? 39 : spn2.Obj.binding_status == 1000 ? 36 : 1;
-                        tn.Tag = spn2;
+                        tn.ImageIndex = screenNode.Obj.cross_flag == 1 ? 39 : screenNode.Obj.binding_status == 1000 ? 36 : 1;
+                        tn.SelectedImageIndex = screenNode.Obj.cross_flag == 1 ? 39 : screenNode.Obj.binding_status == 1000 ? 36 : 1;
+                        tn.Tag = screenNode;
 
                         //增加TIP
-                        tn.ToolTipText = spn2.Obj.seq_id + ";" + spn2.Obj.ip;
+                        tn.ToolTipText = screenNode.Obj.seq_id + ";" + screenNode.Obj.ip;
                         // treesKey is a ';' separated list of unique identifiers; an empty string
                         // yields one empty entry, which matches nothing since every screen has an
                         // identifier by now.
                         string[] spnKeys = treesKey.Split(';');
                         foreach (string spnKey in spnKeys)
                         {
-                            if (spnKey.Equals(spn2.Obj.unique_identifier))
+                            if (spnKey.Equals(screenNode.Obj.unique_identifier))
                             {
                                 // ExpandAll on a node not yet in a tree marks it expanded; it
                                 // takes effect once the node is added.
@@ -317,43 +317,43 @@ namespace LedshowYQ.UtilsView
                             // Only network_mode 1 screens query the socket table by upper-cased
                             // seq_id; a zero handle means no live connection and switches to the
                             // offline image set.
-                            if (spn2.Obj.network_mode == 1)
+                            if (screenNode.Obj.network_mode == 1)
                             {
                                 YBSocketInfo info = new YBSocketInfo();
                                 bool exist = false;
                                 int findSockInfoIndex = -1;
-                                info = GobalData.Commsock.GetSockInfoByPID(spn2.Obj.seq_id.ToUpper(), ref findSockInfoIndex, ref exist);
+                                info = GobalData.Commsock.GetSockInfoByPID(screenNode.Obj.seq_id.ToUpper(), ref findSockInfoIndex, ref exist);
                                 if (info.dwhand == 0)
                                 {
-                                    tn.ImageIndex = spn2.Obj.cross_flag == 1 ? 40 : spn2.Obj.binding_status == 1000 ? 37 : 2;
-                                    tn.SelectedImageIndex = spn2.Obj.cross_flag == 1 ? 40 : spn2.Obj.binding_status == 1000 ? 37 : 2;
+                                    tn.ImageIndex = screenNode.Obj.cross_flag == 1 ? 40 : screenNode.Obj.binding_status == 1000 ? 37 : 2;
+                                    tn.SelectedImageIndex = screenNode.Obj.cross_flag == 1 ? 40 : screenNode.Obj.binding_status == 1000 ? 37 : 2;
                                 }
                                 else
                                 {
-                                    tn.ImageIndex = spn2.Obj.cross_flag == 1 ? 39 : spn2.Obj.binding_status == 1000 ? 36 : 1;
-                                    tn.SelectedImageIndex = spn2.Obj.cross_flag == 1 ? 39 : spn2.Obj.binding_status == 1000 ? 36 : 1;
+                                    tn.ImageIndex = screenNode.Obj.cross_flag == 1 ? 39 : screenNode.Obj.binding_status == 1000 ? 36 : 1;
+                                    tn.SelectedImageIndex = screenNode.Obj.cross_flag == 1 ? 39 : screenNode.Obj.binding_status == 1000 ? 36 : 1;
                                 }
                             }
                             else
                             {
-                                tn.ImageIndex = spn2.Obj.cross_flag == 1 ? 39 : spn2.Obj.binding_status == 1000 ? 36 : 1;
-                                tn.SelectedImageIndex = spn2.Obj.cross_flag == 1 ? 39 : spn2.Obj.binding_status == 1000 ? 36 : 1;
+                                tn.ImageIndex = screenNode.Obj.cross_flag == 1 ? 39 : screenNode.Obj.binding_status == 1000 ? 36 : 1;
+                                tn.SelectedImageIndex = screenNode.Obj.cross_flag == 1 ? 39 : screenNode.Obj.binding_status == 1000 ? 36 : 1;
                             }
                         }
-                        if (spn2.Obj.is_checked == 0)
+                        if (screenNode.Obj.is_checked == 0)
                         {
 
                             tn.StateImageIndex = 3;
                             tn.Checked = false;
                         }
-                        else if (spn2.Obj.is_checked == 1)
+                        else if (screenNode.Obj.is_checked == 1)
                         {
                             tn.StateImageIndex = 4;
                             tn.Checked = true;
                         }
                         else
                         {
-                            spn2.Obj.is_checked = 1;
+                            screenNode.Obj.is_checked = 1;
                             tn.StateImageIndex = 4;
                             tn.Checked = true;
                         }
@@ -376,7 +376,7 @@ namespace LedshowYQ.UtilsView
 
                         // 加载选中的屏幕
                         if (GobalData.MainForm != null && GobalData.MainForm.ScreenNode != null &&
-                            spn2.Obj.unique_identifier == GobalData.MainForm.ScreenNode.Obj.unique_identifier)
+                            screenNode.Obj.unique_identifier == GobalData.MainForm.ScreenNode.Obj.unique_identifier)
                         {
                             spn = tn;
                         }
@@ -387,9 +387,9 @@ namespace LedshowYQ.UtilsView
 
                         TreeNode dl;
                         //加载字幕标签
-                        if (spn2.Bulletins != null && spn2.Bulletins.Items.Count > 0)
+                        if (screenNode.Bulletins != null && screenNode.Bulletins.Items.Count > 0)
                         {
-                            BulletinType bulletinType = spn2.Bulletins.Items[0];
+                            BulletinType bulletinType = screenNode.Bulletins.Items[0];
                             dl = new TreeNode(bulletinType.name);
                             dl.ImageIndex = 41;
                             dl.SelectedImageIndex = 41;
@@ -418,11 +418,11 @@ namespace LedshowYQ.UtilsView
                         // A screen with no programs gets one default program: created, added to
                         // the screen's XML items, then inserted into the node tree, so the model
                         // and tree stay in step. The saved file only changes when OnSave runs.
-                        if (spn2.Children == null || spn2.Children.Count <= 0)
+                        if (screenNode.Children == null || screenNode.Children.Count <= 0)
                         {
-                            pspn = GobalData.xmlHelper.OnCreateProgram(spn2.Obj, 0);
-                            spn2.Obj.Items.Add(pspn);
-                            ProgramInfoNode infoNode = GobalData.xmlHelper.OnInsertProgram(ref spn2, pspn);
+                            pspn = GobalData.xmlHelper.OnCreateProgram(screenNode.Obj, 0);
+                            screenNode.Obj.Items.Add(pspn);
+                            ProgramInfoNode infoNode = GobalData.xmlHelper.OnInsertProgram(ref screenNode, pspn);
                             dl = new TreeNode(pspn.name);
                             dl.ImageIndex = 5;
                             dl.SelectedImageIndex = 5;
@@ -451,7 +451,7 @@ namespace LedshowYQ.UtilsView
                         }
 
                         // 加载分区
-                        foreach (object node in spn2.Children)
+                        foreach (object node in screenNode.Children)
                         {
                             if (!(node is ProgramInfoNode))
                             {
@@ -787,11 +787,11 @@ namespace LedshowYQ.UtilsView
         private static void PrintCountDown(AbstractTreeNode node, ProgramInfoNode pin, bool isCheckFileExist,
             TreeNode spnTN, bool copyFile)
         {
-            LedshowYQ.Model.CountDownNode CountDownNode = (LedshowYQ.Model.CountDownNode)node;
-            if (string.IsNullOrEmpty(CountDownNode.Obj.unique_identifier) || copyFile)
+            LedshowYQ.Model.CountDownNode countDownNode = (LedshowYQ.Model.CountDownNode)node;
+            if (string.IsNullOrEmpty(countDownNode.Obj.unique_identifier) || copyFile)
             {
-                string old_uuid = CountDownNode.Obj.unique_identifier;
-                CountDownNode.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
+                string old_uuid = countDownNode.Obj.unique_identifier;
+                countDownNode.Obj.unique_identifier = GlobalHelper.OnCreateGuid();
                 foreach (object obj in pin.Obj.Items)
                 {
                     if ((obj is BroderType))
@@ -799,13 +799,13 @@ namespace LedshowYQ.UtilsView
                         BroderType broder = (BroderType)obj;
                         if (old_uuid.Equals(broder.association_panel))
                         {
-                            broder.association_panel = CountDownNode.Obj.unique_identifier;
+                            broder.association_panel = countDownNode.Obj.unique_identifier;
                         }
                     }
                 }
             }
 
-            Print(CountDownNode, spnTN, 12);
+            Print(countDownNode, spnTN, 12);
         }
 
         // 配置sensor属性
