@@ -224,16 +224,16 @@ namespace LedshowYQ.FontView
 								X509Certificate x509 = new X509Certificate(cerPath, GobalData.AppSoftConfigInfo.MaterialCeritificatePwd);
 								// The hash is formatted as colon-separated byte pairs. Colons are
 								// inserted from the right end, so positions to the left are not
-								// shifted. A 40-character hash gives num = 19, and i1 runs 38, 36,
-								// …, 2. That makes 19 colons, as in "AB:CD:…:EF".
+								// shifted. A 40-character hash gives colonCount = 19, and colonIndex runs
+								// 38, 36, …, 2. That makes 19 colons, as in "AB:CD:…:EF".
 								string hashCert = x509.GetCertHashString();	//40位字符串
 								hashCert = hashCert.ToUpper();
 								int hashCert_length = hashCert.Length;
-								int num = (hashCert_length / 2) - 1;
-								int i1 = num * 2;
-								while (i1 > 0) {
-									hashCert = hashCert.Insert(i1, ":");
-									i1 -= 2;
+								int colonCount = (hashCert_length / 2) - 1;
+								int colonIndex = colonCount * 2;
+								while (colonIndex > 0) {
+									hashCert = hashCert.Insert(colonIndex, ":");
+									colonIndex -= 2;
 								}
 								fingerprint = hashCert;
 							}
