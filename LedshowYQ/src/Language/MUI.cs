@@ -177,7 +177,7 @@ namespace LedshowYQ.Language
                 return null;
         }
 
-        public static string[] GetUserPreferredUILanguages(uint dwFlags = (uint)MUI.MUI_LANGUAGE_NAME)
+        public static string[] GetUserPreferredUILanguages(uint dwFlags = MUI.MUI_LANGUAGE_NAME)
         {
             int languageCount;
             int bufferLength = 0;
@@ -202,7 +202,7 @@ namespace LedshowYQ.Language
             return null;
         }
 
-        public static string[] GetSystemPreferredUILanguages(uint dwFlags = (uint)MUI.MUI_LANGUAGE_NAME)
+        public static string[] GetSystemPreferredUILanguages(uint dwFlags = MUI.MUI_LANGUAGE_NAME)
         {
             int languageCount;
             int bufferLength = 0;
@@ -220,7 +220,7 @@ namespace LedshowYQ.Language
             return null;
         }
 
-        public static string[] GetProcessPreferredUILanguages(uint dwFlags = (uint)MUI.MUI_LANGUAGE_NAME)
+        public static string[] GetProcessPreferredUILanguages(uint dwFlags = MUI.MUI_LANGUAGE_NAME)
         {
             int languageCount;
             int bufferLength = 0;
@@ -238,7 +238,7 @@ namespace LedshowYQ.Language
             return null;
         }
 
-        public static string[] GetThreadPreferredUILanguages(uint dwFlags = (uint)MUI.MUI_LANGUAGE_NAME)
+        public static string[] GetThreadPreferredUILanguages(uint dwFlags = MUI.MUI_LANGUAGE_NAME)
         {
             int languageCount;
             int bufferLength = 0;
