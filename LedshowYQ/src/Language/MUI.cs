@@ -192,11 +192,10 @@ namespace LedshowYQ.Language
                     // The result of this second call is not checked. If it fails, the buffer stays
                     // zero-filled and the trim below gives an array holding one empty string.
                     GetUserPreferredUILanguages(dwFlags, out languageCount, buffer, ref bufferLength);
-                    string str = new string(buffer);
                     // The list is separated by nulls and ends with two nulls. Trimming first
                     // prevents empty entries at the end. For example, "en-US\0zh-CN\0\0" becomes
                     // ["en-US", "zh-CN"].
-                    return str.TrimEnd(new char[1] { '\0' }).Split(new char[] { '\0' });
+                    return new string(buffer).TrimEnd(new char[1] { '\0' }).Split(new char[] { '\0' });
                 }
             }
             return null;
@@ -213,8 +212,7 @@ namespace LedshowYQ.Language
                 {
                     char[] buffer = new char[bufferLength];
                     GetSystemPreferredUILanguages(dwFlags, out languageCount, buffer, ref bufferLength);
-                    string str = new string(buffer);
-                    return str.TrimEnd(new char[1] { '\0' }).Split(new char[] { '\0' });
+                    return new string(buffer).TrimEnd(new char[1] { '\0' }).Split(new char[] { '\0' });
                 }
             }
             return null;
@@ -231,8 +229,7 @@ namespace LedshowYQ.Language
                 {
                     char[] buffer = new char[bufferLength];
                     GetProcessPreferredUILanguages(dwFlags, out languageCount, buffer, ref bufferLength);
-                    string str = new string(buffer);
-                    return str.TrimEnd(new char[1] { '\0' }).Split(new char[] { '\0' });
+                    return new string(buffer).TrimEnd(new char[1] { '\0' }).Split(new char[] { '\0' });
                 }
             }
             return null;
@@ -249,8 +246,7 @@ namespace LedshowYQ.Language
                 {
                     char[] buffer = new char[bufferLength];
                     GetThreadPreferredUILanguages(dwFlags, out languageCount, buffer, ref bufferLength);
-                    string str = new string(buffer);
-                    return str.TrimEnd(new char[1] { '\0' }).Split(new char[] { '\0' });
+                    return new string(buffer).TrimEnd(new char[1] { '\0' }).Split(new char[] { '\0' });
                 }
             }
             return null;
