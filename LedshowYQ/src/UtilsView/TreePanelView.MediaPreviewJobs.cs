@@ -95,37 +95,37 @@ namespace LedshowYQ.UtilsView
             // then windows. The first match in tree order wins, so duplicate identifiers resolve
             // to the earliest node. Returns null when nothing matches.
             TreeNode tn = null;
-            foreach (TreeNode tn2 in programTreeView.Nodes)
+            foreach (TreeNode groupTN in programTreeView.Nodes)
             {
-                foreach (TreeNode tn3 in tn2.Nodes)
+                foreach (TreeNode screenTN in groupTN.Nodes)
                 {
                     // A second-level node whose Tag is a ScreenNode matches on its own identifier.
                     // The same node's children are still searched below if it does not match.
-                    if (tn3.Tag is ScreenNode)
+                    if (screenTN.Tag is ScreenNode)
                     {
-                        ScreenNode sn = (ScreenNode)tn3.Tag;
+                        ScreenNode sn = (ScreenNode)screenTN.Tag;
                         if (sn.Obj.unique_identifier.Equals(csguid))
                         {
-                            tn = tn3;
+                            tn = screenTN;
                             return tn;
                         }
                     }
 
-                    foreach (TreeNode tn4 in tn3.Nodes)
+                    foreach (TreeNode programTN in screenTN.Nodes)
                     {
-                        if (tn4.Tag is BulletinType)
+                        if (programTN.Tag is BulletinType)
                         {
-                            BulletinType bt = (BulletinType)tn4.Tag;
+                            BulletinType bt = (BulletinType)programTN.Tag;
                             if (bt.unique_identifier.Equals(csguid))
                             {
-                                tn = tn4;
+                                tn = programTN;
                                 return tn;
                             }
                         }
 
-                        if (tn4.Tag is ProgramInfoNode)
+                        if (programTN.Tag is ProgramInfoNode)
                         {
-                            ProgramInfoNode bt = (ProgramInfoNode)tn4.Tag;
+                            ProgramInfoNode bt = (ProgramInfoNode)programTN.Tag;
                             // The parent of a program node must be a ScreenNode. Any other parent
                             // type makes this cast throw.
                             ScreenNode screeNode = (ScreenNode)bt.Parent;
@@ -137,7 +137,7 @@ namespace LedshowYQ.UtilsView
                             {
                                 if (bt.Obj.unique_identifier.Equals(csguid) && screeNode.Obj.unique_identifier.Equals(parentKey))
                                 {
-                                    tn = tn4;
+                                    tn = programTN;
                                     return tn;
                                 }
                             }
@@ -145,7 +145,7 @@ namespace LedshowYQ.UtilsView
                             {
                                 if (bt.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    tn = tn4;
+                                    tn = programTN;
                                     return tn;
                                 }
                             }
@@ -154,189 +154,189 @@ namespace LedshowYQ.UtilsView
                         // Window matches are restricted to the screen currently shown in the main
                         // form. The same window identifier under another screen is skipped and the
                         // search continues.
-                        foreach (TreeNode tn5 in tn4.Nodes)
+                        foreach (TreeNode windowTN in programTN.Nodes)
                         {
-                            if (tn5.Tag is PictureNode)
+                            if (windowTN.Tag is PictureNode)
                             {
-                                PictureNode pn = (PictureNode)tn5.Tag;
+                                PictureNode pn = (PictureNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
                                     // Two levels up from a window must be a node tagged with a
                                     // ScreenNode. A window placed anywhere else makes this cast
                                     // throw.
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is WeatherNode)
+                            else if (windowTN.Tag is WeatherNode)
                             {
-                                WeatherNode pn = (WeatherNode)tn5.Tag;
+                                WeatherNode pn = (WeatherNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is VideoNode)
+                            else if (windowTN.Tag is VideoNode)
                             {
-                                VideoNode pn = (VideoNode)tn5.Tag;
+                                VideoNode pn = (VideoNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is TimeNode)
+                            else if (windowTN.Tag is TimeNode)
                             {
-                                TimeNode pn = (TimeNode)tn5.Tag;
+                                TimeNode pn = (TimeNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is CountDownNode)
+                            else if (windowTN.Tag is CountDownNode)
                             {
-                                CountDownNode pn = (CountDownNode)tn5.Tag;
+                                CountDownNode pn = (CountDownNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is ClockNode)
+                            else if (windowTN.Tag is ClockNode)
                             {
-                                ClockNode pn = (ClockNode)tn5.Tag;
+                                ClockNode pn = (ClockNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is SensorNode)
+                            else if (windowTN.Tag is SensorNode)
                             {
-                                SensorNode pn = (SensorNode)tn5.Tag;
+                                SensorNode pn = (SensorNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is DatabaseNode)
+                            else if (windowTN.Tag is DatabaseNode)
                             {
-                                DatabaseNode pn = (DatabaseNode)tn5.Tag;
+                                DatabaseNode pn = (DatabaseNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is AnimationNode)
+                            else if (windowTN.Tag is AnimationNode)
                             {
-                                AnimationNode pn = (AnimationNode)tn5.Tag;
+                                AnimationNode pn = (AnimationNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is ColorTextNode)
+                            else if (windowTN.Tag is ColorTextNode)
                             {
-                                ColorTextNode pn = (ColorTextNode)tn5.Tag;
+                                ColorTextNode pn = (ColorTextNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is DynamicNode)
+                            else if (windowTN.Tag is DynamicNode)
                             {
-                                DynamicNode pn = (DynamicNode)tn5.Tag;
+                                DynamicNode pn = (DynamicNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is JsonNode)
+                            else if (windowTN.Tag is JsonNode)
                             {
-                                JsonNode pn = (JsonNode)tn5.Tag;
+                                JsonNode pn = (JsonNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is TTSNode)
+                            else if (windowTN.Tag is TTSNode)
                             {
-                                TTSNode pn = (TTSNode)tn5.Tag;
+                                TTSNode pn = (TTSNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
                             }
-                            else if (tn5.Tag is NvrNode)
+                            else if (windowTN.Tag is NvrNode)
                             {
-                                NvrNode pn = (NvrNode)tn5.Tag;
+                                NvrNode pn = (NvrNode)windowTN.Tag;
                                 if (pn.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    ScreenNode screenNode = (ScreenNode)tn5.Parent.Parent.Tag;
+                                    ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = tn5;
+                                        tn = windowTN;
                                         return tn;
                                     }
                                 }
