@@ -71,10 +71,10 @@ namespace LedshowYQ.UtilsView
                         {
                             string showpicDir, convertpicDir;
                             //              显示边框
-                            string path = Path.GetFileNameWithoutExtension(item.file_path);
-                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                            string backName = Path.GetFileNameWithoutExtension(item.file_path);
+                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                             convertpicDir = item.file_path;
-                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                             if (!File.Exists(convertpicDir))
                             {
                                 // The border image is converted to 64 pixels wide and border_w
@@ -163,10 +163,10 @@ namespace LedshowYQ.UtilsView
                         {
                             string showpicDir, convertpicDir;
 
-                            string path = Path.GetFileNameWithoutExtension(item.file_path);
-                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                            string backName = Path.GetFileNameWithoutExtension(item.file_path);
+                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                             convertpicDir = item.file_path;
-                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                             if (!File.Exists(convertpicDir))
                             {
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
@@ -211,10 +211,10 @@ namespace LedshowYQ.UtilsView
                         {
                             string showpicDir, convertpicDir;
 
-                            string path = Path.GetFileNameWithoutExtension(item.file_path);
-                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                            string backName = Path.GetFileNameWithoutExtension(item.file_path);
+                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                             convertpicDir = item.file_path;
-                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                             if (!File.Exists(convertpicDir))
                             {
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
@@ -323,10 +323,10 @@ namespace LedshowYQ.UtilsView
                         // to an integer, then divided by 1000 at the call. For example, 4 gives
                         // 10, which becomes 0.01f; 3 gives 7, which becomes 0.007f; and 1 gives
                         // 0.001f.
-                        int temp = item.wave_amplitude == 1 ? 1 : (int)(item.wave_amplitude * 2.5);
+                        int waveAmplitude = item.wave_amplitude == 1 ? 1 : (int)(item.wave_amplitude * 2.5);
                         Alrerel.DynamicallyPre.LedScreen.AddTxtItem(screenSN.DisplayKey, pin.Obj.unique_identifier, colortext.Obj.unique_identifier,
                             filename, item.display_effects, speed, item.stay_time, colortext.Obj.layout, colortext.Obj.bg_transparency,
-                            item.wave_effects, item.wave_count, item.wave_speed, (temp / 1000f));
+                            item.wave_effects, item.wave_count, item.wave_speed, (waveAmplitude / 1000f));
                     }
                     else if (colortext.Obj.Items[i] is Alrerel.Xml.PictureColorfulStyleUnitType)
                     {
@@ -367,8 +367,8 @@ namespace LedshowYQ.UtilsView
                             foreach (Alrerel.Xml.BroderUnitType item in brodernode.Obj.broder_unit)
                             {
                                 string showpicDir, convertpicDir;
-                                string path = Path.GetFileNameWithoutExtension(item.file_path);
-                                showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                                string backName = Path.GetFileNameWithoutExtension(item.file_path);
+                                showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                                 // If no converted image exists for this border width, the border
                                 // falls back to the M8_0 image. border_w is also forced to 8 on
                                 // the item itself, so the path built below ends in "_8" and the
@@ -379,7 +379,7 @@ namespace LedshowYQ.UtilsView
                                     item.border_w = 8;
                                 }
                                 convertpicDir = item.file_path;
-                                convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                                convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                                 if (!File.Exists(convertpicDir))
                                 {
                                     Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
@@ -498,10 +498,10 @@ namespace LedshowYQ.UtilsView
                         {
                             string showpicDir, convertpicDir;
                             //              显示边框
-                            string path = Path.GetFileNameWithoutExtension(item.file_path);
-                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                            string backName = Path.GetFileNameWithoutExtension(item.file_path);
+                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                             convertpicDir = item.file_path;
-                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + path + "_" + item.border_w; ;
+                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
                             if (!File.Exists(convertpicDir))
                             {
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
