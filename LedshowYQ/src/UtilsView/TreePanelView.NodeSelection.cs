@@ -1219,10 +1219,9 @@ namespace LedshowYQ.UtilsView
                             GobalData.MainForm.TopView.OnInitDesignForm(selectedSN);
                             foreach (AbstractTreeNode atn in selectedSN.Children)
                             {
-                                object pObj = atn;
-                                if (pObj is ProgramInfoNode)
+                                if (atn is ProgramInfoNode)
                                 {
-                                    ProgramInfoNode pInfo = (ProgramInfoNode)pObj;
+                                    ProgramInfoNode pInfo = (ProgramInfoNode)atn;
                                     LedScreen.AddProgram(selectedSN.DisplayKey, pInfo.Obj.unique_identifier);
                                     LedScreen.SetProgramPlayMode(selectedSN.DisplayKey, pInfo.Obj.unique_identifier, pInfo.Obj.play_mode, pInfo.Obj.play_time, pInfo.Obj.play_second);
 
@@ -1291,10 +1290,9 @@ namespace LedshowYQ.UtilsView
                             GobalData.MainForm.TopView.OnInitDesignForm(selectedSN);
                             foreach (AbstractTreeNode atn in selectedSN.Children)
                             {
-                                object pObj = atn;
-                                if (pObj is ProgramInfoNode)
+                                if (atn is ProgramInfoNode)
                                 {
-                                    ProgramInfoNode pInfo = (ProgramInfoNode)pObj;
+                                    ProgramInfoNode pInfo = (ProgramInfoNode)atn;
                                     LedScreen.AddProgram(selectedSN.DisplayKey, pInfo.Obj.unique_identifier);
                                     LedScreen.SetProgramPlayMode(selectedSN.DisplayKey, pInfo.Obj.unique_identifier, pInfo.Obj.play_mode, pInfo.Obj.play_time, pInfo.Obj.play_second);
 
