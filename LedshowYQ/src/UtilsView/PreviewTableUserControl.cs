@@ -220,7 +220,7 @@ namespace LedshowYQ.UtilsView
                     // Path.GetExtension keeps the leading dot, for example ".docx". The label
                     // strips it to show "docx". The comparisons below are case-sensitive, so
                     // ".DOCX" falls through to the generic branch.
-                    var ext = Path.GetExtension(imgFile); ;
+                    var ext = Path.GetExtension(imgFile);
                     extensionLabel.Text = ext.Replace(".", "");
                     if (img == null)
                     {
@@ -343,7 +343,7 @@ namespace LedshowYQ.UtilsView
             OnStopGif();
             Image file = img;
             DynamicUnitType pu = (DynamicUnitType)this.Tag;
-            var ext = Path.GetExtension(imgFile); ;
+            var ext = Path.GetExtension(imgFile);
             extensionLabel.Text = ext.Replace(".", "");
             if (img == null)
             {
@@ -417,7 +417,7 @@ namespace LedshowYQ.UtilsView
             OnStopGif();
             Image file = img;
             AudioUnitType pu = (AudioUnitType)this.Tag;
-            var ext = Path.GetExtension(imgFile); ;
+            var ext = Path.GetExtension(imgFile);
             extensionLabel.Text = ext.Replace(".", "");
             if (img == null)
             {
@@ -452,7 +452,7 @@ namespace LedshowYQ.UtilsView
             OnStopGif();
             Image file = img;
             PictureColorfulUnitType pu = (PictureColorfulUnitType)this.Tag;
-            var ext = Path.GetExtension(imgFile); ;
+            var ext = Path.GetExtension(imgFile);
             extensionLabel.Text = ext.Replace(".", "");
             if (img == null)
             {
@@ -523,7 +523,7 @@ namespace LedshowYQ.UtilsView
             // Clock tiles carry a plain int in Tag. It serves as the cache file name and the
             // tooltip, and OnClick posts it as lParam.
             int cache_id = (int)this.Tag;
-            var ext = Path.GetExtension(imgFile); ;
+            var ext = Path.GetExtension(imgFile);
             extensionLabel.Text = "";
             if (img == null)
             {

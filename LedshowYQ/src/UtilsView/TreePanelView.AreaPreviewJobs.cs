@@ -72,9 +72,9 @@ namespace LedshowYQ.UtilsView
                             string showpicDir, convertpicDir;
                             //              显示边框
                             string backName = Path.GetFileNameWithoutExtension(item.file_path);
-                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                             convertpicDir = item.file_path;
-                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                             if (!File.Exists(convertpicDir))
                             {
                                 // The border image is converted to 64 pixels wide and border_w
@@ -164,9 +164,9 @@ namespace LedshowYQ.UtilsView
                             string showpicDir, convertpicDir;
 
                             string backName = Path.GetFileNameWithoutExtension(item.file_path);
-                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                             convertpicDir = item.file_path;
-                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                             if (!File.Exists(convertpicDir))
                             {
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
@@ -212,9 +212,9 @@ namespace LedshowYQ.UtilsView
                             string showpicDir, convertpicDir;
 
                             string backName = Path.GetFileNameWithoutExtension(item.file_path);
-                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                             convertpicDir = item.file_path;
-                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                             if (!File.Exists(convertpicDir))
                             {
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
@@ -368,18 +368,18 @@ namespace LedshowYQ.UtilsView
                             {
                                 string showpicDir, convertpicDir;
                                 string backName = Path.GetFileNameWithoutExtension(item.file_path);
-                                showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                                showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                                 // If no converted image exists for this border width, the border
                                 // falls back to the M8_0 image. border_w is also forced to 8 on
                                 // the item itself, so the path built below ends in "_8" and the
                                 // changed width stays on the model.
                                 if (!File.Exists(showpicDir))
                                 {
-                                    showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + "M8_0"; ;
+                                    showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + "M8_0";
                                     item.border_w = 8;
                                 }
                                 convertpicDir = item.file_path;
-                                convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                                convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                                 if (!File.Exists(convertpicDir))
                                 {
                                     Bitmap converBitmap = FormPublicMethod.OnConvertPicture(showpicDir, new Size(64, item.border_w), 0);
@@ -499,9 +499,9 @@ namespace LedshowYQ.UtilsView
                             string showpicDir, convertpicDir;
                             //              显示边框
                             string backName = Path.GetFileNameWithoutExtension(item.file_path);
-                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                            showpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                             convertpicDir = item.file_path;
-                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w; ;
+                            convertpicDir = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\" + backName + "_" + item.border_w;
                             if (!File.Exists(convertpicDir))
                             {
                                 Bitmap converBitmap = FormPublicMethod.OnConvertPicture(item.file_path, new Size(64, item.border_w), 0);
