@@ -94,7 +94,6 @@ namespace LedshowYQ.UtilsView
             // Walks the tree four levels deep: roots, then screens, then programs or bulletins,
             // then windows. The first match in tree order wins, so duplicate identifiers resolve
             // to the earliest node. Returns null when nothing matches.
-            TreeNode tn = null;
             foreach (TreeNode groupTN in programTreeView.Nodes)
             {
                 foreach (TreeNode screenTN in groupTN.Nodes)
@@ -106,8 +105,7 @@ namespace LedshowYQ.UtilsView
                         ScreenNode sn = (ScreenNode)screenTN.Tag;
                         if (sn.Obj.unique_identifier.Equals(csguid))
                         {
-                            tn = screenTN;
-                            return tn;
+                            return screenTN;
                         }
                     }
 
@@ -118,8 +116,7 @@ namespace LedshowYQ.UtilsView
                             BulletinType bt = (BulletinType)programTN.Tag;
                             if (bt.unique_identifier.Equals(csguid))
                             {
-                                tn = programTN;
-                                return tn;
+                                return programTN;
                             }
                         }
 
@@ -137,16 +134,14 @@ namespace LedshowYQ.UtilsView
                             {
                                 if (bt.Obj.unique_identifier.Equals(csguid) && screeNode.Obj.unique_identifier.Equals(parentKey))
                                 {
-                                    tn = programTN;
-                                    return tn;
+                                    return programTN;
                                 }
                             }
                             else
                             {
                                 if (bt.Obj.unique_identifier.Equals(csguid))
                                 {
-                                    tn = programTN;
-                                    return tn;
+                                    return programTN;
                                 }
                             }
                         }
@@ -167,8 +162,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -180,8 +174,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -193,8 +186,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -206,8 +198,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -219,8 +210,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -232,8 +222,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -245,8 +234,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -258,8 +246,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -271,8 +258,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -284,8 +270,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -297,8 +282,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -310,8 +294,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -323,8 +306,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -336,8 +318,7 @@ namespace LedshowYQ.UtilsView
                                     ScreenNode screenNode = (ScreenNode)windowTN.Parent.Parent.Tag;
                                     if (screenNode.Obj.unique_identifier.Equals(GobalData.MainForm.ScreenNode.Obj.unique_identifier))
                                     {
-                                        tn = windowTN;
-                                        return tn;
+                                        return windowTN;
                                     }
                                 }
                             }
@@ -345,7 +326,7 @@ namespace LedshowYQ.UtilsView
                     }
                 }
             }
-            return tn;
+            return null;
         }
 
         /// <summary>
