@@ -100,7 +100,7 @@ namespace LedshowYQ.PopView
                 }
                 GobalData.MainForm.MiddleView.OnIsShowVideo(false);
                 GobalData.MainForm.MiddleView.OnIsShowPictrue(true, this);
-                shareProgramLabel.Text = pin.Obj.program_share ? ((System.ComponentModel.ComponentResourceManager)(GobalData.allcatalog)).GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
+                shareProgramLabel.Text = pin.Obj.program_share ? GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
                 GobalData.MainForm.statusInfoLabel.Text = shareProgramLabel.Text;
                 this.Enabled = !pin.Obj.program_share;
                 #endregion
@@ -244,7 +244,7 @@ namespace LedshowYQ.PopView
                     {
                         effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                     }                    
-                    borderEffectsCmb.SelectedItem = ((System.ComponentModel.ComponentResourceManager)(GobalData.allcatalog)).GetString(effectName);
+                    borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(effectName);
                     // Speed and width are stored 1-based while the combo indices are 0-based. Both
                     // lists hold 1 to 8, so a stored value of 1 maps to index 0.
                     borderSpeedCmb.SelectedIndex = selectBroderUnit.display_speed - 1;
@@ -1119,7 +1119,7 @@ namespace LedshowYQ.PopView
                 foreach (System.Collections.Generic.KeyValuePair<int, string> pair in GobalData.BorderDisplayEffects)
                 {
                     key = pair.Key;
-                    strValue = ((System.ComponentModel.ComponentResourceManager)(GobalData.allcatalog)).GetString(pair.Value);
+                    strValue = GobalData.allcatalog.GetString(pair.Value);
                     borderEffectsCmb.Items.Add(strValue);
                 }
                 updating = false;

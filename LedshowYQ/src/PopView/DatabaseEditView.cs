@@ -59,8 +59,8 @@ namespace LedshowYQ.PopView
             GNU.Gettext.WinForms.Localizer.Localize(this, GobalData.allcatalog, this.store);
 
             this.isConfig = true;
-            this.headerDisplayCheckGroupBox.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("The table header display");
-            this.columnWidthLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Custom") + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Column width");
+            this.headerDisplayCheckGroupBox.Text = GobalData.allcatalog.GetString("The table header display");
+            this.columnWidthLabel.Text = GobalData.allcatalog.GetString("Custom") + GobalData.allcatalog.GetString("Column width");
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace LedshowYQ.PopView
                 this.customSQL = new List<string>();
                 this.isConfig = true;
                 this.InitFontName();
-                this.headerDisplayCheckGroupBox.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("The table header display");
+                this.headerDisplayCheckGroupBox.Text = GobalData.allcatalog.GetString("The table header display");
                 this.dbType = dt;
                 this.dbUnitType = dut;
                 this.obj = obj;
@@ -109,11 +109,11 @@ namespace LedshowYQ.PopView
                 this.rowToColumnChangeCheckBox.Checked = FormPublicMethod.OnConvertStringToBool(dbUnitType.row_to_column);
                 if (this.rowToColumnChangeCheckBox.Checked)
                 {
-                    this.columnPropertyGroupBox.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Row properties");
-                    this.columnWidthLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Custom") + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Row height");
-                    this.displayColumnsLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Display columns");
+                    this.columnPropertyGroupBox.Text = GobalData.allcatalog.GetString("Row properties");
+                    this.columnWidthLabel.Text = GobalData.allcatalog.GetString("Custom") + GobalData.allcatalog.GetString("Row height");
+                    this.displayColumnsLabel.Text = GobalData.allcatalog.GetString("Display columns");
                     this.displayColumnNumericUpDown.Value = (decimal)dbUnitType.column_count;
-                    this.headerSizeLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Width");
+                    this.headerSizeLabel.Text = GobalData.allcatalog.GetString("Width");
                     if (this.headerWHNumericUpDown.Enabled)
                     {
                         // With the header shown, one of the stored rows or columns is the header,
@@ -123,11 +123,11 @@ namespace LedshowYQ.PopView
                 }
                 else
                 {
-                    this.columnPropertyGroupBox.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Column properties");
-                    this.columnWidthLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Custom") + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Column width");
-                    this.displayColumnsLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Display lines");
+                    this.columnPropertyGroupBox.Text = GobalData.allcatalog.GetString("Column properties");
+                    this.columnWidthLabel.Text = GobalData.allcatalog.GetString("Custom") + GobalData.allcatalog.GetString("Column width");
+                    this.displayColumnsLabel.Text = GobalData.allcatalog.GetString("Display lines");
                     this.displayColumnNumericUpDown.Value = (decimal)dbUnitType.row_count;
-                    this.headerSizeLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Height");
+                    this.headerSizeLabel.Text = GobalData.allcatalog.GetString("Height");
                     if (this.headerWHNumericUpDown.Enabled)
                     {
                         this.displayColumnNumericUpDown.Value = (decimal)(dbUnitType.row_count <= 1 ? dbUnitType.row_count : dbUnitType.row_count - 1);
@@ -157,7 +157,7 @@ namespace LedshowYQ.PopView
                         this.comboBoxHeaderFontName.SelectedItem = info;
                         if (this.comboBoxHeaderFontName.SelectedIndex < 0)
                         {
-                            this.comboBoxHeaderFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
+                            this.comboBoxHeaderFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
                             if (this.comboBoxHeaderFontName.SelectedIndex < 0)
                             {
                                 this.comboBoxHeaderFontName.SelectedIndex = 0;
@@ -188,12 +188,12 @@ namespace LedshowYQ.PopView
                 this.comboBoxFontName.SelectedItem = rf;
                 if (this.comboBoxFontName.SelectedIndex < 0)
                 {
-                    this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
-                    this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
+                    this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
+                    this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
                 }
                 if (this.comboBoxHeaderFontName.SelectedIndex < 0)
                 {
-                    this.comboBoxHeaderFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
+                    this.comboBoxHeaderFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
                 }
                 if (this.comboBoxFontName.SelectedIndex < 0)
                 {
@@ -341,8 +341,8 @@ namespace LedshowYQ.PopView
                     }
                     else
                     {
-                        item.Name = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Custom") + i;
-                        item.AliaseName = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Custom") + i;
+                        item.Name = GobalData.allcatalog.GetString("Custom") + i;
+                        item.AliaseName = GobalData.allcatalog.GetString("Custom") + i;
                     }
                     this.sqlComboBox.Items.Add(item);
                 }
@@ -660,7 +660,7 @@ namespace LedshowYQ.PopView
                     this.comboBoxFontName.SelectedItem = info;
                     if (this.comboBoxFontName.SelectedIndex < 0)
                     {
-                        this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("宋体"));
+                        this.comboBoxFontName.SelectedItem = FormPublicMethod.OnGetSystemPathForFontName(GobalData.allcatalog.GetString("宋体"));
                         if (this.comboBoxFontName.SelectedIndex < 0)
                         {
                             this.comboBoxFontName.SelectedIndex = 0;
@@ -717,7 +717,7 @@ namespace LedshowYQ.PopView
                         using (EditSQLForm form = new EditSQLForm())
                         {
                             form.Icon = GobalData.MainForm.Icon;
-                            form.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Edit") + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("SQL");
+                            form.Text = GobalData.allcatalog.GetString("Edit") + GobalData.allcatalog.GetString("SQL");
                             form.SQL = item.Name;
                             form.Config(this.aUtils, this.obj);
                             if (form.ShowDialog() == DialogResult.OK)
@@ -1059,7 +1059,7 @@ namespace LedshowYQ.PopView
                 logger.ErrorFormat("OnSelectBGFile >> ERROR>{0:s}", ex.Message);
                 if (!string.IsNullOrEmpty(fileName))
                 {
-                    MessageBox.Show(((System.Resources.ResourceManager) GobalData.allcatalog).GetString("Picture is too big! Please convert! Path: ") + fileName);
+                    MessageBox.Show(GobalData.allcatalog.GetString("Picture is too big! Please convert! Path: ") + fileName);
                 }
             }
         }
@@ -2009,10 +2009,10 @@ namespace LedshowYQ.PopView
                 {
                     if (this.rowToColumnChangeCheckBox.Checked)
                     {
-                        this.columnPropertyGroupBox.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Row properties");
-                        this.columnWidthLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Custom") + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Row height");
-                        this.displayColumnsLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Display columns");
-                        this.headerSizeLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Width");
+                        this.columnPropertyGroupBox.Text = GobalData.allcatalog.GetString("Row properties");
+                        this.columnWidthLabel.Text = GobalData.allcatalog.GetString("Custom") + GobalData.allcatalog.GetString("Row height");
+                        this.displayColumnsLabel.Text = GobalData.allcatalog.GetString("Display columns");
+                        this.headerSizeLabel.Text = GobalData.allcatalog.GetString("Width");
                         this.isConfig = false;
                         this.columnCheckedListBox.SelectedIndex = 0;
                         this.OnCultSize(this.rowToColumnChangeCheckBox.Checked, null);
@@ -2020,10 +2020,10 @@ namespace LedshowYQ.PopView
                     }
                     else
                     {
-                        this.columnPropertyGroupBox.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Column properties");
-                        this.columnWidthLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Custom") + ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Column width");
-                        this.displayColumnsLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Display lines");
-                        this.headerSizeLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Height");
+                        this.columnPropertyGroupBox.Text = GobalData.allcatalog.GetString("Column properties");
+                        this.columnWidthLabel.Text = GobalData.allcatalog.GetString("Custom") + GobalData.allcatalog.GetString("Column width");
+                        this.displayColumnsLabel.Text = GobalData.allcatalog.GetString("Display lines");
+                        this.headerSizeLabel.Text = GobalData.allcatalog.GetString("Height");
                         this.isConfig = false;
                         this.columnCheckedListBox.SelectedIndex = 0;
                         this.OnCultSize(this.rowToColumnChangeCheckBox.Checked, null);

@@ -10,7 +10,6 @@ using LedshowYQ.UtilsView;
 using System.Runtime.InteropServices;
 using Alrerel.DynamicallyPre;
 using CCWin.SkinControl;
-using System.Resources;
 using Alrerel.Xml;
 using Alrerel.Utils.Helper;
 using log4net;
@@ -126,7 +125,7 @@ namespace LedshowYQ.PopView
                 GobalData.MainForm.MiddleView.OnIsShowPictrue(true, this);
                 // A shared program is locked: the whole panel is disabled and the reason is shown
                 // in the status bar.
-                this.shareProgramLabel.Text = programInfoNode.Obj.program_share ? ((ResourceManager)GobalData.allcatalog).GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
+                this.shareProgramLabel.Text = programInfoNode.Obj.program_share ? GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
                 GobalData.MainForm.statusInfoLabel.Text = shareProgramLabel.Text;
                 this.Enabled = !programInfoNode.Obj.program_share;
                 updating = true;

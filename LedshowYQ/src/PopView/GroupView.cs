@@ -2,7 +2,6 @@ using Alrerel.Xml;
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using GNU.Gettext.WinForms;
@@ -44,7 +43,7 @@ namespace LedshowYQ.PopView
                 // An empty or missing screen list shows one "no screens" line built from two
                 // catalog entries.
                 if (gt.Items == null || gt.Items.Count <= 0)
-                    this.groupListBox.Items.Add((object)(((ResourceManager)GobalData.allcatalog).GetString("None") + ((ResourceManager)GobalData.allcatalog).GetString("Screen")));
+                    this.groupListBox.Items.Add((object)(GobalData.allcatalog.GetString("None") + GobalData.allcatalog.GetString("Screen")));
                 if (gt.Items != null)
                 {
                     foreach (ScreenType screenType in gt.Items)

@@ -121,7 +121,7 @@ namespace LedshowYQ.PopView
                 GobalData.MainForm.MiddleView.OnIsShowVideo(false, null);
                 GobalData.MainForm.MiddleView.OnIsShowPictrue(true, this);
 
-                shareProgramLabel.Text = pin.Obj.program_share ? ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
+                shareProgramLabel.Text = pin.Obj.program_share ? GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
                 GobalData.MainForm.statusInfoLabel.Text = shareProgramLabel.Text;
                 // A shared program makes the whole panel read-only. The status bar repeats the
                 // lock message, and the message is empty when the program is not shared.
@@ -241,7 +241,7 @@ namespace LedshowYQ.PopView
                         comboBoxSensorUnit.SelectedIndex = 2;
                     }
 
-                    labCorrection.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Correction");
+                    labCorrection.Text = GobalData.allcatalog.GetString("Correction");
                     this.numUpDownCorrection.DecimalPlaces = 0;
                     // Evaluates to 1, so the correction changes in steps of 1.
                     double value = 1.0 / System.Math.Pow(10, 0);
@@ -266,7 +266,7 @@ namespace LedshowYQ.PopView
                         comboBoxSensorUnit.SelectedIndex = comboBoxSensorUnit.Items.Count > 0 ? 0 : -1;
                     }
 
-                    labCorrection.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("correction factor");
+                    labCorrection.Text = GobalData.allcatalog.GetString("correction factor");
                     this.numUpDownCorrection.DecimalPlaces = 0;
                     this.numUpDownCorrection.Increment = 1;
                     this.numUpDownDecimalPlaces.Maximum = 4;
@@ -340,7 +340,7 @@ namespace LedshowYQ.PopView
                         displayEffectsStr = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
 
                     }
-                    this.borderEffectsCmb.SelectedItem = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(displayEffectsStr);
+                    this.borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(displayEffectsStr);
                     // The speed and width are stored 1-based, and the combo boxes are 0-based with
                     // 8 entries, so stored values must be from 1 to 8.
                     this.borderSpeedCmb.SelectedIndex = selectBroderUnit.display_speed - 1;
@@ -704,8 +704,8 @@ namespace LedshowYQ.PopView
             // OnHelperClick picks the help image by this order. Other devices list only RS485.
             if (deviceType == 0x2958)
             {
-                comboBoxSensorAddr.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("USB-RS485(Down/1)"));
-                comboBoxSensorAddr.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("USB-RS485(Up/2)"));
+                comboBoxSensorAddr.Items.Add(GobalData.allcatalog.GetString("USB-RS485(Down/1)"));
+                comboBoxSensorAddr.Items.Add(GobalData.allcatalog.GetString("USB-RS485(Up/2)"));
             }
             else
             {
@@ -721,8 +721,8 @@ namespace LedshowYQ.PopView
         private void YB_Init_GeneralSensor_SensorType()
         {
             comboBoxSensorType.Items.Clear();
-            string AN210Str = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("AN-210");
-            string kqghxxcStr = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("BX-FY");
+            string AN210Str = GobalData.allcatalog.GetString("AN-210");
+            string kqghxxcStr = GobalData.allcatalog.GetString("BX-FY");
             comboBoxSensorType.Items.Add(AN210Str);
             comboBoxSensorType.Items.Add(kqghxxcStr);
         }
@@ -737,7 +737,7 @@ namespace LedshowYQ.PopView
             {
                 comboBoxSensorUnit.Items.Add("个/cm³");
                 comboBoxSensorUnit.Items.Add("/cm³");
-                comboBoxSensorUnit.Items.Add(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("None"));
+                comboBoxSensorUnit.Items.Add(GobalData.allcatalog.GetString("None"));
             }
         }
 
@@ -1315,7 +1315,7 @@ namespace LedshowYQ.PopView
                 foreach (KeyValuePair<int, string> kvp in GobalData.BorderDisplayEffects)
                 {
                     i = kvp.Key;
-                    str = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString(kvp.Value);
+                    str = GobalData.allcatalog.GetString(kvp.Value);
                     borderEffectsCmb.Items.Add(str);
                 }
                 this.updating = wasUpdating;

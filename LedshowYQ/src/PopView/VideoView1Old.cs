@@ -154,7 +154,7 @@ namespace LedshowYQ.PopView
                 GobalData.MainForm.MiddleView.OnIsShowPictrue(false);
                 GobalData.MainForm.MiddleView.OnIsShowVideo(true, this);
                 this.shareProgramLabel.Text = programNode.Obj.program_share ?
-                                                    ((System.Resources.ResourceManager)(GobalData.allcatalog)).GetString("The program sharing has been locked, for editing,Please right click to cancel sharing")
+                                                    GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing")
                                                     : "";
                 this.Enabled = !programNode.Obj.program_share;
 
@@ -368,7 +368,7 @@ namespace LedshowYQ.PopView
                         {
                             displayEffect = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
                         }
-                        this.borderEffectsCmb.SelectedItem = ((System.Resources.ResourceManager)(GobalData.allcatalog)).GetString(displayEffect);
+                        this.borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(displayEffect);
                         // Speed and width are stored starting at 1, while the combo indexes start
                         // at 0.
                         this.borderSpeedCmb.SelectedIndex = selectBroderUnit.display_speed - 1;
@@ -564,7 +564,7 @@ namespace LedshowYQ.PopView
             try
             {
                 System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
-                dialog.Filter = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Video file") + filter;
+                dialog.Filter = GobalData.allcatalog.GetString("Video file") + filter;
                 dialog.Multiselect = true;
                 int videoItem = 0;
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -640,7 +640,7 @@ namespace LedshowYQ.PopView
                             {
                                 if (!isAlok)
                                 {
-                                    System.Windows.Forms.MessageBox.Show(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("File is in use by another person or program. Close any programs that might be using this file and try again"), "",
+                                    System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("File is in use by another person or program. Close any programs that might be using this file and try again"), "",
                                         MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                     updating = false;
                                     break;
@@ -705,7 +705,7 @@ namespace LedshowYQ.PopView
                     videoTable.FirstDisplayedScrollingRowIndex = selectRowIdx;
                     // Preview playback is stopped before conversion starts.
                     Alrerel.DynamicallyPre.LedScreen.StopPlay(GobalData.ScreenHandle);
-                    GobalData.MainForm.statusInfoLabel.Text = ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Video converting ......");
+                    GobalData.MainForm.statusInfoLabel.Text = GobalData.allcatalog.GetString("Video converting ......");
                     GobalData.Poem.ConvertNext();
                     GobalData.MainForm.programSaved = false;
                     isConfig = false;
@@ -1038,7 +1038,7 @@ namespace LedshowYQ.PopView
                     }
                     else if (!File.Exists(vunode.Obj.file_path) && !File.Exists(GobalData.ProjectPath + vunode.Obj.file_path))
                     {
-                        this.videoTable.Rows[this.selectRowIdx].Cells[2].ToolTipText = String.Format(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("File no exists,[{0}]."), vunode.Obj.file_path);
+                        this.videoTable.Rows[this.selectRowIdx].Cells[2].ToolTipText = String.Format(GobalData.allcatalog.GetString("File no exists,[{0}]."), vunode.Obj.file_path);
                         vunode.IsBeingConverted = false;
                         vunode.IsConvertFinish = 10;
                         vunode.Progress = 0;
@@ -1147,8 +1147,8 @@ namespace LedshowYQ.PopView
             if (this.videoNode.Children.Count > 0)
             {
                 if (System.Windows.Forms.MessageBox.Show(
-                    ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Confirm to set the following file as current state!"),
-                    ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Prompt"),
+                    GobalData.allcatalog.GetString("Confirm to set the following file as current state!"),
+                    GobalData.allcatalog.GetString("Prompt"),
                     System.Windows.Forms.MessageBoxButtons.YesNo,
                     System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                 {
@@ -1462,7 +1462,7 @@ namespace LedshowYQ.PopView
                         // A missing source file only gets a tooltip. The row stays in the list.
                         if (vunode.Obj.source != 10 && !File.Exists(fileName) && !File.Exists(GobalData.ProjectPath + fileName))
                         {
-                            this.videoTable.Rows[i].Cells[0].ToolTipText = String.Format(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("File no exists,[{0}]."), fileName);
+                            this.videoTable.Rows[i].Cells[0].ToolTipText = String.Format(GobalData.allcatalog.GetString("File no exists,[{0}]."), fileName);
                         }
 
 
@@ -1993,7 +1993,7 @@ namespace LedshowYQ.PopView
                     // This uses e.RowIndex directly, so with a null e, a clip whose file is
                     // missing throws here. The exception is caught, and isConfig is cleared in the
                     // catch.
-                    this.videoTable.Rows[e.RowIndex].Cells[2].ToolTipText = String.Format(((System.Resources.ResourceManager)GobalData.allcatalog).GetString("File no exists,[{0}]."), vunode.Obj.file_path);
+                    this.videoTable.Rows[e.RowIndex].Cells[2].ToolTipText = String.Format(GobalData.allcatalog.GetString("File no exists,[{0}]."), vunode.Obj.file_path);
                     vunode.IsBeingConverted = false;
                     vunode.IsConvertFinish = 10;
                     vunode.Progress = 0;
@@ -2475,7 +2475,7 @@ namespace LedshowYQ.PopView
                 foreach (var item in GobalData.BorderDisplayEffects)
                 {
                     key = item.Key;
-                    value = ((System.Resources.ResourceManager)(GobalData.allcatalog)).GetString(item.Value);
+                    value = GobalData.allcatalog.GetString(item.Value);
                     borderEffectsCmb.Items.Add(value);
                 }
                 updating = false;
@@ -2533,12 +2533,12 @@ namespace LedshowYQ.PopView
         {
             try
             {
-                MessageBox.Show(this, ((System.Resources.ResourceManager)(GobalData.allcatalog)).GetString("If it can be previewed on PC, but cannot be played on screen, it maybe the problem of video format.")
+                MessageBox.Show(this, GobalData.allcatalog.GetString("If it can be previewed on PC, but cannot be played on screen, it maybe the problem of video format.")
                                                                            + "\r\n\r\n"
-                                                                           + ((System.Resources.ResourceManager)(GobalData.allcatalog)).GetString("Solution: Try to transcode video, Check Transcoding")
+                                                                           + GobalData.allcatalog.GetString("Solution: Try to transcode video, Check Transcoding")
                                                                            + "\r\n\r\n"
-                                                                           + ((System.Resources.ResourceManager)(GobalData.allcatalog)).GetString("If it cannot be solved, please contact with our sales person, they will help you to handle it."),
-                                                                           ((System.Resources.ResourceManager)(GobalData.allcatalog)).GetString("Black screen, without playing video"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                                           + GobalData.allcatalog.GetString("If it cannot be solved, please contact with our sales person, they will help you to handle it."),
+                                                                           GobalData.allcatalog.GetString("Black screen, without playing video"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {

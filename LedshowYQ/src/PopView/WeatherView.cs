@@ -3,7 +3,6 @@ using System;
 using System.Drawing;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using CCWin.SkinControl;
@@ -356,7 +355,7 @@ namespace LedshowYQ.PopView
                 }
                 GobalData.MainForm.MiddleView.OnIsShowVideo(false, null);
                 GobalData.MainForm.MiddleView.OnIsShowPictrue(true, this);
-                shareProgramLabel.Text = pin.Obj.program_share ? ((ResourceManager)GobalData.allcatalog).GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
+                shareProgramLabel.Text = pin.Obj.program_share ? GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
                 Enabled = !pin.Obj.program_share;
                 updating = true;
                 // Each spinner's maximum is set to the screen size before its value is assigned. A
@@ -596,7 +595,7 @@ namespace LedshowYQ.PopView
                     cmbDisplayEffects.Enabled = true;
                     numUpDownStayTime.Enabled = true;
                 }
-                this.cmbDisplayEffects.SelectedItem = ((ResourceManager)GobalData.allcatalog).GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(pictureType.display_effects));
+                this.cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(pictureType.display_effects));
                 // The stored speed starts at 1 and the index starts at 0. A stored speed larger
                 // than the list length throws here.
                 this.numUpDownDisplaySpeed.SelectedIndex = pictureType.display_speed - 1;
@@ -665,7 +664,7 @@ namespace LedshowYQ.PopView
                     {
                         tempStr = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                     }
-                    borderEffectsCmb.SelectedItem = ((ResourceManager)GobalData.allcatalog).GetString(tempStr);
+                    borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(tempStr);
                     if (borderEffectsCmb.SelectedIndex < 0)
                     {
                         // If the effect name is not in the list, index 2 is used. The same default
@@ -1967,14 +1966,14 @@ namespace LedshowYQ.PopView
         private void InitWeatherStyle()
         {
             this.cmbDisplayStyle.Items.Clear();
-            this.cmbDisplayStyle.Items.Add(((ResourceManager)GobalData.allcatalog).GetString("General style"));
+            this.cmbDisplayStyle.Items.Add(GobalData.allcatalog.GetString("General style"));
             // The two styled entries are the translated name with 1 or 2 appended as text.
-            this.cmbDisplayStyle.Items.Add(((ResourceManager)GobalData.allcatalog).GetString("Beautiful style") + 1);
-            this.cmbDisplayStyle.Items.Add(((ResourceManager)GobalData.allcatalog).GetString("Beautiful style") + 2);
-            this.cmbDisplayStyle.Items.Add(((ResourceManager)GobalData.allcatalog).GetString("Forecast three"));
+            this.cmbDisplayStyle.Items.Add(GobalData.allcatalog.GetString("Beautiful style") + 1);
+            this.cmbDisplayStyle.Items.Add(GobalData.allcatalog.GetString("Beautiful style") + 2);
+            this.cmbDisplayStyle.Items.Add(GobalData.allcatalog.GetString("Forecast three"));
             this.cmbDisplayMode.Items.Clear();
-            this.cmbDisplayMode.Items.Add(((ResourceManager)GobalData.allcatalog).GetString("Single Line"));
-            this.cmbDisplayMode.Items.Add(((ResourceManager)GobalData.allcatalog).GetString("Multi-line"));          
+            this.cmbDisplayMode.Items.Add(GobalData.allcatalog.GetString("Single Line"));
+            this.cmbDisplayMode.Items.Add(GobalData.allcatalog.GetString("Multi-line"));          
         }
 
 
@@ -2195,7 +2194,7 @@ namespace LedshowYQ.PopView
                     {
                         continue;
                     }
-                    DisEffects = ((ResourceManager)GobalData.allcatalog).GetString(keyt.Value);
+                    DisEffects = GobalData.allcatalog.GetString(keyt.Value);
                     this.cmbDisplayEffects.Items.Add(DisEffects);//* 将文件名写入
                 }
             }
@@ -2230,7 +2229,7 @@ namespace LedshowYQ.PopView
                 foreach (KeyValuePair<int, string> keyt in GobalData.BorderDisplayEffects)
                 {
                     key = keyt.Key;
-                    DisEffects = ((ResourceManager)GobalData.allcatalog).GetString(keyt.Value);
+                    DisEffects = GobalData.allcatalog.GetString(keyt.Value);
                     this.borderEffectsCmb.Items.Add(DisEffects);//* 将文件名写入
                 }
                 updating = false;
