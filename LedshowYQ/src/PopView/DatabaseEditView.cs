@@ -285,46 +285,46 @@ namespace LedshowYQ.PopView
                     this.aUtils.OnOpen(obj);
                 }
                 this.databases = this.aUtils.OnSearchDatabase();
-                List<string> list3 = new List<string>();
-                foreach (string str in this.databases)
+                List<string> tableNames = new List<string>();
+                foreach (string databaseName in this.databases)
                 {
                     // Databases in the display filter are skipped unless "show all" is checked.
                     // OnShowAllDatabase adds or removes the same set later.
-                    if (GobalData.DisplayDBTableFilter.Contains(str) && !this.showAllCheckBox.Checked)
+                    if (GobalData.DisplayDBTableFilter.Contains(databaseName) && !this.showAllCheckBox.Checked)
                     {
                         continue;
                     }
-                    this.obj.DBName = str;
+                    this.obj.DBName = databaseName;
                     try
                     {
                         // An error on one database is logged and the rest of the databases are
                         // still read.
-                        list3.AddRange(this.aUtils.OnSearchTables(str));
+                        tableNames.AddRange(this.aUtils.OnSearchTables(databaseName));
                     }
                     catch (Exception exception)
                     {
                         logger.ErrorFormat("OnSearchTables >>  mysqlResult.AddRange >> ERROR>{0:s}", exception.Message);
                     }
-                    int num = 0;
-                    foreach (string name in list3)
+                    int order = 0;
+                    foreach (string name in tableNames)
                     {
                         DatabaseColumnInfo info = new DatabaseColumnInfo();
                         info.IsCustom = false;
-                        info.Order = num;
+                        info.Order = order;
                         info.Name = name;
                         info.AliaseName = name;
-                        info.DBName = str;
+                        info.DBName = databaseName;
                         this.sqlComboBox.Items.Add(info);
-                        num++;
+                        order++;
                     }
-                    // list3 is cleared after each database, so source ends up empty and callers
+                    // tableNames is cleared after each database, so source ends up empty and callers
                     // get a non-null but empty list.
-                    list3.Clear();
+                    tableNames.Clear();
                 }
-                source = list3;
+                source = tableNames;
                 // Saved custom queries are ';'-separated, so a query that holds ';' splits into
                 // more than one slot.
-                string[] strArray = string.IsNullOrEmpty(this.dbUnitType.custom_display_sql) ? new string[0] : this.dbUnitType.custom_display_sql.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] savedQueries = string.IsNullOrEmpty(this.dbUnitType.custom_display_sql) ? new string[0] : this.dbUnitType.custom_display_sql.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 // There are always CustomSqlCount custom slots, on the unit's database (the one the
                 // connection names). Slots with no saved query get the name "Custom" plus a number
                 // starting at 1.
@@ -334,9 +334,9 @@ namespace LedshowYQ.PopView
                     item.IsCustom = true;
                     item.Order = i - 1;
                     item.DBName = this.dbUnitType.db_name;
-                    if (strArray.Length >= i)
+                    if (savedQueries.Length >= i)
                     {
-                        item.Name = strArray[i - 1];
+                        item.Name = savedQueries[i - 1];
                         item.AliaseName = item.Name;
                     }
                     else
@@ -348,12 +348,12 @@ namespace LedshowYQ.PopView
                 }
                 for (int j = 0; j < this.sqlComboBox.Items.Count; j++)
                 {
-                    DatabaseColumnInfo info3 = (DatabaseColumnInfo)this.sqlComboBox.Items[j];
+                    DatabaseColumnInfo sqlItem = (DatabaseColumnInfo)this.sqlComboBox.Items[j];
                     // Once any custom SQL is saved, only custom entries are matched. A saved table
                     // selection is then ignored and the first item is used instead.
                     if (!string.IsNullOrEmpty(this.dbUnitType.custom_display_sql))
                     {
-                        if (info3.IsCustom && info3.Name.Equals(this.dbUnitType.table_name))
+                        if (sqlItem.IsCustom && sqlItem.Name.Equals(this.dbUnitType.table_name))
                         {
                             this.sqlComboBox.SelectedIndex = j;
                             break;
@@ -365,14 +365,14 @@ namespace LedshowYQ.PopView
                     // because the same table name can exist in several databases.
                     if (!string.IsNullOrEmpty(this.dbUnitType.db_name))
                     {
-                        if (this.dbUnitType.db_name.Equals(info3.DBName) && info3.Name.Equals(this.dbUnitType.table_name))
+                        if (this.dbUnitType.db_name.Equals(sqlItem.DBName) && sqlItem.Name.Equals(this.dbUnitType.table_name))
                         {
                             this.sqlComboBox.SelectedIndex = j;
                             break;
                         }
                         continue;
                     }
-                    if (info3.Name.Equals(this.dbUnitType.table_name))
+                    if (sqlItem.Name.Equals(this.dbUnitType.table_name))
                     {
                         this.sqlComboBox.SelectedIndex = j;
                         break;
@@ -442,38 +442,38 @@ namespace LedshowYQ.PopView
                         this.dbUnitType.table_name = info.Name;
                     }
                     string disPlayData = "";
-                    IList<IList<object>> list = null;
+                    IList<IList<object>> rows = null;
                     string forCmdData = "";
                     this.dbUnitType.column_name = "";
-                    IList<DatabaseColumnInfo> list2 = new List<DatabaseColumnInfo>();
-                    using (IEnumerator<DatabaseColumnInfo> info2 = this.columnCheckedListBox.CheckedItems.Cast<DatabaseColumnInfo>().GetEnumerator())
+                    IList<DatabaseColumnInfo> checkedColumns = new List<DatabaseColumnInfo>();
+                    using (IEnumerator<DatabaseColumnInfo> checkedEnumerator = this.columnCheckedListBox.CheckedItems.Cast<DatabaseColumnInfo>().GetEnumerator())
                     {
-                        while (info2.MoveNext())
+                        while (checkedEnumerator.MoveNext())
                         {
-                            DatabaseColumnInfo conditions = info2.Current;
-                            list2.Add(conditions);
+                            DatabaseColumnInfo column = checkedEnumerator.Current;
+                            checkedColumns.Add(column);
                             if (this.dbUnitType.database_type.Equals("mysql"))
                             {
                                 // MySQL identifiers are quoted with backticks that are doubled
                                 // inside. Aliases are put in single quotes with backslash and
                                 // quote escaped.
-                                forCmdData = forCmdData + "`" + conditions.Name.Replace("`", "``") + "` AS '" + conditions.AliaseName.Replace("\\", "\\\\").Replace("'", "''") + "',";
+                                forCmdData = forCmdData + "`" + column.Name.Replace("`", "``") + "` AS '" + column.AliaseName.Replace("\\", "\\\\").Replace("'", "''") + "',";
                             }
                             else if (this.dbUnitType.database_type.Equals("sqlserver"))
                             {
                                 // SQL Server identifiers go in brackets with ] doubled. Only the
                                 // quote is doubled in aliases.
-                                forCmdData = forCmdData + "[" + conditions.Name.Replace("]", "]]") + "] AS '" + conditions.AliaseName.Replace("'", "''") + "',";
+                                forCmdData = forCmdData + "[" + column.Name.Replace("]", "]]") + "] AS '" + column.AliaseName.Replace("'", "''") + "',";
                             }
                             // column_name keeps the "name(alias)," form that OnSqlSelectChange
                             // splits on '(' and ','. An alias that contains '(' or ')' will not
                             // parse back.
-                            this.dbUnitType.column_name = this.dbUnitType.column_name + conditions.Name + "(" + conditions.AliaseName + "),";
+                            this.dbUnitType.column_name = this.dbUnitType.column_name + column.Name + "(" + column.AliaseName + "),";
                         }
                     }
                     if (forCmdData.Length > 0)
                     {
-                        IList<string> strArray;
+                        IList<string> columnNames;
                         int count;
                         // Drops the trailing comma left by the loop above.
                         forCmdData = forCmdData.Substring(0, forCmdData.Length - 1);
@@ -513,23 +513,22 @@ namespace LedshowYQ.PopView
                                 }
                             }
                         }
-                        list = this.aUtils.Search(out strArray);
+                        rows = this.aUtils.Search(out columnNames);
                         // In swapped mode each checked column becomes a display row: its alias,
                         // then that field from every result row. column_count is the result rows
                         // plus one for the alias cell.
                         if (this.rowToColumnChangeCheckBox.Checked)
                         {
-                            this.dbUnitType.row_count = list2.Count();
-                            this.dbUnitType.column_count = list.Count() + 1;
-                            for (int j = 0; j < list2.Count(); j++)
+                            this.dbUnitType.row_count = checkedColumns.Count();
+                            this.dbUnitType.column_count = rows.Count() + 1;
+                            for (int j = 0; j < checkedColumns.Count(); j++)
                             {
-                                disPlayData = disPlayData + list2[j].AliaseName + "\t";
-                                foreach (IList<object> list4 in list)
+                                disPlayData = disPlayData + checkedColumns[j].AliaseName + "\t";
+                                foreach (IList<object> row in rows)
                                 {
-                                    object obj2 = list4;
                                     // This cast assumes Search returns each row as an object[].
-                                    object[] objArray = (object[])obj2;
-                                    disPlayData = disPlayData + objArray[j] + "\t";
+                                    object[] fields = (object[])row;
+                                    disPlayData = disPlayData + fields[j] + "\t";
                                 }
                             }
                         }
@@ -543,14 +542,12 @@ namespace LedshowYQ.PopView
                             {
                                 this.dbUnitType.row_count = 1;
                             }
-                            bool flag = true;
+                            bool isFirstHeader = true;
                             count = 0;
-                            foreach (IList<object> iList3 in list)
+                            foreach (IList<object> row in rows)
                             {
-                                object obj3 = iList3;
-                                object obj4 = obj3;
-                                object[] objArray2 = (object[])obj4;
-                                this.dbUnitType.column_count = objArray2.Count();
+                                object[] fields = (object[])row;
+                                this.dbUnitType.column_count = fields.Count();
                                 // With row_count 1 the limit is 0, so count resets on every row
                                 // and the header comes before each data row.
                                 if (count >= (this.dbUnitType.row_count - 1))
@@ -559,19 +556,19 @@ namespace LedshowYQ.PopView
                                 }
                                 if (count == 0)
                                 {
-                                    if (flag)
+                                    if (isFirstHeader)
                                     {
                                     }
-                                    flag = false;
-                                    for (int j = 0; j < list2.Count(); j++)
+                                    isFirstHeader = false;
+                                    for (int j = 0; j < checkedColumns.Count(); j++)
                                     {
-                                        disPlayData = disPlayData + list2[j].AliaseName + "\t";
+                                        disPlayData = disPlayData + checkedColumns[j].AliaseName + "\t";
                                     }
                                 }
                                 count++;
-                                for (int j = 0; j < objArray2.Count(); j++)
+                                for (int j = 0; j < fields.Count(); j++)
                                 {
-                                    disPlayData = disPlayData + objArray2[j] + "\t";
+                                    disPlayData = disPlayData + fields[j] + "\t";
                                     if ((count <= 0) || (count >= this.dbUnitType.row_count))
                                     {
                                         count = 0;
@@ -700,7 +697,7 @@ namespace LedshowYQ.PopView
                 int selectedSqlIndex = this.sqlComboBox.SelectedIndex;
                 DatabaseColumnInfo item = (DatabaseColumnInfo)this.sqlComboBox.SelectedItem;
                 IList<string> columnNames = null;
-                IList<IList<object>> list2 = null;
+                IList<IList<object>> rows = null;
                 if (item.IsCustom)
                 {
                     this.displayLinesCheckBox.Enabled = false;
@@ -722,35 +719,33 @@ namespace LedshowYQ.PopView
                             form.Config(this.aUtils, this.obj);
                             if (form.ShowDialog() == DialogResult.OK)
                             {
-                                string[] strArray = !string.IsNullOrEmpty(this.dbUnitType.custom_display_sql) ? this.dbUnitType.custom_display_sql.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
-                                bool flag = true;
+                                string[] savedQueries = !string.IsNullOrEmpty(this.dbUnitType.custom_display_sql) ? this.dbUnitType.custom_display_sql.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                                bool isNewQuery = true;
                                 string disPlayData = "";
-                                foreach (string str2 in strArray)
+                                foreach (string savedQuery in savedQueries)
                                 {
-                                    string str3 = str2;
-                                    if (item.Name.Equals(str3))
+                                    if (item.Name.Equals(savedQuery))
                                     {
-                                        flag = false;
+                                        isNewQuery = false;
                                     }
                                 }
                                 // A query not found among the saved ones is appended. Otherwise it
                                 // replaces the matching entry and keeps the order of the list.
-                                if (flag)
+                                if (isNewQuery)
                                 {
                                     this.dbUnitType.custom_display_sql = this.dbUnitType.custom_display_sql + form.SQL + ";";
                                 }
                                 else
                                 {
-                                    foreach (string str4 in strArray)
+                                    foreach (string savedQuery in savedQueries)
                                     {
-                                        string str5 = str4;
-                                        if (item.Name.Equals(str5))
+                                        if (item.Name.Equals(savedQuery))
                                         {
                                             disPlayData = disPlayData + form.SQL + ";";
                                         }
                                         else
                                         {
-                                            disPlayData = disPlayData + str5 + ";";
+                                            disPlayData = disPlayData + savedQuery + ";";
                                         }
                                     }
                                     this.dbUnitType.custom_display_sql = disPlayData;
@@ -766,7 +761,7 @@ namespace LedshowYQ.PopView
                                     this.obj.SQL = item.Name;
                                     this.dbUnitType.table_name = item.Name;
                                     this.dbUnitType.cmd_data = item.Name;
-                                    list2 = this.aUtils.Search(out columnNames);
+                                    rows = this.aUtils.Search(out columnNames);
                                     if (((columnNames == null) || (columnNames.Count <= 0)))
                                     {
 
@@ -797,7 +792,7 @@ namespace LedshowYQ.PopView
                         this.obj.SQL = item.Name;
                         this.dbUnitType.table_name = item.Name;
                         this.dbUnitType.cmd_data = item.Name;
-                        list2 = this.aUtils.Search(out columnNames);
+                        rows = this.aUtils.Search(out columnNames);
                         if (((columnNames == null) || (columnNames.Count <= 0)))
                         {
 
@@ -836,14 +831,13 @@ namespace LedshowYQ.PopView
                 }
                 this.OnHeaderDisplay(null, null);
                 int index = 0;
-                foreach (string str6 in columnNames)
+                foreach (string columnName in columnNames)
                 {
-                    string str7 = str6;
-                    DatabaseColumnInfo info3 = new DatabaseColumnInfo();
-                    info3.IsCustom = item.IsCustom;
-                    info3.Order = index;
-                    info3.Name = str7;
-                    info3.AliaseName = str7;
+                    DatabaseColumnInfo columnInfo = new DatabaseColumnInfo();
+                    columnInfo.IsCustom = item.IsCustom;
+                    columnInfo.Order = index;
+                    columnInfo.Name = columnName;
+                    columnInfo.AliaseName = columnName;
                     Alrerel.Xml.DbSpecifyRowType tag = null;
                     for (int i = 0; i < this.dbUnitType.Items.Count; i++)
                     {
@@ -883,7 +877,7 @@ namespace LedshowYQ.PopView
                     if (item.IsCustom)
                     {
                         this.isConfig = true;
-                        this.columnCheckedListBox.Items.Add(info3, true);
+                        this.columnCheckedListBox.Items.Add(columnInfo, true);
                         // Custom-query columns are shown indeterminate, so OnColumnCheck refuses
                         // to let the user change them.
                         this.columnCheckedListBox.SetItemCheckState(index, CheckState.Indeterminate);
@@ -892,57 +886,55 @@ namespace LedshowYQ.PopView
                     else if (columnNames.Count == 1)
                     {
                         tag.display = FormPublicMethod.OnConvertBoolToString(true, false);
-                        this.columnCheckedListBox.Items.Add(info3, true);
+                        this.columnCheckedListBox.Items.Add(columnInfo, true);
                     }
                     else if (index == 1)
                     {
                         tag.display = FormPublicMethod.OnConvertBoolToString(true, false);
-                        this.columnCheckedListBox.Items.Add(info3, true);
+                        this.columnCheckedListBox.Items.Add(columnInfo, true);
                     }
                     else
                     {
-                        this.columnCheckedListBox.Items.Add(info3);
+                        this.columnCheckedListBox.Items.Add(columnInfo);
                     }
-                    info3.Tag = tag;
+                    columnInfo.Tag = tag;
                     index++;
                 }
                 if (item.IsCustom)
                 {
                     this.dbUnitType.column_name = "";
-                    foreach (string str8 in columnNames)
+                    foreach (string columnName in columnNames)
                     {
-                        string str9 = str8;
-                        this.dbUnitType.column_name = this.dbUnitType.column_name + str9 + ",";
+                        this.dbUnitType.column_name = this.dbUnitType.column_name + columnName + ",";
                     }
                 }
                 // Aliases and checks come from the saved "name(alias)," list. Blank entries after
                 // the last comma match no column.
                 if (!string.IsNullOrEmpty(this.dbUnitType.column_name))
                 {
-                    string[] strArray3 = this.dbUnitType.column_name.Split(new char[] { ',' });
-                    foreach (string str10 in strArray3)
+                    string[] savedColumns = this.dbUnitType.column_name.Split(new char[] { ',' });
+                    foreach (string savedColumn in savedColumns)
                     {
-                        string str11 = str10;
-                        string str12 = str11;
-                        string str13 = str11;
-                        if (str11.Contains<char>('('))
+                        string columnName = savedColumn;
+                        string aliasName = savedColumn;
+                        if (savedColumn.Contains<char>('('))
                         {
-                            string[] strArray4 = str11.Split(new char[] { '(' });
-                            str12 = strArray4[0];
-                            str13 = strArray4[1].Replace(")", "");
+                            string[] nameAndAlias = savedColumn.Split(new char[] { '(' });
+                            columnName = nameAndAlias[0];
+                            aliasName = nameAndAlias[1].Replace(")", "");
                         }
                         for (int i = 0; i < this.columnCheckedListBox.Items.Count; i++)
                         {
-                            DatabaseColumnInfo info4 = (DatabaseColumnInfo)this.columnCheckedListBox.Items[i];
+                            DatabaseColumnInfo columnInfo = (DatabaseColumnInfo)this.columnCheckedListBox.Items[i];
                             if (item.IsCustom)
                             {
                                 // Custom columns are forced back to indeterminate, since
                                 // SetItemChecked elsewhere may have cleared that state.
                                 this.columnCheckedListBox.SetItemCheckState(i, CheckState.Indeterminate);
                             }
-                            else if (info4.Name.Equals(str12))
+                            else if (columnInfo.Name.Equals(columnName))
                             {
-                                info4.AliaseName = str13;
+                                columnInfo.AliaseName = aliasName;
                                 this.columnCheckedListBox.SetItemChecked(i, true);
                             }
                         }
@@ -1116,22 +1108,22 @@ namespace LedshowYQ.PopView
                         }
                         item.display = FormPublicMethod.OnConvertBoolToString(true, false);
                         info.Tag = item;
-                        bool flag = true;
+                        bool isNewEntry = true;
                         // The unique id is checked first so an entry already in Items is not added
                         // twice.
                         for (int i = 0; i < this.dbUnitType.Items.Count; i++)
                         {
-                            object obj2 = this.dbUnitType.Items[i];
-                            if (obj2 is Alrerel.Xml.DbSpecifyRowType)
+                            object entry = this.dbUnitType.Items[i];
+                            if (entry is Alrerel.Xml.DbSpecifyRowType)
                             {
-                                Alrerel.Xml.DbSpecifyRowType type2 = (Alrerel.Xml.DbSpecifyRowType)obj2;
-                                if (type2.unique_identifier.Equals(item.unique_identifier))
+                                Alrerel.Xml.DbSpecifyRowType row = (Alrerel.Xml.DbSpecifyRowType)entry;
+                                if (row.unique_identifier.Equals(item.unique_identifier))
                                 {
-                                    flag = false;
+                                    isNewEntry = false;
                                 }
                             }
                         }
-                        if (flag)
+                        if (isNewEntry)
                         {
                             if (num == 0)
                             {
@@ -1145,8 +1137,8 @@ namespace LedshowYQ.PopView
                     }
                     else if (e.NewValue == CheckState.Unchecked && info.Tag != null && info.Tag is Alrerel.Xml.DbSpecifyRowType)
                     {
-                        Alrerel.Xml.DbSpecifyRowType type3 = (Alrerel.Xml.DbSpecifyRowType)info.Tag;
-                        type3.display = FormPublicMethod.OnConvertBoolToString(false, false);
+                        Alrerel.Xml.DbSpecifyRowType row = (Alrerel.Xml.DbSpecifyRowType)info.Tag;
+                        row.display = FormPublicMethod.OnConvertBoolToString(false, false);
                     }
                     // Passes e so OnCultSize counts the check that has not happened yet.
                     this.OnCultSize(this.rowToColumnChangeCheckBox.Checked, e);
@@ -1592,10 +1584,10 @@ namespace LedshowYQ.PopView
         /// </summary>
         private void OnCultSize(bool isRowToColumn, ItemCheckEventArgs e = null)
         {
-            int num;
-            int num2;
-            int num3;
-            int num4;
+            int fixedTotal;
+            int fixedCount;
+            int itemIndex;
+            int sharedSize;
             try
             {
                 this.isConfig = true;
@@ -1604,7 +1596,7 @@ namespace LedshowYQ.PopView
                 // Sets isConfig while running so the spin box writes below do not re-enter
                 // OnColumnWidthChange.
                 int count = this.columnCheckedListBox.CheckedItems.Count;
-                bool flag = true;
+                bool selectedIsAutoSized = true;
                 if (e != null)
                 {
                     // ItemCheck fires before the list updates CheckedItems, so the pending change
@@ -1614,66 +1606,66 @@ namespace LedshowYQ.PopView
                 if (isRowToColumn)
                 {
                     this.dbUnitType.row_height = (int)this.columnWNumericUpDown.Value;
-                    num = 0;
-                    num2 = 0;
-                    for (num3 = 0; num3 < this.dbUnitType.Items.Count; num3++)
+                    fixedTotal = 0;
+                    fixedCount = 0;
+                    for (itemIndex = 0; itemIndex < this.dbUnitType.Items.Count; itemIndex++)
                     {
-                        object obj2 = this.dbUnitType.Items[num3];
-                        if (obj2 is Alrerel.Xml.DbSpecifyRowType)
+                        object entry = this.dbUnitType.Items[itemIndex];
+                        if (entry is Alrerel.Xml.DbSpecifyRowType)
                         {
-                            Alrerel.Xml.DbSpecifyRowType type = (Alrerel.Xml.DbSpecifyRowType)obj2;
-                            if ((type.edit_size == 1) && FormPublicMethod.OnConvertStringToBool(type.display))
+                            Alrerel.Xml.DbSpecifyRowType row = (Alrerel.Xml.DbSpecifyRowType)entry;
+                            if ((row.edit_size == 1) && FormPublicMethod.OnConvertStringToBool(row.display))
                             {
-                                num += type.row_height;
-                                num2++;
+                                fixedTotal += row.row_height;
+                                fixedCount++;
                                 // The list index and the Items index are compared directly, so
                                 // this only matches when Items holds row entries in the same order
                                 // as the list.
-                                if (num3 == selectedIndex)
+                                if (itemIndex == selectedIndex)
                                 {
-                                    flag = false;
+                                    selectedIsAutoSized = false;
                                 }
                             }
                         }
                     }
                     // Nothing is recomputed when every checked column already has a fixed size,
                     // which also keeps the divisor above zero.
-                    if (count > num2)
+                    if (count > fixedCount)
                     {
-                        num4 = ((this.dbType.h - num) - ((count + 1) * this.dbUnitType.line_width)) / (count - num2);
-                        this.dbUnitType.row_height = (num4 <= 0) ? 0x17 : num4;
+                        sharedSize = ((this.dbType.h - fixedTotal) - ((count + 1) * this.dbUnitType.line_width)) / (count - fixedCount);
+                        this.dbUnitType.row_height = (sharedSize <= 0) ? 0x17 : sharedSize;
                         // The spin box is overwritten only when the selected column has no fixed
                         // size, so a hand-set value stays visible.
-                        this.columnWNumericUpDown.Value = flag ? ((decimal)((num4 <= 0) ? 0x17 : num4)) : this.columnWNumericUpDown.Value;
+                        this.columnWNumericUpDown.Value = selectedIsAutoSized ? ((decimal)((sharedSize <= 0) ? 0x17 : sharedSize)) : this.columnWNumericUpDown.Value;
                     }
                 }
                 else
                 {
                     this.dbUnitType.column_width = (int)this.columnWNumericUpDown.Value;
-                    num = 0;
-                    num2 = 0;
-                    for (num3 = 0; num3 < this.dbUnitType.Items.Count; num3++)
+                    fixedTotal = 0;
+                    fixedCount = 0;
+                    for (itemIndex = 0; itemIndex < this.dbUnitType.Items.Count; itemIndex++)
                     {
-                        object obj3 = this.dbUnitType.Items[num3];
-                        if (obj3 is Alrerel.Xml.DbSpecifyRowType)
+                        object entry = this.dbUnitType.Items[itemIndex];
+                        if (entry is Alrerel.Xml.DbSpecifyRowType)
                         {
-                            Alrerel.Xml.DbSpecifyRowType type2 = (Alrerel.Xml.DbSpecifyRowType)obj3;
-                            if ((type2.edit_size == 1) && FormPublicMethod.OnConvertStringToBool(type2.display))
+                            Alrerel.Xml.DbSpecifyRowType row = (Alrerel.Xml.DbSpecifyRowType)entry;
+                            if ((row.edit_size == 1) && FormPublicMethod.OnConvertStringToBool(row.display))
                             {
-                                num += type2.column_width;
-                                num2++;
-                                if (num3 == selectedIndex)
+                                fixedTotal += row.column_width;
+                                fixedCount++;
+                                if (itemIndex == selectedIndex)
                                 {
-                                    flag = false;
+                                    selectedIsAutoSized = false;
                                 }
                             }
                         }
                     }
-                    if (count > num2)
+                    if (count > fixedCount)
                     {
-                        num4 = ((this.dbType.w - num) - ((count + 1) * this.dbUnitType.line_width)) / (count - num2);
-                        this.dbUnitType.column_width = (num4 <= 0) ? 0x17 : num4;
-                        this.columnWNumericUpDown.Value = flag ? ((decimal)((num4 <= 0) ? 0x17 : num4)) : this.columnWNumericUpDown.Value;
+                        sharedSize = ((this.dbType.w - fixedTotal) - ((count + 1) * this.dbUnitType.line_width)) / (count - fixedCount);
+                        this.dbUnitType.column_width = (sharedSize <= 0) ? 0x17 : sharedSize;
+                        this.columnWNumericUpDown.Value = selectedIsAutoSized ? ((decimal)((sharedSize <= 0) ? 0x17 : sharedSize)) : this.columnWNumericUpDown.Value;
                     }
                 }
 
@@ -2108,8 +2100,8 @@ namespace LedshowYQ.PopView
                             }
                         }
                         this.specifyCellType = cellType;
-                        int num = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
-                        this.dbUnitType.row_height = (int)(((decimal)num - this.headerWHNumericUpDown.Value) / this.displayColumnNumericUpDown.Value);
+                        int innerHeight = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
+                        this.dbUnitType.row_height = (int)(((decimal)innerHeight - this.headerWHNumericUpDown.Value) / this.displayColumnNumericUpDown.Value);
                         if (this.potocol == 2)
                         {
                             this.comboBoxHeaderFontName.Enabled = true;
@@ -2125,8 +2117,8 @@ namespace LedshowYQ.PopView
                         // back to match.
                         this.dbUnitType.row_count = (this.displayColumnNumericUpDown.Value <= 0M) ? 1 : ((int)this.displayColumnNumericUpDown.Value);
                         this.displayColumnNumericUpDown.Value = this.dbUnitType.row_count;
-                        int num2 = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
-                        this.dbUnitType.row_height = (int)(((decimal)num2) / this.displayColumnNumericUpDown.Value);
+                        int innerHeight = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
+                        this.dbUnitType.row_height = (int)(((decimal)innerHeight) / this.displayColumnNumericUpDown.Value);
                         this.comboBoxHeaderFontName.Enabled = false;
                     }
                     this.OnCultSize(this.rowToColumnChangeCheckBox.Checked, null);
@@ -2194,19 +2186,18 @@ namespace LedshowYQ.PopView
 
                     int value = tag.column_width;
                     index = 0;
-                    foreach (object i in this.dbUnitType.Items)
+                    foreach (object entry in this.dbUnitType.Items)
                     {
-                        object o2 = i;
-                        if (o2 is Alrerel.Xml.DbSpecifyRowType)
+                        if (entry is Alrerel.Xml.DbSpecifyRowType)
                         {
-                            Alrerel.Xml.DbSpecifyRowType dich = (Alrerel.Xml.DbSpecifyRowType)o2;
-                            if (!FormPublicMethod.OnConvertStringToBool(dich.display))
+                            Alrerel.Xml.DbSpecifyRowType row = (Alrerel.Xml.DbSpecifyRowType)entry;
+                            if (!FormPublicMethod.OnConvertStringToBool(row.display))
                             {
                                 continue;
                             }
-                            if (dich.edit_size == 1)
+                            if (row.edit_size == 1)
                             {
-                                value += (this.rowToColumnChangeCheckBox.Checked) ? dich.row_height : dich.column_width;
+                                value += (this.rowToColumnChangeCheckBox.Checked) ? row.row_height : row.column_width;
                             }
                             else
                             {
@@ -2214,29 +2205,28 @@ namespace LedshowYQ.PopView
                             }
                         }
                     }
-                    int num2 = this.dbType.w - value;
+                    int freeSpace = this.dbType.w - value;
                     // Throws when every displayed column is fixed. The catch then clears isConfig
                     // and logs the error.
-                    int num3 = num2 / index;
-                    foreach (object obj3 in this.dbUnitType.Items)
+                    int sharedSize = freeSpace / index;
+                    foreach (object entry in this.dbUnitType.Items)
                     {
-                        object obj4 = obj3;
-                        if (obj4 is Alrerel.Xml.DbSpecifyRowType)
+                        if (entry is Alrerel.Xml.DbSpecifyRowType)
                         {
-                            Alrerel.Xml.DbSpecifyRowType type2 = (Alrerel.Xml.DbSpecifyRowType)obj4;
-                            if (!FormPublicMethod.OnConvertStringToBool(type2.display))
+                            Alrerel.Xml.DbSpecifyRowType row = (Alrerel.Xml.DbSpecifyRowType)entry;
+                            if (!FormPublicMethod.OnConvertStringToBool(row.display))
                             {
                                 continue;
                             }
-                            if (type2.edit_size == 0)
+                            if (row.edit_size == 0)
                             {
                                 if (this.rowToColumnChangeCheckBox.Checked)
                                 {
-                                    type2.row_height = num3;
+                                    row.row_height = sharedSize;
                                 }
                                 else
                                 {
-                                    type2.column_width = num3;
+                                    row.column_width = sharedSize;
                                 }
                             }
                         }
@@ -2259,27 +2249,26 @@ namespace LedshowYQ.PopView
         {
             try
             {
-                List<string> list2;
+                List<string> tableNames;
                 int index;
                 if (this.showAllCheckBox.Checked)
                 {
-                    foreach (string str in this.databases)
+                    foreach (string databaseName in this.databases)
                     {
-                        if (GobalData.DisplayDBTableFilter.Contains(str))
+                        if (GobalData.DisplayDBTableFilter.Contains(databaseName))
                         {
-                            list2 = new List<string>();
-                            this.obj.DBName = str;
-                            list2.AddRange(this.aUtils.OnSearchTables(str));
+                            tableNames = new List<string>();
+                            this.obj.DBName = databaseName;
+                            tableNames.AddRange(this.aUtils.OnSearchTables(databaseName));
                             index = 0;
-                            foreach (string str2 in list2)
+                            foreach (string tableName in tableNames)
                             {
-                                string str3 = str2;
                                 DatabaseColumnInfo info = new DatabaseColumnInfo();
                                 info.IsCustom = false;
                                 info.Order = index;
-                                info.Name = str3;
-                                info.AliaseName = str3;
-                                info.DBName = str;
+                                info.Name = tableName;
+                                info.AliaseName = tableName;
+                                info.DBName = databaseName;
                                 this.sqlComboBox.Items.Add(info);
                                 index++;
                             }
@@ -2288,21 +2277,21 @@ namespace LedshowYQ.PopView
                 }
                 else
                 {
-                    IList<DatabaseColumnInfo> list = new List<DatabaseColumnInfo>();
-                    foreach (string str4 in GobalData.DisplayDBTableFilter)
+                    IList<DatabaseColumnInfo> filteredItems = new List<DatabaseColumnInfo>();
+                    foreach (string filteredDatabase in GobalData.DisplayDBTableFilter)
                     {
                         for (int i = 0; i < this.sqlComboBox.Items.Count; i++)
                         {
                             DatabaseColumnInfo item = (DatabaseColumnInfo)this.sqlComboBox.Items[i];
-                            if (str4.Equals(item.DBName))
+                            if (filteredDatabase.Equals(item.DBName))
                             {
-                                list.Add(item);
+                                filteredItems.Add(item);
                             }
                         }
                     }
-                    for (index = 0; index < list.Count; index++)
+                    for (index = 0; index < filteredItems.Count; index++)
                     {
-                        this.sqlComboBox.Items.Remove(list[index]);
+                        this.sqlComboBox.Items.Remove(filteredItems[index]);
                     }
                 }
             }
