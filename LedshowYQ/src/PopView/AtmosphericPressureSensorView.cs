@@ -1084,9 +1084,9 @@ namespace LedshowYQ.PopView
                 if ((broderNode != null) && (broderNode.Obj.broder_unit != null) && (broderNode.Obj.broder_unit.Count > 0))
                 {
                     selectBroderUnit = (BroderUnitType)broderNode.Obj.broder_unit[0];
-                    string text = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
-                    borderStyleCmb.SelectedItem = text.Replace("M", "");
-                    string text2 = "";
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
+                    string effectName = "";
                     if (selectBroderUnit.flicker_grade != 0)
                     {
                         // When flicker is on, stored effects 0x3e, 0x3f and 0x40 are shown under
@@ -1094,26 +1094,26 @@ namespace LedshowYQ.PopView
                         // default-unit branch map the other way when storing.
                         if (selectBroderUnit.display_effects == 0x3e)
                         {
-                            text2 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x41, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x41, 3);
                         }
                         else if (selectBroderUnit.display_effects == 0x3f)
                         {
-                            text2 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x42, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x42, 3);
                         }
                         else if (selectBroderUnit.display_effects == 0x40)
                         {
-                            text2 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x43, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x43, 3);
                         }
                         else
                         {
-                            text2 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                         }
                     }
                     else
                     {
-                        text2 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
+                        effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                     }
-                    this.borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(text2);
+                    this.borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(effectName);
                     // Speed and width are stored from 1 while list indexes start at 0, so a stored
                     // speed of 5 selects index 4.
                     this.borderSpeedCmb.SelectedIndex = selectBroderUnit.display_speed - 1;
@@ -1121,7 +1121,7 @@ namespace LedshowYQ.PopView
                     // A texture width of zero or less is replaced by 0x40, the same width the
                     // border bitmap is scaled to.
                     selectBroderUnit.texture_w = (selectBroderUnit.texture_w <= 0) ? 0x40 : selectBroderUnit.texture_w;
-                    string text3 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
+                    string borderFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
                     // Styles after index 15, except the last item, only come in width 8, so the
                     // width list is locked to index 7 and the unit's width is forced to 8 to
                     // match.
@@ -1156,7 +1156,7 @@ namespace LedshowYQ.PopView
                     {
                         // The stored style image is scaled to 64 pixels wide and border_w pixels
                         // high before the preview uses it.
-                        Bitmap bmp = FormPublicMethod.OnConvertPicture(text3, new Size(0x40, (int)selectBroderUnit.border_w), 0);
+                        Bitmap bmp = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(0x40, (int)selectBroderUnit.border_w), 0);
                         bmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
@@ -1173,34 +1173,34 @@ namespace LedshowYQ.PopView
                     this.borderEffectsCmb.SelectedIndex = 2;
                     this.borderSpeedCmb.SelectedIndex = 4;
                     this.styleSizeCmb.SelectedIndex = 3;
-                    string str4 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
-                    int num = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
+                    string borderFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
+                    int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
                     tempBroderUnit.border_w = this.styleSizeCmb.SelectedIndex + 1;
                     tempBroderUnit.unique_identifier = GlobalHelper.OnCreateGuid();
-                    if (num == 0x41)
+                    if (effectIndex == 0x41)
                     {
                         tempBroderUnit.display_effects = 0x3e;
                     }
-                    else if (num == 0x42)
+                    else if (effectIndex == 0x42)
                     {
                         tempBroderUnit.display_effects = 0x3f;
                     }
-                    else if (num == 0x43)
+                    else if (effectIndex == 0x43)
                     {
                         tempBroderUnit.display_effects = 0x40;
                     }
                     else
                     {
-                        tempBroderUnit.display_effects = num;
+                        tempBroderUnit.display_effects = effectIndex;
                     }
                     tempBroderUnit.display_speed = this.borderSpeedCmb.SelectedIndex + 1;
                     tempBroderUnit.duration = 5;
-                    tempBroderUnit.file_path = str4;
+                    tempBroderUnit.file_path = borderFilePath;
                     tempBroderUnit.flickerfile_path = "";
                     tempBroderUnit.texture_w = 0x40;
                     // The flicker grade is 0 for effects 0x3e to 0x40 and 4 for all others, the
                     // same rule used when the effect is changed.
-                    if (((num == 0x3e) || (num == 0x3f)) || (num == 0x40))
+                    if (((effectIndex == 0x3e) || (effectIndex == 0x3f)) || (effectIndex == 0x40))
                     {
                         tempBroderUnit.flicker_grade = 0;
                     }
@@ -1210,7 +1210,7 @@ namespace LedshowYQ.PopView
                     }
                     if (this.borderCheckBox.Checked)
                     {
-                        if ((num == 0x3e) || num == 0x41)
+                        if ((effectIndex == 0x3e) || effectIndex == 0x41)
                         {
                             this.borderSpeedCmb.Enabled = false;
                         }
@@ -1221,20 +1221,20 @@ namespace LedshowYQ.PopView
                     }
                     broderNode.Obj.broder_unit.Add(tempBroderUnit);
                     selectBroderUnit = tempBroderUnit;
-                    string str5 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
+                    string convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
                     string key = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    str5 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key;
-                    if (!File.Exists(str5))
+                    convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key;
+                    if (!File.Exists(convertedFilePath))
                     {
-                        Bitmap bmp = FormPublicMethod.OnConvertPicture(str4, new Size(0x40, (int)selectBroderUnit.border_w), 0);
-                        bmp.Save(str5.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        Bitmap bmp = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(0x40, (int)selectBroderUnit.border_w), 0);
+                        bmp.Save(convertedFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
                     }
                     int effectId = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
                     // The preview speed argument is the list position plus 9, so list indexes 0 to
                     // 7 map to 9 to 16.
-                    LedScreen.AddBolderObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.sensorType.unique_identifier, str5, "", effectId, (this.borderSpeedCmb.SelectedIndex + 1) + 8, 4, this.sensorNode.Obj.broder_enable);
+                    LedScreen.AddBolderObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.sensorType.unique_identifier, convertedFilePath, "", effectId, (this.borderSpeedCmb.SelectedIndex + 1) + 8, 4, this.sensorNode.Obj.broder_enable);
                 }
                 updating = false;
                 // Rebuilt after updating is cleared so the cached struct reflects any values
@@ -2046,12 +2046,12 @@ namespace LedshowYQ.PopView
                 this.updating = true;
                 this.borderEffectsCmb.Items.Clear(); ;
                 int key = 0;
-                string str2 = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> pair in GobalData.BorderDisplayEffects)
                 {
                     key = pair.Key;
-                    str2 = GobalData.allcatalog.GetString(pair.Value);
-                    this.borderEffectsCmb.Items.Add(str2);
+                    effectName = GobalData.allcatalog.GetString(pair.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 this.updating = wasUpdating;
             }

@@ -898,32 +898,32 @@ namespace LedshowYQ.PopView
                     this.borderEffectsCmb.SelectedIndex = 2;
                     this.borderSpeedCmb.SelectedIndex = 4;
                     this.styleSizeCmb.SelectedIndex = 3;
-                    string str4 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
-                    int num3 = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
+                    string borderFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
+                    int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
                     type.border_w = this.styleSizeCmb.SelectedIndex + 1;
                     type.unique_identifier = GlobalHelper.OnCreateGuid();
-                    if (num3 == 0x41)
+                    if (effectIndex == 0x41)
                     {
                         type.display_effects = 0x3e;
                     }
-                    else if (num3 == 0x42)
+                    else if (effectIndex == 0x42)
                     {
                         type.display_effects = 0x3f;
                     }
-                    else if (num3 == 0x43)
+                    else if (effectIndex == 0x43)
                     {
                         type.display_effects = 0x40;
                     }
                     else
                     {
-                        type.display_effects = num3;
+                        type.display_effects = effectIndex;
                     }
                     type.display_speed = this.borderSpeedCmb.SelectedIndex + 1;
                     type.duration = 5;
-                    type.file_path = str4;
+                    type.file_path = borderFilePath;
                     type.flickerfile_path = "";
                     type.texture_w = 0x40;
-                    if (((num3 == 0x3e) || (num3 == 0x3f)) || (num3 == 0x40))
+                    if (((effectIndex == 0x3e) || (effectIndex == 0x3f)) || (effectIndex == 0x40))
                     {
                         type.flicker_grade = 0;
                     }
@@ -933,7 +933,7 @@ namespace LedshowYQ.PopView
                     }
                     if (this.borderCheckBox.Checked)
                     {
-                        if ((num3 == 0x3e) || (num3 == 0x41))
+                        if ((effectIndex == 0x3e) || (effectIndex == 0x41))
                         {
                             this.borderSpeedCmb.Enabled = false;
                         }
@@ -947,20 +947,20 @@ namespace LedshowYQ.PopView
                         this.broderNode.Obj.broder_unit.Add(type);
                     }
                     this.selectBroderUnit = type;
-                    string str5 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
+                    string convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
                     string picName = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
-                    str5 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName;
-                    if (!File.Exists(str5))
+                    convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + picName;
+                    if (!File.Exists(convertedFilePath))
                     {
-                        Bitmap bitmap = FormPublicMethod.OnConvertPicture(str4, new Size(0x40, this.selectBroderUnit.border_w), 0);
-                        bitmap.Save(str5.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        Bitmap bitmap = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(0x40, this.selectBroderUnit.border_w), 0);
+                        bitmap.Save(convertedFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bitmap.Dispose();
                         bitmap = null;
                     }
-                    int num4 = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
+                    int effectId = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
                     // The preview takes the speed offset by 8. For example, speed entry 5 (index
                     // 4) is sent as 13. ChangeBolder uses the same offset.
-                    LedScreen.AddBolderObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.sensorType.unique_identifier, str5, "", num4, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, this.sensorNode.Obj.broder_enable);
+                    LedScreen.AddBolderObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.sensorType.unique_identifier, convertedFilePath, "", effectId, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, this.sensorNode.Obj.broder_enable);
                 }
                 // updating is cleared only at this point, so the value assignments above do not
                 // trigger saves back into the node.
@@ -1645,8 +1645,8 @@ namespace LedshowYQ.PopView
                 // The wiring picture is chosen by device name, with "(down)" or "(up)" added only
                 // when two interfaces are listed. For example, a device named D on interface 0
                 // loads "D(down).jpg".
-                string str = GobalData.appPath + @"\image\sensor\atmo\" + this.screenInfo.Obj.device_name + ((this.comboBoxSensorAddr.Items.Count > 1) ? ((this.comboBoxSensorAddr.SelectedIndex == 0) ? "(down)" : "(up)") : "") + ".jpg";
-                using (FileStream stream = File.OpenRead(str))
+                string path = GobalData.appPath + @"\image\sensor\atmo\" + this.screenInfo.Obj.device_name + ((this.comboBoxSensorAddr.Items.Count > 1) ? ((this.comboBoxSensorAddr.SelectedIndex == 0) ? "(down)" : "(up)") : "") + ".jpg";
+                using (FileStream stream = File.OpenRead(path))
                 {
                     using (Image source = Image.FromStream(stream))
                     {
@@ -1672,12 +1672,12 @@ namespace LedshowYQ.PopView
                 this.updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int key = 0;
-                string str = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> pair in GobalData.BorderDisplayEffects)
                 {
                     key = pair.Key;
-                    str = GobalData.allcatalog.GetString(pair.Value);
-                    this.borderEffectsCmb.Items.Add(str);
+                    effectName = GobalData.allcatalog.GetString(pair.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 this.updating = wasUpdating;
             }

@@ -1311,12 +1311,12 @@ namespace LedshowYQ.PopView
                 this.updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int i = 0;
-                string str = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> kvp in GobalData.BorderDisplayEffects)
                 {
                     i = kvp.Key;
-                    str = GobalData.allcatalog.GetString(kvp.Value);
-                    borderEffectsCmb.Items.Add(str);
+                    effectName = GobalData.allcatalog.GetString(kvp.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 this.updating = wasUpdating;
             }

@@ -994,10 +994,10 @@ namespace LedshowYQ.PopView
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
                     //边框适配
-                    string str = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // The saved path's file name is "M" plus the list text. Every "M" in the name
                     // is removed to find the matching item.
-                    borderStyleCmb.SelectedItem = str.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     //显示效果
                     string effectStr = "";
                     // A non-zero flicker_grade means the stored effect 62/63/64 is shown under the

@@ -300,10 +300,10 @@ namespace LedshowYQ.PopView
                 if (broderNode != null && broderNode.Obj.broder_unit != null && broderNode.Obj.broder_unit.Count > 0)
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string str2 = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // Style names are file names without the "M" prefix. This strips it to match
                     // the combo items.
-                    borderStyleCmb.SelectedItem = str2.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     string effect = "";
                     // When flicker_grade is not 0, stored effects 62, 63 and 64 are shown as list
                     // effects 65, 66 and 67. This is the reverse of the mapping applied when
@@ -1263,12 +1263,12 @@ namespace LedshowYQ.PopView
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int index = 0;
-                string str = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> pair in GobalData.BorderDisplayEffects)
                 {
                     index = pair.Key;
-                    str = GobalData.allcatalog.GetString(pair.Value);
-                    borderEffectsCmb.Items.Add(str);
+                    effectName = GobalData.allcatalog.GetString(pair.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = wasUpdating;
             }
