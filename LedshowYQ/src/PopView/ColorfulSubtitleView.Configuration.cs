@@ -107,10 +107,10 @@ namespace LedshowYQ.PopView
                 this.selectUnit = null;
                 this.hollowListBox.Items.Clear();
                 this.unitListBox.Items.Clear();
-                // num numbers the hollow style units and num2 numbers the text units. Each list
+                // styleOrder numbers the hollow style units and textOrder numbers the text units. Each list
                 // gets its own 0-based order that follows the position in Items.
-                int num = 0;
-                int num2 = 0;
+                int styleOrder = 0;
+                int textOrder = 0;
                 for (int i = 0; i < this.pictureType.Items.Count; i++)
                 {
                     if (this.pictureType.Items[i] is PictureColorfulUnitType)
@@ -119,22 +119,22 @@ namespace LedshowYQ.PopView
                         // These controls are switched on only when at least one text unit exists.
                         this.cmbDisplayEffects.Enabled = true;
                         this.numUpDownStayTime.Enabled = true;
-                        item.order = num2;
+                        item.order = textOrder;
                         this.unitListBox.Items.Add(item);
-                        num2++;
+                        textOrder++;
                     }
                     else if (this.pictureType.Items[i] is PictureColorfulStyleUnitType)
                     {
-                        PictureColorfulStyleUnitType type2 = (PictureColorfulStyleUnitType) this.pictureType.Items[i];
-                        type2.order = num;
-                        this.hollowListBox.Items.Add(type2);
-                        num++;
+                        PictureColorfulStyleUnitType hollowUnit = (PictureColorfulStyleUnitType) this.pictureType.Items[i];
+                        hollowUnit.order = styleOrder;
+                        this.hollowListBox.Items.Add(hollowUnit);
+                        styleOrder++;
                     }
                     else if (this.pictureType.Items[i] is PictureColorfulBGType)
                     {
-                        PictureColorfulBGType type3 = (PictureColorfulBGType) this.pictureType.Items[i];
+                        PictureColorfulBGType bgUnit = (PictureColorfulBGType) this.pictureType.Items[i];
                         // When Items holds more than one background unit, the last one wins.
-                        this.selectBGUnit = type3;
+                        this.selectBGUnit = bgUnit;
                     }
                 }
                 this.mutilCheckBox.Checked = FormPublicMethod.OnConvertStringToBool(this.pictureType.layout.ToString());
@@ -148,16 +148,16 @@ namespace LedshowYQ.PopView
                     PictureColorfulUnitType selectedItem = (PictureColorfulUnitType) this.unitListBox.SelectedItem;
                     // The stored effect index is mapped to its name and then translated, because
                     // the combo lists translated names. The index is then read back from the shown
-                    // name, so num4 follows what the combo actually shows.
+                    // name, so effectIndex follows what the combo actually shows.
                     this.cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectedItem.display_effects, 0));
-                    int num4 = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);
+                    int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);
                     // These effect indices pick wave list mode 2, the next group picks mode 1, and
                     // all others pick mode 0.
-                    if (((num4 == 0x2c) || (num4 == 0x2d)) || ((num4 == 3) || (num4 == 4)))
+                    if (((effectIndex == 0x2c) || (effectIndex == 0x2d)) || ((effectIndex == 3) || (effectIndex == 4)))
                     {
                         this.OnInitWaveEffects(2);
                     }
-                    else if ((((num4 == 0x2e) || (num4 == 0x2f)) || (num4 == 5)) || (num4 == 6))
+                    else if ((((effectIndex == 0x2e) || (effectIndex == 0x2f)) || (effectIndex == 5)) || (effectIndex == 6))
                     {
                         this.OnInitWaveEffects(1);
                     }
@@ -168,13 +168,13 @@ namespace LedshowYQ.PopView
                     // Effects 3 to 6 and 0x2c to 0x2f refill the speed list with mode 4 and enable
                     // it. Effects 0 and 2 disable it. Any other effect leaves the enabled state as
                     // it was.
-                    if (((num4 > 2) && (num4 <= 6)) || ((num4 >= 0x2c) && (num4 <= 0x2f)))
+                    if (((effectIndex > 2) && (effectIndex <= 6)) || ((effectIndex >= 0x2c) && (effectIndex <= 0x2f)))
                     {
                         this.InitDisplaySpeed(4);
                         this.updating = true;
                         this.unitDisplaySpeedCmb.Enabled = true;
                     }
-                    else if ((num4 == 0) || (num4 == 2))
+                    else if ((effectIndex == 0) || (effectIndex == 2))
                     {
                         this.unitDisplaySpeedCmb.Enabled = false;
                     }
@@ -183,11 +183,11 @@ namespace LedshowYQ.PopView
                     // index n-1. A value of 0 or below maps to index 0.
                     this.unitDisplaySpeedCmb.SelectedIndex = (selectedItem.display_speed <= 0) ? 0 : (selectedItem.display_speed - 1);
                     // Stay time is disabled only for the 0x2c to 0x2f effects.
-                    if ((num4 >= 0x2c) && (num4 <= 0x2f))
+                    if ((effectIndex >= 0x2c) && (effectIndex <= 0x2f))
                     {
                         this.numUpDownStayTime.Enabled = false;
                     }
-                    else if ((num4 > 2) && (num4 <= 6))
+                    else if ((effectIndex > 2) && (effectIndex <= 6))
                     {
                         this.numUpDownStayTime.Enabled = true;
                     }
@@ -280,24 +280,24 @@ namespace LedshowYQ.PopView
                 this.OnShowColorCount((int) this.countNumericUpDown.Value);
                 if (this.hollowListBox.Items.Count > 0)
                 {
-                    PictureColorfulStyleUnitType type4;
+                    PictureColorfulStyleUnitType hollowUnit;
                     this.hollowListBox.SelectedIndex = 0;
-                    type4 = (PictureColorfulStyleUnitType) this.hollowListBox.SelectedItem;
+                    hollowUnit = (PictureColorfulStyleUnitType) this.hollowListBox.SelectedItem;
                     // Only the 0x2c to 0x2f and 3 to 6 ranges change the stay-time enabled state.
                     // Other effects keep it as it was.
-                    int num5 = type4.display_effects;
-                    if ((num5 >= 0x2c) && (num5 <= 0x2f))
+                    int effectIndex = hollowUnit.display_effects;
+                    if ((effectIndex >= 0x2c) && (effectIndex <= 0x2f))
                     {
                         this.hollowStayTimeCmb.Enabled = false;
                     }
-                    else if ((num5 > 2) && (num5 <= 6))
+                    else if ((effectIndex > 2) && (effectIndex <= 6))
                     {
                         this.hollowStayTimeCmb.Enabled = true;
                     }
-                    this.hollowStayTimeCmb.Value = type4.stay_time;
-                    this.hollowDisplaySpeedCmb.SelectedIndex = (type4.display_speed <= 0) ? 0 : (type4.display_speed - 1);
-                    this.hollowDisplayEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(type4.display_effects, 0));
-                    this.selectHollowUnit = type4;
+                    this.hollowStayTimeCmb.Value = hollowUnit.stay_time;
+                    this.hollowDisplaySpeedCmb.SelectedIndex = (hollowUnit.display_speed <= 0) ? 0 : (hollowUnit.display_speed - 1);
+                    this.hollowDisplayEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(hollowUnit.display_effects, 0));
+                    this.selectHollowUnit = hollowUnit;
                     // The old preview bitmap is disposed before it is replaced, so GDI handles do
                     // not pile up across repeated loads.
                     if (this.colorfulPictureBox.Image != null)
@@ -307,33 +307,33 @@ namespace LedshowYQ.PopView
                     }
                     try
                     {
-                        IList<Color> list = new List<Color>();
-                        IList<float> list2 = new List<float>();
-                        float num6 = 0f;
+                        IList<Color> colors = new List<Color>();
+                        IList<float> stops = new List<float>();
+                        float stop = 0f;
                         // With a count of 7 the step is about 0.143, so the stops run 0, 0.143,
                         // ..., 0.857.
-                        float num7 = 1f / ((float) this.countNumericUpDown.Value);
-                        int num8 = 1;
-                        while (num8 <= this.countNumericUpDown.Value)
+                        float step = 1f / ((float) this.countNumericUpDown.Value);
+                        int colorNumber = 1;
+                        while (colorNumber <= this.countNumericUpDown.Value)
                         {
-                            string str = "color" + num8 + "ComboBox";
+                            string comboName = "color" + colorNumber + "ComboBox";
                             foreach (Control control in this.colorsPanel.Controls)
                             {
-                                if (control.Name.Equals(str))
+                                if (control.Name.Equals(comboName))
                                 {
-                                    ColorCombox o = (ColorCombox) control;
-                                    list.Add(o.SelectColor);
-                                    list2.Add(num6);
-                                    num6 += num7;
+                                    ColorCombox colorCombo = (ColorCombox) control;
+                                    colors.Add(colorCombo.SelectColor);
+                                    stops.Add(stop);
+                                    stop += step;
                                 }
                             }
-                            num8++;
+                            colorNumber++;
                         }
                         // The last stop is forced to exactly 1 so the gradient reaches the far
                         // edge, for example 0.857 becomes 1. If no colour combos were found, the
                         // list is empty and this line throws, and the catch logs it.
-                        list2[list2.Count - 1] = 1f;
-                        this.colorfulPictureBox.Image = GobalData.ColorfulPicUtil.OnDrawColorful(this.pictureType.w, this.pictureType.h, list.ToArray<Color>(), list2.ToArray<float>(), this.linergradientModeComboBox.SelectedIndex);
+                        stops[stops.Count - 1] = 1f;
+                        this.colorfulPictureBox.Image = GobalData.ColorfulPicUtil.OnDrawColorful(this.pictureType.w, this.pictureType.h, colors.ToArray<Color>(), stops.ToArray<float>(), this.linergradientModeComboBox.SelectedIndex);
                     }
                     catch (Exception exception2)
                     {
@@ -348,35 +348,35 @@ namespace LedshowYQ.PopView
                     // Default hollow settings are set before OnAddClick, which is expected to
                     // build a new hollow unit from these control values.
                     this.hollowDisplayEffectsCmb.SelectedIndex = 4;
-                    IList<Color> list3 = new List<Color>();
-                    IList<float> list4 = new List<float>();
-                    float num9 = 0f;
-                    float num10 = (float) (1f / ((float) ((float) this.countNumericUpDown.Value)));
+                    IList<Color> colors = new List<Color>();
+                    IList<float> stops = new List<float>();
+                    float stop = 0f;
+                    float step = (float) (1f / ((float) ((float) this.countNumericUpDown.Value)));
                     for (int j = 1; j <= this.countNumericUpDown.Value; j++)
                     {
-                        string str2 = "color" + j + "ComboBox";
+                        string comboName = "color" + j + "ComboBox";
                         foreach (Control control in this.colorsPanel.Controls)
                         {
-                            if (control.Name.Equals(str2))
+                            if (control.Name.Equals(comboName))
                             {
-                                ColorCombox combox2 = (ColorCombox) control;
-                                list3.Add(combox2.SelectColor);
-                                list4.Add(num9);
-                                num9 += num10;
+                                ColorCombox colorCombo = (ColorCombox) control;
+                                colors.Add(colorCombo.SelectColor);
+                                stops.Add(stop);
+                                stop += step;
                             }
                         }
                     }
                     // Unlike the branch above, this one has no local try, so an empty stop list
                     // here ends up in the outer catch and cuts the rest of the load short.
-                    list4[list4.Count - 1] = 1f;
-                    this.colorfulPictureBox.Image = GobalData.ColorfulPicUtil.OnDrawColorful(this.pictureType.w, this.pictureType.h, list3.ToArray<Color>(), list4.ToArray<float>(), this.linergradientModeComboBox.SelectedIndex);
-                    int num11 = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.hollowDisplayEffectsCmb.SelectedItem.ToString(), 0);
-                    if ((num11 >= 0x2c) && (num11 <= 0x2f))
+                    stops[stops.Count - 1] = 1f;
+                    this.colorfulPictureBox.Image = GobalData.ColorfulPicUtil.OnDrawColorful(this.pictureType.w, this.pictureType.h, colors.ToArray<Color>(), stops.ToArray<float>(), this.linergradientModeComboBox.SelectedIndex);
+                    int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.hollowDisplayEffectsCmb.SelectedItem.ToString(), 0);
+                    if ((effectIndex >= 0x2c) && (effectIndex <= 0x2f))
                     {
                         this.hollowStayTimeCmb.Value = 0M;
                         this.hollowStayTimeCmb.Enabled = false;
                     }
-                    else if ((num11 > 2) && (num11 <= 6))
+                    else if ((effectIndex > 2) && (effectIndex <= 6))
                     {
                         // When a 3 to 6 effect is chosen, the default stay time is 5 seconds. The
                         // 0x2c to 0x2f effects get 0 and the control is disabled.
@@ -407,7 +407,7 @@ namespace LedshowYQ.PopView
                         this.bgDirectionCmb.SelectedIndex = 0;
                         // Size, speed and density are stored from 1 and the effect and texture are
                         // stored from 0, matching the index-1 read-back below.
-                        PictureColorfulBGType type5 = new PictureColorfulBGType {
+                        PictureColorfulBGType bgUnit = new PictureColorfulBGType {
                             order = 0,
                             display_effects = this.bgDisplayEffectsCmb.SelectedIndex,
                             display_speed = this.bgDisplaySpeedCmb.SelectedIndex + 1,
@@ -417,20 +417,20 @@ namespace LedshowYQ.PopView
                             display_pic = this.textureCmb.SelectedIndex,
                             unique_identifier = GlobalHelper.OnCreateGuid()
                         };
-                        this.selectBGUnit = type5;
-                        ColorTextBgUnitNode item = new ColorTextBgUnitNode(type5) {
+                        this.selectBGUnit = bgUnit;
+                        ColorTextBgUnitNode item = new ColorTextBgUnitNode(bgUnit) {
                             Parent = this.pictureNode
                         };
                         this.pictureNode.Children.Add(item);
-                        this.pictureType.Items.Add(type5);
-                        int direction = GobalData.OnGetAnimationDirection(type5.direction);
-                        string str3 = AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
+                        this.pictureType.Items.Add(bgUnit);
+                        int direction = GobalData.OnGetAnimationDirection(bgUnit.direction);
+                        string animationFolder = AppDomain.CurrentDomain.BaseDirectory + @"image\animation\";
                         // Texture index n becomes a two-digit file name, for example 3 becomes
                         // 03.png. Indices from 0x2e up use .gif instead.
-                        this.selectBGUnit.display_pic_path = str3 + type5.display_pic.ToString().PadLeft(2, '0') + ((type5.display_pic >= 0x2e) ? ".gif" : ".png");
+                        this.selectBGUnit.display_pic_path = animationFolder + bgUnit.display_pic.ToString().PadLeft(2, '0') + ((bgUnit.display_pic >= 0x2e) ? ".gif" : ".png");
                         // The rectangle is given as left, top, right and bottom, and transparency
                         // is converted from a percentage to 0 to 1, for example 80 becomes 0.8f.
-                        LedScreen.AddParticleObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, type5.unique_identifier, this.pictureNode.Obj.unique_identifier, this.pictureNode.Obj.x, this.pictureNode.Obj.y, this.pictureNode.Obj.x + this.pictureNode.Obj.w, this.pictureNode.Obj.y + this.pictureNode.Obj.h, (float) (this.pictureNode.Obj.transparency / 100.0), this.pictureNode.Obj.z_order, this.selectBGUnit.display_pic_path, type5.display_effects, type5.display_speed, type5.display_density, type5.display_size, direction);
+                        LedScreen.AddParticleObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, bgUnit.unique_identifier, this.pictureNode.Obj.unique_identifier, this.pictureNode.Obj.x, this.pictureNode.Obj.y, this.pictureNode.Obj.x + this.pictureNode.Obj.w, this.pictureNode.Obj.y + this.pictureNode.Obj.h, (float) (this.pictureNode.Obj.transparency / 100.0), this.pictureNode.Obj.z_order, this.selectBGUnit.display_pic_path, bgUnit.display_effects, bgUnit.display_speed, bgUnit.display_density, bgUnit.display_size, direction);
                     }
                     this.textureCmb.SelectedIndex = this.selectBGUnit.display_pic;
                     this.bgDisplayEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBGUnit.display_effects, 1));
@@ -454,12 +454,12 @@ namespace LedshowYQ.PopView
                 this.bgDisplaySpeedCmb.Enabled = true;
                 // Background effects 2, 3, 4 and 6 do not use a texture, and effect 13 does not
                 // use speed.
-                int num12 = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.bgDisplayEffectsCmb.SelectedItem.ToString(), 1);
-                if ((((num12 == 2) || (num12 == 3)) || (num12 == 4)) || (num12 == 6))
+                int bgEffectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.bgDisplayEffectsCmb.SelectedItem.ToString(), 1);
+                if ((((bgEffectIndex == 2) || (bgEffectIndex == 3)) || (bgEffectIndex == 4)) || (bgEffectIndex == 6))
                 {
                     this.textureCmb.Enabled = false;
                 }
-                if (num12 == 13)
+                if (bgEffectIndex == 13)
                 {
                     this.bgDisplaySpeedCmb.Enabled = false;
                 }
@@ -483,19 +483,19 @@ namespace LedshowYQ.PopView
                 }
                 if ((this.broderNode != null) && ((this.broderNode.Obj.broder_unit != null) && (this.broderNode.Obj.broder_unit.Count > 0)))
                 {
-                    bool flag = false;
+                    bool registerBorder = false;
                     this.selectBroderUnit = this.broderNode.Obj.broder_unit[0];
-                    string str4 = Path.GetFileNameWithoutExtension(this.selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(this.selectBroderUnit.file_path);
                     // The style name is the file name without its M prefix. If no combo entry
-                    // matches, the first style is used and flag marks that the border has to be
-                    // registered again below.
-                    this.borderStyleCmb.SelectedItem = str4.Replace("M", "");
+                    // matches, the first style is used and registerBorder marks that the border has to
+                    // be registered again below.
+                    this.borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     if ((this.borderStyleCmb.SelectedIndex < 0) || (this.borderStyleCmb.SelectedItem == null))
                     {
                         this.borderStyleCmb.SelectedIndex = 0;
-                        flag = true;
+                        registerBorder = true;
                     }
-                    string str5 = "";
+                    string effectName = "";
                     // When flicker_grade is nonzero, stored effects 0x3e to 0x40 are shown under
                     // the flicker names 0x41 to 0x43. This is the reverse of the mapping used when
                     // a border unit is created below.
@@ -503,26 +503,26 @@ namespace LedshowYQ.PopView
                     {
                         if (this.selectBroderUnit.display_effects == 0x3e)
                         {
-                            str5 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x41, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x41, 3);
                         }
                         else if (this.selectBroderUnit.display_effects == 0x3f)
                         {
-                            str5 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x42, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x42, 3);
                         }
                         else if (this.selectBroderUnit.display_effects == 0x40)
                         {
-                            str5 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x43, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(0x43, 3);
                         }
                         else
                         {
-                            str5 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
                         }
                     }
                     else
                     {
-                        str5 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
+                        effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
                     }
-                    this.borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(str5);
+                    this.borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(effectName);
                     // The speed and width indices assume both stored values are at least 1,
                     // because a 0 gives index -1.
                     this.borderSpeedCmb.SelectedIndex = this.selectBroderUnit.display_speed - 1;
@@ -552,70 +552,70 @@ namespace LedshowYQ.PopView
                     }
                     // Converted strips are cached on disk as M<style>_<width>. They are only
                     // generated when missing, at 64 pixels by the border width.
-                    string str7 = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
-                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str7))
+                    string convertedName = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
+                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName))
                     {
                         Bitmap bitmap = FormPublicMethod.OnConvertPicture(filename, new Size(0x40, this.selectBroderUnit.border_w), 0);
                         if (bitmap != null)
                         {
-                            bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str7).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                            bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             bitmap.Dispose();
                             bitmap = null;
                         }
                     }
-                    if (flag)
+                    if (registerBorder)
                     {
                         int borderActStyle = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
                         // Speed is passed with an offset of 8 on top of the 1-based value, for
                         // example index 4 gives 13.
-                        LedScreen.AddBolderObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.pictureNode.Obj.unique_identifier, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str7, "", borderActStyle, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, this.pictureNode.Obj.broder_enable);
+                        LedScreen.AddBolderObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.pictureNode.Obj.unique_identifier, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "", borderActStyle, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, this.pictureNode.Obj.broder_enable);
                     }
-                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str7, "");
+                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
                 }
                 else
                 {
                     // With no border unit, a default one is built. Effects 0x41 to 0x43 are stored
                     // as 0x3e to 0x40, the base effects get a flicker grade of 0 and the others
                     // get 4.
-                    BroderUnitType type6 = new BroderUnitType();
+                    BroderUnitType newBorderUnit = new BroderUnitType();
                     this.borderStyleCmb.SelectedIndex = 0;
                     this.borderEffectsCmb.SelectedIndex = 2;
                     this.borderSpeedCmb.SelectedIndex = 4;
                     this.styleSizeCmb.SelectedIndex = 3;
                     string path = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
-                    int num14 = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
-                    type6.border_w = this.styleSizeCmb.SelectedIndex + 1;
-                    type6.unique_identifier = GlobalHelper.OnCreateGuid();
-                    if (num14 == 0x41)
+                    int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
+                    newBorderUnit.border_w = this.styleSizeCmb.SelectedIndex + 1;
+                    newBorderUnit.unique_identifier = GlobalHelper.OnCreateGuid();
+                    if (effectIndex == 0x41)
                     {
-                        type6.display_effects = 0x3e;
+                        newBorderUnit.display_effects = 0x3e;
                     }
-                    else if (num14 == 0x42)
+                    else if (effectIndex == 0x42)
                     {
-                        type6.display_effects = 0x3f;
+                        newBorderUnit.display_effects = 0x3f;
                     }
-                    else if (num14 == 0x43)
+                    else if (effectIndex == 0x43)
                     {
-                        type6.display_effects = 0x40;
-                    }
-                    else
-                    {
-                        type6.display_effects = num14;
-                    }
-                    type6.display_speed = this.borderSpeedCmb.SelectedIndex + 1;
-                    type6.duration = 5;
-                    type6.file_path = path;
-                    type6.flickerfile_path = "";
-                    type6.texture_w = 0x40;
-                    if ((num14 == 0x3e) || (num14 == 0x3f) || (num14 == 0x40))
-                    {
-                        type6.flicker_grade = 0;
+                        newBorderUnit.display_effects = 0x40;
                     }
                     else
                     {
-                        type6.flicker_grade = 4;
+                        newBorderUnit.display_effects = effectIndex;
                     }
-                    if ((num14 == 0x3e) || (num14 == 0x41))
+                    newBorderUnit.display_speed = this.borderSpeedCmb.SelectedIndex + 1;
+                    newBorderUnit.duration = 5;
+                    newBorderUnit.file_path = path;
+                    newBorderUnit.flickerfile_path = "";
+                    newBorderUnit.texture_w = 0x40;
+                    if ((effectIndex == 0x3e) || (effectIndex == 0x3f) || (effectIndex == 0x40))
+                    {
+                        newBorderUnit.flicker_grade = 0;
+                    }
+                    else
+                    {
+                        newBorderUnit.flicker_grade = 4;
+                    }
+                    if ((effectIndex == 0x3e) || (effectIndex == 0x41))
                     {
                         this.borderSpeedCmb.Enabled = false;
                     }
@@ -627,24 +627,24 @@ namespace LedshowYQ.PopView
                     // and not stored in any node.
                     if (this.broderNode != null)
                     {
-                        this.broderNode.Obj.broder_unit.Add(type6);
+                        this.broderNode.Obj.broder_unit.Add(newBorderUnit);
                     }
-                    this.selectBroderUnit = type6;
-                    string str9 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
-                    string str10 = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
-                    str9 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str10;
-                    if (!File.Exists(str9))
+                    this.selectBroderUnit = newBorderUnit;
+                    string convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
+                    string convertedName = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
+                    convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName;
+                    if (!File.Exists(convertedFilePath))
                     {
-                        Bitmap bitmap2 = FormPublicMethod.OnConvertPicture(path, new Size(0x40, this.selectBroderUnit.border_w), 0);
-                        if (bitmap2 != null)
+                        Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(0x40, this.selectBroderUnit.border_w), 0);
+                        if (bitmap != null)
                         {
-                            bitmap2.Save(str9.Replace('\\', System.IO.Path.DirectorySeparatorChar));
-                            bitmap2.Dispose();
-                            bitmap2 = null;
+                            bitmap.Save(convertedFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                            bitmap.Dispose();
+                            bitmap = null;
                         }
                     }
-                    int num16 = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
-                    LedScreen.AddBolderObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.pictureNode.Obj.unique_identifier, str9, "", num16, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, this.pictureNode.Obj.broder_enable);
+                    int borderActStyle = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
+                    LedScreen.AddBolderObj(this.screenInfo.DisplayKey, this.pin.Obj.unique_identifier, this.pictureNode.Obj.unique_identifier, convertedFilePath, "", borderActStyle, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, this.pictureNode.Obj.broder_enable);
                 }
                 // This is the only place on the normal path that clears the flag, so a return
                 // added earlier would leave the change handlers switched off.
