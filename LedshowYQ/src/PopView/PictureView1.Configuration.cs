@@ -451,7 +451,7 @@ namespace LedshowYQ.PopView
                         borderStyleCmb.SelectedIndex = 0;
                         isInit = true;
                     }
-                    var text1 = "";
+                    var effectName = "";
                     // A frame with a non-zero flicker grade stored as effect 62, 63 or 64 is shown
                     // as effect 65, 66 or 67. The new-frame branch below maps them back the same
                     // way.
@@ -459,27 +459,27 @@ namespace LedshowYQ.PopView
                     {
                         if (this.selectBroderUnit.display_effects == 62)
                         {
-                            text1 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(65, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(65, 3);
                         }
                         else if (this.selectBroderUnit.display_effects == 63)
                         {
-                            text1 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(66, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(66, 3);
                         }
                         else if (this.selectBroderUnit.display_effects == 64)
                         {
-                            text1 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(67, 3);
                         }
                         else
                         {
-                            text1 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
+                            effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
                         }
                     }
                     else
                     {
-                        text1 = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
+                        effectName = UtiltsHelper.OnDisplayEffectIndexGetEffectName(this.selectBroderUnit.display_effects, 3);
                     }
                    
-                    borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(text1);
+                    borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(effectName);
                     borderSpeedCmb.SelectedIndex = this.selectBroderUnit.display_speed - 1;
                     styleSizeCmb.SelectedIndex = this.selectBroderUnit.border_w - 1;
                     // A texture width of zero or less is treated as the default 64.

@@ -159,11 +159,11 @@ namespace LedshowYQ.PopView
                 // Clears the check mark on the previously selected control and marks the one at
                 // the index the preview returned. This assumes that index matches the position in
                 // pictruePanel.Controls.
-                LedshowYQ.UtilsView.PreviewTableUserControl item2 = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
-                item2.OnDisableCheckState(false);
+                LedshowYQ.UtilsView.PreviewTableUserControl pictureControl = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
+                pictureControl.OnDisableCheckState(false);
                 LedScreen.SetFocusItem(this.screenInfo.DisplayKey, itemIndex);
-                item2 = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[itemIndex]);
-                item2.OnDisableCheckState(true);
+                pictureControl = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[itemIndex]);
+                pictureControl.OnDisableCheckState(true);
                 this.picListBox.SelectedIndex = itemIndex;
                 //新版动态预览控件用这个功能
                 EditFormInfo info;
@@ -556,11 +556,11 @@ namespace LedshowYQ.PopView
 
                 }
 
-                LedshowYQ.UtilsView.PreviewTableUserControl item2 = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
-                item2.OnDisableCheckState(false);
+                LedshowYQ.UtilsView.PreviewTableUserControl pictureControl = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
+                pictureControl.OnDisableCheckState(false);
                 LedScreen.SetFocusItem(this.screenInfo.DisplayKey, itemIndex);
-                item2 = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[itemIndex]);
-                item2.OnDisableCheckState(true);
+                pictureControl = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[itemIndex]);
+                pictureControl.OnDisableCheckState(true);
                 this.picListBox.SelectedIndex = itemIndex;
                 // The preview panel opens at the editor position saved in the app config and uses
                 // the area's w and h. The rich-text paths use x and y.
@@ -645,15 +645,15 @@ namespace LedshowYQ.PopView
                     return;
                 }
 
-                LedshowYQ.UtilsView.PreviewTableUserControl t = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
-                t.OnDisableCheckState(true);
+                LedshowYQ.UtilsView.PreviewTableUserControl pictureControl = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
+                pictureControl.OnDisableCheckState(true);
                 this.picListBox.SelectedIndex = this.selectedIndex;
 
 
                 // This reads through pictureNode.Obj.Items, which is expected to be the same list
                 // as pictureType.Items.
-                PictureUnitType item2 = this.pictureNode.Obj.Items[this.selectedIndex];
-                this.OnSelectedChange(item2.unique_identifier, true);
+                PictureUnitType selectedUnit = this.pictureNode.Obj.Items[this.selectedIndex];
+                this.OnSelectedChange(selectedUnit.unique_identifier, true);
                 updating = false;
                 //设置动态预览中焦点问题
                 LedScreen.SetFocusItem(this.screenInfo.DisplayKey, this.selectedIndex);
@@ -713,8 +713,8 @@ namespace LedshowYQ.PopView
 
                 // Selection follows the moved item to its new position.
                 this.selectedIndex++;
-                LedshowYQ.UtilsView.PreviewTableUserControl item2 = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
-                item2.OnDisableCheckState(true);
+                LedshowYQ.UtilsView.PreviewTableUserControl pictureControl = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
+                pictureControl.OnDisableCheckState(true);
                 this.picListBox.SelectedIndex = this.selectedIndex;
 
                 updating = false;
@@ -764,8 +764,8 @@ namespace LedshowYQ.PopView
                 }
 
                 this.selectedIndex--;
-                LedshowYQ.UtilsView.PreviewTableUserControl item2 = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
-                item2.OnDisableCheckState(true);
+                LedshowYQ.UtilsView.PreviewTableUserControl pictureControl = (LedshowYQ.UtilsView.PreviewTableUserControl)(this.pictruePanel.Controls[this.selectedIndex]);
+                pictureControl.OnDisableCheckState(true);
                 this.picListBox.SelectedIndex = this.selectedIndex;
 
                 updating = false;

@@ -276,15 +276,15 @@ namespace LedshowYQ.PopView
                 // thread and reads it after this call returns.
                 IntPtr ipxls = Marshal.AllocHGlobal(Marshal.SizeOf(c));
                 Marshal.StructureToPtr(c, ipxls, true);
-                int num = YBObjectPreview.YBConvert.com_excel_Open_thread(GobalData.ExcelIndex, ipxls);
+                int openResult = YBObjectPreview.YBConvert.com_excel_Open_thread(GobalData.ExcelIndex, ipxls);
                 GobalData.MainForm.statusTotalProgress.Visible = true;
                 // Polls the converter every 100 ms, updating the progress bar and pumping messages
                 // so the window stays responsive while waiting.
                 while (YBObjectPreview.YBConvert.GetxlsFinish_thread(GobalData.ExcelIndex) == 0)
                 {
-                    int num2 = YBObjectPreview.YBConvert.Getxlsprogress_thread(GobalData.ExcelIndex);
-                    GobalData.MainForm.statusTotalProgress.Value = num2;
-                    GobalData.MainForm.statusInfoLabel.Text = num2 + "%";
+                    int progress = YBObjectPreview.YBConvert.Getxlsprogress_thread(GobalData.ExcelIndex);
+                    GobalData.MainForm.statusTotalProgress.Value = progress;
+                    GobalData.MainForm.statusInfoLabel.Text = progress + "%";
                     Application.DoEvents();
                     Thread.Sleep(100);
                 }
@@ -292,8 +292,8 @@ namespace LedshowYQ.PopView
                 GobalData.MainForm.statusInfoLabel.Text = 100 + "%";
                 // The page count reported by the converter becomes icon_h, matching what the Excel
                 // path stores.
-                int num3 = YBObjectPreview.YBConvert.GetxlsPagecount_thread(GobalData.ExcelIndex);
-                pictureType.icon_h = num3;
+                int pageCount = YBObjectPreview.YBConvert.GetxlsPagecount_thread(GobalData.ExcelIndex);
+                pictureType.icon_h = pageCount;
                 Marshal.FreeHGlobal(ipxls);
                 GobalData.MainForm.statusTotalProgress.Value = 0;
                 GobalData.MainForm.statusInfoLabel.Text = "";

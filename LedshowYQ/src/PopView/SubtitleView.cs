@@ -2049,12 +2049,12 @@ namespace LedshowYQ.PopView
                     FileInfo[] txfInfo = dirInfo.GetFiles("*." + extenName);
                     selIndex += txfInfo.Length;
                 }
-                bool flag = true;
+                bool nameTaken = true;
                 txfName = GobalData.allcatalog.GetString(extenName) + "_" + selIndex + "."+extenName;
-                while (flag)
+                while (nameTaken)
                 {
                     txfName = GobalData.allcatalog.GetString(extenName) + "_" + selIndex + "."+extenName;
-                    flag = File.Exists(path + @"\" + txfName);
+                    nameTaken = File.Exists(path + @"\" + txfName);
                     selIndex++;
                 }
             }
