@@ -1156,7 +1156,7 @@ namespace LedshowYQ.PopView
                     {
                         // The stored style image is scaled to 64 pixels wide and border_w pixels
                         // high before the preview uses it.
-                        Bitmap bmp = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(0x40, (int)selectBroderUnit.border_w), 0);
+                        Bitmap bmp = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(0x40, selectBroderUnit.border_w), 0);
                         bmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
@@ -1226,7 +1226,7 @@ namespace LedshowYQ.PopView
                     convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key;
                     if (!File.Exists(convertedFilePath))
                     {
-                        Bitmap bmp = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(0x40, (int)selectBroderUnit.border_w), 0);
+                        Bitmap bmp = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(0x40, selectBroderUnit.border_w), 0);
                         bmp.Save(convertedFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
@@ -1910,7 +1910,7 @@ namespace LedshowYQ.PopView
                 string key = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key))
                 {
-                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(str, new Size(0x40, (int)this.selectBroderUnit.border_w), 0);
+                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(str, new Size(0x40, this.selectBroderUnit.border_w), 0);
                     bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
@@ -1943,7 +1943,7 @@ namespace LedshowYQ.PopView
                 string key = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key))
                 {
-                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(str, new Size(0x40, (int)this.selectBroderUnit.border_w), 0);
+                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(str, new Size(0x40, this.selectBroderUnit.border_w), 0);
                     bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;

@@ -351,7 +351,7 @@ namespace LedshowYQ.PopView
                     IList<Color> colors = new List<Color>();
                     IList<float> stops = new List<float>();
                     float stop = 0f;
-                    float step = (float) (1f / ((float) ((float) this.countNumericUpDown.Value)));
+                    float step = (float) (1f / ((float) this.countNumericUpDown.Value));
                     for (int j = 1; j <= this.countNumericUpDown.Value; j++)
                     {
                         string comboName = "color" + j + "ComboBox";

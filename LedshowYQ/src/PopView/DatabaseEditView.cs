@@ -1102,7 +1102,7 @@ namespace LedshowYQ.PopView
                         {
                             item.row_id = this.columnCheckedListBox.SelectedIndex;
                             item.row_height = this.rowToColumnChangeCheckBox.Checked ? ((int)this.columnWNumericUpDown.Value) : this.dbUnitType.row_height;
-                            item.column_width = this.rowToColumnChangeCheckBox.Checked ? ((int)this.dbUnitType.column_width) : ((int)this.columnWNumericUpDown.Value);
+                            item.column_width = this.rowToColumnChangeCheckBox.Checked ? this.dbUnitType.column_width : ((int)this.columnWNumericUpDown.Value);
                             item.specify_type = 1;
                             item.edit_size = 0;
                         }

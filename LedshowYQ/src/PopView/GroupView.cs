@@ -43,11 +43,11 @@ namespace LedshowYQ.PopView
                 // An empty or missing screen list shows one "no screens" line built from two
                 // catalog entries.
                 if (gt.Items == null || gt.Items.Count <= 0)
-                    this.groupListBox.Items.Add((object)(GobalData.allcatalog.GetString("None") + GobalData.allcatalog.GetString("Screen")));
+                    this.groupListBox.Items.Add(GobalData.allcatalog.GetString("None") + GobalData.allcatalog.GetString("Screen"));
                 if (gt.Items != null)
                 {
                     foreach (ScreenType screenType in gt.Items)
-                        this.groupListBox.Items.Add((object)(screenType.name + "(IP: " + screenType.ip + ")"));
+                        this.groupListBox.Items.Add(screenType.name + "(IP: " + screenType.ip + ")");
                 }
             }
         }

@@ -143,7 +143,7 @@ namespace LedshowYQ.PopView
                 // 显示图片控件
                 GobalData.MainForm.MiddleView.OnIsShowPictrue(true, this);
 
-                this.shareProgramLabel.Text = pin.Obj.program_share ? (string)GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
+                this.shareProgramLabel.Text = pin.Obj.program_share ? GobalData.allcatalog.GetString("The program sharing has been locked, for editing,Please right click to cancel sharing") : "";
                 GobalData.MainForm.statusInfoLabel.Text = shareProgramLabel.Text;
                 this.Enabled = !pin.Obj.program_share;
                 updating = true;
@@ -203,7 +203,7 @@ namespace LedshowYQ.PopView
                 this.comboBoxSensorUnit.SelectedIndex = sensorType.unitType;
                 if (screenInfo.Obj.potocol_version == 2)
                 {
-                    this.labCorrection.Text = (string)GobalData.allcatalog.GetString("Install height");
+                    this.labCorrection.Text = GobalData.allcatalog.GetString("Install height");
                     this.numUpDownCorrection.Maximum = new decimal(65535);
                     this.numUpDownCorrection.Minimum = new decimal(-65535);
                     unitCofficientText.Visible = false;
@@ -211,7 +211,7 @@ namespace LedshowYQ.PopView
                 }
                 else
                 {
-                    this.labCorrection.Text = (string)GobalData.allcatalog.GetString("correction factor");
+                    this.labCorrection.Text = GobalData.allcatalog.GetString("correction factor");
                     this.numUpDownCorrection.Maximum = 5;
                     this.numUpDownCorrection.Minimum = -5;
                     this.numUpDownCorrection.DecimalPlaces = 0;
@@ -224,7 +224,7 @@ namespace LedshowYQ.PopView
                 // The correction range must be set before this value is assigned, because
                 // NumericUpDown throws on a value outside Minimum..Maximum.
                 this.numUpDownCorrection.Value = (decimal)sensorType.correction;
-                this.numUpDownCorrection.DecimalPlaces = (int)this.skinDecimalPlaces.SelectedIndex;
+                this.numUpDownCorrection.DecimalPlaces = this.skinDecimalPlaces.SelectedIndex;
                 // The correction step follows the chosen decimal places: index 0 gives a step of
                 // 1, and index 1 gives 10^-1 = 0.1.
                 double tempIncrement = 1 / Math.Pow(10.0, (double)this.skinDecimalPlaces.SelectedIndex);
@@ -236,7 +236,7 @@ namespace LedshowYQ.PopView
                 GobalData.MainForm.MiddleView.AlphaValue = sensorType.transparency;
                 UpdateFontBtnFlatStyle();
                 UpdateControlEnable();
-                sensorType.significantDigits = (int)this.skinDecimalPlaces.SelectedIndex;
+                sensorType.significantDigits = this.skinDecimalPlaces.SelectedIndex;
                 sensorType.correction = (float)this.numUpDownCorrection.Value;
 
                 this.borderCheckBox.Checked = FormPublicMethod.OnConvertStringToBool(sensorType.broder_enable.ToString());
@@ -294,7 +294,7 @@ namespace LedshowYQ.PopView
                     {
                         strBorderEffect = LedshowYQ.Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(selectBroderUnit.display_effects, 3);
                     }
-                    this.borderEffectsCmb.SelectedItem = (string)GobalData.allcatalog.GetString(strBorderEffect);
+                    this.borderEffectsCmb.SelectedItem = GobalData.allcatalog.GetString(strBorderEffect);
                     // Speed and width are stored one-based, while the lists are zero-based with
                     // eight entries, so stored values from 1 to 8 map to indexes 0 to 7.
                     this.borderSpeedCmb.SelectedIndex = selectBroderUnit.display_speed - 1;
@@ -490,7 +490,7 @@ namespace LedshowYQ.PopView
                 sensorType.unitType = this.comboBoxSensorUnit.SelectedIndex;
                 sensorType.sensorAddrType = (string)this.comboBoxSensorAddr.SelectedItem;
                 sensorType.sensor_type = this.comboBoxSensorType.SelectedIndex;
-                sensorType.significantDigits = (int)this.skinDecimalPlaces.SelectedIndex;
+                sensorType.significantDigits = this.skinDecimalPlaces.SelectedIndex;
                 sensorType.correction = (float)this.numUpDownCorrection.Value;
                 float unitCof;
                 // Text that cannot be parsed leaves unitCof at 0, so the coefficient is stored as
@@ -504,7 +504,7 @@ namespace LedshowYQ.PopView
                 sensorType.fixed_text_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
                 sensorType.normal_color = Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorComboBoxNormal.SelectColor, "#FFFFFF");
 
-                sensorType.thresh_mode = (int)this.comboBoxConditions.SelectedIndex;
+                sensorType.thresh_mode = this.comboBoxConditions.SelectedIndex;
                 sensorType.thresh = (int)this.numUpDownLimitValue.Value;
                 sensorType.threshold_color =  Alrerel.Utils.Helper.GlobalHelper.OnConvertColorToString(this.colorComboBoxThreshold.SelectColor, "#FFFFFF");
 
@@ -755,7 +755,7 @@ namespace LedshowYQ.PopView
                     {
                         this.numUpDownCorrection.Maximum = 5;
                         this.numUpDownCorrection.Minimum = -5;
-                        this.numUpDownCorrection.DecimalPlaces = (int)this.skinDecimalPlaces.SelectedIndex;
+                        this.numUpDownCorrection.DecimalPlaces = this.skinDecimalPlaces.SelectedIndex;
                         double tempIncrement = 1 / Math.Pow(10.0, (double)this.skinDecimalPlaces.SelectedIndex);
                         this.numUpDownCorrection.Increment = (decimal)tempIncrement;
                         sensorType.unitCoefficient = 1;
@@ -765,7 +765,7 @@ namespace LedshowYQ.PopView
                     {
                         this.numUpDownCorrection.Maximum = 500;
                         this.numUpDownCorrection.Minimum = -500;
-                        this.numUpDownCorrection.DecimalPlaces = (int)this.skinDecimalPlaces.SelectedIndex;
+                        this.numUpDownCorrection.DecimalPlaces = this.skinDecimalPlaces.SelectedIndex;
                         double tempIncrement = 1 / Math.Pow(10.0, (double)this.skinDecimalPlaces.SelectedIndex);
                         this.numUpDownCorrection.Increment = (decimal)tempIncrement;
                         sensorType.unitCoefficient = 100;
@@ -775,7 +775,7 @@ namespace LedshowYQ.PopView
                     {
                         this.numUpDownCorrection.Maximum = 5000;
                         this.numUpDownCorrection.Minimum = -5000;
-                        this.numUpDownCorrection.DecimalPlaces = (int)this.skinDecimalPlaces.SelectedIndex;
+                        this.numUpDownCorrection.DecimalPlaces = this.skinDecimalPlaces.SelectedIndex;
                         double tempIncrement = 1 / Math.Pow(10.0, (double)this.skinDecimalPlaces.SelectedIndex);
                         this.numUpDownCorrection.Increment = (decimal)tempIncrement;
                         sensorType.unitCoefficient = 1000;
@@ -785,7 +785,7 @@ namespace LedshowYQ.PopView
                     {
                         this.numUpDownCorrection.Maximum = 5;
                         this.numUpDownCorrection.Minimum = -5;
-                        this.numUpDownCorrection.DecimalPlaces = (int)this.skinDecimalPlaces.SelectedIndex;
+                        this.numUpDownCorrection.DecimalPlaces = this.skinDecimalPlaces.SelectedIndex;
                         double tempIncrement = 1 / Math.Pow(10.0, (double)this.skinDecimalPlaces.SelectedIndex);
                         this.numUpDownCorrection.Increment = (decimal)tempIncrement;
                         sensorType.unitCoefficient = 1;
@@ -827,7 +827,7 @@ namespace LedshowYQ.PopView
                 {
                     // On protocol 2 the precision follows the decimal places chosen; otherwise
                     // corrections are whole numbers only.
-                    this.numUpDownCorrection.DecimalPlaces = (int)this.skinDecimalPlaces.SelectedIndex;
+                    this.numUpDownCorrection.DecimalPlaces = this.skinDecimalPlaces.SelectedIndex;
                     double tempIncrement = 1 / Math.Pow(10.0, (double)this.skinDecimalPlaces.SelectedIndex);
                     this.numUpDownCorrection.Increment = (decimal)tempIncrement;
                 }
@@ -1246,7 +1246,7 @@ namespace LedshowYQ.PopView
                 foreach (var item in GobalData.BorderDisplayEffects)
                 {
                     key = item.Key;
-                    value = (string)GobalData.allcatalog.GetString(item.Value);
+                    value = GobalData.allcatalog.GetString(item.Value);
                     this.borderEffectsCmb.Items.Add(value);
                 }
                 updating = false;

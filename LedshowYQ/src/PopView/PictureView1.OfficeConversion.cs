@@ -58,12 +58,12 @@ namespace LedshowYQ.PopView
                             // index 0 gives 15 + 0 + 1 = 16, index 3 gives 19. Effect index falls
                             // back to 0 in the helper call, and the stay time is the spin box
                             // value in whole units.
-                            index = LedScreen.AddPicItem(key, programID, ScreenItemID, path, UtiltsHelper.OnDisplayEffectNameGetEffectIndex(cmbDisplayEffects.SelectedItem.ToString(), 0), (15 + (int)numUpDownDisplaySpeed.SelectedIndex + 1), (int)numUpDownStayTime.Value);
+                            index = LedScreen.AddPicItem(key, programID, ScreenItemID, path, UtiltsHelper.OnDisplayEffectNameGetEffectIndex(cmbDisplayEffects.SelectedItem.ToString(), 0), (15 + numUpDownDisplaySpeed.SelectedIndex + 1), (int)numUpDownStayTime.Value);
                             LedScreen.SetFocusItem(screenInfo.DisplayKey, index);
                         }
                         else
                         {
-                            int dispeed = (int)numUpDownDisplaySpeed.SelectedIndex + 1;
+                            int dispeed = numUpDownDisplaySpeed.SelectedIndex + 1;
                             // For effects 3 to 6 and 44 to 47, a stored speed of 1 to 4 is
                             // replaced by 14 to 17; any other stored speed keeps the combo index +
                             // 1 (index 2 gives 3).

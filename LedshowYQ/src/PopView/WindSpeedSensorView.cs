@@ -990,7 +990,7 @@ namespace LedshowYQ.PopView
             {
                 return;
             }
-            sensorType.name = (string)txtBoxName.Text;
+            sensorType.name = txtBoxName.Text;
             GobalData.MainForm.LeftView.treePanelView.programTreeView.SelectedNode.Text = sensorType.name;
         }
 
