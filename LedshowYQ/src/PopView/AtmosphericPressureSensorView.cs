@@ -1073,10 +1073,10 @@ namespace LedshowYQ.PopView
                 {
                     if (pin.Children[i] is BroderNode)
                     {
-                        BroderNode node2 = (BroderNode)pin.Children[i];
-                        if (node2.Obj.association_panel.Equals(sensorType.unique_identifier))
+                        BroderNode broder = (BroderNode)pin.Children[i];
+                        if (broder.Obj.association_panel.Equals(sensorType.unique_identifier))
                         {
-                            broderNode = node2;
+                            broderNode = broder;
                             break;
                         }
                     }

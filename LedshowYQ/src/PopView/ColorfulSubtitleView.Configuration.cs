@@ -473,10 +473,10 @@ namespace LedshowYQ.PopView
                 {
                     if (this.pin.Children[k] is BroderNode)
                     {
-                        BroderNode node2 = (BroderNode) this.pin.Children[k];
-                        if (node2.Obj.association_panel.Equals(this.pictureNode.Obj.unique_identifier))
+                        BroderNode broder = (BroderNode) this.pin.Children[k];
+                        if (broder.Obj.association_panel.Equals(this.pictureNode.Obj.unique_identifier))
                         {
-                            this.broderNode = node2;
+                            this.broderNode = broder;
                             break;
                         }
                     }

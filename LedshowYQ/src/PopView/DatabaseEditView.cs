@@ -843,10 +843,10 @@ namespace LedshowYQ.PopView
                     {
                         if (this.dbUnitType.Items[i] is Alrerel.Xml.DbSpecifyRowType)
                         {
-                            Alrerel.Xml.DbSpecifyRowType type2 = (Alrerel.Xml.DbSpecifyRowType)this.dbUnitType.Items[i];
-                            if (type2.column_id == index)
+                            Alrerel.Xml.DbSpecifyRowType savedRow = (Alrerel.Xml.DbSpecifyRowType)this.dbUnitType.Items[i];
+                            if (savedRow.column_id == index)
                             {
-                                tag = type2;
+                                tag = savedRow;
                                 // Setting isConfig here keeps OnColumnCheck from running while
                                 // saved columns are added back.
                                 this.isConfig = true;
@@ -1022,12 +1022,12 @@ namespace LedshowYQ.PopView
                         {
                             Color backAlphaClolor = Color.FromArgb(0, 0xff, 0xff, 0xff);
                             Image img = GobalData.ImgUtils.ZoomPicture(image, GobalData.AppSoftConfigInfo.MaxPicWidth, GobalData.AppSoftConfigInfo.MaxPicHeight, backAlphaClolor);
-                            string str3 = GobalData.ProjectPath + GobalData.projectResourcePicPath + this.dbType.unique_identifier + @"\";
-                            if (!System.IO.Directory.Exists(str3))
+                            string pictureFolder = GobalData.ProjectPath + GobalData.projectResourcePicPath + this.dbType.unique_identifier + @"\";
+                            if (!System.IO.Directory.Exists(pictureFolder))
                             {
-                                System.IO.Directory.CreateDirectory(str3);
+                                System.IO.Directory.CreateDirectory(pictureFolder);
                             }
-                            this.dbUnitType.bg_file_image = str3 + System.IO.Path.GetFileNameWithoutExtension(this.dbUnitType.bg_file_image) +("_" + DateTime.Now.Ticks + 
+                            this.dbUnitType.bg_file_image = pictureFolder + System.IO.Path.GetFileNameWithoutExtension(this.dbUnitType.bg_file_image) +("_" + DateTime.Now.Ticks + 
                                                             System.IO.Path.GetExtension(this.dbUnitType.bg_file_image));
                             logger.DebugFormat("OnOpenFile >> Convert To FilePath>{0:s}", this.dbUnitType.bg_file_image);
                             if (img != null)

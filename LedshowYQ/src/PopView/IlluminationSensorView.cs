@@ -796,13 +796,13 @@ namespace LedshowYQ.PopView
                 int index = 0;
                 while (index < this.pin.Children.Count)
                 {
-                    BroderNode node3;
+                    BroderNode broder;
                     if (this.pin.Children[index] is BroderNode) 
                     {
-                        node3 = (BroderNode) this.pin.Children[index];
-                        if (node3.Obj.association_panel.Equals(this.sensorType.unique_identifier))
+                        broder = (BroderNode) this.pin.Children[index];
+                        if (broder.Obj.association_panel.Equals(this.sensorType.unique_identifier))
                         {
-                            this.broderNode = node3;
+                            this.broderNode = broder;
                             break;
                         }
                     }
