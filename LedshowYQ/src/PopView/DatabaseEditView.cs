@@ -1879,8 +1879,7 @@ namespace LedshowYQ.PopView
             using (ConditionsForm form = new ConditionsForm())
             {
                 form.Icon = GobalData.MainForm.Icon;
-                DialogResult result1 = form.ShowDialog();
-                if (result1 == DialogResult.OK)
+                if (form.ShowDialog() == DialogResult.OK)
                 {
                 }
             }
@@ -1891,8 +1890,7 @@ namespace LedshowYQ.PopView
             using (ConditionsForm form = new ConditionsForm())
             {
                 form.Icon = GobalData.MainForm.Icon;
-                DialogResult result1 = form.ShowDialog();
-                if (result1 == DialogResult.OK)
+                if (form.ShowDialog() == DialogResult.OK)
                 {
                 }
             }
