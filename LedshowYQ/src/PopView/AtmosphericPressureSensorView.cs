@@ -1822,7 +1822,7 @@ namespace LedshowYQ.PopView
                 Font font = dialog.Font;
                 if (e.Index >= 0)
                 {
-                    string str = (string)this.borderStyleCmb.Items[e.Index];
+                    string text = (string)this.borderStyleCmb.Items[e.Index];
                     StringFormat format = new StringFormat();
                     format.Alignment = StringAlignment.Near;
                     // Both branches draw the same thing: the style image at the left and its name
@@ -1830,13 +1830,13 @@ namespace LedshowYQ.PopView
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         this.imageList.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(str, font, new SolidBrush(Color.Black), (float)(rect.Left + imageSize.Width), (float)rect.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), (float)(rect.Left + imageSize.Width), (float)rect.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         this.imageList.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(str, font, new SolidBrush(Color.Black), (float)(rect.Left + imageSize.Width), (float)rect.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), (float)(rect.Left + imageSize.Width), (float)rect.Top);
                         e.DrawFocusRectangle();
                     }
                 }
@@ -1858,19 +1858,19 @@ namespace LedshowYQ.PopView
                 Font font = dialog.Font;
                 if (e.Index >= 0)
                 {
-                    string str = (string)this.comboBoxCondition.Items[e.Index];
+                    string text = (string)this.comboBoxCondition.Items[e.Index];
                     StringFormat format = new StringFormat();
                     format.Alignment = StringAlignment.Near;
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         this.imageList1.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(str, font, new SolidBrush(Color.Black), (float)(rect.Left + imageSize.Width), (float)rect.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), (float)(rect.Left + imageSize.Width), (float)rect.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         this.imageList1.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(str, font, new SolidBrush(Color.Black), (float)(rect.Left + imageSize.Width), (float)rect.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), (float)(rect.Left + imageSize.Width), (float)rect.Top);
                         e.DrawFocusRectangle();
                     }
                 }
@@ -1895,7 +1895,7 @@ namespace LedshowYQ.PopView
                     return;
                 }
                 this.updating = true;
-                string str = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
+                string borderFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
                 // Large styles are locked to width 8, the same rule Config applies when loading.
                 if ((this.borderStyleCmb.SelectedIndex > 15) && (this.borderStyleCmb.SelectedIndex != (this.borderStyleCmb.Items.Count - 1)))
                 {
@@ -1910,7 +1910,7 @@ namespace LedshowYQ.PopView
                 string key = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key))
                 {
-                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(str, new Size(0x40, this.selectBroderUnit.border_w), 0);
+                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(0x40, this.selectBroderUnit.border_w), 0);
                     bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
@@ -1918,7 +1918,7 @@ namespace LedshowYQ.PopView
                 LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key, "");
                 // The stored path points at the unscaled style image; the scaled copy is only used
                 // for the preview.
-                this.selectBroderUnit.file_path = str;
+                this.selectBroderUnit.file_path = borderFilePath;
                 this.updating = false;
                 GobalData.MainForm.programSaved = false;
             }
@@ -1939,11 +1939,11 @@ namespace LedshowYQ.PopView
                 }
                 this.updating = true;
                 selectBroderUnit.border_w = styleSizeCmb.SelectedIndex + 1;
-                string str = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
+                string borderFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
                 string key = this.borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
                 if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key))
                 {
-                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(str, new Size(0x40, this.selectBroderUnit.border_w), 0);
+                    Bitmap bitmap = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(0x40, this.selectBroderUnit.border_w), 0);
                     bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + key).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
@@ -1969,27 +1969,27 @@ namespace LedshowYQ.PopView
                 }
                 this.updating = true;
                 string item = this.borderEffectsCmb.SelectedItem.ToString();
-                int num = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(item, 3);
+                int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(item, 3);
                 // The preview gets the raw effect index from the list, while the stored unit keeps
                 // the remapped value set below.
-                LedScreen.ChangeBolder(this.screenInfo.DisplayKey, (this.borderSpeedCmb.SelectedIndex + 1) + 8, 4, num);
-                if (num == 0x41)
+                LedScreen.ChangeBolder(this.screenInfo.DisplayKey, (this.borderSpeedCmb.SelectedIndex + 1) + 8, 4, effectIndex);
+                if (effectIndex == 0x41)
                 {
                     this.selectBroderUnit.display_effects = 0x3e;
                 }
-                else if (num == 0x42)
+                else if (effectIndex == 0x42)
                 {
                     this.selectBroderUnit.display_effects = 0x3f;
                 }
-                else if (num == 0x43)
+                else if (effectIndex == 0x43)
                 {
                     this.selectBroderUnit.display_effects = 0x40;
                 }
                 else
                 {
-                    this.selectBroderUnit.display_effects = num;
+                    this.selectBroderUnit.display_effects = effectIndex;
                 }
-                if (((num == 0x3e) || (num == 0x3f)) || (num == 0x40))
+                if (((effectIndex == 0x3e) || (effectIndex == 0x3f)) || (effectIndex == 0x40))
                 {
                     this.selectBroderUnit.flicker_grade = 0;
                 }
@@ -1997,7 +1997,7 @@ namespace LedshowYQ.PopView
                 {
                     this.selectBroderUnit.flicker_grade = 4;
                 }
-                if ((num == 0x3e) || num == 0x41)
+                if ((effectIndex == 0x3e) || effectIndex == 0x41)
                 {
                     this.borderSpeedCmb.Enabled = false;
                 }
@@ -2025,8 +2025,8 @@ namespace LedshowYQ.PopView
                 }
                 this.updating = true;
                 string item = this.borderEffectsCmb.SelectedItem.ToString();
-                int num = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(item, 3);
-                LedScreen.ChangeBolder(this.screenInfo.DisplayKey, (this.borderSpeedCmb.SelectedIndex + 1) + 8, 4, num);
+                int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(item, 3);
+                LedScreen.ChangeBolder(this.screenInfo.DisplayKey, (this.borderSpeedCmb.SelectedIndex + 1) + 8, 4, effectIndex);
                 this.selectBroderUnit.display_speed = this.borderSpeedCmb.SelectedIndex + 1;
                 this.updating = false;
                 GobalData.MainForm.programSaved = false;

@@ -753,8 +753,8 @@ namespace LedshowYQ.PopView
                     // The correction step follows the precision setting. For example, 2 decimal
                     // places give DecimalPlaces 2 and an increment of 1 / 10^2 = 0.01.
                     this.numUpDownCorrection.DecimalPlaces = (int) this.numUpDownDecimalPlaces.Value;
-                    double num = 1.0 / Math.Pow(10.0, (double) this.numUpDownDecimalPlaces.Value);
-                    this.numUpDownCorrection.Increment = (decimal) num;
+                    double increment = 1.0 / Math.Pow(10.0, (double) this.numUpDownDecimalPlaces.Value);
+                    this.numUpDownCorrection.Increment = (decimal) increment;
                     this.numUpDownDecimalPlaces.Maximum = 1M;
                 }
                 else
@@ -1294,8 +1294,8 @@ namespace LedshowYQ.PopView
                     if (this.screenInfo.Obj.potocol_version == 2)
                     {
                         this.numUpDownCorrection.DecimalPlaces = (int) this.numUpDownDecimalPlaces.Value;
-                        double num = 1.0 / Math.Pow(10.0, (double) this.numUpDownDecimalPlaces.Value);
-                        this.numUpDownCorrection.Increment = (decimal) num;
+                        double increment = 1.0 / Math.Pow(10.0, (double) this.numUpDownDecimalPlaces.Value);
+                        this.numUpDownCorrection.Increment = (decimal) increment;
                     }
                     else
                     {
@@ -1364,10 +1364,10 @@ namespace LedshowYQ.PopView
                     {
                         LedScreen.EnableBolderObj(this.screenInfo.DisplayKey, 1);
                         this.sensorType.broder_enable = 1;
-                        int num = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
+                        int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
                         // Effect 0x3e or 0x41 has no speed setting, so the speed box is disabled
                         // whenever one of them is selected.
-                        if ((num == 0x3e) || (num == 0x41))
+                        if ((effectIndex == 0x3e) || (effectIndex == 0x41))
                         {
                             this.borderSpeedCmb.Enabled = false;
                         }
@@ -1542,8 +1542,8 @@ namespace LedshowYQ.PopView
                 if (!this.updating)
                 {
                     this.updating = true;
-                    string str = this.borderEffectsCmb.SelectedItem.ToString();
-                    int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(str, 3);
+                    string effectName = this.borderEffectsCmb.SelectedItem.ToString();
+                    int effectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(effectName, 3);
                     LedScreen.ChangeBolder(this.screenInfo.DisplayKey, ((this.borderSpeedCmb.SelectedIndex + 1) + 8), 4, effectIndex);
                     // List entries 0x41 to 0x43 are stored as 0x3e to 0x40. Config reverses this
                     // when flicker_grade is nonzero.
@@ -1599,8 +1599,8 @@ namespace LedshowYQ.PopView
                 if (!this.updating)
                 {
                     this.updating = true;
-                    string str = this.borderEffectsCmb.SelectedItem.ToString();
-                    int index = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(str, 3);
+                    string effectName = this.borderEffectsCmb.SelectedItem.ToString();
+                    int index = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(effectName, 3);
                     LedScreen.ChangeBolder(this.screenInfo.DisplayKey, ((this.borderSpeedCmb.SelectedIndex + 1) + 8), 4, index);
                     this.selectBroderUnit.display_speed = this.borderSpeedCmb.SelectedIndex + 1;
                     this.updating = false;

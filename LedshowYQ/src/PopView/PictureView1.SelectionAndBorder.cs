@@ -495,14 +495,14 @@ namespace LedshowYQ.PopView
                 Font font = fd.Font;
                 if (e.Index >= 0)
                 {
-                    string str = (String)borderStyleCmb.Items[e.Index];
+                    string text = (String)borderStyleCmb.Items[e.Index];
                     StringFormat strFormat = new StringFormat();
                     strFormat.Alignment = StringAlignment.Near;
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         imageList.Draw(e.Graphics, r.Left, r.Top, e.Index);
                         e.Graphics.DrawString(
-                         str,
+                         text,
                          font,
                          new SolidBrush(Color.Black),
                          r.Left + imgSize.Width,
@@ -513,7 +513,7 @@ namespace LedshowYQ.PopView
                     {
                         imageList.Draw(e.Graphics, r.Left, r.Top, e.Index);
                         e.Graphics.DrawString(
-                          str,
+                          text,
                           font,
                           new SolidBrush(Color.Black),
                           r.Left + imgSize.Width,

@@ -1555,21 +1555,21 @@ namespace LedshowYQ.PopView
                 FontDialog fd = new FontDialog();
                 Font font = fd.Font;
                 if (e.Index < 0) return;
-                string str = (string)this.borderStyleCmb.Items[e.Index];
+                string text = (string)this.borderStyleCmb.Items[e.Index];
                 //定义字符串格式
                 System.Drawing.StringFormat strFormat = new System.Drawing.StringFormat();
                 strFormat.Alignment = System.Drawing.StringAlignment.Near;
                 if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                 {
                     this.imageList.Draw(e.Graphics, rec.Left, rec.Top, e.Index);
-                    e.Graphics.DrawString(str, font, new SolidBrush(System.Drawing.Color.Black), rec.Left + size.Width, rec.Top);
+                    e.Graphics.DrawString(text, font, new SolidBrush(System.Drawing.Color.Black), rec.Left + size.Width, rec.Top);
                     e.DrawFocusRectangle();
 
                 }
                 else
                 {
                     this.imageList.Draw(e.Graphics, rec.Left, rec.Top, e.Index);
-                    e.Graphics.DrawString(str, font, new SolidBrush(System.Drawing.Color.Black), rec.Left + size.Width, rec.Top);
+                    e.Graphics.DrawString(text, font, new SolidBrush(System.Drawing.Color.Black), rec.Left + size.Width, rec.Top);
                     e.DrawFocusRectangle();
                 }
             }

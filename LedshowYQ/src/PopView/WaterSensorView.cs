@@ -856,7 +856,7 @@ namespace LedshowYQ.PopView
                 Font font = fontDialog1.Font;
                 if (e.Index >= 0)
                 {
-                    string str = (string)this.borderStyleCmb.Items[e.Index];
+                    string text = (string)this.borderStyleCmb.Items[e.Index];
 
                     StringFormat strFormat = new StringFormat();
 
@@ -866,13 +866,13 @@ namespace LedshowYQ.PopView
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         imageList.Draw(e.Graphics, r.Left, r.Top, e.Index);
-                        e.Graphics.DrawString(str, font, new SolidBrush(Color.Black), r.Left + userSize.Width, r.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), r.Left + userSize.Width, r.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         imageList.Draw(e.Graphics, r.Left, r.Top, e.Index);
-                        e.Graphics.DrawString(str, font, new SolidBrush(Color.Black), r.Left + userSize.Width, r.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), r.Left + userSize.Width, r.Top);
                         e.DrawFocusRectangle();
 
                     }
@@ -899,7 +899,7 @@ namespace LedshowYQ.PopView
                 Font font = fontDialog1.Font;
                 if (e.Index >= 0)
                 {
-                    string str = (string)this.comboBoxConditions.Items[e.Index];
+                    string text = (string)this.comboBoxConditions.Items[e.Index];
 
                     StringFormat strFormat = new StringFormat();
 
@@ -908,13 +908,13 @@ namespace LedshowYQ.PopView
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         imageList1.Draw(e.Graphics, r.Left, r.Top, e.Index);
-                        e.Graphics.DrawString(str, font, new SolidBrush(Color.Black), r.Left + userSize.Width, r.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), r.Left + userSize.Width, r.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         imageList1.Draw(e.Graphics, r.Left, r.Top, e.Index);
-                        e.Graphics.DrawString(str, font, new SolidBrush(Color.Black), r.Left + userSize.Width, r.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), r.Left + userSize.Width, r.Top);
                         e.DrawFocusRectangle();
 
                     }
