@@ -533,10 +533,10 @@ namespace LedshowYQ.PopView
                         }
                         // An empty style name falls back to the file M8_0.
                         string strFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + (string.IsNullOrEmpty(borderStyleCmb.Text) ? "8_0" : borderStyleCmb.Text);
-                        string str = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                        string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                         // Converted bitmaps are cached by style name and width, for example M3_8,
                         // and are built only when absent.
-                        string strConvertPath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str;
+                        string strConvertPath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName;
                         if (!File.Exists(strConvertPath))
                         {
                             // Border strips are scaled to 64 pixels wide with the border width as
@@ -682,15 +682,15 @@ namespace LedshowYQ.PopView
                 {
                     styleSizeCmb.Enabled = true;
                 }
-                string str = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName))
                 {
                     Bitmap _Bitmap = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    _Bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    _Bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     _Bitmap.Dispose();
                     _Bitmap = null;
                 }
-                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str, "");
+                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
                 selectBroderUnit.file_path = strFilePath;
                 updating = false;
                 GobalData.MainForm.programSaved = false;
@@ -739,15 +739,15 @@ namespace LedshowYQ.PopView
                 // Width counts from 1, so combo index 0 means 1 pixel.
                 selectBroderUnit.border_w = styleSizeCmb.SelectedIndex + 1;
                 string strFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + borderStyleCmb.Text;
-                string str = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName))
                 {
                     Bitmap _Bitmap = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    _Bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    _Bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     _Bitmap.Dispose();
                     _Bitmap = null;
                 }
-                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + str, "");
+                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
                 updating = false;
                 GobalData.MainForm.programSaved = false;
             }

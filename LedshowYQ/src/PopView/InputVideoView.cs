@@ -319,8 +319,8 @@ namespace LedshowYQ.PopView
 					//不支持多个视频通道
 					if (inputModeCmb.SelectedIndex == 1)
 					{
-						string str = GobalData.allcatalog.GetString("Prompt");
-						System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("There is already a HD video area that does not allow the add of HDMI input video sources!"), str, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+						string caption = GobalData.allcatalog.GetString("Prompt");
+						System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("There is already a HD video area that does not allow the add of HDMI input video sources!"), caption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 					}
 					
 					unit.source = 0;

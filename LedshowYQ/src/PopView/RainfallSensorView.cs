@@ -585,8 +585,8 @@ namespace LedshowYQ.PopView
             comboBoxSensorType.Items.Clear();
             // The only sensor type listed is the loaded PC prefix plus "-RS". Its index 0 is
             // stored in sensor_type.
-            string str = GobalData.allcatalog.GetString(GobalData.LoadPCPrefix) + GobalData.allcatalog.GetString("-RS");
-            comboBoxSensorType.Items.Add(GobalData.allcatalog.GetString(str));
+            string sensorTypeName = GobalData.allcatalog.GetString(GobalData.LoadPCPrefix) + GobalData.allcatalog.GetString("-RS");
+            comboBoxSensorType.Items.Add(GobalData.allcatalog.GetString(sensorTypeName));
         }
 
         private void YB_Init_GeneralSensor_GeneralUnit()

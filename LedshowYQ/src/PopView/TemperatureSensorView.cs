@@ -1524,9 +1524,9 @@ namespace LedshowYQ.PopView
             else
             {
                 // Devices not listed above get two numbered temperature ports.
-                string str = GobalData.allcatalog.GetString("Temperature Port");
-                comboBoxAddr.Items.Add(str + " 1");
-                comboBoxAddr.Items.Add(str + " 2");
+                string portName = GobalData.allcatalog.GetString("Temperature Port");
+                comboBoxAddr.Items.Add(portName + " 1");
+                comboBoxAddr.Items.Add(portName + " 2");
                 labSensorAddr.Enabled = true;
                 comboBoxAddr.Enabled = true;
                 comboBoxAddr.SelectedItem = sensorType.sensorAddrType;
@@ -1674,9 +1674,9 @@ namespace LedshowYQ.PopView
             }
             else
             {
-                string str = GobalData.allcatalog.GetString("Humiture Port");
-                comboBoxAddr.Items.Add(str + " 1");
-                comboBoxAddr.Items.Add(str + " 2");
+                string portName = GobalData.allcatalog.GetString("Humiture Port");
+                comboBoxAddr.Items.Add(portName + " 1");
+                comboBoxAddr.Items.Add(portName + " 2");
                 labSensorAddr.Enabled = true;
                 comboBoxAddr.Enabled = true;
                 comboBoxAddr.SelectedItem = sensorType.sensorAddrType;

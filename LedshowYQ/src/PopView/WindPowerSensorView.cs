@@ -763,28 +763,28 @@ namespace LedshowYQ.PopView
                 return;
             }
 
-            string str = comboBoxSensorType.SelectedItem.ToString();
-            if (str.Contains(GobalData.allcatalog.GetString("Wind speed")))
+            string sensorTypeName = comboBoxSensorType.SelectedItem.ToString();
+            if (sensorTypeName.Contains(GobalData.allcatalog.GetString("Wind speed")))
             {
                 sensorType.physicalType = 7;
             }
-            else if (str.Contains(GobalData.allcatalog.GetString("Wind direction")))
+            else if (sensorTypeName.Contains(GobalData.allcatalog.GetString("Wind direction")))
             {
                 sensorType.physicalType = 8;
             }
-            else if (str.Contains(GobalData.allcatalog.GetString("Atmospheric pressure")))
+            else if (sensorTypeName.Contains(GobalData.allcatalog.GetString("Atmospheric pressure")))
             {
                 sensorType.physicalType = 9;
             }
-            else if (str.Contains(GobalData.allcatalog.GetString("PM 2.5")))
+            else if (sensorTypeName.Contains(GobalData.allcatalog.GetString("PM 2.5")))
             {
                 sensorType.physicalType = 10;
             }
-            else if (str.Contains(GobalData.allcatalog.GetString("PM 10")))
+            else if (sensorTypeName.Contains(GobalData.allcatalog.GetString("PM 10")))
             {
                 sensorType.physicalType = 11;
             }
-            else if (str.Contains(GobalData.allcatalog.GetString("Wind power")))
+            else if (sensorTypeName.Contains(GobalData.allcatalog.GetString("Wind power")))
             {
                 sensorType.physicalType = 16;
             }
