@@ -147,7 +147,7 @@ namespace LedshowYQ.PopView
                         int rowIndex = 1;
                         int hang = 1;
 
-                        int page1 = 1;
+                        int pageNumber = 1;
                         bool FengChi = false;
                         int tem = 1;
                         string psttp = "A1"; //复制起始位置 excell
@@ -157,8 +157,7 @@ namespace LedshowYQ.PopView
                         // 'A'..'Z': 3 columns gives 67, which is "C". This yields one letter, so
                         // it covers 1 to 26 columns.
                         bytes[0] = (byte)Convert.ToInt32((columntot + 64).ToString());
-                        String cg = Convert.ToString(System.Text.Encoding.ASCII.GetString(bytes));
-                        String s123 = cg;
+                        String lastColumn = Convert.ToString(System.Text.Encoding.ASCII.GetString(bytes));
                         // Rows are copied as one growing block from psttp down to the current row;
                         // once the clipboard image reaches the area height, or the last row is
                         // reached, that block becomes one numbered page and the next block starts
@@ -169,7 +168,7 @@ namespace LedshowYQ.PopView
                             // Stops at the last used row even when UsedRange.Rows would yield
                             // more.
                             if (hang > rowpage) break;
-                            if (page1 == 1)
+                            if (pageNumber == 1)
                                 //如果是s表格的第一次 开始开第一个。  如果已经分裂完成 则是下一个开始。
                                 psttp = "A1";
                             else if (FengChi == true) //第二次开始往后，并且出现了分割。
@@ -182,7 +181,7 @@ namespace LedshowYQ.PopView
                             // Copy with a null destination puts the range on the clipboard as a
                             // picture, which is then read back as a bitmap; this needs the
                             // clipboard on the UI thread.
-                            sheet.Range[psttp, s123 + hang].Copy(Unite);
+                            sheet.Range[psttp, lastColumn + hang].Copy(Unite);
                             IDataObject paste = Clipboard.GetDataObject();
                             Bitmap bmp = (Bitmap)paste.GetData(DataFormats.Bitmap);
                             if (bmp == null) break;
@@ -190,7 +189,7 @@ namespace LedshowYQ.PopView
                             if (bmp.Height >= pictureType.h || hang >= rowpage)
                             {
                                 Unite = DBNull.Value;
-                                sheet.Range[psttp, s123 + hang].Copy(Unite);
+                                sheet.Range[psttp, lastColumn + hang].Copy(Unite);
                                 paste = Clipboard.GetDataObject();
                                 bmp = (Bitmap)paste.GetData(DataFormats.Bitmap);
                                 if (bmp == null) continue;
@@ -198,16 +197,16 @@ namespace LedshowYQ.PopView
                                 Bitmap bt = new Bitmap(bmp.Width, bmp.Height); //这个地方的宽高要传入、
                                 Graphics g = Graphics.FromImage(bt);
                                 g.DrawImage(bmp, 0, 0);
-                                // Pages are written as "<id>_1.png", "<id>_2.png" and so on; page1
+                                // Pages are written as "<id>_1.png", "<id>_2.png" and so on; pageNumber
                                 // runs across all sheets, so numbering does not restart per sheet.
-                                bt.Save((String.Format(GobalData.ProjectPath + GobalData.projectResourcePicPath + "\\" + put.unique_identifier + "_" + page1 + ".png", Guid.NewGuid())).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                                bt.Save((String.Format(GobalData.ProjectPath + GobalData.projectResourcePicPath + "\\" + put.unique_identifier + "_" + pageNumber + ".png", Guid.NewGuid())).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                                 // icon_h holds the number of the last page written, so the page
                                 // count is known to later code.
-                                pictureType.icon_h = page1;//赋值过来了
+                                pictureType.icon_h = pageNumber;//赋值过来了
                                 Clipboard.Clear();
                                 bt.Dispose();
                                 bmp.Dispose();
-                                page1++;
+                                pageNumber++;
                                 // On the last row the split state is reset so a following sheet
                                 // begins at A1; otherwise the next block begins at the current
                                 // row.
