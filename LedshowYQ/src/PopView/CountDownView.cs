@@ -202,10 +202,10 @@ namespace LedshowYQ.PopView
                 { 
                     if (pin.Children[i] is BroderNode)
                     {
-                        BroderNode temp = (BroderNode)pin.Children[i];
-                        if (temp.Obj.association_panel.Equals(timeNode.Obj.unique_identifier))
+                        BroderNode broder = (BroderNode)pin.Children[i];
+                        if (broder.Obj.association_panel.Equals(timeNode.Obj.unique_identifier))
                         {
-                            broderNode = temp;
+                            broderNode = broder;
                             break;
                         }
                     }
@@ -278,63 +278,63 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    string tmp = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                     // Scaled border images are cached under convert as "M<style>_<width>". A
                     // scaled image is created only when that file is missing, and it is never
                     // refreshed.
-                    if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp))
+                    if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName))
                     {
                         Bitmap newBitmap = FormPublicMethod.OnConvertPicture(strPath, new Size(64, selectBroderUnit.border_w), 0);
-                        newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBitmap.Dispose();
                         newBitmap = null;
                     }
-                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp, "");
+                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "");
                 }
                 else
                 {
                     // No border unit exists yet, so a default is built: the first style, effect
                     // index 2, speed 5 and width 4. It is added to broderNode, if any, and
                     // registered with the preview.
-                    Alrerel.Xml.BroderUnitType temp = new BroderUnitType();
+                    Alrerel.Xml.BroderUnitType newBorderUnit = new BroderUnitType();
                     borderStyleCmb.SelectedIndex = 0;
                     borderEffectsCmb.SelectedIndex = 2;
                     borderSpeedCmb.SelectedIndex = 4;
                     styleSizeCmb.SelectedIndex = 3;
                     string strPath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" + "M" + borderStyleCmb.Text;
                     int effect = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(borderEffectsCmb.SelectedItem.ToString(), 3);
-                    temp.border_w = styleSizeCmb.SelectedIndex + 1;
-                    temp.unique_identifier = GlobalHelper.OnCreateGuid();
+                    newBorderUnit.border_w = styleSizeCmb.SelectedIndex + 1;
+                    newBorderUnit.unique_identifier = GlobalHelper.OnCreateGuid();
                     if (effect == 65)
                     {
-                        temp.display_effects = 62;
+                        newBorderUnit.display_effects = 62;
                     }
                     else if (effect == 66)
                     {
-                        temp.display_effects = 63;
+                        newBorderUnit.display_effects = 63;
                     }
                     else if (effect == 67)
                     {
-                        temp.display_effects = 64;
+                        newBorderUnit.display_effects = 64;
                     }
                     else
                     {
-                        temp.display_effects = effect;
+                        newBorderUnit.display_effects = effect;
                     }
-                    temp.display_speed = borderSpeedCmb.SelectedIndex + 1;
-                    temp.duration = 5;
-                    temp.file_path = strPath;
-                    temp.flickerfile_path = "";
-                    temp.texture_w = 64;
+                    newBorderUnit.display_speed = borderSpeedCmb.SelectedIndex + 1;
+                    newBorderUnit.duration = 5;
+                    newBorderUnit.file_path = strPath;
+                    newBorderUnit.flickerfile_path = "";
+                    newBorderUnit.texture_w = 64;
                     // Effects 62 to 64 use a flicker grade of 0, and all others use 4. That value
                     // decides which branch Config takes the next time it loads.
                     if (effect == 62 || effect == 63 || effect == 64)
                     {
-                        temp.flicker_grade = 0;
+                        newBorderUnit.flicker_grade = 0;
                     }
                     else
                     {
-                        temp.flicker_grade = 4;
+                        newBorderUnit.flicker_grade = 4;
                     }
                     if (borderCheckBox.Checked)
                     {
@@ -349,12 +349,12 @@ namespace LedshowYQ.PopView
                     }
                     if (broderNode != null)
                     {
-                        broderNode.Obj.broder_unit.Add(temp);
+                        broderNode.Obj.broder_unit.Add(newBorderUnit);
                     }
-                    selectBroderUnit = temp;
+                    selectBroderUnit = newBorderUnit;
                     string tmpFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" + "M" + borderStyleCmb.Text;
-                    string tmp1 = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    tmpFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp1;
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    tmpFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName;
                     if (!System.IO.File.Exists(tmpFilePath))
                     {
                         //将原图片变为 边框条大小的尺寸
@@ -932,16 +932,16 @@ namespace LedshowYQ.PopView
                 {
                     styleSizeCmb.Enabled = true;
                 }
-                string tmp = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName))
                 {
                     //将原图片变为 边框条大小的尺寸
                     Bitmap newBitmap = FormPublicMethod.OnConvertPicture(strPath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBitmap.Dispose();
                     newBitmap = null;
                 }
-                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp, "");
+                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "");
                 // file_path stores the unscaled source image path. Config rebuilds the scaled file
                 // name from the style name and border_w.
                 selectBroderUnit.file_path = strPath;
@@ -969,16 +969,16 @@ namespace LedshowYQ.PopView
                 // and border_w pixels high.
                 selectBroderUnit.border_w = styleSizeCmb.SelectedIndex + 1;
                 string strPath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" + "M" + borderStyleCmb.Text;
-                string tmp = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName))
                 {
                     //将原图片变为 边框条大小的尺寸
                     Bitmap newBitmap = FormPublicMethod.OnConvertPicture(strPath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBitmap.Dispose();
                     newBitmap = null;
                 }
-                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + tmp, "");
+                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "");
                 updating = false;
                 GobalData.MainForm.programSaved = false;
             }

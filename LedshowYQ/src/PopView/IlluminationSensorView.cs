@@ -1410,19 +1410,19 @@ namespace LedshowYQ.PopView
                 Font font = dialog.Font;
                 if (e.Index >= 0)
                 {
-                    string s = (string) this.borderStyleCmb.Items[e.Index];
+                    string text = (string) this.borderStyleCmb.Items[e.Index];
                     StringFormat format = new StringFormat();
                     format.Alignment = StringAlignment.Near;
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         this.imageList.Draw(e.Graphics, bounds.Left, bounds.Top, e.Index);
-                        e.Graphics.DrawString(s, font, new SolidBrush(Color.Black), (float) (bounds.Left + imageSize.Width), (float) bounds.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), (float) (bounds.Left + imageSize.Width), (float) bounds.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         this.imageList.Draw(e.Graphics, bounds.Left, bounds.Top, e.Index);
-                        e.Graphics.DrawString(s, font, new SolidBrush(Color.Black), (float) (bounds.Left + imageSize.Width), (float) bounds.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), (float) (bounds.Left + imageSize.Width), (float) bounds.Top);
                         e.DrawFocusRectangle();
                     }
                 }
@@ -1444,19 +1444,19 @@ namespace LedshowYQ.PopView
                 Font font = dialog.Font;
                 if (e.Index >= 0)
                 {
-                    string s = (string)this.comboBoxCondition.Items[e.Index];
+                    string text = (string)this.comboBoxCondition.Items[e.Index];
                     StringFormat format = new StringFormat();
                     format.Alignment = StringAlignment.Near;
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         this.imageList1.Draw(e.Graphics, bounds.Left, bounds.Top, e.Index);
-                        e.Graphics.DrawString(s, font, new SolidBrush(Color.Black), (float)(bounds.Left + imageSize.Width), (float)bounds.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), (float)(bounds.Left + imageSize.Width), (float)bounds.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         this.imageList1.Draw(e.Graphics, bounds.Left, bounds.Top, e.Index);
-                        e.Graphics.DrawString(s, font, new SolidBrush(Color.Black), (float)(bounds.Left + imageSize.Width), (float)bounds.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), (float)(bounds.Left + imageSize.Width), (float)bounds.Top);
                         e.DrawFocusRectangle();
                     }
                 }

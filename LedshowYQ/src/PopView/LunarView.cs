@@ -1753,14 +1753,14 @@ namespace LedshowYQ.PopView
 
                 if (e.Index >= 0)
                 {
-                    string s = (string)borderStyleCmb.Items[e.Index];
+                    string text = (string)borderStyleCmb.Items[e.Index];
                     StringFormat sf = new StringFormat();
                     sf.Alignment = StringAlignment.Near;
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         //当鼠标划过时绘制  
                         imageList.Draw(e.Graphics, r.Left, r.Top, e.Index);
-                        e.Graphics.DrawString(s, f, new SolidBrush(Color.Black), r.Left + size.Width, r.Top);
+                        e.Graphics.DrawString(text, f, new SolidBrush(Color.Black), r.Left + size.Width, r.Top);
                         e.DrawFocusRectangle();
                     }
                     else
@@ -1768,7 +1768,7 @@ namespace LedshowYQ.PopView
                         //正常绘制  
 
                         imageList.Draw(e.Graphics, r.Left, r.Top, e.Index);
-                        e.Graphics.DrawString(s, f, new SolidBrush(Color.Black), r.Left + size.Width, r.Top);
+                        e.Graphics.DrawString(text, f, new SolidBrush(Color.Black), r.Left + size.Width, r.Top);
                         e.DrawFocusRectangle();
                     }
                 }

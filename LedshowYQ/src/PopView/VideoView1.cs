@@ -2475,19 +2475,19 @@ namespace LedshowYQ.PopView
                 {
                     return;
                 }
-                string s = borderStyleCmb.Items[e.Index] as string;
+                string text = borderStyleCmb.Items[e.Index] as string;
                 StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Near;
                 if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                 {
                     imageList.Draw(e.Graphics, r.Left, r.Top, e.Index);
-                    e.Graphics.DrawString(s, f, new SolidBrush(System.Drawing.Color.Black), r.Left + size.Width, r.Top);
+                    e.Graphics.DrawString(text, f, new SolidBrush(System.Drawing.Color.Black), r.Left + size.Width, r.Top);
                     e.DrawFocusRectangle();
                 }
                 else
                 {
                     imageList.Draw(e.Graphics, r.Left, r.Top, e.Index);
-                    e.Graphics.DrawString(s, f, new SolidBrush(System.Drawing.Color.Black), r.Left + size.Width, r.Top);
+                    e.Graphics.DrawString(text, f, new SolidBrush(System.Drawing.Color.Black), r.Left + size.Width, r.Top);
                     e.DrawFocusRectangle();
                 }
             }

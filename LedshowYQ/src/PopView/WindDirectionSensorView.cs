@@ -256,9 +256,9 @@ namespace LedshowYQ.PopView
                     numUpDownCorrection.DecimalPlaces = (int)numUpDownDecimalPlaces.Value;
 
                     // For example, precision 1 gives 1.0 / 10^1 = 0.1 as the correction increment.
-                    double temp = 1.0 / Math.Pow(10, (double)numUpDownDecimalPlaces.Value);
+                    double increment = 1.0 / Math.Pow(10, (double)numUpDownDecimalPlaces.Value);
 
-                    numUpDownCorrection.Increment = (decimal)temp;
+                    numUpDownCorrection.Increment = (decimal)increment;
                     // On protocol 2 the precision can only be 0 or 1. The correction step is
                     // 10^-precision, so precision 1 gives a step of 0.1 with one decimal place.
                     numUpDownDecimalPlaces.Maximum = 1;
@@ -898,9 +898,9 @@ namespace LedshowYQ.PopView
                 {
                     numUpDownCorrection.DecimalPlaces = (int)numUpDownDecimalPlaces.Value;
 
-                    double temp = 1.0 / Math.Pow(10, (double)numUpDownDecimalPlaces.Value);
+                    double increment = 1.0 / Math.Pow(10, (double)numUpDownDecimalPlaces.Value);
 
-                    numUpDownCorrection.Increment = (decimal)temp;
+                    numUpDownCorrection.Increment = (decimal)increment;
                 }
                 else
                 {
