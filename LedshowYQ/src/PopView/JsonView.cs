@@ -1689,9 +1689,9 @@ namespace LedshowYQ.PopView
         {
             try
             {
-                System.Windows.Forms.WebBrowser p1 = new System.Windows.Forms.WebBrowser();
-                p1.Navigate(GobalData.gdata_yb_appsoft_settings_path + "\\YQ_JSON.pdf");
-                p1.Show();
+                System.Windows.Forms.WebBrowser browser = new System.Windows.Forms.WebBrowser();
+                browser.Navigate(GobalData.gdata_yb_appsoft_settings_path + "\\YQ_JSON.pdf");
+                browser.Show();
             }
             catch (Exception ex)
             {
