@@ -223,7 +223,7 @@ namespace LedshowYQ.PopView
                 else
                     numUpDownTimeDiffDay.Value = 0;
                 numUpDownTimeDiffSecond.Value = (timeType.combat_time >= 0 && timeType.combat_time <= 59) ? timeType.combat_time : 0;
-                comboBoxTimeDiff.SelectedIndex = (int)timeType.timediff_flag;
+                comboBoxTimeDiff.SelectedIndex = timeType.timediff_flag;
                 numUpDownTimeDiffHour.Value = (timeType.timediff_hour >= 0 && timeType.timediff_hour <= 23) ? timeType.timediff_hour : 0;
                 numUpDownTimeDiffMinute.Value = (timeType.timediff_min >= 0 && timeType.timediff_min <= 59) ? timeType.timediff_min : 0;
 

@@ -216,12 +216,12 @@ namespace LedshowYQ.PopView
                 if (sensorType.x + sensorType.w > screenInfo.Obj.w)
                 {
                     sensorType.x = 0;
-                    sensorType.w = (int)screenInfo.Obj.w;
+                    sensorType.w = screenInfo.Obj.w;
                 }
                 if (sensorType.y + sensorType.h > this.screenInfo.Obj.h)
                 {
                     sensorType.y = 0;
-                    sensorType.h = (int)(int)this.screenInfo.Obj.h;
+                    sensorType.h = this.screenInfo.Obj.h;
                 }
                 txtBoxName.Text = sensorType.name;
                 numUpDownX.Value = sensorType.x;
