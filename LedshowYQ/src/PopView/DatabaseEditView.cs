@@ -1215,33 +1215,33 @@ namespace LedshowYQ.PopView
             {
                 if (!this.isConfig)
                 {
-                    int num;
+                    int innerHeight;
                     if (!this.rowToColumnChangeCheckBox.Checked)
                     {
                         this.dbUnitType.row_count = this.headerDisplayCheckGroupBox.Checked ? (((int)this.displayColumnNumericUpDown.Value) + 1) : ((int)this.displayColumnNumericUpDown.Value);
                         // Example for the row height: h=96, 3 lines, line width 1 and header 24
-                        // give num=96-3=93, then (93-24)/3=23.
-                        num = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
+                        // give innerHeight=96-3=93, then (93-24)/3=23.
+                        innerHeight = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
                         if (this.headerDisplayCheckGroupBox.Checked)
                         {
-                            this.dbUnitType.row_height = (int)(((decimal)num - this.headerWHNumericUpDown.Value) / this.displayColumnNumericUpDown.Value);
+                            this.dbUnitType.row_height = (int)(((decimal)innerHeight - this.headerWHNumericUpDown.Value) / this.displayColumnNumericUpDown.Value);
                         }
                         else
                         {
-                            this.dbUnitType.row_height = (int)(((decimal)num) / this.displayColumnNumericUpDown.Value);
+                            this.dbUnitType.row_height = (int)(((decimal)innerHeight) / this.displayColumnNumericUpDown.Value);
                         }
                     }
                     else
                     {
                         this.dbUnitType.column_count = this.headerDisplayCheckGroupBox.Checked ? (((int)this.displayColumnNumericUpDown.Value) + 1) : ((int)this.displayColumnNumericUpDown.Value);
-                        num = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
+                        innerHeight = this.dbType.h - ((int)(this.displayColumnNumericUpDown.Value * this.numUpDownLineW.Value));
                         if (this.headerDisplayCheckGroupBox.Checked)
                         {
-                            this.dbUnitType.column_width = (int)(((decimal)num - this.headerWHNumericUpDown.Value) / this.displayColumnNumericUpDown.Value);
+                            this.dbUnitType.column_width = (int)(((decimal)innerHeight - this.headerWHNumericUpDown.Value) / this.displayColumnNumericUpDown.Value);
                         }
                         else
                         {
-                            this.dbUnitType.column_width = (int)(((decimal)num) / this.displayColumnNumericUpDown.Value);
+                            this.dbUnitType.column_width = (int)(((decimal)innerHeight) / this.displayColumnNumericUpDown.Value);
                         }
                     }
                     GobalData.MainForm.programSaved = false;
