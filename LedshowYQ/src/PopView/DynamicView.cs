@@ -1496,12 +1496,12 @@ namespace LedshowYQ.PopView
             updating = true;
             if (selectedIndex > 0)
             {
-                DynamicUnitType put1 = dynamicType.Items[selectedIndex];
+                DynamicUnitType item = dynamicType.Items[selectedIndex];
                 dynamicType.Items[selectedIndex] = dynamicType.Items[selectedIndex + 1];
-                dynamicType.Items[selectedIndex + 1] = put1;
-                var node1 = dynamicNode.Children[selectedIndex];
+                dynamicType.Items[selectedIndex + 1] = item;
+                var itemNode = dynamicNode.Children[selectedIndex];
                 dynamicNode.Children[selectedIndex] = dynamicNode.Children[selectedIndex + 1];
-                dynamicNode.Children[selectedIndex + 1] = node1;
+                dynamicNode.Children[selectedIndex + 1] = itemNode;
                 GobalData.MainForm.programSaved = false;
 
                 LedScreen.PushItemDown(screenInfo.DisplayKey);
@@ -1530,12 +1530,12 @@ namespace LedshowYQ.PopView
             updating = true;
             if (selectedIndex > 0)
             {
-                DynamicUnitType put2 = dynamicType.Items[selectedIndex];
+                DynamicUnitType item = dynamicType.Items[selectedIndex];
                 dynamicType.Items[selectedIndex] = dynamicType.Items[selectedIndex - 1];
-                dynamicType.Items[selectedIndex - 1] = put2;
-                var node2 = dynamicNode.Children[selectedIndex];
+                dynamicType.Items[selectedIndex - 1] = item;
+                var itemNode = dynamicNode.Children[selectedIndex];
                 dynamicNode.Children[selectedIndex] = dynamicNode.Children[selectedIndex - 1];
-                dynamicNode.Children[selectedIndex - 1] = node2;
+                dynamicNode.Children[selectedIndex - 1] = itemNode;
                 GobalData.MainForm.programSaved = false;
 
                 LedScreen.PushItemDown(screenInfo.DisplayKey);
