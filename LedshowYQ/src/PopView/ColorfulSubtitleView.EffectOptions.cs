@@ -451,17 +451,17 @@ namespace LedshowYQ.PopView
                 // Each texture gets one tint picked by its file index, cycling every seven files,
                 // so neighbouring entries differ in colour.
                 Color[] colorBs = new Color[7] { Color.Red, Color.Blue, Color.Green, Color.Lime, Color.OrangeRed, Color.YellowGreen, Color.Purple };
-                for (int i = 0; i < imgBmp.Height; i++)
+                for (int y = 0; y < imgBmp.Height; y++)
                 {
-                    for (int j1 = 0; j1 < imgBmp.Width; j1++)
+                    for (int x = 0; x < imgBmp.Width; x++)
                     {
-                        colorA = imgBmp.GetPixel(j1, i);
+                        colorA = imgBmp.GetPixel(x, y);
                         // Fully transparent pixels are left alone and the alpha of the rest is
                         // kept, so the shape's outline and soft edges survive the recolouring.
                         if (colorA.A != 0)
                         {
                             Color newColor = Color.FromArgb(colorA.A, colorBs[j % colorBs.Length].R, colorBs[j % colorBs.Length].G, colorBs[j % colorBs.Length].B);
-                            imgBmp.SetPixel(j1, i, newColor);
+                            imgBmp.SetPixel(x, y, newColor);
                         }
                     }
                 }

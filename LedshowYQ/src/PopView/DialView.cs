@@ -563,11 +563,11 @@ namespace LedshowYQ.PopView
         {
             try
             {
-                foreach (PreviewTableUserControl ptuc1 in clockStylePanel.Controls)
+                foreach (PreviewTableUserControl ptuc in clockStylePanel.Controls)
                 {
-                    if (ptuc1.TableOrder != order)
+                    if (ptuc.TableOrder != order)
                     {
-                        ptuc1.OnDisableCheckState(false);
+                        ptuc.OnDisableCheckState(false);
                     }
                 }
                 // order is the TableOrder of the clicked tile. Style 0 has no background image;

@@ -706,9 +706,9 @@ namespace LedshowYQ.PopView
                 }
                 this.pictruePanel.Controls.Clear();
                 this.picListBox.Items.Clear();
-                foreach (PictureUnitType type2 in this.pictureType.Items)
+                foreach (PictureUnitType unit in this.pictureType.Items)
                 {
-                    OnAddDisplayControl(type2, false, null);//比如背景 ,没传hand
+                    OnAddDisplayControl(unit, false, null);//比如背景 ,没传hand
                 }
 
                 // Selection follows the moved item to its new position.
@@ -758,9 +758,9 @@ namespace LedshowYQ.PopView
                 }
                 this.pictruePanel.Controls.Clear();
                 this.picListBox.Items.Clear();
-                foreach (PictureUnitType type2 in this.pictureType.Items)
+                foreach (PictureUnitType unit in this.pictureType.Items)
                 {
-                    OnAddDisplayControl(type2, false, null);//比如背景 ,没传hand
+                    OnAddDisplayControl(unit, false, null);//比如背景 ,没传hand
                 }
 
                 this.selectedIndex--;
