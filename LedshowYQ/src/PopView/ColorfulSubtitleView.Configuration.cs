@@ -32,7 +32,6 @@ namespace LedshowYQ.PopView
         {
             // One variable is shared by all three catch blocks, so it only holds the most recently
             // caught exception.
-            Exception ex;
             try
             {
                 // While updating is true, change handlers are expected to ignore the control
@@ -50,9 +49,8 @@ namespace LedshowYQ.PopView
                     GNU.Gettext.WinForms.Localizer.Revert(this, this.store);
                     GNU.Gettext.WinForms.Localizer.Localize(this, GobalData.allcatalog, this.store);
                 }
-                catch (Exception exception)
+                catch (Exception ex)
                 {
-                    ex = exception;
                     logger.ErrorFormat("Config >> ERROR>{0:s}", ex.Message);
                 }
                 this.pictureNode = node;
@@ -335,9 +333,8 @@ namespace LedshowYQ.PopView
                         stops[stops.Count - 1] = 1f;
                         this.colorfulPictureBox.Image = GobalData.ColorfulPicUtil.OnDrawColorful(this.pictureType.w, this.pictureType.h, colors.ToArray<Color>(), stops.ToArray<float>(), this.linergradientModeComboBox.SelectedIndex);
                     }
-                    catch (Exception exception2)
+                    catch (Exception ex)
                     {
-                        ex = exception2;
                         logger.ErrorFormat("Config >> Image FromFile>{0:s}", ex.Message);
                     }
                 }
@@ -650,9 +647,8 @@ namespace LedshowYQ.PopView
                 // added earlier would leave the change handlers switched off.
                 this.updating = false;
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
-                ex = exception3;
                 logger.ErrorFormat("Config >> ERROR>{0:s}", ex.Message);
                 this.updating = false;
             }

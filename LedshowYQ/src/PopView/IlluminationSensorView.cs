@@ -972,10 +972,10 @@ namespace LedshowYQ.PopView
                 this.numUpDownDecimalPlaces.Enabled = false;
                 this.numUpDownCorrection.Enabled = false;
             }
-            catch (Exception exception2)
+            catch (Exception ex)
             {
                 this.updating = false;
-                logger.ErrorFormat("Config >>error>{0:s}", exception2.Message);
+                logger.ErrorFormat("Config >>error>{0:s}", ex.Message);
             }
         }
 
