@@ -173,8 +173,8 @@ namespace LedshowYQ.PopView
                 }
 
                 //选中时钟
-                PreviewTableUserControl ptuc1 = (PreviewTableUserControl)clockStylePanel.Controls[clockType.clock_style];
-                ptuc1.OnDisableCheckState(true);
+                PreviewTableUserControl selectedTile = (PreviewTableUserControl)clockStylePanel.Controls[clockType.clock_style];
+                selectedTile.OnDisableCheckState(true);
 
                 if (clockType.clock_style > 10)
                 {
@@ -351,20 +351,20 @@ namespace LedshowYQ.PopView
         {
             try
             {
-                PreviewTableUserControl ptuc2 = new PreviewTableUserControl(64, 64);
+                PreviewTableUserControl ptuc = new PreviewTableUserControl(64, 64);
                 // Tiles are 64 pixels wide with a 3 pixel gap, so order 3 lands at x = 2*64 + 3*2
                 // = 134 before wrapping is checked.
-                int x = order == 1 ? 0 : (order - 1) * ptuc2.Width + 3 * (order - 1);
+                int x = order == 1 ? 0 : (order - 1) * ptuc.Width + 3 * (order - 1);
                 int y = 0;
                 // When a tile would overflow the panel width it wraps to a new row. With a 500
                 // pixel panel, sum_x = 500/64 = 7 tiles per row, and para (the row) comes from how
                 // many tiles are already in the panel.
-                if (x + ptuc2.Width > clockStylePanel.Width)
+                if (x + ptuc.Width > clockStylePanel.Width)
                 {
-                    int sum_x = clockStylePanel.Width / ptuc2.Width;
+                    int sum_x = clockStylePanel.Width / ptuc.Width;
                     int para = clockStylePanel.Controls.Count / sum_x;
-                    x = (order - 1 - sum_x * para) <= 0 ? 0 : (order - 1 - sum_x * para) * ptuc2.Width + 3 * (order - 1 - sum_x * para);
-                    y = para * ptuc2.Height + 3 * para; //纵向值;
+                    x = (order - 1 - sum_x * para) <= 0 ? 0 : (order - 1 - sum_x * para) * ptuc.Width + 3 * (order - 1 - sum_x * para);
+                    y = para * ptuc.Height + 3 * para; //纵向值;
                 }
 
                 if (isAddRestScroll)
@@ -372,20 +372,20 @@ namespace LedshowYQ.PopView
                     clockStylePanel.VerticalScroll.Value = 0;
                 }
 
-                ptuc2.Location = new Point(x, y);
-                ptuc2.Tag = order;
+                ptuc.Location = new Point(x, y);
+                ptuc.Tag = order;
                 // Each tile posts WM_NOTICE to this control's handle; DefWndProc turns that
                 // message into a style selection.
-                ptuc2.SendMegHandle = this.Handle;
-                ptuc2.SendMeg = (uint)WM_NOTICE;
+                ptuc.SendMegHandle = this.Handle;
+                ptuc.SendMeg = (uint)WM_NOTICE;
                 // TableOrder is the tile's index in clockStylePanel.Controls, so it equals the
                 // clock_style value that selecting this tile will store.
-                ptuc2.TableOrder = clockStylePanel.Controls.Count;
+                ptuc.TableOrder = clockStylePanel.Controls.Count;
                 string stopPicPath = AppDomain.CurrentDomain.BaseDirectory + "image\\clock\\" + "abc.png";
-                img = ptuc2.ReadImageFile(filePath, true, stopPicPath, 80, 80);
-                ptuc2.OnDisplayClock(filePath, img);
-                ptuc2.OnDisableCheckState(false);
-                clockStylePanel.Controls.Add(ptuc2);
+                img = ptuc.ReadImageFile(filePath, true, stopPicPath, 80, 80);
+                ptuc.OnDisplayClock(filePath, img);
+                ptuc.OnDisableCheckState(false);
+                clockStylePanel.Controls.Add(ptuc);
                 // The temporary image written by ReadImageFile is removed once the tile holds its
                 // image.
                 if (File.Exists(stopPicPath))

@@ -59,9 +59,9 @@ namespace LedshowYQ.PopView
                 // overwritten below once the speed list has been rebuilt.
                 item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);
                 item.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
-                PictureUnitNode n1 = new PictureUnitNode(item);
-                n1.Parent = pictureNode;
-                pictureNode.Children.Add(n1);
+                PictureUnitNode itemNode = new PictureUnitNode(item);
+                itemNode.Parent = pictureNode;
+                pictureNode.Children.Add(itemNode);
 
                 pictureType.Items.Add(item);
                 OnAddDisplayControl(item, true, null);//比如背景 ,没传hand
@@ -230,9 +230,9 @@ namespace LedshowYQ.PopView
                     item.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                     item.file_type = 101;
                     item.bg_transparency = 1; //0为透明,1为不透明  //更改小屏问题所在
-                    PictureUnitNode n1 = new PictureUnitNode(item);
-                    n1.Parent = pictureNode;
-                    pictureNode.Children.Add(n1);
+                    PictureUnitNode itemNode = new PictureUnitNode(item);
+                    itemNode.Parent = pictureNode;
+                    pictureNode.Children.Add(itemNode);
 
                     pictureType.Items.Add(item);
                     OnAddDisplayControl(item, false, null);//比如背景 ,没传hand
@@ -351,9 +351,9 @@ namespace LedshowYQ.PopView
                 item.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                 item.file_type = 101;
                 item.bg_transparency = 1; //0为透明,1为不透明  //更改小屏问题所在
-                PictureUnitNode n1 = new PictureUnitNode(item);
-                n1.Parent = pictureNode;
-                pictureNode.Children.Add(n1);
+                PictureUnitNode itemNode = new PictureUnitNode(item);
+                itemNode.Parent = pictureNode;
+                pictureNode.Children.Add(itemNode);
 
                 pictureType.Items.Add(item);
                 OnAddDisplayControl(item, false, null);//比如背景 ,没传hand
@@ -501,9 +501,9 @@ namespace LedshowYQ.PopView
                     }
                     item.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                                       
-                    PictureUnitNode n1 = new PictureUnitNode(item);
-                    n1.Parent = pictureNode;
-                    pictureNode.Children.Add(n1);
+                    PictureUnitNode itemNode = new PictureUnitNode(item);
+                    itemNode.Parent = pictureNode;
+                    pictureNode.Children.Add(itemNode);
 
                     pictureType.Items.Add(item);
                 OnAddDisplayControl(item, true, null);//比如背景 ,没传hand

@@ -1875,46 +1875,46 @@ namespace LedshowYQ.PopView
                             {
                                 return;
                             }
-                            PictureUnitType pt1 = this.pictureType.Items[i];
+                            PictureUnitType firstUnit = this.pictureType.Items[i];
                             for (int j = i + 1; j < this.pictureType.Items.Count; j++)
                             {
                                 PictureUnitType pt = this.pictureType.Items[j];
-                                pt.display_effects = pt1.display_effects;
-                                pt.display_speed = pt1.display_speed;
-                                pt.pixel_speed = pt1.pixel_speed;
-                                pt.stay_time = pt1.stay_time;
+                                pt.display_effects = firstUnit.display_effects;
+                                pt.display_speed = firstUnit.display_speed;
+                                pt.pixel_speed = firstUnit.pixel_speed;
+                                pt.stay_time = firstUnit.stay_time;
                             }
                             
                             if (screenInfo.Obj.potocol_version != 2)
                             {
                                 // Example: first item speed 2 is sent to all items as 17 on a
                                 // screen other than protocol 2.
-                                LedScreen.ChangeAllEffect(this.screenInfo.DisplayKey, pt1.display_effects, 15 + pt1.display_speed, pt1.stay_time);
+                                LedScreen.ChangeAllEffect(this.screenInfo.DisplayKey, firstUnit.display_effects, 15 + firstUnit.display_speed, firstUnit.stay_time);
                             }
                             else
                             {
-                                int selectCmbIdx = pt1.display_speed;
+                                int selectCmbIdx = firstUnit.display_speed;
 
-                                if (((pt1.display_effects > 2) && (pt1.display_effects <= 6)) || ((pt1.display_effects >= 44) && (pt1.display_effects <= 47)))
+                                if (((firstUnit.display_effects > 2) && (firstUnit.display_effects <= 6)) || ((firstUnit.display_effects >= 44) && (firstUnit.display_effects <= 47)))
                                 {
-                                    if (pt1.display_speed == 1)
+                                    if (firstUnit.display_speed == 1)
                                     {
                                         selectCmbIdx = 14;
                                     }
-                                    else if (pt1.display_speed == 2)
+                                    else if (firstUnit.display_speed == 2)
                                     {
                                         selectCmbIdx = 15;
                                     }
-                                    else if (pt1.display_speed == 3)
+                                    else if (firstUnit.display_speed == 3)
                                     {
                                         selectCmbIdx = 16;
                                     }
-                                    else if (pt1.display_speed == 4)
+                                    else if (firstUnit.display_speed == 4)
                                     {
                                         selectCmbIdx = 17;
                                     }
                                 }
-                                LedScreen.ChangeAllEffect(this.screenInfo.DisplayKey, pt1.display_effects, selectCmbIdx, pt1.stay_time);
+                                LedScreen.ChangeAllEffect(this.screenInfo.DisplayKey, firstUnit.display_effects, selectCmbIdx, firstUnit.stay_time);
                             }
                         }
                         catch (Exception ex)
