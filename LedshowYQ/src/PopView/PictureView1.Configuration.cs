@@ -509,24 +509,24 @@ namespace LedshowYQ.PopView
                             borderSpeedCmb.Enabled = true;
                         }
                     }
-                    var filename1 = borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
+                    var convertedName = borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
                     // The resized strip, 64 wide and border_w high, is cached on disk under the
                     // style name plus width. It is only generated when the file is missing.
-                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory+ "image\\border\\convert\\" + "M" + filename1))
+                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory+ "image\\border\\convert\\" + "M" + convertedName))
                     {
                         var borderBmp = FormPublicMethod.OnConvertPicture(flName, new Size(64, this.selectBroderUnit.border_w), 0);
-                        borderBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + filename1).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        borderBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         borderBmp.Dispose();
                         borderBmp = null;
                     }
                     if (isInit)
                     {
-                        var displayEffects1 = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(borderEffectsCmb.SelectedItem.ToString(), 3);
+                        var effectId = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(borderEffectsCmb.SelectedItem.ToString(), 3);
                         LedScreen.AddBolderObj(this.screenInfo.DisplayKey, pin.Obj.unique_identifier,
-                            pictureNode.Obj.unique_identifier, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + filename1, "", displayEffects1,
+                            pictureNode.Obj.unique_identifier, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "", effectId,
                            borderSpeedCmb.SelectedIndex + 1 + 8, 4, pictureNode.Obj.broder_enable);
                     }
-                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + filename1, "");
+                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "");
                 }
                 else
                 {
@@ -600,8 +600,8 @@ namespace LedshowYQ.PopView
                     // copy, created when it is missing.
                     if (this.selectBroderUnit != null && this.selectBroderUnit.border_w != 8)
                     {
-                        var flName1 = borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
-                        filename = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + flName1;
+                        var convertedName = borderStyleCmb.Text + "_" + this.selectBroderUnit.border_w;
+                        filename = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName;
                         if(!File.Exists(filename))
                         {
                             var borderBmp = FormPublicMethod.OnConvertPicture(flName, new Size(64, this.selectBroderUnit.border_w), 0);

@@ -452,20 +452,20 @@ namespace LedshowYQ.PopView
                         selectBroderUnit = broderUnit;
 
 
-                        var path1 = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + borderStyleCmb.Text;
+                        var borderFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + borderStyleCmb.Text;
                         var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                         path = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul;
                         if (!File.Exists(path))
                         {
-                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(path1, new Size(64, selectBroderUnit.border_w), 0);
+                            Bitmap bitmap = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(64, selectBroderUnit.border_w), 0);
                             bitmap.Save(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             bitmap.Dispose();
                             bitmap = null;
                         }
-                        var dtEffect2 = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
+                        var effectId = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.borderEffectsCmb.SelectedItem.ToString(), 3);
                         // Registers the new border in the live preview with the same speed offset
                         // of +8 used by ChangeBolder.
-                        Alrerel.DynamicallyPre.LedScreen.AddBolderObj(this.sn.DisplayKey, this.pin.Obj.unique_identifier, "", path, "", dtEffect2, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, this.pin.Obj.broder_enable);
+                        Alrerel.DynamicallyPre.LedScreen.AddBolderObj(this.sn.DisplayKey, this.pin.Obj.unique_identifier, "", path, "", effectId, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, this.pin.Obj.broder_enable);
 
                     }
                     // Cleared on both the success path and the failure path so the handlers are

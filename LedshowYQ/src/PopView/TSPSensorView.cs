@@ -1195,20 +1195,20 @@ namespace LedshowYQ.PopView
                         broderNode.Obj.broder_unit.Add(item);
                     }
                     selectBroderUnit = item;
-                    string path2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
+                    string convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
                     string fileName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    path2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName;
-                    if (!File.Exists(path2))
+                    convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + fileName;
+                    if (!File.Exists(convertedFilePath))
                     {
                         Bitmap bmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                        bmp.Save(path2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        bmp.Save(convertedFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         bmp.Dispose();
                         bmp = null;
                     }
                     int broderEffects = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(borderEffectsCmb.SelectedItem.ToString(), 3);
                     // The screen takes speed as the 1-based value plus 8; for example combo index
                     // 4 gives 13.
-                    LedScreen.AddBolderObj(this.screenInfo.DisplayKey, pin.Obj.unique_identifier, sensorType.unique_identifier, path2, "", broderEffects, borderSpeedCmb.SelectedIndex + 1 + 8, 4, sensorNode.Obj.broder_enable);
+                    LedScreen.AddBolderObj(this.screenInfo.DisplayKey, pin.Obj.unique_identifier, sensorType.unique_identifier, convertedFilePath, "", broderEffects, borderSpeedCmb.SelectedIndex + 1 + 8, 4, sensorNode.Obj.broder_enable);
                 }
                 borderStyleCmb.Enabled = borderCheckBox.Checked;
                 styleSizeCmb.Enabled = borderCheckBox.Checked;

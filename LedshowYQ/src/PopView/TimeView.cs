@@ -262,11 +262,11 @@ namespace LedshowYQ.PopView
                 {
                     this.selectBroderUnit = broderNode.Obj.broder_unit[0];
 
-                    string filePath = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // Border style names are file names without the "M" prefix and extension. The
                     // code strips "M" back out of the stored path to select the matching list
                     // item.
-                    borderStyleCmb.SelectedItem = filePath.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
 
                     string nameStr = "";
                     // A stored flicker_grade other than 0 means the saved effect is a flicker
@@ -298,7 +298,7 @@ namespace LedshowYQ.PopView
                     // A missing or zero texture width falls back to 64, the same width used for
                     // the converted border images.
                     selectBroderUnit.texture_w = (selectBroderUnit.texture_w <= 0)? 64: selectBroderUnit.texture_w;
-                    string filePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" +"M"+borderStyleCmb.Text;
+                    string borderFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" +"M"+borderStyleCmb.Text;
                     // Styles after index 15, except the last one, have a fixed size. They force
                     // size index 7, which is a border width of 8, and lock the size list.
                     if ((borderStyleCmb.SelectedIndex > 15)
@@ -330,16 +330,16 @@ namespace LedshowYQ.PopView
                     // Each border image is scaled once per style and width, to 64 by border_w, and
                     // cached under image\border\convert. For example, style "3" at width 4 is
                     // cached as "M3_4". A later call reuses an existing file.
-                    string convertFilePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath))
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName))
                     {
-                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath2, new Size(64, selectBroderUnit.border_w), 0);//0: 上
-                        convertImage.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        Bitmap convertImage = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
+                        convertImage.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         convertImage.Dispose();
                         convertImage = null;
                     }
                     
-                    LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath, "");
+                    LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "");
                 }
                 else
                 {
@@ -353,7 +353,7 @@ namespace LedshowYQ.PopView
                     borderSpeedCmb.SelectedIndex = 4;
                     styleSizeCmb.SelectedIndex = 3;
 
-                    string filePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" +"M"+borderStyleCmb.Text;
+                    string borderFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" +"M"+borderStyleCmb.Text;
                     int displayEffectIndex = UtiltsHelper.OnDisplayEffectNameGetEffectIndex(borderEffectsCmb.SelectedItem.ToString(), (int)BorderOrPicture.BORDER);
 
                     broderUnit.border_w = styleSizeCmb.SelectedIndex + 1;
@@ -372,7 +372,7 @@ namespace LedshowYQ.PopView
 
                     broderUnit.display_speed = borderSpeedCmb.SelectedIndex + 1;
                     broderUnit.duration = 5;
-                    broderUnit.file_path = filePath2;
+                    broderUnit.file_path = borderFilePath;
                     broderUnit.flickerfile_path = "";
                     broderUnit.texture_w = 64;
                     if (displayEffectIndex == (int)DisplayEffect.DISPLAY_EFFECTS_QUICK
@@ -736,17 +736,17 @@ namespace LedshowYQ.PopView
                 // area size is fetched again.
                 selectBroderUnit.border_w = styleSizeCmb.SelectedIndex +1;
                 String filePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" + "M" + borderStyleCmb.Text;
-                String convertFilePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                String convertFilePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath;
-                    if (!File.Exists(convertFilePath2))
+                String convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                String convertedFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName;
+                    if (!File.Exists(convertedFilePath))
                     {
                         Bitmap convertImage = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
-                        convertImage.Save(convertFilePath2.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        convertImage.Save(convertedFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         convertImage.Dispose();
                         convertImage = null;
                     }
 
-                    LedScreen.SetBolder(screenInfo.DisplayKey,  convertFilePath2, "");
+                    LedScreen.SetBolder(screenInfo.DisplayKey,  convertedFilePath, "");
 
                 OnGetPanelSize();
                 updating = false;

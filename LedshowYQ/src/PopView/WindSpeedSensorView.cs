@@ -422,17 +422,17 @@ namespace LedshowYQ.PopView
                     // Converted border bitmaps are cached on disk as "M<style>_<width>" under
                     // image\border\convert. Each one is built only once from the source image at
                     // 64 by the border width. Example: style "3" at width 4 becomes "M3_4".
-                    string name1 = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name1))
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                     {
                         // The bitmap is disposed right after saving so the GDI handle is not held
                         // while the panel stays open.
                         Bitmap newBmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                        newBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name1).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        newBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBmp.Dispose();
                         newBmp = null;
                     }
-                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + name1, "");
+                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");
                 }
                 else
                 {
@@ -504,8 +504,8 @@ namespace LedshowYQ.PopView
                     }
                     selectBroderUnit = addBroderType;
                     string sourcePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
-                    string sourcePath1 = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    sourcePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + sourcePath1;
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    sourcePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName;
                     if (!File.Exists(sourcePath))
                     {
                         Bitmap newBmp = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
