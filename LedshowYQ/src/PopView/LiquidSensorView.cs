@@ -990,11 +990,11 @@ namespace LedshowYQ.PopView
                 Graphics g = e.Graphics;
                 Rectangle rect = e.Bounds;
                 Size imageSize = imageList.ImageSize;
-                FontDialog aqf = new FontDialog();
-                Font aqf1 = aqf.Font;
+                FontDialog dialog = new FontDialog();
+                Font font = dialog.Font;
                 if (e.Index >= 0)
                 {
-                    string n = (string)this.borderStyleCmb.Items[e.Index];
+                    string text = (string)this.borderStyleCmb.Items[e.Index];
                     StringFormat sf = new StringFormat();
                     sf.Alignment = StringAlignment.Near;
                     // Both branches draw the same way: the image comes first, and the text starts
@@ -1002,13 +1002,13 @@ namespace LedshowYQ.PopView
                     if ((e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect)))
                     {
                         imageList.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(n, aqf1, new SolidBrush(Color.Black), rect.Left + imageSize.Width, rect.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), rect.Left + imageSize.Width, rect.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         imageList.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(n, aqf1, new SolidBrush(Color.Black), rect.Left + imageSize.Width, rect.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), rect.Left + imageSize.Width, rect.Top);
                         e.DrawFocusRectangle();
                     }
                 }
@@ -1026,23 +1026,23 @@ namespace LedshowYQ.PopView
                 Graphics g = e.Graphics;
                 Rectangle rect = e.Bounds;
                 Size imageSize = imageList1.ImageSize;
-                FontDialog aqf = new FontDialog();
-                Font aqf1 = aqf.Font;
+                FontDialog dialog = new FontDialog();
+                Font font = dialog.Font;
                 if (e.Index >= 0)
                 {
-                    string n = (string)this.comboBoxConditions.Items[e.Index];
+                    string text = (string)this.comboBoxConditions.Items[e.Index];
                     StringFormat sf = new StringFormat();
                     sf.Alignment = StringAlignment.Near;
                     if ((e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect)))
                     {
                         imageList1.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(n, aqf1, new SolidBrush(Color.Black), rect.Left + imageSize.Width, rect.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), rect.Left + imageSize.Width, rect.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         imageList1.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(n, aqf1, new SolidBrush(Color.Black), rect.Left + imageSize.Width, rect.Top);
+                        e.Graphics.DrawString(text, font, new SolidBrush(Color.Black), rect.Left + imageSize.Width, rect.Top);
                         e.DrawFocusRectangle();
                     }
                 }

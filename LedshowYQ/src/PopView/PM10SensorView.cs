@@ -1649,7 +1649,7 @@ namespace LedshowYQ.PopView
                 Rectangle rect = e.Bounds;
                 Size size = imageList.ImageSize;
                 FontDialog fontDlg = new FontDialog();
-                Font font1 = fontDlg.Font;
+                Font font = fontDlg.Font;
 
                 if (e.Index >= 0)
                 {
@@ -1662,14 +1662,14 @@ namespace LedshowYQ.PopView
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         imageList.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(strItemString, font1,
+                        e.Graphics.DrawString(strItemString, font,
                             new SolidBrush(System.Drawing.Color.Black), rect.Left + size.Width, rect.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         imageList.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(strItemString, font1,
+                        e.Graphics.DrawString(strItemString, font,
                                               new SolidBrush(Color.Black), rect.Left + size.Width, rect.Top);
                         e.DrawFocusRectangle();
                     }
@@ -1690,7 +1690,7 @@ namespace LedshowYQ.PopView
                 Size size = imageList1.ImageSize;
 
                 FontDialog fontDlg = new FontDialog();
-                Font font1 = fontDlg.Font;
+                Font font = fontDlg.Font;
 
                 if (e.Index >= 0)
                 {
@@ -1701,14 +1701,14 @@ namespace LedshowYQ.PopView
                     if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
                     {
                         imageList1.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(strItemString, font1,
+                        e.Graphics.DrawString(strItemString, font,
                             new SolidBrush(System.Drawing.Color.Black), rect.Left + size.Width, rect.Top);
                         e.DrawFocusRectangle();
                     }
                     else
                     {
                         imageList1.Draw(e.Graphics, rect.Left, rect.Top, e.Index);
-                        e.Graphics.DrawString(strItemString, font1,
+                        e.Graphics.DrawString(strItemString, font,
                                               new SolidBrush(Color.Black), rect.Left + size.Width, rect.Top);
                         e.DrawFocusRectangle();
                     }
