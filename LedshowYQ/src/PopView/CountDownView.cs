@@ -147,10 +147,10 @@ namespace LedshowYQ.PopView
                 chkBoxCustomText.Checked = FormPublicMethod.OnConvertStringToBool(Convert.ToString(countDownType.dispaly_fixed_text));
                 tabBoxCustomtext.Text = countDownType.fixed_text;
                 colorComboBoxCustomfontcolor.SelectColor = GlobalHelper.OnConvertStringToColor(countDownType.fixed_text_color);
-                DateTime dt = Convert.ToDateTime(countDownType.target_time);
-                DateTime dt2 = Convert.ToDateTime(countDownType.target_date);
-                dateTimePickerTargetdate.Value = dt2;
-                dateTimePickerTargettime.Value = dt;
+                DateTime targetTime = Convert.ToDateTime(countDownType.target_time);
+                DateTime targetDate = Convert.ToDateTime(countDownType.target_date);
+                dateTimePickerTargetdate.Value = targetDate;
+                dateTimePickerTargettime.Value = targetTime;
                 colorComboBoxFontcolor.SelectColor = GlobalHelper.OnConvertStringToColor(countDownType.font_color);
                 SystemFontsInfo selectFont = FormPublicMethod.OnGetSystemPathForFontName(countDownType.font);
                 comboBoxFontName.SelectedItem = selectFont;

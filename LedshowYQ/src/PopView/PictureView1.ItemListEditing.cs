@@ -514,7 +514,7 @@ namespace LedshowYQ.PopView
                 // Older protocols send display_speed + 15, e.g. 1 becomes 16. Protocol 2 maps 1..4
                 // to 14..17 for every effect here, with no check on the effect range. Values of
                 // 5..16 pass through unchanged.
-                int tmp = item.display_speed;
+                int speed = item.display_speed;
                 if (screenInfo.Obj.potocol_version != 2)
                 {
                     //文本类型类 txf文件的文件格式为1
@@ -523,27 +523,27 @@ namespace LedshowYQ.PopView
                              this.pictureNode.Obj.unique_identifier,
                              GobalData.ProjectPath + pathName,
                              item.display_effects,
-                             15 + tmp,
+                             15 + speed,
                              (int)this.numUpDownStayTime.Value, 1, item.bg_transparency); //居中,显示的是透明度
                 }
                 else
                 {
                     if (item.display_speed == 1)
                     {
-                        tmp = 14;
+                        speed = 14;
                     }
                     else if (item.display_speed == 2)
                     {
-                        tmp = 15;
+                        speed = 15;
                     }
                     else if (item.display_speed == 3)
                     {
-                        tmp = 16;
+                        speed = 16;
 
                     }
                     else if (item.display_speed == 4)
                     {
-                        tmp = 17;
+                        speed = 17;
                     }
                     //文本类型类 txf文件的文件格式为1
                     itemIndex = LedScreen.AddTxtItem(screenInfo.DisplayKey,
@@ -551,7 +551,7 @@ namespace LedshowYQ.PopView
                              this.pictureNode.Obj.unique_identifier,
                              GobalData.ProjectPath + pathName,
                              item.display_effects,
-                             tmp,
+                             speed,
                              (int)this.numUpDownStayTime.Value, 1, item.bg_transparency); //居中,显示的是透明度
 
                 }
@@ -901,30 +901,30 @@ namespace LedshowYQ.PopView
                 }
                 else
                 {
-                    int tmp = item.display_speed;
+                    int speed = item.display_speed;
                     //20181209-增加判断横向流动和竖向流动，如果不是流动则速度给到16级
                     if (item.display_effects >= 3 && item.display_effects <= 6
                         || (item.display_effects >= 44 && item.display_effects <= 47))
                     {
                         if (item.display_speed == 1)
                         {
-                            tmp = 14;
+                            speed = 14;
                         }
                         else if (item.display_speed == 2)
                         {
-                            tmp = 15;
+                            speed = 15;
                         }
                         else if (item.display_speed == 3)
                         {
-                            tmp = 16;
+                            speed = 16;
 
                         }
                         else if (item.display_speed == 4)
                         {
-                            tmp = 17;
+                            speed = 17;
                         }
                     }
-                    LedScreen.ChangePicSpeed(GobalData.MainForm.ScreenNode.DisplayKey, tmp);
+                    LedScreen.ChangePicSpeed(GobalData.MainForm.ScreenNode.DisplayKey, speed);
                 }
                 updating = false;
             }

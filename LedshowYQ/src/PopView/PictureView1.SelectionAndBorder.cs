@@ -881,27 +881,27 @@ namespace LedshowYQ.PopView
                             // This is the same speed mapping as in OnSetting and must be kept in
                             // step with it, otherwise the preview speed differs depending on which
                             // path set it.
-                            int v1 = item.display_speed;
+                            int speed = item.display_speed;
                             if ((item.display_effects >= 3 && item.display_effects <= 6) || (item.display_effects >= 44 && item.display_effects <= 47))
                             {
                                 if (item.display_speed == 1)
                                 {
-                                    v1 = 14;
+                                    speed = 14;
                                 }
                                 else if (item.display_speed == 2)
                                 {
-                                    v1 = 15;
+                                    speed = 15;
                                 }
                                 else if (item.display_speed == 3)
                                 {
-                                    v1 = 16;
+                                    speed = 16;
                                 }
                                 else if (item.display_speed == 4)
                                 {
-                                    v1 = 17;
+                                    speed = 17;
                                 }
                             }
-                            LedScreen.ChangePicSpeed(screenInfo.DisplayKey, v1);
+                            LedScreen.ChangePicSpeed(screenInfo.DisplayKey, speed);
                         }
                         else
                         {

@@ -969,10 +969,10 @@ namespace LedshowYQ.PopView
                     IList<DTO> list = new List<DTO>();
                     for (int a = 0; a < this.videoType.video_unit.Count(); a++)
                     {
-                        Alrerel.Xml.VideoUnitType vut1 = this.videoType.video_unit[a];
+                        Alrerel.Xml.VideoUnitType videoUnit = this.videoType.video_unit[a];
                         DTO dto = new DTO();
-                        dto.csguid = vut1.unique_identifier;
-                        dto.FileName = vut1.src_file_path;
+                        dto.csguid = videoUnit.unique_identifier;
+                        dto.FileName = videoUnit.src_file_path;
                         list.Add(dto);
                     }
                     this.videoTable.DataSource = list;
