@@ -184,24 +184,24 @@ namespace LedshowYQ.PopView
                         {
                             IList<Color> colors = new List<Color>();
                             IList<float> positions = new List<float>();
-                            float pitem = 0;
+                            float position = 0;
                             // Stops are spaced evenly at 1/count. With 3 colours the stops are 0,
                             // 0.333 and 0.667, and the last one is then forced to 1.
-                            float iitem = 1 / (float)countNumericUpDown.Value;
+                            float step = 1 / (float)countNumericUpDown.Value;
                             for (int i = 1; i <= countNumericUpDown.Value; i++)
                             {
-                                string c = "color" + i + "ComboBox";
+                                string comboName = "color" + i + "ComboBox";
                                 // Colour combos are found by the names color1ComboBox,
                                 // color2ComboBox and so on inside colorsPanel. A renamed or
                                 // missing combo drops its colour and stop without any error.
                                 foreach (Control control in colorsPanel.Controls)
                                 {
-                                    if (control.Name.Equals(c))
+                                    if (control.Name.Equals(comboName))
                                     {
                                         ColorCombox colorCombox = (ColorCombox)control;
                                         colors.Add(colorCombox.SelectColor);
-                                        positions.Add(pitem);
-                                        pitem += iitem;
+                                        positions.Add(position);
+                                        position += step;
                                     }
                                 }
                             }
@@ -278,19 +278,19 @@ namespace LedshowYQ.PopView
                         {
                             IList<Color> colors = new List<Color>();
                             IList<float> positions = new List<float>();
-                            float pitem = 0;
-                            float iitem = 1 / (float)countNumericUpDown.Value;
+                            float position = 0;
+                            float step = 1 / (float)countNumericUpDown.Value;
                             for (int i = 1; i <= countNumericUpDown.Value; i++)
                             {
-                                string c = "color" + i + "ComboBox";
+                                string comboName = "color" + i + "ComboBox";
                                 foreach (Control control in colorsPanel.Controls)
                                 {
-                                    if (control.Name.Equals(c))
+                                    if (control.Name.Equals(comboName))
                                     {
                                         ColorCombox colorCombox = (ColorCombox)control;
                                         colors.Add(colorCombox.SelectColor);
-                                        positions.Add(pitem);
-                                        pitem += iitem;
+                                        positions.Add(position);
+                                        position += step;
                                     }
                                 }
                             }
@@ -350,19 +350,19 @@ namespace LedshowYQ.PopView
                         {
                             IList<Color> colors = new List<Color>();
                             IList<float> positions = new List<float>();
-                            float pitem = 0;
-                            float iitem = 1 / (float)countNumericUpDown.Value;
+                            float position = 0;
+                            float step = 1 / (float)countNumericUpDown.Value;
                             for (int i = 1; i <= countNumericUpDown.Value; i++)
                             {
-                                string c = "color" + i + "ComboBox";
+                                string comboName = "color" + i + "ComboBox";
                                 foreach (Control control in colorsPanel.Controls)
                                 {
-                                    if (control.Name.Equals(c))
+                                    if (control.Name.Equals(comboName))
                                     {
                                         ColorCombox colorCombox = (ColorCombox)control;
                                         colors.Add(colorCombox.SelectColor);
-                                        positions.Add(pitem);
-                                        pitem += iitem;
+                                        positions.Add(position);
+                                        position += step;
                                     }
                                 }
                             }
