@@ -213,10 +213,10 @@ namespace LedshowYQ.PopView
                 if (broderNode != null && broderNode.Obj.broder_unit != null && broderNode.Obj.broder_unit.Count > 0)
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string selectFileName = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // The combo items are style names without the "M" prefix that the border image
                     // files carry. Replace removes every "M", not only the first one.
-                    borderStyleCmb.SelectedItem = selectFileName.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     string effectName = "";
                     // A nonzero flicker_grade with a stored effect of 62, 63 or 64 maps to list
                     // indices 65, 66 or 67. The else branches on lines 268 and 901 do the reverse:

@@ -803,8 +803,8 @@ namespace LedshowYQ.PopView
                 if (this.broderNode != null && this.broderNode.Obj.broder_unit != null &&this.broderNode.Obj.broder_unit.Count > 0)
                 {
                     this.selectBroderUnit = this.broderNode.Obj.broder_unit[0];
-                    string fileName = Path.GetFileNameWithoutExtension(this.selectBroderUnit.file_path);
-                    this.borderStyleCmb.SelectedItem = fileName.Replace("M", "");
+                    string borderStyleName = Path.GetFileNameWithoutExtension(this.selectBroderUnit.file_path);
+                    this.borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     string effects = "";
                     if (this.selectBroderUnit.flicker_grade != 0)
                     {

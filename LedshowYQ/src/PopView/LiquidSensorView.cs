@@ -261,10 +261,10 @@ namespace LedshowYQ.PopView
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
 
-                    string name = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // The list holds style names without the "M" prefix that the border image
                     // files carry.
-                    this.borderStyleCmb.SelectedItem = name.Replace("M", "");
+                    this.borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
 
                     string strBorderEffect = "";
                     // A non-zero flicker grade marks a flicker effect. The editor lists those

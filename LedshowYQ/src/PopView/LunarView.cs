@@ -955,8 +955,8 @@ namespace LedshowYQ.PopView
                 if (broderNode != null && broderNode.Obj.broder_unit != null && broderNode.Obj.broder_unit.Count > 0)
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string broderName = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
-                    this.borderStyleCmb.SelectedItem = broderName.Replace("M", "");
+                    string borderStyleName = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    this.borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     string effects = "";
                     // A border unit stores flicker effects as 62, 63 and 64, while the effect list
                     // names them by 65, 66 and 67; with a non-zero flicker grade these stored values

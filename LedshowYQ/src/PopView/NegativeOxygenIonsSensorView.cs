@@ -307,10 +307,10 @@ namespace LedshowYQ.PopView
                 if ((broderNode != null) && (broderNode.Obj.broder_unit != null) && (broderNode.Obj.broder_unit.Count > 0))
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string fileName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // Border style items are file names without the leading "M" prefix used on
                     // disk.
-                    borderStyleCmb.SelectedItem = fileName.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     string displayEffectsStr = "";
                     // Stored effects 62 to 64 with a nonzero flicker grade map to list effects 65
                     // to 67. The else branches in the creation code and in OnBroderEffectsChanged

@@ -995,8 +995,8 @@ namespace LedshowYQ.PopView
                 if (broderNode != null && broderNode.Obj.broder_unit != null && broderNode.Obj.broder_unit.Count > 0)
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string filtName = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
-                    borderStyleCmb.SelectedItem = filtName.Replace("M", "");
+                    string borderStyleName = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
 
                     string effectName;
                     effectName = "";

@@ -296,10 +296,10 @@ namespace LedshowYQ.PopView
                 {
 
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string fileName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // Style items are named after the image file without its "M" prefix, so
                     // "M3.bmp" selects item "3".
-                    borderStyleCmb.SelectedItem = fileName.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     //选择显示效果
                     string name = "";
                     if (selectBroderUnit.flicker_grade != 0)

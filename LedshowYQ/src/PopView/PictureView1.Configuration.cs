@@ -438,11 +438,11 @@ namespace LedshowYQ.PopView
                 {
 
                     this.selectBroderUnit = this.broderNode.Obj.broder_unit[0];
-                    var name = Path.GetFileNameWithoutExtension(this.selectBroderUnit.file_path);
+                    var borderStyleName = Path.GetFileNameWithoutExtension(this.selectBroderUnit.file_path);
 
                     // Frame style names are stored with an "M" prefix in the file name and shown
                     // without it. Every "M" is removed, not only the leading one.
-                    borderStyleCmb.SelectedItem = name.Replace("M","");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M","");
                     var isInit = false;
                     // A style name that is not in the list falls back to the first style. That
                     // frame is then registered with the screen again further down.

@@ -290,8 +290,8 @@ namespace LedshowYQ.PopView
                         // The style name is the image file name without extension and without "M".
                         // For example "...\M3.bmp" gives "3". This must match the items loaded by
                         // InitBorderStyle.
-                        string resultstr = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
-                        borderStyleCmb.SelectedItem = resultstr.Replace("M", "");
+                        string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                        borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
 
                         string dtEffect = "";
 

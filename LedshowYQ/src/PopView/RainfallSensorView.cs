@@ -245,10 +245,10 @@ namespace LedshowYQ.PopView
                 {
                     // Only the first border unit is edited by this panel.
                     selectBroderUnit = (BroderUnitType)broderNode.Obj.broder_unit[0];
-                    string strBorder = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // Border image files are named "M" plus the style name, while the combo box
                     // lists the names without the "M".
-                    borderStyleCmb.SelectedItem = strBorder.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     string strDisplayEffectsName = "";
                     // Flashing border effects are stored as 62, 63 or 64 with a nonzero
                     // flicker_grade. They are shown in the list as effects 65, 66 or 67. With

@@ -304,10 +304,10 @@ namespace LedshowYQ.PopView
                 if ((this.broderNode != null) && (this.broderNode.Obj.broder_unit != null) && (this.broderNode.Obj.broder_unit.Count > 0))
                 {
                     this.selectBroderUnit = this.broderNode.Obj.broder_unit[0];
-                    string broderStrName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // Border image files are named "M" plus the style name. Removing every "M"
                     // recovers the name listed in the combo.
-                    borderStyleCmb.SelectedItem = broderStrName.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     bool editComond = false;
                     // If the stored file name matches no style, the first style is chosen.
                     // editComond then re-registers the border with the preview using that style.

@@ -440,9 +440,9 @@ namespace LedshowYQ.PopView
 
                     // Border style files are named "M" + style name. The prefix is removed so the
                     // name can be matched against the combo items.
-                    string firstString = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = System.IO.Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     
-                    this.borderStyleCmb.SelectedItem = firstString.Replace("M", "");
+                    this.borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     bool isAddEffect = false;
                     //没有配置边框时，配置为默认值
                     if (this.borderStyleCmb.SelectedIndex < 0||this.borderStyleCmb.SelectedItem==null)

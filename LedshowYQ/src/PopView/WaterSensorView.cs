@@ -277,10 +277,10 @@ namespace LedshowYQ.PopView
                     && broderNode.Obj.broder_unit.Count > 0)
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string fileName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
                     // The style combo lists names without the leading "M" that the image file
                     // names carry. The "M" is stripped here and added back when building paths.
-                    borderStyleCmb.SelectedItem = fileName.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     string displayeffectsname = "";
                     if (selectBroderUnit.flicker_grade != 0)
                     {

@@ -634,10 +634,10 @@ namespace LedshowYQ.PopView
                 if (broderNode != null && broderNode.Obj.broder_unit != null && broderNode.Obj.broder_unit.Count > 0)
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string fileName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);//* 边框
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);//* 边框
                     // Border file names start with "M", and the combo lists them without it. Note
                     // that Replace removes every "M" in the name, not only the first one.
-                    borderStyleCmb.SelectedItem = fileName.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     string tempStr = "";
                     // A unit with a nonzero flicker grade stores effect 62, 63 or 64. These are
                     // shown as effects 65, 66 and 67, the reverse of the mapping used when saving.

@@ -299,9 +299,9 @@ namespace LedshowYQ.PopView
                 if (broderNode != null && broderNode.Obj.broder_unit != null && broderNode.Obj.broder_unit.Count > 0)
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string broderMName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
 
-                    borderStyleCmb.SelectedItem = broderMName.Replace("M", "");
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
 
                     string tempStr = "";
                     // The stored codes and the list codes differ for the flicker effects. The

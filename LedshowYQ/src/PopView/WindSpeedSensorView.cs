@@ -358,8 +358,8 @@ namespace LedshowYQ.PopView
                 if (broderNode != null && broderNode.Obj.broder_unit != null && broderNode.Obj.broder_unit.Count > 0)
                 {
                     selectBroderUnit = broderNode.Obj.broder_unit[0];
-                    string name = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
-                    borderStyleCmb.SelectedItem = name.Replace("M", "");
+                    string borderStyleName = Path.GetFileNameWithoutExtension(selectBroderUnit.file_path);
+                    borderStyleCmb.SelectedItem = borderStyleName.Replace("M", "");
                     string broderEffectsStr = "";
                     // With a nonzero flicker grade, 62, 63 and 64 are mapped back to 65, 66 and
                     // 67 for the lookup. Any other stored index is used as is.
