@@ -369,12 +369,12 @@ namespace LedshowYQ.PopView
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int key = 0;
-                string msg = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> kvp in GobalData.BorderDisplayEffects)
                 {
                     key = kvp.Key;
-                    msg = GobalData.allcatalog.GetString(kvp.Value);
-                    borderEffectsCmb.Items.Add(msg);
+                    effectName = GobalData.allcatalog.GetString(kvp.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = false;
             }

@@ -1113,14 +1113,14 @@ namespace LedshowYQ.PopView
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int key = 0;
-                string strValue = "";
+                string effectName = "";
                 // The effect combo follows the dictionary's enumeration order. Callers look the
                 // effect index back up by its translated name, not by position.
                 foreach (System.Collections.Generic.KeyValuePair<int, string> pair in GobalData.BorderDisplayEffects)
                 {
                     key = pair.Key;
-                    strValue = GobalData.allcatalog.GetString(pair.Value);
-                    borderEffectsCmb.Items.Add(strValue);
+                    effectName = GobalData.allcatalog.GetString(pair.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = false;
             }

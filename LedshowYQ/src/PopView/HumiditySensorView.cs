@@ -1302,15 +1302,15 @@ namespace LedshowYQ.PopView
 				this.updating = true;
 				this.borderEffectsCmb.Items.Clear();
 				int effect = 0;
-				string effectStr = "";
+				string effectName = "";
 				// The effect list follows the order of GobalData.BorderDisplayEffects. Only the
 				// translated names are shown, and the effect indexes are found from the names
 				// later.
 				foreach (KeyValuePair<int, string> item in GobalData.BorderDisplayEffects)
 				{
 					effect = item.Key;
-					effectStr = GobalData.allcatalog.GetString(item.Value);
-					this.borderEffectsCmb.Items.Add(effectStr);
+					effectName = GobalData.allcatalog.GetString(item.Value);
+					this.borderEffectsCmb.Items.Add(effectName);
 				}
 				this.updating = wasUpdating;
 			}

@@ -1242,12 +1242,12 @@ namespace LedshowYQ.PopView
                 this.borderEffectsCmb.Items.Clear();
 
                 int key = 0;
-                string value = "";
+                string effectName = "";
                 foreach (var item in GobalData.BorderDisplayEffects)
                 {
                     key = item.Key;
-                    value = GobalData.allcatalog.GetString(item.Value);
-                    this.borderEffectsCmb.Items.Add(value);
+                    effectName = GobalData.allcatalog.GetString(item.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = false;
             }

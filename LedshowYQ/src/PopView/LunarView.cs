@@ -1786,12 +1786,12 @@ namespace LedshowYQ.PopView
                 updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int key = 0;
-                string value = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> kvp in GobalData.BorderDisplayEffects)
                 {
                     key = kvp.Key;
-                    value = GobalData.allcatalog.GetString(kvp.Value);
-                    this.borderEffectsCmb.Items.Add(value);
+                    effectName = GobalData.allcatalog.GetString(kvp.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = false;
             }

@@ -2105,15 +2105,15 @@ namespace LedshowYQ.PopView
                 bool wasUpdating = updating;
                 updating = true;
                 int index = 0;
-                string viewValue = "";
+                string effectName = "";
                 borderEffectsCmb.Items.Clear();
                 // Items are added in the dictionary's enumeration order. UtiltsHelper then maps
                 // the displayed names back to effect indices.
                 foreach (KeyValuePair<int, string> pair in GobalData.BorderDisplayEffects)
                 {
                     index = pair.Key;
-                    viewValue = GobalData.allcatalog.GetString(pair.Value);
-                    borderEffectsCmb.Items.Add(viewValue);
+                    effectName = GobalData.allcatalog.GetString(pair.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = wasUpdating;
             }

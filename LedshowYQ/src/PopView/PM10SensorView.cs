@@ -1949,12 +1949,12 @@ namespace LedshowYQ.PopView
 
                 borderEffectsCmb.Items.Clear();
                 int cmdValue = 0;
-                string cmdName = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> dic in GobalData.BorderDisplayEffects)
                 {
                     cmdValue = dic.Key;
-                    cmdName = GobalData.allcatalog.GetString(dic.Value);
-                    borderEffectsCmb.Items.Add(cmdName);
+                    effectName = GobalData.allcatalog.GetString(dic.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = wasUpdating;
             }

@@ -1272,12 +1272,12 @@ namespace LedshowYQ.PopView
                 updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int index = 0;
-                string name = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> keyvalue in GobalData.BorderDisplayEffects)
                 {
                     index = keyvalue.Key;
-                    name = GobalData.allcatalog.GetString(keyvalue.Value);
-                    this.borderEffectsCmb.Items.Add(name);
+                    effectName = GobalData.allcatalog.GetString(keyvalue.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = wasUpdating;
             }

@@ -204,12 +204,12 @@ namespace LedshowYQ.PopView
                 updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int tag = 0;
-                String borderDisplayEffects = "";
+                String effectName = "";
                 foreach (KeyValuePair<int, String> item in GobalData.BorderDisplayEffects)//init effects
                 {
                     tag = item.Key;
-                    borderDisplayEffects = GobalData.allcatalog.GetString(item.Value);
-                    this.borderEffectsCmb.Items.Add(borderDisplayEffects);
+                    effectName = GobalData.allcatalog.GetString(item.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = false;
 

@@ -1740,14 +1740,14 @@ namespace LedshowYQ.PopView
                 this.firstConfig = true;
                 this.borderEffectsCmb.Items.Clear();
                 int key = 0;
-                string value = "";
+                string effectName = "";
                 // Items follow the order of GobalData.BorderDisplayEffects and are translated.
                 // Name-to-index lookups use the translated name.
                 foreach (var item in GobalData.BorderDisplayEffects)
                 {
                     key = item.Key;
-                    value = GobalData.allcatalog.GetString(item.Value);
-                    this.borderEffectsCmb.Items.Add(value);
+                    effectName = GobalData.allcatalog.GetString(item.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 firstConfig = false;
             }

@@ -1136,14 +1136,14 @@ namespace LedshowYQ.PopView
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int displayCode = 0;
-                string displayName = "";
+                string effectName = "";
                 // The list order follows GobalData.BorderDisplayEffects. Codes are recovered later
                 // from the translated name, not from the index.
                 foreach (KeyValuePair<int, string> item in GobalData.BorderDisplayEffects)
                 {
                     displayCode = item.Key;
-                    displayName = GobalData.allcatalog.GetString(item.Value);
-                    borderEffectsCmb.Items.Add(displayName);
+                    effectName = GobalData.allcatalog.GetString(item.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = false;
             }

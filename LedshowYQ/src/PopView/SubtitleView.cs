@@ -2116,12 +2116,12 @@ namespace LedshowYQ.PopView
                 this.updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int key = 0;
-                string txt = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> pair in GobalData.BorderDisplayEffects)
                 {
 					key = pair.Key;
-                    txt = GobalData.allcatalog.GetString(pair.Value);
-                    this.borderEffectsCmb.Items.Add(txt);
+                    effectName = GobalData.allcatalog.GetString(pair.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 this.updating = false;
             }

@@ -1994,12 +1994,12 @@ namespace LedshowYQ.PopView
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int k = 0;
-                string effectStr = "";
+                string effectName = "";
                 foreach (var item in GobalData.BorderDisplayEffects)
                 {
                     k = item.Key;
-                    effectStr = GobalData.allcatalog.GetString(item.Value);
-                    borderEffectsCmb.Items.Add(effectStr);
+                    effectName = GobalData.allcatalog.GetString(item.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = wasUpdating;
             }

@@ -2286,12 +2286,12 @@ namespace LedshowYQ.PopView
                 // OnDisplayEffectNameGetEffectIndex.
                 borderEffectsCmb.Items.Clear();
                 int key = 0;
-                string value = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> kvp in GobalData.BorderDisplayEffects)
                 {
                     key = kvp.Key;
-                    value = GobalData.allcatalog.GetString(kvp.Value);
-                    borderEffectsCmb.Items.Add(value);
+                    effectName = GobalData.allcatalog.GetString(kvp.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = wasUpdating;
             }

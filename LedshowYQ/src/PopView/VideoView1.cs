@@ -2717,12 +2717,12 @@ namespace LedshowYQ.PopView
                 updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int index = 0;
-                string effects = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> kvp in GobalData.BorderDisplayEffects)
                 {
                     index = kvp.Key;
-                    effects = GobalData.allcatalog.GetString(kvp.Value);
-                    this.borderEffectsCmb.Items.Add(effects);
+                    effectName = GobalData.allcatalog.GetString(kvp.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = false;
             }

@@ -1099,14 +1099,14 @@ namespace LedshowYQ.PopView
                 this.updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int Key = 0;
-                string Value = "";
+                string effectName = "";
                 // Items are added in the dictionary's enumeration order. Effect indices are later
                 // found from the translated name, not from the position.
                 foreach (KeyValuePair<int, string> kvp in GobalData.BorderDisplayEffects)
                 {
                     Key = kvp.Key;
-                    Value = GobalData.allcatalog.GetString(kvp.Value);
-                    this.borderEffectsCmb.Items.Add(Value);
+                    effectName = GobalData.allcatalog.GetString(kvp.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);
                 }
                 this.updating = wasUpdating;
             }

@@ -2225,12 +2225,12 @@ namespace LedshowYQ.PopView
                 updating = true;
                 this.borderEffectsCmb.Items.Clear();
                 int key = 0;
-                string DisEffects = "";
+                string effectName = "";
                 foreach (KeyValuePair<int, string> keyt in GobalData.BorderDisplayEffects)
                 {
                     key = keyt.Key;
-                    DisEffects = GobalData.allcatalog.GetString(keyt.Value);
-                    this.borderEffectsCmb.Items.Add(DisEffects);//* 将文件名写入
+                    effectName = GobalData.allcatalog.GetString(keyt.Value);
+                    this.borderEffectsCmb.Items.Add(effectName);//* 将文件名写入
                 }
                 updating = false;
             }

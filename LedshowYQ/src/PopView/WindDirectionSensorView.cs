@@ -1300,12 +1300,12 @@ namespace LedshowYQ.PopView
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int displayEffectType = 0;
-                string strEffect ="";
+                string effectName ="";
                 foreach (KeyValuePair<int, string> item in GobalData.BorderDisplayEffects)
                 {
                     displayEffectType = item.Key;
-                    strEffect = GobalData.allcatalog.GetString(item.Value);
-                    borderEffectsCmb.Items.Add(strEffect);
+                    effectName = GobalData.allcatalog.GetString(item.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
 
                 updating = wasUpdating;

@@ -1353,14 +1353,14 @@ namespace LedshowYQ.PopView
                 updating = true;
                 borderEffectsCmb.Items.Clear();
                 int broderEffectstr = 0;
-                string showString = "";
+                string effectName = "";
                 // Only the localized names go into the list. The effect index is found again from
                 // the name by OnDisplayEffectNameGetEffectIndex.
                 foreach (var item in GobalData.BorderDisplayEffects)
                 {
                     broderEffectstr = item.Key;
-                    showString = GobalData.allcatalog.GetString(item.Value);
-                    borderEffectsCmb.Items.Add(showString);
+                    effectName = GobalData.allcatalog.GetString(item.Value);
+                    borderEffectsCmb.Items.Add(effectName);
                 }
                 updating = wasUpdating;
             }
