@@ -326,18 +326,18 @@ namespace LedshowYQ.PopView
                             this.borderSpeedCmb.Enabled = true;
                         }
                     }
-                    string convertResource = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                     // The scaled border strip is cached on disk per style and width, for example
                     // style "3" at width 4 becomes "M3_4"; it is generated from the source image
                     // only when that file is missing.
-                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource))
+                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                     {
                         Bitmap map = FormPublicMethod.OnConvertPicture(resource, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
-                        map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         map.Dispose();
                         map = null;
                     }
-                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource, "");
+                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");
                 }
                 else
                 {
@@ -406,8 +406,8 @@ namespace LedshowYQ.PopView
                     selectBroderUnit = broderUnit;
 
                     string path = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + this.borderStyleCmb.Text;
-                    string convertResource = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    path = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource;
+                    string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    path = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName;
                     if (!File.Exists(path))
                     {
                         Bitmap map = FormPublicMethod.OnConvertPicture(resource, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
@@ -1080,15 +1080,15 @@ namespace LedshowYQ.PopView
                 {
                     this.styleSizeCmb.Enabled = true;
                 }
-                string convertResource = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource))
+                string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                 {
                     Bitmap map = FormPublicMethod.OnConvertPicture(resource, new System.Drawing.Size(64, selectBroderUnit.border_w), 0);
-                    map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     map.Dispose();
                     map = null;
                 }
-                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource, "");
+                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");
                 // The model keeps the path of the source image, not the scaled cache file that is
                 // sent to the preview.
                 selectBroderUnit.file_path = resource;
@@ -1121,15 +1121,15 @@ namespace LedshowYQ.PopView
 
                 string resource = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + this.borderStyleCmb.Text;
 
-                string convertResource = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource))
+                string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                 {
                     Bitmap map = FormPublicMethod.OnConvertPicture(resource, new Size(64, selectBroderUnit.border_w), 0);
-                    map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    map.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     map.Dispose();
                     map = null;
                 }
-                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertResource, "");
+                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");
 
                 updating = false;
                 GobalData.MainForm.programSaved = false;

@@ -373,19 +373,19 @@ namespace LedshowYQ.PopView
                             this.borderSpeedCmb.Enabled = true;
                         }
                     }
-                    string fileN = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                     // Converted bitmaps are cached as convert\M<style>_<width>. One is generated
                     // only when absent, so changing a source image does not refresh its cached
                     // copy.
-                    if (!File.Exists((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + fileN)))
+                    if (!File.Exists((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName)))
                     {
                         System.Drawing.Bitmap btmp = FormPublicMethod.OnConvertPicture(path, new System.Drawing.Size(0x40, selectBroderUnit.border_w), 0);
-                        btmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + fileN).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        btmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         btmp.Dispose();
                         btmp = null;
 
                     }
-                    Alrerel.DynamicallyPre.LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + fileN, "");
+                    Alrerel.DynamicallyPre.LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
 
                 }
                 else
@@ -457,8 +457,8 @@ namespace LedshowYQ.PopView
                     }
                     selectBroderUnit = type;
                     string openPath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + this.borderStyleCmb.Text;
-                    string fileN = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    openPath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + fileN;
+                    string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    openPath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName;
                     if (!File.Exists(openPath))
                     {
                         System.Drawing.Bitmap btmp = FormPublicMethod.OnConvertPicture(path, new System.Drawing.Size(0x40, selectBroderUnit.border_w), 0);

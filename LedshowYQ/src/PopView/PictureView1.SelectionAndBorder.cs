@@ -555,19 +555,19 @@ namespace LedshowYQ.PopView
                 }
                 // The converted file name joins the style name and width, for example style A at
                 // width 3 becomes MA_3, so each size is converted once and reused from then on.
-                string border_w = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
 
 
-                if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w))
+                if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                 {
                     // The border picture is rescaled to 64 pixels wide and border_w high before it
                     // is saved to the convert folder.
                     Bitmap convert = FormPublicMethod.OnConvertPicture(importFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    convert.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    convert.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     convert.Dispose(); convert = null;
                 }
 
-                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w, "");
+                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");
 
                 selectBroderUnit.file_path = importFilePath;
                 updating = false;
@@ -594,15 +594,15 @@ namespace LedshowYQ.PopView
                 // Size index 0 means a border width of 1.
                 selectBroderUnit.border_w = styleSizeCmb.SelectedIndex + 1;
                 string importFilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + this.borderStyleCmb.Text;
-                string border_w = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w))
+                string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                 {
                     Bitmap convert = FormPublicMethod.OnConvertPicture(importFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    convert.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    convert.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     convert.Dispose(); convert = null;
                 }
 
-                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + border_w, "");
+                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");
 
                 updating = false;
                 GobalData.MainForm.programSaved = false;

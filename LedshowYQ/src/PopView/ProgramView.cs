@@ -358,11 +358,11 @@ namespace LedshowYQ.PopView
                         // Converted images are cached as "convert\M{style}_{width}". Style "3" at
                         // width 4 gives "convert\M3_4", so each style and width pair is converted
                         // only once.
-                        var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                        if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
+                        var convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                        if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName))
                         {
                             Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                            bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                            bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                             bitmap.Dispose();
                             bitmap = null;
                         }
@@ -371,7 +371,7 @@ namespace LedshowYQ.PopView
                             // Plays this program in the live preview, then applies the cached
                             // border image to it.
                             Alrerel.DynamicallyPre.LedScreen.PlayObj(GobalData.ScreenHandle, sn.DisplayKey, pin.Obj.unique_identifier, "");
-                            Alrerel.DynamicallyPre.LedScreen.SetBolder(this.sn.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul, "");
+                            Alrerel.DynamicallyPre.LedScreen.SetBolder(this.sn.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
                         }
                         catch (Exception)
                         {
@@ -453,8 +453,8 @@ namespace LedshowYQ.PopView
 
 
                         var borderFilePath = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + borderStyleCmb.Text;
-                        var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                        path = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul;
+                        var convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                        path = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName;
                         if (!File.Exists(path))
                         {
                             Bitmap bitmap = FormPublicMethod.OnConvertPicture(borderFilePath, new Size(64, selectBroderUnit.border_w), 0);
@@ -1606,15 +1606,15 @@ namespace LedshowYQ.PopView
                     this.styleSizeCmb.Enabled = true;
                 }
 
-                var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
+                var convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName))
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }
-                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.sn.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul, "");
+                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.sn.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
                 
 
                 selectBroderUnit.file_path = path;
@@ -1643,15 +1643,15 @@ namespace LedshowYQ.PopView
                 // Width is index + 1, from 1 to 8. A new width needs its own cached image.
                 selectBroderUnit.border_w = this.styleSizeCmb.SelectedIndex + 1;
                 var path = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + borderStyleCmb.Text;
-                var pathMul = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul))
+                var convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName))
                 {
                     Bitmap bitmap = FormPublicMethod.OnConvertPicture(path, new Size(64, selectBroderUnit.border_w), 0);
-                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    bitmap.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     bitmap.Dispose();
                     bitmap = null;
                 }
-                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.sn.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + pathMul, "");
+                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.sn.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
                 firstConfig = false;
                 GobalData.MainForm.programSaved = false;
             }

@@ -312,18 +312,18 @@ namespace LedshowYQ.PopView
                     // Converted border bitmaps are cached under image\border\convert as
                     // "M<style>_<width>". For example, style "3" at width 4 becomes "M3_4". The
                     // file is generated once and reused after that.
-                    string strImageLen = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen))
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName))
                     {
 
                         // Scales the source border image to 64 pixels wide and border_w pixels
                         // high.
                         Bitmap picBmp = FormPublicMethod.OnConvertPicture(strPath, new Size(64, selectBroderUnit.border_w), 0);
-                        picBmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        picBmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         picBmp.Dispose();
                         picBmp = null;
                     }
-                    Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen, "");
+                    Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
                 }
                 else
                 {
@@ -390,8 +390,8 @@ namespace LedshowYQ.PopView
                     }
                     selectBroderUnit = borderUnit;
                     string strImageFile = AppDomain.CurrentDomain.BaseDirectory + @"image\border\M" + borderStyleCmb.Text;
-                    string strSelImagePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    strImageFile = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strSelImagePath;
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    strImageFile = AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName;
                     if (!File.Exists(strImageFile))
                     {
                         Bitmap picBmp = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
@@ -980,15 +980,15 @@ namespace LedshowYQ.PopView
                 {
                     styleSizeCmb.Enabled = true;
                 }
-                string strImageLen = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName))
                 {
                     Bitmap picBmp = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    picBmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    picBmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     picBmp.Dispose();
                     picBmp = null;
                 }
-                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen, "");
+                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
                 // Points at the source image, not the converted cache file, so that any width can
                 // be generated from it later.
                 selectBroderUnit.file_path = strFilePath;
@@ -1019,15 +1019,15 @@ namespace LedshowYQ.PopView
                 // The width is taken from the 0-based size index plus 1. For example, index 3
                 // gives a width of 4 pixels.
                 selectBroderUnit.border_w = styleSizeCmb.SelectedIndex + 1;
-                string strImageLen = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName))
                 {
                     Bitmap picBmp = FormPublicMethod.OnConvertPicture(strFilePath, new Size(64, selectBroderUnit.border_w), 0);
-                    picBmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    picBmp.Save((AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     picBmp.Dispose();
                     picBmp = null;
                 }
-                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + strImageLen, "");
+                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + @"image\border\convert\M" + convertedName, "");
                 updating = false;
                 GobalData.MainForm.programSaved = false;
             }

@@ -402,10 +402,10 @@ namespace LedshowYQ.PopView
                         broderNode.Obj.broder_unit.Add(broderUnit);//单元信息存储
                     selectBroderUnit = broderUnit;//单元信息存储
 
-                    String convertFilePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    String convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                     String FilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" + "M" + borderStyleCmb.Text;
-                    convertFilePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    String FilePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath;
+                    convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    String FilePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName;
                     if (!File.Exists(FilePath2))
                     {
                         Bitmap convertImage = FormPublicMethod.OnConvertPicture(FilePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
@@ -695,10 +695,10 @@ namespace LedshowYQ.PopView
                     styleSizeCmb.Enabled = true;
                 }
 
-                    String convertFilePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    String convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
                     String FilePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" + "M" + borderStyleCmb.Text;
-                    convertFilePath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    String FilePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath;
+                    convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    String FilePath2 = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName;
                     if (!File.Exists(FilePath2))
                     {
                         Bitmap convertImage = FormPublicMethod.OnConvertPicture(FilePath, new Size(64, selectBroderUnit.border_w), 0);//0: 上
@@ -707,7 +707,7 @@ namespace LedshowYQ.PopView
                         convertImage = null;
                     }
 
-                    LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertFilePath, "");
+                    LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "");
 
                 selectBroderUnit.file_path = filePath;
                 updating = false;

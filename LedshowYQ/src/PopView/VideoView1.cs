@@ -514,11 +514,11 @@ namespace LedshowYQ.PopView
                     // Converted border images are cached as "M<style>_<width>" under
                     // image\border\convert and made only once. Example: style "3" at width 4 gives
                     // "M3_4", a 64×4 bitmap.
-                    string convert_file_path = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path))
+                    string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName))
                     {
                         Bitmap tempBmp = FormPublicMethod.OnConvertPicture(file_path, new Size(64, selectBroderUnit.border_w), 0);
-                        tempBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        tempBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         tempBmp.Dispose();
                         tempBmp = null;
                     }
@@ -529,9 +529,9 @@ namespace LedshowYQ.PopView
                         // The preview takes speed as the combo index + 1 + 8. Example: speed item
                         // 5 (index 4) is sent as 13. The constant 4 is passed as it is.
                         LedScreen.AddBolderObj(this.screenInfo.DisplayKey, this.programNode.Obj.unique_identifier, this.videoNode.Obj.unique_identifier,
-                            AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path, "", effectIndex, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, (this.videoNode.Obj.broder_enable));
+                            AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "", effectIndex, this.borderSpeedCmb.SelectedIndex + 1 + 8, 4, (this.videoNode.Obj.broder_enable));
                     }
-                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path, "");
+                    LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "");
 
                 }
                 else
@@ -600,8 +600,8 @@ namespace LedshowYQ.PopView
                     }
                     selectBroderUnit = broderUnitType;
                     file_path = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" + "M" + this.borderStyleCmb.Text;
-                    string convert_file_path = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    string convertFile = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path;
+                    string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    string convertFile = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName;
                     if (!File.Exists(convertFile))
                     {
                         Bitmap tempBmp = FormPublicMethod.OnConvertPicture(file_path, new Size(64, selectBroderUnit.border_w), 0);
@@ -2527,16 +2527,16 @@ namespace LedshowYQ.PopView
                     this.styleSizeCmb.Enabled = true;
                 }
 
-                string convert_file_path = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path))
+                string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName))
                 {
                     Bitmap tempBmp = FormPublicMethod.OnConvertPicture(file_path, new Size(64, selectBroderUnit.border_w), 0);
-                    tempBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    tempBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     tempBmp.Dispose();
                     tempBmp = null;
                 }
 
-                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path, "");
+                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "");
 
                 // The model keeps the path of the original style image, not the converted one.
                 selectBroderUnit.file_path = file_path;
@@ -2567,16 +2567,16 @@ namespace LedshowYQ.PopView
                 updating = true;
                 selectBroderUnit.border_w = this.styleSizeCmb.SelectedIndex + 1;
                 string file_path = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\" + "M" + this.borderStyleCmb.Text;
-                string convert_file_path = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path))
+                string convertedName = this.borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName))
                 {
                     Bitmap tempBmp = FormPublicMethod.OnConvertPicture(file_path, new Size(64, selectBroderUnit.border_w), 0);
-                    tempBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    tempBmp.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     tempBmp.Dispose();
                     tempBmp = null;
                 }
 
-                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convert_file_path, "");
+                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\" + "M" + convertedName, "");
 
                 updating = false;
                 GobalData.MainForm.programSaved = false;

@@ -705,15 +705,15 @@ namespace LedshowYQ.PopView
                     // Scaled border strips are cached as convert\M{style}_{width}. For example,
                     // style "3" at width 4 becomes convert\M3_4. A strip is generated only when
                     // that file does not exist yet.
-                    string tempPath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath))
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                     {
                         Bitmap newBitmap = FormPublicMethod.OnConvertPicture(tempStrName, new Size(64, selectBroderUnit.border_w), 0);
-                        newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         newBitmap.Dispose();
                         newBitmap = null;
                     }
-                    LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath, "");
+                    LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");
                 }
                 else
                 {
@@ -774,8 +774,8 @@ namespace LedshowYQ.PopView
                     }
                     selectBroderUnit = unit;
                     string newTempPath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
-                    string tempPath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    string newBitmapFileName = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath;
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    string newBitmapFileName = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName;
                     if (!File.Exists(newBitmapFileName))
                     {
                         Bitmap newBitmap = FormPublicMethod.OnConvertPicture(tempStrName, new Size(64, selectBroderUnit.border_w), 0);
@@ -1691,15 +1691,15 @@ namespace LedshowYQ.PopView
                 {
                     styleSizeCmb.Enabled = true;
                 }
-                string tempPath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                 {
                     Bitmap newBitmap = FormPublicMethod.OnConvertPicture(BorderPath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBitmap.Dispose();
                     newBitmap = null;
                 }
-                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath, "");
+                LedScreen.SetBolder(screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");
                
                 selectBroderUnit.file_path = BorderPath;//* 改变值
                 updating = false;
@@ -1723,15 +1723,15 @@ namespace LedshowYQ.PopView
                 // from 1 to 8.
                 selectBroderUnit.border_w = styleSizeCmb.SelectedIndex + 1;
                 string BorderPath =AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
-                string tempPath = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                 {
                     Bitmap newBitmap = FormPublicMethod.OnConvertPicture(BorderPath, new Size(64, selectBroderUnit.border_w), 0);
-                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    newBitmap.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     newBitmap.Dispose();
                     newBitmap = null;
                 }
-                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + tempPath, "");
+                LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");
 
                 updating = false;
                 GobalData.MainForm.programSaved = false;

@@ -371,16 +371,16 @@ namespace LedshowYQ.PopView
                     // Converted border images are cached per style and width as "M<style>_<width>"
                     // in the convert folder. A missing file is built once from the 64-wide source
                     // and then reused.
-                    string concernImage = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage))
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                     {
                         Bitmap b = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
 
-                        b.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        b.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                         b.Dispose();
                         b = null;
                     }
-                    Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage, "");//设置边框
+                    Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");//设置边框
                 }
                 else
                 {
@@ -442,8 +442,8 @@ namespace LedshowYQ.PopView
 
                     string posterAbsoluteFilename = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
 
-                    string concernImage = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                    posterAbsoluteFilename = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage;
+                    string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                    posterAbsoluteFilename = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName;
                     if (!File.Exists(posterAbsoluteFilename))
                     {
                         Bitmap b = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
@@ -1115,16 +1115,16 @@ namespace LedshowYQ.PopView
 
                     styleSizeCmb.Enabled = true;
                 }
-                string concernImage = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                 {
                     Bitmap b = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
 
-                    b.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    b.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     b.Dispose();
                     b = null;
                 }
-                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage, "");//设置边框
+                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");//设置边框
                 selectBroderUnit.file_path = filePath;
                 updating = false;
                 GobalData.MainForm.programSaved = false;
@@ -1151,16 +1151,16 @@ namespace LedshowYQ.PopView
                 // The size list holds 1 to 8, so index + 1 is the border width in pixels.
                 selectBroderUnit.border_w = styleSizeCmb.SelectedIndex + 1;
                 string filePath = AppDomain.CurrentDomain.BaseDirectory + "image\\border\\M" + borderStyleCmb.Text;
-                string concernImage = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
-                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage))
+                string convertedName = borderStyleCmb.Text + "_" + selectBroderUnit.border_w;
+                if (!File.Exists(AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName))
                 {
                     Bitmap b = FormPublicMethod.OnConvertPicture(filePath, new Size(64, selectBroderUnit.border_w), 0);
 
-                    b.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage).Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    b.Save((AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName).Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     b.Dispose();
                     b = null;
                 }
-                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + concernImage, "");//设置边框
+                Alrerel.DynamicallyPre.LedScreen.SetBolder(this.screenInfo.DisplayKey, AppDomain.CurrentDomain.BaseDirectory + "image\\border\\convert\\M" + convertedName, "");//设置边框
 
                 updating = false;
                 GobalData.MainForm.programSaved = false;
