@@ -722,9 +722,9 @@ namespace LedshowYQ.PopView
         {
             comboBoxSensorType.Items.Clear();
             string AN210Str = GobalData.allcatalog.GetString("AN-210");
-            string kqghxxcStr = GobalData.allcatalog.GetString("BX-FY");
+            string BXFYStr = GobalData.allcatalog.GetString("BX-FY");
             comboBoxSensorType.Items.Add(AN210Str);
-            comboBoxSensorType.Items.Add(kqghxxcStr);
+            comboBoxSensorType.Items.Add(BXFYStr);
         }
 
         /// <summary>

@@ -835,36 +835,36 @@ namespace LedshowYQ.PopView
         {
             try
             {
-                PreviewNvrTableUserControl widgettu = new PreviewNvrTableUserControl();
+                PreviewNvrTableUserControl tile = new PreviewNvrTableUserControl();
                 // Tiles sit side by side with a 6-pixel gap. For example, with a tile width of 120
                 // and disOrder 3, x = 2 * 120 + 6 * 2 = 252. The first tile always starts at x =
                 // 0.
-                int x = disOrder == 1 ? 0 : (disOrder - 1) * (widgettu.Width) + 3 * 2 * (disOrder - 1);
+                int x = disOrder == 1 ? 0 : (disOrder - 1) * (tile.Width) + 3 * 2 * (disOrder - 1);
                 int y = 3;
                 // When the tile would overflow the panel width, it wraps to a new row. The row
                 // count comes from how many tiles are already in the panel, not from disOrder. For
                 // example, with a panel width of 409, a tile width of 120 and 3 tiles present: per
                 // = 3, line = 1, and the fourth tile lands at x = 0, y = tileHeight + 9.
-                if (x + widgettu.Width > videoPanel.Width)
+                if (x + tile.Width > videoPanel.Width)
                 {
-                    int per = videoPanel.Width / widgettu.Width; //每行可放的个数
+                    int per = videoPanel.Width / tile.Width; //每行可放的个数
                     int line = videoPanel.Controls.Count / per; //当前到第几行
-                    x = (disOrder - 1 - per * line) <= 0 ? 0 : (disOrder - 1 - per * line) * widgettu.Width + 3 * 2 * (disOrder - 1 - per * line);
-                    y = line * widgettu.Height + 3 * 2 * line + 3;
+                    x = (disOrder - 1 - per * line) <= 0 ? 0 : (disOrder - 1 - per * line) * tile.Width + 3 * 2 * (disOrder - 1 - per * line);
+                    y = line * tile.Height + 3 * 2 * line + 3;
                 }
                 if (isAddRestScroll)
                 {
                     this.videoPanel.VerticalScroll.Value = 0;
                 }
-                widgettu.Location = new System.Drawing.Point(x, y + 0);
-                widgettu.Tag = vut;
-                widgettu.SendMegHandle = this.Handle;
-                widgettu.SendMeg = WM_NOTICE;
-                widgettu.SendMegDouble = WM_NOTICE_DOUBLE;
+                tile.Location = new System.Drawing.Point(x, y + 0);
+                tile.Tag = vut;
+                tile.SendMegHandle = this.Handle;
+                tile.SendMeg = WM_NOTICE;
+                tile.SendMegDouble = WM_NOTICE_DOUBLE;
                 // TableOrder is the tile's index in videoPanel.Controls. OnSelectedChange uses it
                 // as the index into nvrNode.Children and nvr_unit, so those three lists must stay
                 // in the same order.
-                widgettu.TableOrder = videoPanel.Controls.Count;
+                tile.TableOrder = videoPanel.Controls.Count;
                 // The preview file is keyed by the stream's unique_identifier. It is only
                 // generated through ffmpeg when it does not already exist.
                 var existingImagePath = GobalData.ProjectPath + GobalData.projectResourcePicPath + vut.unique_identifier + ".mp4";
@@ -873,8 +873,8 @@ namespace LedshowYQ.PopView
                     var url = UtiltsHelper.OnGetUri(vut.username, vut.pwd, vut.addr, 80);
                     UtiltsHelper.OnVideoGetGif(GobalData.ProjectPath + "\\ffmpeg.exe", url, existingImagePath, false, true);
                 }
-                widgettu.OnStartVideo();
-                this.videoPanel.Controls.Add(widgettu);
+                tile.OnStartVideo();
+                this.videoPanel.Controls.Add(tile);
             }
             catch (Exception e)
             {
