@@ -73,7 +73,7 @@ namespace LedshowYQ.CommView
                 plateLoadRadioBtn.Enabled = true;
             }
             // Replaces the designer text "BX-VMF" with the localized PC prefix plus "-VMF".
-            vmfRadioBtn.Text = ((ResourceManager)(GobalData.allcatalog)).GetString(GobalData.LoadPCPrefix) + "-VMF";
+            vmfRadioBtn.Text = GobalData.allcatalog.GetString(GobalData.LoadPCPrefix) + "-VMF";
         }
 
 

@@ -539,7 +539,7 @@ namespace LedshowYQ.GlobalView
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(GobalData.CurrentLanguage.Replace('_', '-'));
 
                 System.ComponentModel.BackgroundWorker worker = sender as System.ComponentModel.BackgroundWorker;
-                worker.ReportProgress(5, ((System.Resources.ResourceManager)GobalData.allcatalog).GetString("Connection card") + "...");
+                worker.ReportProgress(5, GobalData.allcatalog.GetString("Connection card") + "...");
                 if (screensendinfo.ThreadType == LedCommThreadType.QueryDBStatus)
                 {
                     bool res = groupSetupUtils.OnQueryDB(screensendinfo, dbUnitType);

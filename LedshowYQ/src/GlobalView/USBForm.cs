@@ -135,19 +135,19 @@ namespace LedshowYQ.GlobalView
 					if (n > 0)
 					{
 						usbinfo.Type = driveinfo.DriveFormat;
-						usbinfo.FreeSpace = (long)(driveinfo.TotalFreeSpace / 1024 / 1024);
-						usbinfo.SumSpace = (long)(driveinfo.TotalSize / 1024 / 1024);
+						usbinfo.FreeSpace = driveinfo.TotalFreeSpace / 1024 / 1024;
+						usbinfo.SumSpace = driveinfo.TotalSize / 1024 / 1024;
 						if (checkBox.Checked)
 						{
 							//可以显示硬盘，此处不作处理
-							comboBox_Usb.Items.Add((object)usbinfo);
+							comboBox_Usb.Items.Add(usbinfo);
 						}
 						else
 						{
 							//不允许显示硬盘，此处加上判断
 							if (driveinfo.DriveType == DriveType.Removable)
 							{
-								comboBox_Usb.Items.Add((object)usbinfo);
+								comboBox_Usb.Items.Add(usbinfo);
 							}
 						}
 					}
