@@ -185,8 +185,8 @@ namespace LedshowYQ.GroupManageView
                 {
                     return;
                 }
-                int cound = groupProgramTable.TableModel.Rows.Count;
-                if (cound <= 0)
+                int rowCount = groupProgramTable.TableModel.Rows.Count;
+                if (rowCount <= 0)
                 {
                     return;
                 }
@@ -217,7 +217,7 @@ namespace LedshowYQ.GroupManageView
                     }
                     //保存设置了节目的屏
                     GobalData.MainForm.OnSaveConfigSettingsXmlDoc();
-                    for (int i = 0; i < cound; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         // Programs are validated per screen only when no shared screen node is
                         // set. ScreenTreeNodes[i] must line up with table row i and screenList[i].
@@ -254,7 +254,7 @@ namespace LedshowYQ.GroupManageView
                 }
                 else if (threadType == LedCommThreadType.Brightness)  
                 {
-                    for (int i = 0; i < cound; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         OnResetTable(i, 0, "");
                     }
@@ -269,7 +269,7 @@ namespace LedshowYQ.GroupManageView
                 }
                 else
                 {
-                    for (int i = 0; i < cound; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
                         OnResetTable(i, 0, "");
                     }
@@ -564,13 +564,13 @@ namespace LedshowYQ.GroupManageView
             try
             {
                 int i = 0;
-                foreach (ScreenNode screeNode in screenLists)
+                foreach (ScreenNode screenNode in screenLists)
                 {
                     //针对可能的线程通讯修改问题进行调整
                     LedshowYQ.Utils.GroupSetupUtils utils = new LedshowYQ.Utils.GroupSetupUtils();
                     utils.CommShowNoticeMessage += new LedshowYQ.Utils.GroupSetupUtils.CommShowNoticeMessageHandler(OnCommShowNoticeMessage);
                     LedshowYQ.BrireLix.ScreenSendInfo showInfo = new LedshowYQ.BrireLix.ScreenSendInfo();
-                    showInfo.ScreenInfo = screeNode;
+                    showInfo.ScreenInfo = screenNode;
                     showInfo.ThreadType = threadType;
                     showInfo.OtherInfoLen = ThreadTypeMode;
                     showInfo.OtherInfo = ThreadTypeData;
@@ -615,9 +615,9 @@ namespace LedshowYQ.GroupManageView
                 // are actually being sent.
                 if (screenList.Count < GobalData.GroupCount)
                 {
-                    foreach (ScreenNode screeNode in screenLists)
+                    foreach (ScreenNode screenNode in screenLists)
                     {
-                        ScreenNode node = screeNode;
+                        ScreenNode node = screenNode;
                         if (!node.IsSend)
                         {
                             continue;
@@ -643,9 +643,9 @@ namespace LedshowYQ.GroupManageView
                     List<TaskGroup> taskGroups = new List<TaskGroup>();
                     TaskGroup taskGroup = new TaskGroup();
                     int i = 0;
-                    foreach (ScreenNode screeNode in screenLists)
+                    foreach (ScreenNode screenNode in screenLists)
                     {
-                        ScreenNode node = screeNode;
+                        ScreenNode node = screenNode;
                         if (!node.IsSend)
                         {
                             continue;
@@ -774,10 +774,10 @@ namespace LedshowYQ.GroupManageView
                     string csguid = groupProgramTable.TableModel.Rows[i].Cells[7].Text.Trim();
                     if (GobalData.allcatalog.GetString(result).Contains("失败"))
                     {
-                        var tmp = screenList.Where(T => T.Obj.unique_identifier == csguid);
-                        if (tmp != null && tmp.Count() > 0)
+                        var matches = screenList.Where(sn => sn.Obj.unique_identifier == csguid);
+                        if (matches != null && matches.Count() > 0)
                         {
-                            sns.Add(tmp.ToList()[0]);
+                            sns.Add(matches.ToList()[0]);
                         }
                         OnResetTable(i, 0, GobalData.allcatalog.GetString("Connection card") + "...");
                     }
