@@ -63,8 +63,7 @@ namespace LedshowYQ.CommView
             {
                 groupSetupUtils = new GroupSetupUtils();
             }
-            bool result = groupSetupUtils.OnSetIPDisplayFlag(screenSend, screenDebugType);
-            return result;
+            return groupSetupUtils.OnSetIPDisplayFlag(screenSend, screenDebugType);
         }
 
 

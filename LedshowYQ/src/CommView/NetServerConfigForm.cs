@@ -194,8 +194,7 @@ namespace LedshowYQ.CommView
 
             byte[] byteNetId = new byte[16];
             Marshal.Copy(netid, byteNetId, 0, 16);
-            string str = Encoding.Default.GetString(byteNetId);
-            tLedSocketInfo.Barcode = str;
+            tLedSocketInfo.Barcode = Encoding.Default.GetString(byteNetId);
             tLedSocketInfo.dwhand = dwhand;
             tLedSocketInfo.StripPID = strStripPID;
             tLedSocketInfo.PID = strVaumSerialNumber;
@@ -223,8 +222,7 @@ namespace LedshowYQ.CommView
 
             byte[] byteNetId = new byte[16];
             Marshal.Copy(netid, byteNetId, 0, 16);
-            string str = Encoding.Default.GetString(byteNetId);
-            tLedSocketInfo.Barcode = str;
+            tLedSocketInfo.Barcode = Encoding.Default.GetString(byteNetId);
             tLedSocketInfo.dwhand = dwhand;
             tLedSocketInfo.StripPID = strStripPID;
             tLedSocketInfo.PID = strVaumSerialNumber;

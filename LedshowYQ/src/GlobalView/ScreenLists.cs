@@ -73,7 +73,6 @@ namespace LedshowYQ.GlobalView
             {
                 if (ScreenObj == null)
                 {
-                    string ss = "";
                     if (SearchObject is BroadCast)
                     {
                         BroadCast bc = (BroadCast)SearchObject;
@@ -84,8 +83,7 @@ namespace LedshowYQ.GlobalView
                         nn=nn.Replace("\0","");
                         nn = nn.Replace("&#x0;", "");
                         string sep = Utils.UtiltsHelper.ToHexString(bc.PID);
-                        ss = string.IsNullOrEmpty(nn) ? sep : nn;
-                        return ss;
+                        return string.IsNullOrEmpty(nn) ? sep : nn;
                     }
                     else if (SearchObject is BroadCast2)
                     {
@@ -101,14 +99,12 @@ namespace LedshowYQ.GlobalView
                         sep = sep.Split(new char[1] { '\0' })[0];
                         sep = sep.Replace("&#x0;", "");
                         sep = sep.Replace("쳌", "");
-                        ss = string.IsNullOrEmpty(nn) ? sep : nn;
-                        return ss;
+                        return string.IsNullOrEmpty(nn) ? sep : nn;
                     }
                 }
                 else
                 {
-                    string sep = string.IsNullOrEmpty(ScreenObj.Obj.barcode) ? ScreenObj.Obj.seq_id : ScreenObj.Obj.barcode;
-                    return sep;
+                    return string.IsNullOrEmpty(ScreenObj.Obj.barcode) ? ScreenObj.Obj.seq_id : ScreenObj.Obj.barcode;
                 }
             }
             // Reached only when SearchObject is neither broadcast type, giving the type name.

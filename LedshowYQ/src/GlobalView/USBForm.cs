@@ -115,12 +115,10 @@ namespace LedshowYQ.GlobalView
 		{
 			comboBox_Usb.Items.Clear();
 			DriveInfo[] driveinfoarray = DriveInfo.GetDrives();
-			DriveInfo driveinfo;
 			USBDriveInfo usbinfo;
 			int n;
-			foreach (DriveInfo driveinfo1 in driveinfoarray)
+			foreach (DriveInfo driveinfo in driveinfoarray)
 			{
-				driveinfo = driveinfo1;
 				if (driveinfo.DriveType == DriveType.Fixed || driveinfo.DriveType == DriveType.Removable)
 				{
 					usbinfo = new USBDriveInfo();

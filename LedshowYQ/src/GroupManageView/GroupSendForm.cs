@@ -615,9 +615,8 @@ namespace LedshowYQ.GroupManageView
                 // are actually being sent.
                 if (screenList.Count < GobalData.GroupCount)
                 {
-                    foreach (ScreenNode screenNode in screenLists)
+                    foreach (ScreenNode node in screenLists)
                     {
-                        ScreenNode node = screenNode;
                         if (!node.IsSend)
                         {
                             continue;
@@ -643,9 +642,8 @@ namespace LedshowYQ.GroupManageView
                     List<TaskGroup> taskGroups = new List<TaskGroup>();
                     TaskGroup taskGroup = new TaskGroup();
                     int i = 0;
-                    foreach (ScreenNode screenNode in screenLists)
+                    foreach (ScreenNode node in screenLists)
                     {
-                        ScreenNode node = screenNode;
                         if (!node.IsSend)
                         {
                             continue;
