@@ -82,8 +82,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnLoad >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnLoad >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -125,8 +124,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("Config >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("Config >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -141,8 +139,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnBroadTimerElapsed >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnBroadTimerElapsed >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -194,8 +191,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnLoadTable >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnLoadTable >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -221,8 +217,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnCellCheckChanged >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnCellCheckChanged >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -250,8 +245,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnResetTable >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnResetTable >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -281,8 +275,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnUpdateProcess >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnUpdateProcess >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -303,8 +296,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnCommShowNoticeMessage >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnCommShowNoticeMessage >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -349,8 +341,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnGroupSend >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnGroupSend >> ERROR>{0:s}", err.Message));
                 OnResetButtonEnable(true, ssinfo.ScreenInfo != null ? ssinfo.ScreenInfo.Obj.potocol_version : 2);
             }
         }
@@ -442,8 +433,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnSend >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnSend >> ERROR>{0:s}", err.Message));
                 OnResetButtonEnable(true, 2);
             }
         }
@@ -518,8 +508,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnSetVolume >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnSetVolume >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -561,8 +550,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnSetBrightness >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnSetBrightness >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -583,8 +571,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnCorrectionTime >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnCorrectionTime >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -603,8 +590,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnSendProgram >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnSendProgram >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -646,8 +632,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnAgainSend >ERROR > {0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnAgainSend >ERROR > {0:s}", err.Message));
             }
         }
 
@@ -691,8 +676,7 @@ namespace LedshowYQ.GlobalView
             }
             catch (Exception err)
             {
-                string stack = string.Format("OnSearch >ERROR > {0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnSearch >ERROR > {0:s}", err.Message));
             }
         }
 
@@ -752,8 +736,7 @@ namespace LedshowYQ.GlobalView
             catch (Exception err)
             {
                 OnResetCommButtonEnable(true);
-                string stack = string.Format("OnResetCommButtonEnable >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnResetCommButtonEnable >> ERROR>{0:s}", err.Message));
             }
         }
 
@@ -776,8 +759,7 @@ namespace LedshowYQ.GlobalView
             catch (Exception err)
             {
                 OnResetButtonEnable(true, potocol);
-                string stack = string.Format("OnResetButtonEnable >> ERROR>{0:s}", err.Message);
-                logger.ErrorFormat(stack);
+                logger.ErrorFormat(string.Format("OnResetButtonEnable >> ERROR>{0:s}", err.Message));
             }
         }
 
