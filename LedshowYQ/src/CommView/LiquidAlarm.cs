@@ -24,9 +24,9 @@ namespace LedshowYQ.CommView
 
         private void OnSetThreshold(object sender, EventArgs e)
         {
-            string flag = thresholdTextBox.Text.Trim();
+            string threshold = thresholdTextBox.Text.Trim();
             var sendInfo = SendInfo(LedCommThreadType.SetLiquidThreshold);
-            RunCommand(() => setupUtils.OnSetLiquidThreshold(sendInfo, flag));
+            RunCommand(() => setupUtils.OnSetLiquidThreshold(sendInfo, threshold));
         }
     }
 }

@@ -339,8 +339,8 @@ namespace LedshowYQ.CommView
                         {
                             if (ctl.Name.Equals(cName))
                             {
-                                var j = (CheckBox)ctl;
-                                if (j.Checked) temp = true;
+                                var checkBox = (CheckBox)ctl;
+                                if (checkBox.Checked) temp = true;
                                 break;
                             }
                         }
@@ -352,8 +352,8 @@ namespace LedshowYQ.CommView
                         {
                             if (ctl.Name.Equals(cName))
                             {
-                                var j = (CheckBox)ctl;
-                                if (j.Checked) humidity = true;
+                                var checkBox = (CheckBox)ctl;
+                                if (checkBox.Checked) humidity = true;
                                 break;
                             }
                         }
@@ -1194,10 +1194,10 @@ namespace LedshowYQ.CommView
                     {
                         if (ctl.Name.Equals(cName))
                         {
-                            var j = (CheckBox)ctl;
+                            var checkBox = (CheckBox)ctl;
                             // C1 sets bit 8 and C2 sets bit 9, so onboard masks sit above the card
                             // relays' low byte. C1 alone gives 0x100, and C1 plus C2 gives 0x300.
-                            if (j.Checked) loadTempSwitch |= (1 << (i + 8));
+                            if (checkBox.Checked) loadTempSwitch |= (1 << (i + 8));
                             break;
                         }
                     }
@@ -1213,10 +1213,10 @@ namespace LedshowYQ.CommView
                     {
                         if (ctl.Name.Equals(cName))
                         {
-                            var j = (CheckBox)ctl;
+                            var checkBox = (CheckBox)ctl;
                             // J1 to J8 map to bits 0 to 7, so J1 plus J3 gives 0x05 and all eight
                             // give 0xFF.
-                            if (j.Checked) cardTempSwitch |= 1 << i;
+                            if (checkBox.Checked) cardTempSwitch |= 1 << i;
                             break;
                         }
                     }
@@ -1239,8 +1239,8 @@ namespace LedshowYQ.CommView
                     {
                         if (ctl.Name.Equals(cName))
                         {
-                            var j = (CheckBox)ctl;
-                            if (j.Checked) loadHumiditySwitch |= (1 << (i + 8));
+                            var checkBox = (CheckBox)ctl;
+                            if (checkBox.Checked) loadHumiditySwitch |= (1 << (i + 8));
                             break;
                         }
                     }
@@ -1256,8 +1256,8 @@ namespace LedshowYQ.CommView
                     {
                         if (ctl.Name.Equals(cName))
                         {
-                            var j = (CheckBox)ctl;
-                            if (j.Checked) cardHumiditySwitch |= 1 << i;
+                            var checkBox = (CheckBox)ctl;
+                            if (checkBox.Checked) cardHumiditySwitch |= 1 << i;
                             break;
                         }
                     }
@@ -1281,8 +1281,8 @@ namespace LedshowYQ.CommView
                     {
                         if (ctl.Name.Equals(cName))
                         {
-                            var j = (CheckBox)ctl;
-                            if (j.Checked) cardSmokeSwitch |= 1 << i;
+                            var checkBox = (CheckBox)ctl;
+                            if (checkBox.Checked) cardSmokeSwitch |= 1 << i;
                             break;
                         }
                     }
@@ -1305,10 +1305,10 @@ namespace LedshowYQ.CommView
                     {
                         if (ctl.Name.Equals(cName))
                         {
-                            var j = (CheckBox)ctl;
+                            var checkBox = (CheckBox)ctl;
                             // Same layout as the onboard temperature mask, with C1 at 0x100 and C2
                             // at 0x200.
-                            if (j.Checked) loadOnOffSwitch |= (1 << (i + 8));
+                            if (checkBox.Checked) loadOnOffSwitch |= (1 << (i + 8));
                             break;
                         }
                     }
@@ -1324,9 +1324,9 @@ namespace LedshowYQ.CommView
                     {
                         if (ctl.Name.Equals(cName))
                         {
-                            var j = (CheckBox)ctl;
+                            var checkBox = (CheckBox)ctl;
                             // Same layout as the card temperature mask, with Jn at bit n-1.
-                            if (j.Checked) cardOnOffSwitch |= 1 << i;
+                            if (checkBox.Checked) cardOnOffSwitch |= 1 << i;
                             break;
                         }
                     }

@@ -164,9 +164,9 @@ namespace LedshowYQ.GlobalView
                 groupProgramTable.ColumnModel.Columns[2].Visible = false;
                 groupProgramTable.ColumnModel.Columns[5].Visible = false;
                 //默认数据
-                int num = screenList.Count;
-                var rows = new Row[num];
-                for (int i = 0; i < num; i++)
+                int count = screenList.Count;
+                var rows = new Row[count];
+                for (int i = 0; i < count; i++)
                 {
                     ScreenNode screenNode = screenList[i];
                     rows[i] = new Row();

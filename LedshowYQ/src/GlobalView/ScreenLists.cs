@@ -79,27 +79,27 @@ namespace LedshowYQ.GlobalView
                         // BarcodeID is a fixed byte buffer in the system ANSI code page; padding
                         // NULs and the literal "&#x0;" are stripped so an unused barcode becomes
                         // empty and the PID hex string is shown instead.
-                        string nn = Encoding.Default.GetString(bc.BarcodeID);
-                        nn=nn.Replace("\0","");
-                        nn = nn.Replace("&#x0;", "");
-                        string sep = Utils.UtiltsHelper.ToHexString(bc.PID);
-                        return string.IsNullOrEmpty(nn) ? sep : nn;
+                        string barcode = Encoding.Default.GetString(bc.BarcodeID);
+                        barcode=barcode.Replace("\0","");
+                        barcode = barcode.Replace("&#x0;", "");
+                        string pid = Utils.UtiltsHelper.ToHexString(bc.PID);
+                        return string.IsNullOrEmpty(barcode) ? pid : barcode;
                     }
                     else if (SearchObject is BroadCast2)
                     {
                         BroadCast2 bc = (BroadCast2)SearchObject;
-                        string nn = Encoding.Unicode.GetString(bc.barcode);
+                        string barcode = Encoding.Unicode.GetString(bc.barcode);
                         // Here the buffers are UTF-16; the text is cut at the first NUL, so
                         // anything after it is dropped, then the same filler strings are removed
                         // before the empty check.
-                        nn = nn.Split(new char[1]{'\0'})[0];
-                        nn = nn.Replace("&#x0;", "");
-                        nn = nn.Replace("쳌", "");                        
-                        string sep = Encoding.Unicode.GetString(bc.pid);
-                        sep = sep.Split(new char[1] { '\0' })[0];
-                        sep = sep.Replace("&#x0;", "");
-                        sep = sep.Replace("쳌", "");
-                        return string.IsNullOrEmpty(nn) ? sep : nn;
+                        barcode = barcode.Split(new char[1]{'\0'})[0];
+                        barcode = barcode.Replace("&#x0;", "");
+                        barcode = barcode.Replace("쳌", "");                        
+                        string pid = Encoding.Unicode.GetString(bc.pid);
+                        pid = pid.Split(new char[1] { '\0' })[0];
+                        pid = pid.Replace("&#x0;", "");
+                        pid = pid.Replace("쳌", "");
+                        return string.IsNullOrEmpty(barcode) ? pid : barcode;
                     }
                 }
                 else

@@ -116,7 +116,7 @@ namespace LedshowYQ.GlobalView
 			comboBox_Usb.Items.Clear();
 			DriveInfo[] driveinfoarray = DriveInfo.GetDrives();
 			USBDriveInfo usbinfo;
-			int n;
+			int retriesLeft;
 			foreach (DriveInfo driveinfo in driveinfoarray)
 			{
 				if (driveinfo.DriveType == DriveType.Fixed || driveinfo.DriveType == DriveType.Removable)
@@ -124,13 +124,13 @@ namespace LedshowYQ.GlobalView
 					usbinfo = new USBDriveInfo();
 					usbinfo.Name = driveinfo.Name;
 					//等待磁盘准备就绪
-					n = 3;
-					while (driveinfo.IsReady == false && n > 0)
+					retriesLeft = 3;
+					while (driveinfo.IsReady == false && retriesLeft > 0)
 					{
-						n--;
+						retriesLeft--;
 						Thread.Sleep(500);
 					}
-					if (n > 0)
+					if (retriesLeft > 0)
 					{
 						usbinfo.Type = driveinfo.DriveFormat;
 						usbinfo.FreeSpace = driveinfo.TotalFreeSpace / 1024 / 1024;
@@ -249,15 +249,15 @@ namespace LedshowYQ.GlobalView
 
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher(query);
 				ManagementObjectCollection driveCollection = searcher.Get();
-				int num;
+				int driveType;
 				if (driveCollection != null && driveCollection.Count > 0)
 				{
 					ls = new List<USBDriveInfo>();
 					USBDriveInfo driveinfo = null;
 					foreach (ManagementObject drive in searcher.Get())
 					{
-						num = Convert.ToInt32(drive["DriveType"]);
-						if (num == Convert.ToInt32(DriveType.Fixed) || num == Convert.ToInt32(DriveType.Removable))
+						driveType = Convert.ToInt32(drive["DriveType"]);
+						if (driveType == Convert.ToInt32(DriveType.Fixed) || driveType == Convert.ToInt32(DriveType.Removable))
 						{
 							driveinfo = new USBDriveInfo();
 							driveinfo.FreeSpace = (long)drive["FreeSpace"] / 1024 / 1024 / 1024;

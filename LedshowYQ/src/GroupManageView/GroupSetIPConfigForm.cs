@@ -981,9 +981,9 @@ namespace LedshowYQ.GroupManageView
                     // The conflict check uses the first row's controller ID column (8), whether or
                     // not that row is checked.
                     string cardMac = this.tableBoard.TableModel.Rows[0].Cells[0].Row.Cells[8].Text;
-                    LedshowYQ.Model.ScreenNode dsn;
-                    bool pdt = GobalData.OnDetermineIPInfoNoConflict(cardMac, this.staticIPAddressTextBox.Text, GobalData.ScreenNodes, null, out dsn);
-                    if(!pdt)
+                    LedshowYQ.Model.ScreenNode conflictSN;
+                    bool isNoConflict = GobalData.OnDetermineIPInfoNoConflict(cardMac, this.staticIPAddressTextBox.Text, GobalData.ScreenNodes, null, out conflictSN);
+                    if(!isNoConflict)
                     {
                         System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("A controller has been set for the IP address, please re-set!")); return;
                     }
@@ -1047,7 +1047,7 @@ namespace LedshowYQ.GroupManageView
                     int port = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
                     string maskAdd = row.Cells[0].Row.Cells[5].Text;  // 子网掩码
                     string gateway = row.Cells[0].Row.Cells[6].Text;   // 网关
-                    string flag = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称                               
+                    string controllerName = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称                               
                     string imForceinfo = row.Cells[0].Row.Cells[17].Text;  //用户ID  
                     
                     int ledServerFlag = string.IsNullOrEmpty(row.Cells[0].Row.Cells[16].Text) ? 0 : int.Parse(row.Cells[0].Row.Cells[16].Text);  // 控制系统标志
@@ -1064,7 +1064,7 @@ namespace LedshowYQ.GroupManageView
                     // mac;barcode;port;2;isDhcp;ip;mask;gateway;name;netMode;serverFlag;serverIp;serverPort;
                     // ;userId;isLast. Field order is positional, so reordering or inserting a
                     // field shifts every later one.
-                    ysi.SendMessage = mac + ";" + barcode + ";" + port + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + flag + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + imForceinfo + ";" + (i >= totalCount);
+                    ysi.SendMessage = mac + ";" + barcode + ";" + port + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + controllerName + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + imForceinfo + ";" + (i >= totalCount);
                     utils.ScreenSendInfo = ysi;
                     Thread tst = new Thread(() => this.OnSendTask(utils));
                     tst.Start();
@@ -1112,7 +1112,7 @@ namespace LedshowYQ.GroupManageView
                         int port = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
                         string maskAdd = row.Cells[0].Row.Cells[5].Text;  // 子网掩码
                         string gateway = row.Cells[0].Row.Cells[6].Text;   // 网关
-                        string flag = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称   
+                        string controllerName = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称   
                         string imForceinfo = row.Cells[0].Row.Cells[17].Text;  //用户ID                        
                         int ledServerFlag = (netModeValue == 3 || netModeValue == 4) ? 1 : 0;  // 控制系统标志
                         string ledServerIp = row.Cells[0].Row.Cells[18].Text;
@@ -1124,7 +1124,7 @@ namespace LedshowYQ.GroupManageView
                         ysi.ThreadType = LedCommThreadType.GroupSetIP;
                         // Same positional record as the other send paths. The server flag here is
                         // derived from the mode (3 or 4 gives 1), not read from column 16.
-                        ysi.SendMessage = mac + ";" + barcode + ";" + port + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + flag + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + imForceinfo + ";" + (i >= totalCount);
+                        ysi.SendMessage = mac + ";" + barcode + ";" + port + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + controllerName + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + imForceinfo + ";" + (i >= totalCount);
                         utils.ScreenSendInfo = ysi;
 
                         factory.Tasks.Add(utils);
@@ -1135,12 +1135,12 @@ namespace LedshowYQ.GroupManageView
                 {
                     List<UIA.Utils.TaskGroup> factoryTask = new List<UIA.Utils.TaskGroup>();
                     UIA.Utils.TaskGroup task = new UIA.Utils.TaskGroup();
-                    int m = 0;
-                    // n is the group size, the total row count divided by 5, including unchecked
-                    // rows. A group is closed every n checked rows, so the number of groups varies
+                    int checkedCount = 0;
+                    // groupSize is the total row count divided by 5, including unchecked
+                    // rows. A group is closed every groupSize checked rows, so the number of groups varies
                     // with how many rows are checked. This branch is reached only with 5 or more
-                    // checked rows, which implies 5 or more rows, so n is at least 1.
-                    int n = screenLists.Rows.Count / 5;
+                    // checked rows, which implies 5 or more rows, so groupSize is at least 1.
+                    int groupSize = screenLists.Rows.Count / 5;
                     foreach (object row1 in screenLists.Rows)
                     {
                         Row row = (Row)row1;
@@ -1157,7 +1157,7 @@ namespace LedshowYQ.GroupManageView
                         int port = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
                         string maskAdd = row.Cells[0].Row.Cells[5].Text;  // 子网掩码
                         string gateway = row.Cells[0].Row.Cells[6].Text;   // 网关
-                        string flag = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称          
+                        string controllerName = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称          
                         string imForceinfo = row.Cells[0].Row.Cells[17].Text;  //用户ID         
                         int ledServerFlag = (netModeValue == 3 || netModeValue == 4) ? 1 : 0;  // 控制系统标志
                         string ledServerIp = row.Cells[0].Row.Cells[18].Text;
@@ -1167,12 +1167,12 @@ namespace LedshowYQ.GroupManageView
                         utils.CommShowNoticeMessage += new Utils.GroupSetupUtils.CommShowNoticeMessageHandler(this.OnCommShowNoticeMessage);
                         LedshowYQ.BrireLix.ScreenSendInfo ysi = new LedshowYQ.BrireLix.ScreenSendInfo();
                         ysi.ThreadType = LedCommThreadType.GroupSetIP;
-                        ysi.SendMessage = mac + ";" + barcode + ";" + port + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + flag + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + imForceinfo + ";" + (i >= totalCount);
+                        ysi.SendMessage = mac + ";" + barcode + ";" + port + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + controllerName + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + imForceinfo + ";" + (i >= totalCount);
                         utils.ScreenSendInfo = ysi;
 
                         task.Tasks.Add(utils);
-                        m++;
-                        if (m % n == 0)
+                        checkedCount++;
+                        if (checkedCount % groupSize == 0)
                         {
                             factoryTask.Add(task);
                             task = new UIA.Utils.TaskGroup();
@@ -1180,7 +1180,7 @@ namespace LedshowYQ.GroupManageView
                         i++;
                     }
                     // Flush a trailing partial group so the last checked rows are still sent.
-                    if (m % n != 0)
+                    if (checkedCount % groupSize != 0)
                     {
                         factoryTask.Add(task);
                     }
@@ -1249,13 +1249,13 @@ namespace LedshowYQ.GroupManageView
                         int port = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
                         string maskAdd = row.Cells[0].Row.Cells[5].Text;  // 子网掩码
                         string gateway = row.Cells[0].Row.Cells[6].Text;   // 网关
-                        string flag = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称
+                        string controllerName = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称
                         string imForceinfo = row.Cells[0].Row.Cells[17].Text;  //用户ID      
                         int ledServerFlag = string.IsNullOrEmpty(row.Cells[0].Row.Cells[16].Text) ? 0 : int.Parse(row.Cells[0].Row.Cells[16].Text);  // 控制系统标志
                         string ledServerIp = row.Cells[0].Row.Cells[18].Text;
                         int ledServerPort = string.IsNullOrEmpty(row.Cells[0].Row.Cells[19].Text) ? 10000 : int.Parse(row.Cells[0].Row.Cells[19].Text);
 
-                        this.setupUtils.OnGroupForceSetIPAddress(mac, barcode, port, 2, isDhcp, ip, maskAdd, gateway, flag, netModeValue, ledServerFlag, ledServerIp, ledServerPort, "", imForceinfo, out DateTime DatetimeNowTime);
+                        this.setupUtils.OnGroupForceSetIPAddress(mac, barcode, port, 2, isDhcp, ip, maskAdd, gateway, controllerName, netModeValue, ledServerFlag, ledServerIp, ledServerPort, "", imForceinfo, out DateTime DatetimeNowTime);
                         i++;
                     }
                 }
