@@ -245,7 +245,7 @@ namespace LedshowYQ.GroupManageView
                     string id = "";                       //mac地址
                     string cardPid = "";                  //pid码
                     string barcode = "";                  //条码
-                    string netModelInterface = "";        //控制卡名称
+                    string controllerName = "";        //控制卡名称
                     string netIpAddress = "";             //网络IP地址
                     int w = 0;
                     int h = 0;
@@ -281,7 +281,7 @@ namespace LedshowYQ.GroupManageView
                         barcode = System.Text.Encoding.Unicode.GetString(bc.barcode).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
                         // Controller name is UTF-8, while the other fields are UTF-16. Replacement
                         // characters left by invalid bytes are removed.
-                        netModelInterface = System.Text.Encoding.UTF8.GetString(bc.controller_name).Replace("\0", "").Replace("&#x0;", "").Replace("쳌", "").Replace("�", "");
+                        controllerName = System.Text.Encoding.UTF8.GetString(bc.controller_name).Replace("\0", "").Replace("&#x0;", "").Replace("쳌", "").Replace("�", "");
                         // Barcodes of 15 characters or fewer are blanked.
                         if (!(barcode.Length > 15))
                         {
@@ -311,7 +311,7 @@ namespace LedshowYQ.GroupManageView
                         continue;
                     }
 
-                    bool isHave = true;
+                    bool isNewCard = true;
 
                     string ipStatus = "";
 
@@ -321,12 +321,12 @@ namespace LedshowYQ.GroupManageView
                     {
                         if (cardPid.Equals(_pid))
                         {
-                            isHave = false;
+                            isNewCard = false;
                             break;
                         }
                     }
 
-                    if (!isHave)
+                    if (!isNewCard)
                     {
                         continue;
                     }
@@ -378,7 +378,7 @@ namespace LedshowYQ.GroupManageView
                                                    new Cell(gateWayValue),    //网关
                                                    new Cell(barcode),        //条码
                                                    new Cell(cardPid),        //控制卡唯一码
-                                                   new Cell(netModelInterface),   //控制卡名称
+                                                   new Cell(controllerName),   //控制卡名称
                                                    new Cell(w),              //控制卡宽
                                                    new Cell(h),              //控制卡高
                                                    new Cell(id),             //mac地址
@@ -537,18 +537,18 @@ namespace LedshowYQ.GroupManageView
         {
             try
             {
-                int checkIndex = 0;
+                int checkedCount = 0;
                 for (int i = 0; i < this.tableBoard.TableModel.Rows.Count; i++)
                 {
                     if (this.tableBoard.TableModel.Rows[i].Cells[0].Row.Cells[0].Checked)
                     {
-                        checkIndex++;
+                        checkedCount++;
                     }
                 }
 
                 // More than one checked row switches the form into batch mode, where the typed
                 // address becomes the start of a range.
-                if (checkIndex > 1) { this.label5.Text = GobalData.allcatalog.GetString("Start IP address"); isBatch = true; }//开始IP地址
+                if (checkedCount > 1) { this.label5.Text = GobalData.allcatalog.GetString("Start IP address"); isBatch = true; }//开始IP地址
                 else { this.label5.Text = GobalData.allcatalog.GetString("IP Address"); isBatch = false; }//IP地址                
             }
             catch (Exception ex)
@@ -980,9 +980,9 @@ namespace LedshowYQ.GroupManageView
                 {
                     // The conflict check uses the first row's controller ID column (8), whether or
                     // not that row is checked.
-                    string cardMac = this.tableBoard.TableModel.Rows[0].Cells[0].Row.Cells[8].Text;
+                    string controllerId = this.tableBoard.TableModel.Rows[0].Cells[0].Row.Cells[8].Text;
                     LedshowYQ.Model.ScreenNode conflictSN;
-                    bool isNoConflict = GobalData.OnDetermineIPInfoNoConflict(cardMac, this.staticIPAddressTextBox.Text, GobalData.ScreenNodes, null, out conflictSN);
+                    bool isNoConflict = GobalData.OnDetermineIPInfoNoConflict(controllerId, this.staticIPAddressTextBox.Text, GobalData.ScreenNodes, null, out conflictSN);
                     if(!isNoConflict)
                     {
                         System.Windows.Forms.MessageBox.Show(GobalData.allcatalog.GetString("A controller has been set for the IP address, please re-set!")); return;
@@ -1036,19 +1036,17 @@ namespace LedshowYQ.GroupManageView
                         continue;
                     }
                     string ip = row.Cells[0].Row.Cells[3].Text;
-                    // Column 7 is the barcode and column 8 the controller ID, so "mac" and
-                    // "barcode" here carry those two values respectively.
-                    string mac = row.Cells[0].Row.Cells[7].Text;
-                    string barcode = row.Cells[0].Row.Cells[8].Text;
+                    string barcode = row.Cells[0].Row.Cells[7].Text;
+                    string controllerId = row.Cells[0].Row.Cells[8].Text;
                     int netModeValue = ClientModeInfo.ClientModeStringToIntSecond(GobalData.allcatalog.GetString(row.Cells[0].Row.Cells[14].Text));
                     int isDhcp = GobalData.allcatalog.GetString(row.Cells[0].Row.Cells[15].Text) == GobalData.allcatalog.GetString("DHCP") ? 0 : 1;
                     // Column 13 holds the hidden controller type value (screenType), not the port
-                    // column at index 4. It is passed in the port slot of the record.
-                    int port = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
+                    // column at index 4.
+                    int deviceType = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
                     string maskAdd = row.Cells[0].Row.Cells[5].Text;  // 子网掩码
                     string gateway = row.Cells[0].Row.Cells[6].Text;   // 网关
                     string controllerName = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称                               
-                    string imForceinfo = row.Cells[0].Row.Cells[17].Text;  //用户ID  
+                    string userId = row.Cells[0].Row.Cells[17].Text;  //用户ID  
                     
                     int ledServerFlag = string.IsNullOrEmpty(row.Cells[0].Row.Cells[16].Text) ? 0 : int.Parse(row.Cells[0].Row.Cells[16].Text);  // 控制系统标志
                     string ledServerIp = row.Cells[0].Row.Cells[18].Text;
@@ -1061,10 +1059,10 @@ namespace LedshowYQ.GroupManageView
                     LedshowYQ.BrireLix.ScreenSendInfo ysi = new LedshowYQ.BrireLix.ScreenSendInfo();
                     ysi.ThreadType = LedCommThreadType.GroupSetIP;
                     // Send message is a semicolon-separated record:
-                    // mac;barcode;port;2;isDhcp;ip;mask;gateway;name;netMode;serverFlag;serverIp;serverPort;
+                    // barcode;controllerId;deviceType;2;isDhcp;ip;mask;gateway;name;netMode;serverFlag;serverIp;serverPort;
                     // ;userId;isLast. Field order is positional, so reordering or inserting a
                     // field shifts every later one.
-                    ysi.SendMessage = mac + ";" + barcode + ";" + port + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + controllerName + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + imForceinfo + ";" + (i >= totalCount);
+                    ysi.SendMessage = barcode + ";" + controllerId + ";" + deviceType + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + controllerName + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + userId + ";" + (i >= totalCount);
                     utils.ScreenSendInfo = ysi;
                     Thread tst = new Thread(() => this.OnSendTask(utils));
                     tst.Start();
@@ -1105,15 +1103,15 @@ namespace LedshowYQ.GroupManageView
                         }
 
                         string ip = row.Cells[0].Row.Cells[3].Text;
-                        string mac = row.Cells[0].Row.Cells[7].Text;
-                        string barcode = row.Cells[0].Row.Cells[8].Text;
+                        string barcode = row.Cells[0].Row.Cells[7].Text;
+                        string controllerId = row.Cells[0].Row.Cells[8].Text;
                         int netModeValue = ClientModeInfo.ClientModeStringToIntSecond(GobalData.allcatalog.GetString(row.Cells[0].Row.Cells[14].Text));
                         int isDhcp = GobalData.allcatalog.GetString(row.Cells[0].Row.Cells[15].Text) == GobalData.allcatalog.GetString("DHCP") ? 0 : 1;
-                        int port = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
+                        int deviceType = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
                         string maskAdd = row.Cells[0].Row.Cells[5].Text;  // 子网掩码
                         string gateway = row.Cells[0].Row.Cells[6].Text;   // 网关
                         string controllerName = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称   
-                        string imForceinfo = row.Cells[0].Row.Cells[17].Text;  //用户ID                        
+                        string userId = row.Cells[0].Row.Cells[17].Text;  //用户ID                        
                         int ledServerFlag = (netModeValue == 3 || netModeValue == 4) ? 1 : 0;  // 控制系统标志
                         string ledServerIp = row.Cells[0].Row.Cells[18].Text;
                         int ledServerPort = string.IsNullOrEmpty(row.Cells[0].Row.Cells[19].Text) ? 10000 : int.Parse(row.Cells[0].Row.Cells[19].Text);
@@ -1124,7 +1122,7 @@ namespace LedshowYQ.GroupManageView
                         ysi.ThreadType = LedCommThreadType.GroupSetIP;
                         // Same positional record as the other send paths. The server flag here is
                         // derived from the mode (3 or 4 gives 1), not read from column 16.
-                        ysi.SendMessage = mac + ";" + barcode + ";" + port + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + controllerName + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + imForceinfo + ";" + (i >= totalCount);
+                        ysi.SendMessage = barcode + ";" + controllerId + ";" + deviceType + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + controllerName + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + userId + ";" + (i >= totalCount);
                         utils.ScreenSendInfo = ysi;
 
                         factory.Tasks.Add(utils);
@@ -1150,15 +1148,15 @@ namespace LedshowYQ.GroupManageView
                         }
 
                         string ip = row.Cells[0].Row.Cells[3].Text;
-                        string mac = row.Cells[0].Row.Cells[7].Text;
-                        string barcode = row.Cells[0].Row.Cells[8].Text;
+                        string barcode = row.Cells[0].Row.Cells[7].Text;
+                        string controllerId = row.Cells[0].Row.Cells[8].Text;
                         int netModeValue = ClientModeInfo.ClientModeStringToIntSecond(GobalData.allcatalog.GetString(row.Cells[0].Row.Cells[14].Text));
                         int isDhcp = GobalData.allcatalog.GetString(row.Cells[0].Row.Cells[15].Text) == GobalData.allcatalog.GetString("DHCP") ? 0 : 1;
-                        int port = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
+                        int deviceType = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
                         string maskAdd = row.Cells[0].Row.Cells[5].Text;  // 子网掩码
                         string gateway = row.Cells[0].Row.Cells[6].Text;   // 网关
                         string controllerName = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称          
-                        string imForceinfo = row.Cells[0].Row.Cells[17].Text;  //用户ID         
+                        string userId = row.Cells[0].Row.Cells[17].Text;  //用户ID         
                         int ledServerFlag = (netModeValue == 3 || netModeValue == 4) ? 1 : 0;  // 控制系统标志
                         string ledServerIp = row.Cells[0].Row.Cells[18].Text;
                         int ledServerPort = string.IsNullOrEmpty(row.Cells[0].Row.Cells[19].Text) ? 10000 : int.Parse(row.Cells[0].Row.Cells[19].Text);
@@ -1167,7 +1165,7 @@ namespace LedshowYQ.GroupManageView
                         utils.CommShowNoticeMessage += new Utils.GroupSetupUtils.CommShowNoticeMessageHandler(this.OnCommShowNoticeMessage);
                         LedshowYQ.BrireLix.ScreenSendInfo ysi = new LedshowYQ.BrireLix.ScreenSendInfo();
                         ysi.ThreadType = LedCommThreadType.GroupSetIP;
-                        ysi.SendMessage = mac + ";" + barcode + ";" + port + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + controllerName + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + imForceinfo + ";" + (i >= totalCount);
+                        ysi.SendMessage = barcode + ";" + controllerId + ";" + deviceType + ";2;" + isDhcp + ";" + ip + ";" + maskAdd + ";" + gateway + ";" + controllerName + ";" + netModeValue + ";" + ledServerFlag + ";" + ledServerIp + ";" + ledServerPort + "; ;" + userId + ";" + (i >= totalCount);
                         utils.ScreenSendInfo = ysi;
 
                         task.Tasks.Add(utils);
@@ -1242,20 +1240,20 @@ namespace LedshowYQ.GroupManageView
                             continue;
                         }
                         string ip = row.Cells[0].Row.Cells[3].Text;
-                        string mac = row.Cells[0].Row.Cells[7].Text;
-                        string barcode = row.Cells[0].Row.Cells[8].Text;
+                        string barcode = row.Cells[0].Row.Cells[7].Text;
+                        string controllerId = row.Cells[0].Row.Cells[8].Text;
                         int netModeValue = ClientModeInfo.ClientModeStringToIntSecond(GobalData.allcatalog.GetString(row.Cells[0].Row.Cells[14].Text));
                         int isDhcp = GobalData.allcatalog.GetString(row.Cells[0].Row.Cells[15].Text) == GobalData.allcatalog.GetString("DHCP") ? 0 : 1;
-                        int port = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
+                        int deviceType = Convert.ToInt32(row.Cells[0].Row.Cells[13].Text);
                         string maskAdd = row.Cells[0].Row.Cells[5].Text;  // 子网掩码
                         string gateway = row.Cells[0].Row.Cells[6].Text;   // 网关
                         string controllerName = row.Cells[0].Row.Cells[9].Text;  // 控制卡名称
-                        string imForceinfo = row.Cells[0].Row.Cells[17].Text;  //用户ID      
+                        string userId = row.Cells[0].Row.Cells[17].Text;  //用户ID      
                         int ledServerFlag = string.IsNullOrEmpty(row.Cells[0].Row.Cells[16].Text) ? 0 : int.Parse(row.Cells[0].Row.Cells[16].Text);  // 控制系统标志
                         string ledServerIp = row.Cells[0].Row.Cells[18].Text;
                         int ledServerPort = string.IsNullOrEmpty(row.Cells[0].Row.Cells[19].Text) ? 10000 : int.Parse(row.Cells[0].Row.Cells[19].Text);
 
-                        this.setupUtils.OnGroupForceSetIPAddress(mac, barcode, port, 2, isDhcp, ip, maskAdd, gateway, controllerName, netModeValue, ledServerFlag, ledServerIp, ledServerPort, "", imForceinfo, out DateTime DatetimeNowTime);
+                        this.setupUtils.OnGroupForceSetIPAddress(barcode, controllerId, deviceType, 2, isDhcp, ip, maskAdd, gateway, controllerName, netModeValue, ledServerFlag, ledServerIp, ledServerPort, "", userId, out DateTime DatetimeNowTime);
                         i++;
                     }
                 }
