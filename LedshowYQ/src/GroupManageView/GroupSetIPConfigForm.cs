@@ -84,8 +84,8 @@ namespace LedshowYQ.GroupManageView
             this.bgWorker.ProgressChanged += this.OnUpdatePropress; 
             this.bgWorker.RunWorkerCompleted -= this.OnRunwWorkerCompleted; //当后台操作已完成、被取消或引发异常时发生。
             this.bgWorker.RunWorkerCompleted += this.OnRunwWorkerCompleted; //当后台操作已完成、被取消或引发异常时发生。    
-            serverConfigCheckGroupBox.Text = Convert.ToString(GobalData.allcatalog.GetString("Server mode"));//服务器模式
-            customCheckGroupBox.Text = Convert.ToString(GobalData.allcatalog.GetString("Custom"));//自定义
+            serverConfigCheckGroupBox.Text = GobalData.allcatalog.GetString("Server mode");//服务器模式
+            customCheckGroupBox.Text = GobalData.allcatalog.GetString("Custom");//自定义
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace LedshowYQ.GroupManageView
                         maskValue = maskValue.Replace("&#x0;", "");
                         maskValue = maskValue.Replace("쳌", "");
                         //mac地址
-                        id = id = System.Text.Encoding.Unicode.GetString(bc.mac).Split('\0')[0];
+                        id = System.Text.Encoding.Unicode.GetString(bc.mac).Split('\0')[0];
                         id = id.Replace("&#x0;", "");
                         id = id.Replace("쳌", "");
                         //pid
@@ -1094,9 +1094,8 @@ namespace LedshowYQ.GroupManageView
                 // TaskGroups.
                 if (totalCount < 5)
                 {
-                    foreach (object row1 in screenLists.Rows)
+                    foreach (Row row in screenLists.Rows)
                     {
-                        Row row = (Row)row1;
                         if (!row.Cells[0].Row.Cells[0].Checked)
                         {
                             continue;
@@ -1139,9 +1138,8 @@ namespace LedshowYQ.GroupManageView
                     // with how many rows are checked. This branch is reached only with 5 or more
                     // checked rows, which implies 5 or more rows, so groupSize is at least 1.
                     int groupSize = screenLists.Rows.Count / 5;
-                    foreach (object row1 in screenLists.Rows)
+                    foreach (Row row in screenLists.Rows)
                     {
-                        Row row = (Row)row1;
                         if (!row.Cells[0].Row.Cells[0].Checked)
                         {
                             continue;
