@@ -223,22 +223,22 @@ namespace LedshowYQ.GlobalView
                 {
                     if (!string.IsNullOrEmpty(GobalData.UseIP))
                     {
-                        int hsV = 2;
+                        int hostNumber = 2;
 
                         var ips = GobalData.UseIP.Split('.');
-                        var config = ips[0] + "." + ips[1] + "." + ips[2] + "." + hsV + "";
-                        if (config == GobalData.UseIP)
+                        var candidateIp = ips[0] + "." + ips[1] + "." + ips[2] + "." + hostNumber + "";
+                        if (candidateIp == GobalData.UseIP)
                         {
-                            hsV += 1;
+                            hostNumber += 1;
                         }
                         while (
-                            !GobalData.OnDetermineIPInfoNoConflict("", config, GobalData.ScreenNodes, null,
+                            !GobalData.OnDetermineIPInfoNoConflict("", candidateIp, GobalData.ScreenNodes, null,
                                 out LedshowYQ.Model.ScreenNode conFlictScreenNode, ""))
                         {
-                            hsV += 1;
-                            config = ips[0] + "." + ips[1] + "." + ips[2] + "." + hsV + "";
+                            hostNumber += 1;
+                            candidateIp = ips[0] + "." + ips[1] + "." + ips[2] + "." + hostNumber + "";
                         }
-                        customerInputStaticIPAddressTextBox.Text = ips[0] + "." + ips[1] + "." + ips[2] + "." + hsV + "";
+                        customerInputStaticIPAddressTextBox.Text = ips[0] + "." + ips[1] + "." + ips[2] + "." + hostNumber + "";
                     }
                     else
                     {
@@ -568,10 +568,10 @@ namespace LedshowYQ.GlobalView
                         dataTable.Rows.InsertAt(row, 0);
                     }
                     //判断离线
-                    IList<int> temps = new List<int>();
+                    IList<int> offlineRows = new List<int>();
                     for (int i = 0; i < multiColumnComboBox.Items.Count; i++)
                     {
-                        var isLine = true;
+                        var isOffline = true;
                         var dataRow = (DataRowView)multiColumnComboBox.Items[i];
                         if (dataRow[1] == null || dataRow[1] is DBNull)
                         {
@@ -616,26 +616,26 @@ namespace LedshowYQ.GlobalView
                                 (!string.IsNullOrEmpty(barcode) &&
                                  localBarcode.Equals(barcode, StringComparison.CurrentCultureIgnoreCase)))
                             {
-                                isLine = false;
+                                isOffline = false;
                                 break;
                             }
                         }
-                        if (isLine)
+                        if (isOffline)
                         {
-                            temps.Add(i);
+                            offlineRows.Add(i);
                         }
                     }
                     // Indices are removed from last to first so earlier removals do not shift the
                     // ones still pending. Each index is checked against the table size before
                     // removal.
-                    for (var j = temps.Count - 1; j >= 0; j--)
+                    for (var j = offlineRows.Count - 1; j >= 0; j--)
                     {
                         logger.Info("remove >>>>>>>>>>>!!!!!!!!!!!!!!!!!!!!> " + j);
                         logger.Info("udp search >>>>>>>>>>>!!!!!!!!!!!!!!!!!!!!> " + GobalData.MainForm.BroadCastList.Count);
                         logger.Info("local count >>>>>>>>>>>>>>!!!!!!!!!!!!!!!!!!!!>" + broadCasts.Count);
-                        if (dataTable.Rows.Count > temps[j])
+                        if (dataTable.Rows.Count > offlineRows[j])
                         {
-                            dataTable.Rows.RemoveAt(temps[j]);
+                            dataTable.Rows.RemoveAt(offlineRows[j]);
                         }
                     }
 

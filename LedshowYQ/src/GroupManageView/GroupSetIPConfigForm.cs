@@ -242,7 +242,7 @@ namespace LedshowYQ.GroupManageView
                     string maskValue = "";                //本地子网掩码
                     string netWorkValue = "";             //本地网络IP
                     string gateWayValue = "";             //本地网关
-                    string id = "";                       //mac地址
+                    string mac = "";                       //mac地址
                     string cardPid = "";                  //pid码
                     string barcode = "";                  //条码
                     string controllerName = "";        //控制卡名称
@@ -272,9 +272,9 @@ namespace LedshowYQ.GroupManageView
                         maskValue = maskValue.Replace("&#x0;", "");
                         maskValue = maskValue.Replace("쳌", "");
                         //mac地址
-                        id = System.Text.Encoding.Unicode.GetString(bc.mac).Split('\0')[0];
-                        id = id.Replace("&#x0;", "");
-                        id = id.Replace("쳌", "");
+                        mac = System.Text.Encoding.Unicode.GetString(bc.mac).Split('\0')[0];
+                        mac = mac.Replace("&#x0;", "");
+                        mac = mac.Replace("쳌", "");
                         //pid
                         cardPid = System.Text.Encoding.Unicode.GetString(bc.pid).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
                         //条码
@@ -381,7 +381,7 @@ namespace LedshowYQ.GroupManageView
                                                    new Cell(controllerName),   //控制卡名称
                                                    new Cell(w),              //控制卡宽
                                                    new Cell(h),              //控制卡高
-                                                   new Cell(id),             //mac地址
+                                                   new Cell(mac),             //mac地址
                                                    new Cell(screenType),        //控制卡类型值
                                                    new Cell(netModeValue),    //工作模式
                                                    new Cell(isDhcpValue),     //是否DHCP
