@@ -618,10 +618,9 @@ namespace LedshowYQ.CommView
                                     {
                                         foreach (AbstractTreeNode abstractTreeNode in ybscreens.Children)
                                         {
-                                            AbstractTreeNode itemsd = abstractTreeNode;
-                                            if (itemsd is ProgramInfoNode)
+                                            if (abstractTreeNode is ProgramInfoNode)
                                             {
-                                                ProgramInfoNode pnode = (ProgramInfoNode)itemsd;
+                                                ProgramInfoNode pnode = (ProgramInfoNode)abstractTreeNode;
                                                 //删除节目文件
                                                 if (File.Exists(GobalData.ProjectPath + pnode.Obj.path))
                                                 {
@@ -743,10 +742,9 @@ namespace LedshowYQ.CommView
                                 {
                                     foreach (AbstractTreeNode abstractTreeNode in itemy.Children)
                                     {
-                                        AbstractTreeNode items = abstractTreeNode;
-                                        if (items is ProgramInfoNode)
+                                        if (abstractTreeNode is ProgramInfoNode)
                                         {
-                                            ProgramInfoNode pnode = (ProgramInfoNode)items;
+                                            ProgramInfoNode pnode = (ProgramInfoNode)abstractTreeNode;
                                             //删除节目文件
                                             if (File.Exists(GobalData.ProjectPath + pnode.Obj.path))
                                             {
@@ -1762,10 +1760,9 @@ namespace LedshowYQ.CommView
                             {
                                 foreach (AbstractTreeNode abstractTreeNode in curScreen.Children)
                                 {
-                                    AbstractTreeNode items = abstractTreeNode;
-                                    if (items is ProgramInfoNode)
+                                    if (abstractTreeNode is ProgramInfoNode)
                                     {
-                                        ProgramInfoNode pnode = (ProgramInfoNode)items;
+                                        ProgramInfoNode pnode = (ProgramInfoNode)abstractTreeNode;
                                         //删除节目文件
                                         if (File.Exists(GobalData.ProjectPath + pnode.Obj.path))
                                         {
