@@ -177,8 +177,8 @@ namespace LedshowYQ.CommView
                     XmlElement xmlElement = (XmlElement)xmlNode;
                     if (xmlElement != null)
                     {
-                        string toString = xmlElement.Attributes[ProgramInfoXmlString.YB_Soft_device_list_protocol_name].Value;
-                        controllerSeriesCmb.Items.Add(GobalData.allcatalog.GetString(toString));
+                        string seriesName = xmlElement.Attributes[ProgramInfoXmlString.YB_Soft_device_list_protocol_name].Value;
+                        controllerSeriesCmb.Items.Add(GobalData.allcatalog.GetString(seriesName));
                     }
                 }
                 // Series index 0 is always selected at startup. The model list below is filled for
@@ -195,8 +195,8 @@ namespace LedshowYQ.CommView
                         XmlElement xmlElement = (XmlElement)xmlNode;
                         if (xmlElement != null)
                         {
-                            string toString = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
-                            deviceTypeCmd.Items.Add(toString);
+                            string deviceName = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
+                            deviceTypeCmd.Items.Add(deviceName);
                         }
                     }
 
@@ -214,8 +214,8 @@ namespace LedshowYQ.CommView
                         XmlElement xmlElement = (XmlElement)xmlNode;
                         if (xmlElement != null)
                         {
-                            string toString = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
-                            deviceTypeCmd.Items.Add(toString + "-YY");
+                            string deviceName = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
+                            deviceTypeCmd.Items.Add(deviceName + "-YY");
                         }
                     }
                 }
@@ -226,8 +226,8 @@ namespace LedshowYQ.CommView
                         XmlElement xmlElement = (XmlElement)xmlNode;
                         if (xmlElement != null)
                         {
-                            string toString = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
-                            deviceTypeCmd.Items.Add(toString);
+                            string deviceName = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
+                            deviceTypeCmd.Items.Add(deviceName);
                         }
                     }
                 }
@@ -1694,13 +1694,13 @@ namespace LedshowYQ.CommView
                 {
                     ScreenNode curScreen = (ScreenNode)selectedTreeItem;
                     ScreenType ybscreen = (null == curScreen.Obj ? new ScreenType() : curScreen.Obj);
-                    bool bFlag = false;
+                    bool isModelChanged = false;
                     // A change counts when either the device type or the display name differs.
                     // "-YY" variants share a device_type but differ by name, and they also trigger
                     // a rebuild.
                     if (ybscreen.device_type != device_type || ybscreen.device_name != deviceName)
                     {
-                        bFlag = true;
+                        isModelChanged = true;
                     }
 
                     if (device_type == 10840)
@@ -1728,7 +1728,7 @@ namespace LedshowYQ.CommView
                     // A model change discards the playlist and the scan, diagnosis, bulletin and
                     // program files, then replaces the screen object. The identifier, scan path
                     // and name are kept so that the tree node and its references stay valid.
-                    if (bFlag)
+                    if (isModelChanged)
                     {
                         try
                         {
@@ -1851,7 +1851,7 @@ namespace LedshowYQ.CommView
                 // its model.
                 deviceTypeCmd.SelectedIndexChanged -= new EventHandler(OnDeviceTypeSelectedIndexChanged);
                 deviceTypeCmd.Items.Clear();
-                string str = "";
+                string deviceName = "";
                 // Series 0 uses DeviceLists. Series 1 and 2 both use DeviceListsSecond, and series
                 // 2 adds the "-YY" suffix. van_pwd records that suffix for
                 // OnDeviceTypeSelectedIndexChanged.
@@ -1862,8 +1862,8 @@ namespace LedshowYQ.CommView
                         XmlElement xmlElement = (XmlElement)xmlNode;
                         if (xmlElement != null)
                         {
-                            str = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
-                            deviceTypeCmd.Items.Add(str);
+                            deviceName = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
+                            deviceTypeCmd.Items.Add(deviceName);
                         }
                     }
                     if (GobalData.LoadPCPrefix.ToUpper().Equals("BX"))
@@ -1884,8 +1884,8 @@ namespace LedshowYQ.CommView
                         XmlElement xmlElement = (XmlElement)xmlNode;
                         if (xmlElement != null)
                         {
-                            str = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
-                            deviceTypeCmd.Items.Add(str);
+                            deviceName = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
+                            deviceTypeCmd.Items.Add(deviceName);
                         }
                     }
                     if (curScreen != null)
@@ -1904,8 +1904,8 @@ namespace LedshowYQ.CommView
                         XmlElement xmlElement = (XmlElement)xmlNode;
                         if (xmlElement != null)
                         {
-                            str = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
-                            deviceTypeCmd.Items.Add(str + "-YY");
+                            deviceName = xmlElement.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_device_name).InnerText;
+                            deviceTypeCmd.Items.Add(deviceName + "-YY");
                         }
                     }
                 }
@@ -2699,15 +2699,15 @@ namespace LedshowYQ.CommView
             {
                 string title = GobalData.allcatalog.GetString("Prompt");
                 bool isRet = true;
-                int devowidte = GobalData.GetXMLNodeValue(Device_element, ProgramInfoXmlString.YB_Soft_device_list_max_width, 2048);
+                int deviceMaxWidth = GobalData.GetXMLNodeValue(Device_element, ProgramInfoXmlString.YB_Soft_device_list_max_width, 2048);
                 int Inewwidth = (int)(numUpDown_Screen_W.Value);
                 int idevfoldcount = GobalData.GetXMLNodeValue(Device_element, ProgramInfoXmlString.SO_FoldCount, 2);
-                int ifoldwidth = devowidte * idevfoldcount;
+                int ifoldwidth = deviceMaxWidth * idevfoldcount;
                 // Folds apply only when the width exceeds maxFoldW. Otherwise the fold state is
                 // reset to zero folds with empty arrays.
                 if (numUpDown_Screen_W.Value > maxFoldW)
                 {
-                    if (Inewwidth > devowidte)
+                    if (Inewwidth > deviceMaxWidth)
                     {
                         if (srtLongDisplayFold.nFoldCount == 0)
                         {
@@ -2716,18 +2716,18 @@ namespace LedshowYQ.CommView
                             int iminfoldcount = 0;
                             // The minimum number of folds rounds up: width / unit width, plus one
                             // if there is a remainder. For example, 5000 / 2048 gives 3 folds.
-                            if (Inewwidth % devowidte != 0)
+                            if (Inewwidth % deviceMaxWidth != 0)
                             {
-                                iminfoldcount = (Inewwidth / devowidte) + 1;
+                                iminfoldcount = (Inewwidth / deviceMaxWidth) + 1;
                             }
                             else
                             {
-                                iminfoldcount = (Inewwidth / devowidte);
+                                iminfoldcount = (Inewwidth / deviceMaxWidth);
                             }
                             srtLongDisplayFold.nFoldCount = iminfoldcount;
                             srtLongDisplayFold.arywidth = new int[iminfoldcount];
                             srtLongDisplayFold.aryHeight = new int[iminfoldcount];
-                            GobalData.Default_FoldWidth(iminfoldcount, devowidte, Inewwidth, ref srtLongDisplayFold.arywidth);
+                            GobalData.Default_FoldWidth(iminfoldcount, deviceMaxWidth, Inewwidth, ref srtLongDisplayFold.arywidth);
                             for (int i = 0; i < iminfoldcount; i++)
                             {
                                 srtLongDisplayFold.aryHeight[i] = (int)numUpDown_Screen_H.Value;
@@ -2751,18 +2751,18 @@ namespace LedshowYQ.CommView
                                 srtLongDisplayFold.nWidth = Inewwidth;
                                 srtLongDisplayFold.nHeight = (int)(numUpDown_Screen_H.Value);
                                 int iminfoldcount = 0;
-                                if (Inewwidth % devowidte != 0)
+                                if (Inewwidth % deviceMaxWidth != 0)
                                 {
-                                    iminfoldcount = (Inewwidth / devowidte) + 1;
+                                    iminfoldcount = (Inewwidth / deviceMaxWidth) + 1;
                                 }
                                 else
                                 {
-                                    iminfoldcount = (Inewwidth / devowidte);
+                                    iminfoldcount = (Inewwidth / deviceMaxWidth);
                                 }
                                 srtLongDisplayFold.nFoldCount = iminfoldcount;
                                 srtLongDisplayFold.arywidth = new int[iminfoldcount];
                                 srtLongDisplayFold.aryHeight = new int[iminfoldcount];
-                                GobalData.Default_FoldWidth(iminfoldcount, devowidte, Inewwidth, ref srtLongDisplayFold.arywidth);
+                                GobalData.Default_FoldWidth(iminfoldcount, deviceMaxWidth, Inewwidth, ref srtLongDisplayFold.arywidth);
                                 for (int i = 0; i < iminfoldcount; i++)
                                 {
                                     srtLongDisplayFold.aryHeight[i] = (int)numUpDown_Screen_H.Value;
