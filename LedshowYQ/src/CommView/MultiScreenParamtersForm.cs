@@ -178,8 +178,7 @@ namespace LedshowYQ.CommView
                             break;
                         case BroadCast2 screenInfo:
                             getIPValue = System.Text.Encoding.Unicode.GetString(screenInfo.ip);
-                            var aValue = getIPValue;
-                            getIPValue = aValue.Split('\0')[0];
+                            getIPValue = getIPValue.Split('\0')[0];
                             getIPValue = getIPValue.Replace("&#x0;", "");
                             getIPValue = getIPValue.Replace("쳌", "");
                             break;
@@ -309,8 +308,7 @@ namespace LedshowYQ.CommView
                             case BroadCast2 screenInfo:
                                 barcodeValue = System.Text.Encoding.Unicode.GetString(screenInfo.barcode).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
                                 getIPValue = System.Text.Encoding.Unicode.GetString(screenInfo.ip);
-                                var aValue = getIPValue;
-                                getIPValue = aValue.Split('\0')[0];
+                                getIPValue = getIPValue.Split('\0')[0];
                                 getIPValue = getIPValue.Replace("&#x0;", "");
                                 getIPValue = getIPValue.Replace("쳌", "");
                                 break;

@@ -629,9 +629,8 @@ namespace LedshowYQ.CommView
 							barcode = "";
 						}
 
-						foreach (var bc in broadCasts)
+						foreach (var broadcast in broadCasts)
 						{
-							var broadcast = bc;
 							string seqId = "";
 							if (broadcast.Value is BroadCast)
 							{
@@ -647,7 +646,7 @@ namespace LedshowYQ.CommView
 							{
 								seqId = "";
 							}
-							if (s_lists.SeqID.Equals(bc.Key, StringComparison.CurrentCultureIgnoreCase)
+							if (s_lists.SeqID.Equals(broadcast.Key, StringComparison.CurrentCultureIgnoreCase)
 								|| (!string.IsNullOrEmpty(seqId) && barcode.Equals(seqId, StringComparison.CurrentCultureIgnoreCase)))
 							{
 								istrue = false;
