@@ -610,7 +610,7 @@ namespace LedshowYQ.CommView
 					// matched by key or by barcode.
 					for (int i = 0; i < this.multiColumnComboBox.Items.Count; i++)
 					{
-						bool istrue = true;
+						bool isOffline = true;
 						DataRowView dataView = (DataRowView)this.multiColumnComboBox.Items[i];
 						ScreenLists s_lists = (ScreenLists)(dataView[1]);
 						string barcode = "";
@@ -631,29 +631,29 @@ namespace LedshowYQ.CommView
 
 						foreach (var broadcast in broadCasts)
 						{
-							string seqId = "";
+							string searchedBarcode = "";
 							if (broadcast.Value is BroadCast)
 							{
 								BroadCast s_broadcast = (BroadCast)broadcast.Value;
-								seqId = System.Text.Encoding.Default.GetString(s_broadcast.BarcodeID).Replace("\0", "").Replace("&#x0;", "");
+								searchedBarcode = System.Text.Encoding.Default.GetString(s_broadcast.BarcodeID).Replace("\0", "").Replace("&#x0;", "");
 							}
 							else if (broadcast.Value is BroadCast2)
 							{
 								BroadCast2 s_broadcast = (BroadCast2)broadcast.Value;
-								seqId = System.Text.Encoding.Unicode.GetString(s_broadcast.barcode).Split(new char[] { '\0' })[0].Replace("&#x0;", "").Replace("쳌", "");
+								searchedBarcode = System.Text.Encoding.Unicode.GetString(s_broadcast.barcode).Split(new char[] { '\0' })[0].Replace("&#x0;", "").Replace("쳌", "");
 							}
 							else
 							{
-								seqId = "";
+								searchedBarcode = "";
 							}
 							if (s_lists.SeqID.Equals(broadcast.Key, StringComparison.CurrentCultureIgnoreCase)
-								|| (!string.IsNullOrEmpty(seqId) && barcode.Equals(seqId, StringComparison.CurrentCultureIgnoreCase)))
+								|| (!string.IsNullOrEmpty(searchedBarcode) && barcode.Equals(searchedBarcode, StringComparison.CurrentCultureIgnoreCase)))
 							{
-								istrue = false;
+								isOffline = false;
 								break;
 							}
 						}
-						if (istrue)
+						if (isOffline)
 						{
 							desiredIndexes.Add(i);
 						}
