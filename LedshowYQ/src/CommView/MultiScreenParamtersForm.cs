@@ -568,7 +568,7 @@ namespace LedshowYQ.CommView
                             subNetMask = System.Text.Encoding.Unicode.GetString(screenInfo.sub_mark).Split('\0')[0];
                             subNetMask = subNetMask.Replace("&#x0;", "");
                             subNetMask = subNetMask.Replace("쳌", "");
-                            macValue = macValue = System.Text.Encoding.Unicode.GetString(screenInfo.mac).Split('\0')[0];
+                            macValue = System.Text.Encoding.Unicode.GetString(screenInfo.mac).Split('\0')[0];
                             macValue = macValue.Replace("&#x0;", "");
                             macValue = macValue.Replace("쳌", "");
                             pidValue = System.Text.Encoding.Unicode.GetString(screenInfo.pid).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");

@@ -803,7 +803,7 @@ namespace LedshowYQ.CommView
 							subnetmask = subnetmask.Replace("&#x0;", "");
 							subnetmask = subnetmask.Replace("쳌", "");
 						}
-						mac = mac = System.Text.Encoding.Unicode.GetString(broadcast.mac).Split(new char[] { '\0' })[0];
+						mac = System.Text.Encoding.Unicode.GetString(broadcast.mac).Split(new char[] { '\0' })[0];
 						{
 							mac = mac.Replace("&#x0;", "");
 							mac = mac.Replace("쳌", "");

@@ -802,7 +802,7 @@ namespace LedshowYQ.GlobalView
                         subNetMask = Encoding.Unicode.GetString(bc.sub_mark).Split('\0')[0];
                         subNetMask = subNetMask.Replace("&#x0;", "");
                         subNetMask = subNetMask.Replace("쳌", "");
-                        mac = mac = Encoding.Unicode.GetString(bc.mac).Split('\0')[0];
+                        mac = Encoding.Unicode.GetString(bc.mac).Split('\0')[0];
                         mac = mac.Replace("&#x0;", "");
                         mac = mac.Replace("쳌", "");
                         seqNo = Encoding.Unicode.GetString(bc.pid).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
@@ -1908,7 +1908,7 @@ namespace LedshowYQ.GlobalView
                         SubNetMask = Encoding.Unicode.GetString(bc.sub_mark).Split('\0')[0];
                         SubNetMask = SubNetMask.Replace("&#x0;", "");
                         SubNetMask = SubNetMask.Replace("쳌", "");
-                        Mac = Mac = Encoding.Unicode.GetString(bc.mac).Split('\0')[0];
+                        Mac = Encoding.Unicode.GetString(bc.mac).Split('\0')[0];
                         Mac = Mac.Replace("&#x0;", "");
                         Mac = Mac.Replace("쳌", "");
                         seqNo = Encoding.Unicode.GetString(bc.pid).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");

@@ -233,7 +233,7 @@ namespace LedshowYQ.GlobalView
                             bcSubNetMask = Encoding.Unicode.GetString(ri.sub_mark).Split('\0')[0];
                             bcSubNetMask = bcSubNetMask.Replace("&#x0;", "");
                             bcSubNetMask = bcSubNetMask.Replace("쳌", "");
-                            bcMac = bcMac = Encoding.Unicode.GetString(ri.mac).Split('\0')[0];
+                            bcMac = Encoding.Unicode.GetString(ri.mac).Split('\0')[0];
                             bcMac = bcMac.Replace("&#x0;", "");
                             bcMac = bcMac.Replace("쳌", "");
                             bcPIDStr = Encoding.Unicode.GetString(ri.pid).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
