@@ -139,10 +139,10 @@ namespace LedshowYQ.GlobalView
                 GobalData.AppSoftConfigInfo.TimezoneStr = timezoneCmb.SelectedItem.ToString();
                 // The signed hour and the minutes of the zone's offset: +05:30 gives 5.5; -03:30
                 // gives -3 - 0.5 = -3.5.
-                string v1 = ((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Hours.ToString();
-                string v2 = Math.Abs(((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Minutes).ToString();
-                double hour = double.Parse(v1);
-                double minute = double.Parse(v2) / 60;
+                string hoursText = ((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Hours.ToString();
+                string minutesText = Math.Abs(((TimeZoneInfo)timezoneCmb.SelectedItem).BaseUtcOffset.Minutes).ToString();
+                double hour = double.Parse(hoursText);
+                double minute = double.Parse(minutesText) / 60;
                 // The minute fraction takes the hour's sign so negative offsets grow more
                 // negative; for a "-00" hour the sign is lost.
                 GobalData.AppSoftConfigInfo.Timezone = (hour < 0) ? hour - minute : hour + minute;
