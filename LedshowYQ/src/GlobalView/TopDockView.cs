@@ -231,7 +231,7 @@ namespace LedshowYQ.GlobalView
                 // Resizes to the rotation-adjusted size, so a rotated screen keeps its swapped
                 // width and height.
                 Alrerel.DynamicallyPre.LedScreen.ResizePlaylist(sn.DisplayKey, width, height);
-                Alrerel.DynamicallyPre.LedScreen.MovePlaylist(sn.DisplayKey, (int)size.Width, (int)size.Height);
+                Alrerel.DynamicallyPre.LedScreen.MovePlaylist(sn.DisplayKey, size.Width, size.Height);
             }
             catch (Exception ex)
             {
