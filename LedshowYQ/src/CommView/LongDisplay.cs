@@ -449,57 +449,57 @@ namespace LedshowYQ.CommView
             if (m_srtLongDisplayFold.nFoldCount >= 2 && widths.Length>=2)
             {
                 num_Fold_1.Visible = true;
-                num_Fold_1.Value = (int)widths[0];
+                num_Fold_1.Value = widths[0];
                 num_Fold_2.Visible = true;
-                num_Fold_2.Value = (int)widths[1];
+                num_Fold_2.Value = widths[1];
             }
             else { num_Fold_1.Visible = false; num_Fold_2.Visible = false; }
             if (m_srtLongDisplayFold.nFoldCount >= 3 && widths.Length >= 3)
             {
                 num_Fold_3.Visible = true;
-                num_Fold_3.Value = (int)widths[2];
+                num_Fold_3.Value = widths[2];
             }
             else num_Fold_3.Visible = false;
             if (m_srtLongDisplayFold.nFoldCount >= 4 && widths.Length >= 4)
             {
                 num_Fold_4.Visible = true;
-                num_Fold_4.Value = (int)widths[3];
+                num_Fold_4.Value = widths[3];
             }
             else num_Fold_4.Visible = false;
             if (m_srtLongDisplayFold.nFoldCount >= 5 && widths.Length >= 5)
             {
                 num_Fold_5.Visible = true;
-                num_Fold_5.Value = (int)widths[4];
+                num_Fold_5.Value = widths[4];
             }
             else num_Fold_5.Visible = false;
             if (m_srtLongDisplayFold.nFoldCount >= 6 && widths.Length >= 6)
             {
                 num_Fold_6.Visible = true;
-                num_Fold_6.Value = (int)widths[5];
+                num_Fold_6.Value = widths[5];
             }
             else num_Fold_6.Visible = false;
             if (m_srtLongDisplayFold.nFoldCount >= 7 && widths.Length >= 7)
             {
                 num_Fold_7.Visible = true;
-                num_Fold_7.Value = (int)widths[6];
+                num_Fold_7.Value = widths[6];
             }
             else num_Fold_7.Visible = false;
             if (m_srtLongDisplayFold.nFoldCount >= 8 && widths.Length >= 8)
             {
                 num_Fold_8.Visible = true;
-                num_Fold_8.Value = (int)widths[7];
+                num_Fold_8.Value = widths[7];
             }
             else num_Fold_8.Visible = false;
             if (m_srtLongDisplayFold.nFoldCount >= 9 && widths.Length >= 9)
             {
                 num_Fold_9.Visible = true;
-                num_Fold_9.Value = (int)widths[8];
+                num_Fold_9.Value = widths[8];
             }
             else num_Fold_9.Visible = false;
             if (m_srtLongDisplayFold.nFoldCount >= 10 && widths.Length >= 10)
             {
                 num_Fold_10.Visible = true;
-                num_Fold_10.Value = (int)widths[9];
+                num_Fold_10.Value = widths[9];
             }
             else num_Fold_10.Visible = false;
         }
