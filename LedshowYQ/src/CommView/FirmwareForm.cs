@@ -471,10 +471,9 @@ namespace LedshowYQ.CommView
 
 		protected override void DefWndProc(ref Message m)
 		{
-			int msg = m.Msg;
 			// 1124 is WM_NOTICE, posted by OnCommShowNoticeMessage; every other message goes to
 			// the default handling.
-			if (msg != 1124)
+			if (m.Msg != 1124)
 			{
 				base.DefWndProc(ref m);
 				return;
