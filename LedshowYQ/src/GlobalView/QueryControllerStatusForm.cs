@@ -334,8 +334,7 @@ namespace LedshowYQ.GlobalView
             var str = System.Text.Encoding.UTF8.GetString(this.ContrStatus.ControllerName);
             if (potocol == 2)
             {
-                var text = System.Text.Encoding.Unicode.GetString(this.ContrStatus.ControllerName);
-                str = text.Split(new char[] { '\0' })[0].Replace("&#x0;", "").Replace("쳌", "").Replace("�", "");
+                str = System.Text.Encoding.Unicode.GetString(this.ContrStatus.ControllerName).Split(new char[] { '\0' })[0].Replace("&#x0;", "").Replace("쳌", "").Replace("�", "");
             }
             // NULs and "&#x0;" markers are stripped under both protocols.
             str = str.Replace("\0", "");
