@@ -331,15 +331,15 @@ namespace LedshowYQ.GlobalView
             listBox.Items.Add("");
             // Under protocol 2 the name is read as UTF-16 instead of UTF-8. It is cut at the first
             // NUL, and leftover filler characters are removed.
-            var str = System.Text.Encoding.UTF8.GetString(this.ContrStatus.ControllerName);
+            var installAddress = System.Text.Encoding.UTF8.GetString(this.ContrStatus.ControllerName);
             if (potocol == 2)
             {
-                str = System.Text.Encoding.Unicode.GetString(this.ContrStatus.ControllerName).Split(new char[] { '\0' })[0].Replace("&#x0;", "").Replace("쳌", "").Replace("�", "");
+                installAddress = System.Text.Encoding.Unicode.GetString(this.ContrStatus.ControllerName).Split(new char[] { '\0' })[0].Replace("&#x0;", "").Replace("쳌", "").Replace("�", "");
             }
             // NULs and "&#x0;" markers are stripped under both protocols.
-            str = str.Replace("\0", "");
-            str = str.Replace("&#x0;", "");
-            listBox.Items.Add(GobalData.allcatalog.GetString("Install Address") + ": " + str);
+            installAddress = installAddress.Replace("\0", "");
+            installAddress = installAddress.Replace("&#x0;", "");
+            listBox.Items.Add(GobalData.allcatalog.GetString("Install Address") + ": " + installAddress);
 
 
             //定时开关
