@@ -1110,8 +1110,8 @@ namespace LedshowYQ.CommView
                 // update is dropped once the dialog has been cancelled.
                 if (action.Target is BrightnessForm)
                 {
-                    BrightnessForm wkcpform = (BrightnessForm)action.Target;
-                    if (wkcpform.DialogResult == DialogResult.Cancel)
+                    BrightnessForm form = (BrightnessForm)action.Target;
+                    if (form.DialogResult == DialogResult.Cancel)
                     {
                         return;
                     }
@@ -1138,8 +1138,8 @@ namespace LedshowYQ.CommView
 
                 if (action.Target is BrightnessForm)
                 {
-                    BrightnessForm wkcpform = (BrightnessForm)action.Target;
-                    if (wkcpform.DialogResult == DialogResult.Cancel)
+                    BrightnessForm form = (BrightnessForm)action.Target;
+                    if (form.DialogResult == DialogResult.Cancel)
                     {
                         return;
                     }

@@ -757,8 +757,8 @@ namespace LedshowYQ.CommView
                 // result is Cancel, no update is queued.
                 if (formUpdate.Target is MultiScreenParamtersForm)
                 {
-                    MultiScreenParamtersForm formUpdateMessageDlg = (MultiScreenParamtersForm)formUpdate.Target;
-                    if (formUpdateMessageDlg.DialogResult == DialogResult.Cancel)
+                    MultiScreenParamtersForm form = (MultiScreenParamtersForm)formUpdate.Target;
+                    if (form.DialogResult == DialogResult.Cancel)
                     {
                         return;
                     }
@@ -792,8 +792,8 @@ namespace LedshowYQ.CommView
                 System.Windows.Forms.MethodInvoker formUpdate = rbe;
                 if (formUpdate.Target is MultiScreenParamtersForm)
                 {
-                    MultiScreenParamtersForm formUpdateMessageDlg = (MultiScreenParamtersForm)formUpdate.Target;
-                    if (formUpdateMessageDlg.DialogResult == DialogResult.Cancel)
+                    MultiScreenParamtersForm form = (MultiScreenParamtersForm)formUpdate.Target;
+                    if (form.DialogResult == DialogResult.Cancel)
                     {
                         return;
                     }

@@ -2251,8 +2251,8 @@ namespace LedshowYQ.GlobalView
                 // dialog has been cancelled. BeginInvoke queues the update on the UI thread.
                 if (mi.Target is AddScreenForm)
                 {
-                    var refreshView = (AddScreenForm)mi.Target;
-                    if (refreshView.DialogResult == DialogResult.Cancel)
+                    var form = (AddScreenForm)mi.Target;
+                    if (form.DialogResult == DialogResult.Cancel)
                     {
                         return;
                     }
@@ -2291,8 +2291,8 @@ namespace LedshowYQ.GlobalView
                 };
                 if (mi.Target is AddScreenForm)
                 {
-                    var refreshView = (AddScreenForm)mi.Target;
-                    if (refreshView.DialogResult == DialogResult.Cancel)
+                    var form = (AddScreenForm)mi.Target;
+                    if (form.DialogResult == DialogResult.Cancel)
                     {
                         return;
                     }
