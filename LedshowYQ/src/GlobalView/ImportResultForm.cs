@@ -79,9 +79,8 @@ namespace LedshowYQ.GlobalView
                 }
 
                 int totalCount = 0;
-                foreach (var dt in this.mesgs)
+                foreach (var kv in this.mesgs)
                 {
-                    var kv = dt;
                     totalCount += kv.Value.Count;
                 }
 
@@ -90,9 +89,8 @@ namespace LedshowYQ.GlobalView
                 // end of this array, e.g. IP=2, PID=1, other=3 gives 6 slots with 3 filled.
                 Row[] rows = new Row[totalCount];
                 int j = 0;
-                foreach (var dt in this.mesgs)
+                foreach (var kv in this.mesgs)
                 {
-                    var kv = dt;
                     // Key matching is exact and case-sensitive; a key such as "ip" produces no
                     // rows.
                     if (kv.Key.Equals("IP") && kv.Value.Count > 0)
