@@ -732,7 +732,7 @@ namespace LedshowYQ.CommView
         /// </summary>
         private void OnUpdatePropress(object sender, ProgressChangedEventArgs e)
         {
-            System.Windows.Forms.MethodInvoker refresh = () =>
+            System.Windows.Forms.MethodInvoker formUpdate = () =>
             {
                 if (e.UserState != null)
                 {
@@ -752,7 +752,6 @@ namespace LedshowYQ.CommView
             };
             try
             {
-                System.Windows.Forms.MethodInvoker formUpdate = refresh;
                 // The lambda uses this form's members, so its Target is this form. Once the dialog
                 // result is Cancel, no update is queued.
                 if (formUpdate.Target is MultiScreenParamtersForm)
@@ -781,7 +780,7 @@ namespace LedshowYQ.CommView
         /// </summary>
         private void OnRunwWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            System.Windows.Forms.MethodInvoker rbe = () =>
+            System.Windows.Forms.MethodInvoker formUpdate = () =>
             {
                 // Controls are enabled again on the UI thread after the send ends, whether or not
                 // it succeeded.
@@ -789,7 +788,6 @@ namespace LedshowYQ.CommView
             };
             try
             {
-                System.Windows.Forms.MethodInvoker formUpdate = rbe;
                 if (formUpdate.Target is MultiScreenParamtersForm)
                 {
                     MultiScreenParamtersForm form = (MultiScreenParamtersForm)formUpdate.Target;
