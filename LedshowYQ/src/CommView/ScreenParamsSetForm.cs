@@ -2970,11 +2970,11 @@ namespace LedshowYQ.CommView
                             return;
                         }
                         var sourceNode = (ScreenNode)draggedAbstractNode;
-                        var draged = (GroupNode)targetAbstractNode;
+                        var targetGroup = (GroupNode)targetAbstractNode;
                         // Moving a screen updates its group name and identifier, so the saved data
                         // follows the new parent.
-                        sourceNode.Obj.root_name = draged.Obj.name;
-                        sourceNode.Obj.root_unique_identifier = draged.Obj.unique_identifier;
+                        sourceNode.Obj.root_name = targetGroup.Obj.name;
+                        sourceNode.Obj.root_unique_identifier = targetGroup.Obj.unique_identifier;
 
                         if (draggedAbstractNode.Parent != null)
                         {
