@@ -111,52 +111,52 @@ namespace LedshowYQ.GlobalView
 		void OnLoadGroupTreeView(ScreenNode screenNode)
 		{
 			try{
-				TreeNode groupTN = new TreeNode(screenNode.Obj.name);
-				groupTN.Tag = screenNode;
+				TreeNode screenTN = new TreeNode(screenNode.Obj.name);
+				screenTN.Tag = screenNode;
                 // cross_flag 1 shows image 6, otherwise image 1.
-                groupTN.ImageIndex = screenNode.Obj.cross_flag == 1 ? 6 : 1;
-                groupTN.SelectedImageIndex = screenNode.Obj.cross_flag == 1 ? 6 : 1;
+                screenTN.ImageIndex = screenNode.Obj.cross_flag == 1 ? 6 : 1;
+                screenTN.SelectedImageIndex = screenNode.Obj.cross_flag == 1 ? 6 : 1;
 				
 				// is_checked values other than 0 or 1 leave StateImageIndex unset, so clicking
 				// that node never toggles it.
 				if(screenNode.Obj.is_checked == 0)
 				{	
-					groupTN.StateImageIndex = 3;
-					groupTN.Checked = false;
+					screenTN.StateImageIndex = 3;
+					screenTN.Checked = false;
 				}
 				else if(screenNode.Obj.is_checked == 1)
 				{
-					groupTN.StateImageIndex = 4;
-					groupTN.Checked = true;
+					screenTN.StateImageIndex = 4;
+					screenTN.Checked = true;
 				}
 			
 				ProgramInfoNode programInfoNode;
-				TreeNode scrNode;
+				TreeNode programTN;
 				
 				foreach(var child in screenNode.Children)
 				{
 					if(child is ProgramInfoNode)
 					{
 						programInfoNode = (ProgramInfoNode)child;
-						scrNode = new TreeNode(programInfoNode.Name);
-						scrNode.Tag = programInfoNode;
-						scrNode.ImageIndex = 5;
-						scrNode.SelectedImageIndex = 5;
+						programTN = new TreeNode(programInfoNode.Name);
+						programTN.Tag = programInfoNode;
+						programTN.ImageIndex = 5;
+						programTN.SelectedImageIndex = 5;
 						
 						if(programInfoNode.Obj.is_checked == 0)
 						{
-							scrNode.StateImageIndex = 3;
-							scrNode.Checked = false;
+							programTN.StateImageIndex = 3;
+							programTN.Checked = false;
 						}
 						else if(programInfoNode.Obj.is_checked == 1)
 						{
-							scrNode.StateImageIndex = 4;
-							scrNode.Checked = true;
+							programTN.StateImageIndex = 4;
+							programTN.Checked = true;
 						}
-						groupTN.Nodes.Add(scrNode);
+						screenTN.Nodes.Add(programTN);
 					}
 				}
-				this.treeView_group_screen.Nodes.Add(groupTN);
+				this.treeView_group_screen.Nodes.Add(screenTN);
 				this.treeView_group_screen.ExpandAll();
 				
 			}catch(Exception ex){
