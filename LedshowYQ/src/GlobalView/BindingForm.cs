@@ -150,8 +150,8 @@ namespace LedshowYQ.GlobalView
                 {
                     this.countLabel.Text = "" + 0;
                     tableRow = new Row[0];
-                    TableModel model11 = new TableModel(tableRow) { RowHeight = 21, };
-                    this.tableBoard.TableModel = model11;
+                    TableModel emptyModel = new TableModel(tableRow) { RowHeight = 21, };
+                    this.tableBoard.TableModel = emptyModel;
                     this.tableBoard.EndUpdate();
                     return false;
                 }
@@ -331,10 +331,10 @@ namespace LedshowYQ.GlobalView
                 // In the other mode Enter only closes the dialog with OK.
                 if (isEditBinding)
                 {
-                    string gqStr = GobalData.allcatalog.GetString("Prompt");
-                    string strThrow = GobalData.allcatalog.GetString("确定要绑定选择的这个屏幕吗？如果绑定则会替换原来的屏幕所有信息，包括删除节目信息！");
+                    string caption = GobalData.allcatalog.GetString("Prompt");
+                    string message = GobalData.allcatalog.GetString("确定要绑定选择的这个屏幕吗？如果绑定则会替换原来的屏幕所有信息，包括删除节目信息！");
                     //确定要绑定吗？
-                    if (MessageBox.Show(strThrow, gqStr, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+                    if (MessageBox.Show(message, caption, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
                     {
                         if (Binding(selectedSN))
                         {
