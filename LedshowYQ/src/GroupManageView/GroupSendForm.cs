@@ -412,18 +412,18 @@ namespace LedshowYQ.GroupManageView
         /// when the message reports a failure, asks for screen parameters, or the Send button is
         /// already enabled. Must run on the UI thread.
         /// </summary>
-        private void OnResetTable(int index, int precess, string result, object resultInfo = null)
+        private void OnResetTable(int index, int progress, string result, object resultInfo = null)
         {
             try
             {
                 groupProgramTable.BeginUpdate();
                 groupProgramTable.TableModel.Rows[index].Cells[3].Text = GobalData.allcatalog.GetString("Waiting for sending ...");
-                groupProgramTable.TableModel.Rows[index].Cells[4].Data = precess;
+                groupProgramTable.TableModel.Rows[index].Cells[4].Data = progress;
                 groupProgramTable.TableModel.Rows[index].Cells[5].Text = GobalData.allcatalog.GetString(result).ToString();
                 groupProgramTable.TableModel.Rows[index].Cells[6].Enabled = false;
                 string screenType = groupProgramTable.TableModel.Rows[index].Cells[9].Text;
                 int iScreenType = int.Parse(screenType);
-                if (precess == 100)
+                if (progress == 100)
                 {
 
                     groupProgramTable.TableModel.Rows[index].Cells[6].Enabled = true;
