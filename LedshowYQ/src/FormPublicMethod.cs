@@ -17,6 +17,7 @@ using Alrerel.Utils.Helper;
 using Ledshow.CRC;
 using Alrerel.Xml;
 using System.Security.Cryptography.X509Certificates;
+using Ledshow.Controller;
 using static LeshowSecondCommand.NetCommSecondGeneration;
 using LedshowYQ.BrireLix;
 using System.Net.Sockets;
@@ -2389,7 +2390,7 @@ namespace LedshowYQ
             // All others use protocol 1 with 5005/5007. This writes to the screen object.
             if (screen.device_type >= 0x2058 && screen.device_type <= 0xA710)
             {
-                screen.potocol_version = 2;
+                screen.potocol_version = (int)Protocol_G2.Protocol_Second;
                 screen.tcp_port = GobalData.AppSoftConfigInfo.SecondTCP;
                 screen.udp_port = 10001;
             }

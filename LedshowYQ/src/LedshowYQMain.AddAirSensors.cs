@@ -8,6 +8,7 @@ using LedshowYQ.GlobalView;
 using LedshowYQ.Language;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
+using Ledshow.Controller;
 namespace LedshowYQ
 {
     public partial class LedshowYQMain : Form, IMessageFilter
@@ -100,7 +101,7 @@ namespace LedshowYQ
                 // "USB-RS485(Down/1)" or, for the four listed device types, "RS485", and any other
                 // version gives "Port 1". The strings are localised, so the stored text follows
                 // the UI language.
-                if (sNode.Obj.potocol_version == 2)
+                if (sNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (sNode.Obj.device_type != 8536 && sNode.Obj.device_type != 8280 && sNode.Obj.device_type != 9560 && sNode.Obj.device_type != 10072)
                     {
@@ -263,7 +264,7 @@ namespace LedshowYQ
                 lightSensorNode.Obj.y = y;
                 lightSensorNode.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 lightSensorNode.Obj.sensor_type = 0;
-                if (sNode.Obj.potocol_version == 2)
+                if (sNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (sNode.Obj.device_type != 8536 && sNode.Obj.device_type != 8280 && sNode.Obj.device_type != 9560 && sNode.Obj.device_type != 10072)
                     {
@@ -414,7 +415,7 @@ namespace LedshowYQ
                 lightSensorNode.Obj.y = y;
                 lightSensorNode.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 lightSensorNode.Obj.sensor_type = 0;
-                if (sNode.Obj.potocol_version == 2)
+                if (sNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (sNode.Obj.device_type != 8536 && sNode.Obj.device_type != 8280 && sNode.Obj.device_type != 9560 && sNode.Obj.device_type != 10072)
                     {

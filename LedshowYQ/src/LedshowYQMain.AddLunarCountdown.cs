@@ -24,6 +24,7 @@ using System.Threading;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Ledshow.Controller;
 
 namespace LedshowYQ
 {
@@ -467,7 +468,7 @@ namespace LedshowYQ
                 // For protocol version 2, the device type decides the sensor type. The listed
                 // models get 0, device 10840 gets 2 with the USB-RS485 port, and every other
                 // device gets 1. All of these start with the on-board port unless overridden.
-                if (screenNode.Obj.potocol_version == 2)
+                if (screenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     sensorNode.Obj.sensorAddrType = GobalData.allcatalog.GetString("On board");
                     if (screenNode.Obj.device_type == 8280 || screenNode.Obj.device_type == 8536 || screenNode.Obj.device_type == 9560 || screenNode.Obj.device_type == 10072|| screenNode.Obj.device_type == 11864)

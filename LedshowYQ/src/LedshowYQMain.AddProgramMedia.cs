@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Ledshow.Controller;
 
 using Alrerel.DBUtils;
 using Alrerel.DynamicallyPre;
@@ -70,7 +71,7 @@ namespace LedshowYQ
             }
             // Protocol version 2 screens use the server-mode dialog. All other versions use the
             // older network dialog.
-            if (ScreenNode != null && ScreenNode.Obj.potocol_version == 2)
+            if (ScreenNode != null && ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 var networkForm = new ServerModeConfigForm(GobalData.ScreenNodes);
                 networkForm.Icon = this.Icon;
@@ -405,7 +406,7 @@ namespace LedshowYQ
                 bt.clear_speed = 1;
                 bt.pixel_speed = 1;
                 bt.display_speed = 1;
-                if (ME_SN.Obj.potocol_version == 2)
+                if (ME_SN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // Screens on protocol version 2 start bulletins at speed 16. All other screens
                     // start at 1.

@@ -19,6 +19,7 @@ using UIA.Utils;
 using Alrerel.Xml;
 using Alrerel.DynamicallyPre;
 using LedshowCommand;
+using Ledshow.Controller;
 
 
 namespace LedshowYQ
@@ -163,7 +164,7 @@ namespace LedshowYQ
                     // Protocol 2 screens store speed 16 and the others store 1. The preview call
                     // below adds 15 for non-2 screens, so the preview gets 16 either way (15 + 1 =
                     // 16).
-                    if(ScreenNode.Obj.potocol_version == 2)
+                    if(ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     	pictureUnit.display_speed = 16;
                     else
                     	pictureUnit.display_speed = 1;
@@ -228,7 +229,7 @@ namespace LedshowYQ
                     // The preview takes corners, not sizes: right = x + w and bottom = y + h, so x
                     // = 10, w = 339 gives 349. Transparency goes from percent to a fraction, so 80
                     // becomes 0.8f.
-                    if (!(screentreenode.Obj.potocol_version == 2))
+                    if (!(screentreenode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second))
                         LedScreen.AddWeatherObj(GobalData.MainForm.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier,
                                                 node.Obj.unique_identifier, node.Obj.x, node.Obj.y,
                                                 node.Obj.x + node.Obj.w, node.Obj.y + node.Obj.h,
@@ -287,7 +288,7 @@ namespace LedshowYQ
                     node.Obj.transparency = GobalData.pictureDefaultValueSettings.transparency;
                     node.Obj.temperature_unit = 0;
                     node.Obj.display_effects = 0;
-                    if(ScreenNode.Obj.potocol_version == 2)
+                    if(ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     	node.Obj.display_speed = 16;
                     else
                     	node.Obj.display_speed = 1;
@@ -340,7 +341,7 @@ namespace LedshowYQ
 
                     // Same corner and speed rule as above: 15 + 1 = 16 for non-2 screens, the
                     // stored 16 for protocol 2.
-                    if(!(screentreenode.Obj.potocol_version == 2))
+                    if(!(screentreenode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second))
                         LedScreen.AddWeatherObj(GobalData.MainForm.ScreenNode.DisplayKey, programInfoNode.Obj.unique_identifier,
                                                 node.Obj.unique_identifier, node.Obj.x, node.Obj.y,
                                                 node.Obj.x + node.Obj.w, node.Obj.y + node.Obj.h,

@@ -15,6 +15,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Web.Services.Description;
 using System.Windows.Forms;
+using Ledshow.Controller;
 
 namespace LedshowYQ
 {
@@ -117,7 +118,7 @@ namespace LedshowYQ
                 sn.Obj.sensor_type = 0;
                 // Protocol version 2 picks the address type from the device type. Every other
                 // version uses "Port 1".
-                if (screenN.Obj.potocol_version == 2)
+                if (screenN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (screenN.Obj.device_type == 8536 || screenN.Obj.device_type == 8280 || screenN.Obj.device_type == 9560 || screenN.Obj.device_type == 10072)//k32主卡
                     {
@@ -289,7 +290,7 @@ namespace LedshowYQ
                 sn.Obj.physicalType = 0x8;
                 sn.Obj.protocolVer = GobalData.sensorDefaultValueSettings.protocolVer;
                 sn.Obj.sensor_type = 0;
-                if (screenN.Obj.potocol_version == 2)
+                if (screenN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (screenN.Obj.device_type == 8536 || screenN.Obj.device_type == 8280 || screenN.Obj.device_type == 9560 || screenN.Obj.device_type == 10072)//k32主卡
                     {
@@ -593,7 +594,7 @@ namespace LedshowYQ
                 sn.Obj.sensor_type = 0;
                 // As for wind speed and wind direction, protocol 2 picks between the two RS485
                 // address strings by device type, and every other version uses "Port 1".
-                if (screenN.Obj.potocol_version == 2)
+                if (screenN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (screenN.Obj.device_type == 8536 || screenN.Obj.device_type == 8280 || screenN.Obj.device_type == 9560 || screenN.Obj.device_type == 10072)//k32主卡
                     {

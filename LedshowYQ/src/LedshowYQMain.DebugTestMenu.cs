@@ -17,6 +17,7 @@ using UIA.Utils;
 using Alrerel.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Ledshow.Controller;
 using Control = System.Windows.Forms.Control;
 using Screen = System.Windows.Forms.Screen;
 using Ledshow.CRC;
@@ -449,7 +450,7 @@ namespace LedshowYQ
 
                 // Protocol version 2 devices take a single call that connects itself. Other
                 // devices need an explicit TCP login first.
-                if (ScreenNode.Obj.potocol_version == 2)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     nRet = LeshowSecondCommand.NetCommSecondGeneration.change_password(Encoding.ASCII.GetBytes(screenSendInfo.ScreenInfo.Obj.ip), (ushort)screenSendInfo.ScreenInfo.Obj.tcp_port, GobalData.AppSoftConfigInfo.SecondLoginUser, GobalData.AppSoftConfigInfo.SecondLoginPwd, "guest", 1);
                 }
@@ -495,7 +496,7 @@ namespace LedshowYQ
 
                 // The reset is sent only to protocol version 2 devices. Others get nothing, and
                 // the result is not shown.
-                if (ScreenNode.Obj.potocol_version == 2)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     nRet = LeshowSecondCommand.NetCommSecondGeneration.reset_password(Encoding.ASCII.GetBytes(screenSendInfo.ScreenInfo.Obj.ip), (ushort)screenSendInfo.ScreenInfo.Obj.tcp_port, GobalData.AppSoftConfigInfo.SecondLoginUser, GobalData.AppSoftConfigInfo.SecondLoginPwd);
                 }
@@ -519,7 +520,7 @@ namespace LedshowYQ
                 int nRet = -1;
 
                 // Speech is activated only on protocol 2 devices whose device_type is 11608.
-                if (ScreenNode.Obj.potocol_version == 2 && ScreenNode.Obj.device_type == 11608)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && ScreenNode.Obj.device_type == 11608)
                 {
                     nRet = LeshowSecondCommand.NetCommSecondGeneration.active_tts(Encoding.ASCII.GetBytes(screenSendInfo.ScreenInfo.Obj.ip), (ushort)screenSendInfo.ScreenInfo.Obj.tcp_port, GobalData.AppSoftConfigInfo.SecondLoginUser, GobalData.AppSoftConfigInfo.SecondLoginPwd);
                     MessageBox.Show("active " + (nRet == 0 ? "ok" : "fail"));
@@ -544,7 +545,7 @@ namespace LedshowYQ
                 screenSendInfo.ScreenInfo = ScreenNode;
                 int nRet = -1;
 
-                if (ScreenNode.Obj.potocol_version == 2)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // The same text is queued seven times with different sixth and seventh
                     // arguments. nRet keeps only the last call's result.
@@ -580,7 +581,7 @@ namespace LedshowYQ
                 screenSendInfo.ScreenInfo = ScreenNode;
                 int nRet = -1;
 
-                if (ScreenNode.Obj.potocol_version == 2)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // A communicationPwd that is set takes precedence over the configured login
                     // password. device_type 9816 passes 2 as the last login argument, and all
@@ -607,7 +608,7 @@ namespace LedshowYQ
                 screenSendInfo.ScreenInfo = ScreenNode;
                 int nRet = -1;
 
-                if (ScreenNode.Obj.potocol_version == 2)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     IntPtr nTcpHandle = LeshowSecondCommand.NetCommSecondGeneration.net_login(Encoding.ASCII.GetBytes(screenSendInfo.ScreenInfo.Obj.ip), (ushort)screenSendInfo.ScreenInfo.Obj.tcp_port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, screenSendInfo.ScreenInfo.Obj.device_type == 9816 ? 2 : 0);
                     // The reply goes into a fixed 64-byte buffer. The NUL padding is stripped
@@ -649,7 +650,7 @@ namespace LedshowYQ
                 screenSendInfo.ScreenInfo = ScreenNode;
                 int nRet = -1;
 
-                if (ScreenNode.Obj.potocol_version == 2)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {// 获取屏卡播放情况
                     // Each buffer is 128 bytes, which is at most 64 UTF-16 characters.
                     byte[] bFileInfo = new byte[128];
@@ -701,7 +702,7 @@ namespace LedshowYQ
                 screenSendInfo.ScreenInfo = ScreenNode;
                 int nRet = -1;
 
-                if (ScreenNode.Obj.potocol_version == 2)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     byte[] bParm = new byte[1024];
                     // This call takes no device address. It fills bParm locally, and the decoded
@@ -746,7 +747,7 @@ namespace LedshowYQ
                 screenSendInfo.ScreenInfo = ScreenNode;
                 int nRet = -1;
 
-                if (ScreenNode.Obj.potocol_version == 2)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     byte[] bParm = new byte[1024];
                     // The result code is only written to the console.
@@ -806,7 +807,7 @@ namespace LedshowYQ
                 screenSendInfo.ScreenInfo = ScreenNode;
                 int nRet = -1;
 
-                if (ScreenNode.Obj.potocol_version == 2)
+                if (ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // This sends the same kind of serial setup as OnSetSerialTest, but with port
                     // name "s1" and 1000 as the numeric argument.

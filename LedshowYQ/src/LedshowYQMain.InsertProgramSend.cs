@@ -25,6 +25,7 @@ using System.Collections.Generic;
 using System.Security.Principal;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using Ledshow.Controller;
 using File = System.IO.File;
 using Alrerel.Utils;
 using System.Media;
@@ -320,7 +321,7 @@ namespace LedshowYQ
                     // Protocol 2 controllers are queried statelessly by IP and port. Older
                     // protocols need a login session, and its connect id is passed on to the
                     // worker.
-                    if (selectScreenNode.Obj.potocol_version == 2)
+                    if (selectScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         byte[] structb = new byte[32];
                         int ret = NetCommSecondGeneration.get_screen_cur_disk(Encoding.ASCII.GetBytes(ipaddress), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, GobalData.AppSoftConfigInfo.SecondLoginPwd, structb);
@@ -372,7 +373,7 @@ namespace LedshowYQ
                 // by the controller is used as is.
                 if (diskArray.Length > 1)
                 {
-                    if (selectScreenNode.Obj.potocol_version == 2)
+                    if (selectScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         foreach (string item in diskArray)
                         {

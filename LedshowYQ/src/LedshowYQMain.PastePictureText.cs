@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using Alrerel.DynamicallyPre;
 using System.Runtime.InteropServices;
+using Ledshow.Controller;
 
 using Alrerel.Utils.Helper;
 using System.Windows.Forms;
@@ -204,7 +205,7 @@ namespace LedshowYQ {
                     foreach (PictureUnitType pic in panelPicture.Obj.Items) {
                         //接收卡版本=2另外处理
                         string szExt = Path.GetExtension(pic.file_path);
-                        if (ScreenNode.Obj.potocol_version != 2) {
+                        if (ScreenNode.Obj.potocol_version != (int)Protocol_G2.Protocol_Second) {
                             if(szExt.Equals(".txf")||szExt.Equals(".txs")|| szExt.Equals(".rtxt")|| szExt.Equals(".grd")||szExt.Equals(".doc")||szExt.Equals(".rtf")|| szExt.Equals(".docx") || szExt.Equals(".rtfx")) {
                                 //位图生成文件
                                 LedScreen.AddTxtItem(ScreenNode.DisplayKey, parentNode.Obj.unique_identifier, panelPicture.Obj.unique_identifier, pic.file_path, pic.display_effects, (15 + pic.display_speed), pic.stay_time, 1, pic.bg_transparency , 0, 0, 0, 0);
@@ -477,7 +478,7 @@ namespace LedshowYQ {
                     Marshal.StructureToPtr(weatherData, intPtr, false);
 
                     int newDisplaySpeed = pic.display_speed;
-                    if (ScreenNode.Obj.potocol_version != 2) { //old ver 
+                    if (ScreenNode.Obj.potocol_version != (int)Protocol_G2.Protocol_Second) { //old ver 
                         newDisplaySpeed = 15 + pic.display_speed;
                     }else { 
                         if ((pic.display_effects >= 3 && pic.display_effects <= 6) || ((pic.display_effects) >= 44 && (pic.display_effects <= 47))) {
@@ -502,7 +503,7 @@ namespace LedshowYQ {
                     LedScreen.AddTxtObj(GobalData.MainForm.ScreenNode.DisplayKey, parentNode.Obj.unique_identifier, panelPicture.Obj.unique_identifier, panelPicture.Obj.x, panelPicture.Obj.y, panelPicture.Obj.x + panelPicture.Obj.w, panelPicture.Obj.y + panelPicture.Obj.h, (float)(panelPicture.Obj.transparency / 100.0), panelPicture.Obj.z_order, panelPicture.Obj.name);
                     if (panelPicture.Obj.Items.Count > 0) {
                         foreach (PictureUnitType pic in panelPicture.Obj.Items) {
-                            if (ScreenNode.Obj.potocol_version != 2) {
+                            if (ScreenNode.Obj.potocol_version != (int)Protocol_G2.Protocol_Second) {
                                 LedScreen.AddTxtItem(ScreenNode.DisplayKey, parentNode.Obj.unique_identifier, panelPicture.Obj.unique_identifier, pic.file_path, pic.display_effects, (15 + pic.display_speed), pic.stay_time, 0, pic.bg_transparency, 0, 0, 0, 0);
                             } else {
                                 int newDisplaySpeed = pic.display_speed;

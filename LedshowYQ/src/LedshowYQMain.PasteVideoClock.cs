@@ -15,6 +15,7 @@ using Alrerel.DynamicallyPre;
 using Alrerel.Xml;
 using Alrerel.Utils.Helper;
 using LedshowYQ.Language;
+using Ledshow.Controller;
 
 namespace LedshowYQ
 {
@@ -126,7 +127,7 @@ namespace LedshowYQ
                 Marshal.StructureToPtr(weathterAreaData, intPtr, fDeleteOld: false);
                 //发送给控件的速度
                 int display_speed_control = panelWeather.Obj.display_speed;
-                if (ScreenNode.Obj.potocol_version != 2)
+                if (ScreenNode.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     display_speed_control = 15 + panelWeather.Obj.display_speed;
                 }

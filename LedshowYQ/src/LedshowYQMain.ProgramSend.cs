@@ -8,6 +8,7 @@ using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Ledshow.Controller;
 
 using System.Collections.ObjectModel;
 using System.Collections.Concurrent;
@@ -257,7 +258,7 @@ namespace LedshowYQ
 
                 IntPtr LedSdkWork = IntPtr.Zero;
 
-                if (ScreenNodeInfo.Obj.potocol_version == 2)
+                if (ScreenNodeInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     result = FormPublicMethod.OnGetMainIPPort(ScreenNodeInfo, out ip, out port, false, false, false);
 
@@ -432,7 +433,7 @@ namespace LedshowYQ
                         {
                             int get_screen_send_program_info_dwhand = 0;
 
-                            if (ScreenNodeInfo.Obj.potocol_version == 2)
+                            if (ScreenNodeInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                             {
                                 // Only protocol version 2 can re-read the size here. sw, sh,
                                 // screenIsHeng and screenIs180 are overwritten by the controller's
@@ -556,7 +557,7 @@ namespace LedshowYQ
                     {
                         string myDID = "";
 
-                        if (ScreenNodeInfo.Obj.potocol_version == 2)
+                        if (ScreenNodeInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             byte[] DiskNameBytes = new byte[32];
 
@@ -615,7 +616,7 @@ namespace LedshowYQ
                     // the work path reported by the controller is used as it is.
                     if (DiskName.Length > 1)
                     {
-                        if (ScreenNodeInfo.Obj.potocol_version == 2)
+                        if (ScreenNodeInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             foreach (var item in DiskName)
                             {

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using Ledshow.Controller;
 
 using LedshowYQ.Model;
 using LedshowYQ.GlobalView;
@@ -337,7 +338,7 @@ namespace LedshowYQ
                 // Protocol version 2 resolves the main IP and port up front. A port of -40 on
                 // failure means several controllers answered in a LAN where only one direct-link
                 // screen is allowed.
-                if (newScreenNodeObj.Obj.potocol_version == 2)
+                if (newScreenNodeObj.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     bConnect = FormPublicMethod.OnGetMainIPPort(newScreenNodeObj.Obj, out ip, out port, false, false, false);
                     if (!bConnect)
@@ -489,7 +490,7 @@ namespace LedshowYQ
                 if (FormPublicMethod.OnConvertStringToBool(newScreenNodeObj.Obj.noWarnning) == true && doubleClick == false)
                 {
                     string whichDisk = "";
-                    if (newScreenNodeObj.Obj.potocol_version == 2)
+                    if (newScreenNodeObj.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         byte[] byteWhichDisk = new byte[32];
                         flag = LeshowSecondCommand.NetCommSecondGeneration.get_screen_cur_disk(Encoding.ASCII.GetBytes(ip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, GobalData.AppSoftConfigInfo.SecondLoginPwd,
@@ -546,7 +547,7 @@ namespace LedshowYQ
                 // the queried working path is used as it is.
                 if (ssPossibleStorage.Length > 1)
                 {
-                    if (newScreenNodeObj.Obj.potocol_version == 2)
+                    if (newScreenNodeObj.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         foreach (string curStorageDisk in ssPossibleStorage)
                         {

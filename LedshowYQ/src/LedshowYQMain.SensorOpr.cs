@@ -8,6 +8,7 @@ using Alrerel.Xml;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using Alrerel.DBUtils;
+using Ledshow.Controller;
 
 namespace LedshowYQ 
 {
@@ -454,7 +455,7 @@ namespace LedshowYQ
                 // For protocol version 2, the four listed device types get the plain RS485 address
                 // type and every other device gets the USB-RS485 one. Screens on any other
                 // protocol version get the first port.
-                if (tScreenNode.Obj.potocol_version == 2)
+                if (tScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (tScreenNode.Obj.device_type == 8536 || tScreenNode.Obj.device_type == 8280 ||
                         tScreenNode.Obj.device_type == 9560 || tScreenNode.Obj.device_type == 10072)
@@ -629,7 +630,7 @@ namespace LedshowYQ
 
                 // The address type is chosen by the same protocol and device rules as for the
                 // PM2.5 area, so change both together.
-                if (tScreenNode.Obj.potocol_version == 2)
+                if (tScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (tScreenNode.Obj.device_type == 8536 || tScreenNode.Obj.device_type == 8280 ||
                         tScreenNode.Obj.device_type == 9560 || tScreenNode.Obj.device_type == 10072)

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using Ledshow.Controller;
 
 using System.Dynamic;
 using System.Linq;
@@ -104,7 +105,7 @@ namespace LedshowYQ.BulletinViews
                     this.bt.display_speed = 1;
                     // Protocol 2 screens default to the top of a 16-step speed list. display_speed
                     // is 1-based, so 16 is the last entry.
-                    if(screenInfo.Obj.potocol_version == 2)
+                    if(screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         this.bt.display_speed = 16;
                     }
@@ -160,7 +161,7 @@ namespace LedshowYQ.BulletinViews
                 this.numUpDownW.Maximum = (decimal)screenInfo.Obj.w;
                 this.numUpDownH.Maximum = (decimal)screenInfo.Obj.h;
 
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String model = screenInfo.Obj.barcode;
                     bool supportsVoice = false;
@@ -914,7 +915,7 @@ namespace LedshowYQ.BulletinViews
                     numUpDownStayTime.Value = 5;
                 }
                 bt.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if ((dis_effect > 2 && dis_effect <= 6) || (dis_effect >= 44 && dis_effect <= 47))
                     {

@@ -12,6 +12,7 @@ using Alrerel.Xml;
 using LedshowYQ.Model;
 using LedshowYQ.UtilsView;
 using LedshowYQ.Utils;
+using Ledshow.Controller;
 
 namespace LedshowYQ.BulletinViews
 {
@@ -113,7 +114,7 @@ namespace LedshowYQ.BulletinViews
                 // With protocol version 2 there are 16 speed levels and the last one (index 15,
                 // stored as speed 16) is the default, and voice settings are allowed. Any other
                 // version defaults to index 0 (speed 1) and the voice group is disabled.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     this.numUpDownDisplaySpeed.SelectedIndex = 15;
                     this.ttsCheckGroupBox.Enabled = true;
@@ -983,7 +984,7 @@ namespace LedshowYQ.BulletinViews
                 // selected. Other protocol versions always get 16 levels with speed 1. Refilling
                 // the list drops the earlier speed choice, except that an edited notice keeps its
                 // stored speed while it loads.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if ((defaultType > 2 && defaultType <= 6) || (defaultType >= 44 && defaultType <= 47))
                     {

@@ -18,6 +18,7 @@ using LedshowYQ.GroupManageView;
 using LedshowYQ.Utils;
 using System.Resources;
 using GNU.Gettext.WinForms;
+using Ledshow.Controller;
 
 namespace LedshowYQ.BulletinViews
 {
@@ -230,7 +231,7 @@ namespace LedshowYQ.BulletinViews
                 bt.pixel_speed = 1;
                 bt.display_speed = 1;
                 // Protocol version 2 uses a different speed scale, so 16 replaces the default 1.
-                if (sn.Obj.potocol_version == 2)//hd
+                if (sn.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)//hd
                     bt.display_speed = 16;
                 // The new item goes at the end; with 3 items its order becomes 3.
                 bt.order = sn.Bulletins != null && sn.Bulletins.Items.Count > 0 ? sn.Bulletins.Items.Count : 0;

@@ -12,6 +12,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Ledshow.Controller;
 
 using log4net;
 
@@ -229,7 +230,7 @@ namespace LedshowYQ.BulletinViews {
 				m.display_speed = 1;
 				// Protocol version 2 offers 16 speed levels. The default 16 matches the selected
 				// index 15 that Config sets for that protocol.
-				if (sn.Obj.potocol_version == 2) {
+				if (sn.Obj.potocol_version == (int)Protocol_G2.Protocol_Second) {
 					m.display_speed = 16;
 				}
 
@@ -328,7 +329,7 @@ namespace LedshowYQ.BulletinViews {
 				numUpDownW.Maximum = (decimal)screenInfo.Obj.w;
 				numUpDownH.Maximum = (decimal)screenInfo.Obj.h;
 
-				if (screenInfo.Obj.potocol_version == 2) {
+				if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second) {
 					numUpDownDisplaySpeed.SelectedIndex = 15;
 					ttsCheckGroupBox.Enabled = true;
 				}

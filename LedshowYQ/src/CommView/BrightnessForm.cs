@@ -5,6 +5,7 @@ using LedshowYQ.BrireLix;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using System.ComponentModel;
+using Ledshow.Controller;
 using static XSer.XSer_YQ;
 using System.Collections.ObjectModel;
 using LedshowYQ.GlobalView;
@@ -1210,7 +1211,7 @@ namespace LedshowYQ.CommView
                 }
 
                 // This replaces the BRI_Auto value set above.
-                if (this.screen.Obj.potocol_version == 2 && this.vmfCheckBox.Checked == false)
+                if (this.screen.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && this.vmfCheckBox.Checked == false)
                 {
                     tempMFCBrightness.BRI_Auto = 10;//第二协议不选vmf 应该命令10 亮度单独设置
                 }

@@ -17,6 +17,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using XSer;
+using Ledshow.Controller;
 
 namespace LedshowYQ.CommView
 {
@@ -197,7 +198,7 @@ namespace LedshowYQ.CommView
 			// Under protocol 2 the third column shows the FPGA version, or is hidden for the
 			// listed device types. Other code picks which version field to show by comparing this
 			// label with the same catalog string.
-			if (temp_ybscreen.Obj.potocol_version == 2)
+			if (temp_ybscreen.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 			{
 				if (temp_ybscreen.Obj.device_type == 8280 || temp_ybscreen.Obj.device_type == 8536 || temp_ybscreen.Obj.device_type == 10840)
 				{
@@ -368,7 +369,7 @@ namespace LedshowYQ.CommView
 		private void btn_OpenRelFile_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
-			if (this.m_ybscreen.Obj.potocol_version == 2)
+			if (this.m_ybscreen.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 			{
 				openFileDialog.Filter = "files(*.bxf)|*.bxf";
 			}
@@ -383,7 +384,7 @@ namespace LedshowYQ.CommView
 				string fileName = openFileDialog.FileName;
 				this.firmwareNameTxt.Text = fileName;
 				bool isValid = false;
-				if (this.m_ybscreen.Obj.potocol_version == 2)
+				if (this.m_ybscreen.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 				{
 					isValid = GobalData.OnReadRELFileHeader2(fileName, out this.tmp_firmware_rel_headedr);
 					this.m_firmware_file = fileName;

@@ -13,6 +13,7 @@ using System.Threading;
 using System.Globalization;
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
+using Ledshow.Controller;
 
 namespace LedshowYQ.CommView
 {
@@ -96,7 +97,7 @@ namespace LedshowYQ.CommView
                 // For protocol 2 the logo size is limited to the screen size and never exceeds
                 // 1280 x 1024. For example, a 1920 x 600 screen gives a width of 1280 and a height
                 // of 600.
-                if (this.sn.Obj.potocol_version ==2)
+                if (this.sn.Obj.potocol_version ==(int)Protocol_G2.Protocol_Second)
                 {
                     xLabel.Visible = false;         
                     yLabel.Visible = false;         
@@ -206,13 +207,13 @@ namespace LedshowYQ.CommView
                     // The file name is keyed by the controller's unique identifier, so each screen
                     // has its own logo file in the project folder. Protocol 2 uses a bitmap and
                     // the others use a ".bon" file.
-                    logoInfo.logopath = (project_ftp +screensendinfo.ScreenInfo.Obj.unique_identifier+(sn.Obj.potocol_version == 2 ? "_logo.bmp" : "_logo.bon")).Replace('\\', Path.DirectorySeparatorChar);
+                    logoInfo.logopath = (project_ftp +screensendinfo.ScreenInfo.Obj.unique_identifier+(sn.Obj.potocol_version == (int)Protocol_G2.Protocol_Second ? "_logo.bmp" : "_logo.bon")).Replace('\\', Path.DirectorySeparatorChar);
                     logoInfo.LogoW = LogoW;
                     logoInfo.LogoH = LogoH;
                     logoInfo.LogoX = LogoX;
                     logoInfo.LogoY = LogoY;
                   
-                    if (sn.Obj.potocol_version == 2)
+                    if (sn.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         // The index follows the list order built in InitLayoutMode: 0 is top left,
                         // 1 is centre, 2 is full screen.
@@ -278,7 +279,7 @@ namespace LedshowYQ.CommView
                 else   // cancelRadioBtn.Checked
                 {
                     #region 协议Logo清除
-                    if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                    if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         String project_ftp = GobalData.appPath + GobalData.projectFtpPath;
                         if (!Directory.Exists(project_ftp))
@@ -524,7 +525,7 @@ namespace LedshowYQ.CommView
                 {
                     groupBox1.Enabled = true;
                     groupBox3.Enabled = true;
-                    if (sn.Obj.potocol_version == 2)
+                    if (sn.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         xLabel.Visible = false;
                         yLabel.Visible = false;

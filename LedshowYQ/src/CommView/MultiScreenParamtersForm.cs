@@ -13,6 +13,7 @@ using Alrerel.Xml;
 using System.Xml;
 using System.Text;
 using LedshowYQ.BrireLix;
+using Ledshow.Controller;
 
 namespace LedshowYQ.CommView
 {
@@ -605,7 +606,7 @@ namespace LedshowYQ.CommView
                             viewHeight = screenInfo.screen_h;
                             controllerType = screenInfo.screen_type;
                             apIpAddress = System.Text.Encoding.Unicode.GetString(screenInfo.ap_wifi_ip).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
-                            screenType.potocol_version = 2;
+                            screenType.potocol_version = (int)Protocol_G2.Protocol_Second;
                             break;
                         default:
                             break;

@@ -15,6 +15,7 @@ using System.Text;
 using LedshowYQ.Utils;
 using LedshowYQ.BrireLix;
 using LedshowYQ.CommView;
+using Ledshow.Controller;
 
 namespace LedshowYQ.CommView
 {
@@ -278,7 +279,7 @@ namespace LedshowYQ.CommView
                         // Protocol version 2 nodes take a native turn-on/off handle in SendHandle.
                         // All other nodes take a .sch file and a task XML named after their
                         // unique_identifier.
-                        if (node.Obj.potocol_version == 2)
+                        if (node.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             IntPtr ipt;
                             if (!checkGroupBox.Checked)

@@ -19,6 +19,7 @@ using LedshowYQ.Utils;
 using LedshowYQ.UtilsView;
 using LedshowYQ.GlobalView;
 using Alrerel.DynamicallyPre;
+using Ledshow.Controller;
 
 namespace LedshowYQ.CommView
 {
@@ -2492,7 +2493,7 @@ namespace LedshowYQ.CommView
 
                 // Only non-version-2 protocols warn that programs and timers will be cleared.
                 // Cancelling stops the send.
-                if (ybscreen.Obj.potocol_version != 2)
+                if (ybscreen.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     string title = GobalData.allcatalog.GetString("Prompt");
                     string bsWarning = GobalData.allcatalog.GetString("After setup parameters,the program and timer switch will be cleared,brightness will restore to the max ,continue?") + "(" + GobalData.allcatalog.GetString("If the screen parameter is not modified, the program is not deleted") + ")";

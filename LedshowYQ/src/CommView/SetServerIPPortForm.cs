@@ -1,5 +1,6 @@
 using GNU.Gettext;
 using Alrerel.Xml;
+using Ledshow.Controller;
 
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
@@ -851,7 +852,7 @@ namespace LedshowYQ.CommView
 							apip = apip.Replace("&#x0;", "");
 							apip = apip.Replace("쳌", "");
 						}
-						screenType.potocol_version = 2;
+						screenType.potocol_version = (int)Protocol_G2.Protocol_Second;
 					}
 					else
 					{

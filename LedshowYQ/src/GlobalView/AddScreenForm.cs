@@ -20,6 +20,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Ledshow.Controller;
 using Timer = System.Timers.Timer;
 
 namespace LedshowYQ.GlobalView
@@ -828,7 +829,7 @@ namespace LedshowYQ.GlobalView
                         apIp = Encoding.Unicode.GetString(bc.ap_wifi_ip).Split('\0')[0];
                         apIp = apIp.Replace("&#x0;", "");
                         apIp = apIp.Replace("쳌", "");
-                        screenType.potocol_version = 2;
+                        screenType.potocol_version = (int)Protocol_G2.Protocol_Second;
                     }
                     screenType.device_type = deviceTypeInt;
                     screenType.barcode = barcode;
@@ -1316,7 +1317,7 @@ namespace LedshowYQ.GlobalView
                 var deviceType = DeviceListXmlTools.OnGetDeviceTypeByDeviceName(devicename);
                 if (deviceType >= 8280 && deviceType <= 42768)
                 {
-                    obj.potocol_version = 2;
+                    obj.potocol_version = (int)Protocol_G2.Protocol_Second;
                 }
                 else
                 {
@@ -1885,7 +1886,7 @@ namespace LedshowYQ.GlobalView
                     else if (screenListsT.SearchObject is BroadCast2)
                     {
                         var bc = (BroadCast2)screenListsT.SearchObject;
-                        screenNode.Obj.potocol_version = 2;
+                        screenNode.Obj.potocol_version = (int)Protocol_G2.Protocol_Second;
                         var netModeL = Encoding.Unicode.GetString(bc.network_mode).Split('\0')[0].Replace("&#x0;", "").Replace("쳌", "");
                         var netModeL2 = ClientModeInfo.ClientModeStrToStringSecond(netModeL);
                         IPMode2 = ClientModeInfo.ClientModeStringToIntSecond(netModeL2);

@@ -9,6 +9,7 @@ using log4net;
 using LedshowYQ.Model;
 using LedshowYQ.PopView;
 using LedshowYQ.UtilsView;
+using Ledshow.Controller;
 
 namespace LedshowYQ.GlobalView
 {
@@ -73,7 +74,7 @@ namespace LedshowYQ.GlobalView
         /// </summary>
         public Size OnZoomTime(ScreenNode sn, int zoomTimes, out Size location)
         {
-            bool rotated = sn.Obj.potocol_version == 2 && (sn.Obj.screen_rotation == 90 || sn.Obj.screen_rotation == 270);
+            bool rotated = sn.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (sn.Obj.screen_rotation == 90 || sn.Obj.screen_rotation == 270);
             int width = (rotated ? sn.Obj.h : sn.Obj.w) * zoomTimes / 100;
             int height = (rotated ? sn.Obj.w : sn.Obj.h) * zoomTimes / 100;
             Size area = GobalData.MainForm.TopView.ClientSize;

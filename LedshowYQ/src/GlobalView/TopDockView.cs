@@ -9,6 +9,7 @@ using Alrerel.Utils;
 using YBObjectPreview;
 using LedshowYQ.PopView;
 using Alrerel.DBUtils;
+using Ledshow.Controller;
 
 namespace LedshowYQ.GlobalView
 {
@@ -105,7 +106,7 @@ namespace LedshowYQ.GlobalView
                 // Protocol 2 screens rotated by 90 or 270 degrees get width and height swapped.
                 // For example, a 128x64 screen at 90 degrees gets a 64x128 playlist. The same swap
                 // is repeated wherever the screen size is read below.
-                if (sn.Obj.potocol_version == 2 && (sn.Obj.screen_rotation ==90||sn.Obj.screen_rotation==270))
+                if (sn.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (sn.Obj.screen_rotation ==90||sn.Obj.screen_rotation==270))
                 {
                     // zoom_times is a double truncated to int, e.g. 150.7 becomes 150.
                     sn.DisplayKey = Alrerel.DynamicallyPre.LedScreen.CreatePlaylist(sn.Obj.h, sn.Obj.w, (int)sn.Obj.zoom_times, GobalData.ScreenHandle);
@@ -180,8 +181,8 @@ namespace LedshowYQ.GlobalView
         {
             try
             {
-                int width = (sn.Obj.potocol_version == 2 && (sn.Obj.screen_rotation == 90 || sn.Obj.screen_rotation == 270)) ? sn.Obj.h : sn.Obj.w;
-                int height = (sn.Obj.potocol_version == 2 && (sn.Obj.screen_rotation == 90 || sn.Obj.screen_rotation == 270)) ? sn.Obj.w : sn.Obj.h;
+                int width = (sn.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (sn.Obj.screen_rotation == 90 || sn.Obj.screen_rotation == 270)) ? sn.Obj.h : sn.Obj.w;
+                int height = (sn.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (sn.Obj.screen_rotation == 90 || sn.Obj.screen_rotation == 270)) ? sn.Obj.w : sn.Obj.h;
 
                 if (sn == null || sn.DisplayKey == 0)
                 {
@@ -254,7 +255,7 @@ namespace LedshowYQ.GlobalView
                     p.Obj.x = 0;
                     // On a protocol 2 screen at 90 or 270 degrees the horizontal extent is the
                     // screen's h.
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     // Panels are refreshed before the native move; both use the same x, y, w, h.
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     // MoveObj takes corners, not a size: (x, y, x + w, y + h). For example, x 0, y
@@ -265,7 +266,7 @@ namespace LedshowYQ.GlobalView
                 {
                     WeatherNode p = (WeatherNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -273,7 +274,7 @@ namespace LedshowYQ.GlobalView
                 {
                     VideoNode p = (VideoNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -281,7 +282,7 @@ namespace LedshowYQ.GlobalView
                 {
                     DatabaseNode p = (DatabaseNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -289,7 +290,7 @@ namespace LedshowYQ.GlobalView
                 {
                     AnimationNode p = (AnimationNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -297,7 +298,7 @@ namespace LedshowYQ.GlobalView
                 {
                     ColorTextNode p = (ColorTextNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -305,7 +306,7 @@ namespace LedshowYQ.GlobalView
                 {
                     DynamicNode p = (DynamicNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -313,7 +314,7 @@ namespace LedshowYQ.GlobalView
                 {
                     TimeNode p = (TimeNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -321,7 +322,7 @@ namespace LedshowYQ.GlobalView
                 {
                     ClockNode p = (ClockNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -329,7 +330,7 @@ namespace LedshowYQ.GlobalView
                 {
                     CountDownNode p = (CountDownNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -337,7 +338,7 @@ namespace LedshowYQ.GlobalView
                 {
                     SensorNode p = (SensorNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -345,7 +346,7 @@ namespace LedshowYQ.GlobalView
                 {
                     JsonNode p = (JsonNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -353,7 +354,7 @@ namespace LedshowYQ.GlobalView
                 {
                     NvrNode p = (NvrNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -379,7 +380,7 @@ namespace LedshowYQ.GlobalView
                     p.Obj.y = 0;
                     // On a protocol 2 screen at 90 or 270 degrees the vertical extent is the
                     // screen's w.
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -387,7 +388,7 @@ namespace LedshowYQ.GlobalView
                 {
                     WeatherNode p = (WeatherNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -395,7 +396,7 @@ namespace LedshowYQ.GlobalView
                 {
                     VideoNode p = (VideoNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -403,7 +404,7 @@ namespace LedshowYQ.GlobalView
                 {
                     DatabaseNode p = (DatabaseNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -411,7 +412,7 @@ namespace LedshowYQ.GlobalView
                 {
                     AnimationNode p = (AnimationNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -419,7 +420,7 @@ namespace LedshowYQ.GlobalView
                 {
                     ColorTextNode p = (ColorTextNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -427,7 +428,7 @@ namespace LedshowYQ.GlobalView
                 {
                     DynamicNode p = (DynamicNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -435,7 +436,7 @@ namespace LedshowYQ.GlobalView
                 {
                     TimeNode p = (TimeNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -443,7 +444,7 @@ namespace LedshowYQ.GlobalView
                 {
                     ClockNode p = (ClockNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -451,7 +452,7 @@ namespace LedshowYQ.GlobalView
                 {
                     CountDownNode p = (CountDownNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -459,7 +460,7 @@ namespace LedshowYQ.GlobalView
                 {
                     SensorNode p = (SensorNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -467,7 +468,7 @@ namespace LedshowYQ.GlobalView
                 {
                     JsonNode p = (JsonNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -475,7 +476,7 @@ namespace LedshowYQ.GlobalView
                 {
                     NvrNode p = (NvrNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.y = 0;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.MoveObj(GobalData.MainForm.ScreenNode.DisplayKey, p.Obj.x, p.Obj.y, p.Obj.x + p.Obj.w, p.Obj.y + p.Obj.h);
                 }
@@ -500,8 +501,8 @@ namespace LedshowYQ.GlobalView
                     PictureNode p = (PictureNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     // ObjFullScreen takes only the playlist key, so the native side works out its
                     // own full size, separate from the values written into the model above.
@@ -512,8 +513,8 @@ namespace LedshowYQ.GlobalView
                     WeatherNode p = (WeatherNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -522,8 +523,8 @@ namespace LedshowYQ.GlobalView
                     VideoNode p = (VideoNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -532,8 +533,8 @@ namespace LedshowYQ.GlobalView
                     DatabaseNode p = (DatabaseNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -542,8 +543,8 @@ namespace LedshowYQ.GlobalView
                     AnimationNode p = (AnimationNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -552,8 +553,8 @@ namespace LedshowYQ.GlobalView
                     ColorTextNode p = (ColorTextNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -562,8 +563,8 @@ namespace LedshowYQ.GlobalView
                     DynamicNode p = (DynamicNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -572,8 +573,8 @@ namespace LedshowYQ.GlobalView
                     TimeNode p = (TimeNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -582,8 +583,8 @@ namespace LedshowYQ.GlobalView
                     CountDownNode p = (CountDownNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -592,8 +593,8 @@ namespace LedshowYQ.GlobalView
                     ClockNode p = (ClockNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -602,8 +603,8 @@ namespace LedshowYQ.GlobalView
                     SensorNode p = (SensorNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -612,8 +613,8 @@ namespace LedshowYQ.GlobalView
                     JsonNode p = (JsonNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -622,8 +623,8 @@ namespace LedshowYQ.GlobalView
                     NvrNode p = (NvrNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
                     p.Obj.x = 0;
                     p.Obj.y = 0;
-                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
-                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                    p.Obj.w = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                    p.Obj.h = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                     OnRefreshPropView(p.Obj.x, p.Obj.y, p.Obj.w, p.Obj.h);
                     Alrerel.DynamicallyPre.LedScreen.ObjFullScreen(GobalData.MainForm.ScreenNode.DisplayKey);
                 }
@@ -958,7 +959,7 @@ namespace LedshowYQ.GlobalView
                         OnRefreshPropView(x, y, w, h);
                         break;
                     case Keys.Down: /* 下移窗口 */
-                        int screenH = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
+                        int screenH = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.w : GobalData.MainForm.ScreenNode.Obj.h;
                         if (GobalData.MainForm.LeftView.treePanelView.SelectNode is PictureNode)
                         {
                             PictureNode p = (PictureNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
@@ -1536,7 +1537,7 @@ namespace LedshowYQ.GlobalView
                         OnRefreshPropView(x, y, w, h);
                         break;
                     case Keys.Right: /* 右移窗口 */
-                        int screenW = (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2 && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
+                        int screenW = (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (GobalData.MainForm.ScreenNode.Obj.screen_rotation == 90 || GobalData.MainForm.ScreenNode.Obj.screen_rotation == 270)) ? GobalData.MainForm.ScreenNode.Obj.h : GobalData.MainForm.ScreenNode.Obj.w;
                         if (GobalData.MainForm.LeftView.treePanelView.SelectNode is PictureNode)
                         {
                             PictureNode p = (PictureNode)GobalData.MainForm.LeftView.treePanelView.SelectNode;
@@ -1923,7 +1924,7 @@ namespace LedshowYQ.GlobalView
                             // On protocol 2 screens a clock is limited to a square the size of the
                             // smaller screen side and moved to 0,0. Height is finally set equal to
                             // width in OnRefreshPropView.
-                            if (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2)
+                            if (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                             {
                                 if (w > GobalData.MainForm.ScreenNode.Obj.h)
                                 {
@@ -2049,7 +2050,7 @@ namespace LedshowYQ.GlobalView
                             y = p.Obj.y;
                             w = p.Obj.w;
                             h = p.Obj.h + size;
-                            if (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2)
+                            if (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                             {
                                 if (w > GobalData.MainForm.ScreenNode.Obj.h)
                                 {
@@ -2451,7 +2452,7 @@ namespace LedshowYQ.GlobalView
                     // Protocol 2 clocks are kept square: w is clamped to the screen's h, then to
                     // its w, and h is set equal to w. The result is pushed to the native preview
                     // here because the caller's move used the unclamped size.
-                    if (GobalData.MainForm.ScreenNode.Obj.potocol_version == 2)
+                    if (GobalData.MainForm.ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         if (w > GobalData.MainForm.ScreenNode.Obj.h)
                         {

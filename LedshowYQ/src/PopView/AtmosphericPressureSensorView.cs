@@ -20,6 +20,7 @@ using LedshowYQ.Model;
 using LedshowYQ.UtilsView;
 using LedshowYQ.Preview;
 using LedshowYQ.Preview.ColorComBox;
+using Ledshow.Controller;
 namespace LedshowYQ.PopView
 {
     /// <summary>
@@ -945,7 +946,7 @@ namespace LedshowYQ.PopView
                 // makes this cast throw, and the outer catch then leaves the panel part-filled.
                 this.pin = (ProgramInfoNode)sensorNode.Parent;
                 // Only protocol 2 screens show the border group and the help picture.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     helperPicBox.Visible = true;
@@ -1023,7 +1024,7 @@ namespace LedshowYQ.PopView
 
                 UpdateFontBtnFlatStyle();
                 double increment;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // Under protocol 2 list index 0 ("kpa") means showUnit 1 and index 1 ("None")
                     // means showUnit 0; SaveToSensorType applies the reverse mapping.
@@ -1299,7 +1300,7 @@ namespace LedshowYQ.PopView
                     numUpDownY.Value = sensorType.y;
                     numUpDownH.Value = sensorType.h;
                 }
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (comboBoxSensorUnit.SelectedIndex == 0)
                     {
@@ -1678,7 +1679,7 @@ namespace LedshowYQ.PopView
             try
             {
                 if (updating) return;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // Under protocol 2 the correction is shown with as many decimals as the chosen
                     // precision; under other protocols it stays a whole number.

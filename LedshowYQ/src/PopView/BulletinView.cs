@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
+using Ledshow.Controller;
 
 using GNU.Gettext.WinForms;
 using Alrerel.Utils.Helper;
@@ -929,7 +930,7 @@ namespace LedshowYQ.PopView
                 ttsVolumeTrackBar.Value = this.bt.tts_volume;
                 ttsVolumeLabel.Text = "" + this.bt.tts_volume;
                 oneSkinComboBox.SelectedIndex = this.bt.tts_number;  
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // Voice read-out is enabled only for these three device_type values under
                     // protocol version 2.
@@ -1344,7 +1345,7 @@ namespace LedshowYQ.PopView
                 }
                 bt.display_speed = numUpDownDisplaySpeed.SelectedIndex + 1;
                 /***特殊处理文字设置***/
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // Under protocol version 2, effects 3 to 6 and 44 to 47 offer only 4 speed
                     // levels and select level 2. All other effects offer 16 levels and select

@@ -1,6 +1,7 @@
 using CCWin.SkinControl;
 using GNU.Gettext.WinForms;
 using Alrerel.DynamicallyPre;
+using Ledshow.Controller;
 using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
@@ -266,7 +267,7 @@ namespace LedshowYQ.PopView
                 firstConfig = true;
                 // Protocol version 2 supports the full speed range. Voice is available only on the
                 // listed device types and is disabled on all others.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (screenInfo.Obj.device_type == 11608 || screenInfo.Obj.device_type == 10328 || screenInfo.Obj.device_type == 8536 || screenInfo.Obj.device_type == 11352)
                         ttsCheckGroupBox.Enabled = true;
@@ -769,7 +770,7 @@ namespace LedshowYQ.PopView
                 // level 2. Other effects offer 16 levels and preselect the fastest. While Config
                 // loads the bulletin, its saved speed is kept where the levels hold it. Other
                 // protocols always select level 1.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if ((tmp_displayEffect > 2 && tmp_displayEffect <= 6) || (tmp_displayEffect >= 44 && tmp_displayEffect <= 47))
                     {
@@ -817,7 +818,7 @@ namespace LedshowYQ.PopView
                 LedScreen.ChangePicMode(screenInfo.DisplayKey, bt.display_effects);
                 LedScreen.ChangePicStay(screenInfo.DisplayKey, bt.stay_time);
                
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     // Protocols other than 2 expect the speed shifted by 15, so level 1 is sent as
                     // 16.
@@ -873,7 +874,7 @@ namespace LedshowYQ.PopView
                 // The same mapping of speed to preview value as in OnEffectsSelectedIndexChange,
                 // using the stored effect.
                 bt.display_speed = numUpDownDisplaySpeed.SelectedIndex + 1;
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     LedScreen.ChangePicSpeed(screenInfo.DisplayKey, bt.display_speed + 15);
                 }

@@ -17,6 +17,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using Ledshow.Controller;
 namespace LedshowYQ.PopView
 {
 	public class CarbonDioxideSensorView : UserControl
@@ -199,7 +200,7 @@ namespace LedshowYQ.PopView
 				this.sensorType = (SensorType)node.Obj;
 				this.screenInfo = screenInfo;
 				this.pin = (ProgramInfoNode)node.Parent;
-				if (screenInfo.Obj.potocol_version == 2)
+				if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 				{
 					this.borderGroupBox.Visible = true;
 				}
@@ -258,7 +259,7 @@ namespace LedshowYQ.PopView
 				this.comboBoxSensorAddr.SelectedItem = sensorType.sensorAddrType;
 				this.comboBoxSensorType.SelectedIndex = sensorType.sensor_type;
 				this.comboBoxSensorUnit.SelectedIndex = sensorType.unitType;
-				if (screenInfo.Obj.potocol_version == 2)
+				if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 				{
 					this.labCorrection.Text = GobalData.allcatalog.GetString("Correction");
 					this.numUpDownCorrection.Maximum = 65535m;
@@ -691,7 +692,7 @@ namespace LedshowYQ.PopView
 			{
 				try
 				{
-					if (this.screenInfo.Obj.potocol_version == 2)
+					if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 					{
 						this.numUpDownCorrection.Maximum = 5m;
 						this.numUpDownCorrection.Minimum = -5m;
@@ -724,7 +725,7 @@ namespace LedshowYQ.PopView
 			{
 				if (!this.updating)
 				{
-					if (this.screenInfo.Obj.potocol_version == 2)
+					if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 					{
 						this.numUpDownCorrection.DecimalPlaces = this.skinDecimalPlaces.SelectedIndex;
 						double increment = 1.0 / Math.Pow(10.0, (double)this.skinDecimalPlaces.SelectedIndex);

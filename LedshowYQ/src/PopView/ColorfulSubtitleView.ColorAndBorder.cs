@@ -14,6 +14,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using GNU.Gettext;
 using Alrerel.Utils;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -447,7 +448,7 @@ namespace LedshowYQ.PopView
                             }
                             // Only protocol version 2 pushes the change to the preview. Other
                             // versions update the model only.
-                            if (screenInfo.Obj.potocol_version == 2)
+                            if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                             {
                                 int speed = selectUnit.display_speed;
                                 // Under protocol version 2, effects 3 to 6 and 44 to 47 send

@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Management;
 using System.Threading;
 using System.Windows.Forms;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -90,7 +91,7 @@ namespace LedshowYQ.PopView
                 this.pin = (ProgramInfoNode)node.Parent;
                 // Border controls are shown only for protocol version 2. For other versions the
                 // group is hidden, but the border setup below still runs.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     this.borderGroupBox.Visible = true;
                 }

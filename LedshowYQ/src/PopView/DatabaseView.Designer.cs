@@ -10,6 +10,7 @@ namespace LedshowYQ.PopView
 	using System.Text;
 	using System.Threading;
 	using System.Windows.Forms;
+using Ledshow.Controller;
 
 	using GNU.Gettext;
 	using GNU.Gettext.WinForms;
@@ -870,7 +871,7 @@ namespace LedshowYQ.PopView
 				int index = this.checkBoxBackground.Checked ? 6 : 7;
 				this.numUpDownStayTime.Enabled = this.cmbDisplayEffects.SelectedIndex < 2 || this.cmbDisplayEffects.SelectedIndex >= index ? true : false;
 
-				if (screenInfo.Obj.potocol_version == 2)
+				if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 				{
 					this.groupBoxDisplayEffects.Enabled = false;
 				}

@@ -16,6 +16,7 @@ using log4net;
 using GNU.Gettext.WinForms;
 using Alrerel.TextEdit;
 using System.IO;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -156,7 +157,7 @@ namespace LedshowYQ.PopView
 
                 // Only protocol version 2 screens offer the styles from index 12 onward; other
                 // screens hide those tiles.
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     for (int i = 12; i < clockStylePanel.Controls.Count; ++i)
                     {
@@ -478,7 +479,7 @@ namespace LedshowYQ.PopView
 
             // On protocol version 2 screens the clock is square, so width and height are kept
             // equal. Setting the other control raises its own change event as well.
-            if (screenInfo.Obj.potocol_version == 2) //方形
+            if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second) //方形
             {
                 numUpDownH.Value = numUpDownW.Value;
             }
@@ -495,7 +496,7 @@ namespace LedshowYQ.PopView
             if (updating || GobalData.IsChangeLanguage)
                 return;
 
-            if (screenInfo.Obj.potocol_version == 2) //方形
+            if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second) //方形
             {
                 numUpDownW.Value = numUpDownH.Value;
             }

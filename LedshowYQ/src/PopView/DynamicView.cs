@@ -19,6 +19,7 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Resources;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -679,7 +680,7 @@ namespace LedshowYQ.PopView
                 updating = true;
 
                 //横屏：y,h互换
-                if (screenInfo.Obj.potocol_version == 2 && (screenInfo.Obj.screen_rotation == 90 || screenInfo.Obj.screen_rotation == 270))
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (screenInfo.Obj.screen_rotation == 90 || screenInfo.Obj.screen_rotation == 270))
                 {
                     numUpDownX.Maximum = screenInfo.Obj.h;
                     numUpDownY.Maximum = screenInfo.Obj.w;
@@ -723,7 +724,7 @@ namespace LedshowYQ.PopView
                 // On an unrotated screen these limits are assigned again after the branch above;
                 // the branch values are the ones the up-down controls keep for the Value
                 // assignments below.
-                if (!(screenInfo.Obj.potocol_version == 2 && (screenInfo.Obj.screen_rotation == 90 || screenInfo.Obj.screen_rotation == 270)))
+                if (!(screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (screenInfo.Obj.screen_rotation == 90 || screenInfo.Obj.screen_rotation == 270)))
                 {
                     numUpDownX.Maximum = screenInfo.Obj.w;
                     numUpDownY.Maximum = screenInfo.Obj.h;
@@ -868,7 +869,7 @@ namespace LedshowYQ.PopView
                     // These effect ranges get a four-level speed list; every other effect gets the
                     // default 16 levels. The same ranges control the speed mapping in the handlers
                     // below.
-                    if ((screenInfo.Obj.potocol_version == 2 && put.display_effects >= 3 && put.display_effects <= 6) || (put.display_effects >= 44 && put.display_effects <= 47))
+                    if ((screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && put.display_effects >= 3 && put.display_effects <= 6) || (put.display_effects >= 44 && put.display_effects <= 47))
                     {
                         InitDisplaySpeed(4);
                         cmbDisplayEffects.Enabled = true;
@@ -925,7 +926,7 @@ namespace LedshowYQ.PopView
                     // With no items, the start/stop and interval controls are disabled. The speed
                     // list is still prepared, so that the first file added uses the current combo
                     // values.
-                    if (screenInfo.Obj.potocol_version == 2)
+                    if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         InitDisplaySpeed(4);
                         this.cmbDisplaySpeed.SelectedIndex = 1;
@@ -1033,7 +1034,7 @@ namespace LedshowYQ.PopView
                     // Changing the effect resets the speed. On protocol 2, the 4-level list starts
                     // at level 2 and the 16-level list at level 16; on other protocols speed 1 is
                     // used.
-                    if (screenInfo.Obj.potocol_version == 2)
+                    if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         if ((newDisplayEffects >= 3 && newDisplayEffects <= 6) || (newDisplayEffects >= 44 && newDisplayEffects <= 47))
                         {
@@ -1058,7 +1059,7 @@ namespace LedshowYQ.PopView
                     LedScreen.ChangePicMode(screenInfo.DisplayKey, newDisplayEffects);
                     LedScreen.ChangePicStay(screenInfo.DisplayKey, put.stay_time);
 
-                    if (screenInfo.Obj.potocol_version != 2)
+                    if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                     {
                         // Protocols other than 2 take the speed with an offset of 15, so combo
                         // level 1 is sent as 16.
@@ -1156,7 +1157,7 @@ namespace LedshowYQ.PopView
                 DynamicUnitType put = dynamicType.Items[selectedIndex];
                 put.display_speed = this.cmbDisplaySpeed.SelectedIndex + 1;
                 var extension = Path.GetExtension(put.file_path);
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     LedScreen.ChangePicSpeed(screenInfo.DisplayKey, put.display_speed + 15);
                 }
@@ -1316,7 +1317,7 @@ namespace LedshowYQ.PopView
                         // Adding a file resets the speed list to match the effect in the same way
                         // as the effect handler. put.display_speed is stored again after this
                         // reset.
-                        if ((screenInfo.Obj.potocol_version == 2 && put.display_effects >= 3 && put.display_effects <= 6) || (put.display_effects >= 44 && put.display_effects <= 47))
+                        if ((screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && put.display_effects >= 3 && put.display_effects <= 6) || (put.display_effects >= 44 && put.display_effects <= 47))
                         {
                             InitDisplaySpeed(4);
                             this.cmbDisplaySpeed.SelectedIndex = 1;
@@ -1590,7 +1591,7 @@ namespace LedshowYQ.PopView
                             item.stay_time = tempSelectedItem.stay_time;
                         }
 
-                        if (screenInfo.Obj.potocol_version != 2)
+                        if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                         {
                             // As in the other handlers, protocols other than 2 take the speed with
                             // an offset of 15.
@@ -1681,7 +1682,7 @@ namespace LedshowYQ.PopView
                             }
                         }
 
-                        if (screenInfo.Obj.potocol_version == 2)
+                        if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             if ((displayEffect >= 3 && displayEffect <= 6) || (displayEffect >= 44 && displayEffect <= 47))
                             {
@@ -2060,7 +2061,7 @@ namespace LedshowYQ.PopView
                         cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(tempSelectedItem.display_effects));
                         var tmpExtension = Path.GetExtension(tempSelectedItem.file_path);
 
-                        if (screenInfo.Obj.potocol_version == 2)
+                        if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             textPropertyBtn.Enabled = true;
                             if ((tempSelectedItem.display_effects >= 3 && tempSelectedItem.display_effects <= 6) || (tempSelectedItem.display_effects >= 44 && tempSelectedItem.display_effects <= 47))
@@ -2095,7 +2096,7 @@ namespace LedshowYQ.PopView
                         LedScreen.SetFocusItem(screenInfo.DisplayKey, selectedIndex);
                         LedScreen.ChangePicMode(screenInfo.DisplayKey, tempSelectedItem.display_effects);
 
-                        if (screenInfo.Obj.potocol_version != 2)
+                        if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                         {
                             LedScreen.ChangePicSpeed(screenInfo.DisplayKey, tempSelectedItem.display_speed + 15);
                         }

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Ledshow.Controller;
 
 using CCWin;
 
@@ -201,7 +202,7 @@ namespace LedshowYQ.PopView
 				this.screenInfo = screenInfo;
                 this.pin = (ProgramInfoNode)node.Parent;
 				// The border group and the helper picture are shown only for protocol version 2.
-				if (screenInfo.Obj.potocol_version == 2)
+				if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 				{
 					this.borderGroupBox.Visible = true;
 					this.helperPicBox.Visible = true;
@@ -299,7 +300,7 @@ namespace LedshowYQ.PopView
 				this.UpdateFontBtnFlatStyle();
 				this.UpdateControlEnable();
 				this.sensorArea = UtiltsHelper.OnCreateSensorStruct(this.sensorNode, this.screenInfo.Obj.potocol_version);
-				if (screenInfo.Obj.potocol_version == 2)
+				if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 				{
 					this.labCorrection.Text = GobalData.allcatalog.GetString("Correction");
 					this.numUpDownCorrection.DecimalPlaces = 1;

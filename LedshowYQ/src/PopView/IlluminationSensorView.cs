@@ -3,6 +3,7 @@ namespace LedshowYQ.PopView
     using CCWin.SkinControl;
     using GNU.Gettext.WinForms;
     using Alrerel.DynamicallyPre;
+using Ledshow.Controller;
     using static Alrerel.DynamicallyPre.LedAreaInfo;
     using Alrerel.Utils.Helper;
     using Alrerel.Xml;
@@ -655,7 +656,7 @@ namespace LedshowYQ.PopView
                 this.sensorType = node.Obj;
                 this.screenInfo = screenInfo;
                 this.pin = (ProgramInfoNode) node.Parent;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     this.borderGroupBox.Visible = true;
                     this.helperPicBox.Visible = true;
@@ -736,7 +737,7 @@ namespace LedshowYQ.PopView
                 this.numUpDownLimitValue.Value = this.sensorType.thresh;
                 GobalData.MainForm.MiddleView.AlphaValue = this.sensorType.transparency;
                 this.UpdateFontBtnFlatStyle();
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // Under protocol 2 a showUnit of 1 selects "Lux" (index 0); any other value
                     // selects "None". The otherwise branch maps showUnit 0 to index 0 and every
@@ -1014,7 +1015,7 @@ namespace LedshowYQ.PopView
                     this.numUpDownY.Value = this.sensorType.y;
                     this.numUpDownH.Value = this.sensorType.h;
                 }
-                if (this.screenInfo.Obj.potocol_version == 2)
+                if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (this.comboBoxSensorUnit.SelectedIndex == 0)
                     {
@@ -1291,7 +1292,7 @@ namespace LedshowYQ.PopView
             {
                 if (!this.updating)
                 {
-                    if (this.screenInfo.Obj.potocol_version == 2)
+                    if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         this.numUpDownCorrection.DecimalPlaces = (int) this.numUpDownDecimalPlaces.Value;
                         double increment = 1.0 / Math.Pow(10.0, (double) this.numUpDownDecimalPlaces.Value);

@@ -13,6 +13,7 @@ using LedshowYQ;
 using LedshowYQ.UtilsView;
 using Alrerel.DBUtils;
 using System.Drawing;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -923,7 +924,7 @@ namespace LedshowYQ.PopView
                 // other case uses the default sixteen steps. The list must be rebuilt before the
                 // saved speed is selected below, because the selection index is bounded by the
                 // item count.
-                if (screenInfo.Obj.potocol_version == 2 && (jsonType.display_effects >= 3 && jsonType.display_effects <= 6 || jsonType.display_effects >= 44 && jsonType.display_effects <= 47))
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (jsonType.display_effects >= 3 && jsonType.display_effects <= 6 || jsonType.display_effects >= 44 && jsonType.display_effects <= 47))
                 {
                     InitDisplaySpeed(4);
                     cmbDisplayEffects.Enabled = true;
@@ -1130,7 +1131,7 @@ namespace LedshowYQ.PopView
                             numUpDownStayTime.Value = jsonType.stay_time;
                         }
                     }
-                    if (screenInfo.Obj.potocol_version == 2)
+                    if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         if ((effect >= 3 && effect <= 6) || (effect >= 44 && effect <= 47))
                         {
@@ -1159,7 +1160,7 @@ namespace LedshowYQ.PopView
                     //效果改变时自动切换速度
                     LedScreen.ChangePicMode(screenInfo.DisplayKey, effect);
                     LedScreen.ChangePicStay(screenInfo.DisplayKey, jsonType.stay_time);
-                    if (screenInfo.Obj.potocol_version != 2)
+                    if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                     {
                         // Off protocol version 2, the device speed is the one-based list value
                         // plus 15. For example, list entry 1 sends 16 and entry 16 sends 31.
@@ -1260,7 +1261,7 @@ namespace LedshowYQ.PopView
             if (jsonType != null)  //改变文本属性中display_speed速度
             {
                 jsonType.display_speed = cmbDisplaySpeed.SelectedIndex + 1;
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     LedScreen.ChangePicSpeed(screenInfo.DisplayKey, jsonType.display_speed + 15);
                 }

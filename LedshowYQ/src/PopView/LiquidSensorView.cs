@@ -10,6 +10,7 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -109,7 +110,7 @@ namespace LedshowYQ.PopView
                 // Protocol 2 screens support the coloured border and the install-height
                 // correction. Other protocols hide the border and use a correction factor from -5
                 // to 5 with a step of 1.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     this.borderGroupBox.Visible = true;
 
@@ -201,7 +202,7 @@ namespace LedshowYQ.PopView
                 this.comboBoxSensorAddr.SelectedItem = sensorType.sensorAddrType;
                 this.comboBoxSensorType.SelectedIndex = sensorType.sensor_type;
                 this.comboBoxSensorUnit.SelectedIndex = sensorType.unitType;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     this.labCorrection.Text = GobalData.allcatalog.GetString("Install height");
                     this.numUpDownCorrection.Maximum = new decimal(65535);
@@ -747,7 +748,7 @@ namespace LedshowYQ.PopView
             if (updating) return;
             try
             {
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // The unit sets the coefficient relative to metres: m = 1, cm = 100, mm =
                     // 1000, and None = 1.
@@ -823,7 +824,7 @@ namespace LedshowYQ.PopView
                 {
                     return;
                 }
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // On protocol 2 the precision follows the decimal places chosen; otherwise
                     // corrections are whole numbers only.

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Alrerel.Xml;
 using LedshowYQ.Model;
 using LedshowYQ.UtilsView;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -820,7 +821,7 @@ namespace LedshowYQ.PopView
                 timeType = node.Obj;
                 this.screenInfo = screenInfo;
                 this.pin = (ProgramInfoNode)node.Parent;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     this.borderGroupBox.Visible = true;
                 }

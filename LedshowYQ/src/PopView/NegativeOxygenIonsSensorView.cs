@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using LedshowYQ.Model;
 using GNU.Gettext.WinForms;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -106,7 +107,7 @@ namespace LedshowYQ.PopView
 
                 // The border panel and the wiring help picture are shown only for protocol version
                 // 2 screens.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     helperPicBox.Visible = true;
@@ -230,7 +231,7 @@ namespace LedshowYQ.PopView
 
                 // Protocol 2 maps showUnit 1 to the stored unit and anything else to "None".
                 // Correction is a whole number from -65535 to 65535, and precision is locked.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (sensorType.showUnit == 1)
                     {
@@ -533,7 +534,7 @@ namespace LedshowYQ.PopView
                     sensorType.h = (int)numUpDownH.Value;
                 }
 
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // Protocol 2 shows the unit for the first two entries and hides it for "None".
                     // Other protocols show it only for index 0.
@@ -733,7 +734,7 @@ namespace LedshowYQ.PopView
         private void YB_Init_GeneralSensor_GeneralUnit(int potocol_version)
         {
             comboBoxSensorUnit.Items.Clear();
-            if (potocol_version == 2)
+            if (potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 comboBoxSensorUnit.Items.Add("个/cm³");
                 comboBoxSensorUnit.Items.Add("/cm³");

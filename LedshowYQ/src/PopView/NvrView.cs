@@ -17,6 +17,7 @@ using Alrerel.Utils;
 using LedshowYQ.Utils;
 using log4net;
 using CCWin.SkinControl;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -490,7 +491,7 @@ namespace LedshowYQ.PopView
                 this.screenInfo = screenInfo;
                 programNode = (ProgramInfoNode)node.Parent;
 
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     GobalData.MainForm.MiddleView.videoWRatioBtn.Enabled = false;
                     GobalData.MainForm.MiddleView.videoORatioBtn.Enabled = false;

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Resources;
+using Ledshow.Controller;
 
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
@@ -818,7 +819,7 @@ namespace LedshowYQ.PopView
 
 
                 // The border settings and the help icon are shown only for protocol version 2.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     helperPicBox.Visible = true;
@@ -917,7 +918,7 @@ namespace LedshowYQ.PopView
 
                 // Protocol 2 shows two unit items, where position 0 means showUnit 1. Other
                 // protocols show three items and restore the stored unit position.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (sensorType.showUnit == 1)
                     {
@@ -1210,7 +1211,7 @@ namespace LedshowYQ.PopView
                     numUpDownY.Value = sensorType.y;
                     numUpDownH.Value = sensorType.h;
                 }
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (comboBoxSensorUnit.SelectedIndex == 0)
                     {
@@ -1408,7 +1409,7 @@ namespace LedshowYQ.PopView
         private void YB_Init_GeneralSensor_GeneralUnit(int potocol_version)
         {
             comboBoxSensorUnit.Items.Clear();
-            if (potocol_version == 2)
+            if (potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 comboBoxSensorUnit.Items.Add("ug/m³");
                 comboBoxSensorUnit.Items.Add(GobalData.allcatalog.GetString("None"));

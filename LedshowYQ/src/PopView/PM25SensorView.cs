@@ -1,6 +1,7 @@
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
 using Alrerel.DynamicallyPre;
+using Ledshow.Controller;
 using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
@@ -127,7 +128,7 @@ namespace LedshowYQ.PopView
                 this.screenInfo = screenInfo;
                 pin = ((ProgramInfoNode)node.Parent);
                 // The border group and the helper picture are shown only for protocol version 2.
-                if(screenInfo.Obj.potocol_version == 2)
+                if(screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     helperPicBox.Visible=true;
@@ -222,7 +223,7 @@ namespace LedshowYQ.PopView
                 GobalData.MainForm.MiddleView.AlphaValue = sensorType.transparency;
                 UpdateFontBtnFlatStyle();
 
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // Under protocol 2, showUnit 1 maps to item 0 (ug/m³) and any other value maps
                     // to item 1 (None). SaveToSensorType applies the reverse mapping.
@@ -510,7 +511,7 @@ namespace LedshowYQ.PopView
                     sensorType.y = (int)numUpDownY.Value;
                     sensorType.h = (int)numUpDownH.Value;
                 }
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // The combo index is inverted into showUnit: index 0 becomes 1, and anything
                     // else becomes 0. unitType keeps the raw index.
@@ -747,7 +748,7 @@ namespace LedshowYQ.PopView
         private void YB_Init_GeneralSensor_GeneralUnit(int potocol_version)
         {
             comboBoxSensorUnit.Items.Clear();
-            if (potocol_version == 2)
+            if (potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 comboBoxSensorUnit.Items.Add("ug/m³");
                 comboBoxSensorUnit.Items.Add(GobalData.allcatalog.GetString("None"));

@@ -25,6 +25,7 @@ using WMPLib;
 using System.Runtime.InteropServices;
 using GNU.Gettext;
 using GNU.Gettext.WinForms;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -111,7 +112,7 @@ namespace LedshowYQ.PopView
                 this.screenInfo = screenInfo;
 
 
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                 }
@@ -122,7 +123,7 @@ namespace LedshowYQ.PopView
                 GobalData.MainForm.MiddleView.OnIsShowVideo(false, null);
                 GobalData.MainForm.MiddleView.OnIsShowPictrue(true, this);
                 updating = true;
-                if (screenInfo.Obj.potocol_version == 2 && (screenInfo.Obj.screen_rotation == 90 || screenInfo.Obj.screen_rotation == 270))
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && (screenInfo.Obj.screen_rotation == 90 || screenInfo.Obj.screen_rotation == 270))
                 {
                     // The spinner limits are raised before their values are set below, because a
                     // NumericUpDown throws when given a value above its Maximum.
@@ -313,7 +314,7 @@ namespace LedshowYQ.PopView
                             pictrueUnitNode.display_effects = 0;
                             InitDisplaySpeed(500);
                             cmbDisplayEffects.Enabled = false;
-                            if (screenInfo.Obj.potocol_version == 2)
+                            if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                             {
                                 numUpDownStayTime.Enabled = true;
                                 numUpDownDisplaySpeed.Enabled = false;
@@ -328,7 +329,7 @@ namespace LedshowYQ.PopView
                         {
                             // Under protocol 2, effects 3 to 6 and 44 to 47 offer 4 speed steps.
                             // All other effects offer 16.
-                            if (screenInfo.Obj.potocol_version == 2 && ((pictrueUnitNode.display_effects >= 3 && pictrueUnitNode.display_effects <= 6) || (pictrueUnitNode.display_effects >= 44 && pictrueUnitNode.display_effects <= 47)))
+                            if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && ((pictrueUnitNode.display_effects >= 3 && pictrueUnitNode.display_effects <= 6) || (pictrueUnitNode.display_effects >= 44 && pictrueUnitNode.display_effects <= 47)))
                             {
                                 InitDisplaySpeed(4);
                                 cmbDisplayEffects.Enabled = true;
@@ -370,7 +371,7 @@ namespace LedshowYQ.PopView
                         if (flName.Equals(".gif"))
                         {
                             cmbDisplayEffects.Enabled = false;
-                            if (screenInfo.Obj.potocol_version == 2)
+                            if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                             {
                                 numUpDownStayTime.Enabled = true;
                                 numUpDownDisplaySpeed.Enabled = false;
@@ -392,7 +393,7 @@ namespace LedshowYQ.PopView
                         // With no items, the full effect list is loaded. Protocol 2 starts at the
                         // last of the 16 speeds and other protocols start at the first.
                         InitDisplayEffects(true, screenInfo.Obj.device_type);
-                        if (screenInfo.Obj.potocol_version == 2)
+                        if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             InitDisplaySpeed(16);
                             numUpDownDisplaySpeed.SelectedIndex = 15;

@@ -4,6 +4,7 @@ using Alrerel.Xml;
 using LedshowYQ.Model;
 using Alrerel.DynamicallyPre;
 using LedshowYQ.Utils;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -104,7 +105,7 @@ namespace LedshowYQ.PopView
                 // 16-step list for the rest. Each list is rebuilt here and its default picked, and
                 // the stored speed is read back from the selection, so the model never holds a
                 // speed the list cannot show.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (effectIndex >= 3 && effectIndex <= 6 || effectIndex >= 44 && effectIndex <= 47)
                     {
@@ -132,7 +133,7 @@ namespace LedshowYQ.PopView
                 LedScreen.ChangePicMode(screenInfo.DisplayKey, effectIndex);
                 LedScreen.ChangePicStay(screenInfo.DisplayKey, pictureItem.stay_time);
 
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     // Other protocols shift the 1-based speed by 15 before sending it to the
                     // preview, so a stored speed of 1 is sent as 16.
@@ -230,7 +231,7 @@ namespace LedshowYQ.PopView
                     pictureItem.display_speed = numUpDownDisplaySpeed.SelectedIndex + 1;
                     string fileExtension = System.IO.Path.GetExtension(pictureItem.file_path);
 
-                    if (screenInfo.Obj.potocol_version != 2)
+                    if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                     {
                         LedScreen.ChangePicSpeed(screenInfo.DisplayKey, pictureItem.display_speed + 15);
                     }

@@ -18,6 +18,7 @@ namespace LedshowYQ.PopView
     using System.Windows.Forms;
     using log4net;
     using System.Reflection;
+using Ledshow.Controller;
 
     /// <summary>
     /// Editor panel for one picture window: adds image, rich text, Office and new text items to the
@@ -235,7 +236,7 @@ namespace LedshowYQ.PopView
                                 // Protocol 2 screens play a GIF by stay time, while older ones
                                 // play it by speed. That is why exactly one of the two inputs is
                                 // enabled.
-                                if (screenInfo.Obj.potocol_version == 2)
+                                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                                 {
                                     numUpDownStayTime.Enabled = true;
                                     numUpDownDisplaySpeed.Enabled = false;
@@ -249,7 +250,7 @@ namespace LedshowYQ.PopView
                             }
                             else
                             {
-                                if (screenInfo.Obj.potocol_version == 2)
+                                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                                 {
                                     // Effects 3–6 and 44–47 use a short 4-step speed list. All
                                     // other effects on protocol 2 default to the slowest of 16
@@ -297,7 +298,7 @@ namespace LedshowYQ.PopView
                         GobalData.MainForm.programSaved = false;
                         // Older protocols receive the speed offset by 15: index 0 is sent as 16.
                         // Protocol 2 receives the raw 1-based speed, remapped below.
-                        if (screenInfo.Obj.potocol_version != 2)
+                        if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                         {
                             #region 4k及以下的2.5没有备屏操作，图片窗口显示点击操作
                             if (fileExt.Equals(".rtfx") || fileExt.Equals(".rtf") || fileExt.Equals(".rtxt"))
@@ -565,7 +566,7 @@ namespace LedshowYQ.PopView
                 this.OnAddDisplayControl(picType, true);
                 GobalData.MainForm.programSaved = false;
                 int currentNewIndex = 0;
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     InitDisplaySpeed(16);
                     numUpDownDisplaySpeed.SelectedIndex = 0;

@@ -11,6 +11,7 @@ using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using LedshowYQ.UtilsView;
 using Alrerel.DynamicallyPre;
+using Ledshow.Controller;
 namespace LedshowYQ.PopView
 {
     public partial class PictureView1 : UserControl
@@ -74,7 +75,7 @@ namespace LedshowYQ.PopView
                 // Protocol 2 uses a 4-level speed list for effects 3..6 and 44..47 and a 16-level
                 // list for all others. Older protocols always use 16 levels and start at the first
                 // one.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // These two ranges recur throughout this file as the effects that get the
                     // short 4-level list and the remapped device speeds.
@@ -103,7 +104,7 @@ namespace LedshowYQ.PopView
                 updating = true;
                 // Older protocols shift the 1-based speed by 15 before handing it to the preview,
                 // e.g. index 0 becomes 16.
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     //文本类型类 txf文件的文件格式为1
                     itemIndex = LedScreen.AddTxtItem(screenInfo.DisplayKey,
@@ -247,7 +248,7 @@ namespace LedshowYQ.PopView
                     updating = false;
                     // The effect is read again from the combo box here rather than from
                     // item.display_effects. For this call both come from the same selection.
-                    if (screenInfo.Obj.potocol_version != 2)
+                    if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                     {
                         //文本类型类 txf文件的文件格式为1
                         itemIndex = LedScreen.AddTxtItem(screenInfo.DisplayKey,
@@ -364,7 +365,7 @@ namespace LedshowYQ.PopView
                 this.InitDisplaySpeed(16);
                 this.numUpDownDisplaySpeed.SelectedIndex = 0;
                 updating = false;
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     //文本类型类 txf文件的文件格式为1
                     itemIndex = LedScreen.AddTxtItem(screenInfo.DisplayKey,
@@ -477,7 +478,7 @@ namespace LedshowYQ.PopView
                     item.display_effects = (int)UtiltsHelper.OnDisplayEffectNameGetEffectIndex(this.cmbDisplayEffects.SelectedItem.ToString(), 0);
                 updating = true;
 
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         //20181209-增加判断横向流动和竖向流动，如果不是流动则速度给到16级
                         if (item.display_effects >= 3 && item.display_effects <= 6
@@ -515,7 +516,7 @@ namespace LedshowYQ.PopView
                 // to 14..17 for every effect here, with no check on the effect range. Values of
                 // 5..16 pass through unchanged.
                 int speed = item.display_speed;
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     //文本类型类 txf文件的文件格式为1
                     itemIndex = LedScreen.AddTxtItem(screenInfo.DisplayKey,
@@ -816,7 +817,7 @@ namespace LedshowYQ.PopView
                     this.cmbDisplayEffects.SelectedIndex = 1;
                     item.display_effects = 0;
                     this.cmbDisplayEffects.Enabled = false;
-                    if (screenInfo.Obj.potocol_version == 2)
+                    if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         this.numUpDownStayTime.Enabled = true;
                         this.numUpDownDisplaySpeed.Enabled = false;
@@ -829,7 +830,7 @@ namespace LedshowYQ.PopView
                 }
                 else
                 {
-                    if (screenInfo.Obj.potocol_version == 2)
+                    if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         //20181209-增加判断横向流动和竖向流动，如果不是流动则速度给到16级
                         if (item.display_effects >= 3 && item.display_effects <= 6
@@ -882,7 +883,7 @@ namespace LedshowYQ.PopView
                 if (suffix.Equals(".gif"))
                 {
                     this.cmbDisplayEffects.Enabled = false;
-                    if (screenInfo.Obj.potocol_version == 2)
+                    if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         this.numUpDownStayTime.Enabled = true;
                         this.numUpDownDisplaySpeed.Enabled = false;
@@ -893,7 +894,7 @@ namespace LedshowYQ.PopView
                         this.numUpDownDisplaySpeed.Enabled = true;
                     }
                 }
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     // Uses the same +15 offset as when the item was added, so preview speeds stay
                     // consistent.

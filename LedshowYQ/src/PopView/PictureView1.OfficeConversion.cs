@@ -13,6 +13,7 @@ using LedshowYQ.Model;
 using Alrerel.Xml;
 using Microsoft.Office.Interop.Word;
 using YBObjectPreview;
+using Ledshow.Controller;
 using Excel = Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;
 using Aspose.Words;
@@ -46,7 +47,7 @@ namespace LedshowYQ.PopView
                         // screen only ever shows the picture now selected.
                         LedScreen.RemoveActiveItem(screenInfo.DisplayKey);
                         int index;
-                        if (screenInfo.Obj.potocol_version != 2)
+                        if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                         {
                             uint key = screenInfo.DisplayKey;
                             string programID = pin.Obj.unique_identifier;

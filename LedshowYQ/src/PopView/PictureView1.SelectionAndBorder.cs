@@ -13,6 +13,7 @@ using LedshowYQ.UtilsView;
 using System.Runtime.InteropServices;
 using LedshowYQ.Model;
 using XPTable.Models;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -250,7 +251,7 @@ namespace LedshowYQ.PopView
 
 
                         }
-                        if (this.screenInfo.Obj.potocol_version == 2)
+                        if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             int speed = pu.display_speed;
                             // Effects 3 to 6 and 44 to 47 offer only four speed steps under
@@ -376,7 +377,7 @@ namespace LedshowYQ.PopView
                                 numUpDownStayTime.Value = item.stay_time;
                             }
                         }
-                    if (this.screenInfo.Obj.potocol_version == 2)
+                    if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         if ((efficeIndex >= 3 && efficeIndex <= 6) || (efficeIndex >= 44 && efficeIndex <= 47))
                         {
@@ -801,7 +802,7 @@ namespace LedshowYQ.PopView
                             this.cmbDisplayEffects.Enabled = false;
                             
                             item.display_effects = 0;
-                            if(this.screenInfo.Obj.potocol_version==2)
+                            if(this.screenInfo.Obj.potocol_version==(int)Protocol_G2.Protocol_Second)
                             {
                                 this.numUpDownStayTime.Enabled = true;
                                 this.numUpDownDisplaySpeed.Enabled = false;
@@ -815,7 +816,7 @@ namespace LedshowYQ.PopView
                         }
                         else
                         {
-                            if (this.screenInfo.Obj.potocol_version == 2)
+                            if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                             {
                                 if ((item.display_effects >= 3 && item.display_effects <= 6) || (item.display_effects >= 44 && item.display_effects <= 47))
                                 {
@@ -865,7 +866,7 @@ namespace LedshowYQ.PopView
                         if (ext.Equals(".gif"))
                         {
                             cmbDisplayEffects.Enabled = false;
-                            if (this.screenInfo.Obj.potocol_version == 2)
+                            if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                             {
                                 this.numUpDownStayTime.Enabled = true;
                                 this.numUpDownDisplaySpeed.Enabled = false;
@@ -876,7 +877,7 @@ namespace LedshowYQ.PopView
                                 this.numUpDownDisplaySpeed.Enabled = true;
                             }
                         }
-                        if (this.screenInfo.Obj.potocol_version == 2)
+                        if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             // This is the same speed mapping as in OnSetting and must be kept in
                             // step with it, otherwise the preview speed differs depending on which

@@ -26,6 +26,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Alrerel.Utils;
 using CCWin;
+using Ledshow.Controller;
 
 #endregion
 
@@ -164,7 +165,7 @@ namespace LedshowYQ.PopView
                 logger.Info("6");
                 // Background colour, music and volume exist only under protocol version 2. Under
                 // any other version the group is hidden and its controls are not loaded.
-                if (potocol_version == 2)
+                if (potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     bgGroupBox.Visible = true;
                     audioNode = null;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Threading;
+using Ledshow.Controller;
 
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
@@ -103,7 +104,7 @@ namespace LedshowYQ.PopView
                 pin = (ProgramInfoNode)(node.Parent);
                 // With protocol version 2 the colourful-border group is shown and the
                 // unit-coefficient box is hidden. Other versions do the reverse further down.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                 }
@@ -175,7 +176,7 @@ namespace LedshowYQ.PopView
                 // and the catch below then leaves updating set to true.
                 comboBoxSensorType.SelectedIndex = sensorType.sensor_type;
                 comboBoxSensorUnit.SelectedIndex = sensorType.unitType;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     labCorrection.Text = GobalData.allcatalog.GetString("Correction");
                     numUpDownCorrection.Maximum = 5;
@@ -712,7 +713,7 @@ namespace LedshowYQ.PopView
             {
                 // Only protocol version 2 allows a fractional correction. Other versions keep
                 // whole steps of 1 within -5..5.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     numUpDownCorrection.Maximum = 5;
                     numUpDownCorrection.Minimum = -5;
@@ -746,7 +747,7 @@ namespace LedshowYQ.PopView
                 {
                     return;
                 }
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     numUpDownCorrection.DecimalPlaces = skinDecimalPlaces.SelectedIndex;
                     double v = 1 / Math.Pow(10, skinDecimalPlaces.SelectedIndex);

@@ -8,6 +8,7 @@ using LedshowYQ.Model;
 using LedshowYQ.BrireLix;
 using System.Xml;
 using Alrerel.Utils.Helper;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -59,7 +60,7 @@ namespace LedshowYQ.PopView
             // port text below.
             if (st.device_type >= 8280 && st.device_type <= 42768)
             {
-                st.potocol_version = 2;
+                st.potocol_version = (int)Protocol_G2.Protocol_Second;
                 st.tcp_port = 80;
                 st.udp_port = 10001;
             }
@@ -103,7 +104,7 @@ namespace LedshowYQ.PopView
                     lab_screen_network_communication.Text = GobalData.allcatalog.GetString("Network Communication:") + " " + GobalData.allcatalog.GetString("Server mode") + (st.tls_communication == 1 ? " TLS" : "");
                     // When server_ip is empty, the port comes from the application config instead
                     // of the screen. FTP details are shown only for protocol 1 devices.
-                    lab_screen_network_communication.Text += "    " + GobalData.allcatalog.GetString("Server Port") + ": " + (string.IsNullOrEmpty(st.server_ip) ? GobalData.AppSoftConfigInfo.Server_Port : st.server_port) + "    " + (st.potocol_version != 2 ? GobalData.allcatalog.GetString("FTP server IP address") + ": " + st.ftp_ip + "    " + GobalData.allcatalog.GetString("FTP Port:") + " " + st.ftp_port : "");
+                    lab_screen_network_communication.Text += "    " + GobalData.allcatalog.GetString("Server Port") + ": " + (string.IsNullOrEmpty(st.server_ip) ? GobalData.AppSoftConfigInfo.Server_Port : st.server_port) + "    " + (st.potocol_version != (int)Protocol_G2.Protocol_Second ? GobalData.allcatalog.GetString("FTP server IP address") + ": " + st.ftp_ip + "    " + GobalData.allcatalog.GetString("FTP Port:") + " " + st.ftp_port : "");
                 }
                 else if (st.network_mode == 4)
                 {

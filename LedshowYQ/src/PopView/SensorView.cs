@@ -16,6 +16,7 @@ using LedshowYQ.Preview.ColorComBox;
 using LedshowYQ.UtilsView;
 using LedshowYQ.Utils;
 using LedshowYQ.Model;
+using Ledshow.Controller;
 
 #endregion
 
@@ -286,7 +287,7 @@ namespace LedshowYQ.PopView {
 
                 // Both branches give the same mapping: list index 0 (with unit) gives showUnit 1,
                 // and any other index gives 0.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (comboBoxSensorUnit.SelectedIndex == 0)
                     {
@@ -448,7 +449,7 @@ namespace LedshowYQ.PopView {
         {
             comboBoxSensorAddr.Items.Clear();
             string str_addr = GobalData.allcatalog.GetString("Port");
-            if (potocol_version != 2)
+            if (potocol_version != (int)Protocol_G2.Protocol_Second)
             {
                 comboBoxSensorAddr.Items.Add(str_addr + " 1");
             }
@@ -481,7 +482,7 @@ namespace LedshowYQ.PopView {
             string wind_pressure = GobalData.allcatalog.GetString("Atmospheric pressure");
             string pm2_5 = GobalData.allcatalog.GetString("PM 2.5");
             string pm10 = GobalData.allcatalog.GetString("PM 10");
-            if (potocol_version == 2)
+            if (potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 comboBoxSensorType.Items.Add(wind_spend);
                 comboBoxSensorType.Items.Add(wind_direction);
@@ -511,7 +512,7 @@ namespace LedshowYQ.PopView {
             {
                 // PM types offer realtime and average readings, except under protocol 2, which
                 // offers realtime only.
-                if (potocol_version == 2)
+                if (potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
 
                     comboBoxSensorUnit.Items.Add(GobalData.allcatalog.GetString("Realtime") + "(ug/m3)");

@@ -13,6 +13,7 @@ using LedshowYQ.Model;
 using LedshowYQ.Utils;
 using Alrerel.DynamicallyPre;
 using Alrerel.Utils.Helper;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -130,7 +131,7 @@ namespace LedshowYQ.PopView
                 
                 // The border group is shown only for screens using protocol version 2. The border
                 // unit below is still loaded or created for other versions.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     this.borderGroupBox.Visible = true;
                 }
@@ -216,7 +217,7 @@ namespace LedshowYQ.PopView
                     // the create handlers.
                     if (((pt.display_effects > 2) && (pt.display_effects <= 6)) || ((pt.display_effects >= 44) && (pt.display_effects <= 47)))
                     {
-                        if (screenInfo.Obj.potocol_version == 2)
+                        if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             this.InitDisplaySpeed(4);
                         }
@@ -244,7 +245,7 @@ namespace LedshowYQ.PopView
                 {
                     // With no items on a protocol-2 screen, the speed defaults to the second level
                     // and the stay time is cleared.
-                    if (screenInfo.Obj.potocol_version == 2)
+                    if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         this.numUpDownDisplaySpeed.SelectedIndex = 1;
                         this.numUpDownStayTime.Value = 0;
@@ -666,7 +667,7 @@ namespace LedshowYQ.PopView
                         {
                             // .rtxt files are registered with the preview only on protocol-2
                             // screens. On other screens retIndex keeps its previous value.
-                            if (screenInfo.Obj.potocol_version == 2)
+                            if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                             {
                                 if (((pt.display_effects >= 2) && (pt.display_effects <= 6)) || ((pt.display_effects >= 44) && (pt.display_effects <= 47)))
                                 {
@@ -770,7 +771,7 @@ namespace LedshowYQ.PopView
                 int selectCmbIdx = 0;
                 // The speed sent to the preview stays 0 on a protocol-2 screen when the effect has
                 // no 4-level mapping.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (((pt.display_effects >= 2) && (pt.display_effects <= 6)) || ((pt.display_effects >= 44) && (pt.display_effects <= 47)))
                     {
@@ -855,7 +856,7 @@ namespace LedshowYQ.PopView
 
                 int retIndex = 0;
                 int selectCmbIdx = 0;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (((pt.display_effects >= 2) && (pt.display_effects <= 6)) || ((pt.display_effects >= 44) && (pt.display_effects <= 47)))
                     {
@@ -956,7 +957,7 @@ namespace LedshowYQ.PopView
 
                 int retIndex = 0;
                 int selectCmbIdx = 0;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (((pt.display_effects >= 2) && (pt.display_effects <= 6)) || ((pt.display_effects >= 44) && (pt.display_effects <= 47)))
                     {
@@ -1048,7 +1049,7 @@ namespace LedshowYQ.PopView
 
                 int retIndex = 0;
                 int selectCmbIdx = 0;
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (((pt.display_effects >= 2) && (pt.display_effects <= 6)) || ((pt.display_effects >= 44) && (pt.display_effects <= 47)))
                     {
@@ -1203,7 +1204,7 @@ namespace LedshowYQ.PopView
                 // reset speed and stay time for the item being shown.
                 this.cmbDisplayEffects.SelectedItem = GobalData.allcatalog.GetString(UtiltsHelper.OnDisplayEffectIndexGetEffectName(pt.display_effects));
 
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (((pt.display_effects >= 2) && (pt.display_effects <= 6)) || ((pt.display_effects >= 44) && (pt.display_effects <= 47)))
                     {
@@ -1231,7 +1232,7 @@ namespace LedshowYQ.PopView
                 this.updating = false;
                 LedScreen.SetFocusItem(GobalData.MainForm.ScreenNode.DisplayKey, this.listBoxPicture.SelectedIndex);
                 LedScreen.ChangePicMode(GobalData.MainForm.ScreenNode.DisplayKey, pt.display_effects);
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     // Example: on a screen other than protocol 2, stored speed 3 is sent as 18.
                     LedScreen.ChangePicSpeed(GobalData.MainForm.ScreenNode.DisplayKey, pt.display_speed + 15);
@@ -1333,7 +1334,7 @@ namespace LedshowYQ.PopView
                             this.numUpDownStayTime.Value = pt.stay_time;
                         }
                     }
-                    if (screenInfo.Obj.potocol_version == 2)
+                    if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                     {
                         // On protocol-2 screens, effects 3–6 and 44–47 get 4 levels with the
                         // second preselected. Other effects get 16 levels with the last one
@@ -1365,7 +1366,7 @@ namespace LedshowYQ.PopView
                     pt.stay_time = (int)this.numUpDownStayTime.Value;
                     LedScreen.ChangePicMode(this.screenInfo.DisplayKey, curDispEffects);
                     LedScreen.ChangePicStay(this.screenInfo.DisplayKey, pt.stay_time);
-                    if (screenInfo.Obj.potocol_version != 2)
+                    if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                     {
                         // Example: speed 1 is sent as 16 on a screen other than protocol 2.
                         LedScreen.ChangePicSpeed(this.screenInfo.DisplayKey, 15 + pt.display_speed);
@@ -1402,7 +1403,7 @@ namespace LedshowYQ.PopView
                     // added.
                     if (curDispEffects >= 44 && curDispEffects <= 47)
                     {
-                        if (screenInfo.Obj.potocol_version == 2)
+                        if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             this.InitDisplaySpeed(4);
                         }
@@ -1415,7 +1416,7 @@ namespace LedshowYQ.PopView
                     }
                     else if (curDispEffects >= 3 && curDispEffects <= 6)
                     {
-                        if (screenInfo.Obj.potocol_version == 2)
+                        if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             this.InitDisplaySpeed(4);
                         }
@@ -1496,7 +1497,7 @@ namespace LedshowYQ.PopView
                 {
                     PictureUnitType pt = this.pictureType.Items[this.selectedIndex];
                     pt.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
-                    if (screenInfo.Obj.potocol_version != 2)
+                    if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                     {
                         LedScreen.ChangePicSpeed(this.screenInfo.DisplayKey, 15 + pt.display_speed);
                     }
@@ -1885,7 +1886,7 @@ namespace LedshowYQ.PopView
                                 pt.stay_time = firstUnit.stay_time;
                             }
                             
-                            if (screenInfo.Obj.potocol_version != 2)
+                            if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                             {
                                 // Example: first item speed 2 is sent to all items as 17 on a
                                 // screen other than protocol 2.

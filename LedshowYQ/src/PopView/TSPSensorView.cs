@@ -1,6 +1,7 @@
 using CCWin.SkinControl;
 using GNU.Gettext.WinForms;
 using Alrerel.DynamicallyPre;
+using Ledshow.Controller;
 using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
@@ -887,7 +888,7 @@ namespace LedshowYQ.PopView
 
                 pin = (ProgramInfoNode)node.Parent;
 
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     helperPicBox.Visible = true;
@@ -982,7 +983,7 @@ namespace LedshowYQ.PopView
                 // With protocol 2, unit index 0 means showUnit=1 and index 1 means none.
                 // Correction runs from -100 to 100 in steps of 1 and precision is locked; 1/10^0 =
                 // 1.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (sensorType.showUnit == 1)
                     {
@@ -1270,7 +1271,7 @@ namespace LedshowYQ.PopView
                 }
                 // The unit index turns into showUnit the opposite way round from the selection:
                 // index 0 gives 1 and index 1 gives 0.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (comboBoxSensorUnit.SelectedIndex == 0)
                     {

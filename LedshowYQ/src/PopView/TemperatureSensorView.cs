@@ -19,6 +19,7 @@ namespace LedshowYQ.PopView
     using System.Runtime.InteropServices;
     using System.Threading;
     using System.Windows.Forms;
+using Ledshow.Controller;
 
     public class TemperatureSensorView : UserControl
     {
@@ -813,7 +814,7 @@ namespace LedshowYQ.PopView
                 pin = (ProgramInfoNode)node.Parent;
 
                 // Only protocol 2 screens get the border group and the help picture.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     helperPicBox.Visible = true;
@@ -930,7 +931,7 @@ namespace LedshowYQ.PopView
                 UpdateControlEnable();
                 // The area struct is rebuilt from the node, which now holds the corrected values.
                 sensorArea = UtiltsHelper.OnCreateSensorStruct(sensorNode, this.screenInfo.Obj.potocol_version);
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     labCorrection.Text = GobalData.allcatalog.GetString("Correction");
                     numUpDownCorrection.DecimalPlaces = 1;

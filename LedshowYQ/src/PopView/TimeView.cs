@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using log4net;
 using Alrerel.DynamicallyPre;
 using Alrerel.Xml;
+using Ledshow.Controller;
 using static Alrerel.DynamicallyPre.LedAreaInfo;
 using LedshowYQ.Utils;
 using LedshowYQ.UtilsView;
@@ -94,7 +95,7 @@ namespace LedshowYQ.PopView
 
                 // The border group is shown only for protocol version 2; for other versions it
                 // stays hidden.
-                if (this.screenInfo.Obj.potocol_version == 2)
+                if (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                 }
@@ -117,7 +118,7 @@ namespace LedshowYQ.PopView
 
                 // On protocol version 2 with a 90 or 270 degree rotation, the screen's width and
                 // height swap roles for the area. So X and W are limited by h, and Y and H by w.
-                if ((this.screenInfo.Obj.potocol_version == 2) && ((this.screenInfo.Obj.screen_rotation == ScreenRotationState.CLOCKWISE_CIRCUMFERENTIAL_ANGLE90)
+                if ((this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second) && ((this.screenInfo.Obj.screen_rotation == ScreenRotationState.CLOCKWISE_CIRCUMFERENTIAL_ANGLE90)
                          || (this.screenInfo.Obj.screen_rotation == ScreenRotationState.CLOCKWISE_CIRCUMFERENTIAL_ANGLE270)))
                 {
                     numUpDownX.Maximum = screenInfo.Obj.h;
@@ -457,7 +458,7 @@ namespace LedshowYQ.PopView
                 // A position and size pair that would overflow the screen is rejected, and the
                 // spinners are put back to the last stored values. Setting them again fires
                 // OnLocationSizeChanged.
-                bool rotated = (this.screenInfo.Obj.potocol_version == 2) && ((this.screenInfo.Obj.screen_rotation == ScreenRotationState.CLOCKWISE_CIRCUMFERENTIAL_ANGLE90)
+                bool rotated = (this.screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second) && ((this.screenInfo.Obj.screen_rotation == ScreenRotationState.CLOCKWISE_CIRCUMFERENTIAL_ANGLE90)
                          || (this.screenInfo.Obj.screen_rotation == ScreenRotationState.CLOCKWISE_CIRCUMFERENTIAL_ANGLE270));
                 int limitW = rotated ? screenInfo.Obj.h : screenInfo.Obj.w;
                 int limitH = rotated ? screenInfo.Obj.w : screenInfo.Obj.h;

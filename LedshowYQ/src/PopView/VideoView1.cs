@@ -24,6 +24,7 @@ using Alrerel.Utils.Helper;
 using LedshowYQ.Utils;
 using log4net;
 using GNU.Gettext.WinForms;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -230,7 +231,7 @@ namespace LedshowYQ.PopView
                 // The border box, the webcast button and the rotate button are enabled only for
                 // protocol version 2 screens. The width and original-ratio buttons are disabled in
                 // both branches.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     this.borderGroupBox.Visible = true;
                     this.webcastToolStripButton.Enabled = true;

@@ -17,6 +17,7 @@ using LedshowYQ.Utils;
 using LedshowYQ.BrireLix;
 using log4net;
 using LedshowYQ.Properties;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -129,7 +130,7 @@ namespace LedshowYQ.PopView
                 this.programNode = (ProgramInfoNode)node.Parent;
                 // Only protocol version 2 screens get the border group and network video. Rotation
                 // is enabled only for them, and the ratio buttons stay disabled either way.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     webcastToolStripButton.Enabled = true;

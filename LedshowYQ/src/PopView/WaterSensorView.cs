@@ -15,6 +15,7 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Globalization;
 using CCWin.SkinControl;
+using Ledshow.Controller;
 
 namespace LedshowYQ.PopView
 {
@@ -137,7 +138,7 @@ namespace LedshowYQ.PopView
                 this.pin = (ProgramInfoNode)node.Parent;
                 // The border group is shown only for protocol version 2. Correction and precision
                 // rules also differ by version further down.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                 }
@@ -224,7 +225,7 @@ namespace LedshowYQ.PopView
                 // In protocol 2 the correction steps by one unit of the last shown digit. With
                 // precision 1 the increment is 0.1. Precision is capped at 1 and the unit
                 // coefficient is hidden.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     labCorrection.Text = GobalData.allcatalog.GetString("Correction");
                     numUpDownCorrection.DecimalPlaces = (int)this.numUpDownDecimalPlaces.Value;
@@ -721,7 +722,7 @@ namespace LedshowYQ.PopView
                 {
                     return;
                 }
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     numUpDownCorrection.DecimalPlaces = (int)numUpDownDecimalPlaces.Value;
                     double increment = 1 / Math.Pow(10, (double)this.numUpDownDecimalPlaces.Value);

@@ -16,6 +16,7 @@ using log4net;
 using GNU.Gettext.WinForms;
 using System.Data;
 using System.IO;
+using Ledshow.Controller;
 using static Alrerel.DynamicallyPre.LedAreaInfo;
 using System.Runtime.InteropServices;
 using LedshowYQ.Model;
@@ -345,7 +346,7 @@ namespace LedshowYQ.PopView
                 }
                 // The border group is shown only for protocol version 2. The border data below is
                 // still loaded or created for other versions.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                 }
@@ -583,7 +584,7 @@ namespace LedshowYQ.PopView
                 }
 
                 //* 特效
-                if (screenInfo.Obj.potocol_version == 2 && ((pictureType.display_effects >= 3 && pictureType.display_effects <= 6) || (pictureType.display_effects >= 44 && pictureType.display_effects <= 47)))
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && ((pictureType.display_effects >= 3 && pictureType.display_effects <= 6) || (pictureType.display_effects >= 44 && pictureType.display_effects <= 47)))
                 {
                     InitDisplaySpeed(4);
                     cmbDisplayEffects.Enabled = true;
@@ -1523,7 +1524,7 @@ namespace LedshowYQ.PopView
                 this.numUpDownDisplaySpeed.Enabled = tempDisplayEffects != 2;
 
                 /*天气速度特殊处理*/
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // With protocol 2, changing to an effect with 4 speeds resets the speed to 2,
                     // and changing to any other effect resets it to 16. With other protocols the
@@ -1550,7 +1551,7 @@ namespace LedshowYQ.PopView
                 LedScreen.ChangePicMode(screenInfo.DisplayKey, tempDisplayEffects);
                 LedScreen.ChangePicStay(screenInfo.DisplayKey, pictureType.stay_time);
                 #region
-                if (screenInfo.Obj.potocol_version != 2)
+                if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
                 {
                     // With other protocols the preview speed is offset by 15, so speed 1 is sent
                     // as 16.
@@ -1611,7 +1612,7 @@ namespace LedshowYQ.PopView
             //* 改变内存值
             pictureType.display_speed = numUpDownDisplaySpeed.SelectedIndex + 1;
 #region 发送命令
-            if (screenInfo.Obj.potocol_version != 2)
+            if (screenInfo.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)
             {
                 LedScreen.ChangePicSpeed(screenInfo.DisplayKey, pictureType.display_speed + 15);
             }

@@ -11,6 +11,7 @@ using System.IO;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
 using LedshowYQ.Preview.ColorComBox;
+using Ledshow.Controller;
 using UtiltsHelper = LedshowYQ.Utils.UtiltsHelper;
 
 namespace LedshowYQ.PopView
@@ -139,7 +140,7 @@ namespace LedshowYQ.PopView
                 this.screenInfo = screenInfo;
                 pin = (Model.ProgramInfoNode)node.Parent;
 
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     helperPicBox.Visible = true;
@@ -250,7 +251,7 @@ namespace LedshowYQ.PopView
                 {
                     comboBoxSensorUnit.SelectedIndex = sensorType.showUnit;
                 }
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     labCorrection.Text = GobalData.allcatalog.GetString("Correction");
                     numUpDownCorrection.DecimalPlaces = (int)numUpDownDecimalPlaces.Value;
@@ -540,7 +541,7 @@ namespace LedshowYQ.PopView
 
 
                 // Both protocol branches map unit index 0 to showUnit 1 and any other index to 0.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (comboBoxSensorUnit.SelectedIndex == 0)
                     {
@@ -894,7 +895,7 @@ namespace LedshowYQ.PopView
             try
             {
                 if (updating) { return; }
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     numUpDownCorrection.DecimalPlaces = (int)numUpDownDecimalPlaces.Value;
 

@@ -3,6 +3,7 @@ namespace LedshowYQ.PopView
     using CCWin.SkinControl;
     using GNU.Gettext.WinForms;
     using Alrerel.DynamicallyPre;
+using Ledshow.Controller;
     using static Alrerel.DynamicallyPre.LedAreaInfo;
     using Alrerel.Utils.Helper;
     using Alrerel.Xml;
@@ -163,7 +164,7 @@ namespace LedshowYQ.PopView
                 pin = ((ProgramInfoNode)node.Parent);
                 // Only protocol version 2 screens offer the colourful border group and the helper
                 // picture; other versions hide both.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     helperPicBox.Visible = true;
@@ -522,7 +523,7 @@ namespace LedshowYQ.PopView
                 }
                 // With protocol 2, showUnit is 1 only for list index 0. With other versions, index
                 // 0 also gives 1 and any index of 1 or more gives 0.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (comboBoxSensorUnit.SelectedIndex == 0)
                     {
@@ -851,7 +852,7 @@ namespace LedshowYQ.PopView
                 {
                     return;
                 }
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     numUpDownCorrection.DecimalPlaces = (int)numUpDownDecimalPlaces.Value;
                     double decimalPlaces = 1 / Math.Pow(10, (double)numUpDownDecimalPlaces.Value);

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using log4net;
 using Alrerel.DynamicallyPre;
+using Ledshow.Controller;
 using static Alrerel.DynamicallyPre.LedAreaInfo;
 using Alrerel.Utils.Helper;
 using Alrerel.Xml;
@@ -180,7 +181,7 @@ namespace LedshowYQ.PopView
                 pin = (ProgramInfoNode)node.Parent;
 
                 // The border group and helper icon are shown only for protocol version 2.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     borderGroupBox.Visible = true;
                     helperPicBox.Visible = true;
@@ -300,7 +301,7 @@ namespace LedshowYQ.PopView
                 // Under protocol 2 the correction takes one decimal step of 0.1 within -5 to 5,
                 // precision is capped at 1, and the unit coefficient is hidden. Other protocols
                 // use whole-number correction and up to 4 decimal places.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     labCorrection.Text = GobalData.allcatalog.GetString("Correction");
 
@@ -595,7 +596,7 @@ namespace LedshowYQ.PopView
                 // showUnit is 1 when a unit is shown. Under protocol 2, indexes 0 and 1 (m/s,
                 // KM/H) show it and index 2 ("None") hides it. Other protocols show it only for
                 // index 0.
-                if (screenInfo.Obj.potocol_version == 2)
+                if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     sensorType.showUnit = comboBoxSensorUnit.SelectedIndex > 1 ? 0 : 1;
                 }

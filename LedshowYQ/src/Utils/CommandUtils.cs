@@ -15,6 +15,7 @@ using System.ServiceModel;
 using System.Management;
 using System.Linq;
 using System.Xml;
+using Ledshow.Controller;
 
 using LedshowYQ.Model;
 using LedshowYQ.GlobalView;
@@ -88,7 +89,7 @@ namespace LedshowYQ.Utils
                         screensendinfo.ScreenInfo = curscreennode;
                         screensendinfo.Hwnd = new IntPtr(MessageHdl);
                         srt_std_Object.Potocol_Ver = curscreennode.Obj.potocol_version;//2，3.0协议
-                        if (curscreennode.Obj.potocol_version == 2)//3.0协议
+                        if (curscreennode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)//3.0协议
                         {
                             srt_std_Object.dwhand_2th = IntPtr.Zero;
                             string szerrormessage = "";
@@ -188,7 +189,7 @@ namespace LedshowYQ.Utils
             {
                 try
                 {
-                    if (curscreennode.Obj.potocol_version == 2)//3.0协议
+                    if (curscreennode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)//3.0协议
                     {
                         if (srt_std_Object.dwhand_2th != IntPtr.Zero && (nLoginMode == (int)Packet.LoginPurpose.FOREGROUND || nLoginMode == (int)Packet.LoginPurpose.BACKGROUND))
                         {

@@ -14,6 +14,7 @@ using log4net;
 using LedshowYQ.Utils;
 using LedshowYQ;
 using System.Threading;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -39,7 +40,7 @@ namespace LedshowYQ.Utils
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);	//链接控制卡...
                 string ipAddress = "";
                 sResault = string.Format(sFormat, sOperating + " ......");	//置号中……
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string mainIP = "";
                     int mainPort = 0;
@@ -203,7 +204,7 @@ namespace LedshowYQ.Utils
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);	//链接控制卡...
                 string ipAddress = "";
                 sResault = string.Format(sFormat, sOperating + " ......");
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string mainIP = "";
                     int mainPort = 0;
@@ -329,7 +330,7 @@ namespace LedshowYQ.Utils
                 screensendinfo.ScreenInfo.Obj.timezone = "GMT" + (GobalData.AppSoftConfigInfo.Timezone < 0.0 ? "+" : "-") + GobalData.AppSoftConfigInfo.Timezone;
 
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);	//链接控制卡...
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // Default zone, sent unchanged when Timezone is 4444 or when a fractional
                     // offset has no entry below.

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UIA.Utils;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -37,7 +38,7 @@ namespace LedshowYQ.Utils
 
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 //第二代节目发送方式
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string mainip = "";
                     int mainport = 0;
@@ -400,7 +401,7 @@ namespace LedshowYQ.Utils
 
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 //第二代节目发送方式
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string mainip = "";
                     int mainport = 0;

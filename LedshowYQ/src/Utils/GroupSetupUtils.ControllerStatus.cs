@@ -11,6 +11,7 @@ using log4net;
 using System.Collections;
 using Aspose.Words;
 using LeshowSecondCommand;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -88,7 +89,7 @@ namespace LedshowYQ.Utils
                 LedCardAppInfo ledcard_app_info = new LedCardAppInfo();
                 // Only potocol_version 2 takes the second-generation path. Any other value falls
                 // through to the older TCP login.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string tIPv6 = "";
                     int tPort = 0;
@@ -237,7 +238,7 @@ namespace LedshowYQ.Utils
                 string message = "";
                 fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string tIPv6 = "";
                     int tPort = 0;
@@ -473,7 +474,7 @@ namespace LedshowYQ.Utils
         /// </summary>
         public bool OnReboot(ScreenSendInfo screensendinfo)
         {
-            if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+            if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 string tIPv6 = "";
                 int tPort = 0;
@@ -520,7 +521,7 @@ namespace LedshowYQ.Utils
 
                 fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string tIPv6 = "";
                     int tPort = 0;
@@ -652,7 +653,7 @@ namespace LedshowYQ.Utils
                 string viewID = GobalData.allcatalog.GetString("Check") + GobalData.allcatalog.GetString("Log Info");
                 fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string tIPv6 = "";
                     int tPort = 0;

@@ -17,6 +17,7 @@ using System.Threading;
 using log4net;
 using log4net.Appender;
 using System.Security.Cryptography.X509Certificates;
+using Ledshow.Controller;
 
 
 namespace LedshowYQ.Utils
@@ -103,7 +104,7 @@ namespace LedshowYQ.Utils
 
                 // Protocol version 2 talks to the controller through a login handle (dwhand).
                 // Every other version uses the socket command session and an FTP upload.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     #region 获取IP
                     String ip = "";

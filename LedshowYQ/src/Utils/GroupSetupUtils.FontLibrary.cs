@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using UIA.Utils;
 using LedshowYQ.BrireLix;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -41,7 +42,7 @@ namespace LedshowYQ.Utils
                             dispMessage, 0, null);
                 // Only protocol version 2 controllers do any work here; any other version reports
                 // the start message, runs the font query and returns false.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string login_ip = "";
                     int login_port = 0;
@@ -195,7 +196,7 @@ namespace LedshowYQ.Utils
                 dispMessage = actionName + "...";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                             dispMessage, 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string login_ip = "";
                     int login_port = 0;
@@ -303,7 +304,7 @@ namespace LedshowYQ.Utils
             {
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                     GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string main_ip = "";
                     int main_port = 0;
@@ -412,7 +413,7 @@ namespace LedshowYQ.Utils
                 dispMessage = String.Format(messageFormat, actionName + " ......");
                 
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     //修改udp 身份认证标识
                     string barcode;
@@ -529,7 +530,7 @@ namespace LedshowYQ.Utils
                    GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 dispMessage = String.Format(messageFormat, actionName + " ......");
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string main_ip = "";
                     int main_port = 0;

@@ -7,6 +7,7 @@ using LedshowCommand;
 using System.Runtime.InteropServices;
 using System.Net.NetworkInformation;
 using System.IO;
+using Ledshow.Controller;
 using Global=LedshowYQ.GobalData;
 using System.Security.Cryptography.X509Certificates;
 using LedshowYQ.BrireLix;
@@ -52,7 +53,7 @@ namespace LedshowYQ.Utils
                 // Protocol version 2 is the second-generation controller, driven through
                 // NetCommSecondGeneration. Any other value takes the first-generation UDP
                 // broadcast path further down.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String rawSources, signCA;
                     // Every second-generation UDP command is preceded by a freshly signed stamp.

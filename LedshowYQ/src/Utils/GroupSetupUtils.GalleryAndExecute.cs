@@ -22,6 +22,7 @@ using LedshowYQ.Model;
 using DALLANO.SerialComm;
 using System.Data.SqlClient;
 using LedshowCommand;
+using Ledshow.Controller;
 
 using System.Collections.Concurrent;
 using LedshowYQ.BrireLix;
@@ -48,7 +49,7 @@ namespace LedshowYQ.Utils
                 strInfo = string.Format(messageFormat, upFile + " ......");
                 // Only protocol version 2 does any work; for other versions ret stays false and
                 // the method reports failure without touching the controller.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String udp_time_stamp;
                     // The UDP stamp and signature must be set before OnGetMainIPPort and
@@ -158,7 +159,7 @@ namespace LedshowYQ.Utils
                 string fileList = "";
 
                 strInfo = string.Format(messageFormat, verify+ " ......");
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String udp_time_stamp;
                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udp_time_stamp, true);
@@ -262,7 +263,7 @@ namespace LedshowYQ.Utils
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
                 strInfo = string.Format(messageFormat, dwonload + " ......");
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String udp_time_stamp;
                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udp_time_stamp, true);
@@ -342,7 +343,7 @@ namespace LedshowYQ.Utils
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
                 strInfo = string.Format(messageFormat, dwonload + " ......");
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String udp_time_stamp;
                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udp_time_stamp, true);
@@ -451,7 +452,7 @@ namespace LedshowYQ.Utils
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
                 strInfo = string.Format(messageFormat, query + " ......");
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String udp_time_stamp;
                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udp_time_stamp, true);
@@ -576,7 +577,7 @@ namespace LedshowYQ.Utils
                                 path_share = "/{0}/onbonbx/schedules";
                                 // The send handle is passed only for protocol version 2; other
                                 // versions get a zero pointer.
-                                return OnScreenSwitch(ScreenSendInfo, path_xml, path_share, ScreenSendInfo.ScreenInfo.Obj.potocol_version == 2 ? ScreenSendInfo.ScreenInfo.SendHandle : (System.IntPtr)0);
+                                return OnScreenSwitch(ScreenSendInfo, path_xml, path_share, ScreenSendInfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second ? ScreenSendInfo.ScreenInfo.SendHandle : (System.IntPtr)0);
                             }
                         case LedCommThreadType.PlayProgram:
                             {

@@ -11,6 +11,7 @@ using System.Threading;
 using DALLANO.SerialComm;
 using System.Collections.Concurrent;
 using UIA.Utils;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -486,7 +487,7 @@ namespace LedshowYQ.Utils
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
                 // Only protocol version 2 is handled. For any other version, false is returned and
                 // no status is reported.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     int restartsec = 5;
                     int maxsec = 16;//最长等待控制器启动的时间
@@ -615,7 +616,7 @@ namespace LedshowYQ.Utils
 
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     int ret = -1;
                     string ipaddress = "";

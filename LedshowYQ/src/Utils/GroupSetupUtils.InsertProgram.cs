@@ -11,6 +11,7 @@ namespace LedshowYQ.Utils
     using LedshowYQ.Utils;
     using System.Threading;
     using UIA.Utils;
+using Ledshow.Controller;
 
     public partial class GroupSetupUtils : ITask
     {
@@ -39,7 +40,7 @@ namespace LedshowYQ.Utils
             {
                 // Protocol version 2 uses the second-generation library. The handle comes from
                 // net_login, and there is no screen lock or resume step.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string strip = "";
                     int port = 0;
@@ -903,7 +904,7 @@ namespace LedshowYQ.Utils
                 logger.ErrorFormat("OnPlayProgram >> ERROR>{0:s}", e.Message);
                 message = string.Format(strFormat, GobalData.allcatalog.GetString("File send failed!"));
                 // Protocol version 2 returns here with no message, no net_logout and no resume.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     return false;
                 }

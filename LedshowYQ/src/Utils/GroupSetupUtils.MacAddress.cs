@@ -12,6 +12,7 @@ using LedshowYQ.BrireLix;
 using LeshowSecondCommand;
 using UIA.Utils;
 using Alrerel.Xml;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -33,7 +34,7 @@ namespace LedshowYQ.Utils
 
             try
             {
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string mainip;
                     int mainport;
@@ -209,7 +210,7 @@ namespace LedshowYQ.Utils
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, stateInfo, 0, null);
 
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String mainIp;
                     int mainPort;
@@ -355,7 +356,7 @@ namespace LedshowYQ.Utils
 
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, stateInfo, 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string stamp = "";
                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out  stamp, true);

@@ -9,6 +9,7 @@ using LedshowYQ.BrireLix;
 using Alrerel.Xml;
 using XSer;
 using log4net;
+using Ledshow.Controller;
 
 
 namespace LedshowYQ.Utils
@@ -41,7 +42,7 @@ namespace LedshowYQ.Utils
                 string sendInfos = "";
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 //如果是2.0的控制器
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;

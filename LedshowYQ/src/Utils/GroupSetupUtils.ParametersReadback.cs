@@ -11,6 +11,7 @@ using System.Runtime.InteropServices;
 using LedshowCommand;
 using System.Windows.Forms;
 using Alrerel.Xml;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -41,7 +42,7 @@ namespace LedshowYQ.Utils
                 if (repCount >= 0)
                     this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String ip = "";
                     Int32 port = 0;
@@ -179,7 +180,7 @@ namespace LedshowYQ.Utils
                             // On this protocol the UDP port is always set to 10000.
                             // potocol_version is pinned to 2.
                             screensendinfo.ScreenInfo.Obj.udp_port = 10000;
-                            screensendinfo.ScreenInfo.Obj.potocol_version = 2;
+                            screensendinfo.ScreenInfo.Obj.potocol_version = (int)Protocol_G2.Protocol_Second;
                             screensendinfo.ScreenInfo.Obj.fold_type = cinfo.fold_type;
                             screensendinfo.ScreenInfo.Obj.tls_file_verify = cinfo.screen_file_verify_switch;
 
@@ -499,7 +500,7 @@ namespace LedshowYQ.Utils
             {
                 LedNetPropertyInfo propertyValInfo = new LedNetPropertyInfo();
                 var ret = false;
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String ip = "";
                     Int32 port = 0;

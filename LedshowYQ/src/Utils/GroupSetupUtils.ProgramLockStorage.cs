@@ -10,6 +10,7 @@ using LedshowYQ.BrireLix;
 using LedshowCommand;
 using System.Threading;
 using LeshowSecondCommand;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -32,7 +33,7 @@ namespace LedshowYQ.Utils
             uint nTCPSocketConnection = 0;
             try
             {
-                if(screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if(screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     int iret = -1;
                     string ip = "";
@@ -235,7 +236,7 @@ namespace LedshowYQ.Utils
             {
                 showTextFormat = string.Format(showNameFormat, GobalData.allcatalog.GetString("Working with TCP connection to control card..."));
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, showTextFormat, 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Collections;
 using LedshowYQ.BrireLix;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -27,7 +28,7 @@ namespace LedshowYQ.Utils
             try
             {
                 #region 二代模式
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string host = "";
                     int tcpport = 0;
@@ -921,7 +922,7 @@ namespace LedshowYQ.Utils
             {
                 logger.ErrorFormat("OnPlayProgram >> ERROR>{0:s}", ex.Message);
                 sFunInfo = String.Format(stmp, GobalData.allcatalog.GetString("File send failed!"));
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     RaiseEvtUpdateUI(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sFunInfo, 0);
                     return false;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Text;
 using System.Xml;
 using System.Threading;
+using Ledshow.Controller;
 
 using LedshowYQ.BrireLix;
 using LedshowCommand;
@@ -50,7 +51,7 @@ namespace LedshowYQ.Utils
 
                 // Protocol version 2 uses the newer handle-based API. Every other value goes
                 // through the first-generation TCP command set.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string emc_ip_addr_main = "";
                     int emc_port_main = 0;

@@ -15,6 +15,7 @@ using System.Xml;
 using UIA.Utils;
 using XSer;
 using LedshowYQ.Utils;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -41,7 +42,7 @@ namespace LedshowYQ.Utils
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, (screensendinfo.ScreenInfo.Obj.ip), GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
                 #region sync
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     #region get main ip port  
                     string ip = "";
@@ -241,7 +242,7 @@ namespace LedshowYQ.Utils
 
                 #region sync
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     #region get main ip port  
                     string ip = "";

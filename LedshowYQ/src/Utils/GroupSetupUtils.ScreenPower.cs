@@ -7,6 +7,7 @@ using UIA.Utils;
 using LedshowYQ.BrireLix;
 using GNU.Gettext;
 using LedshowCommand;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -36,7 +37,7 @@ namespace LedshowYQ.Utils
                 this.fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 // Protocol version 2 uses the second-generation library with an explicit login
                 // handle; any other value falls through to the first-generation path.
-                if (2 == screensendinfo.ScreenInfo.Obj.potocol_version)       //第二代通讯协议
+                if ((int)Protocol_G2.Protocol_Second == screensendinfo.ScreenInfo.Obj.potocol_version)       //第二代通讯协议
                 {
                     string ComIp = "";
                     int ComPort = 0;

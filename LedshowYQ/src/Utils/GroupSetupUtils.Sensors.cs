@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -251,7 +252,7 @@ namespace LedshowYQ.Utils
                 bool isOk = false;
                 fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string netip = "";
                     int netport = 0;
@@ -379,7 +380,7 @@ namespace LedshowYQ.Utils
                 bool isOk = false;
                 fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string netip = "";
                     int netport = 0;
@@ -528,7 +529,7 @@ namespace LedshowYQ.Utils
                 fl.Invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip,
                   GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string netip = "";
                     int netport = 0;
@@ -639,7 +640,7 @@ namespace LedshowYQ.Utils
             uint pConnHandle = 0;
             try
             {
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string netip = "";
                     int netport = 0;

@@ -15,6 +15,7 @@ using Alrerel.Utils;
 using ComponentFactory.Krypton.Toolkit;
 using LedshowYQ;
 using LeshowSecondCommand;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -74,7 +75,7 @@ namespace LedshowYQ.Utils
                 // replies.
                 if (!(result > 0))
                 {
-                    screensendinfo.ScreenInfo.Obj.potocol_version = 2;
+                    screensendinfo.ScreenInfo.Obj.potocol_version = (int)Protocol_G2.Protocol_Second;
                 }
                 else
                 {
@@ -122,7 +123,7 @@ namespace LedshowYQ.Utils
                 // Each second-generation write below is preceded by a new stamp and signature. The
                 // stamp request passes true only before the first write and false before the later
                 // ones, so the order of these blocks matters.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String data;
                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out data, true);

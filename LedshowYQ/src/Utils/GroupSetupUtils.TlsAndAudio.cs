@@ -14,6 +14,7 @@ using LeshowSecondCommand;
 using Alrerel.DBUtils;
 using Alrerel.Xml;
 using System.Security.Cryptography.X509Certificates;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -55,7 +56,7 @@ namespace LedshowYQ.Utils
                 log = string.Format(log_format, tital_type + " ......");
                 // Only protocol-2 controllers are handled; any other version skips straight to the
                 // failure report.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;
@@ -357,7 +358,7 @@ namespace LedshowYQ.Utils
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 string compileType = "";
                 log = string.Format(log_format, tital_type + " ......");
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;
@@ -434,7 +435,7 @@ namespace LedshowYQ.Utils
             try
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;
@@ -518,7 +519,7 @@ namespace LedshowYQ.Utils
             try
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;
@@ -588,7 +589,7 @@ namespace LedshowYQ.Utils
             try
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;
@@ -661,7 +662,7 @@ namespace LedshowYQ.Utils
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 log = string.Format(log_format, tital_type + " ......");
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     // The UDP stamp is signed with the configured communication certificate before
                     // the controller address is looked up.

@@ -5,6 +5,7 @@ using System;
 using System.Text;
 using UIA.Utils;
 using XSer;
+using Ledshow.Controller;
 using static XSer.XSer_YQ;
 
 namespace LedshowYQ.Utils{
@@ -30,7 +31,7 @@ namespace LedshowYQ.Utils{
                 // failure or 100% on success.
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     int error = -1;
 
@@ -162,7 +163,7 @@ namespace LedshowYQ.Utils{
                 string retmeg = "";
 
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ipaddress = "";
                     int port = 0;
@@ -354,7 +355,7 @@ namespace LedshowYQ.Utils{
                 string retmeg = "";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ipaddress = "";
                     int port = 0;
@@ -457,7 +458,7 @@ namespace LedshowYQ.Utils{
                 string retmeg = "";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)/////////第二代
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)/////////第二代
                 {
                     string ipaddress = "";
                     int port = 0;
@@ -601,7 +602,7 @@ namespace LedshowYQ.Utils{
                 uint handlecmd = 0;
                 string retmeg = "";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     int error = -1;
                     string ipaddress = "";

@@ -8,6 +8,7 @@ using System.Data;
 using log4net;
 using System.Net.Sockets;
 using LeshowSecondCommand;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils {
     public partial class GroupSetupUtils : ITask {
@@ -36,7 +37,7 @@ namespace LedshowYQ.Utils {
                 message = string.Format(messageFormat, messagePrefix + " ......");
                 // Controllers with potocol_version 2 are driven with signed second-generation
                 // commands. All others fall through to the broadcast path further down.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2) {
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second) {
                     string udpStamp;
                     // Before every command the code requests a fresh UDP stamp, signs it with the
                     // communication certificate, and installs it with set_udp_stamp. Each command

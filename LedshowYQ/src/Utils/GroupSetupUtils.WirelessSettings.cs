@@ -8,6 +8,7 @@ using LedshowYQ.Language;
 using LedshowYQ.Utils;
 using LeshowSecondCommand;
 using UIA.Utils;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -42,7 +43,7 @@ namespace LedshowYQ.Utils
 
                 // A protocol_version of 2 selects the signed second-generation commands. Any other
                 // value falls back to the broadcast command set.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     /************************************第二代************************************/
                     string udp_stamp;
@@ -150,7 +151,7 @@ namespace LedshowYQ.Utils
                 ////开始控制
                 outstr = string.Format(fmt, strHeader + " ......");
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string udp_stamp;
                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udp_stamp, true);
@@ -311,7 +312,7 @@ namespace LedshowYQ.Utils
                 ////开始控制
                 outstr = string.Format(fmt, strHeader + " ......");
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string udp_stamp;
                     OnGetUdpStamp(screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, out udp_stamp, true);
@@ -425,7 +426,7 @@ namespace LedshowYQ.Utils
             {
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
                 outstr = string.Format(fmt, strHeader + " ......");
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     int hv_net = -1;
                     String connected_ip = "";
@@ -513,7 +514,7 @@ namespace LedshowYQ.Utils
 
                 ////开始控制
                 outstr = string.Format(fmt, strHeader + " ......");
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                                         int hv_net = -1;
                     String connected_ip = "";
@@ -639,7 +640,7 @@ namespace LedshowYQ.Utils
                 string fonts = "";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     String connected_ip = "";
                     int connected_port = 0;

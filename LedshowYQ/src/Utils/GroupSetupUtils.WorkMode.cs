@@ -2,6 +2,7 @@ using LedshowCommand;
 using LedshowYQ.BrireLix;
 using System;
 using UIA.Utils;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -29,7 +30,7 @@ namespace LedshowYQ.Utils
                 // Protocol version 2 controllers go through the second-generation native API with
                 // an explicit login and logout; every other version uses the TCP command session
                 // in cmdUtils.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     int resultCode = -1;
                     string ip = "";
@@ -135,7 +136,7 @@ namespace LedshowYQ.Utils
                 uint hForCmd = 0u;
                 string loginMessage = "";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     int resultCode = -1;
                     string ip = "";
@@ -250,7 +251,7 @@ namespace LedshowYQ.Utils
                 uint hForCmd = 0u;
                 string message = "";
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;

@@ -15,6 +15,7 @@ using System.Xml;
 using Alrerel.DBUtils;
 using System.Data;
 using LedshowYQ.BrireLix;
+using Ledshow.Controller;
 
 
 namespace LedshowYQ.Utils
@@ -83,7 +84,7 @@ namespace LedshowYQ.Utils
                 string backMessage = "";
                 // Protocol version 2 cards use the second-generation handle API; every other
                 // version goes through cmdUtils with a numeric dwhand.
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;                    
@@ -258,7 +259,7 @@ namespace LedshowYQ.Utils
 
                 CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);
 
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                    
                     string ip = "";
@@ -552,7 +553,7 @@ namespace LedshowYQ.Utils
                 LedshowCommand.return_type backValue = new LedshowCommand.return_type();
                 string backMessage2 = "";                
                 CommShowNoticeMessage(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString("Connection card") + "...", 0, null);                
-                if (screensendinfo.ScreenInfo.Obj.potocol_version == 2)
+                if (screensendinfo.ScreenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     string ip = "";
                     int port = 0;

@@ -13,6 +13,7 @@ namespace LedshowYQ.Utils
     using LedshowYQ.BrireLix;
     using System.Runtime.InteropServices;
     using System.Linq;
+using Ledshow.Controller;
 
     public class VideoConvertUtils
     {
@@ -207,7 +208,7 @@ namespace LedshowYQ.Utils
                 }
                 // This protocol and device pair skips every remaining check, including size and
                 // special lists.
-                if ((screen.potocol_version == 2) && (screen.device_type == 0x2958))
+                if ((screen.potocol_version == (int)Protocol_G2.Protocol_Second) && (screen.device_type == 0x2958))
                 {
                     return 0;
                 }

@@ -16,6 +16,7 @@ using log4net;
 using Alrerel.Utils;
 using Aspose.Words;
 using YBObjectPreview;
+using Ledshow.Controller;
 
 namespace LedshowYQ.Utils
 {
@@ -221,7 +222,7 @@ namespace LedshowYQ.Utils
                     // whatever ports the supplied screen carried.
                     if (newST.device_type >= 8280 && newST.device_type <= 42768)
                     {
-                        screen.potocol_version = 2;
+                        screen.potocol_version = (int)Protocol_G2.Protocol_Second;
                         screen.tcp_port = 80;
                         screen.udp_port = 10001;
                     }
@@ -627,7 +628,7 @@ namespace LedshowYQ.Utils
             // add 协议版本 2022-04-16 
             if (deviceType >= 8280 && deviceType <= 42768)
             {
-                screenST.potocol_version = 2;
+                screenST.potocol_version = (int)Protocol_G2.Protocol_Second;
                 screenST.tcp_port = 80;
                 screenST.udp_port = 10001;
             }
@@ -777,7 +778,7 @@ namespace LedshowYQ.Utils
             // add 协议版本 2022-04-16 
             if (st.device_type >= 8280 && st.device_type <= 42768)
             {
-                st.potocol_version = 2;
+                st.potocol_version = (int)Protocol_G2.Protocol_Second;
                 st.tcp_port = 80;
                 st.udp_port = 10001;
             }

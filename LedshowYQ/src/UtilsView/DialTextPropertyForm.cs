@@ -16,6 +16,7 @@ using LedshowYQ.PopView;
 using LedshowYQ.Preview.ColorComBox;
 using LedshowYQ.Utils;
 using log4net;
+using Ledshow.Controller;
 
 namespace LedshowYQ.UtilsView
 {
@@ -603,7 +604,7 @@ namespace LedshowYQ.UtilsView
 				UpdateFontBtnFlatStyle();
 				UpdateControlEnable();
 				// With protocol version 2 the date and weekday parts cannot be switched on or off.
-				if (screenInfo.Obj.potocol_version == 2)
+				if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
 				{
 					chkBoxYMD.Enabled = false;
 					chkBoxWeek.Enabled = false;

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using LedshowYQ.Model;
+using Ledshow.Controller;
 
 namespace LedshowYQ.UtilsView
 {
@@ -267,7 +268,7 @@ namespace LedshowYQ.UtilsView
             LedshowYQ.Model.AnimationNode animation = (LedshowYQ.Model.AnimationNode)node;
             // Particle animations are previewed only for protocol version 2; for any other version
             // nothing is added.
-            if (screenSN.Obj.potocol_version == 2)
+            if (screenSN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 int direction = GobalData.OnGetAnimationDirection(animation.Obj.direction);
                 Alrerel.DynamicallyPre.LedScreen.AddParticleObj(screenSN.DisplayKey, pin.Obj.unique_identifier, animation.Obj.unique_identifier, "",
@@ -287,7 +288,7 @@ namespace LedshowYQ.UtilsView
             LedshowYQ.Model.ColorTextNode colortext = (LedshowYQ.Model.ColorTextNode)node;
             // Colourful text is previewed only for protocol version 2. For other versions neither
             // the area nor its borders are added.
-            if (screenSN.Obj.potocol_version == 2)
+            if (screenSN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 Alrerel.DynamicallyPre.LedScreen.AddPicObj(screenSN.DisplayKey, pin.Obj.unique_identifier, colortext.Obj.unique_identifier,
                                 colortext.Obj.x, colortext.Obj.y, colortext.Obj.x + colortext.Obj.w, colortext.Obj.y + colortext.Obj.h, (float)(colortext.Obj.transparency / 100.0),
@@ -410,7 +411,7 @@ namespace LedshowYQ.UtilsView
         {
             LedshowYQ.Model.DynamicNode dynamicnode = (LedshowYQ.Model.DynamicNode)node;
 
-            if (screenSN.Obj.potocol_version == 2)
+            if (screenSN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 Alrerel.DynamicallyPre.LedScreen.AddPicObj(screenSN.DisplayKey, pin.Obj.unique_identifier, dynamicnode.Obj.unique_identifier,
                                             dynamicnode.Obj.x, dynamicnode.Obj.y, dynamicnode.Obj.x + dynamicnode.Obj.w, dynamicnode.Obj.y + dynamicnode.Obj.h, (float)(dynamicnode.Obj.transparency / 100.0),
@@ -457,7 +458,7 @@ namespace LedshowYQ.UtilsView
         {
             LedshowYQ.Model.TTSNode ttsnode = (LedshowYQ.Model.TTSNode)node;
 
-            if (screenSN.Obj.potocol_version == 2)
+            if (screenSN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 foreach (Alrerel.Xml.TTSUnitType item in ttsnode.Obj.Items)
                 {
@@ -525,7 +526,7 @@ namespace LedshowYQ.UtilsView
         {
             LedshowYQ.Model.JsonNode jsonNode = (LedshowYQ.Model.JsonNode)node;
 
-            if (screenSN.Obj.potocol_version == 2)
+            if (screenSN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
             {
                 Alrerel.DynamicallyPre.LedScreen.AddPicObj(screenSN.DisplayKey, pin.Obj.unique_identifier, jsonNode.Obj.unique_identifier,
                                             jsonNode.Obj.x, jsonNode.Obj.y, jsonNode.Obj.x + jsonNode.Obj.w, jsonNode.Obj.y + jsonNode.Obj.h,

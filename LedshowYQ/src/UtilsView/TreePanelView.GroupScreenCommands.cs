@@ -8,6 +8,7 @@ using Alrerel.DynamicallyPre;
 using Alrerel.Xml;
 using Alrerel.Utils;
 using LedshowYQ.GlobalView;
+using Ledshow.Controller;
 
 namespace LedshowYQ.UtilsView
 {
@@ -873,7 +874,7 @@ namespace LedshowYQ.UtilsView
                 if (tn.Tag is ScreenNode)
                 {
                     ScreenNode ybScreen = (ScreenNode)tn.Tag;
-                    if (ybScreen.Obj.potocol_version== 2)
+                    if (ybScreen.Obj.potocol_version== (int)Protocol_G2.Protocol_Second)
                     {//插播节目功能
                         items[10].Visible = true;
                         items[11].Visible = true;

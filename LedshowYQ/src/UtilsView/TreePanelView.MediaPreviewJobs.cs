@@ -21,6 +21,7 @@ using Alrerel.Utils;
 using Alrerel.DBUtils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Ledshow.Controller;
 
 namespace LedshowYQ.UtilsView
 {
@@ -363,7 +364,7 @@ namespace LedshowYQ.UtilsView
                     // On protocol 2, effects 2 to 6 and 44 to 47 remap speeds 1 to 4 onto 14 to
                     // 17. For example, speed 3 becomes 16. Other speeds and other effects pass
                     // through unchanged.
-                    if (screenSN.Obj.potocol_version == 2 && ((picUnit.display_effects >= 2 && picUnit.display_effects <= 6) 
+                    if (screenSN.Obj.potocol_version == (int)Protocol_G2.Protocol_Second && ((picUnit.display_effects >= 2 && picUnit.display_effects <= 6) 
                         || (picUnit.display_effects >= 44 && picUnit.display_effects <= 47)))
                     {
                         //FixHoldDefect
@@ -384,7 +385,7 @@ namespace LedshowYQ.UtilsView
                             speed = 17;
                         }
                     }
-                    else if (screenSN.Obj.potocol_version != 2)//old protocol
+                    else if (screenSN.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)//old protocol
                     {
                         // The old protocol offsets every speed by 15, so speed 3 is sent as 18.
                         speed = 15 + picUnit.display_speed;
@@ -439,7 +440,7 @@ namespace LedshowYQ.UtilsView
 
                     // The speed rules are the same as for the picture window: old protocol adds
                     // 15, and protocol 2 remaps speeds 1 to 4 for effects 2 to 6 and 44 to 47.
-                    if (screenSN.Obj.potocol_version != 2)//old protocol
+                    if (screenSN.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)//old protocol
                     {
                         LedScreen.AddTxtItem(screenSN.DisplayKey, pin.Obj.unique_identifier, pic.Obj.unique_identifier, fileFullPath,
                         picUnit.display_effects, 15 + picUnit.display_speed, picUnit.stay_time, 0, picUnit.bg_transparency, 0, 0, 0, 0);
@@ -500,7 +501,7 @@ namespace LedshowYQ.UtilsView
                 IntPtr p = Marshal.AllocHGlobal(size);//分配非托管内存空间
                 Marshal.StructureToPtr(dataPara, p, false);//将结构体a 从托管内存复制到 分配的非托管内存p所指的地方
 
-                if (screenSN.Obj.potocol_version != 2)//old protocol
+                if (screenSN.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)//old protocol
                 {
                     LedScreen.AddWeatherObj(screenSN.DisplayKey, pin.Obj.unique_identifier, pic.Obj.unique_identifier, pic.Obj.x, pic.Obj.y, pic.Obj.x + pic.Obj.w, pic.Obj.y + pic.Obj.h,
                 (float)(pic.Obj.transparency / 100.0), pic.Obj.z_order, p,
@@ -612,7 +613,7 @@ namespace LedshowYQ.UtilsView
             // Old protocol adds 15, so speed 2 becomes 17. On protocol 2 the 14 to 17 remap
             // applies here to effects 3 to 6 and 44 to 47. Effect 2 keeps its raw speed.
             int speed = weatherNode.Obj.display_speed;
-            if (screenSN.Obj.potocol_version != 2)//old protocol
+            if (screenSN.Obj.potocol_version != (int)Protocol_G2.Protocol_Second)//old protocol
             {
                 speed = 15 + weatherNode.Obj.display_speed;
             }

@@ -9,6 +9,7 @@ using log4net;
 using System.Xml.Linq;
 using System.ServiceModel;
 using LedshowCommand;
+using Ledshow.Controller;
 
 using Alrerel.Utils;
 using LedshowYQ.Model;
@@ -337,7 +338,7 @@ namespace LedshowYQ.UtilsView
                     // Clone and its separator stay enabled only when the screen's potocol_version
                     // is 2 and the video's clone_mode is not 2; every other panel type disables
                     // them unconditionally.
-                    if (screenNode.Obj.potocol_version != 2 || videoNode.Obj.clone_mode == 2)
+                    if (screenNode.Obj.potocol_version != (int)Protocol_G2.Protocol_Second || videoNode.Obj.clone_mode == 2)
                     {
                         items[6].Enabled = false;
                         items[7].Enabled = false;

@@ -20,6 +20,7 @@ using Alrerel.Xml;
 using Newtonsoft.Json;
 using System.Reflection;
 using LeshowSecondCommand;
+using Ledshow.Controller;
 
 namespace LedshowYQ.WIFIView
 {
@@ -590,7 +591,7 @@ namespace LedshowYQ.WIFIView
                         wifip = wifip.Replace("쳌", "");
                         temp = new ScreenType()
                         {
-                            potocol_version = 2
+                            potocol_version = (int)Protocol_G2.Protocol_Second
                         };
                         serverConfigCheckGroupBox.Visible = true;
                         oneServerCheckGroupBox.Visible = false;

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
+using Ledshow.Controller;
 
 namespace LedshowYQ.ftp
 {
@@ -208,7 +209,7 @@ namespace LedshowYQ.ftp
                         }
 
                         //分析边框节目
-                        if (FormPublicMethod.OnConvertInt32ToBool(fileProgramInfoNode.Obj.broder_enable) && ScreenNode.Obj.potocol_version == 2)
+                        if (FormPublicMethod.OnConvertInt32ToBool(fileProgramInfoNode.Obj.broder_enable) && ScreenNode.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                         {
                             IntPtr broderunit = NetCommSecondGeneration.create_broder();
                             for (int i = 0; i < fileProgramInfoNode.Children.Count; i++)
