@@ -1509,23 +1509,23 @@ namespace LedshowYQ.Utils
             {
                 byte[] ipArray = new byte[4];
                 int i = 0;
-                string[] array = IPAddress.Split(new char[] { '.' });
+                string[] ipParts = IPAddress.Split(new char[] { '.' });
                 i = 0;
-                foreach (string str in array)
+                foreach (string str in ipParts)
                 {
                     ipArray[i++] = Convert.ToByte(str);
                 }
                 byte[] maskArray = new byte[4];
-                string[] array2 = SubNetMask.Split(new char[] { '.' });
+                string[] maskParts = SubNetMask.Split(new char[] { '.' });
                 i = 0;
-                foreach (string str in array2)
+                foreach (string str in maskParts)
                 {
                     maskArray[i++] = Convert.ToByte(str);
                 }
                 byte[] gwArray = new byte[4];
-                string[] array3 = GateWay.Split(new char[] { '.' });
+                string[] gatewayParts = GateWay.Split(new char[] { '.' });
                 i = 0;
-                foreach (string str in array3)
+                foreach (string str in gatewayParts)
                 {
                     gwArray[i++] = Convert.ToByte(str);
                 }
@@ -2664,8 +2664,8 @@ namespace LedshowYQ.Utils
                 byte[] cipArray = new byte[] { 0, 0, 0, 0 };
                 if (wifiModel == (int)WIFIType.P2P)
                 {
-                    string[] array = ip.Split(new char[] { '.' });
-                    foreach (string str in array)
+                    string[] ipParts = ip.Split(new char[] { '.' });
+                    foreach (string str in ipParts)
                     {
                         cipArray[i2++] = Convert.ToByte(str);
                     }
@@ -2676,10 +2676,10 @@ namespace LedshowYQ.Utils
                 if (wifiModel == (int)WIFIType.P2P)
                 {
 
-                    string[] array2 = submark.Split(new char[] { '.' });
-                    foreach (string str2 in array2)
+                    string[] maskParts = submark.Split(new char[] { '.' });
+                    foreach (string str in maskParts)
                     {
-                        csubArray[i2++] = Convert.ToByte(str2);
+                        csubArray[i2++] = Convert.ToByte(str);
                     }
                 }
 
@@ -2688,10 +2688,10 @@ namespace LedshowYQ.Utils
                 byte[] cgateArray = new byte[] { 0, 0, 0, 0 };
                 if (wifiModel == (int)WIFIType.P2P)
                 {
-                    string[] array3 = gateway.Split(new char[] { '.' });
-                    foreach (string str3 in array3)
+                    string[] gatewayParts = gateway.Split(new char[] { '.' });
+                    foreach (string str in gatewayParts)
                     {
-                        cgateArray[i2++] = Convert.ToByte(str3);
+                        cgateArray[i2++] = Convert.ToByte(str);
                     }
                 }
 
