@@ -8,5 +8,7 @@ export MONO_IOMAP=all
 export FONTCONFIG_FILE="$PWD/stubs/fonts/fonts.conf"
 # the program and the controller library stand-in search for controllers on this machine only
 export LEDSHOW_BROADCAST_IP=127.0.0.1
-xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/bin/Debug/LedshowYQ.Tests.dll -parallel none "$@"
+# a home of the run's own: Mono's file dialogs open in the folder kept in ~/.mono/mwf_config, and
+# one that an earlier run left there and that is gone leaves them unable to open a typed path
+xunit="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+HOME="$(mktemp -d)" xvfb-run -a mono "$xunit" tests/bin/Debug/LedshowYQ.Tests.dll -parallel none "$@"
