@@ -82,8 +82,8 @@ namespace DALLANO.SerialComm
 				}
 
 				LogReply();
+				return result;
 			}
-			return result;
 		}
 
 		public byte[] SendAndReply(byte[] data, int msTimeout, MessagePair pair, int bufferSize=0, int delayMs=0)
@@ -110,8 +110,8 @@ namespace DALLANO.SerialComm
 				}
 
 				LogReply();
+				return result;
 			}
-			return result;
 		}
 
 		void Write(byte[] data, int bufferSize, int delayMs)
