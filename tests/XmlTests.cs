@@ -1,5 +1,6 @@
 using System.IO;
 using Alrerel.Xml;
+using LedshowYQ.BrireLix;
 using Xunit;
 using YBUIDesignControl_v2;
 
@@ -46,6 +47,17 @@ namespace LedshowYQ.Tests
             ClockType readClock = Assert.IsType<ClockType>(readProgram.Items[1]);
             Assert.Equal(64, readClock.x);
             Assert.Equal("#FFFF0000", readClock.hourhand_color);
+        }
+
+        [Fact]
+        public void TxFileReadsBackItsChipSubIdAndOrder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "xmltests");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "rxcs.xml"), "<Root_Screen/>");
+            File.WriteAllText(Path.Combine(dir, "tx.xml"), "<Root_Screen><Screen Chip_ID=\"5\" Chip_ID_Sub=\"2\" Chip_ID_Ord=\"1\"><Txc/><DPARA/></Screen></Root_Screen>");
+            TTx tx = TxcXmlTools.Get_Tx_Info(Path.Combine(dir, "rxcs.xml"), Path.Combine(dir, "tx.xml"));
+            Assert.Equal(new[] { 5, 2, 1 }, new int[] { tx.Chip_ID, tx.Chip_ID_Sub, tx.Chip_ID_Ord });
         }
 
         [Fact]

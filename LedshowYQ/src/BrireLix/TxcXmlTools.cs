@@ -82,11 +82,8 @@ namespace LedshowYQ.BrireLix
                         Tx.Scan = ((ushort)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_Scan, 16));
                         Tx.Conf_Num = ((ushort)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_Conf_Num, 0));
                         Tx.Chip_ID = ((ushort)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_Chip_ID, 0));
-                        // Chip_ID_Sub and Chip_ID_Ord read the same SO_Chip_ID attribute as
-                        // Chip_ID, so after loading all three hold the same value whatever the
-                        // file contains.
-                        Tx.Chip_ID_Sub = (ushort)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_Chip_ID, 0);
-                        Tx.Chip_ID_Ord = (ushort)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_Chip_ID, 0);
+                        Tx.Chip_ID_Sub = (ushort)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_Chip_ID_Sub, 0);
+                        Tx.Chip_ID_Ord = (ushort)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_Chip_ID_Ord, 0);
                         Tx.DA = ((byte)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_DA, 1));
                         Tx.OE = ((byte)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_OE, 0));
                         Tx.Red_Mux = ((byte)GobalData.GetXMLAttributeValue(screen_ele, TxcXmlString.SO_Red_MUX, 0));
