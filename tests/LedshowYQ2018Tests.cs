@@ -146,6 +146,26 @@ namespace LedshowYQ2018.Tests
             Assert.InRange((sends[2] - sends[0]).TotalSeconds, 1, 4);
         }
 
+        /// <summary>
+        /// A child removed from a database cell, row or condition display node (which take children)
+        /// takes its own data out of the unit; the node keeps its own.
+        /// </summary>
+        [Fact]
+        public void AChildRemovedFromADatabaseCellRowOrConditionTakesItsOwnDataOut()
+        {
+            foreach (AbstractTreeNode owner in new AbstractTreeNode[] { new DatabaseCellNode(), new DatabaseRowNode(), new DatabaseConditionDisplayNode() })
+            {
+                var unit = new DatabaseUnitType();
+                var child = new DatabaseColumnNode { Parent = owner };
+                owner.Parent = new DatabaseUnitNode(unit);
+                unit.Items.AddRange(new[] { owner.DataType, child.DataType });
+                owner.Children.Add(child);
+                owner.RemoveChildNode(child);
+                Assert.Empty(owner.Children);
+                Assert.Equal(new[] { owner.DataType }, unit.Items);
+            }
+        }
+
         [Fact]
         public void WithoutAProjectFileThereIsNoScreenToSend()
         {

@@ -66,11 +66,11 @@ namespace LedshowYQ2018.Model
         /// <param name="node">The node to remove.</param>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
-            // The parent's DataType must be a DatabaseUnitType, or the cast throws.
+            // A cell holds no list of its own, so the child's data is removed from the unit of this
+            // node's Parent, whose DataType must be a DatabaseUnitType, or the cast throws.
             Children.Remove(node);
-            DbSpecifyCellType temp = Obj;
-            DatabaseUnitType lpt = (DatabaseUnitType)node.Parent.DataType;
-            lpt.Items.Remove(temp);
+            DatabaseUnitType lpt = (DatabaseUnitType)Parent.DataType;
+            lpt.Items.Remove(node.DataType);
 
         }
 

@@ -56,16 +56,16 @@ namespace LedshowYQ2018.Model
         }
 
         /// <summary>
-        /// Removes the node from the tree and then removes this row's own Obj from the parent's
-        /// DatabaseUnitType item list. The cast throws if the parent's DataType is any other type.
+        /// Removes the node from the tree and then its data from the DatabaseUnitType item list of
+        /// this row's parent, as a row holds no list of its own. The cast throws if the parent's
+        /// DataType is any other type.
         /// </summary>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
 
             Children.Remove(node);
-            DbSpecifyRowType pt = this.Obj;
-            DatabaseUnitType dbUnit = (DatabaseUnitType)node.Parent.DataType;
-            dbUnit.Items.Remove(pt);
+            DatabaseUnitType dbUnit = (DatabaseUnitType)this.Parent.DataType;
+            dbUnit.Items.Remove(node.DataType);
         }
 
         public override string ToString()

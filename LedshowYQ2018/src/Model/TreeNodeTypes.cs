@@ -415,12 +415,11 @@ namespace LedshowYQ2018.Model
         /// </summary>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
-            // Removes this node's own data object from the parent DatabaseUnitType, not the
-            // child's; node.Parent must hold a DatabaseUnitType, or this throws.
+            // A condition display holds no list of its own, so the child's data object is removed
+            // from the DatabaseUnitType of this node's Parent, which must hold one, or this throws.
             this.Children.Remove(node);
-            ConditionDisplayType cty = this.Obj;
-            DatabaseUnitType gt = node.Parent.DataType as DatabaseUnitType;
-            gt.Items.Remove(cty);
+            DatabaseUnitType gt = this.Parent.DataType as DatabaseUnitType;
+            gt.Items.Remove(node.DataType);
         }
 
         public override string ToString()
