@@ -310,6 +310,26 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A child removed from a database cell, column, row or condition display node (which take
+        /// children) takes its own data out of the unit; the node keeps its own.
+        /// </summary>
+        [Fact]
+        public void AChildRemovedFromADatabaseCellColumnRowOrConditionTakesItsOwnDataOut()
+        {
+            foreach (AbstractTreeNode owner in new AbstractTreeNode[] { new DatabaseCellNode(), new DatabaseColumnNode(), new DatabaseRowNode(), new DatabaseConditionDisplayNode() })
+            {
+                var unit = new DatabaseUnitType();
+                var child = new DatabaseCellNode { Parent = owner };
+                owner.Parent = new DatabaseUnitNode(unit);
+                unit.Items.AddRange(new[] { owner.DataType, child.DataType });
+                owner.Children.Add(child);
+                owner.RemoveChildNode(child);
+                Assert.Empty(owner.Children);
+                Assert.Equal(new[] { owner.DataType }, unit.Items);
+            }
+        }
+
+        /// <summary>
         /// A speech area gets a unit with its text, voice, volume and times, which the saved project
         /// keeps; an emptied name is not taken, and deleting the unit takes it out of the area again.
         /// </summary>

@@ -32,14 +32,14 @@ namespace LedshowYQ.Model
         }
 
         /// <summary>
-        /// Like the sibling unit nodes: the child leaves the tree, and this node's own entity leaves
-        /// the list of the child's parent.
+        /// The child leaves the tree, and its entity leaves the list of the unit this cell belongs to,
+        /// as a cell holds no list of its own.
         /// </summary>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
             Children.Remove(node);
-            DatabaseUnitType owner = (DatabaseUnitType)node.Parent.DataType;
-            owner.Items.Remove(Obj);
+            DatabaseUnitType owner = (DatabaseUnitType)Parent.DataType;
+            owner.Items.Remove(node.DataType);
         }
 
         public override string ToString()

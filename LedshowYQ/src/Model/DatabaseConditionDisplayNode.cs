@@ -46,18 +46,16 @@ namespace LedshowYQ.Model
         }
 
         /// <summary>
-        /// This does not call the base method. It removes the child from the tree and then removes
-        /// this node's own condition object, not the child's, from the database unit owned by the
-        /// child's parent.
+        /// This does not call the base method. It removes the child from the tree and then the
+        /// child's object from the database unit this node belongs to, as a condition display
+        /// holds no list of its own.
         /// </summary>
         public override void RemoveChildNode(AbstractTreeNode node)
         {
             this.Children.Remove(node);
-            ConditionDisplayType conditionDisplayType = this.Obj;
-            // The cast fails unless the removed node's parent carries a DatabaseUnitType as its
-            // data type.
-            DatabaseUnitType databaseUnitType = (DatabaseUnitType)node.Parent.DataType;
-            databaseUnitType.Items.Remove(conditionDisplayType);
+            // The cast fails unless this node's parent carries a DatabaseUnitType as its data type.
+            DatabaseUnitType databaseUnitType = (DatabaseUnitType)this.Parent.DataType;
+            databaseUnitType.Items.Remove(node.DataType);
         }
 
         public override string ToString()
