@@ -352,7 +352,7 @@ namespace LedshowYQ.Tests
         /// screen's model), whose program the areas fill, to pyftpdlib, after Set parameters; its result and what the
         /// controller received in the send.
         /// </summary>
-        private bool OnSendNewScreen(Action<ProgramInfoNode> areas, out List<string> received)
+        private bool OnSendNewScreen(Action<ProgramInfoNode> areas, out List<string> received, bool insert = false)
         {
             int port = FreePort();
             using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344 })
@@ -365,7 +365,9 @@ namespace LedshowYQ.Tests
                     // as the README's walk-through: Set parameters gives the controller (256x128 at start) the screen's size
                     Assert.True(CommHelpers.Setup(notices).OnSendScreenParameters(new ScreenSendInfo { ScreenInfo = screen }, 0));
                     int before = controller.Received.Count;
-                    bool sent = CommHelpers.Setup(notices).OnPlayProgram(new ScreenSendInfo { ScreenInfo = screen }, new LedNetPropertyInfo { propertyVal = "emmc" });
+                    ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = screen };
+                    LedNetPropertyInfo disk = new LedNetPropertyInfo { propertyVal = "emmc" };
+                    bool sent = insert ? CommHelpers.Setup(notices).OnPlayInsertProgram(info, disk, 1, 0) : CommHelpers.Setup(notices).OnPlayProgram(info, disk);
                     received = controller.Received.Skip(before).ToList();
                     return sent;
                 }
@@ -427,6 +429,18 @@ namespace LedshowYQ.Tests
             int logout = received.FindIndex(line => line.StartsWith("UserLogout"));
             Assert.InRange(received.FindIndex(line => line.StartsWith("Conf_LockScreen") && line.EndsWith("mode=0")), 0, logout - 1);
             Assert.InRange(received.FindIndex(line => line.StartsWith("Program_Resume")), 0, logout - 1);
+        }
+
+        /// <summary>Insert Program: a send that fails after the controller's screen was locked (a program with no areas) unlocks the
+        /// screen and resumes the program before it logs out.</summary>
+        [Fact]
+        public void AFailedInsertedProgramUnlocksTheControllersScreenBeforeLoggingOut()
+        {
+            Assert.False(OnSendNewScreen(program => { }, out List<string> received, true));
+
+            int logout = received.FindLastIndex(line => line.StartsWith("UserLogout"));
+            Assert.InRange(received.FindLastIndex(line => line.StartsWith("Conf_LockScreen") && line.EndsWith("mode=0")), 0, logout - 1);
+            Assert.InRange(received.FindLastIndex(line => line.StartsWith("Program_Resume")), 0, logout - 1);
         }
 
         /// <summary>The renderer saves a time area's picture and dot matrix, which the send puts on the server beside the program.</summary>

@@ -908,13 +908,12 @@ using Ledshow.Controller;
                 {
                     return false;
                 }
-                // The session is logged out first. After that, resume and unlock are sent on the
-                // same dwhand.
-                GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
+                // Resume and unlock are sent on the open session, which is logged out after them.
                 addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                 ErrorMeg = e.Message;
                 succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                 succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
                 return false;
             }
             // Code 100 posts the final message for this screen. Early returns skip it because they
