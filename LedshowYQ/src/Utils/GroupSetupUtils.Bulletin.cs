@@ -355,13 +355,13 @@ namespace LedshowYQ.Utils
             }
             catch (Exception ex)
             {
-                // The catch logs out and then still sends an enable (1) on the same handler value.
+                // The catch sends an enable (1) on the open session and then logs out.
                 imsg = string.Format(format, GobalData.allcatalog.GetString("Playing bulletin failed!"));
-                GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                 ErrorMeg = ex.Message;
                 logger.ErrorFormat("OnSendBulletin >> ERROR>{0:s}", ex.Message);
                 succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                 return false;
             }
             if (succeeded)
@@ -530,10 +530,10 @@ namespace LedshowYQ.Utils
             catch (Exception ex)
             {
                 imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
-                GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                 fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                 ErrorMeg = ex.Message;
                 succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                 return false;
             }
             if (succeeded)
