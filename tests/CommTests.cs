@@ -153,6 +153,22 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>Sending a bulletin ends its session on the controller once the bulletins are enabled again.</summary>
+        [Fact]
+        public void SendBulletinLogsOutOfTheController()
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            {
+                ScreenSendInfo info = Screen();
+                info.ScreenInfo.Bulletins = new RootBulletin();
+                info.ScreenInfo.Bulletins.Items.Add(new BulletinType { is_checked = 1, name = "Notice", content = "Hello", font = "Microsoft YaHei", font_color = "#FFFFFF", bg_color = "#000000" });
+                Assert.True(CommHelpers.Setup(notices).OnSendBulletin(info));
+
+                Assert.StartsWith("Bulletin_Enable", controller.Received[controller.Received.Count - 2]);
+                Assert.StartsWith("UserLogout", controller.Received.Last());
+            }
+        }
+
         /// <summary>Locking the screen ends its session on the controller once the lock is done.</summary>
         [Fact]
         public void LockScreenLogsOutOfTheController()

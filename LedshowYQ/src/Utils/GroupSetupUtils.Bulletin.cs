@@ -343,6 +343,7 @@ namespace LedshowYQ.Utils
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                             return false;
                         }
+                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                     }
                     else
                     {
@@ -516,6 +517,7 @@ namespace LedshowYQ.Utils
                             fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, imsg, 0, null);
                             return false;
                         }
+                        GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                     }
                     else
                     {
