@@ -892,6 +892,25 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Copy and Paste on a dynamic, a network data and a colourful subtitle area add a second
+        /// area of its kind to the program.
+        /// </summary>
+        [Theory]
+        [InlineData("OnAddDynamic", "OnCopyDynamicClick", "OnPasterDynamicClick")]
+        [InlineData("OnAddJson", "OnCopyJsonClick", "OnPasterJsonClick")]
+        [InlineData("OnAddColorful", "OnCopyColorfulSubtitleClick", "OnPasterColorfulSubtitleClick")]
+        public void DynamicNetworkDataAndColorfulAreasArePasted(string add, string copy, string paste)
+        {
+            AddArea<UserControl>(main => typeof(LedshowYQMain).GetMethod(add, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), out AbstractTreeNode area);
+            ProgramInfoNode program = (ProgramInfoNode)area.Parent;
+
+            typeof(LedshowYQMain).GetMethod(copy).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty });
+            typeof(LedshowYQMain).GetMethod(paste).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(2, program.Children.Count(child => child.GetType() == area.GetType()));
+        }
+
+        /// <summary>
         /// The screen's bulletin: its panel puts the text, a speed and a font into the bulletin
         /// file; Advanced > Bulletin manage (after the password) shows them and its Cancel keeps
         /// the bulletin; the project saved and opened again shows them in the panel.

@@ -214,9 +214,10 @@ namespace LedshowYQ
 		{
 			ColorTextNode result = null;
 			MemoryStream memoryStream = System.Windows.Forms.Clipboard.GetAudioStream() as MemoryStream;
-			if (memoryStream != null)
+			if (memoryStream != null && this.copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(memoryStream.ToArray(), this.copiedClipboardBytes))
 			{
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				memoryStream = new MemoryStream(this.copiedClipboardBytes);
 				result = (binaryFormatter.Deserialize(memoryStream) as ColorTextNode);
 			}
 			return result;
@@ -241,6 +242,7 @@ namespace LedshowYQ
 			MemoryStream stream = new MemoryStream();
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 			binaryFormatter.Serialize(stream, area);
+			this.copiedClipboardBytes = stream.ToArray();
 			System.Windows.Forms.Clipboard.Clear();
 			System.Windows.Forms.Clipboard.SetData(DataFormats.Serializable, stream);
 			System.Windows.Forms.Clipboard.SetAudio(stream);
@@ -251,9 +253,10 @@ namespace LedshowYQ
 		{
 			DynamicNode result = null;
 			MemoryStream memoryStream = System.Windows.Forms.Clipboard.GetAudioStream() as MemoryStream;
-			if (memoryStream != null)
+			if (memoryStream != null && this.copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(memoryStream.ToArray(), this.copiedClipboardBytes))
 			{
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				memoryStream = new MemoryStream(this.copiedClipboardBytes);
 				result = (binaryFormatter.Deserialize(memoryStream) as DynamicNode);
 			}
 			return result;
@@ -413,6 +416,7 @@ namespace LedshowYQ
 			MemoryStream stream = new MemoryStream();
 			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 			binaryFormatter.Serialize(stream, area);
+			this.copiedClipboardBytes = stream.ToArray();
 			System.Windows.Forms.Clipboard.Clear();
 			System.Windows.Forms.Clipboard.SetData(DataFormats.Serializable, stream);
 			System.Windows.Forms.Clipboard.SetAudio(stream);
@@ -423,9 +427,10 @@ namespace LedshowYQ
 		{
 			JsonNode result = null;
 			MemoryStream memoryStream = System.Windows.Forms.Clipboard.GetAudioStream() as MemoryStream;
-			if (memoryStream != null)
+			if (memoryStream != null && this.copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(memoryStream.ToArray(), this.copiedClipboardBytes))
 			{
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				memoryStream = new MemoryStream(this.copiedClipboardBytes);
 				result = (binaryFormatter.Deserialize(memoryStream) as JsonNode);
 			}
 			return result;

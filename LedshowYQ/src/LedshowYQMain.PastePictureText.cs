@@ -28,6 +28,7 @@ namespace LedshowYQ {
             MemoryStream ms = new MemoryStream();
             BinaryFormatter bf = new BinaryFormatter();
             bf.Serialize(ms, picArea);
+            copiedClipboardBytes = ms.ToArray();
 
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, ms);
@@ -64,9 +65,9 @@ namespace LedshowYQ {
             PictureNode node = null;
 
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (ms != null) {
+            if (ms != null && copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(ms.ToArray(), copiedClipboardBytes)) {
                 BinaryFormatter bf = new BinaryFormatter();
-                ms.Position = 0; // Mono gives the clipboard's stream back at its end
+                ms = new MemoryStream(copiedClipboardBytes);
                 node = bf.Deserialize(ms) as PictureNode;
             }
             return node;
@@ -553,6 +554,7 @@ namespace LedshowYQ {
             MemoryStream ms = new MemoryStream();
             BinaryFormatter bf = new BinaryFormatter();
             bf.Serialize(ms, yb_countdownpanel);
+            copiedClipboardBytes = ms.ToArray();
 
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, ms);
@@ -571,9 +573,9 @@ namespace LedshowYQ {
             WeatherNode node = null;
 
             MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-            if (ms != null) {
+            if (ms != null && copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(ms.ToArray(), copiedClipboardBytes)) {
                 BinaryFormatter bf = new BinaryFormatter();
-                ms.Position = 0; // Mono gives the clipboard's stream back at its end
+                ms = new MemoryStream(copiedClipboardBytes);
                 node = bf.Deserialize(ms) as WeatherNode;
             }
             return node;

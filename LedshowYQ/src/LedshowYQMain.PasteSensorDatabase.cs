@@ -343,6 +343,7 @@ namespace LedshowYQ
             MemoryStream objMs = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             formatter.Serialize(objMs, dbArea);
+            copiedClipboardBytes = objMs.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, objMs);
             Clipboard.SetAudio(objMs);
@@ -458,10 +459,10 @@ namespace LedshowYQ
         {
             Model.DatabaseNode dbArea = null;
             MemoryStream objMs = Clipboard.GetAudioStream() as MemoryStream;
-            if (objMs != null)
+            if (objMs != null && copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(objMs.ToArray(), copiedClipboardBytes))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                objMs.Position = 0; // Mono gives the clipboard's stream back at its end
+                objMs = new MemoryStream(copiedClipboardBytes);
                 dbArea = formatter.Deserialize(objMs) as Model.DatabaseNode;
             }
             return dbArea;
@@ -493,6 +494,7 @@ namespace LedshowYQ
             MemoryStream objMs = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             formatter.Serialize(objMs, yb_video);
+            copiedClipboardBytes = objMs.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, objMs);
             Clipboard.SetAudio(objMs);
@@ -656,10 +658,10 @@ namespace LedshowYQ
         {
             Model.AnimationNode yb_video = null;
             MemoryStream objMs = Clipboard.GetAudioStream() as MemoryStream;
-            if (objMs != null)
+            if (objMs != null && copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(objMs.ToArray(), copiedClipboardBytes))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                objMs.Position = 0; // Mono gives the clipboard's stream back at its end
+                objMs = new MemoryStream(copiedClipboardBytes);
                 yb_video = formatter.Deserialize(objMs) as Model.AnimationNode;
             }
             return yb_video;
@@ -691,6 +693,7 @@ namespace LedshowYQ
             MemoryStream objMs = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             formatter.Serialize(objMs, yb_video);
+            copiedClipboardBytes = objMs.ToArray();
             Clipboard.Clear();
             Clipboard.SetData(DataFormats.Serializable, objMs);
             Clipboard.SetAudio(objMs);

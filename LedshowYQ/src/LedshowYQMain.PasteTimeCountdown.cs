@@ -181,6 +181,7 @@ namespace LedshowYQ
 			MemoryStream memoryStream = new MemoryStream();
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
 			binaryFormatter.Serialize(memoryStream, yb_countdownpanel);
+			copiedClipboardBytes = memoryStream.ToArray();
 			Clipboard.Clear();
 			Clipboard.SetData(DataFormats.Serializable, memoryStream);
 			Clipboard.SetAudio(memoryStream);
@@ -191,10 +192,10 @@ namespace LedshowYQ
 		{
 			CountDownNode countDownNode = null;
 			MemoryStream memoryStream = Clipboard.GetAudioStream() as MemoryStream;
-			if (memoryStream != null)
+			if (memoryStream != null && copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(memoryStream.ToArray(), copiedClipboardBytes))
 			{
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
-				memoryStream.Position = 0; // Mono gives the clipboard's stream back at its end
+				memoryStream = new MemoryStream(copiedClipboardBytes);
 				countDownNode = (binaryFormatter.Deserialize(memoryStream) as CountDownNode);
 			}
 			return countDownNode;
@@ -343,6 +344,7 @@ namespace LedshowYQ
 			MemoryStream memoryStream = new MemoryStream();
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
 			binaryFormatter.Serialize(memoryStream, yb_sensorpanel);
+			copiedClipboardBytes = memoryStream.ToArray();
 			Clipboard.Clear();
 			Clipboard.SetData(DataFormats.Serializable, memoryStream);
 			Clipboard.SetAudio(memoryStream);
@@ -353,10 +355,10 @@ namespace LedshowYQ
 		{
 			SensorNode sensorNode = null;
 			MemoryStream memoryStream = Clipboard.GetAudioStream() as MemoryStream;
-			if (memoryStream != null)
+			if (memoryStream != null && copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(memoryStream.ToArray(), copiedClipboardBytes))
 			{
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
-				memoryStream.Position = 0; // Mono gives the clipboard's stream back at its end
+				memoryStream = new MemoryStream(copiedClipboardBytes);
 				sensorNode = (binaryFormatter.Deserialize(memoryStream) as SensorNode);
 			}
 			return sensorNode;

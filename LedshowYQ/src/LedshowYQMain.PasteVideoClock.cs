@@ -187,7 +187,7 @@ namespace LedshowYQ
             MemoryStream audioStream = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(audioStream, yb_video);
-            copiedVideoBytes = audioStream.ToArray();
+            copiedClipboardBytes = audioStream.ToArray();
             System.Windows.Forms.Clipboard.Clear();
             System.Windows.Forms.Clipboard.SetData(DataFormats.Serializable, audioStream);
             System.Windows.Forms.Clipboard.SetAudio(audioStream);
@@ -362,17 +362,16 @@ namespace LedshowYQ
             }
         }
 
-        private byte[] copiedVideoBytes;
+        private byte[] copiedClipboardBytes;
 
         public VideoNode OnGetVideoFromClipboard()
         {
             VideoNode result = null;
-            if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream clipboardStream && copiedVideoBytes != null
-                && System.Linq.Enumerable.SequenceEqual(clipboardStream.ToArray(), copiedVideoBytes))
+            if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream clipboardStream && copiedClipboardBytes != null
+                && System.Linq.Enumerable.SequenceEqual(clipboardStream.ToArray(), copiedClipboardBytes))
             {
-                System.IO.MemoryStream serializationStream = new System.IO.MemoryStream(copiedVideoBytes);
+                System.IO.MemoryStream serializationStream = new System.IO.MemoryStream(copiedClipboardBytes);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                serializationStream.Position = 0; // Mono gives the clipboard's stream back at its end
                 result = (binaryFormatter.Deserialize(serializationStream) as VideoNode);
             }
             return result;
@@ -553,6 +552,7 @@ namespace LedshowYQ
             MemoryStream audioStream = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(audioStream, yb_clockpanel);
+            copiedClipboardBytes = audioStream.ToArray();
             System.Windows.Forms.Clipboard.Clear();
             System.Windows.Forms.Clipboard.SetData(DataFormats.Serializable, audioStream);
             System.Windows.Forms.Clipboard.SetAudio(audioStream);
@@ -562,10 +562,11 @@ namespace LedshowYQ
         public ClockNode OnGetClockPanelFromClipboard()
         {
             ClockNode result = null;
-            if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream serializationStream)
+            if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream serializationStream && copiedClipboardBytes != null
+                && System.Linq.Enumerable.SequenceEqual(serializationStream.ToArray(), copiedClipboardBytes))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                serializationStream.Position = 0; // Mono gives the clipboard's stream back at its end
+                serializationStream = new System.IO.MemoryStream(copiedClipboardBytes);
                 result = (binaryFormatter.Deserialize(serializationStream) as ClockNode);
             }
             return result;
@@ -661,6 +662,7 @@ namespace LedshowYQ
             MemoryStream audioStream = new MemoryStream();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             binaryFormatter.Serialize(audioStream, yb_timepanel);
+            copiedClipboardBytes = audioStream.ToArray();
             System.Windows.Forms.Clipboard.Clear();
             System.Windows.Forms.Clipboard.SetData(DataFormats.Serializable, audioStream);
             System.Windows.Forms.Clipboard.SetAudio(audioStream);
@@ -670,10 +672,11 @@ namespace LedshowYQ
         public TimeNode OnGetTimePanelFromClipboard()
         {
             TimeNode result = null;
-            if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream serializationStream)
+            if (System.Windows.Forms.Clipboard.GetAudioStream() is System.IO.MemoryStream serializationStream && copiedClipboardBytes != null
+                && System.Linq.Enumerable.SequenceEqual(serializationStream.ToArray(), copiedClipboardBytes))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                serializationStream.Position = 0; // Mono gives the clipboard's stream back at its end
+                serializationStream = new System.IO.MemoryStream(copiedClipboardBytes);
                 result = (binaryFormatter.Deserialize(serializationStream) as TimeNode);
             }
             return result;

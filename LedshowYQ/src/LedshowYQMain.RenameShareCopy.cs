@@ -615,6 +615,7 @@ namespace LedshowYQ
                 MemoryStream ms = new MemoryStream();
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 bf.Serialize(ms, yb_program);
+                copiedClipboardBytes = ms.ToArray();
 
                 Clipboard.Clear();
                 Clipboard.SetData(DataFormats.Serializable, ms);
@@ -634,11 +635,11 @@ namespace LedshowYQ
             {
                 ProgramInfoNode yb_programInfo = null;
                 MemoryStream ms = Clipboard.GetAudioStream() as MemoryStream;
-                if (ms != null)
+                if (ms != null && copiedClipboardBytes != null && System.Linq.Enumerable.SequenceEqual(ms.ToArray(), copiedClipboardBytes))
                 {
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf =
                         new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                    ms.Position = 0; // Mono gives the clipboard's stream back at its end
+                    ms = new MemoryStream(copiedClipboardBytes);
                     yb_programInfo = bf.Deserialize(ms) as ProgramInfoNode;
                 }
                 return yb_programInfo;
