@@ -352,6 +352,34 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// The simple and the professional video convert dialogs: Start converts the chosen video to the
+        /// target named, gives the button back at 100 % and keeps the finished file on closing.
+        /// </summary>
+        [Fact]
+        public void VideoConvertDialogsConvertTheChosenVideo()
+        {
+            string source = Path.Combine(dir, "clip.avi");
+            File.WriteAllBytes(source, new byte[] { 1, 2, 3 });
+            foreach (Form form in new Form[] { new SimpleVideoConvertForm(), new VideoConvertForm() })
+            {
+                string target = Path.Combine(dir, form.Name + ".mp4");
+                form.Show();
+                Field<TextBox>(form, "tb_video_filepath").Text = source;
+                Field<TextBox>(form, "tb_video_covert_filepath").Text = target;
+                Button start = Field<Button>(form, "btn_start_convert");
+                start.PerformClick();
+                for (int i = 0; i < 40 && !start.Enabled; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                form.Close();
+                Assert.True(start.Enabled);
+                Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(target));
+            }
+        }
+
+        /// <summary>
         /// Check DB opens on a MySQL connection at its port: the type list's "mysql" chosen and port 3306 (a
         /// port of 0 threw before the type was chosen, leaving it empty).
         /// </summary>

@@ -115,6 +115,10 @@ namespace LedshowYQ.UserView
                 btn_start_convert.Enabled = false;
                 progressBar_convert.Value = 0;
                 g_progress_val = 0;
+                // The timer polls the progress of a started conversion; one that does not start
+                // gives the button back.
+                timer_videoconver.Enabled = GobalData.PreviewMethod.OnVideoConvert(info);
+                btn_start_convert.Enabled = !timer_videoconver.Enabled;
             }
 
         }

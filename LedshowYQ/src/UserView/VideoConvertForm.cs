@@ -116,6 +116,10 @@ namespace LedshowYQ.UserView
             progressBar_convert.Value = 0;
             g_progress_val = 0;
             _isConvert_Tag = true;        
+            // The timer polls the progress of a started conversion; one that does not start gives
+            // the button back.
+            timer_Video_Conver.Enabled = GobalData.PreviewMethod.OnVideoConvert(conv);
+            this.btn_start_convert.Enabled = !timer_Video_Conver.Enabled;
         }
 
         private void OnUpdateProcess(int apts)
