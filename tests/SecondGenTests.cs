@@ -599,5 +599,22 @@ namespace LedshowYQ.Tests
             }
             Assert.Contains(Log(), line => line.StartsWith("get_ap_wifi_status(\"127.0.0.17\""));
         }
+
+        /// <summary>
+        /// Wifi Config's server mode on the cloud server: ticking Custom before the port was ever edited
+        /// unlocks the custom server (the cloud choice locked) and keeps the port the box shows.
+        /// </summary>
+        [Fact]
+        public void WifiConfigCustomServerKeepsThePortShown()
+        {
+            using (WIFIView.WIFIForm form = new WIFIView.WIFIForm())
+            {
+                DialogHelpers.Field<CheckGroupBox>(form, "serverConfigCheckGroupBox").Checked = true;
+                DialogHelpers.Field<RadioButton>(form, "webServerRadioBtn").Checked = true;
+                DialogHelpers.Field<CheckBox>(form, "checkBoxCustom").Checked = true;
+                Assert.False(DialogHelpers.Field<RadioButton>(form, "chinaRadioButton").Enabled);
+                Assert.Equal(GobalData.AppSoftConfigInfo.WebSecondServerPort, DialogHelpers.Field<NumericUpDown>(form, "serverPortNumeric").Value);
+            }
+        }
     }
 }

@@ -844,13 +844,15 @@ namespace LedshowYQ.WIFIView
                     serverIPAddressTextBox.Enabled = true;
                     serverPortNumeric.Enabled = true;
                     serverIPAddressTextBox.Text = customServerIP;
-                    serverPortNumeric.Value = customServerPort;
+                    // Before the port box was edited with Custom ticked, no port is remembered (0,
+                    // below the box's minimum) and the box keeps the port it shows.
+                    serverPortNumeric.Value = customServerPort > 0 ? customServerPort : serverPortNumeric.Value;
                     internationalRadioButton.Enabled = false;
                     chinaRadioButton.Enabled = false;
                     serverIPAddressTextBox.Text = string.IsNullOrEmpty(GobalData.AppSoftConfigInfo.CustomWebServerIP) ? customServerIP : GobalData.AppSoftConfigInfo.CustomWebServerIP;
-                    // A stored custom port below zero means none was saved, so the value
-                    // remembered from the port box is used.
-                    serverPortNumeric.Value = GobalData.AppSoftConfigInfo.CustomWebServerPort < 0 ? customServerPort: GobalData.AppSoftConfigInfo.CustomWebServerPort;
+                    // A stored custom port below zero means none was saved, so the port box keeps
+                    // the port set above.
+                    serverPortNumeric.Value = GobalData.AppSoftConfigInfo.CustomWebServerPort < 0 ? serverPortNumeric.Value : GobalData.AppSoftConfigInfo.CustomWebServerPort;
                 }
                 else
                 {
