@@ -192,10 +192,13 @@ namespace LedshowYQ.Tests
 
         /// <summary>
         /// Add Colorful Sub and its text button (which opens the editor on a new text file) on a new project's
-        /// program: the sent colourful area holds the text's page as its font unit.
+        /// program: the sent colourful area holds the text's page as its font unit. With its border ticked
+        /// but the program's only border another area's, no border is drawn around it.
         /// </summary>
-        [Fact]
-        public void AColorfulSubtitlesTextReachesTheController()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AColorfulSubtitlesTextReachesTheController(bool borderOfAnotherArea)
         {
             TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
             string project = tree.SaveGroupPath;
@@ -209,6 +212,11 @@ namespace LedshowYQ.Tests
                 ColorTextNode area = (ColorTextNode)tree.programTreeView.SelectedNode.Tag;
                 typeof(PopView.ColorfulSubtitleView).GetMethod("OnAddTextOpenEditForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree.SelectedPropView, new object[] { null, EventArgs.Empty });
                 Application.DoEvents();
+                if (borderOfAnotherArea)
+                {
+                    area.Obj.broder_enable = 1;
+                    area.Parent.Children.OfType<BroderNode>().Single().Obj.association_panel = Guid.NewGuid().ToString("N");
+                }
                 ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = (ScreenNode)area.Parent.Parent };
                 info.ScreenInfo.Obj.ip = "127.0.0.12";
                 Assert.True(CommHelpers.Setup(new List<string>()).OnParametersReadback(ref info));
@@ -219,6 +227,7 @@ namespace LedshowYQ.Tests
                 tree.StartUp(project, true, false, false, out string error);
             }
             Assert.Matches(@"colortext#\d+\(.*\{.*colorful_fontunit\(", Log().Single(line => line.StartsWith("send_program(")));
+            Assert.DoesNotContain("broder#", Log().Single(line => line.StartsWith("send_program(")));
         }
 
         /// <summary>

@@ -3999,7 +3999,7 @@ namespace LedshowYQ.ftp
                         int broder_texture_w = 0;
                         // The border is only located in this first pass, and its widths are needed
                         // to size the text pages. It is emitted after the units, using bidNode,
-                        // which holds the last BroderNode examined if none matched.
+                        // which stays null if no BroderNode belongs to this area.
                         BroderNode bidNode = null;
                         if (FormPublicMethod.OnConvertStringToBool(colorTextType.broder_enable.ToString()) && ScreenNode.Obj.potocol_version == (int)PotocolVersion2Enum.POTOCOL_VERSION_TWO)
                         {
@@ -4008,9 +4008,10 @@ namespace LedshowYQ.ftp
                             {
                                 if (pin.Children[i] is BroderNode)
                                 {
-                                    bidNode = (BroderNode)pin.Children[i];
-                                    if (bidNode.Obj.association_panel.Equals(colorTextType.unique_identifier))
+                                    BroderNode boderNode = (BroderNode)pin.Children[i];
+                                    if (boderNode.Obj.association_panel.Equals(colorTextType.unique_identifier))
                                     {
+                                        bidNode = boderNode;
                                         //读出单元插入 
                                         foreach (var subObj in bidNode.Obj.broder_unit)
                                         {
@@ -4473,12 +4474,10 @@ namespace LedshowYQ.ftp
 
                         }
 
-                        if (FormPublicMethod.OnConvertStringToBool(colorTextType.broder_enable.ToString()) && ScreenNode.Obj.potocol_version == (int)PotocolVersion2Enum.POTOCOL_VERSION_TWO)
+                        if (bidNode != null && FormPublicMethod.OnConvertStringToBool(colorTextType.broder_enable.ToString()) && ScreenNode.Obj.potocol_version == (int)PotocolVersion2Enum.POTOCOL_VERSION_TWO)
                         {
                             IntPtr ptr_broder_data = NetCommSecondGeneration.create_broder();
 
-                            // Throws when the area has borders enabled but no BroderNode exists in
-                            // the program.
                             foreach (var subObj in bidNode.Obj.broder_unit)
                             {
                                 string tempBoderFile = broderTempPath + "\\" + GlobalHelper.OnCreateGuid() + ".png";
