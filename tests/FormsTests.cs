@@ -174,5 +174,17 @@ namespace LedshowYQ.Tests
                 }
             }
         }
+
+        /// <summary>The GIF window opens and paints where the GIF files of its fixed folder are not there.</summary>
+        [Fact]
+        public void AnimateFormOpensWithoutItsGifFiles()
+        {
+            using (LedshowYQ.PopView.AnimateForm form = new LedshowYQ.PopView.AnimateForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.True(form.Visible);
+            }
+        }
     }
 }

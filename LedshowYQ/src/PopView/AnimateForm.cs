@@ -15,21 +15,21 @@ namespace LedshowYQ.PopView {
 		{
 			InitializeComponent();
 
-            // A missing file makes Image.FromFile throw, and the form is never built.
+            // A missing file gives an empty picture in its place, so the form is built without the files.
             string textrue21 = "C:\\Users\\demo_user\\Desktop\\炫彩背景\\炫彩背景\\Texture2\\1.gif";
-            image = new AnimateImage(Image.FromFile(textrue21));
+            image = new AnimateImage(System.IO.File.Exists(textrue21) ? Image.FromFile(textrue21) : new Bitmap(1, 1));
             image.OnFrameChanged += new System.EventHandler<System.EventArgs>(OnImageFrameChanged);
 
             string textrue22 = "C:\\Users\\demo_user\\Desktop\\炫彩背景\\炫彩背景\\Texture2\\2.gif";
-            image1 = new AnimateImage(Image.FromFile(textrue22));
+            image1 = new AnimateImage(System.IO.File.Exists(textrue22) ? Image.FromFile(textrue22) : new Bitmap(1, 1));
             image1.OnFrameChanged += new System.EventHandler<System.EventArgs>(OnImageFrameChanged);
 
             string textrue23 = "C:\\Users\\demo_user\\Desktop\\炫彩背景\\炫彩背景\\Texture2\\3.gif";
-            image2 = new AnimateImage(Image.FromFile(textrue23));
+            image2 = new AnimateImage(System.IO.File.Exists(textrue23) ? Image.FromFile(textrue23) : new Bitmap(1, 1));
             image2.OnFrameChanged += new System.EventHandler<System.EventArgs>(OnImageFrameChanged);
 
             string textrue24 = "C:\\Users\\demo_user\\Desktop\\炫彩背景\\炫彩背景\\Texture2\\4.gif";
-            image3 = new AnimateImage(Image.FromFile(textrue24));
+            image3 = new AnimateImage(System.IO.File.Exists(textrue24) ? Image.FromFile(textrue24) : new Bitmap(1, 1));
             image3.OnFrameChanged += new System.EventHandler<System.EventArgs>(OnImageFrameChanged);
 
             // UserPaint with AllPaintingInWmPaint and OptimizedDoubleBuffer draws each frame
