@@ -493,6 +493,17 @@ namespace LedshowYQ.Tests
             Assert.Equal("100 " + GobalData.allcatalog.GetString("Play emmc files successfully!") + "\r\n", notices.Last());
         }
 
+        /// <summary>A weather area's PM2.5 box (kept in dressing_index_enable) puts the city's PM2.5 on its page.</summary>
+        [Fact]
+        public void AWeatherPagesPm25LineIsTheCitysPm25()
+        {
+            PictureType weather = new PictureType { area_id = "WX4FBXXFKE4F", data_source = "中国", font = "Arial", font_size = 12, dressing_index_enable = 1 };
+            using (new WeatherServerFixture())
+            {
+                Assert.Equal("18\n", typeof(UtiltsHelper).GetMethod("OnGetDisplayWeather", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { weather, 5.0, null, null }));
+            }
+        }
+
         /// <summary>An audio file kept only in the project's resource folder (its path stored relative) goes up with the program.</summary>
         [Fact]
         public void TheSendJobPutsAnAudioFileOfTheResourceFolderOnTheControllersFtpServer()

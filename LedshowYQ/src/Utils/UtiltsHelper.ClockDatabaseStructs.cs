@@ -627,9 +627,10 @@ namespace LedshowYQ.Utils
                 {
                     weatherText += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].wind_direction_degree) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].wind_direction_degree)) + "\n";
                 }
+                // The weather panel's PM2.5 box is kept in dressing_index_enable.
                 if (FormPublicMethod.OnConvertInt32ToBool(pictureType.dressing_index_enable))
                 {
-                    weatherText += (string.IsNullOrEmpty(wa.WeatherInfo.results[0].daily[0].wind_direction_degree) ? "" : GobalData.allcatalog.GetString(wa.WeatherInfo.results[0].daily[0].wind_direction_degree)) + "\n";
+                    weatherText += (string.IsNullOrEmpty(wa.AirInfo.results[0].air.city.pm25) ? "" : GobalData.allcatalog.GetString(wa.AirInfo.results[0].air.city.pm25)) + "\n";
                 }
                 // Style "3" adds two forecast lines, for daily[1] and daily[2], so the data must
                 // hold at least three days.
