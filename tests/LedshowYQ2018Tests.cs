@@ -166,6 +166,23 @@ namespace LedshowYQ2018.Tests
             }
         }
 
+        /// <summary>
+        /// A backward search from a node with children gives the node before it, not one of its
+        /// children, which follow it (tree A, B(B1, B2(B2a))).
+        /// </summary>
+        [Fact]
+        public void SearchingBackwardsFromANodeWithChildrenGivesTheNodeBeforeIt()
+        {
+            var tree = new System.Windows.Forms.TreeView();
+            System.Windows.Forms.TreeNode b = new System.Windows.Forms.TreeNode("B", new[] { new System.Windows.Forms.TreeNode("B1"), new System.Windows.Forms.TreeNode("B2", new[] { new System.Windows.Forms.TreeNode("B2a") }) });
+            tree.Nodes.AddRange(new[] { new System.Windows.Forms.TreeNode("A"), b });
+            string found = null;
+            Assert.True(new FindTreeNode(tree).FindPrevNode(b, n => { found = n.Text; return true; }));
+            Assert.Equal("A", found);
+            Assert.True(new FindTreeNode(tree).FindPrevNode(b.Nodes[1], n => { found = n.Text; return true; }));
+            Assert.Equal("B1", found);
+        }
+
         [Fact]
         public void WithoutAProjectFileThereIsNoScreenToSend()
         {

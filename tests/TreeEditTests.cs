@@ -196,5 +196,22 @@ namespace LedshowYQ.Tests
                 Assert.Equal(new System.Drawing.Size(64, 5), image.Size);
             }
         }
+
+        /// <summary>
+        /// A backward search from a node with children gives the node before it, not one of its
+        /// children, which follow it (tree A, B(B1, B2(B2a))).
+        /// </summary>
+        [Fact]
+        public void SearchingBackwardsFromANodeWithChildrenGivesTheNodeBeforeIt()
+        {
+            var tree = new TreeView();
+            TreeNode b = new TreeNode("B", new[] { new TreeNode("B1"), new TreeNode("B2", new[] { new TreeNode("B2a") }) });
+            tree.Nodes.AddRange(new[] { new TreeNode("A"), b });
+            string found = null;
+            Assert.True(new FindTreeNode(tree).FindPrevNode(b, n => { found = n.Text; return true; }));
+            Assert.Equal("A", found);
+            Assert.True(new FindTreeNode(tree).FindPrevNode(b.Nodes[1], n => { found = n.Text; return true; }));
+            Assert.Equal("B1", found);
+        }
     }
 }

@@ -43,7 +43,8 @@ namespace LedshowYQ.Model
 
         /// <summary>
         /// Visits each top-level node and then its subtree; in backward order a parent is still
-        /// tested before its children, so this is not an exact reverse of the forward walk.
+        /// tested before its children, so this is not an exact reverse of the forward walk, and the
+        /// start node's subtree, which follows it, is not searched.
         /// </summary>
         private bool FindNode(Direction direction, YBValidTreeNodeDelegate _ValidTreeNodeDelegate, TreeNode startTreeNode)
         {
@@ -101,7 +102,7 @@ namespace LedshowYQ.Model
                         }
                     }
 
-                    isFound = FindNode(treeView.Nodes[index], direction, _ValidTreeNodeDelegate, startTreeNode);
+                    isFound = treeView.Nodes[index] != startTreeNode && FindNode(treeView.Nodes[index], direction, _ValidTreeNodeDelegate, startTreeNode);
                     if (isFound)
                     {
                         break;
@@ -168,7 +169,7 @@ namespace LedshowYQ.Model
                     }
 
 
-                    isFound = FindNode(treeNode.Nodes[index], direction, _ValidTreeNodeDelegate, startTreeNode);
+                    isFound = treeNode.Nodes[index] != startTreeNode && FindNode(treeNode.Nodes[index], direction, _ValidTreeNodeDelegate, startTreeNode);
                     if (isFound)
                     {
                         break;

@@ -41,8 +41,9 @@ namespace LedshowYQ2018.Model
             return this.FindNode(Direction.prev, _ValidTreeNodeDelegate, null);
         }
         /// <summary>
-        /// The given node is not checked. Backwards order still visits a parent before its
-        /// children, so this is not the exact reverse of the forward order.
+        /// The given node is not checked, nor are its children, which follow it. Backwards order
+        /// still visits a parent before its children, so this is not the exact reverse of the
+        /// forward order.
         /// </summary>
         public bool FindPrevNode(TreeNode treeNode, YBValidTreeNodeDelegate _ValidTreeNodeDelegate)
         {
@@ -51,7 +52,7 @@ namespace LedshowYQ2018.Model
         /// <summary>
         /// Root-level loop. A node is skipped until the start node has been seen. It is marked as
         /// seen only after its own check, so the start node is never passed to the delegate, but
-        /// its children are.
+        /// its children are when searching forwards; backwards they follow it and are not searched.
         /// </summary>
         private bool FindNode(Direction _Direction, LedshowYQ2018.Model.YBValidTreeNodeDelegate _ValidTreeNodeDelegate/*用于验证树节点是否是需要的树节点的验证方法*/, System.Windows.Forms.TreeNode startTreeNode/*开始验证的树节点*/)
         {
@@ -84,7 +85,7 @@ namespace LedshowYQ2018.Model
             else
             {
                 // Same as the forward loop but from the last root node; children are still visited
-                // after their parent.
+                // after their parent, except the start node's, which follow it.
                 for (int startIndex = this.treeView.Nodes.Count - 1; startIndex >= 0; startIndex--)
                 {
                     if (startTreeNode != null && this.isFoundStartTreeNode == false)
@@ -99,7 +100,7 @@ namespace LedshowYQ2018.Model
                     {
                         this.isFoundStartTreeNode = true;
                     }
-                    isFoundResult = FindNode(this.treeView.Nodes[startIndex], _Direction, _ValidTreeNodeDelegate, startTreeNode);
+                    isFoundResult = this.treeView.Nodes[startIndex] != startTreeNode && FindNode(this.treeView.Nodes[startIndex], _Direction, _ValidTreeNodeDelegate, startTreeNode);
                     if (isFoundResult) break;
                 }
             }
@@ -150,7 +151,7 @@ namespace LedshowYQ2018.Model
                     {
                         this.isFoundStartTreeNode = true;
                     }
-                    isFoundResult = FindNode(treeNode.Nodes[startIndex], _Direction, _ValidTreeNodeDelegate, startTreeNode);
+                    isFoundResult = treeNode.Nodes[startIndex] != startTreeNode && FindNode(treeNode.Nodes[startIndex], _Direction, _ValidTreeNodeDelegate, startTreeNode);
                     if (isFoundResult) break;
                 }
             }
