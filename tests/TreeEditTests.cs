@@ -170,6 +170,29 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A colourful subtitle area's tree menu: ReName with "Banner" typed renames the area and
+        /// its tree node.
+        /// </summary>
+        [Fact]
+        public void ColorfulAreaMenuRenameRenamesTheArea()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            OnSelectNewProgram(tree);
+            typeof(LedshowYQMain).GetMethod("OnAddColorful", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty });
+            TreeNode areaTN = tree.programTreeView.SelectedNode;
+            // the menu that a right click on the area's node sets
+            typeof(TreePanelView).GetMethod("OnTreeViewSetSelectedPanelRightMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { areaTN.Tag });
+            ToolStripItem rename = tree.programTreeView.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "ReName");
+            OnModal(() => rename.PerformClick(), open =>
+            {
+                Field<TextBox>(open, "txtBox_panel_name").Text = "Banner";
+                ((Button)open.AcceptButton).PerformClick();
+            });
+            Assert.Equal("Banner", ((ColorTextNode)areaTN.Tag).Obj.name);
+            Assert.Equal("Banner", areaTN.Text);
+        }
+
+        /// <summary>
         /// A picture area with a border that was never converted on this machine (a project
         /// brought from another one): the program's preview converts the border's picture into the
         /// converted-border folder, at the border's width.

@@ -595,9 +595,7 @@ namespace LedshowYQ.UtilsView
                     //重命名
                     items[2] = new ToolStripButton();
                     items[2].Text = GobalData.allcatalog.GetString("ReName");
-                    // The ReName entry here is wired to the copy handler, the same one used by the
-                    // Copy entry.
-                    items[2].Click += new EventHandler(GobalData.MainForm.OnCopyColorfulSubtitleClick);
+                    items[2].Click += new EventHandler(GobalData.MainForm.OnRenameColorfulSubtitleClick);
 
                     //分割线
                     items[3] = new ToolStripSeparator();
