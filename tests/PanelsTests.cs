@@ -892,17 +892,19 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
-        /// Copy and Paste on a dynamic, a network data and a colourful subtitle area add a second
-        /// area of its kind to the program.
+        /// Copy and Paste on a dynamic, a network data and a colourful subtitle area (the last also
+        /// with the tree's Ctrl+C and Ctrl+V) add a second area of its kind to the program.
         /// </summary>
         [Theory]
         [InlineData("OnAddDynamic", "OnCopyDynamicClick", "OnPasterDynamicClick")]
         [InlineData("OnAddJson", "OnCopyJsonClick", "OnPasterJsonClick")]
         [InlineData("OnAddColorful", "OnCopyColorfulSubtitleClick", "OnPasterColorfulSubtitleClick")]
+        [InlineData("OnAddColorful", "OnCopyProgramClick", "OnPasterProgramClick")]
         public void DynamicNetworkDataAndColorfulAreasArePasted(string add, string copy, string paste)
         {
             AddArea<UserControl>(main => typeof(LedshowYQMain).GetMethod(add, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), out AbstractTreeNode area);
             ProgramInfoNode program = (ProgramInfoNode)area.Parent;
+            Clipboard.Clear();
 
             typeof(LedshowYQMain).GetMethod(copy).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty });
             typeof(LedshowYQMain).GetMethod(paste).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty });

@@ -592,8 +592,8 @@ namespace LedshowYQ
                 }
                 else if (selectedNode.Tag is ColorTextNode)
                 {
-                    AnimationNode yb_program = (AnimationNode)selectedNode.Tag;
-                    CopyAnimationToClipboard(yb_program);
+                    ColorTextNode yb_program = (ColorTextNode)selectedNode.Tag;
+                    CopyColorfulSubtitleToClipboard(yb_program);
                 }
                 else if (selectedNode.Tag is DynamicNode)
                 {
