@@ -231,6 +231,36 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// A countdown area (Add Countdown) whose target date is empty, as a project file can hold it: the
+        /// program is sent, and the area counts to today.
+        /// </summary>
+        [Fact]
+        public void ACountdownWithoutATargetDateCountsToToday()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            string project = tree.SaveGroupPath;
+            try
+            {
+                GobalData.xmlHelper.OnCreateScreenXml("countdown_screen.xml");
+                tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + "countdown_screen.xml", true, false, false, out string error);
+                IntPtr window = tree.programTreeView.Handle;
+                tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0].Nodes[0];
+                GobalData.MainForm.OnAddCountDownPanelClick(null, EventArgs.Empty);
+                CountDownNode area = (CountDownNode)tree.programTreeView.SelectedNode.Tag;
+                area.Obj.target_date = "";
+                ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = (ScreenNode)area.Parent.Parent };
+                info.ScreenInfo.Obj.ip = "127.0.0.23";
+                Assert.True(CommHelpers.Setup(new List<string>()).OnParametersReadback(ref info));
+                Assert.True(CommHelpers.Setup(new List<string>()).OnPlayProgram(info, new LedNetPropertyInfo { propertyVal = "emmc" }));
+            }
+            finally
+            {
+                tree.StartUp(project, true, false, false, out string error);
+            }
+            Assert.Contains("\"" + DateTime.Now.ToString("yyyy-MM-dd") + "\"", Log().Single(line => line.StartsWith("add_count(")));
+        }
+
+        /// <summary>
         /// Insert Program stops at the same check until the screen is read back, and ends its login either way.
         /// </summary>
         [Fact]

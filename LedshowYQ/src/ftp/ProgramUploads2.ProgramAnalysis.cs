@@ -2186,7 +2186,7 @@ namespace LedshowYQ.ftp
                         {
                             logger.ErrorFormat("DateTime.ParseExact >> ERROR>{0:s}", e1.Message);
                             logger.Info("format ToDateTime Parse time begin");
-                            var dateTime = DateTime.Parse(Convert.ToDateTime(countDownType.target_date).ToString("yyyy-MM-dd"));
+                            var dateTime = string.IsNullOrEmpty(countDownType.target_date) ? DateTime.Now : DateTime.Parse(Convert.ToDateTime(countDownType.target_date).ToString("yyyy-MM-dd"));
                             logger.Info("format ToDateTime Parse time end");
                             countDownType.target_date = string.IsNullOrEmpty(countDownType.target_date) ? DateTime.Now.ToString("yyyy-MM-dd") : dateTime.ToString("yyyy-MM-dd");
                         }
