@@ -58,6 +58,27 @@ namespace LedshowYQ2018.Tests
             Assert.False(File.Exists(Path.Combine(dir, "device_list.xml")));
         }
 
+        /// <summary>
+        /// A program folder whose settings lack the packed device list: the start's folder step ends with
+        /// the missing file, for the start's error message, instead of retrying it every 2 seconds for ever.
+        /// </summary>
+        [Fact]
+        public void WithoutTheDeviceListTheFolderStepEndsWithItsError()
+        {
+            string settings = GobalData.gdata_yb_appsoft_settings_path;
+            try
+            {
+                GobalData.gdata_yb_appsoft_settings_path = dir;
+                System.Threading.Tasks.Task step = System.Threading.Tasks.Task.Run(() => GobalData.InitProjectFolderPath());
+                Assert.Equal(0, System.Threading.Tasks.Task.WaitAny(new[] { step }, 10000));
+                Assert.IsType<FileNotFoundException>(step.Exception.InnerException);
+            }
+            finally
+            {
+                GobalData.gdata_yb_appsoft_settings_path = settings;
+            }
+        }
+
         private static ScreenNode Screen(string seqId, string ip, string textFile)
         {
             var screen = new ScreenNode(new ScreenType { name = "Screen-" + seqId, seq_id = seqId, ip = ip, device_type = 8280, w = 128, h = 64 });

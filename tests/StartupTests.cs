@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using LedshowYQ.Language;
 using LedshowYQ.Model;
@@ -48,6 +49,31 @@ namespace LedshowYQ.Tests
                 "Illumination", "Video", "InputVideo", "Bulletin", "Negative ions", "TSP", "Carbon dioxide",
             };
             Assert.Equal(pages.OrderBy(p => p), panels.TabPages.Cast<TabPage>().Select(p => p.Name).OrderBy(p => p));
+        }
+
+        /// <summary>
+        /// A program folder whose settings lack the packed device list: the start's folder step ends with
+        /// the missing file, for the start's error message, instead of retrying it every 2 seconds for ever.
+        /// </summary>
+        [Fact]
+        public void WithoutTheDeviceListTheFolderStepEndsWithItsError()
+        {
+            ProgramStart.MainWindow();
+            string settings = GobalData.gdata_yb_appsoft_settings_path;
+            string empty = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(empty);
+            try
+            {
+                GobalData.gdata_yb_appsoft_settings_path = empty;
+                Task step = Task.Run(() => GobalData.InitProjectFolderPath());
+                Assert.Equal(0, Task.WaitAny(new[] { step }, 10000));
+                Assert.IsType<FileNotFoundException>(step.Exception.InnerException);
+            }
+            finally
+            {
+                GobalData.gdata_yb_appsoft_settings_path = settings;
+                Directory.Delete(empty, true);
+            }
         }
     }
 }

@@ -1789,8 +1789,13 @@ namespace LedshowYQ
             catch (Exception ex)
             {
                 logger.ErrorFormat("InitProjectFolderPath >> ERROR>{0:s}", ex.Message);
-                // On any failure this waits 2 seconds and starts over, and it keeps retrying until
-                // every step succeeds.
+                // A file in use (a plain IOException) waits 2 seconds and starts over until every
+                // step succeeds; any other failure (a missing device list or folder, no right to
+                // write) stays, so it goes up to the start's error message.
+                if (ex.GetType() != typeof(IOException))
+                {
+                    throw;
+                }
                 Thread.Sleep(2000);
                 InitProjectFolderPath();
             }

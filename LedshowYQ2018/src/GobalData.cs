@@ -120,8 +120,13 @@ namespace LedshowYQ2018
             catch (Exception ex)
             {
                 logger.ErrorFormat("InitProjectFolderPath >> ERROR>{0:s}", ex.Message);
-                // On any failure this waits 2 s and calls itself again with no limit, so a lasting
-                // fault blocks startup and the stack keeps growing.
+                // A file in use (a plain IOException) waits 2 s and calls itself again; any other
+                // failure (a missing device list or folder, no right to write) stays, so it goes up
+                // to the start's error message.
+                if (ex.GetType() != typeof(IOException))
+                {
+                    throw;
+                }
                 System.Threading.Thread.Sleep(2000);
                 InitProjectFolderPath();
             }
