@@ -297,6 +297,21 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Check output type on a controller that refuses the program's login ends failed, without a later
+        /// success that hands the dialog the output style the screen had.
+        /// </summary>
+        [Fact]
+        public void CheckOutputTypeOfAControllerThatRefusesTheLoginEndsFailed()
+        {
+            List<string> notices = new List<string>();
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.36") };
+            LeshowSecondCommand.NetCommSecondGeneration.change_password(System.Text.Encoding.ASCII.GetBytes("127.0.0.36"), 5005, "admin", "", "another password", 0);
+            Assert.False(CommHelpers.Setup(notices).OnCheckOutputType(info));
+            Assert.Equal("0  failed!", notices.Last());
+            Assert.DoesNotContain(notices, notice => notice.Contains("successed"));
+        }
+
+        /// <summary>
         /// Check the screen state reads back what Turn on/off and Time for switch set on the controller.
         /// </summary>
         [Fact]

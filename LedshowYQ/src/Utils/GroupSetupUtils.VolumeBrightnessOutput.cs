@@ -639,6 +639,7 @@ namespace LedshowYQ.Utils{
                     {
                         res = false;
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, GobalData.allcatalog.GetString(" failed!"), 0, null);
+                        return false;
                     }
                     else
                     {
