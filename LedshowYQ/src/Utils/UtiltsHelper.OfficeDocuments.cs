@@ -739,10 +739,9 @@ namespace LedshowYQ.Utils
                 // Get the stream uri
                 if (profile.Length > 0)
                 {
-                        // The third profile is used, so the device must report at least three
-                        // profiles. With one or two, indexing throws and the method returns ""
-                        // from the catch.
-                        Media.MediaUri _Uri = _client.GetStreamUri(null, profile[2].token);
+                        // The third profile is used, or the last one of a device that reports
+                        // one or two.
+                        Media.MediaUri _Uri = _client.GetStreamUri(null, profile[Math.Min(2, profile.Length - 1)].token);
 
                         System.Console.WriteLine(_Uri);
 
