@@ -388,8 +388,12 @@ namespace LedshowYQ.PopView
                 totalCount = ppt.Slides.Count;
                 pptLists = ppt.Slides;
 
-                // Logs in once per opened file. The same handle is used by OnPre and OnNext for
-                // every later update.
+                // Logs in once per opened file, after ending the login of the file opened before.
+                // The same handle is used by OnPre and OnNext for every later update.
+                if (loginPtr != IntPtr.Zero)
+                {
+                    NetCommSecondGeneration.net_logout(loginPtr);
+                }
                 loginPtr = NetCommSecondGeneration.net_login(Encoding.ASCII.GetBytes(screensendinfo.ScreenInfo.Obj.ip), (ushort)screensendinfo.ScreenInfo.Obj.tcp_port, GobalData.AppSoftConfigInfo.SecondLoginUser, GobalData.AppSoftConfigInfo.SecondLoginPwd, 0);
 
 
@@ -410,10 +414,15 @@ namespace LedshowYQ.PopView
         }
 
         /// <summary>
-        /// Runs when the form closes. It closes the presentation and then quits PowerPoint.
+        /// Runs when the form closes. It ends the screen's login, closes the presentation and then
+        /// quits PowerPoint.
         /// </summary>
         private void OnDisposeOpenPPT()
         {      
+            if (loginPtr != IntPtr.Zero)
+            {
+                NetCommSecondGeneration.net_logout(loginPtr);
+            }
             if (ppt != null)
             {
                 ppt.Close();
