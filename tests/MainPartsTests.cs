@@ -269,6 +269,23 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>
+        /// Help > Help opens the help file beside the program (Mono's help viewer, not here, names the
+        /// file it was handed).
+        /// </summary>
+        [Fact]
+        public void HelpOpensTheHelpFileBesideTheProgram()
+        {
+            ProgramStart.MainWindow();
+            string message = "";
+            OnModal(() => typeof(LedshowYQMain).GetMethod("helpToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty }), open =>
+            {
+                message = (string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
+                open.Close();
+            });
+            Assert.Contains("\"" + System.IO.Path.Combine(Application.StartupPath, "test.chm") + "\"", message);
+        }
+
         private class MessageReceiver : Control
         {
             internal Message Received;

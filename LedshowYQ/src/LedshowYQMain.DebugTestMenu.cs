@@ -402,7 +402,7 @@ namespace LedshowYQ
             try
             {
                 // 打开帮助文件
-                Help.ShowHelp(this, "C:\\Users\\User01\\Desktop\\test\\test.chm");
+                Help.ShowHelp(this, Application.StartupPath + "\\test.chm");
             }
             catch (Exception ex)
             {
