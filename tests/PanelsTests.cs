@@ -961,5 +961,56 @@ namespace LedshowYQ.Tests
             Assert.Equal(4, Find<ComboBox>(view, "numUpDownDisplaySpeed").SelectedItem);
             Assert.Equal(fontName, Find<ComboBox>(view, "cmbFontName").SelectedItem.ToString());
         }
+
+        /// <summary>
+        /// A first-generation screen's bulletin keeps its speed: Bulletin manage opened again shows the
+        /// speed it took (7), and the panel shows the speed picked in it (5) when the bulletin is selected
+        /// again.
+        /// </summary>
+        [Fact]
+        public void FirstGenerationBulletinKeepsItsSpeedWhenOpenedAgain()
+        {
+            LedshowYQMain main = ProgramStart.MainWindow();
+            TreePanelView tree = main.LeftView.treePanelView;
+            string project = "panels_" + Guid.NewGuid().ToString("N") + ".xml";
+            GobalData.xmlHelper.OnCreateScreenXml(project);
+            tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + project, true, false, false, out string error);
+            IntPtr window = tree.programTreeView.Handle;
+            TreeNode screenNode = tree.programTreeView.Nodes[0].Nodes[0];
+            ((ScreenNode)screenNode.Tag).Obj.potocol_version = 1;
+            ((ScreenNode)screenNode.Tag).Obj.device_type = 344;
+            tree.programTreeView.SelectedNode = screenNode;
+
+            string shown = null;
+            for (int open = 0; open < 2; open++)
+            {
+                DialogHelpers.OnModal(() => typeof(LedshowYQMain).GetMethod("OnBulletinManageMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), dialog =>
+                {
+                    if (dialog.GetType().Name == "PasswordForm")
+                    {
+                        Find<TextBox>(dialog, "txtbox_Password").Text = GobalData.USER_PASSWORD_ADMIN;
+                        Find<Button>(dialog, "btn_OK").PerformClick();
+                        return;
+                    }
+                    ComboBox speed = Find<ComboBox>(dialog, "numUpDownDisplaySpeed");
+                    shown = speed.SelectedItem + "";
+                    if (open == 0)
+                    {
+                        Find<RichTextBox>(dialog, "richTextBox").Text = "Platform two closed";
+                        speed.SelectedIndex = 6;
+                        dialog.GetType().GetMethod("OnEnterBtnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    }
+                    Find<Button>(dialog, "cancelBtn").PerformClick();
+                });
+            }
+            Assert.Equal("7", shown);
+
+            main.OnAddButtetinClick(null, EventArgs.Empty);
+            TreeNode bulletin = tree.programTreeView.SelectedNode;
+            Find<ComboBox>(Assert.IsType<BulletinView1>(tree.SelectedPropView), "numUpDownDisplaySpeed").SelectedIndex = 4;
+            tree.programTreeView.SelectedNode = screenNode;
+            tree.programTreeView.SelectedNode = bulletin;
+            Assert.Equal(5, Find<ComboBox>(Assert.IsType<BulletinView1>(tree.SelectedPropView), "numUpDownDisplaySpeed").SelectedItem);
+        }
     }
 }

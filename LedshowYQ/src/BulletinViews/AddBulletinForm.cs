@@ -936,9 +936,10 @@ namespace LedshowYQ.BulletinViews
                 }
                 else
                 {
-                    // Other protocols always reset to speed 1 after an effect change.
+                    // Other protocols reset to speed 1 after an effect change. While OnLoad
+                    // fills the form, the saved speed is kept.
                     InitDisplaySpeed(16);
-                    numUpDownDisplaySpeed.SelectedIndex = 0;
+                    numUpDownDisplaySpeed.SelectedIndex = firstConfig ? bt.display_speed - 1 : 0;
                     bt.display_speed = this.numUpDownDisplaySpeed.SelectedIndex + 1;
                 }
               

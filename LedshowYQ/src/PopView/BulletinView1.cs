@@ -265,8 +265,8 @@ namespace LedshowYQ.PopView
                 ttsVolumeLabel.Text           = "" + this.bt.tts_volume;
                 oneSkinComboBox.SelectedIndex = this.bt.tts_number;
                 firstConfig = true;
-                // Protocol version 2 supports the full speed range. Voice is available only on the
-                // listed device types and is disabled on all others.
+                // The saved speed is shown on every protocol. Voice is available only on the listed
+                // protocol 2 device types and is disabled on all others.
                 if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if (screenInfo.Obj.device_type == 11608 || screenInfo.Obj.device_type == 10328 || screenInfo.Obj.device_type == 8536 || screenInfo.Obj.device_type == 11352)
@@ -277,7 +277,7 @@ namespace LedshowYQ.PopView
                 }
                 else
                 {
-                    numUpDownDisplaySpeed.SelectedIndex = 0;
+                    numUpDownDisplaySpeed.SelectedIndex = this.bt.display_speed - 1;
                     ttsCheckGroupBox.Enabled = false;
                 }
                 // Only from here on do user changes reach bt and the project file.
@@ -769,7 +769,7 @@ namespace LedshowYQ.PopView
                 // For protocol 2, effects 3–6 and 44–47 offer only 4 speed levels and preselect
                 // level 2. Other effects offer 16 levels and preselect the fastest. While Config
                 // loads the bulletin, its saved speed is kept where the levels hold it. Other
-                // protocols always select level 1.
+                // protocols select level 1, and keep the saved speed while Config loads it.
                 if (screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second)
                 {
                     if ((tmp_displayEffect > 2 && tmp_displayEffect <= 6) || (tmp_displayEffect >= 44 && tmp_displayEffect <= 47))
@@ -787,7 +787,7 @@ namespace LedshowYQ.PopView
                 else
                 {
                     InitDisplaySpeed();
-                    numUpDownDisplaySpeed.SelectedIndex = 0;
+                    numUpDownDisplaySpeed.SelectedIndex = firstConfig ? bt.display_speed - 1 : 0;
                     bt.display_speed = numUpDownDisplaySpeed.SelectedIndex + 1;
                 }
                 // A disabled stay time is stored as 0. An enabled one keeps the stored value and
