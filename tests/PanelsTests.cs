@@ -964,11 +964,11 @@ namespace LedshowYQ.Tests
 
         /// <summary>
         /// A first-generation screen's bulletin keeps its speed: Bulletin manage opened again shows the
-        /// speed it took (7), and the panel shows the speed picked in it (5) when the bulletin is selected
-        /// again.
+        /// speed and stay time it took (7, and 3 s with Push Up), and the panel shows the speed picked in
+        /// it (5) when the bulletin is selected again.
         /// </summary>
         [Fact]
-        public void FirstGenerationBulletinKeepsItsSpeedWhenOpenedAgain()
+        public void FirstGenerationBulletinKeepsItsSpeedAndStayTimeWhenOpenedAgain()
         {
             LedshowYQMain main = ProgramStart.MainWindow();
             TreePanelView tree = main.LeftView.treePanelView;
@@ -993,17 +993,20 @@ namespace LedshowYQ.Tests
                         return;
                     }
                     ComboBox speed = Find<ComboBox>(dialog, "numUpDownDisplaySpeed");
-                    shown = speed.SelectedItem + "";
+                    NumericUpDown stay = Find<NumericUpDown>(dialog, "numUpDownStayTime");
+                    shown = speed.SelectedItem + "|" + stay.Value;
                     if (open == 0)
                     {
                         Find<RichTextBox>(dialog, "richTextBox").Text = "Platform two closed";
+                        Find<ComboBox>(dialog, "cmbDisplayEffects").SelectedItem = "Push Up";
                         speed.SelectedIndex = 6;
+                        stay.Value = 3;
                         dialog.GetType().GetMethod("OnEnterBtnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
                     }
                     Find<Button>(dialog, "cancelBtn").PerformClick();
                 });
             }
-            Assert.Equal("7", shown);
+            Assert.Equal("7|3", shown);
 
             main.OnAddButtetinClick(null, EventArgs.Empty);
             TreeNode bulletin = tree.programTreeView.SelectedNode;

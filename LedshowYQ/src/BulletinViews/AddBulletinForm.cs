@@ -694,6 +694,7 @@ namespace LedshowYQ.BulletinViews
             try
             {
                 if (this.bt == null) { return; }
+                if (this.firstConfig) { return; }
                 this.bt.stay_time = (int)this.numUpDownStayTime.Value;
                 GobalData.MainForm.programSaved = false;
             }
