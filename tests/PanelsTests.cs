@@ -1015,5 +1015,45 @@ namespace LedshowYQ.Tests
             tree.programTreeView.SelectedNode = bulletin;
             Assert.Equal(5, Find<ComboBox>(Assert.IsType<BulletinView1>(tree.SelectedPropView), "numUpDownDisplaySpeed").SelectedItem);
         }
+
+        /// <summary>
+        /// Bulletin manage's Send and Group Setup with the content emptied say so and send nothing: the
+        /// dialog's buttons stay usable and no screen picker opens.
+        /// </summary>
+        [Fact]
+        public void BulletinManageSendsNothingWithoutContent()
+        {
+            LedshowYQMain main = ProgramStart.MainWindow();
+            TreePanelView tree = main.LeftView.treePanelView;
+            string project = "panels_" + Guid.NewGuid().ToString("N") + ".xml";
+            GobalData.xmlHelper.OnCreateScreenXml(project);
+            tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + project, true, false, false, out string error);
+            IntPtr window = tree.programTreeView.Handle;
+            tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0];
+
+            List<string> opened = new List<string>();
+            bool sendable = false;
+            DialogHelpers.OnModal(() => typeof(LedshowYQMain).GetMethod("OnBulletinManageMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), dialog =>
+            {
+                opened.Add(dialog.GetType().Name);
+                if (dialog.GetType().Name == "PasswordForm")
+                {
+                    Find<TextBox>(dialog, "txtbox_Password").Text = GobalData.USER_PASSWORD_ADMIN;
+                    Find<Button>(dialog, "btn_OK").PerformClick();
+                    return;
+                }
+                if (dialog.GetType().Name != "AddBulletinForm")
+                {
+                    dialog.Close();
+                    return;
+                }
+                Find<Button>(dialog, "sendBtn").PerformClick();
+                Find<Button>(dialog, "groupSendBtn").PerformClick();
+                sendable = Find<Button>(dialog, "sendBtn").Enabled;
+                dialog.Close();
+            });
+            Assert.True(sendable);
+            Assert.Equal(new[] { "PasswordForm", "AddBulletinForm", "MessageBoxForm", "MessageBoxForm" }, opened);
+        }
     }
 }

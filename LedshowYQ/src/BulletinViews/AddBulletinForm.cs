@@ -306,8 +306,8 @@ namespace LedshowYQ.BulletinViews
 
         /// <summary>
         /// Copies the controls back into bt. It returns early with a message when the name or
-        /// content is empty. The Send and Group send buttons call this first, so a failed check
-        /// leaves bt with its previous values.
+        /// content is empty. The Send and Group send buttons call this first; a failed check
+        /// leaves bt with its previous values, and they send nothing.
         /// </summary>
         private void OnEnterBtnClick(object sender, EventArgs e)
         {
@@ -1045,6 +1045,7 @@ namespace LedshowYQ.BulletinViews
                 if (screenInfo == null || screenInfo.Bulletins == null || screenInfo.Bulletins.Items == null) { return; }
                 if (screenInfo.Bulletins.Items.Count <= 0) { return; }
                 OnEnterBtnClick(sender, e);
+                if (string.IsNullOrEmpty(this.textBoxName.Text) || string.IsNullOrEmpty(this.richTextBox.Text)) { return; }
                 bool check = false;
                 foreach (BulletinType bulletin in screenInfo.Bulletins.Items)
                 {
@@ -1118,6 +1119,7 @@ namespace LedshowYQ.BulletinViews
                 }
                 if (screenInfo.Bulletins.Items.Count <= 0) { return; }
                 OnEnterBtnClick(sender, e);
+                if (string.IsNullOrEmpty(this.textBoxName.Text) || string.IsNullOrEmpty(this.richTextBox.Text)) { return; }
                 bool check = false;
                 foreach (BulletinType bulletin in screenInfo.Bulletins.Items)
                 {
