@@ -426,6 +426,59 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Group brightness in English: Send again sends the screen whose row says its send failed once
+        /// more, and gives the window's buttons back when it is done; a row that asks for screen
+        /// parameters gets its own Send back during a send.
+        /// </summary>
+        [Fact]
+        public void GroupSendAgainResendsTheFailedScreen()
+        {
+            // the screens ticked in the screen picker
+            List<ScreenNode> screens = new List<ScreenNode> { Screen("127.0.0.21"), Screen("127.0.0.22") };
+            screens.ForEach(screen => screen.IsSend = true);
+            ScreenNode current = GobalData.MainForm.ScreenNode;
+            GobalData.MainForm.ScreenNode = screens[0];
+            try
+            {
+                using (GroupSendForm form = new GroupSendForm())
+                {
+                    IntPtr window = form.Handle;
+                    form.Config(screens, LedCommThreadType.Brightness);
+                    form.SendValue = 100;
+                    XPTable.Models.Table table = DialogHelpers.Field<XPTable.Models.Table>(form, "groupProgramTable");
+                    ToolStripButton send = DialogHelpers.Field<ToolStripButton>(form, "sendToolStripBtn");
+                    Func<int, bool> sent = count =>
+                    {
+                        Func<bool> done = () => Log().Count(line => line.StartsWith("set_screen_brightness_dwhand(")) == count && send.Enabled
+                            && table.TableModel.Rows.All(row => (int)row.Cells[4].Data == 100);
+                        for (int i = 0; i < 200 && !done(); i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(50);
+                        }
+                        return done();
+                    };
+                    typeof(GroupSendForm).GetMethod("OnSend", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.True(sent(2));
+
+                    typeof(GroupSendForm).GetMethod("OnResetTable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { 0, 0, "Adjust brightness failed!", null });
+                    typeof(GroupSendForm).GetMethod("OnAgainSend", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.True(sent(3));
+
+                    // during a send, a row that asks for screen parameters gets its own Send back at once
+                    typeof(GroupSendForm).GetMethod("OnResetButtonEnable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
+                    typeof(GroupSendForm).GetMethod("OnResetTable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { 1, 0, "Please setting screen!", null });
+                    Assert.True(table.TableModel.Rows[1].Cells[6].Enabled);
+                }
+            }
+            finally
+            {
+                GobalData.MainForm.ScreenNode = current;
+            }
+            Assert.Equal(3, Log().Count(line => line.StartsWith("set_screen_brightness_dwhand(") && line.EndsWith(", 100)")));
+        }
+
+        /// <summary>
         /// A row's own Send button in the group brightness window hands on the automatic settings as the
         /// window's Send does: without BX-VMF (BRI_Auto 10) the controller gets "0x823", not "0x8000".
         /// </summary>

@@ -460,13 +460,12 @@ namespace LedshowYQ.GroupManageView
                 else
                 {
                     // Failure is detected by looking for the Chinese text in the translated
-                    // message. The retry in OnAgainSend uses the same check, so both depend on how
-                    // the catalog translates these messages.
+                    // message, so this depends on how the catalog translates these messages.
                     if (GobalData.allcatalog.GetString(result).Contains("失败"))
                     {
                         groupProgramTable.TableModel.Rows[index].Cells[6].Enabled = true;
                     }
-                    else if (GobalData.allcatalog.GetString(result).Contains("请加屏参！"))
+                    else if (GobalData.allcatalog.GetString(result).Contains(GobalData.allcatalog.GetString("Please setting screen!")))
                     {
                         groupProgramTable.TableModel.Rows[index].Cells[6].Enabled = true;
                     }
@@ -752,9 +751,9 @@ namespace LedshowYQ.GroupManageView
         }
 
         /// <summary>
-        /// Resends only rows whose status text contains the failure marker; those rows are reset to
-        /// "Connection card...". finishCount starts at the number of screens not being retried, so
-        /// the buttons return once the retried ones finish.
+        /// Resends only rows that a send left short of 100 % with a status message (a failure, in
+        /// any language); those rows are reset to "Connection card...". finishCount starts at the
+        /// number of screens not being retried, so the buttons return once the retried ones finish.
         /// </summary>
         private void OnAgainSend(object sender, EventArgs e)
         {
@@ -770,7 +769,7 @@ namespace LedshowYQ.GroupManageView
                 {
                     result = groupProgramTable.TableModel.Rows[i].Cells[5].Text;
                     string csguid = groupProgramTable.TableModel.Rows[i].Cells[7].Text.Trim();
-                    if (GobalData.allcatalog.GetString(result).Contains("失败"))
+                    if ((int)groupProgramTable.TableModel.Rows[i].Cells[4].Data < 100 && !string.IsNullOrEmpty(result))
                     {
                         var matches = screenList.Where(sn => sn.Obj.unique_identifier == csguid);
                         if (matches != null && matches.Count() > 0)
