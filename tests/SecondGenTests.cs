@@ -427,8 +427,8 @@ namespace LedshowYQ.Tests
 
         /// <summary>
         /// Group brightness in English: Send again sends the screen whose row says its send failed once
-        /// more, and gives the window's buttons back when it is done; a row that asks for screen
-        /// parameters gets its own Send back during a send.
+        /// more, and gives the window's buttons back when it is done (at once when no row failed); a row
+        /// that asks for screen parameters gets its own Send back during a send.
         /// </summary>
         [Fact]
         public void GroupSendAgainResendsTheFailedScreen()
@@ -459,6 +459,10 @@ namespace LedshowYQ.Tests
                         return done();
                     };
                     typeof(GroupSendForm).GetMethod("OnSend", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.True(sent(2));
+
+                    // no row failed: nothing is sent again, and the buttons come back
+                    typeof(GroupSendForm).GetMethod("OnAgainSend", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                     Assert.True(sent(2));
 
                     typeof(GroupSendForm).GetMethod("OnResetTable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { 0, 0, "Adjust brightness failed!", null });

@@ -781,9 +781,15 @@ namespace LedshowYQ.GroupManageView
                 }
                 // For example, 12 screens with 3 failures give finishCount 9 and totalCount 12.
                 // The buttons unlock after 3 more completions. With no failures, nothing is
-                // dispatched and the buttons stay disabled.
+                // dispatched and the buttons come back at once.
                 finishCount = screenList.Count - sns.Count;
                 totalCount = screenList.Count;
+                if (sns.Count <= 0)
+                {
+                    OnResetButtonEnable(true);
+                    GobalData.MainForm.OnResetButtonEnable(true, GobalData.MainForm.ScreenNode.Obj.potocol_version);
+                    return;
+                }
                 //群发
                 // 发送节目
                 Thread t = new Thread(() => OnGroupSend(sns));
