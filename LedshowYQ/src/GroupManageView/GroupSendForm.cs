@@ -485,12 +485,12 @@ namespace LedshowYQ.GroupManageView
 
         /// <summary>
         /// Called once per finished task by OnGroupSend workers. When the count reaches totalCount,
-        /// the buttons are re-enabled. It runs on worker threads without a lock, so finishCount is
-        /// incremented from several threads at once.
+        /// the buttons are re-enabled. It runs on several worker threads at once, so finishCount is
+        /// incremented atomically (a lost increment left the buttons locked).
         /// </summary>
         private void OnResetEnable()
         {
-            finishCount++;
+            Interlocked.Increment(ref finishCount);
             if (finishCount >= totalCount)
             {
                 OnResetButtonEnable(true);
