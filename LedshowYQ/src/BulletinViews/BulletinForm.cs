@@ -754,8 +754,7 @@ namespace LedshowYQ.BulletinViews
                         }
                         sn.Bulletins.Items.Clear();
                         // Reassigning Items after Clear means the cleared list is not the one
-                        // kept; any other screen that shared the old list through group send still
-                        // holds the cleared one.
+                        // kept; no other screen holds it, as group send gives each screen a copy.
                         sn.Bulletins.Items = itemList;
                         OnLoadTable(true);
                         GobalData.MainForm.programSaved = false;
