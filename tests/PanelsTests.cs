@@ -1017,6 +1017,26 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// The older bulletin dialog (the bulletin list's edit) opened on a bulletin with a Push effect
+        /// and a stay time of 3 s shows and keeps the 3 s.
+        /// </summary>
+        [Fact]
+        public void OlderBulletinDialogKeepsTheStayTimeOfAPushEffect()
+        {
+            ProgramStart.MainWindow();
+            ScreenNode screen = new ScreenNode(new ScreenType { name = "Screen-1", w = 128, h = 64, potocol_version = 1, unique_identifier = Guid.NewGuid().ToString("N") });
+            BulletinType bt = new BulletinType { name = "Notice", content = "Platform two closed", is_checked = 1, transparency = 100, font_code = 1, font = "Microsoft YaHei", font_size = 12,
+                font_color = "#FFFFFF", bg_color = "#000000", display_speed = 1, stay_time = 3, play_aging = "0", play_peroid = "0", start_date = "", stop_date = "", ontime = "", offtime = "" };
+            using (LedshowYQ.BulletinViews.AddBulletinFormold form = new LedshowYQ.BulletinViews.AddBulletinFormold())
+            {
+                form.Config(2, ref bt, screen);
+                bt.display_effects = Find<ComboBox>(form, "cmbDisplayEffects").Items.IndexOf("Push Up");
+                form.Show();
+                Assert.Equal(new object[] { 3m, 3 }, new object[] { Find<NumericUpDown>(form, "numUpDownStayTime").Value, bt.stay_time });
+            }
+        }
+
+        /// <summary>
         /// Bulletin manage's Send and Group Setup with the content emptied say so and send nothing: the
         /// dialog's buttons stay usable and no screen picker opens.
         /// </summary>

@@ -685,6 +685,10 @@ namespace LedshowYQ.BulletinViews
                 {
                     return;
                 }
+                if (this.firstConfig)
+                {
+                    return;
+                }
 
                 this.bt.stay_time = (int)this.numUpDownStayTime.Value;
                 // Marks the main program as changed, so it knows there are edits to save.
