@@ -338,5 +338,29 @@ namespace LedshowYQ.Tests
             Assert.Equal(12, area.m_fontsize);
             Assert.Equal("Arial", Text(area.m_font));
         }
+
+        /// <summary>
+        /// An atmospheric pressure area saved with the second sensor type, which only three screen
+        /// models list, shown for a screen of another model: the panel cannot load that type, and
+        /// an edit in it still reaches the area.
+        /// </summary>
+        [Fact]
+        public void AtmosphericPanelTakesEditsAfterAnAreaItCouldNotLoad()
+        {
+            SensorType sensor = new SensorType();
+            ScreenNode screen;
+            SensorNode node = CarbonDioxideArea(sensor, out screen);
+            sensor.sensor_type = 1;
+            AtmosphericPressureSensorView view = (AtmosphericPressureSensorView)GobalData.MainForm.GetPopView("Atmospheric pressure");
+            view.Config(node, screen);
+            GobalData.MainForm.LeftView.treePanelView.SelectNode = node;
+            GobalData.MainForm.LeftView.treePanelView.SelectedPropView = view;
+            GobalData.MainForm.ScreenNode = screen;
+
+            NumericUpDown correction = Find<NumericUpDown>(view, "numUpDownCorrection");
+            correction.Value = correction.Value == 4 ? 5 : 4;
+
+            Assert.Equal((float)correction.Value, sensor.correction);
+        }
     }
 }

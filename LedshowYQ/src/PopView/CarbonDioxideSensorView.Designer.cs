@@ -450,6 +450,7 @@ namespace LedshowYQ.PopView
 			}
 			catch (Exception ex2)
 			{
+				this.updating = false;
 				CarbonDioxideSensorView.logger.ErrorFormat("Config >> ERROR>{0:s}", new object[]
 				{
 					ex2.Message

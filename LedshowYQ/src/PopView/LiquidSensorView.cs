@@ -424,13 +424,12 @@ namespace LedshowYQ.PopView
 
                 }
                 this.sensorArea = LedshowYQ.Utils.UtiltsHelper.OnCreateSensorStruct(sensorNode, this.screenInfo.Obj.potocol_version);
-                // If any step above throws, updating stays true and the panel ignores edits until
-                // Config runs again.
                 updating = false;
                 #endregion
             }
             catch (System.Exception ex)
             {
+                updating = false;
                 logger.ErrorFormat("Config >> ERROR>{0:s}", ex.Message);
             }
         }

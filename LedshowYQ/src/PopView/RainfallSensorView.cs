@@ -415,6 +415,7 @@ namespace LedshowYQ.PopView
             }
             catch (Exception ex)
             {
+                updating = false;
                 logger.ErrorFormat("Config >> ERROR>{0:s}", ex.Message);
             }
         }
