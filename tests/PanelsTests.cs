@@ -1075,5 +1075,28 @@ namespace LedshowYQ.Tests
             Assert.True(sendable);
             Assert.Equal(new[] { "PasswordForm", "AddBulletinForm", "MessageBoxForm", "MessageBoxForm" }, opened);
         }
+
+        /// <summary>
+        /// A colourful subtitle picture given Push Up and then X Swing, or Static Display and then Y
+        /// Swing: the swing effect offers its sixteen speeds again, to be picked.
+        /// </summary>
+        [Fact]
+        public void ColorfulSubtitleSwingEffectOffersItsSpeedsAgain()
+        {
+            ColorfulSubtitleView view = AddArea<ColorfulSubtitleView>(main => typeof(LedshowYQMain).GetMethod("OnAddColorful", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), out AbstractTreeNode area);
+            Answering(PickFiles(Image("c.png")), () => typeof(ColorfulSubtitleView).GetMethod("OnAddUnitPicClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty }));
+            view.Config((ColorTextNode)area, (ScreenNode)area.Parent.Parent);
+            Find<ListBox>(view, "unitListBox").SelectedIndex = 0;
+            ComboBox effects = Find<ComboBox>(view, "cmbDisplayEffects");
+            ComboBox speeds = Find<ComboBox>(view, "unitDisplaySpeedCmb");
+            Func<int, string> effect = index => GobalData.allcatalog.GetString(Utils.UtiltsHelper.OnDisplayEffectIndexGetEffectName(index));
+
+            effects.SelectedItem = effect(3);
+            effects.SelectedItem = effect(10001);
+            Assert.Equal(new object[] { 16, true }, new object[] { speeds.Items.Count, speeds.Enabled });
+            effects.SelectedItem = effect(2);
+            effects.SelectedItem = effect(10002);
+            Assert.Equal(new object[] { 16, true }, new object[] { speeds.Items.Count, speeds.Enabled });
+        }
     }
 }

@@ -164,8 +164,8 @@ namespace LedshowYQ.PopView
                         this.OnInitWaveEffects(0);
                     }
                     // Effects 3 to 6 and 0x2c to 0x2f refill the speed list with mode 4 and enable
-                    // it. Effects 0 and 2 disable it. Any other effect leaves the enabled state as
-                    // it was.
+                    // it. Effects 0 and 2 disable it. Any other effect gets the sixteen-level list,
+                    // enabled.
                     if (((effectIndex > 2) && (effectIndex <= 6)) || ((effectIndex >= 0x2c) && (effectIndex <= 0x2f)))
                     {
                         this.InitDisplaySpeed(4);
@@ -175,6 +175,11 @@ namespace LedshowYQ.PopView
                     else if ((effectIndex == 0) || (effectIndex == 2))
                     {
                         this.unitDisplaySpeedCmb.Enabled = false;
+                    }
+                    else
+                    {
+                        this.InitDisplaySpeed(16);
+                        this.unitDisplaySpeedCmb.Enabled = true;
                     }
                     this.updating = true;
                     // Stored speeds start at 1 while combo indices start at 0, so speed n maps to

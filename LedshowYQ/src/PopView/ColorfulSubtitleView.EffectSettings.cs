@@ -85,8 +85,8 @@ namespace LedshowYQ.PopView
                 }
 
                 // The same effect ranges, 3 to 6 and 44 to 47, use a four-level speed list with
-                // the second level selected by default, and effects 0 and 2 have no adjustable
-                // speed.
+                // the second level selected by default, effects 0 and 2 have no adjustable
+                // speed, and every other effect gets the sixteen-level list back.
                 if ((selectUnit.display_effects > 2 && selectUnit.display_effects <= 6) || (selectUnit.display_effects >= 44 && selectUnit.display_effects <= 47))
                 {
                     InitDisplaySpeed(4);
@@ -97,6 +97,13 @@ namespace LedshowYQ.PopView
                 else if (selectUnit.display_effects == 0 || selectUnit.display_effects == 2)
                 {
                     this.unitDisplaySpeedCmb.Enabled = false;
+                }
+                else
+                {
+                    InitDisplaySpeed(16);
+                    updating = true;
+                    this.unitDisplaySpeedCmb.SelectedIndex = selectUnit.display_speed <= 0 ? 0 : selectUnit.display_speed - 1;
+                    this.unitDisplaySpeedCmb.Enabled = true;
                 }
 
                 updating = true;

@@ -593,6 +593,11 @@ namespace LedshowYQ.PopView
                 {
                     this.unitDisplaySpeedCmb.Enabled = false;
                 }
+                else
+                {
+                    this.InitDisplaySpeed(16);
+                    this.unitDisplaySpeedCmb.Enabled = true;
+                }
                 updating = true;
                 if (displayEffectsIndex >= 44 && displayEffectsIndex <= 47)
                 {
