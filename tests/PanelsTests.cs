@@ -1098,5 +1098,42 @@ namespace LedshowYQ.Tests
             effects.SelectedItem = effect(10002);
             Assert.Equal(new object[] { 16, true }, new object[] { speeds.Items.Count, speeds.Enabled });
         }
+
+        /// <summary>
+        /// Bulletin manage's Group Setup on a screen that has no bulletin yet, its content typed: the
+        /// new bulletin becomes the screen's and the screen picker opens to send it.
+        /// </summary>
+        [Fact]
+        public void BulletinManageGroupSendsANewBulletin()
+        {
+            LedshowYQMain main = ProgramStart.MainWindow();
+            TreePanelView tree = main.LeftView.treePanelView;
+            string project = "panels_" + Guid.NewGuid().ToString("N") + ".xml";
+            GobalData.xmlHelper.OnCreateScreenXml(project);
+            tree.StartUp(GobalData.ProjectPath + GobalData.projectPath + project, true, false, false, out string error);
+            IntPtr window = tree.programTreeView.Handle;
+            tree.programTreeView.SelectedNode = tree.programTreeView.Nodes[0].Nodes[0];
+            ScreenNode screen = (ScreenNode)tree.programTreeView.SelectedNode.Tag;
+
+            List<string> opened = new List<string>();
+            DialogHelpers.OnModal(() => typeof(LedshowYQMain).GetMethod("OnBulletinManageMenuItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty }), dialog =>
+            {
+                opened.Add(dialog.GetType().Name);
+                if (dialog.GetType().Name == "PasswordForm")
+                {
+                    Find<TextBox>(dialog, "txtbox_Password").Text = GobalData.USER_PASSWORD_ADMIN;
+                    Find<Button>(dialog, "btn_OK").PerformClick();
+                    return;
+                }
+                if (dialog.GetType().Name == "AddBulletinForm")
+                {
+                    Find<RichTextBox>(dialog, "richTextBox").Text = "Platform two closed";
+                    Find<Button>(dialog, "groupSendBtn").PerformClick();
+                }
+                dialog.Close();
+            });
+            Assert.Equal(new[] { "PasswordForm", "AddBulletinForm", "ScreenForm" }, opened);
+            Assert.Equal("Platform two closed", screen.Bulletins.Items.Single().content);
+        }
     }
 }

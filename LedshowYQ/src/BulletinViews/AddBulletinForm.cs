@@ -1043,7 +1043,10 @@ namespace LedshowYQ.BulletinViews
             try
             {
                 if (screenInfo == null || screenInfo.Bulletins == null || screenInfo.Bulletins.Items == null) { return; }
-                if (screenInfo.Bulletins.Items.Count <= 0) { return; }
+                if (screenInfo.Bulletins.Items.Count <= 0)
+                {
+                    screenInfo.Bulletins.Items.Add(bt);
+                }
                 OnEnterBtnClick(sender, e);
                 if (string.IsNullOrEmpty(this.textBoxName.Text) || string.IsNullOrEmpty(this.richTextBox.Text)) { return; }
                 bool check = false;
