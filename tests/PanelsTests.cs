@@ -1135,5 +1135,31 @@ namespace LedshowYQ.Tests
             Assert.Equal(new[] { "PasswordForm", "AddBulletinForm", "ScreenForm" }, opened);
             Assert.Equal("Platform two closed", screen.Bulletins.Items.Single().content);
         }
+
+        /// <summary>
+        /// Bulletin manage's voice group once a send is done is as the dialog opened with it: on for a
+        /// second-generation screen of a model that speaks whatever its barcode, off for a
+        /// first-generation screen whatever its barcode.
+        /// </summary>
+        [Fact]
+        public void BulletinManageVoiceAfterASendFollowsTheScreen()
+        {
+            ProgramStart.MainWindow();
+            Func<ScreenType, bool> voiceAfterSend = type =>
+            {
+                ScreenNode screen = new ScreenNode(type);
+                using (LedshowYQ.BulletinViews.AddBulletinForm form = new LedshowYQ.BulletinViews.AddBulletinForm())
+                {
+                    form.Config(new System.Collections.ObjectModel.ObservableCollection<AbstractTreeNode> { screen }, ref screen);
+                    MethodInfo reset = typeof(LedshowYQ.BulletinViews.AddBulletinForm).GetMethod("OnResetButtonEnable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    reset.Invoke(form, new object[] { false });
+                    reset.Invoke(form, new object[] { true });
+                    return Find<GroupBox>(form, "ttsCheckGroupBox").Enabled;
+                }
+            };
+
+            Assert.True(voiceAfterSend(new ScreenType { name = "Screen-1", w = 128, h = 64, potocol_version = 2, device_type = 11608, barcode = "", unique_identifier = Guid.NewGuid().ToString("N") }));
+            Assert.False(voiceAfterSend(new ScreenType { name = "Screen-1", w = 128, h = 64, potocol_version = 1, barcode = "0000YYYYY00000", unique_identifier = Guid.NewGuid().ToString("N") }));
+        }
     }
 }

@@ -1365,8 +1365,9 @@ namespace LedshowYQ.BulletinViews
                     {
                         this.Enabled = true;
                     }
-                    // Re-enabling applies the barcode test to the voice group again. Without it,
-                    // the line above would switch voice on for every screen.
+                    // Re-enabling applies Config's voice test (second protocol, and the barcode or
+                    // the device type) to the voice group again. Without it, the line above would
+                    // switch voice on for every screen.
                     if (enable)
                     {
                         String model = screenInfo.Obj.barcode;
@@ -1375,7 +1376,11 @@ namespace LedshowYQ.BulletinViews
                         {
                             supportsVoice = true;
                         }
-                        this.ttsCheckGroupBox.Enabled = supportsVoice;
+                        if (screenInfo.Obj.device_type == 11608 || screenInfo.Obj.device_type == 10328 || screenInfo.Obj.device_type == 11352)
+                        {
+                            supportsVoice = true;
+                        }
+                        this.ttsCheckGroupBox.Enabled = supportsVoice && screenInfo.Obj.potocol_version == (int)Protocol_G2.Protocol_Second;
                     }
                 }
 
