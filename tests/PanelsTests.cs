@@ -1161,5 +1161,35 @@ namespace LedshowYQ.Tests
             Assert.True(voiceAfterSend(new ScreenType { name = "Screen-1", w = 128, h = 64, potocol_version = 2, device_type = 11608, barcode = "", unique_identifier = Guid.NewGuid().ToString("N") }));
             Assert.False(voiceAfterSend(new ScreenType { name = "Screen-1", w = 128, h = 64, potocol_version = 1, barcode = "0000YYYYY00000", unique_identifier = Guid.NewGuid().ToString("N") }));
         }
+
+        /// <summary>
+        /// The right panel's group brightness in English: Send again takes up the screen whose row
+        /// says its send failed, and leaves the row of the screen that was set.
+        /// </summary>
+        [Fact]
+        public void RightPanelSendAgainTakesUpTheFailedScreen()
+        {
+            ProgramStart.MainWindow();
+            List<ScreenNode> screens = new[] { "127.0.0.31", "127.0.0.32" }.Select(ip => new ScreenNode(new ScreenType { name = ip, root_name = "Group", ip = ip, w = 128, h = 64, potocol_version = 2, unique_identifier = Guid.NewGuid().ToString("N") }) { IsSend = true }).ToList();
+            using (LedshowYQ.GlobalView.RightDockView view = new LedshowYQ.GlobalView.RightDockView())
+            {
+                IntPtr window = view.Handle;
+                view.Config(screens, LedCommThreadType.Brightness);
+                XPTable.Models.Table table = DialogHelpers.Field<XPTable.Models.Table>(view, "groupProgramTable");
+                // the send that Config starts on its timer is over
+                System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+                WhileBusy(() => watch.ElapsedMilliseconds < 1500);
+                MethodInfo reset = typeof(LedshowYQ.GlobalView.RightDockView).GetMethod("OnResetTable", BindingFlags.NonPublic | BindingFlags.Instance);
+                reset.Invoke(view, new object[] { 0, 0, "Adjust brightness failed!" });
+                reset.Invoke(view, new object[] { 1, 100, "Adjust brightness successfully!" });
+
+                WhileBusy(() => table.TableModel.Rows[1].Cells[4].Text != "Adjust brightness successfully!");
+                typeof(LedshowYQ.GlobalView.RightDockView).GetMethod("OnAgainSend", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
+                WhileBusy(() => table.TableModel.Rows[0].Cells[4].Text == "Adjust brightness failed!");
+
+                Assert.Equal(GobalData.allcatalog.GetString("Connection card") + "...", table.TableModel.Rows[0].Cells[4].Text);
+                Assert.Equal("Adjust brightness successfully!", table.TableModel.Rows[1].Cells[4].Text);
+            }
+        }
     }
 }

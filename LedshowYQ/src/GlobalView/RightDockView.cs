@@ -612,12 +612,12 @@ namespace LedshowYQ.GlobalView
                 for (int i = 0; i < rs; i++)
                 {
 
-                    // A row is resent when its translated result text contains "失败". Each such
-                    // row's screen is found by GUID, and the row is reset to "Connection card..."
-                    // before the resend starts.
+                    // A row is resent when a send left it short of 100 % with a status message (a
+                    // failure, in any language). Each such row's screen is found by GUID, and the
+                    // row is reset to "Connection card..." before the resend starts.
                     string result = groupProgramTable.TableModel.Rows[i].Cells[4].Text;
                     string guid = groupProgramTable.TableModel.Rows[i].Cells[5].Text.Trim();
-                    if (GobalData.allcatalog.GetString(result).Contains("失败"))
+                    if ((int)groupProgramTable.TableModel.Rows[i].Cells[3].Data < 100 && !string.IsNullOrEmpty(result))
                     {
                         IEnumerable<ScreenNode> filterNodes = screenList.Where(T => T.Obj.unique_identifier == guid);
                         if (filterNodes != null && filterNodes.Count() > 0)
