@@ -176,5 +176,25 @@ namespace LedshowYQ.Tests
             file.AddRange(styleText);
             return file.ToArray();
         }
+
+        /// <summary>A thumbnail made of a picture is written as a JPEG, whatever the output's name.</summary>
+        [Fact]
+        public void HighQualityThumbnailIsAJpeg()
+        {
+            string source = Path.Combine(Path.GetTempPath(), "ledshow-thumb-" + Guid.NewGuid().ToString("N") + ".png");
+            string thumbnail = Path.ChangeExtension(source, ".jpg");
+            new Bitmap(40, 20).Save(source, System.Drawing.Imaging.ImageFormat.Png);
+            try
+            {
+                ImageUtils.MakeHighQualityThumbnail(source, thumbnail, 20, 10);
+                byte[] bytes = File.ReadAllBytes(thumbnail);
+                Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { bytes[0], bytes[1] });
+            }
+            finally
+            {
+                File.Delete(source);
+                File.Delete(thumbnail);
+            }
+        }
     }
 }

@@ -1447,10 +1447,7 @@ namespace Alrerel.Utils
             //参数设置ANDEncoder设置
             EncoderParameters eParams = new EncoderParameters(1);
             eParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);//设置save的JPEG质量参数为100 
-            // This takes the first encoder GDI+ reports, so the file format depends on the encoder
-            // order rather than on the extension of the output path. The quality parameter only
-            // has an effect if that encoder supports it.
-            ImageCodecInfo ici = ImageCodecInfo.GetImageEncoders()[0];//取得第一个图像编码器
+            ImageCodecInfo ici = ImageCodecInfo.GetImageEncoders().FirstOrDefault(codec => codec.FormatID == ImageFormat.Jpeg.Guid);//取得JPEG图像编码器
             if (ici != null)
             {
                 if (File.Exists(output_file))
