@@ -236,5 +236,29 @@ namespace LedshowYQ.Tests
             Assert.True(new FindTreeNode(tree).FindPrevNode(b.Nodes[1], n => { found = n.Text; return true; }));
             Assert.Equal("B1", found);
         }
+
+        /// <summary>
+        /// A notice added to the first of two screens, then the second screen selected, then the
+        /// notice: its text typed in the panel is saved in the first screen's notice file.
+        /// </summary>
+        [Fact]
+        public void NoticeSelectedAfterAnotherScreenIsEditedForItsOwnScreen()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            TreeNode groupTN = OnSelectNewProgram(tree).Parent.Parent;
+            tree.programTreeView.SelectedNode = groupTN;
+            AbstractTreeNode selected = (GroupNode)groupTN.Tag;
+            ScreenNode first = (ScreenNode)groupTN.Nodes[0].Tag;
+            GobalData.xmlHelper.OnAddScreenNode(ref tree.programTreeView, ref selected, ref first, null);
+            first = (ScreenNode)groupTN.Nodes[0].Tag;
+            tree.programTreeView.SelectedNode = groupTN.Nodes[0];
+            GobalData.MainForm.OnAddButtetinClick(null, EventArgs.Empty);
+            TreeNode notice = tree.programTreeView.SelectedNode;
+
+            tree.programTreeView.SelectedNode = groupTN.Nodes[1];
+            tree.programTreeView.SelectedNode = notice;
+            Field<RichTextBox>(tree.SelectedPropView, "richTextBox").Text = "Platform two closed";
+            Assert.Equal("Platform two closed", Assert.Single(RootBulletin.LoadFromFile(GobalData.ProjectPath + first.Obj.bulletin_path).Items).content);
+        }
     }
 }

@@ -62,8 +62,7 @@ namespace LedshowYQ.UtilsView
                 AbstractTreeNode obj = programTreeView.SelectedNode.Tag is BulletinType ? null : (AbstractTreeNode)programTreeView.SelectedNode.Tag;
 
                 // A null obj, which happens only for a notice, keeps the previously selected tree
-                // item. The notice branch relies on selectedSN also staying at the screen chosen
-                // earlier.
+                // item.
                 selectedTreeItem = obj == null ? selectedTreeItem : obj;
 
                 SelectedPropView = null;
@@ -291,9 +290,8 @@ namespace LedshowYQ.UtilsView
                     GobalData.MainForm.OnResetButtonStatus(true);
                     BulletinType bulletinType = (BulletinType)programTreeView.SelectedNode.Tag;
 
-                    // selectedSN is not assigned in this branch. It still holds the screen from an
-                    // earlier selection, so a notice selected before any screen or program reaches
-                    // this line with whatever selectedSN currently holds.
+                    // A notice node sits directly under its screen node.
+                    selectedSN = (ScreenNode)programTreeView.SelectedNode.Parent.Tag;
                     selectedSN.AgainPlay = false;
                     // An empty program identifier plus the notice identifier previews the notice
                     // on its own.
