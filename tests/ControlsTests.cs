@@ -29,5 +29,28 @@ namespace LedshowYQ.Tests
                 Assert.Equal("Lobby", row.Cells[5].Text);
             }
         }
+
+        /// <summary>
+        /// A design region's drag step that crosses the parent's left and top edges at once (5, 5
+        /// moved by -10, -10) stops in the corner, and one past the right and bottom edges stops in
+        /// that corner.
+        /// </summary>
+        [Fact]
+        public void DesignRegionDraggedPastACornerStaysInItsParent()
+        {
+            System.Reflection.MethodInfo move = typeof(YBUIDesignControl_v2.YBDesignCtrlTimePanel).Assembly
+                .GetType("YBUIDesignControl_v2.YBDesignCtrlOverMargin").GetMethod("YB_DesignCtrl_Reset_Move_OverMargin");
+            using (var parent = new System.Windows.Forms.Panel { Size = new System.Drawing.Size(200, 100) })
+            using (var region = new System.Windows.Forms.Panel { Bounds = new System.Drawing.Rectangle(5, 5, 50, 20), Parent = parent })
+            {
+                object[] args = { parent, region, new System.Drawing.Point(-10, -10), System.Drawing.Point.Empty };
+                Assert.False((bool)move.Invoke(null, args));
+                Assert.Equal(new System.Drawing.Point(0, 0), region.Location);
+                region.Location = new System.Drawing.Point(145, 75);
+                args[2] = new System.Drawing.Point(10, 10);
+                Assert.False((bool)move.Invoke(null, args));
+                Assert.Equal(new System.Drawing.Point(150, 80), region.Location);
+            }
+        }
     }
 }

@@ -18,16 +18,28 @@ namespace YBUIDesignControl_v2
         {
             // Applies one drag step of yb_offset_pnt. It returns true only when the whole step
             // fits. On an edge, that axis is pinned to the parent and the other axis still moves
-            // by its raw offset, and the method returns false. A null parent returns false without
-            // moving anything. mousePnt is neither read nor written.
+            // by its raw offset, and the method returns false; past the top-left or bottom-right
+            // corner both axes are pinned. A null parent returns false without moving anything.
+            // mousePnt is neither read nor written.
             if (yb_ctrl_parent == null)
             {
                 return false;
             }
-            // Branches are tested in order and the first match wins, so one call pins at most one
-            // edge. Example: parent 800 wide, Left 690, Width 100, offset X +20 gives 810 > 800,
-            // so Left becomes 700.
-            if (yb_ctrl.Left + yb_offset_pnt.X < 0)
+            // Branches are tested in order and the first match wins: the two corners first, then
+            // one edge each. Example: parent 800 wide, Left 690, Width 100, offset X +20 gives
+            // 810 > 800, so Left becomes 700.
+            if (yb_ctrl.Left + yb_offset_pnt.X < 0 && yb_ctrl.Top + yb_offset_pnt.Y < 0)
+            {
+                Cursor.Current = Cursors.No; //禁止符号
+                yb_ctrl.Location = new Point(0, 0);
+
+            }
+            else if (yb_ctrl.Left + yb_ctrl.Width + yb_offset_pnt.X > yb_ctrl_parent.Width && yb_ctrl.Top + yb_ctrl.Height + yb_offset_pnt.Y > yb_ctrl_parent.Height)
+            {
+                Cursor.Current = Cursors.No; //禁止符号
+                yb_ctrl.Location = new Point(yb_ctrl_parent.Width - yb_ctrl.Width, yb_ctrl_parent.Height - yb_ctrl.Height);
+            }
+            else if (yb_ctrl.Left + yb_offset_pnt.X < 0)
             {
                 Cursor.Current = Cursors.No; //禁止符号
                 yb_ctrl.Location = new Point(0, yb_ctrl.Location.Y + yb_offset_pnt.Y);
@@ -50,17 +62,6 @@ namespace YBUIDesignControl_v2
                 Cursor.Current = Cursors.No; //禁止符号
                 yb_ctrl.Location = new Point(yb_ctrl.Location.X + yb_offset_pnt.X, yb_ctrl_parent.Height - yb_ctrl.Height);
 
-            }
-            else if (yb_ctrl.Left + yb_offset_pnt.X < 0 && yb_ctrl.Top + yb_offset_pnt.Y < 0)
-            {
-                Cursor.Current = Cursors.No; //禁止符号
-                yb_ctrl.Location = new Point(0, 0);
-
-            }
-            else if (yb_ctrl.Left + yb_ctrl.Width + yb_offset_pnt.X > yb_ctrl_parent.Width && yb_ctrl.Top + yb_ctrl.Height + yb_offset_pnt.Y > yb_ctrl_parent.Height)
-            {
-                Cursor.Current = Cursors.No; //禁止符号
-                yb_ctrl.Location = new Point(yb_ctrl_parent.Width - yb_ctrl.Width, yb_ctrl_parent.Height - yb_ctrl.Height);
             }
             else
             {
@@ -85,7 +86,20 @@ namespace YBUIDesignControl_v2
                 return;
             }
 
-            if (yb_ctrl.Left + yb_offset_pnt.X < 0)
+            if (yb_ctrl.Left + yb_offset_pnt.X < 0 && yb_ctrl.Top + yb_offset_pnt.Y < 0)
+            {
+                Cursor.Current = Cursors.No; //禁止符号
+                LockCursor(yb_ctrl_parent, yb_ctrl, yb_offset_pnt);
+                yb_ctrl.Location = new Point(0, 0);
+
+            }
+            else if (yb_ctrl.Left + yb_ctrl.Width + yb_offset_pnt.X > yb_ctrl_parent.Width && yb_ctrl.Top + yb_ctrl.Height + yb_offset_pnt.Y > yb_ctrl_parent.Height)
+            {
+                Cursor.Current = Cursors.No; //禁止符号
+                LockCursor(yb_ctrl_parent, yb_ctrl, yb_offset_pnt);
+                yb_ctrl.Location = new Point(yb_ctrl_parent.Width - yb_ctrl.Width, yb_ctrl_parent.Height - yb_ctrl.Height);
+            }
+            else if (yb_ctrl.Left + yb_offset_pnt.X < 0)
             {
 
                 Cursor.Current = Cursors.No; //禁止符号
@@ -115,19 +129,6 @@ namespace YBUIDesignControl_v2
                 LockCursor(yb_ctrl_parent, yb_ctrl, yb_offset_pnt);
                 yb_ctrl.Location = new Point(yb_ctrl.Location.X + yb_offset_pnt.X, yb_ctrl_parent.Height - yb_ctrl.Height);
 
-            }
-            else if (yb_ctrl.Left + yb_offset_pnt.X < 0 && yb_ctrl.Top + yb_offset_pnt.Y < 0)
-            {
-                Cursor.Current = Cursors.No; //禁止符号
-                LockCursor(yb_ctrl_parent, yb_ctrl, yb_offset_pnt);
-                yb_ctrl.Location = new Point(0, 0);
-
-            }
-            else if (yb_ctrl.Left + yb_ctrl.Width + yb_offset_pnt.X > yb_ctrl_parent.Width && yb_ctrl.Top + yb_ctrl.Height + yb_offset_pnt.Y > yb_ctrl_parent.Height)
-            {
-                Cursor.Current = Cursors.No; //禁止符号
-                LockCursor(yb_ctrl_parent, yb_ctrl, yb_offset_pnt);
-                yb_ctrl.Location = new Point(yb_ctrl_parent.Width - yb_ctrl.Width, yb_ctrl_parent.Height - yb_ctrl.Height);
             }
             else
             {
@@ -170,7 +171,15 @@ namespace YBUIDesignControl_v2
 
             // Puts the pointer back on the parent edge that the step would cross. The same
             // first-match order as the move helpers applies.
-            if (yb_ctrl.Left + yb_offset_pnt.X < 0)
+            if (yb_ctrl.Left + yb_offset_pnt.X < 0 && yb_ctrl.Top + yb_offset_pnt.Y < 0)
+            {
+                Cursor.Position = new Point(_rec.X - x, _rec.Y - y);
+            }
+            else if (yb_ctrl.Left + yb_ctrl.Width + yb_offset_pnt.X > parentctrl.Width && yb_ctrl.Top + yb_ctrl.Height + yb_offset_pnt.Y > parentctrl.Height)
+            {
+                Cursor.Position = new Point(_rec.X - x + _rec.Width, _rec.Y - y + _rec.Height);
+            }
+            else if (yb_ctrl.Left + yb_offset_pnt.X < 0)
             {
                 Cursor.Position = new Point(_rec.X - x, Cursor.Position.Y);
             }
@@ -188,14 +197,6 @@ namespace YBUIDesignControl_v2
             else if (yb_ctrl.Top + yb_ctrl.Height + yb_offset_pnt.Y > parentctrl.Height)
             {
                 Cursor.Position = new Point(Cursor.Position.X, _rec.Y - y + _rec.Height);
-            }
-            else if (yb_ctrl.Left + yb_offset_pnt.X < 0 && yb_ctrl.Top + yb_offset_pnt.Y < 0)
-            {
-                Cursor.Position = new Point(_rec.X - x, _rec.Y - y);
-            }
-            else if (yb_ctrl.Left + yb_ctrl.Width + yb_offset_pnt.X > parentctrl.Width && yb_ctrl.Top + yb_ctrl.Height + yb_offset_pnt.Y > parentctrl.Height)
-            {
-                Cursor.Position = new Point(_rec.X - x + _rec.Width, _rec.Y - y + _rec.Height);
             }
             Cursor.Clip = new Rectangle(_rec.X - x, _rec.Y - y, _rec.Width, _rec.Height);
 
