@@ -260,5 +260,38 @@ namespace LedshowYQ.Tests
             Field<RichTextBox>(tree.SelectedPropView, "richTextBox").Text = "Platform two closed";
             Assert.Equal("Platform two closed", Assert.Single(RootBulletin.LoadFromFile(GobalData.ProjectPath + first.Obj.bulletin_path).Items).content);
         }
+
+        /// <summary>
+        /// A program dragged onto the second of two screens moves there: in the tree, in the
+        /// screens' programs, and in the project saved and opened again.
+        /// </summary>
+        [Fact]
+        public void ProgramDraggedOntoAnotherScreenMovesThere()
+        {
+            TreePanelView tree = GobalData.MainForm.LeftView.treePanelView;
+            TreeNode programTN = OnSelectNewProgram(tree);
+            TreeNode groupTN = programTN.Parent.Parent;
+            tree.programTreeView.SelectedNode = groupTN;
+            AbstractTreeNode selected = (GroupNode)groupTN.Tag;
+            ScreenNode current = (ScreenNode)groupTN.Nodes[0].Tag;
+            GobalData.xmlHelper.OnAddScreenNode(ref tree.programTreeView, ref selected, ref current, null);
+            TreeNode secondTN = groupTN.Nodes[1];
+            ScreenNode first = (ScreenNode)groupTN.Nodes[0].Tag, second = (ScreenNode)secondTN.Tag;
+            ProgramInfoNode program = (ProgramInfoNode)programTN.Tag;
+
+            System.Drawing.Rectangle target = secondTN.Bounds;
+            System.Drawing.Point drop = tree.programTreeView.PointToScreen(new System.Drawing.Point(target.X + 2, target.Y + target.Height / 2));
+            typeof(TreePanelView).GetMethod("OnTreeViewDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { null,
+                new DragEventArgs(new DataObject(programTN), 0, drop.X, drop.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.Move) });
+            Assert.Same(secondTN, programTN.Parent);
+            Assert.Same(second, program.Parent);
+            Assert.Contains(program, second.Children);
+            Assert.DoesNotContain(program, first.Children);
+
+            tree.OnSave();
+            tree.StartUp(tree.SaveGroupPath, true, false, false, out string error);
+            Assert.Contains(tree.programTreeView.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>(), n => ((ProgramInfoNode)n.Tag).Obj.unique_identifier == program.Obj.unique_identifier);
+            Assert.DoesNotContain(tree.programTreeView.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>(), n => n.Tag is ProgramInfoNode p && p.Obj.unique_identifier == program.Obj.unique_identifier);
+        }
     }
 }

@@ -85,9 +85,16 @@ namespace LedshowYQ.UtilsView
                                 // An area moved to another screen takes that screen's device type,
                                 // written as uppercase hex (for example 26 becomes "1A").
                                 pin.Obj.DeviceType = screenSN.Obj.device_type.ToString("X");
-                                // Only the model parent changes here; the TreeNode itself is not
-                                // moved in this branch.
+                                // The program leaves its screen's programs and tree node for the
+                                // target screen's, after their last program.
+                                if (draggedTreeItem.Parent != null)
+                                {
+                                    draggedTreeItem.Parent.RemoveChildNode(draggedTreeItem);
+                                }
                                 pin.Parent = targetTreeItem;
+                                targetTreeItem.Children.Add(pin);
+                                draggedNode.Remove();
+                                targetTreeNode.Nodes.Add(draggedNode);
                             }
                             else if (targetTreeNode.Level == 2) //目标是 分区
                             {
