@@ -263,7 +263,8 @@ namespace LedshowYQ.Tests
 
         /// <summary>
         /// A program dragged onto the second of two screens moves there: in the tree, in the
-        /// screens' programs, and in the project saved and opened again.
+        /// screens' programs, and in the project saved and opened again; it takes that screen's
+        /// device type, as the send's check reads it.
         /// </summary>
         [Fact]
         public void ProgramDraggedOntoAnotherScreenMovesThere()
@@ -287,6 +288,7 @@ namespace LedshowYQ.Tests
             Assert.Same(second, program.Parent);
             Assert.Contains(program, second.Children);
             Assert.DoesNotContain(program, first.Children);
+            Assert.Equal(second.Obj.device_type, Convert.ToInt32(program.Obj.DeviceType));
 
             tree.OnSave();
             tree.StartUp(tree.SaveGroupPath, true, false, false, out string error);

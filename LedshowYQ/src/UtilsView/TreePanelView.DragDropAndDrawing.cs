@@ -83,8 +83,8 @@ namespace LedshowYQ.UtilsView
                                 Model.ProgramInfoNode pin = (Model.ProgramInfoNode)draggedNode.Tag;
 
                                 // An area moved to another screen takes that screen's device type,
-                                // written as uppercase hex (for example 26 becomes "1A").
-                                pin.Obj.DeviceType = screenSN.Obj.device_type.ToString("X");
+                                // written in decimal as a pasted program's is.
+                                pin.Obj.DeviceType = screenSN.Obj.device_type.ToString();
                                 // The program leaves its screen's programs and tree node for the
                                 // target screen's, after their last program.
                                 if (draggedTreeItem.Parent != null)
@@ -101,7 +101,7 @@ namespace LedshowYQ.UtilsView
                                 Model.ScreenNode screenSN = (Model.ScreenNode)targetTreeNode.Parent.Tag;
                                 Model.ProgramInfoNode pin = (Model.ProgramInfoNode)draggedNode.Tag;
 
-                                pin.Obj.DeviceType = screenSN.Obj.device_type.ToString("X");
+                                pin.Obj.DeviceType = screenSN.Obj.device_type.ToString();
 
                                 // Dropping an area on another area puts it under that area's
                                 // screen, so the two become siblings.
