@@ -262,8 +262,9 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
-        /// A program dragged onto the second of two screens moves there: in the tree, in the
-        /// screens' programs, and in the project saved and opened again; it takes that screen's
+        /// A program dragged onto the program of a second screen moves there, before it, and
+        /// dragged onto its first screen moves back, after that screen's programs: in the tree, in
+        /// the screens' programs, and in the project saved and opened again; it takes the screen's
         /// device type, as the send's check reads it.
         /// </summary>
         [Fact]
@@ -276,24 +277,36 @@ namespace LedshowYQ.Tests
             AbstractTreeNode selected = (GroupNode)groupTN.Tag;
             ScreenNode current = (ScreenNode)groupTN.Nodes[0].Tag;
             GobalData.xmlHelper.OnAddScreenNode(ref tree.programTreeView, ref selected, ref current, null);
-            TreeNode secondTN = groupTN.Nodes[1];
-            ScreenNode first = (ScreenNode)groupTN.Nodes[0].Tag, second = (ScreenNode)secondTN.Tag;
+            TreeNode firstTN = groupTN.Nodes[0], secondTN = groupTN.Nodes[1];
+            ScreenNode first = (ScreenNode)firstTN.Tag, second = (ScreenNode)secondTN.Tag;
             ProgramInfoNode program = (ProgramInfoNode)programTN.Tag;
+            Action<TreeNode> dropOn = target =>
+            {
+                System.Drawing.Point drop = tree.programTreeView.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + target.Bounds.Height / 2));
+                typeof(TreePanelView).GetMethod("OnTreeViewDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { null,
+                    new DragEventArgs(new DataObject(programTN), 0, drop.X, drop.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.Move) });
+            };
 
-            System.Drawing.Rectangle target = secondTN.Bounds;
-            System.Drawing.Point drop = tree.programTreeView.PointToScreen(new System.Drawing.Point(target.X + 2, target.Y + target.Height / 2));
-            typeof(TreePanelView).GetMethod("OnTreeViewDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { null,
-                new DragEventArgs(new DataObject(programTN), 0, drop.X, drop.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.Move) });
-            Assert.Same(secondTN, programTN.Parent);
+            ProgramInfoNode other = (ProgramInfoNode)Assert.Single(second.Children);
+            tree.OnLoadPatserProgramTreeNode(secondTN, other, false);
+            secondTN.Expand();
+            dropOn(secondTN.Nodes[0]);
+            Assert.Equal(new[] { program, other }, secondTN.Nodes.Cast<TreeNode>().Select(n => n.Tag));
+            Assert.Equal(new[] { program, other }, second.Children);
             Assert.Same(second, program.Parent);
-            Assert.Contains(program, second.Children);
             Assert.DoesNotContain(program, first.Children);
             Assert.Equal(second.Obj.device_type, Convert.ToInt32(program.Obj.DeviceType));
 
+            dropOn(firstTN);
+            Assert.Same(firstTN, programTN.Parent);
+            Assert.Same(first, program.Parent);
+            Assert.Contains(program, first.Children);
+            Assert.Equal(new[] { other }, second.Children);
+
             tree.OnSave();
             tree.StartUp(tree.SaveGroupPath, true, false, false, out string error);
-            Assert.Contains(tree.programTreeView.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>(), n => ((ProgramInfoNode)n.Tag).Obj.unique_identifier == program.Obj.unique_identifier);
-            Assert.DoesNotContain(tree.programTreeView.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>(), n => n.Tag is ProgramInfoNode p && p.Obj.unique_identifier == program.Obj.unique_identifier);
+            Assert.Contains(tree.programTreeView.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>(), n => ((ProgramInfoNode)n.Tag).Obj.unique_identifier == program.Obj.unique_identifier);
+            Assert.DoesNotContain(tree.programTreeView.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>(), n => n.Tag is ProgramInfoNode p && p.Obj.unique_identifier == program.Obj.unique_identifier);
         }
     }
 }

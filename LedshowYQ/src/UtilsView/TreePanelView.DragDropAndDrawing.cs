@@ -104,8 +104,15 @@ namespace LedshowYQ.UtilsView
                                 pin.Obj.DeviceType = screenSN.Obj.device_type.ToString();
 
                                 // Dropping an area on another area puts it under that area's
-                                // screen, so the two become siblings.
+                                // screen, before it, so the two become siblings.
+                                if (draggedTreeItem.Parent != null)
+                                {
+                                    draggedTreeItem.Parent.RemoveChildNode(draggedTreeItem);
+                                }
                                 pin.Parent = targetTreeItem.Parent;
+                                draggedNode.Remove();
+                                targetTreeItem.Parent.Children.Insert(targetTreeItem.Parent.Children.IndexOf(targetTreeItem), pin);
+                                targetTreeNode.Parent.Nodes.Insert(targetTreeNode.Index, draggedNode);
                             }
                             else
                             {
