@@ -103,16 +103,16 @@ namespace LedshowYQ.UtilsView
 
                                 pin.Obj.DeviceType = screenSN.Obj.device_type.ToString();
 
-                                // Dropping an area on another area puts it under that area's
-                                // screen, before it, so the two become siblings.
-                                if (draggedTreeItem.Parent != null)
+                                // Dropping an area on another screen's area puts it under that
+                                // area's screen, before it, so the two become siblings.
+                                if (draggedTreeItem.Parent != null && draggedTreeItem.Parent != targetTreeItem.Parent)
                                 {
                                     draggedTreeItem.Parent.RemoveChildNode(draggedTreeItem);
+                                    draggedNode.Remove();
+                                    targetTreeItem.Parent.Children.Insert(targetTreeItem.Parent.Children.IndexOf(targetTreeItem), pin);
+                                    targetTreeNode.Parent.Nodes.Insert(targetTreeNode.Index, draggedNode);
                                 }
                                 pin.Parent = targetTreeItem.Parent;
-                                draggedNode.Remove();
-                                targetTreeItem.Parent.Children.Insert(targetTreeItem.Parent.Children.IndexOf(targetTreeItem), pin);
-                                targetTreeNode.Parent.Nodes.Insert(targetTreeNode.Index, draggedNode);
                             }
                             else
                             {
