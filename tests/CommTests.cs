@@ -537,6 +537,32 @@ namespace LedshowYQ.Tests
             Assert.Single(Directory.GetFiles(Share, "*.mp3"));
         }
 
+        /// <summary>
+        /// Wifi Config's Connect with a fixed Wi-Fi address: the controller joins the network with the
+        /// Wi-Fi gateway entered, not the gateway of its wired address.
+        /// </summary>
+        [Fact]
+        public void AFixedWifiAddressJoinsWithTheWifiGateway()
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            {
+                ScreenSendInfo info = Screen();
+                ScreenType screen = info.ScreenInfo.Obj;
+                screen.seq_id = UtiltsHelper.ToHexString(controller.Pid);
+                screen.ssid = "office";
+                screen.psk = "12345678";
+                screen.wifi_mode = (int)WIFIType.P2P;
+                screen.wifi_ip = "192.168.5.20";
+                screen.wifi_submark = "255.255.255.0";
+                screen.wifi_gateway = "192.168.5.1";
+                screen.gateway = "127.0.0.1";
+
+                CommHelpers.Setup(notices).OnConnectWifi(ref info, 1, screen.wifi_ip, screen.wifi_submark, screen.wifi_gateway, 0, 0, "", 0, "", 21, "");
+
+                Assert.Contains(controller.Received, line => line.StartsWith("Wifi_ConnectNetwork") && line.Contains(" gw=192.168.5.1"));
+            }
+        }
+
         /// <summary>pyftpdlib on loopback at port, serving root with the program's FTP account.</summary>
         private static Process FtpServer(string root, int port)
         {

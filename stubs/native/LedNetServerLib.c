@@ -336,7 +336,7 @@ BOOL Wifi_GetScanResults(uint32_t hand, int t, return_type *ack, const uint8_t *
 BOOL Wifi_ConnectNetwork(uint32_t hand, int t, return_type *ack, const uint8_t *ssid, const uint8_t *psk, const uint8_t *id, uint16_t matchid, uint8_t mode,
                          const uint8_t *ip, const uint8_t *mask, const uint8_t *gw)
 {
-    return done(ack, "Wifi_ConnectNetwork hand=%u mode=%u ssid=%s psk=%s", hand, mode, bytes(ssid, 16), bytes(psk, 16));
+    return done(ack, "Wifi_ConnectNetwork hand=%u mode=%u ssid=%s psk=%s gw=%u.%u.%u.%u", hand, mode, bytes(ssid, 16), bytes(psk, 16), gw[0], gw[1], gw[2], gw[3]);
 }
 ACK_TEXT(Wifi_DisconnectNetwork, ssid, 16)
 BOOL Wifi_SetApProperty(uint32_t hand, int t, return_type *ack, uint8_t flag, const uint8_t *ssid) { return done(ack, "Wifi_SetApProperty hand=%u flag=%u ssid=%s", hand, flag, bytes(ssid, 16)); }

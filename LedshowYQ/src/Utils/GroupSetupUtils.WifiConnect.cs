@@ -524,7 +524,7 @@ namespace LedshowYQ.Utils {
                     }
                     // The broadcast path takes the IP mode, IP, mask and gateway from the screen
                     // object. It ignores the ipMode, wifiIP and server parameters of this method.
-                    succeeded = GobalData.cmdUtils.OnConnectWifi(screensendinfo.ScreenInfo.Obj.ssid, screensendinfo.ScreenInfo.Obj.psk, screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, broadcastHandle, screensendinfo.ScreenInfo.Obj.wifi_mode, screensendinfo.ScreenInfo.Obj.wifi_ip, screensendinfo.ScreenInfo.Obj.wifi_submark, screensendinfo.ScreenInfo.Obj.gateway);
+                    succeeded = GobalData.cmdUtils.OnConnectWifi(screensendinfo.ScreenInfo.Obj.ssid, screensendinfo.ScreenInfo.Obj.psk, screensendinfo.ScreenInfo.Obj.barcode, screensendinfo.ScreenInfo.Obj.seq_id, broadcastHandle, screensendinfo.ScreenInfo.Obj.wifi_mode, screensendinfo.ScreenInfo.Obj.wifi_ip, screensendinfo.ScreenInfo.Obj.wifi_submark, screensendinfo.ScreenInfo.Obj.wifi_gateway);
                     if (succeeded) {
                         // The broadcast handle is released before the network mode is set, so
                         // OnSetNetWorkMode does not use broadcastHandle.
