@@ -727,5 +727,27 @@ namespace LedshowYQ.Tests
                 Assert.Equal(GobalData.AppSoftConfigInfo.WebSecondServerPort, DialogHelpers.Field<NumericUpDown>(form, "serverPortNumeric").Value);
             }
         }
+
+        /// <summary>
+        /// A wind speed area read over USB 232 (the Sensor panel's address USB 1/232 or USB 2/232) is sent
+        /// with the flag of the port chosen.
+        /// </summary>
+        [Fact]
+        public void AWindSpeedAreaOnAUsb232PortIsSentWithThatPortsFlag()
+        {
+            GroupSetupUtils setup = CommHelpers.Setup(new List<string>());
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.42") };
+            ProgramInfoNode program = (ProgramInfoNode)info.ScreenInfo.Children[0];
+            foreach (string port in new[] { "USB 1/232", "USB 2/232" })
+            {
+                program.AddChildNode(new SensorNode(new SensorType { name = port, y = 32, w = 64, h = 32, font = "Arial", font_size = 12, physicalType = 7, sensorAddrType = port }) { Parent = program });
+            }
+            Assert.True(setup.OnParametersReadback(ref info));
+            Assert.True(setup.OnPlayProgram(info, new LedNetPropertyInfo { propertyVal = "emmc" }));
+
+            string[] sensors = Log().Where(line => line.StartsWith("add_sensor(")).ToArray();
+            Assert.Contains("\"0x2002\"", sensors[0]);
+            Assert.Contains("\"0x2102\"", sensors[1]);
+        }
     }
 }

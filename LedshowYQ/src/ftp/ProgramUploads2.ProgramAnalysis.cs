@@ -2643,14 +2643,12 @@ namespace LedshowYQ.ftp
                             {
                                 sensorMs = "261";
                                 // In the USB branches, the flags distinguish 232 and 485 and the
-                                // second ("2"/"Up") port from the first. Note that the "2" test
-                                // also matches the "232" in the label, so every USB 232 address
-                                // takes the second-port flag.
+                                // second ("2"/"Up") port from the first.
                                 if (sensorType.sensorAddrType.Contains("USB"))
                                 {
                                     if (sensorType.sensorAddrType.Contains("232"))
                                     {
-                                        if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                        if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                         {
                                             sensorflags = "0x2105";
                                         }
@@ -2793,7 +2791,7 @@ namespace LedshowYQ.ftp
                                 {
                                     if (sensorType.sensorAddrType.Contains("232"))
                                     {
-                                        if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                        if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                         {
                                             sensorflags = "0x2105";
                                         }
@@ -2851,7 +2849,7 @@ namespace LedshowYQ.ftp
                                 {
                                     if (sensorType.sensorAddrType.Contains("232"))
                                     {
-                                        if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                        if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                         {
                                             sensorflags = "0x2104";
                                         }
@@ -2897,7 +2895,7 @@ namespace LedshowYQ.ftp
                                 {
                                     if (sensorType.sensorAddrType.Contains("232"))
                                     {
-                                        if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                        if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                         {
                                             sensorflags = "0x2106";
                                         }
@@ -3001,7 +2999,7 @@ namespace LedshowYQ.ftp
                             {
                                 if (sensorType.sensorAddrType.Contains("232"))
                                 {
-                                    if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                    if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                     {
                                         sensorflags = "0x2102";
                                     }
@@ -3047,7 +3045,7 @@ namespace LedshowYQ.ftp
                             {
                                 if (sensorType.sensorAddrType.Contains("232"))
                                 {
-                                    if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                    if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                     {
                                         sensorflags = "0x2103";
                                     }
@@ -3092,7 +3090,7 @@ namespace LedshowYQ.ftp
                             {
                                 if (sensorType.sensorAddrType.Contains("232"))
                                 {
-                                    if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                    if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                     {
                                         sensorflags = "0x2108";
                                     }
@@ -3138,7 +3136,7 @@ namespace LedshowYQ.ftp
                                 {
                                     if (sensorType.sensorAddrType.Contains("232"))
                                     {
-                                        if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                        if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                         {
                                             sensorflags = "0x2101";
                                         }
@@ -3179,7 +3177,7 @@ namespace LedshowYQ.ftp
                                 {
                                     if (sensorType.sensorAddrType.Contains("232"))
                                     {
-                                        if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                        if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                         {
                                             sensorflags = "0x2107";
                                         }
@@ -3229,7 +3227,7 @@ namespace LedshowYQ.ftp
                                 {
                                     if (sensorType.sensorAddrType.Contains("232"))
                                     {
-                                        if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                        if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                         {
                                             sensorflags = "0x2101";
                                         }
@@ -3270,7 +3268,7 @@ namespace LedshowYQ.ftp
                                 {
                                     if (sensorType.sensorAddrType.Contains("232"))
                                     {
-                                        if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                        if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                         {
                                             sensorflags = "0x2107";
                                         }
@@ -3318,7 +3316,7 @@ namespace LedshowYQ.ftp
                             {
                                 if (sensorType.sensorAddrType.Contains("232"))
                                 {
-                                    if (sensorType.sensorAddrType.Contains("2") || sensorType.sensorAddrType.Contains("Up"))
+                                    if (sensorType.sensorAddrType.Contains("USB 2") || sensorType.sensorAddrType.Contains("Up"))
                                     {
                                         sensorflags = "0x2109";
                                     }
