@@ -563,6 +563,18 @@ namespace LedshowYQ.Tests
             }
         }
 
+        /// <summary>Switching a first-generation controller to play from its flash sends the switch to flash.</summary>
+        [Fact]
+        public void SwitchingToFlashSendsTheSwitchToTheController()
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback))
+            {
+                Assert.True(CommHelpers.Setup(notices).OnCommSystemInitialize(Screen(), LedNetStorageMedia.Flash));
+
+                Assert.Contains(controller.Received, line => line.StartsWith("Conf_SystemInitialize") && line.Contains(" storageMedia=0"));
+            }
+        }
+
         /// <summary>pyftpdlib on loopback at port, serving root with the program's FTP account.</summary>
         private static Process FtpServer(string root, int port)
         {

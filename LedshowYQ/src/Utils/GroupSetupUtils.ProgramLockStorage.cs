@@ -324,8 +324,6 @@ namespace LedshowYQ.Utils
                         return false;
                     }
 
-                    // Flash gets no branch on the old protocol. _result keeps the login result, so
-                    // Flash goes straight to the restart wait and reconnect steps.
                     if (storagemedia == LedNetStorageMedia.SD)
                     {
                         showTextFormat = string.Format(showNameFormat, GobalData.allcatalog.GetString("Switching to SD card play......"));
@@ -349,6 +347,12 @@ namespace LedshowYQ.Utils
                         showTextFormat = string.Format(showNameFormat, GobalData.allcatalog.GetString("Switching to emmc play......"));
 
                         fl(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, showTextFormat, 40, null);
+                        _result = GobalData.cmdUtils.OnSystemInitialize(nTCPSocketConnection,
+                                                       GobalData.DEFULT_TIMEOUT_SEC,
+                                                       ref o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                    }
+                    else if (storagemedia == LedNetStorageMedia.Flash)
+                    {
                         _result = GobalData.cmdUtils.OnSystemInitialize(nTCPSocketConnection,
                                                        GobalData.DEFULT_TIMEOUT_SEC,
                                                        ref o_return_msg, storagemedia, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
