@@ -576,10 +576,13 @@ namespace LedshowYQ.Tests
 
         /// <summary>
         /// Multi Screen Sync Display with a half-hour zone chosen (UTC+05:30): Settings keeps the half hour,
-        /// so the controller is set to Asia/Kolkata (the whole hour alone gave Etc/GMT-5).
+        /// so the controller is set to Asia/Kolkata (the whole hour alone gave Etc/GMT-5); UTC+06:30 sets
+        /// Asia/Rangoon.
         /// </summary>
-        [Fact]
-        public void TheSyncDisplaysHalfHourTimezoneIsSetOnTheController()
+        [Theory]
+        [InlineData(5, "Asia/Kolkata")]
+        [InlineData(6, "Asia/Rangoon")]
+        public void TheSyncDisplaysHalfHourTimezoneIsSetOnTheController(int hours, string zone)
         {
             double timezone = GobalData.AppSoftConfigInfo.Timezone;
             ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = Screen("127.0.0.9") };
@@ -589,7 +592,7 @@ namespace LedshowYQ.Tests
                 {
                     form.Config(info.ScreenInfo, true);
                     ComboBox zones = DialogHelpers.Field<ComboBox>(form, "timezoneCmb");
-                    zones.SelectedItem = zones.Items.Cast<TimeZoneInfo>().First(zone => zone.BaseUtcOffset == new TimeSpan(5, 30, 0));
+                    zones.SelectedItem = zones.Items.Cast<TimeZoneInfo>().First(item => item.BaseUtcOffset == new TimeSpan(hours, 30, 0));
                     typeof(CommView.MultiScreenSyncDisplaySetForm).GetMethod("OnSetting", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                 }
                 Assert.True(CommHelpers.Setup(new List<string>()).OnSetTimeZone(info));
@@ -598,7 +601,7 @@ namespace LedshowYQ.Tests
             {
                 GobalData.AppSoftConfigInfo.Timezone = timezone;
             }
-            Assert.Contains(Log(), line => line.StartsWith("set_screen_timezone_dwhand(") && line.Contains(", \"Asia/Kolkata\", "));
+            Assert.Contains(Log(), line => line.StartsWith("set_screen_timezone_dwhand(") && line.Contains(", \"" + zone + "\", "));
         }
 
         /// <summary>

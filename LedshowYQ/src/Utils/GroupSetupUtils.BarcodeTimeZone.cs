@@ -375,7 +375,7 @@ namespace LedshowYQ.Utils
                             }
                             else if (n == 6)
                             {
-                                timeZone = "";//(UTC+06:30)
+                                timeZone = "Asia/Rangoon";//(UTC+06:30) 亚洲/仰光
                             }
                             else if (n == 8)
                             {
