@@ -329,8 +329,8 @@ namespace LedshowYQ.Utils
                                     int screen_width = GobalData.GetXMLAttributeValue(ele_outrule, ProgramInfoXmlString.YB_Soft_device_list_output_width, 0);
                                     int screen_height = GobalData.GetXMLAttributeValue(ele_outrule, ProgramInfoXmlString.YB_Soft_device_list_output_height, 0);
                                     int screen_framerate = GobalData.GetXMLAttributeValue(ele_outrule, ProgramInfoXmlString.YB_Soft_device_list_output_frameRate, 0);
-                                    os_lcdw = 1920;
-                                    os_lcdh = 1080;
+                                    os_lcdw = screen_width;
+                                    os_lcdh = screen_height;
                                 }
                             }
                         }

@@ -456,8 +456,8 @@ namespace LedshowYQ.Utils
                                     int output_frameRate = GobalData.GetXMLAttributeValue(output_e, ProgramInfoXmlString.YB_Soft_device_list_output_frameRate, 0);
 
 
-                                    w_out = 1920;
-                                    h_out = 1080;
+                                    w_out = output_width;
+                                    h_out = output_height;
                                 }
                             }
                         }

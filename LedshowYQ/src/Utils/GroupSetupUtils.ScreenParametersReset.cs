@@ -435,9 +435,8 @@ namespace LedshowYQ.Utils
                         }
                         else if (nLCDOutRuleState == 1)//Display output lcd resolution
                         {
-                            // Under rule 1 the attributes of each entry are read, but any element
-                            // child leaves the output at 1920 x 1080. With no children it stays 0
-                            // x 0.
+                            // Under rule 1 the output is the size of the last entry. With no
+                            // children it stays 0 x 0.
                             XmlNodeList attlist = device_item.SelectSingleNode(ProgramInfoXmlString.YB_Soft_device_list_output_rules_lcd).ChildNodes;
                             foreach (XmlNode xx in attlist)
                             {
@@ -449,8 +448,8 @@ namespace LedshowYQ.Utils
                                         int width = GobalData.GetXMLAttributeValue(xmlel, ProgramInfoXmlString.YB_Soft_device_list_output_width, 0);
                                         int height = GobalData.GetXMLAttributeValue(xmlel, ProgramInfoXmlString.YB_Soft_device_list_output_height, 0);
                                         int frameRate = GobalData.GetXMLAttributeValue(xmlel, ProgramInfoXmlString.YB_Soft_device_list_output_frameRate, 0);
-                                        fix_width = 1920;
-                                        fix_height = 1080;
+                                        fix_width = width;
+                                        fix_height = height;
                                     }
                                 }
                             }
