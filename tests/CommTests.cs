@@ -611,5 +611,26 @@ namespace LedshowYQ.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Firmware update refused by the version rules (a controller below the main version to a firmware past it, one
+        /// above it back to it or below): the job shows the rule and ends failed, logged out.
+        /// </summary>
+        [Theory]
+        [InlineData("16070101", "16090101")]
+        [InlineData("16090101", "16070101")]
+        public void AFirmwareUpdateTheVersionRulesRefuseEndsFailed(string controllerVersion, string fileVersion)
+        {
+            using (Controller controller = new Controller(IPAddress.Loopback) { FirmwareVersion = controllerVersion })
+            {
+                string file = Path.Combine(dir, "firmware.rel");
+                File.WriteAllText(file, "");
+                GobalData.YB_Firmware_Rel_Header header = new GobalData.YB_Firmware_Rel_Header { FirmwareVersion = fileVersion };
+
+                Assert.False(CommHelpers.Setup(notices).OnUpdateApp(Screen(), file, file, "/emmc/onbonbx/update/", header));
+                Assert.Contains("V16080101", notices.Last());
+                Assert.StartsWith("UserLogout", controller.Received.Last());
+            }
+        }
     }
 }

@@ -587,7 +587,7 @@ namespace LedshowYQ.Utils
                         // must go to MainVersion first. A controller above MainVersion can never
                         // go back to MainVersion or below. Example: MainVersion 20, controller 15,
                         // target 25 (with MainNewVersion above 25) is refused. Both refusals
-                        // return bres, which is true.
+                        // end the update failed.
                         if (tmp_int_headversion < int.Parse(GobalData.AppSoftConfigInfo.MainNewVersion))
                         {
                             if (tmp_int_readversion < int.Parse(GobalData.AppSoftConfigInfo.MainVersion) && tmp_int_headversion > int.Parse(GobalData.AppSoftConfigInfo.MainVersion))
@@ -595,7 +595,7 @@ namespace LedshowYQ.Utils
                                 this_message = string.Format(messageFormat, string.Format(GobalData.allcatalog.GetString("Current controller's version is V{0}, Please upgrade to V{1}"), tmp_ReadVersion, GobalData.AppSoftConfigInfo.MainVersion));
                                 invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                                 GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
-                                return bres;
+                                return false;
                             }
                         }
                         if (tmp_int_readversion > int.Parse(GobalData.AppSoftConfigInfo.MainVersion) && tmp_int_headversion <= int.Parse(GobalData.AppSoftConfigInfo.MainVersion))
@@ -603,7 +603,7 @@ namespace LedshowYQ.Utils
                             this_message = string.Format(messageFormat, string.Format(GobalData.allcatalog.GetString("Current controller's version is V{0}, Can't fallback to V{1}"), tmp_ReadVersion, GobalData.AppSoftConfigInfo.MainVersion));
                             invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
-                            return bres;
+                            return false;
                         }
                         #endregion
                     }
