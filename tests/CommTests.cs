@@ -632,5 +632,33 @@ namespace LedshowYQ.Tests
                 Assert.StartsWith("UserLogout", controller.Received.Last());
             }
         }
+
+        /// <summary>
+        /// A send whose program size cannot be read (a picture that another program holds open for itself) ends with its
+        /// failure shown and the controller logged out, in the program send as in Insert Program.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ASendWithoutTheProgramSizeShowsItsFailureAndLogsOut(bool insert)
+        {
+            string file = Path.Combine(dir, "held.png");
+            using (Bitmap bitmap = new Bitmap(64, 32))
+            {
+                bitmap.Save(file, ImageFormat.Png);
+            }
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.False(OnSendNewScreen(program =>
+                {
+                    PictureType picture = new PictureType { name = "Picture-1", w = 64, h = 32, window_type = 1 };
+                    picture.Items.Add(new PictureUnitType { file_path = file, display_effects = 3, stay_time = 5 });
+                    program.AddChildNode(new PictureNode(picture) { Parent = program });
+                }, out List<string> received, insert));
+
+                Assert.StartsWith("UserLogout", received.Last());
+                Assert.Equal("0 " + GobalData.allcatalog.GetString("File send failed!") + "\r\n", notices.Last());
+            }
+        }
     }
 }

@@ -394,12 +394,14 @@ using Ledshow.Controller;
                         {
                             string dialogMsg = GobalData.allcatalog.GetString("Prompt");
                             programSize = UtiltsHelper.GetProgramSize(screensendinfo.ScreenInfo);
-                            // When the program size is unknown, the send stops. This exit does not
-                            // log out and adds no message.
+                            // When the program size is unknown, the send stops.
                             if (programSize == -1)
                             {
                                 succeeded = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 succeeded = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt, true);
+                                message = string.Format(strFormat, GobalData.allcatalog.GetString("File send failed!"));
+                                addListMessages(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, message, 0, null);
                                 return false;
                             }
                             // Adds 1 MB of headroom to the program size. For example, a 5 242

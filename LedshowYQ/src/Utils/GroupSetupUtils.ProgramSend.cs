@@ -431,6 +431,9 @@ namespace LedshowYQ.Utils
                             {
                                 bFunResult = GobalData.cmdUtils.OnProgramResume(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                                 bFunResult = GobalData.cmdUtils.OnLockUnLockScreen(dwhand, GobalData.DEFULT_TIMEOUT_SEC, ref rt, 0, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
+                                GobalData.cmdUtils.OnTCPLogout(screensendinfo, dwhand, ref rt);
+                                sFunInfo = String.Format(stmp, GobalData.allcatalog.GetString("File send failed!"));
+                                RaiseEvtUpdateUI(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, sFunInfo, 0);
                                 return false;
                             }
                             programSize = programSize + 1048576;//增加1M大小，弥补校验误差,限制播放文件大小
