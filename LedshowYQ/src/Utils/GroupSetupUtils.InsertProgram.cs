@@ -195,6 +195,7 @@ using Ledshow.Controller;
                                     NetCommSecondGeneration.net_logout(dwhand_second);
                                     return false;
                                 }
+                                NetCommSecondGeneration.add_insert_list(playUploadChild.PlayList, playCount, playDuration);
                                 aTimer = new System.Threading.Timer(new TimerCallback(OnQueryRate), playUploadChild, 2000, 1000);
                                 iret = NetCommSecondGeneration.send_program(System.Text.Encoding.ASCII.GetBytes(strip), (ushort)port, GobalData.AppSoftConfigInfo.SecondLoginUser, string.IsNullOrEmpty(GobalData.communicationPwd) ? GobalData.AppSoftConfigInfo.SecondLoginPwd : GobalData.communicationPwd, GobalData.ProjectPath + GobalData.projectFtpPath + screensendinfo.ScreenInfo.Obj.unique_identifier + '\\', playUploadChild.PlayList, 0, ref remainingSize, ref totalSize, playUploadChild.PrivateVerify ? 1 : 0, 1);
                                 aTimer.Dispose();
