@@ -507,10 +507,11 @@ namespace LedshowYQ.Utils
                         {
                             succeeded = GobalData.cmdUtils.OnBulletinDelete(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, new byte[1], 255, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
                         }
-                        // The delete result is overwritten here, so success reflects only the
-                        // final enable (1).
+                        // The enable (1) runs whatever the delete returned; a failure of either
+                        // fails the delete.
+                        bool deleted = succeeded && return_Type.r_status == 0;
                         succeeded = GobalData.cmdUtils.OnBulletinSetDisable(tcpHandler, GobalData.DEFULT_TIMEOUT_SEC, ref return_Type, 1, GobalData.NACKResendCount, GobalData.NACKResendWaitTime);
-                        if (!succeeded || return_Type.r_status != 0)
+                        if (!deleted || !succeeded || return_Type.r_status != 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, tcpHandler, ref return_Type, true);
                             imsg = string.Format(format, (screensendinfo.OtherInfoLen == 0 ? (msg_Del + GobalData.allcatalog.GetString("Failed") + "!") : (msg_DelsAll + GobalData.allcatalog.GetString("Failed") + "!")));
