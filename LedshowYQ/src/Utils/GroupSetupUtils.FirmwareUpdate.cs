@@ -628,7 +628,7 @@ namespace LedshowYQ.Utils
                             GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
 
                             ErrorMeg = notice + failedSuffix;
-                            return bres;
+                            return false;
                         }
                         #endregion
 
@@ -854,7 +854,7 @@ namespace LedshowYQ.Utils
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
                         this_message = notice + failedSuffix;
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
-                        return bres;
+                        return false;
                     }
                     #endregion
 
@@ -868,7 +868,7 @@ namespace LedshowYQ.Utils
                         GobalData.cmdUtils.OnTCPLogout(screensendinfo, r, ref rettype, true);
                         this_message = notice + failedSuffix;
                         invoke(screensendinfo.ScreenInfo.Obj.unique_identifier, screensendinfo.ScreenInfo.Obj.ip, this_message, 0, null);
-                        return bres;
+                        return false;
                     }
                     // The ARP cache is cleared so the reconnect after the restart does not use a
                     // stale address entry.
