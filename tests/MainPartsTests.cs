@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Alrerel.Xml;
 using ControllerStandIn;
+using LedshowYQ.BrireLix;
 using LedshowYQ.GlobalView;
 using LedshowYQ.Model;
 using LedshowYQ.Utils;
@@ -325,6 +326,80 @@ namespace LedshowYQ.Tests
                 }
                 Assert.Equal(3, view.Received.WParam.ToInt32());
                 Assert.Equal("unit-3", Marshal.PtrToStringAnsi(view.Received.LParam));
+            }
+        }
+
+        /// <summary>
+        /// Send program that stops after its login to the controller logs out of it: on a second-generation
+        /// screen whose size was changed but not set on its controller (the size message), and on a
+        /// first-generation screen whose disk choice is cancelled.
+        /// </summary>
+        [Fact]
+        public void SendProgramStoppedAfterItsLoginLogsOut()
+        {
+            TreePanelView tree = OnStartMainForm();
+            TreeNode programTN = tree.programTreeView.Nodes[0].Nodes[0].Nodes[0];
+            ScreenSendInfo info = new ScreenSendInfo { ScreenInfo = (ScreenNode)programTN.Parent.Tag };
+            info.ScreenInfo.Obj.ip = "127.0.0.12";
+            string[] cards = GobalData.MainForm.BroadCastList.Keys.ToArray();
+            string log = System.IO.Path.GetTempFileName();
+            string oldLog = Environment.GetEnvironmentVariable("LEDSHOW_STUB_LOG");
+            Environment.SetEnvironmentVariable("LEDSHOW_STUB_LOG", log);
+            try
+            {
+                Assert.True(CommHelpers.Setup(new System.Collections.Generic.List<string>()).OnParametersReadback(ref info));
+                GobalData.cmdUtils.OnSearchClientModeAndBoardListSecond();
+                info.ScreenInfo.Obj.w = 128;
+                info.ScreenInfo.Obj.h = 64;
+                System.IO.File.WriteAllText(log, "");
+                tree.programTreeView.SelectedNode = programTN;
+                GobalData.MainForm.ScreenNode = info.ScreenInfo;
+                OnModal(() => typeof(LedshowYQMain).GetMethod("OnSendProgram", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty }), open => open.Close());
+
+                Assert.StartsWith("The screen parameter is not consistent, the current controller width:256, high:128", Field<ToolStripStatusLabel>(GobalData.MainForm, "statusInfoLabel").Text);
+                string[] lines = System.IO.File.ReadAllLines(log);
+                Assert.Equal(1, lines.Count(line => line.StartsWith("net_login(\"127.0.0.12\"")));
+                Assert.Equal(lines.Count(line => line.StartsWith("net_login(")), lines.Count(line => line.StartsWith("net_logout(")));
+            }
+            finally
+            {
+                foreach (string card in GobalData.MainForm.BroadCastList.Keys.Except(cards))
+                {
+                    GobalData.MainForm.BroadCastList.TryRemove(card, out object found);
+                }
+                Environment.SetEnvironmentVariable("LEDSHOW_STUB_LOG", oldLog);
+                System.IO.File.Delete(log);
+            }
+
+            // the same screen made the found first-generation controller of two disks, whose choice is cancelled
+            using (Controller controller = new Controller(IPAddress.Loopback) { ControllerType = 344, ScreenWidth = 128, ScreenHeight = 64, Disks = new[] { "emmc", "sd" } })
+            {
+                string pid = UtiltsHelper.ToHexString(controller.Pid);
+                try
+                {
+                    GobalData.cmdUtils.OnSearchClientModeAndBoardList();
+                    for (int i = 0; i < 100 && !GobalData.MainForm.BroadCastList.ContainsKey(pid); i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                    ScreenType card = UtiltsHelper.CmdScreenNode(GobalData.MainForm.BroadCastList[pid]).Obj;
+                    ScreenType screen = info.ScreenInfo.Obj;
+                    screen.potocol_version = 1;
+                    screen.device_type = card.device_type;
+                    screen.seq_id = card.seq_id;
+                    screen.ip = screen.ftp_ip = card.ip;
+                    screen.tcp_port = card.tcp_port;
+                    screen.ip_mode = card.ip_mode;
+                    screen.network_mode = card.network_mode;
+                    OnModal(() => typeof(LedshowYQMain).GetMethod("OnSendProgram", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(GobalData.MainForm, new object[] { null, EventArgs.Empty }), open => open.Close());
+                }
+                finally
+                {
+                    GobalData.MainForm.BroadCastList.TryRemove(pid, out object found);
+                }
+                Assert.Contains(controller.Received, line => line.StartsWith("RMQueryDiskInfo"));
+                Assert.StartsWith("UserLogout", controller.Received.Last());
             }
         }
     }

@@ -330,6 +330,7 @@ namespace LedshowYQ
                                 }
                                 else
                                 {
+                                    LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                                     return;
                                 }
                             }
@@ -450,6 +451,7 @@ namespace LedshowYQ
                                     {
                                         if (ScreenNodeInfo.Obj.w != sh || ScreenNodeInfo.Obj.h != sw)
                                         {
+                                            LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                                             MessageBox.Show(string.Format(GobalData.allcatalog.GetString("The screen parameter is not consistent, the current controller width:{0}, high:{1}, Please set the screen parameters!!!"),
                                                                           "" + sw,
                                                                           "" + sh));
@@ -464,6 +466,7 @@ namespace LedshowYQ
                                     {
                                         if (ScreenNodeInfo.Obj.w != sh || ScreenNodeInfo.Obj.h != sw)
                                         {
+                                            LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                                             MessageBox.Show(string.Format(GobalData.allcatalog.GetString("The screen parameter is not consistent, the current controller width:{0}, high:{1}, Please set the screen parameters!!!"),
                                                                           "" + sw,
                                                                           "" + sh));
@@ -484,6 +487,7 @@ namespace LedshowYQ
                                     {
                                         if (ScreenNodeInfo.Obj.w != sw || ScreenNodeInfo.Obj.h != sh)
                                         {
+                                            LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                                             MessageBox.Show(string.Format(GobalData.allcatalog.GetString("The screen parameter is not consistent, the current controller width:{0}, high:{1}, Please set the screen parameters!!!"),
                                                                           "" + sw,
                                                                           "" + sh));
@@ -498,6 +502,7 @@ namespace LedshowYQ
                                     {
                                         if (ScreenNodeInfo.Obj.w != sw || ScreenNodeInfo.Obj.h != sh)
                                         {
+                                            LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                                             MessageBox.Show(string.Format(GobalData.allcatalog.GetString("The screen parameter is not consistent, the current controller width:{0}, high:{1}, Please set the screen parameters!!!"),
                                                                           "" + sw,
                                                                           "" + sh));
@@ -513,6 +518,7 @@ namespace LedshowYQ
                         }
                         else if (ScreenNodeInfo.Obj.device_type != stype)
                         {
+                            if (LedSdkWork != IntPtr.Zero) LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                             MessageBox.Show(string.Format(GobalData.allcatalog.GetString("The controller model is not consistent, the current controller model:{0}, Please choose the right model!!!"), deviceName));
 
                             statusInfoLabel.Text = string.Format(GobalData.allcatalog.GetString("The controller model is not consistent, the current controller model:{0}, Please choose the right model!!!"), deviceName);
@@ -567,6 +573,7 @@ namespace LedshowYQ
 
                             if (retCode != 0)
                             {
+                                LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                                 MessageBox.Show(GobalData.allcatalog.GetString("TCP connection control card failed!"));
                                 return;
                             }
@@ -597,12 +604,14 @@ namespace LedshowYQ
                         if (!result)
                         {
                             GobalData.cmdUtils.OnTCPLogout(SendInfo, UseWorkPath_DiskParitionIndex, ref returnType, true);
+                            if (LedSdkWork != IntPtr.Zero) LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                             MessageBox.Show(GobalData.allcatalog.GetString("TCP connection control card failed!"));
                             return;
                         }
                         if (DiskName == null || DiskName.Length <= 0)
                         {
                             GobalData.cmdUtils.OnTCPLogout(SendInfo, UseWorkPath_DiskParitionIndex, ref returnType, true);
+                            if (LedSdkWork != IntPtr.Zero) LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                             MessageBox.Show(GobalData.allcatalog.GetString("TCP connection control card failed!"));
                             return;
                         }
@@ -700,6 +709,8 @@ namespace LedshowYQ
 
                         if (!(PDF.ShowDialog() == System.Windows.Forms.DialogResult.OK))
                         {
+                            GobalData.cmdUtils.OnTCPLogout(SendInfo, UseWorkPath_DiskParitionIndex, ref returnType, true);
+                            if (LedSdkWork != IntPtr.Zero) LeshowSecondCommand.NetCommSecondGeneration.net_logout(LedSdkWork);
                             MessageBox.Show(GobalData.allcatalog.GetString("User cancel operation"));
                             return;
                         }
