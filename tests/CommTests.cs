@@ -110,12 +110,22 @@ namespace LedshowYQ.Tests
                 ScreenNode screen = Screen().ScreenInfo;
                 screen.Obj.device_type = 344;
                 System.Collections.ObjectModel.ObservableCollection<AbstractTreeNode> screens = new System.Collections.ObjectModel.ObservableCollection<AbstractTreeNode>();
-                using (LedshowYQ.GlobalView.BindingForm form = new LedshowYQ.GlobalView.BindingForm())
+                // the bind saves the screens it was handed as the start project: here into a file of the test's own
+                string startUp = GobalData.StartUpXmlPath;
+                GobalData.StartUpXmlPath = Path.GetTempFileName();
+                try
                 {
-                    form.Config(ref screens, new List<object> { GobalData.MainForm.BroadCastList[pid] }, screen, true);
-                    // Enter's bind, after its confirmation
-                    Assert.True((bool)typeof(LedshowYQ.GlobalView.BindingForm).GetMethod("Binding", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(form, new object[] { screen }));
+                    using (LedshowYQ.GlobalView.BindingForm form = new LedshowYQ.GlobalView.BindingForm())
+                    {
+                        form.Config(ref screens, new List<object> { GobalData.MainForm.BroadCastList[pid] }, screen, true);
+                        // Enter's bind, after its confirmation
+                        Assert.True((bool)typeof(LedshowYQ.GlobalView.BindingForm).GetMethod("Binding", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(form, new object[] { screen }));
+                    }
+                }
+                finally
+                {
+                    GobalData.StartUpXmlPath = startUp;
                 }
 
                 Assert.Equal(pid, screen.Obj.seq_id);
