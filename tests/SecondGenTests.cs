@@ -503,7 +503,10 @@ namespace LedshowYQ.Tests
             Assert.EndsWith(", \"0x823\")", Log().Single(line => line.StartsWith("set_screen_auto_brightness_dwhand(")));
         }
 
-        /// <summary>After three group jobs set the group-send window up, one click on a row's own Send turns the screen on once.</summary>
+        /// <summary>
+        /// After three group jobs set the group-send window up, one click on a row's own Send turns the
+        /// screen on once; the send runs beside the window, which gives its buttons back when it ends.
+        /// </summary>
         [Fact]
         public void AGroupRowsOwnSendRunsOnceAfterThreeGroupJobs()
         {
@@ -521,7 +524,15 @@ namespace LedshowYQ.Tests
                         form.Config(new List<ScreenNode> { screen }, LedCommThreadType.ScreenTurnOff);
                     }
                     XPTable.Models.Table table = DialogHelpers.Field<XPTable.Models.Table>(form, "groupProgramTable");
+                    ToolStripButton send = DialogHelpers.Field<ToolStripButton>(form, "sendToolStripBtn");
                     typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(table, new object[] { new DataGridViewCellMouseEventArgs(6, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                    Assert.False(send.Enabled);
+                    for (int i = 0; i < 200 && !send.Enabled; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+                    Assert.True(send.Enabled);
                 }
             }
             finally

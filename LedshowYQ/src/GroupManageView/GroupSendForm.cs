@@ -392,7 +392,8 @@ namespace LedshowYQ.GroupManageView
                     ScreenNode item = screenList[i];
                     if (item.Obj.unique_identifier == csguid)
                     {
-                        OnSingleSend(item);
+                        Thread t = new Thread(() => OnSingleSend(item));
+                        t.Start();
                         break;
                     }
                 }
