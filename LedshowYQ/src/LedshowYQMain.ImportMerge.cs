@@ -456,16 +456,11 @@ namespace LedshowYQ {
                         OnSaveConfigSettingsXmlDoc();
                         if (GobalData.RestartApp) {
                             // The launcher file is truncated and then receives the executable
-                            // path. It is run and waited on before the watchdog is started with
-                            // the same path.
+                            // path, which the watchdog is also started with.
                             using (StreamWriter writer = new StreamWriter(appPath)) {
                                 writer.Write("");
                                 writer.Write(hostexePath);
                             }
-                            Process p1 = new Process();
-                            p1.StartInfo.FileName = appPath;
-                            p1.Start();
-                            p1.WaitForExit();
                             Process.Start(GobalData.appPath + "\\DogForm\\WatchdogForm.exe", hostexePath);
                             // Kill ends the process immediately, so nothing after this point and
                             // no normal form shutdown runs.
