@@ -483,6 +483,67 @@ namespace LedshowYQ.Tests
         }
 
         /// <summary>
+        /// Group send program with one screen whose only program is unticked: Send leaves that screen
+        /// out, and neither Send again nor the row's own Send sends it, while the other screen, which
+        /// the controller refused, is sent again.
+        /// </summary>
+        [Fact]
+        public void GroupProgramSendAgainLeavesOutAScreenWithoutATickedProgram()
+        {
+            List<ScreenNode> screens = new List<ScreenNode> { Screen("127.0.0.24"), Screen("127.0.0.25") };
+            screens.ForEach(screen => screen.IsSend = true);
+            ((ProgramInfoNode)screens[0].Children[0]).Obj.is_checked = 0;
+            // the main window's tree nodes of the two screens, as the screen picker hands them on
+            TreeNode group = new TreeView().Nodes.Add("Group-1");
+            List<TreeNode> nodes = screens.Select(screen =>
+            {
+                TreeNode node = group.Nodes.Add(screen.Obj.name);
+                node.Tag = screen;
+                foreach (AbstractTreeNode program in screen.Children)
+                {
+                    TreeNode programTN = node.Nodes.Add(program.Name);
+                    programTN.Tag = program;
+                    program.Children.ToList().ForEach(area => programTN.Nodes.Add(area.Name).Tag = area);
+                }
+                return node;
+            }).ToList();
+            ScreenNode current = GobalData.MainForm.ScreenNode;
+            GobalData.MainForm.ScreenNode = screens[1];
+            try
+            {
+                using (GroupSendForm form = new GroupSendForm())
+                {
+                    IntPtr window = form.Handle;
+                    form.Config(screens, LedCommThreadType.PlayProgram);
+                    form.ScreenTreeNodes = nodes;
+                    ToolStripButton send = DialogHelpers.Field<ToolStripButton>(form, "sendToolStripBtn");
+                    Action<string> run = method =>
+                    {
+                        typeof(GroupSendForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                        for (int i = 0; i < 200 && !send.Enabled; i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(50);
+                        }
+                        Assert.True(send.Enabled);
+                    };
+                    run("OnSend");
+                    run("OnAgainSend");
+                    XPTable.Models.Table table = DialogHelpers.Field<XPTable.Models.Table>(form, "groupProgramTable");
+                    typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(table, new object[] { new DataGridViewCellMouseEventArgs(6, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                    Assert.True(send.Enabled);
+                }
+            }
+            finally
+            {
+                GobalData.MainForm.ScreenNode = current;
+            }
+            Assert.DoesNotContain(Log(), line => line.Contains("127.0.0.24"));
+            // the other screen's program went to the controller's check twice, by Send and by Send again
+            Assert.Equal(2, Log().Count(line => line.StartsWith("check_screen_info_dwhand(")));
+        }
+
+        /// <summary>
         /// A row's own Send button in the group brightness window hands on the automatic settings as the
         /// window's Send does: without BX-VMF (BRI_Auto 10) the controller gets "0x823", not "0x8000".
         /// </summary>

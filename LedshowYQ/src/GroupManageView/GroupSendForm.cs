@@ -380,6 +380,10 @@ namespace LedshowYQ.GroupManageView
             try
             {
                 int rowIndex = e.Cell.Row.Index;
+                if (IsLeftOutBySend(rowIndex))
+                {
+                    return;
+                }
 
                 string ip = groupProgramTable.TableModel.Rows[rowIndex].Cells[2].Text.Trim();
                 string csguid = groupProgramTable.TableModel.Rows[rowIndex].Cells[7].Text.Trim();
@@ -693,6 +697,20 @@ namespace LedshowYQ.GroupManageView
         }
 
         /// <summary>
+        /// True for a row whose screen Send's program check leaves out of a program send (no screen,
+        /// no ticked program, no valid program, overlapping videos).
+        /// </summary>
+        private bool IsLeftOutBySend(int index)
+        {
+            if (threadType != LedCommThreadType.PlayProgram || this.ShareSendScreenNode != null)
+            {
+                return false;
+            }
+            GobalData.ProgramsStatus checkStatus = GobalData.MainForm.CheckProgramsValid(ScreenTreeNodes[index]);
+            return checkStatus >= GobalData.ProgramsStatus.Programs_InValidScreen && checkStatus <= GobalData.ProgramsStatus.VideosOverLap;
+        }
+
+        /// <summary>
         /// 单个发
         /// </summary>
         /// <param name="screen"></param>
@@ -753,7 +771,8 @@ namespace LedshowYQ.GroupManageView
 
         /// <summary>
         /// Resends only rows that a send left short of 100 % with a status message (a failure, in
-        /// any language); those rows are reset to "Connection card...". finishCount starts at the
+        /// any language), leaving out the screens that Send's program check leaves out; those rows
+        /// are reset to "Connection card...". finishCount starts at the
         /// number of screens not being retried, so the buttons return once the retried ones finish.
         /// </summary>
         private void OnAgainSend(object sender, EventArgs e)
@@ -770,7 +789,7 @@ namespace LedshowYQ.GroupManageView
                 {
                     result = groupProgramTable.TableModel.Rows[i].Cells[5].Text;
                     string csguid = groupProgramTable.TableModel.Rows[i].Cells[7].Text.Trim();
-                    if ((int)groupProgramTable.TableModel.Rows[i].Cells[4].Data < 100 && !string.IsNullOrEmpty(result))
+                    if ((int)groupProgramTable.TableModel.Rows[i].Cells[4].Data < 100 && !string.IsNullOrEmpty(result) && !IsLeftOutBySend(i))
                     {
                         var matches = screenList.Where(sn => sn.Obj.unique_identifier == csguid);
                         if (matches != null && matches.Count() > 0)
